@@ -1,0 +1,51 @@
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using telririx;
+using Sam3_Controls;
+
+public partial class CM1009
+{
+    protected HiddenField hf_UserNo;
+    protected HiddenField hf_UserName;
+    protected Label lbl_MenuTitle;
+    protected Panel pn_MenuTitle;
+    protected CodeListDropDown cldd_SampleType;
+    protected CodeListDropDown cldd_JobGroup;
+    protected Label lbl_Status;
+    protected CheckBox cb_Status;
+    protected ImageButton ibt_NewTeam;
+    protected LinkButton lbt_NewTeam;
+    protected Panel pn_NewTeam;
+    protected Panel pn_Searchbox;
+    protected PhoenixSqlDataSource sql_gvTeamList;
+    protected GridView gv_TeamList;
+    protected Panel pn_TeamList;
+    protected PhoenixSqlDataSource sql_dvTeamDetail;
+    protected Label lb_TeamInfo;
+    protected Button bt_ChangeDetail;
+    protected DetailsView dv_TeamDetail;
+    protected Panel pn_TeamDetail;
+    protected Label lb_TeamStatus;
+    protected Button bt_ChangeStatus;
+    protected DetailsView dv_TeamStatus;
+    protected Panel pn_TeamStatus;
+    protected Label lbl_MemberListByPlatform;
+    protected Button bt_AddMember;
+    protected PhoenixSqlDataSource sql_dvMemberListPlatform;
+    protected PhoenixSqlDataSource sql_clcbl_Platform;
+    protected DetailsView dv_MemberListPlatform;
+    protected Panel pn_MemberByPlatform;
+    protected PhoenixSqlDataSource sql_dvMemberList;
+    protected Label lbl_MemberList;
+    protected Button bt_ChangeMemberList;
+    protected DetailsView dv_MemberList;
+    protected Label lbl_Message;
+    protected Panel pn_MemberList;
+    protected TextBox tb_idOfTextbox;
+    protected HtmlIframe iframe_Calendar;
+    protected Panel pn_Calendar;
+    protected Label lbl_ErrorMessage;
+    protected Panel pn_ErrorMessage;
+    protected HiddenField UpdateTransaction;
+    protected HtmlForm form1;
+}
