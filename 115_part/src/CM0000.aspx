@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="CM0000.aspx.cs" Inherits="CM0000" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM0000.aspx.cs" Inherits="CM0000" %>
 
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="sam4_Menu.aspx.cs" Inherits="sam4_Menu" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="sam4_Menu.aspx.cs" Inherits="sam4_Menu" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 

@@ -1,4 +1,4 @@
-namespace telririx
+namespace Sam3_Controls
 {
     using System;
     using System.Data;

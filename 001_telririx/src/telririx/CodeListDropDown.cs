@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 
 
-namespace telririx {
+namespace Sam3_Controls {
     /// <summary>
     /// Drop-down that fills itself from the shared code list table for one CategoryValue,
     /// optionally with a header item and a select-all item placed before the rows.

@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 
 
-namespace telririx {
+namespace Sam3_Controls {
     /// <summary>
     /// List box filled from the shared code list table with the active rows of one CategoryValue.
     /// </summary>

@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 
 
-namespace telririx
+namespace Sam3_Controls
 {
     /// <summary>
     /// Radio button list filled from the shared code list table, with an optional ExtraCondition

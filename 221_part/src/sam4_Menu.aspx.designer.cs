@@ -1,0 +1,4 @@
+public partial class sam4_Menu
+{
+    protected global::System.Web.UI.WebControls.TreeView tv_Menu;
+}

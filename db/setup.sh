@@ -1,0 +1,26 @@
+#!/usr/bin/env bash
+# Creates (once) and starts a PostgreSQL cluster for the site, then loads db/*.sql into a fresh
+# database "sam": 00_base.sql first, then each area's file, then zz_*.sql.
+# Settings: SAM_RUN (folder for the cluster and logs, default .run under the project root),
+# SAM_PG_PORT (default 55432).
+set -euo pipefail
+ROOT="$(cd "$(dirname "$0")/.." && pwd)"
+RUN="${SAM_RUN:-$ROOT/.run}"
+PORT="${SAM_PG_PORT:-55432}"
+BIN="$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)"
+PGDATA="$RUN/pg"
+mkdir -p "$RUN"
+as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
+if [ "$(id -u)" = 0 ]; then chown postgres "$RUN"; chmod 755 "$RUN"; fi
+if [ ! -f "$PGDATA/PG_VERSION" ]; then
+  as_pg "$BIN/initdb" -D "$PGDATA" -A trust -U postgres -E UTF8 --locale=C.UTF-8 >/dev/null
+fi
+if ! as_pg "$BIN/pg_ctl" -D "$PGDATA" status >/dev/null 2>&1; then
+  as_pg "$BIN/pg_ctl" -D "$PGDATA" -o "-p $PORT -k $RUN -c listen_addresses=127.0.0.1" -l "$RUN/pg.log" -w start >/dev/null
+fi
+PSQL=(psql -h 127.0.0.1 -p "$PORT" -U postgres -v ON_ERROR_STOP=1 -q)
+"${PSQL[@]}" -d postgres -c "DROP DATABASE IF EXISTS sam WITH (FORCE)" -c "CREATE DATABASE sam"
+for f in "$ROOT"/db/*.sql; do
+  "${PSQL[@]}" -d sam -f "$f" >/dev/null || { echo "db: $f failed" >&2; exit 1; }
+done
+echo "db: loaded into postgres at 127.0.0.1:$PORT"

@@ -1,0 +1,33 @@
+#!/usr/bin/env bash
+# Builds the site and starts everything it needs, in the background: PostgreSQL loaded from db/,
+# the SQL Server stand-in (stubs/SqlServerStandIn) and the site on Mono's xsp4.
+# Settings: SAM_PORT (site, default 8080), SAM_SQL_PORT (stand-in, default 14330),
+# SAM_PG_PORT (PostgreSQL, default 55432), SAM_RUN (run folder, default .run).
+# ./start.sh stop ends what an earlier start left running.
+set -euo pipefail
+ROOT="$(cd "$(dirname "$0")" && pwd)"; cd "$ROOT"
+export SAM_RUN="${SAM_RUN:-$ROOT/.run}" SAM_PORT="${SAM_PORT:-8080}" SAM_SQL_PORT="${SAM_SQL_PORT:-14330}" SAM_PG_PORT="${SAM_PG_PORT:-55432}"
+export MONO_IOMAP=all
+mkdir -p "$SAM_RUN"
+stop() {
+  for p in xsp standin; do
+    [ -f "$SAM_RUN/$p.pid" ] && kill "$(cat "$SAM_RUN/$p.pid")" 2>/dev/null || true
+    rm -f "$SAM_RUN/$p.pid"
+  done
+  BIN="$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)"
+  [ -f "$SAM_RUN/pg/PG_VERSION" ] && runuser -u postgres -- "$BIN/pg_ctl" -D "$SAM_RUN/pg" -m fast stop >/dev/null 2>&1 || true
+}
+if [ "${1:-}" = stop ]; then stop; exit 0; fi
+stop
+dotnet build SAM.csproj -nologo -v q -clp:ErrorsOnly
+dotnet build stubs/SqlServerStandIn/SqlServerStandIn.csproj -c Release -nologo -v q -clp:ErrorsOnly -o "$SAM_RUN/standin"
+sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$SAM_SQL_PORT/g" site/web.config
+db/setup.sh
+SAM_PG="Host=127.0.0.1;Port=$SAM_PG_PORT;Username=postgres;Database=sam" \
+  nohup dotnet "$SAM_RUN/standin/SqlServerStandIn.dll" > "$SAM_RUN/standin.log" 2>&1 &
+echo $! > "$SAM_RUN/standin.pid"
+(cd site && nohup xsp4 --port "$SAM_PORT" --address 127.0.0.1 --nonstop > "$SAM_RUN/xsp.log" 2>&1 & echo $! > "$SAM_RUN/xsp.pid")
+for i in $(seq 1 60); do
+  curl -s -o /dev/null "http://127.0.0.1:$SAM_PORT/sam4_Login.aspx" && break; sleep 1
+done
+echo "started: http://127.0.0.1:$SAM_PORT/sam4_Login.aspx"
