@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using AjaxControlToolkit;
-using Sam3DAO.DAOLibrary.User;
 
 public partial class UN2001 : System.Web.UI.Page
 {

@@ -14,5 +14,6 @@ public partial class SAM3_Control_UN2000_Comments {
     protected global::System.Web.UI.WebControls.HiddenField hf_UniqueClaimNo;
     protected global::System.Web.UI.WebControls.Label lbl_Comments;
     protected global::System.Web.UI.WebControls.GridView gv_Comments;
+    protected global::telririx.PhoenixSqlDataSource sql_gvComments;
 }
 #pragma warning restore 1591

@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.Profile;//使用Profile
 using telririx;
 
-public class UN2000R : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public class UN2000M : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     #region Controls
     protected HtmlHead Head1;

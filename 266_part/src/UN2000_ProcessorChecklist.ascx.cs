@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Telerik.Web.UI;
 
 
 public class SAM3_Control_UN2000_ProcessorChecklist : System.Web.UI.UserControl
