@@ -23,10 +23,18 @@ dotnet build SAM.csproj -nologo -v q -clp:ErrorsOnly
 dotnet build stubs/SqlServerStandIn/SqlServerStandIn.csproj -c Release -nologo -v q -clp:ErrorsOnly -o "$SAM_RUN/standin"
 sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$SAM_SQL_PORT/g" site/web.config
 db/setup.sh
+# Debian's xsp4 names TLS types that Mono 6.8 dropped: run a copy pointed at stubs/XspTlsShim.
+XSP="$SAM_RUN/xsp"; mkdir -p "$XSP"
+if [ ! -f "$XSP/xsp4.exe" ]; then
+  mcs -nologo -t:library -out:"$XSP/XspTlsShim.dll" stubs/XspTlsShim/XspTlsShim.cs
+  mcs -nologo -r:"$(ls /usr/lib/mono/gac/Mono.Cecil/0.11*/Mono.Cecil.dll)" -out:"$XSP/Retarget.exe" stubs/XspTlsShim/Retarget.cs
+  mono "$XSP/Retarget.exe" "$(ls /usr/lib/mono/4.5/xsp4.exe)" "$XSP/xsp4.exe"
+fi
+cp "$XSP/xsp4.exe" "$XSP/XspTlsShim.dll" site/bin/
 SAM_PG="Host=127.0.0.1;Port=$SAM_PG_PORT;Username=postgres;Database=sam" \
   nohup dotnet "$SAM_RUN/standin/SqlServerStandIn.dll" > "$SAM_RUN/standin.log" 2>&1 &
 echo $! > "$SAM_RUN/standin.pid"
-(cd site && nohup xsp4 --port "$SAM_PORT" --address 127.0.0.1 --nonstop > "$SAM_RUN/xsp.log" 2>&1 & echo $! > "$SAM_RUN/xsp.pid")
+(cd site && nohup mono bin/xsp4.exe --port "$SAM_PORT" --address 127.0.0.1 --nonstop > "$SAM_RUN/xsp.log" 2>&1 & echo $! > "$SAM_RUN/xsp.pid")
 for i in $(seq 1 60); do
   curl -s -o /dev/null "http://127.0.0.1:$SAM_PORT/sam4_Login.aspx" && break; sleep 1
 done

@@ -60,22 +60,42 @@ LANGUAGE sql AS $$
      WHERE NOT EXISTS (SELECT 1 FROM smart.sam_Master_UserList u WHERE u.NTID = $1)
 $$;
 
--- The user's menu, in the order that sam4_Menu builds its tree from: the root first, then each
--- folder followed by its items. Columns by position: 0 MenuNo, 1 MenuParentNo (0 = folder),
--- 2 MenuTitle, 3 MenuOrder, 4 MenuIcon, 5 MenuLink.
+-- A user's favorite menu items, shown in the menu's "My Favorite" folder.
+CREATE TABLE smart.sam_Master_UserMenu (
+    UserNo int NOT NULL,
+    MenuNo int NOT NULL,
+    PRIMARY KEY (UserNo, MenuNo)
+);
+
+-- The user's menu, in the order that sam4_Menu builds its tree from: the root first, then the
+-- "My Favorite" folder with the user's favorites, then each folder followed by its items.
+-- Columns by position: 0 MenuNo, 1 MenuParentNo (0 = folder), 2 MenuTitle, 3 MenuOrder,
+-- 4 MenuIcon, 5 MenuLink.
 CREATE FUNCTION smart.sam4_MyMenu_List(SAMUserNo int)
 RETURNS TABLE ("MenuNo" int, "MenuParentNo" int, "MenuTitle" varchar, "MenuOrder" int, "MenuIcon" varchar, "MenuLink" varchar)
 LANGUAGE sql AS $$
-    SELECT m.MenuNo, m.MenuParentNo, m.MenuTitle, m.MenuOrder, m.MenuIcon, m.MenuLink
-      FROM smart.sam_Master_Menu m
-      LEFT JOIN smart.sam_Master_Menu f ON f.MenuNo = m.MenuParentNo
-     WHERE m.Status = 1
-       AND (m.MenuParentNo < 0 OR EXISTS (
-            SELECT 1 FROM smart.sam_Master_MenuRole r JOIN smart.sam_Master_UserList u ON u.JobTypeNo = r.JobTypeNo
-             WHERE r.MenuNo = m.MenuNo AND u.UserNo = $1))
-     ORDER BY CASE WHEN m.MenuParentNo < 0 THEN 0 ELSE 1 END,
-              COALESCE(f.MenuOrder, m.MenuOrder), COALESCE(f.MenuNo, m.MenuNo),
-              CASE WHEN m.MenuParentNo = 0 THEN 0 ELSE 1 END, m.MenuOrder, m.MenuNo
+    WITH visible AS (
+        SELECT m.* FROM smart.sam_Master_Menu m
+         WHERE m.Status = 1
+           AND (m.MenuParentNo < 0 OR EXISTS (
+                SELECT 1 FROM smart.sam_Master_MenuRole r JOIN smart.sam_Master_UserList u ON u.JobTypeNo = r.JobTypeNo
+                 WHERE r.MenuNo = m.MenuNo AND u.UserNo = $1))),
+    rows AS (
+        SELECT 0 AS grp, 0 AS sub, v.MenuNo, v.MenuParentNo, v.MenuTitle, v.MenuOrder, v.MenuIcon, v.MenuLink
+          FROM visible v WHERE v.MenuParentNo < 0
+        UNION ALL
+        SELECT 1, 0, 0, 0, 'My Favorite', 0, '', ''
+         WHERE EXISTS (SELECT 1 FROM smart.sam_Master_UserMenu f JOIN visible v ON v.MenuNo = f.MenuNo WHERE f.UserNo = $1)
+        UNION ALL
+        SELECT 1, 1, v.MenuNo, v.MenuParentNo, v.MenuTitle, v.MenuOrder, v.MenuIcon, v.MenuLink
+          FROM smart.sam_Master_UserMenu f JOIN visible v ON v.MenuNo = f.MenuNo AND v.MenuParentNo > 0
+         WHERE f.UserNo = $1
+        UNION ALL
+        SELECT 2, CASE WHEN v.MenuParentNo = 0 THEN 0 ELSE 1 END, v.MenuNo, v.MenuParentNo, v.MenuTitle, v.MenuOrder, v.MenuIcon, v.MenuLink
+          FROM visible v WHERE v.MenuParentNo >= 0)
+    SELECT r.MenuNo, r.MenuParentNo, r.MenuTitle, r.MenuOrder, r.MenuIcon, r.MenuLink
+      FROM rows r LEFT JOIN smart.sam_Master_Menu f ON f.MenuNo = r.MenuParentNo AND r.grp = 2
+     ORDER BY r.grp, COALESCE(f.MenuOrder, r.MenuOrder), COALESCE(f.MenuNo, r.MenuNo), r.sub, r.MenuOrder, r.MenuNo
 $$;
 
 -- Seed: job types, the placeholder account that sam4_Login looks up when LOGON_USER is empty,

@@ -1,0 +1,4 @@
+public partial class MenuPage
+{
+    protected global::AjaxControlToolkit.CollapsiblePanelExtender cpe_Menu;
+}
