@@ -46,11 +46,11 @@ public class Site
         return Read(response);
     }
 
-    /// <summary>Posts the current page back as a click of the submit button named name.</summary>
+    /// <summary>Posts the current page back as a click of the button named name.</summary>
     public string Click(string name, IDictionary<string, string> fields = null)
     {
         var all = new Dictionary<string, string>(fields ?? new Dictionary<string, string>()) { [name] = "x" };
-        return PostBack("", "", all);
+        return PostBack(name, "", all);
     }
 
     string Read(HttpResponseMessage response)

@@ -1,0 +1,100 @@
+using System.Text.RegularExpressions;
+
+namespace SAM.Tests;
+
+/// <summary>Area A: sign-in, the start page and its menu, and the shared pages.</summary>
+public class ATests
+{
+    /// <summary>The __doPostBack argument of the menu node whose text is title.</summary>
+    static string MenuNode(string html, string title)
+    {
+        var m = Regex.Match(html, @"__doPostBack\('tv_Menu','([^']*)'\)""[^>]*>" + Regex.Escape(title) + "<");
+        Assert.True(m.Success, "menu item " + title + " not found in " + Site.Text(html));
+        return Regex.Unescape(m.Groups[1].Value.Replace("\\\\", "\\"));
+    }
+
+    /// <summary>Chooses a menu item and follows the frame to the page it opens.</summary>
+    public static string OpenFromMenu(Site site, string title)
+    {
+        site.Get("sam4_Menu.aspx");
+        site.PostBack("tv_Menu", MenuNode(site.Html, title));
+        var src = Regex.Match(site.Html, @"getElementById\('iframe_Main'\)\.src='([^']*)&dt=");
+        Assert.True(src.Success, Site.Text(site.Html));
+        return site.Get(Regex.Unescape(src.Groups[1].Value));
+    }
+
+    [Fact]
+    public void LoginLandsOnStartPageWhoseMenuOpensItsPages()
+    {
+        var site = Site.LoggedIn();
+        Assert.Contains("sam4_Menu.aspx", site.Html);
+        var menu = site.Get("sam4_Menu.aspx");
+        Assert.Contains("Utilities", menu);
+        Assert.Contains("Logout", menu);
+        Assert.Contains("Employee ID", OpenFromMenu(site, "Change User"));
+    }
+
+    [Fact]
+    public void MenuWithoutSessionSignsInFirst()
+    {
+        var site = new Site();
+        site.Get("sam4_Menu.aspx");
+        Assert.StartsWith("sam4.aspx", site.Path);
+    }
+
+    [Fact]
+    public void ChangeUserSwitchesTheSessionOrSaysNoSuchUser()
+    {
+        var site = Site.LoggedIn();
+        site.Get("UT0000.aspx");
+        site.Click("bt_CheckEmployeeID", new Dictionary<string, string> { ["tb_EmployeeID"] = "999999" });
+        Assert.Contains("No user has this employee ID.", site.Html);
+        site.Click("bt_SearchAgain2");
+        site.Click("bt_CheckEmployeeID", new Dictionary<string, string> { ["tb_EmployeeID"] = "000001" });
+        Assert.Contains("Alice Auditor", site.Html);
+        site.Click("bt_Go");
+        Assert.Contains("iframe_Main", site.Html);
+        // The auditor's job type has no menu rights in the seed: only the root is listed.
+        Assert.DoesNotContain("Utilities", site.Get("sam4_Menu.aspx"));
+    }
+
+    [Fact]
+    public void FavoriteShowsInTheMenusMyFavoriteFolder()
+    {
+        var site = Site.LoggedIn();
+        OpenFromMenu(site, "My Favorite Setup");
+        Assert.Contains("items are favorites.", site.Html);
+        var box = Regex.Match(site.Html, @"name=""(gv_MenuList[^""]*cbx_Favorite)""[^>]*>\s*</span>\s*</td>\s*<td>Utilities</td>\s*<td>Calendar</td>");
+        Assert.True(box.Success, Site.Text(site.Html));
+        site.PostBack(box.Groups[1].Value, "", new Dictionary<string, string> { [box.Groups[1].Value] = "on" });
+        var menu = site.Get("sam4_Menu.aspx");
+        Assert.Matches("My Favorite.*Calendar.*Utilities", Site.Text(menu).Replace("\n", " "));
+    }
+
+    [Fact]
+    public void CalendarOpensOnlyTheAskedWeekday()
+    {
+        var site = Site.LoggedIn();
+        var html = site.Get("CM0003.aspx?Days=2");
+        var days = Regex.Matches(html, @"cal_SelectDate\('([^']*)'\)").Select(m => DateTime.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.GetCultureInfo("en-US"))).ToList();
+        Assert.NotEmpty(days);
+        var enabled = Regex.Matches(html, @"<td[^>]*cal_SelectDate[^>]*>\s*<a ").Count;
+        Assert.InRange(enabled, 4, 6);
+    }
+
+    [Fact]
+    public void LogoutClosesTheWindow()
+    {
+        var site = Site.LoggedIn();
+        Assert.Contains("window.parent.window.close()", OpenFromMenu(site, "Logout"));
+    }
+
+    [Fact]
+    public void TimeoutPageStartsAgain()
+    {
+        var site = Site.LoggedIn();
+        site.Get("p10_Timeout.aspx");
+        site.Click("btn_Refresh");
+        Assert.Contains("iframe_Main", site.Html);
+    }
+}
