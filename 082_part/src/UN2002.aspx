@@ -1,0 +1,183 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UN2002.aspx.cs" Inherits="UN2002" %>
+<%@ Register Src="UN2000_Header.ascx" TagPrefix="uc" TagName="UN2000_Header" %>
+<%@ Register Src="UN2000_Action.ascx" TagPrefix="uc" TagName="UN2000_Action" %>
+<%@ Register Src="UN2000_Error.ascx" TagPrefix="uc" TagName="UN2000_Error" %>
+<%@ Register Src="UN2000_Comments.ascx" TagPrefix="uc" TagName="UN2000_Comments" %>
+<%@ Register Src="UN2000_Checklist.ascx" TagPrefix="uc" TagName="UN2000_Checklist" %>
+<%@ Register Src="UN1000_Attached.ascx" TagPrefix="uc" TagName="UN1000_Attached" %>
+<%@ Register Src="un1000_header_only.ascx" TagPrefix="uc" TagName="UN1000_Header_Only" %>
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head id="Head1" runat="server"><title>UN2002</title></head>
+<body>
+<form id="form1" runat="server">
+    <asp:ScriptManager ID="sm_UN1002" runat="server" />
+    <telririx:PhoenixSqlDataSource ID="sql_dd_SampleType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        SelectCommand="smart.sam4_UN2000_SampleType_List" SelectCommandType="StoredProcedure">
+        <SelectParameters><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" /></SelectParameters>
+    </telririx:PhoenixSqlDataSource>
+    <telririx:PhoenixSqlDataSource ID="sql_gvWorkInProgress" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        SelectCommand="smart.sam4_UN2000_ReviewInProgress" SelectCommandType="StoredProcedure">
+        <SelectParameters>
+            <asp:ControlParameter Name="SampleTypeNo" ControlID="dd_SampleType" PropertyName="SelectedValue" DefaultValue="0" />
+            <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
+            <asp:SessionParameter Name="JobTypeNo" SessionField="SAMUserJobTypeNo" />
+            <asp:ControlParameter Name="BackUp" ControlID="cb_BackUp" PropertyName="Checked" />
+        </SelectParameters>
+    </telririx:PhoenixSqlDataSource>
+    <telririx:PhoenixSqlDataSource ID="sql_gvClaimList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        SelectCommand="smart.sam4_UN2000_ClaimList" SelectCommandType="StoredProcedure">
+        <SelectParameters>
+            <asp:Parameter Name="ReportMonth" DefaultValue="1900-01-01" />
+            <asp:Parameter Name="TeamTypeNo" DefaultValue="0" />
+            <asp:Parameter Name="AuditStageNo" DefaultValue="0" />
+            <asp:ControlParameter Name="SampleTypeNo" ControlID="dd_SampleType" PropertyName="SelectedValue" DefaultValue="0" />
+            <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
+            <asp:SessionParameter Name="JobTypeNo" SessionField="SAMUserJobTypeNo" />
+            <asp:ControlParameter Name="BackUp" ControlID="cb_BackUp" PropertyName="Checked" />
+        </SelectParameters>
+    </telririx:PhoenixSqlDataSource>
+    <telririx:PhoenixSqlDataSource ID="sql_Submit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        UpdateCommand="smart.sam4_UN2000_SubmitClaim" UpdateCommandType="StoredProcedure" OnUpdating="sqlSubmit_OnUpdating">
+        <UpdateParameters>
+            <asp:Parameter Name="UniqueClaimNo" />
+            <asp:Parameter Name="AuditStageNo" />
+            <asp:Parameter Name="ClaimErrorTypeNo" />
+            <asp:Parameter Name="ClaimTypeNo" />
+            <asp:Parameter Name="SHPaidAmount" />
+            <asp:Parameter Name="COBTypeNo" />
+            <asp:Parameter Name="COBIndNo" />
+            <asp:Parameter Name="ProjectID" />
+            <asp:Parameter Name="FERequested" />
+            <asp:Parameter Name="CETRequested" />
+            <asp:Parameter Name="NetworkType" />
+            <asp:Parameter Name="Comment" />
+            <asp:Parameter Name="OnHold" />
+            <asp:Parameter Name="OnHoldReasonNo" />
+            <asp:Parameter Name="OnHoldComments" />
+            <asp:Parameter Name="ClaimFormNo" />
+            <asp:Parameter Name="LPIPayment" />
+            <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
+            <asp:SessionParameter Name="JobTypeNo" SessionField="SAMUserJobTypeNo" />
+        </UpdateParameters>
+    </telririx:PhoenixSqlDataSource>
+    <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
+    <asp:HiddenField ID="hf_auditstageno" runat="server" />
+    <asp:HiddenField ID="hf_sampletypeno" runat="server" />
+    <asp:HiddenField ID="hf_jobtypeno" runat="server" />
+    <asp:HiddenField ID="hf_teamtypeno" runat="server" />
+    <asp:HiddenField ID="hf_cpc" runat="server" />
+    <asp:HiddenField ID="hf_Mode" runat="server" />
+    <asp:Panel ID="pn_MenuTitle" runat="server">
+        <asp:Label ID="lbl_MenuTitle" runat="server" Font-Bold="true" /> <asp:Label ID="lbl_UserName" runat="server" />
+        Sample Type:
+        <asp:DropDownList ID="dd_SampleType" runat="server" DataSourceID="sql_dd_SampleType" DataTextField="SampleTypeName" DataValueField="SampleTypeNo"
+            AutoPostBack="true" OnSelectedIndexChanged="dd_SampleType_OnSelectedIndexChanged" />
+    </asp:Panel>
+    <asp:Panel ID="pn_Action2" runat="server" Visible="false">
+        <asp:LinkButton ID="lb_Checklist" runat="server" Text="Checklist" OnClick="lbt_Checklist_Click" CausesValidation="false" />
+        <asp:Button ID="bt_SubmitUp" runat="server" Text="Submit" CommandName="SubmitClaim" OnCommand="bt_OnCommand" />
+        <asp:Button ID="bt_HoldUp" runat="server" Text="On Hold" CausesValidation="false" />
+        <asp:Button ID="bt_AnalyticsUp" runat="server" Text="Analytics" CommandName="AnalyticsDataEntry" OnCommand="bt_OnCommand" CausesValidation="false" />
+    </asp:Panel>
+    <asp:Panel ID="pn_ChecklistAction" runat="server" Visible="false">
+        <asp:LinkButton ID="lb_BackToClaim" runat="server" Text="Back to Claim" OnClick="lb_BackToClaim_Click" CausesValidation="false" />
+    </asp:Panel>
+    <asp:Panel ID="pn_Screen" runat="server">
+    <asp:MultiView ID="mv_AuditScreen" runat="server" ActiveViewIndex="0">
+        <asp:View ID="mvv_WorkInProgress" runat="server">
+            <asp:Panel ID="pn_WorkInProgress" runat="server">
+                <asp:Label ID="lbl_WorkInProgress" runat="server" Text="Work in progress" Font-Bold="true" />
+                <asp:Panel ID="pn_BackUp" runat="server" Visible="false">
+                    <asp:CheckBox ID="cb_BackUp" runat="server" AutoPostBack="true" OnCheckedChanged="cb_BackUp_OnCheckedChanged" />
+                    <asp:Label ID="lbl_ShowBackUp" runat="server" Text="Show back-up claims" />
+                </asp:Panel>
+                <asp:GridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="false" ShowFooter="true"
+                    DataKeyNames="ReportMonth,TeamTypeNo" OnDataBound="gv_WorkInProgress_OnDataBound" OnRowCommand="gvWorkInProgress_OnRowCommand" EmptyDataText="No claims in progress.">
+                    <Columns>
+                        <asp:BoundField HeaderText="Month" DataField="ReportMonth" DataFormatString="{0:MMM yyyy}" FooterText="Total" />
+                        <asp:BoundField HeaderText="Team" DataField="TeamTypeName" />
+                        <asp:ButtonField HeaderText="New" DataTextField="New" CommandName="2" />
+                        <asp:ButtonField HeaderText="Rebutted" DataTextField="Rebutted" CommandName="4" />
+                        <asp:ButtonField HeaderText="Error Review" DataTextField="ErrorReview" CommandName="3" />
+                        <asp:ButtonField HeaderText="2nd Error Review" DataTextField="ErrorReview2" CommandName="5" />
+                        <asp:ButtonField HeaderText="CP Correct" DataTextField="CPCorrect" CommandName="10" />
+                        <asp:ButtonField HeaderText="QM Review" DataTextField="QMReview" CommandName="7" />
+                        <asp:ButtonField HeaderText="Calculation Review" DataTextField="CalculationReview" CommandName="8" />
+                        <asp:ButtonField HeaderText="Closed" DataTextField="Closed" CommandName="9" />
+                        <asp:ButtonField HeaderText="Complete" DataTextField="Complete" CommandName="11" />
+                        <asp:BoundField HeaderText="Total" DataField="Total" />
+                    </Columns>
+                </asp:GridView>
+            </asp:Panel>
+            <asp:Panel ID="pn_ClaimList" runat="server" Visible="false">
+                <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="true" />
+                <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="Close_ClaimList" OnCommand="bt_OnCommand" CausesValidation="false" />
+                <asp:GridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="false"
+                    DataKeyNames="UniqueClaimNo,AuditStageNo,PlatformNo,SampleTypeNo,CPC,Analytic,ShowChecklist,TeamTypeNo"
+                    OnDataBound="gv_ClaimList_OnDataBound" OnSelectedIndexChanged="gv_ClaimList_OnSelectedIndexChanged">
+                    <Columns>
+                        <asp:CommandField ShowSelectButton="true" CausesValidation="false" />
+                        <asp:BoundField HeaderText="Claim ID" DataField="ClaimID" />
+                        <asp:BoundField HeaderText="Stage" DataField="AuditStageName" />
+                        <asp:BoundField HeaderText="Sample Type" DataField="SampleTypeName" />
+                        <asp:BoundField HeaderText="Errors" DataField="ErrorCount" />
+                        <asp:BoundField HeaderText="Processor" DataField="ProcessorID" />
+                        <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:N2}" />
+                        <asp:BoundField HeaderText="Auditor" DataField="AuditorName" />
+                    </Columns>
+                </asp:GridView>
+            </asp:Panel>
+        </asp:View>
+        <asp:View ID="mvv_SingleClaim" runat="server">
+            <asp:LinkButton ID="lbt_BackToSearch" runat="server" Text="Back to the list" CommandName="BackTotheList" OnCommand="bt_OnCommand" CausesValidation="false" />
+            <uc:UN2000_Header ID="uc_Header" runat="server" />
+            <uc:UN2000_Action ID="uc_Action" runat="server" />
+            <uc:UN2000_Error ID="uc_Error" runat="server" OngvErrorDataBound="uc_Error_OngvErrorDataBound" />
+            <uc:UN2000_Comments ID="uc_Comments" runat="server" />
+            <uc:UN1000_Attached ID="uc_Attached" runat="server" />
+            <asp:LinkButton ID="lbt_Checklist" runat="server" Text="Checklist" OnClick="lbt_Checklist_Click" CausesValidation="false" />
+            <asp:Panel ID="pn_Action" runat="server" Visible="false">
+                <asp:Button ID="bt_Submit" runat="server" Text="Submit" CommandName="SubmitClaim" OnCommand="bt_OnCommand" />
+                <asp:Button ID="bt_OnHold" runat="server" Text="On Hold" CausesValidation="false" />
+                <asp:Button ID="bt_Analytics" runat="server" Text="Analytics" CommandName="AnalyticsDataEntry" OnCommand="bt_OnCommand" CausesValidation="false" />
+            </asp:Panel>
+        </asp:View>
+        <asp:View ID="mvv_Checklist" runat="server">
+            <uc:UN1000_Header_Only ID="uc_Header_Checklist" runat="server" />
+            <uc:UN2000_Checklist ID="uc_Checklist" runat="server" />
+        </asp:View>
+    </asp:MultiView>
+    </asp:Panel>
+    <asp:Button ID="bt_CloseChangeClaimInfo" runat="server" CommandName="CloseChangeClaimInfo" OnCommand="bt_OnCommand" CausesValidation="false" Style="display: none" />
+    <asp:Button ID="bt_CloseChangeBO" runat="server" CommandName="CloseChangeBO" OnCommand="bt_OnCommand" CausesValidation="false" Style="display: none" />
+    <asp:Button ID="bt_SubmitChangeClaimInfo" runat="server" CommandName="SubmitChangeClaimInfo" OnCommand="bt_OnCommand" CausesValidation="false" Style="display: none" />
+    <asp:Button ID="bt_SubmitChangeBO" runat="server" CommandName="SubmitChangeBO" OnCommand="bt_OnCommand" CausesValidation="false" Style="display: none" />
+    <asp:Button ID="bt_CloseSMEQA" runat="server" CommandName="CloseSMEQA" OnCommand="bt_OnCommand" CausesValidation="false" Style="display: none" />
+    <asp:Button ID="bt_ClosePanel" runat="server" CommandName="ClosePanel" OnCommand="bt_OnCommand" CausesValidation="false" Style="display: none" />
+    <asp:Panel ID="pn_ErrorMessage" runat="server">
+        <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
+    </asp:Panel>
+    <ajaxToolkit:ModalPopupExtender ID="mpe_HoldReason" runat="server" TargetControlID="bt_OnHold" PopupControlID="pn_OnHold" CancelControlID="bt_CloseHoldReason" />
+    <asp:Panel ID="pn_OnHold" runat="server" BackColor="White" Style="display: none">
+        <asp:Label ID="lbl_OnHoldReason" runat="server" Text="On hold reason:" /> <samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason" runat="server" CategoryValue="UN2000OnHoldReason" DataTextField="LookupTitle" DataValueField="LookupCode" />
+        <asp:RequiredFieldValidator ID="rfv_Reason" runat="server" ControlToValidate="clrbl_OnHoldReason" ValidationGroup="Hold" ErrorMessage="Required" Display="Dynamic" />
+        <asp:Label ID="lbl_OnHoldComments" runat="server" Text="Comments:" /> <asp:TextBox ID="tb_OnHoldComments" runat="server" TextMode="MultiLine" />
+        <asp:Button ID="bt_SaveHoldReason" runat="server" Text="Save" CommandName="SaveHoldReason" OnCommand="bt_SaveHoldReason_OnClick" ValidationGroup="Hold" />
+        <asp:Button ID="bt_CloseHoldReason" runat="server" Text="Close" CausesValidation="false" />
+    </asp:Panel>
+    <ajaxToolkit:ModalPopupExtender ID="mpe_HoldReason2" runat="server" TargetControlID="bt_HoldUp" PopupControlID="pn_OnHold2" CancelControlID="bt_CloseHoldReason2" />
+    <asp:Panel ID="pn_OnHold2" runat="server" BackColor="White" Style="display: none">
+        <asp:Label ID="lbl_OnHoldReason2" runat="server" Text="On hold reason:" /> <samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason2" runat="server" CategoryValue="UN2000OnHoldReason" DataTextField="LookupTitle" DataValueField="LookupCode" />
+        <asp:RequiredFieldValidator ID="rfv_Reasonw" runat="server" ControlToValidate="clrbl_OnHoldReason2" ValidationGroup="Hold2" ErrorMessage="Required" Display="Dynamic" />
+        <asp:Label ID="lbl_HoldComments2" runat="server" Text="Comments:" /> <asp:TextBox ID="tb_OnHoldComments2" runat="server" TextMode="MultiLine" />
+        <asp:Button ID="bt_SaveHoldReason2" runat="server" Text="Save" CommandName="SaveHoldReason2" OnCommand="bt_SaveHoldReason_OnClick" ValidationGroup="Hold2" />
+        <asp:Button ID="bt_CloseHoldReason2" runat="server" Text="Close" CausesValidation="false" />
+    </asp:Panel>
+    <asp:Panel ID="pn_Analytics_DataEntry" runat="server" Visible="false" BackColor="White">
+        <iframe id="iframe_AZ1002" runat="server" width="100%" height="500px" frameborder="0"></iframe>
+        <asp:Button ID="bt_CloseAnalyticsDataEntry" runat="server" Text="Close" CommandName="CloseAnalyticsDataEntry" OnCommand="bt_OnCommand" CausesValidation="false" />
+    </asp:Panel>
+</form>
+</body>
+</html>
