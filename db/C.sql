@@ -674,7 +674,8 @@ INSERT INTO smart.sam_Master_UNChecklist (QuestionNo, SampleTypeNo, ProgramNo, Q
 -- Seed: claims. 3001 new with one error (the auditor's work list and the error popups); 3002 new
 -- without errors (submitted as No Error); 3003 at error review with an error to answer; 3004 at
 -- error review for the transfer; 3005 at complete for the root cause; 3006 and 3007 waiting for
--- an auditor (sample type 1); 3008 new with a checklist.
+-- an auditor (sample type 1); 3008 new with a checklist; 3009 new with an error to modify; 3010
+-- new, of a financial team, with an error that carries an amount.
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, AuditStageNo, AuditorNo, PlatformNo, PaidAmount, ProcessorID,
        AdjudicationType, ReportMonth, OMDTeamNo, ShowDetail, ShowChecklist, ClaimErrorTypeNo, ClaimTypeNo, AuditDate, Status) VALUES
     (3001, 'UN3001', 1, 2, 1, 1, 120.00, 'P3001', 'M', '2026-11-01', 3001, '1', false, NULL, 1, '2026-11-10', 1),
@@ -684,13 +685,17 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, AuditSta
     (3005, 'UN3005', 1, 11, 1, 1, 60.00, 'P3005', 'M', '2026-09-01', 3001, '0', false, 2, 1, '2026-09-14', 1),
     (3006, 'UN3006', 1, 1, NULL, 1, 70.00, 'P3006', 'A', '2026-12-01', 3001, '0', false, NULL, NULL, NULL, 1),
     (3007, 'UN3007', 1, 1, NULL, 1, 75.00, 'P3007', 'A', '2026-12-01', 3001, '0', false, NULL, NULL, NULL, 1),
-    (3008, 'UN3008', 1, 2, 1, 1, 95.00, 'P3008', 'M', '2026-08-01', 3001, '0', true, NULL, 1, '2026-08-15', 1);
+    (3008, 'UN3008', 1, 2, 1, 1, 95.00, 'P3008', 'M', '2026-08-01', 3001, '0', true, NULL, 1, '2026-08-15', 1),
+    (3009, 'UN3009', 1, 2, 1, 1, 110.00, 'P3009', 'M', '2026-11-01', 3001, '0', false, NULL, 1, '2026-11-12', 1),
+    (3010, 'UN3010', 1, 2, 1, 1, 210.00, 'P3010', 'M', '2026-07-01', 3002, '0', false, NULL, 1, '2026-07-16', 1);
 INSERT INTO smart.sam_Audit_Error_UN (UniqueErrorNo, UniqueClaimNo, ErrorLevelNo, ErrorFlagNo, BusinessOrgNo, BOTeamNo, SOPNo, SOPStep,
        Comments, Internal, OverPaidAmount, UnderPaidAmount, AuditStageNo, AuditorNo, ErrorStatus, Response, isBO, isVR) VALUES
     (3001, 3001, 1, 1, 3001, 3001, 3001, '4.2', 'Wrong modifier keyed', false, 0, 0, 2, 1, 'N', 'N', 1, 0),
     (3003, 3003, 1, 1, 3001, 3001, 3002, '2.1', 'Priced by the old schedule', false, 0, 0, 2, 1, 'C', 'R', 1, 0),
     (3004, 3004, 2, 1, 3001, 3001, 3001, '1.1', 'Units keyed wrong', false, 0, 0, 2, 1, 'C', 'R', 1, 0),
-    (3005, 3005, 1, 1, 3001, 3001, 3001, '3.3', 'Missed the edit', false, 0, 0, 2, 1, 'C', 'A', 1, 0);
+    (3005, 3005, 1, 1, 3001, 3001, 3001, '3.3', 'Missed the edit', false, 0, 0, 2, 1, 'C', 'A', 1, 0),
+    (3009, 3009, 2, 2, 3001, 3002, 3002, '5.1', 'Fee schedule not applied', false, 0, 0, 2, 1, 'N', 'N', 1, 0),
+    (3010, 3010, 1, 1, 3001, 3002, 3002, '6.4', 'Overpaid the allowed amount', false, 25.00, 0, 2, 1, 'N', 'N', 1, 0);
 INSERT INTO smart.sam_Audit_UNComment (UniqueClaimNo, AuditStageNo, Comment, CommentByNo) VALUES
     (3003, 2, 'Pricing checked against the 2026 schedule', 1);
 INSERT INTO smart.sam_Audit_UNClaimExt (UniqueClaimNo, ExtType, ExtValue) VALUES (3001, 'DCN', '30010001');
@@ -704,4 +709,5 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (301, 300, 'UN2000 Auditor', 1, 'UN2001.aspx?JTN=1&MenuTitle=UN2000 Auditor'),
     (302, 300, 'UN2000 Error Review (Coder)', 2, 'UN2002.aspx?JTN=2&MenuTitle=UN2000 Error Review'),
     (303, 300, 'UN2000 QM Review', 3, 'UN2002.aspx?JTN=3&MenuTitle=UN2000 QM Review'),
-    (304, 300, 'UN2000 Calculation Review (Billing)', 4, 'UN2002.aspx?JTN=5&MenuTitle=UN2000 Calculation Review');
+    (304, 300, 'UN2000 Calculation Review (Billing)', 4, 'UN2002.aspx?JTN=5&MenuTitle=UN2000 Calculation Review'),
+    (305, 300, 'UN2000 Business Owner Review (CPO)', 5, 'UN2002.aspx?JTN=12&MenuTitle=UN2000 Business Owner Review');

@@ -128,9 +128,9 @@
                         <td>DCN</td>
                         <td>
                             <asp:TextBox ID="tb_DCNNo" runat="server" />
-                            <asp:Button ID="bt_AddDCNNo" runat="server" Text="Add" CommandName="Add_DCNNo" OnCommand="btLogin_OnCommand" CausesValidation="false" />
+                            <asp:Button ID="bt_AddDCNNo" runat="server" Text="Add" CommandName="Add_DCNNo" OnCommand="btLogin_OnCommand" ValidationGroup="DCN" />
                             <asp:Button ID="bt_RemoveDCNNo" runat="server" Text="Remove" CommandName="Remove_DCNNo" OnCommand="btLogin_OnCommand" CausesValidation="false" />
-                            <asp:CustomValidator ID="cv_cblDCNNo" runat="server" OnServerValidate="cvcblDCNNo_OnServerValidate" Display="Dynamic" ErrorMessage="A DCN is a number." />
+                            <asp:CustomValidator ID="cv_cblDCNNo" runat="server" OnServerValidate="cvcblDCNNo_OnServerValidate" Display="Dynamic" ErrorMessage="A DCN is a number." ValidationGroup="DCN" />
                             <asp:CheckBoxList ID="cbl_DCNNo" runat="server" DataSourceID="sql_rptDCNNo" DataTextField="ExtValue" DataValueField="UniqueNo" RepeatDirection="Horizontal" />
                             <asp:CheckBoxList ID="cbl_OriginDCNNo" runat="server" DataSourceID="sql_rptDCNNo" DataTextField="ExtValue" DataValueField="UniqueNo" Style="display: none" />
                         </td>
