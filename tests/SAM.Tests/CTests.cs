@@ -21,7 +21,7 @@ public class CTests
     /// argument starts with arg).</summary>
     static string RowLink(Site site, string target, string rowText, string arg = "")
     {
-        foreach (Match row in Regex.Matches(site.Html, @"<tr\b(?:(?!</tr>).)*</tr>", RegexOptions.Singleline))
+        foreach (Match row in Regex.Matches(WebUtility.HtmlDecode(site.Html), @"<tr\b(?:(?!</tr>).)*</tr>", RegexOptions.Singleline))
         {
             if (!row.Value.Contains(rowText)) continue;
             var m = Regex.Match(row.Value, @"__doPostBack\('(" + Regex.Escape(target) + @"[^']*)','(" + Regex.Escape(arg) + @"[^']*)'\)");
@@ -34,7 +34,7 @@ public class CTests
     /// <summary>Posts back the link whose text is text.</summary>
     static string Link(Site site, string text)
     {
-        var m = Regex.Match(site.Html, @"__doPostBack\('([^']*)','([^']*)'\)""[^>]*>\s*" + Regex.Escape(text) + @"\s*</a>");
+        var m = Regex.Match(WebUtility.HtmlDecode(site.Html), @"__doPostBack\('([^']*)','([^']*)'\)""[^>]*>\s*" + Regex.Escape(text) + @"\s*</a>");
         Assert.True(m.Success, $"no link {text} in {T(site)}");
         return site.PostBack(m.Groups[1].Value, m.Groups[2].Value);
     }
