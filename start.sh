@@ -32,10 +32,13 @@ if [ ! -f "$XSP/xsp4.exe" ]; then
 fi
 cp "$XSP/xsp4.exe" "$XSP/XspTlsShim.dll" site/bin/
 SAM_PG="Host=127.0.0.1;Port=$SAM_PG_PORT;Username=postgres;Database=sam" \
-  nohup dotnet "$SAM_RUN/standin/SqlServerStandIn.dll" > "$SAM_RUN/standin.log" 2>&1 &
+  nohup dotnet "$SAM_RUN/standin/SqlServerStandIn.dll" > "$SAM_RUN/standin.log" 2>&1 < /dev/null &
 echo $! > "$SAM_RUN/standin.pid"
-(cd site && nohup mono bin/xsp4.exe --port "$SAM_PORT" --address 127.0.0.1 --nonstop > "$SAM_RUN/xsp.log" 2>&1 & echo $! > "$SAM_RUN/xsp.pid")
+cd site
+nohup mono bin/xsp4.exe --port "$SAM_PORT" --address 127.0.0.1 --nonstop > "$SAM_RUN/xsp.log" 2>&1 < /dev/null &
+echo $! > "$SAM_RUN/xsp.pid"
+cd "$ROOT"
 for i in $(seq 1 60); do
-  curl -s -o /dev/null "http://127.0.0.1:$SAM_PORT/sam4_Login.aspx" && break; sleep 1
+  curl -s -m 120 -o /dev/null "http://127.0.0.1:$SAM_PORT/sam4_Login.aspx" && break; sleep 1
 done
 echo "started: http://127.0.0.1:$SAM_PORT/sam4_Login.aspx"

@@ -4,6 +4,9 @@
 CREATE SCHEMA smart;
 SET search_path = smart, public;
 
+-- T-SQL joins strings with +; the project's SQL stays as written.
+CREATE OPERATOR public.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat);
+
 -- Code lists: job types, statuses and the other lookups that the CodeList controls read.
 CREATE TABLE smart.sam_System_CodeList (
     LookupNo       serial PRIMARY KEY,

@@ -140,10 +140,10 @@ public class UT0000 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
 
 
 
-            SourceJournalUserControl.SelectCommand = "Insert into smart.sam_Journal_UserControl Values (@OldUserNo,@NewUserNo,GetDate()) ";
-            SourceJournalUserControl.SelectParameters.Add("OldUserNo", System.Data.DbType.String, Session["SAMUserNo"].ToString());
-            SourceJournalUserControl.SelectParameters.Add("NewUserNo", System.Data.DbType.String, ReturnUserNo);
-            DataView DataSourceJournalUserControl = (DataView)SourceJournalUserControl.Select(DataSourceSelectArguments.Empty);
+            SourceJournalUserControl.InsertCommand = "Insert into smart.sam_Journal_UserControl Values (@OldUserNo,@NewUserNo,GetDate()) ";
+            SourceJournalUserControl.InsertParameters.Add("OldUserNo", System.Data.DbType.String, Session["SAMUserNo"].ToString());
+            SourceJournalUserControl.InsertParameters.Add("NewUserNo", System.Data.DbType.String, ReturnUserNo);
+            SourceJournalUserControl.Insert();
 
 
 

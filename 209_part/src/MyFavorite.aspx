@@ -12,7 +12,7 @@
                 DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" />
             <asp:CheckBox ID="cbx_Granted" runat="server" Text="Favorites only" AutoPostBack="true" />
             <telririx:PhoenixSqlDataSource ID="sql_MenuList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
-                SelectCommand="smart.sam4_User_Menu_List" SelectCommandType="StoredProcedure" OnSelected="sqlMenuList_OnSelected">
+                SelectCommand="smart.sam4_User_Menu_List" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false" OnSelected="sqlMenuList_OnSelected">
                 <SelectParameters>
                     <asp:ControlParameter Name="UserNo" ControlID="hf_UserNo" PropertyName="Value" />
                     <asp:ControlParameter Name="MenuGroup" ControlID="cldd_MenuGroup" PropertyName="SelectedValue" />

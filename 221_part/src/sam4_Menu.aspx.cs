@@ -37,6 +37,8 @@ public partial class sam4_Menu : System.Web.UI.Page
   
     protected void tv_Menu_OnSelectedNodeChanged(object sender, EventArgs e)
     {
+        // Mono raises this event again when the selection is cleared below; there is no node then.
+        if (tv_Menu.SelectedNode == null) return;
         if (tv_Menu.SelectedValue.Contains("MenuTitle"))
         {
              // The time value is appended so every selection gives a new src, which makes the

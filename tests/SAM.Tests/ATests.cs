@@ -8,9 +8,9 @@ public class ATests
     /// <summary>The __doPostBack argument of the menu node whose text is title.</summary>
     static string MenuNode(string html, string title)
     {
-        var m = Regex.Match(html, @"__doPostBack\('tv_Menu','([^']*)'\)""[^>]*>" + Regex.Escape(title) + "<");
+        var m = Regex.Match(System.Net.WebUtility.HtmlDecode(html), @"__doPostBack\('tv_Menu','([^']*)'\)""[^>]*>" + Regex.Escape(title) + "<");
         Assert.True(m.Success, "menu item " + title + " not found in " + Site.Text(html));
-        return Regex.Unescape(m.Groups[1].Value.Replace("\\\\", "\\"));
+        return m.Groups[1].Value;
     }
 
     /// <summary>Chooses a menu item and follows the frame to the page it opens.</summary>
@@ -53,7 +53,7 @@ public class ATests
         site.Click("bt_CheckEmployeeID", new Dictionary<string, string> { ["tb_EmployeeID"] = "000001" });
         Assert.Contains("Alice Auditor", site.Html);
         site.Click("bt_Go");
-        Assert.Contains("iframe_Main", site.Html);
+        Assert.StartsWith("sam.aspx", site.Path);
         // The auditor's job type has no menu rights in the seed: only the root is listed.
         Assert.DoesNotContain("Utilities", site.Get("sam4_Menu.aspx"));
     }
@@ -64,7 +64,7 @@ public class ATests
         var site = Site.LoggedIn();
         OpenFromMenu(site, "My Favorite Setup");
         Assert.Contains("items are favorites.", site.Html);
-        var box = Regex.Match(site.Html, @"name=""(gv_MenuList[^""]*cbx_Favorite)""[^>]*>\s*</span>\s*</td>\s*<td>Utilities</td>\s*<td>Calendar</td>");
+        var box = Regex.Match(site.Html, @"name=""(gv_MenuList[^""]*cbx_Favorite)""[^>]*/>\s*</td><td>Utilities</td><td>Calendar</td>");
         Assert.True(box.Success, Site.Text(site.Html));
         site.PostBack(box.Groups[1].Value, "", new Dictionary<string, string> { [box.Groups[1].Value] = "on" });
         var menu = site.Get("sam4_Menu.aspx");
@@ -75,11 +75,11 @@ public class ATests
     public void CalendarOpensOnlyTheAskedWeekday()
     {
         var site = Site.LoggedIn();
-        var html = site.Get("CM0003.aspx?Days=2");
-        var days = Regex.Matches(html, @"cal_SelectDate\('([^']*)'\)").Select(m => DateTime.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.GetCultureInfo("en-US"))).ToList();
-        Assert.NotEmpty(days);
-        var enabled = Regex.Matches(html, @"<td[^>]*cal_SelectDate[^>]*>\s*<a ").Count;
-        Assert.InRange(enabled, 4, 6);
+        var html = System.Net.WebUtility.HtmlDecode(site.Get("CM0003.aspx?Days=2"));
+        var open = Regex.Matches(html, @"<td (?!class=""aspNetDisabled"")[^>]*cal_SelectDate\('([^']*)'\)")
+            .Select(m => DateTime.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.GetCultureInfo("en-US"))).ToList();
+        Assert.Equal(6, open.Count);
+        Assert.All(open, d => Assert.Equal(DayOfWeek.Monday, d.DayOfWeek));
     }
 
     [Fact]
@@ -95,6 +95,7 @@ public class ATests
         var site = Site.LoggedIn();
         site.Get("p10_Timeout.aspx");
         site.Click("btn_Refresh");
-        Assert.Contains("iframe_Main", site.Html);
+        Assert.StartsWith("sam.aspx", site.Path);
+        Assert.Contains("URL=sam4.aspx", site.Html);
     }
 }
