@@ -4,7 +4,8 @@
 -- Seed keys 3000-3999, menu rows 300-399.
 SET search_path = smart, public;
 
--- Shared tables: claims, error teams, SOPs and the errors of a UN claim.
+-- Shared tables: claims, error teams, SOPs and the errors of a UN claim. The UN2000 screens list
+-- the claims of an error team that has a team type (TeamTypeNo).
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_Open (UniqueClaimNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimID varchar(50);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SampleNo int;
@@ -189,7 +190,7 @@ LANGUAGE sql AS $$
     SELECT o.ReportMonth, count(*) FILTER (WHERE o.AuditStageNo = 2), count(*) FILTER (WHERE o.AuditStageNo = 3),
            count(*) FILTER (WHERE o.AuditStageNo = 4), count(*) FILTER (WHERE o.AuditStageNo = 7),
            count(*) FILTER (WHERE o.AuditStageNo = 8), count(*) FILTER (WHERE o.AuditStageNo = 9)
-      FROM smart.sam_Audit_Open o
+      FROM smart.sam_Audit_Open o JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo AND t.TeamTypeNo IS NOT NULL
      WHERE o.SampleTypeNo = $1 AND o.AuditorNo = $2 AND o.AuditStageNo IN (2, 3, 4, 7, 8, 9) AND o.Status = 1
      GROUP BY o.ReportMonth ORDER BY o.ReportMonth DESC
 $$;
@@ -207,7 +208,7 @@ LANGUAGE sql AS $$
            count(*) FILTER (WHERE o.AuditStageNo = 10), count(*) FILTER (WHERE o.AuditStageNo = 7),
            count(*) FILTER (WHERE o.AuditStageNo = 8), count(*) FILTER (WHERE o.AuditStageNo = 9),
            count(*) FILTER (WHERE o.AuditStageNo = 11), count(*)
-      FROM smart.sam_Audit_Open o JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo
+      FROM smart.sam_Audit_Open o JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo AND t.TeamTypeNo IS NOT NULL
      WHERE o.SampleTypeNo = $1 AND o.AuditStageNo >= 2 AND o.Status = 1
      GROUP BY o.ReportMonth, t.TeamTypeNo ORDER BY o.ReportMonth DESC, t.TeamTypeNo
 $$;
@@ -227,7 +228,7 @@ LANGUAGE sql AS $$
            (SELECT count(*) FROM smart.sam_Audit_UNQuestion q WHERE q.UniqueClaimNo = o.UniqueClaimNo), 0::bigint,
            o.AuditDate, (SELECT count(*) FROM smart.sam_Audit_Error_UN e WHERE e.UniqueClaimNo = o.UniqueClaimNo),
            o.ProcessorID, o.PaidAmount, smart.un2000_UserName(o.AuditorNo)
-      FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo
+      FROM smart.sam_Audit_Open o JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo AND t.TeamTypeNo IS NOT NULL
      WHERE o.ReportMonth = $1 AND o.AuditStageNo = $2 AND o.SampleTypeNo = $3 AND o.Status = 1
        AND ($6 IS NULL OR $6 = 0 OR t.TeamTypeNo = $6)
        AND (COALESCE($5, 0) <> 1 OR o.AuditorNo = $4)
@@ -243,8 +244,9 @@ LANGUAGE plpgsql AS $$
 DECLARE claim int;
 BEGIN
     SELECT o.UniqueClaimNo INTO claim FROM smart.sam_Audit_Open o
+      JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo AND t.TeamTypeNo IS NOT NULL
      WHERE o.SampleTypeNo = $1 AND o.AuditStageNo = 1 AND o.Status = 1 AND ($2 = 0 OR o.SampleNo = $2)
-     ORDER BY o.UniqueClaimNo LIMIT 1 FOR UPDATE SKIP LOCKED;
+     ORDER BY o.UniqueClaimNo LIMIT 1 FOR UPDATE OF o SKIP LOCKED;
     IF claim IS NULL THEN
         RETURN QUERY SELECT ''::varchar, 0, '0'::varchar, false;
         RETURN;
@@ -706,8 +708,8 @@ SELECT setval(pg_get_serial_sequence('smart.sam_audit_error_un', 'uniqueerrorno'
 -- pages take it from JTN).
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
     (300, 0, 'UN2000 Audit', 300, ''),
-    (301, 300, 'UN2000 Auditor', 1, 'UN2001.aspx?JTN=1&MenuTitle=UN2000 Auditor'),
-    (302, 300, 'UN2000 Error Review (Coder)', 2, 'UN2002.aspx?JTN=2&MenuTitle=UN2000 Error Review'),
-    (303, 300, 'UN2000 QM Review', 3, 'UN2002.aspx?JTN=3&MenuTitle=UN2000 QM Review'),
-    (304, 300, 'UN2000 Calculation Review (Billing)', 4, 'UN2002.aspx?JTN=5&MenuTitle=UN2000 Calculation Review'),
-    (305, 300, 'UN2000 Business Owner Review (CPO)', 5, 'UN2002.aspx?JTN=12&MenuTitle=UN2000 Business Owner Review');
+    (301, 300, 'UN2000 Auditor', 1, 'UN2001.aspx?JTN=1'),
+    (302, 300, 'UN2000 Error Review (Coder)', 2, 'UN2002.aspx?JTN=2'),
+    (303, 300, 'UN2000 QM Review', 3, 'UN2002.aspx?JTN=3'),
+    (304, 300, 'UN2000 Calculation Review (Billing)', 4, 'UN2002.aspx?JTN=5'),
+    (305, 300, 'UN2000 Business Owner Review (CPO)', 5, 'UN2002.aspx?JTN=12');

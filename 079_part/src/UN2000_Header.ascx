@@ -51,7 +51,7 @@
         <asp:Parameter Name="UniqueNo" />
     </DeleteParameters>
 </telririx:PhoenixSqlDataSource>
-<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" Width="100%"
+<samctrl:KeyedFormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" Width="100%"
     DataKeyNames="UniqueClaimNo,ClaimID,ERTeamTypeNo,CPC,PlatformNo" OnDataBound="fv_SingleClaim_OnDataBound">
     <ItemTemplate>
         <table width="100%">
@@ -71,10 +71,10 @@
         <asp:CustomValidator ID="cv_tbCheckProcessorID" runat="server" OnServerValidate="cvtbCheckProcessorID_OnServerValidate"
             Display="Dynamic" ErrorMessage="A manually adjudicated claim needs a processor ID." />
     </ItemTemplate>
-</asp:FormView>
+</samctrl:KeyedFormView>
 <asp:MultiView ID="mv_ClaimType" runat="server" ActiveViewIndex="0">
     <asp:View ID="mvv_PAClaimType" runat="server">
-        <asp:FormView ID="fv_PAClaimType" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="UniqueClaimNo"
+        <samctrl:KeyedFormView ID="fv_PAClaimType" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="UniqueClaimNo"
             OnDataBound="fv_PAClaimType_OnDataBound" Width="100%">
             <EditItemTemplate>
                 <table width="100%">
@@ -184,7 +184,7 @@
                     <asp:Panel ID="pn_CPC_RO" runat="server">CP corrected.</asp:Panel>
                 </asp:Panel>
             </ItemTemplate>
-        </asp:FormView>
+        </samctrl:KeyedFormView>
     </asp:View>
     <asp:View ID="mvv_FPGClaimType" runat="server">
         <asp:DetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="ClaimErrorTypeNo"

@@ -112,22 +112,22 @@
     </asp:Panel>
     <asp:MultiView ID="mv_AuditScreen" runat="server" ActiveViewIndex="0">
         <asp:View ID="mvv_WorkInProgress" runat="server">
-            <asp:GridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="false" ShowFooter="true"
+            <samctrl:BindOnceGridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="false" ShowFooter="true"
                 DataKeyNames="ReportMonth" OnDataBound="gv_WorkInProgress_OnDataBound" OnRowCommand="gvWorkInProgress_OnRowCommand" EmptyDataText="No claims in progress.">
                 <Columns>
                     <asp:BoundField HeaderText="Month" DataField="ReportMonth" DataFormatString="{0:MMM yyyy}" FooterText="Total" />
-                    <asp:ButtonField HeaderText="New" DataTextField="New" CommandName="2" />
-                    <asp:ButtonField HeaderText="Error Review" DataTextField="ErrorReview" CommandName="3" />
-                    <asp:ButtonField HeaderText="Rebutted" DataTextField="Rebutted" CommandName="4" />
-                    <asp:ButtonField HeaderText="Appeal Panel" DataTextField="AppealPanel" CommandName="7" />
-                    <asp:ButtonField HeaderText="Validation" DataTextField="Validation" CommandName="8" />
-                    <asp:ButtonField HeaderText="Closed" DataTextField="Closed" CommandName="9" />
+                    <asp:TemplateField HeaderText="New"><ItemTemplate><asp:LinkButton ID="lbt_New" runat="server" CommandName="2" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("New") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Error Review"><ItemTemplate><asp:LinkButton ID="lbt_ErrorReview" runat="server" CommandName="3" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("ErrorReview") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Rebutted"><ItemTemplate><asp:LinkButton ID="lbt_Rebutted" runat="server" CommandName="4" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Rebutted") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Appeal Panel"><ItemTemplate><asp:LinkButton ID="lbt_AppealPanel" runat="server" CommandName="7" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("AppealPanel") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Validation"><ItemTemplate><asp:LinkButton ID="lbt_Validation" runat="server" CommandName="8" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Validation") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lbt_Closed" runat="server" CommandName="9" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Closed") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                 </Columns>
-            </asp:GridView>
+            </samctrl:BindOnceGridView>
             <asp:Panel ID="pn_ClaimList" runat="server" Visible="false">
                 <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="true" />
                 <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="Close_ClaimList" OnCommand="bt_OnCommand" CausesValidation="false" />
-                <asp:GridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="false"
+                <samctrl:BindOnceGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="false"
                     DataKeyNames="UniqueClaimNo,AuditStageNo,PlatformNo,SampleTypeNo,ShowDetail,ShowChecklist"
                     OnDataBound="gv_ClaimList_OnDataBound" OnSelectedIndexChanged="gv_ClaimList_OnSelectedIndexChanged">
                     <Columns>
@@ -145,7 +145,7 @@
                         </asp:TemplateField>
                         <asp:BoundField HeaderText="Audit Date" DataField="AuditDate" DataFormatString="{0:MM/dd/yyyy}" />
                     </Columns>
-                </asp:GridView>
+                </samctrl:BindOnceGridView>
             </asp:Panel>
         </asp:View>
         <asp:View ID="mvv_SingleClaim" runat="server">

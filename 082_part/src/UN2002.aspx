@@ -92,28 +92,28 @@
                     <asp:CheckBox ID="cb_BackUp" runat="server" AutoPostBack="true" OnCheckedChanged="cb_BackUp_OnCheckedChanged" />
                     <asp:Label ID="lbl_ShowBackUp" runat="server" Text="Show back-up claims" />
                 </asp:Panel>
-                <asp:GridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="false" ShowFooter="true"
+                <samctrl:BindOnceGridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="false" ShowFooter="true"
                     DataKeyNames="ReportMonth,TeamTypeNo" OnDataBound="gv_WorkInProgress_OnDataBound" OnRowCommand="gvWorkInProgress_OnRowCommand" EmptyDataText="No claims in progress.">
                     <Columns>
                         <asp:BoundField HeaderText="Month" DataField="ReportMonth" DataFormatString="{0:MMM yyyy}" FooterText="Total" />
                         <asp:BoundField HeaderText="Team" DataField="TeamTypeName" />
-                        <asp:ButtonField HeaderText="New" DataTextField="New" CommandName="2" />
-                        <asp:ButtonField HeaderText="Rebutted" DataTextField="Rebutted" CommandName="4" />
-                        <asp:ButtonField HeaderText="Error Review" DataTextField="ErrorReview" CommandName="3" />
-                        <asp:ButtonField HeaderText="2nd Error Review" DataTextField="ErrorReview2" CommandName="5" />
-                        <asp:ButtonField HeaderText="CP Correct" DataTextField="CPCorrect" CommandName="10" />
-                        <asp:ButtonField HeaderText="QM Review" DataTextField="QMReview" CommandName="7" />
-                        <asp:ButtonField HeaderText="Calculation Review" DataTextField="CalculationReview" CommandName="8" />
-                        <asp:ButtonField HeaderText="Closed" DataTextField="Closed" CommandName="9" />
-                        <asp:ButtonField HeaderText="Complete" DataTextField="Complete" CommandName="11" />
+                        <asp:TemplateField HeaderText="New"><ItemTemplate><asp:LinkButton ID="lbt_New" runat="server" CommandName="2" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("New") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Rebutted"><ItemTemplate><asp:LinkButton ID="lbt_Rebutted" runat="server" CommandName="4" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Rebutted") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Error Review"><ItemTemplate><asp:LinkButton ID="lbt_ErrorReview" runat="server" CommandName="3" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("ErrorReview") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="2nd Error Review"><ItemTemplate><asp:LinkButton ID="lbt_ErrorReview2" runat="server" CommandName="5" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("ErrorReview2") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="CP Correct"><ItemTemplate><asp:LinkButton ID="lbt_CPCorrect" runat="server" CommandName="10" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("CPCorrect") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="QM Review"><ItemTemplate><asp:LinkButton ID="lbt_QMReview" runat="server" CommandName="7" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("QMReview") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Calculation Review"><ItemTemplate><asp:LinkButton ID="lbt_CalculationReview" runat="server" CommandName="8" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("CalculationReview") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lbt_Closed" runat="server" CommandName="9" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Closed") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                        <asp:TemplateField HeaderText="Complete"><ItemTemplate><asp:LinkButton ID="lbt_Complete" runat="server" CommandName="11" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Complete") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField HeaderText="Total" DataField="Total" />
                     </Columns>
-                </asp:GridView>
+                </samctrl:BindOnceGridView>
             </asp:Panel>
             <asp:Panel ID="pn_ClaimList" runat="server" Visible="false">
                 <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="true" />
                 <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="Close_ClaimList" OnCommand="bt_OnCommand" CausesValidation="false" />
-                <asp:GridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="false"
+                <samctrl:BindOnceGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="false"
                     DataKeyNames="UniqueClaimNo,AuditStageNo,PlatformNo,SampleTypeNo,CPC,Analytic,ShowChecklist,TeamTypeNo"
                     OnDataBound="gv_ClaimList_OnDataBound" OnSelectedIndexChanged="gv_ClaimList_OnSelectedIndexChanged">
                     <Columns>
@@ -126,7 +126,7 @@
                         <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:N2}" />
                         <asp:BoundField HeaderText="Auditor" DataField="AuditorName" />
                     </Columns>
-                </asp:GridView>
+                </samctrl:BindOnceGridView>
             </asp:Panel>
         </asp:View>
         <asp:View ID="mvv_SingleClaim" runat="server">

@@ -17,17 +17,17 @@ public class CTests
         return d;
     }
 
-    /// <summary>Posts back the first link of target in the table row that holds rowText (and whose
-    /// argument starts with arg).</summary>
-    static string RowLink(Site site, string target, string rowText, string arg = "")
+    /// <summary>Posts back the first link in the table row that holds rowText whose control name
+    /// ends with name (and whose argument starts with arg).</summary>
+    static string RowLink(Site site, string rowText, string name, string arg = "")
     {
         foreach (Match row in Regex.Matches(WebUtility.HtmlDecode(site.Html), @"<tr\b(?:(?!</tr>).)*</tr>", RegexOptions.Singleline))
         {
             if (!row.Value.Contains(rowText)) continue;
-            var m = Regex.Match(row.Value, @"__doPostBack\('(" + Regex.Escape(target) + @"[^']*)','(" + Regex.Escape(arg) + @"[^']*)'\)");
+            var m = Regex.Match(row.Value, @"__doPostBack\('([^']*" + Regex.Escape(name) + @")','(" + Regex.Escape(arg) + @"[^']*)'\)");
             if (m.Success) return site.PostBack(m.Groups[1].Value, m.Groups[2].Value);
         }
-        Assert.Fail($"no {target} link {arg} in the row of {rowText}: {T(site)}");
+        Assert.Fail($"no {name} link {arg} in the row of {rowText}: {T(site)}");
         return null;
     }
 
@@ -48,13 +48,14 @@ public class CTests
         return site.Get(src.Replace("../", ""));
     }
 
-    /// <summary>Signs in, opens the menu item and the claim of the month row at the stage.</summary>
+    /// <summary>Signs in, opens the menu item and the claim of the month row in the stage's column
+    /// (the name of its link: lbt_New, lbt_ErrorReview, lbt_Complete).</summary>
     static Site OpenClaim(string menu, string month, string stage, string claimID)
     {
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, menu);
-        RowLink(site, "gv_WorkInProgress", month, stage + "$");
-        RowLink(site, "gv_ClaimList", claimID, "Select$");
+        RowLink(site, month, stage);
+        RowLink(site, claimID, "gv_ClaimList", "Select$");
         Assert.Contains("Claim ID: " + claimID, T(site));
         return site;
     }
@@ -65,20 +66,20 @@ public class CTests
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, "UN2000 Auditor");
         Assert.Contains("Nov 2026", site.Html);
-        RowLink(site, "gv_WorkInProgress", "Nov 2026", "2$");
+        RowLink(site, "Nov 2026", "lbt_New");
         Assert.Contains("New - November 2026", T(site));
         Assert.Contains("UN3009", site.Html);
-        RowLink(site, "gv_ClaimList", "UN3001", "Select$");
+        RowLink(site, "UN3001", "gv_ClaimList", "Select$");
         var text = T(site);
         Assert.Contains("UN Claims Team", text);
         Assert.Contains("Wrong modifier keyed", text);
-        Assert.Contains("Add New Error", text);
+        Assert.Contains("Add New Error", site.Html);
     }
 
     [Fact]
     public void AuditorChargesANewErrorThatTheListThenShows()
     {
-        var site = OpenClaim("UN2000 Auditor", "Nov 2026", "2", "UN3001");
+        var site = OpenClaim("UN2000 Auditor", "Nov 2026", "lbt_New", "UN3001");
         site.Click("uc_Error$bt_AddNewError");
         OpenFrame(site, "uc_Error_iframe_UN2000E");
         Assert.Contains("bt_Save", site.Html);
@@ -88,14 +89,14 @@ public class CTests
         site.Click("bt_Save", F("clrbt_ErrorLevel", "2", "clrbt_ErrorFlag", "2", "lb_TeamName", "3002", "tb_SOPStep", "7.7",
             "tb_ErrorComments", comment));
         Assert.Contains("uc_Error_bt_SubmitError", site.Html);
-        site = OpenClaim("UN2000 Auditor", "Nov 2026", "2", "UN3001");
+        site = OpenClaim("UN2000 Auditor", "Nov 2026", "lbt_New", "UN3001");
         Assert.Contains(comment, site.Html);
     }
 
     [Fact]
     public void ModifyLoadsTheErrorAndSavesTheChange()
     {
-        var site = OpenClaim("UN2000 Auditor", "Nov 2026", "2", "UN3009");
+        var site = OpenClaim("UN2000 Auditor", "Nov 2026", "lbt_New", "UN3009");
         Link(site, "Modify");
         OpenFrame(site, "uc_Error_iframe_UN2000E");
         Assert.Contains("Fee schedule not applied", site.Html);
@@ -111,7 +112,7 @@ public class CTests
     [Fact]
     public void FinancialTeamsErrorTakesOneAmountAndOneFinancialErrorAClaim()
     {
-        var site = OpenClaim("UN2000 Auditor", "Jul 2026", "2", "UN3010");
+        var site = OpenClaim("UN2000 Auditor", "Jul 2026", "lbt_New", "UN3010");
         site.Click("uc_Error$bt_AddNewError");
         OpenFrame(site, "uc_Error_iframe_UN2000E");
         Assert.Contains("tb_Overpaid", site.Html);
@@ -127,7 +128,7 @@ public class CTests
     [Fact]
     public void ClaimErrorTypeMustAgreeWithTheErrorsBeforeSubmit()
     {
-        var site = OpenClaim("UN2000 Auditor", "Nov 2026", "2", "UN3001");
+        var site = OpenClaim("UN2000 Auditor", "Nov 2026", "lbt_New", "UN3001");
         var type = Regex.Match(site.Html, @"name=""([^""]*clrbl_ClaimErrorType)""").Groups[1].Value;
         site.Click("bt_Submit", F(type, "3"));
         Assert.Contains("The claim error type does not agree with the errors.", T(site));
@@ -137,11 +138,11 @@ public class CTests
     [Fact]
     public void ClaimWithoutErrorsIsSubmittedAsNoErrorAndLeavesTheNewList()
     {
-        var site = OpenClaim("UN2000 Auditor", "Nov 2026", "2", "UN3002");
+        var site = OpenClaim("UN2000 Auditor", "Nov 2026", "lbt_New", "UN3002");
         var type = Regex.Match(site.Html, @"name=""([^""]*clrbl_ClaimErrorType)""").Groups[1].Value;
         site.Click("bt_Submit", F(type, "3"));
         Assert.DoesNotContain("Claim ID:", T(site));
-        RowLink(site, "gv_WorkInProgress", "Nov 2026", "2$");
+        RowLink(site, "Nov 2026", "lbt_New");
         Assert.Contains("UN3001", site.Html);
         Assert.DoesNotContain("UN3002", site.Html);
     }
@@ -167,7 +168,7 @@ public class CTests
     [Fact]
     public void ClaimDetailsAreSavedFromTheActionPanel()
     {
-        var site = OpenClaim("UN2000 Auditor", "Nov 2026", "2", "UN3001");
+        var site = OpenClaim("UN2000 Auditor", "Nov 2026", "lbt_New", "UN3001");
         OpenFrame(site, "uc_Action_iframe_UN2000K");
         var boxes = Regex.Matches(site.Html, @"<input[^>]*name=""(dv_BenefitInfo[^""]*)""[^>]*type=""text""|<input[^>]*type=""text""[^>]*name=""(dv_BenefitInfo[^""]*)""")
             .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToList();
@@ -182,7 +183,7 @@ public class CTests
     [Fact]
     public void CoderAgreesToAnErrorWithItsRootCause()
     {
-        var site = OpenClaim("UN2000 Error Review (Coder)", "Oct 2026", "3", "UN3003");
+        var site = OpenClaim("UN2000 Error Review (Coder)", "Oct 2026", "lbt_ErrorReview", "UN3003");
         Link(site, "Respond");
         OpenFrame(site, "uc_Error_iframe_UN2000R");
         Assert.Contains("Claims Intake", site.Html);
@@ -201,21 +202,21 @@ public class CTests
     [Fact]
     public void BusinessOwnerTransfersAnErrorToAnotherTeam()
     {
-        var site = OpenClaim("UN2000 Business Owner Review (CPO)", "Oct 2026", "3", "UN3004");
+        var site = OpenClaim("UN2000 Business Owner Review (CPO)", "Oct 2026", "lbt_ErrorReview", "UN3004");
         Link(site, "Claims Intake");
         OpenFrame(site, "uc_Error_iframe_UN2000TBO");
         site.PostBack("lb_BO", "", F("lb_BO", "3002"));
         Assert.Contains("Provider Data", site.Html);
         site.Click("bt_Save", F("lb_TeamName", "3003", "clrbl_TransferReason", "1", "tb_TransferComments", "Provider data team"));
         Assert.Contains("bt_SubmitChangeBO", site.Html);
-        site = OpenClaim("UN2000 Business Owner Review (CPO)", "Oct 2026", "3", "UN3004");
+        site = OpenClaim("UN2000 Business Owner Review (CPO)", "Oct 2026", "lbt_ErrorReview", "UN3004");
         Assert.Contains("Provider Services", site.Html);
     }
 
     [Fact]
     public void RootCauseOfACompleteClaimIsKept()
     {
-        var site = OpenClaim("UN2000 Error Review (Coder)", "Sep 2026", "11", "UN3005");
+        var site = OpenClaim("UN2000 Error Review (Coder)", "Sep 2026", "lbt_Complete", "UN3005");
         Link(site, "Root Cause");
         OpenFrame(site, "uc_Error_iframe_UN2000E");
         Assert.Contains("Workload", site.Html);
@@ -229,7 +230,7 @@ public class CTests
     [Fact]
     public void ChecklistIsSubmittedOnlyWhenEveryResultIsSet()
     {
-        var site = OpenClaim("UN2000 Auditor", "Aug 2026", "2", "UN3008");
+        var site = OpenClaim("UN2000 Auditor", "Aug 2026", "lbt_New", "UN3008");
         Link(site, "Checklist");
         Assert.Contains("Is the member eligible", site.Html);
         site.Click("bt_SubmitChecklist");
