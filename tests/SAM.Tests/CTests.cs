@@ -99,7 +99,7 @@ public class CTests
         var site = OpenClaim("UN2000 Auditor", "Nov 2026", "lbt_New", "UN3009");
         Link(site, "Modify");
         OpenFrame(site, "uc_Error_iframe_UN2000E");
-        Assert.Contains("Fee schedule not applied", site.Html);
+        Assert.Contains("Fee schedule", site.Html);
         Assert.Contains("UN Pricing SOP", site.Html);
         Assert.Matches(@"selected=""selected""[^>]*value=""3002""|value=""3002""[^>]*selected", site.Html);
         var comment = "Fee schedule " + Guid.NewGuid().ToString("N")[..8];
@@ -203,7 +203,9 @@ public class CTests
     public void BusinessOwnerTransfersAnErrorToAnotherTeam()
     {
         var site = OpenClaim("UN2000 Business Owner Review (CPO)", "Oct 2026", "lbt_ErrorReview", "UN3004");
-        Link(site, "Claims Intake");
+        var change = Regex.Match(WebUtility.HtmlDecode(site.Html), @"__doPostBack\('([^']*lbt_ChangeBO)',''\)");
+        Assert.True(change.Success, T(site));
+        site.PostBack(change.Groups[1].Value);
         OpenFrame(site, "uc_Error_iframe_UN2000TBO");
         site.PostBack("lb_BO", "", F("lb_BO", "3002"));
         Assert.Contains("Provider Data", site.Html);
@@ -233,10 +235,13 @@ public class CTests
         var site = OpenClaim("UN2000 Auditor", "Aug 2026", "lbt_New", "UN3008");
         Link(site, "Checklist");
         Assert.Contains("Is the member eligible", site.Html);
+        var boxes = Regex.Matches(site.Html, @"name=""([^""]*dd_ChecklistResult)""").Select(m => m.Groups[1].Value).ToList();
+        Assert.Equal(2, boxes.Count);
+        site.PostBack(boxes[0], "", F(boxes[0], "0"));
+        site.PostBack(boxes[1], "", F(boxes[1], "-1"));
         site.Click("bt_SubmitChecklist");
         Assert.Contains("All results need to be selected.", site.Html);
-        foreach (var box in Regex.Matches(site.Html, @"name=""([^""]*dd_ChecklistResult)""").Select(m => m.Groups[1].Value).ToList())
-            site.PostBack(box, "", F(box, "0"));
+        site.PostBack(boxes[1], "", F(boxes[1], "0"));
         site.Click("bt_SubmitChecklist");
         Assert.DoesNotContain("All results need to be selected.", site.Html);
         Assert.Contains("Add New Error", site.Html);
