@@ -677,7 +677,8 @@ INSERT INTO smart.sam_Master_UNChecklist (QuestionNo, SampleTypeNo, ProgramNo, Q
 -- without errors (submitted as No Error); 3003 at error review with an error to answer; 3004 at
 -- error review for the transfer; 3005 at complete for the root cause; 3006 and 3007 waiting for
 -- an auditor (sample type 1); 3008 new with a checklist; 3009 new with an error to modify; 3010
--- new, of a financial team, with an error that carries an amount.
+-- new, of a financial team, with an error that carries an amount; 3011 at QM review; 3012 at
+-- calculation review, with an error for the billing's validation (isVR).
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, AuditStageNo, AuditorNo, PlatformNo, PaidAmount, ProcessorID,
        AdjudicationType, ReportMonth, OMDTeamNo, ShowDetail, ShowChecklist, ClaimErrorTypeNo, ClaimTypeNo, AuditDate, Status) VALUES
     (3001, 'UN3001', 1, 2, 1, 1, 120.00, 'P3001', 'M', '2026-11-01', 3001, '1', false, NULL, 1, '2026-11-10', 1),
@@ -689,7 +690,9 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, AuditSta
     (3007, 'UN3007', 1, 1, NULL, 1, 75.00, 'P3007', 'A', '2026-12-01', 3001, '0', false, NULL, NULL, NULL, 1),
     (3008, 'UN3008', 1, 2, 1, 1, 95.00, 'P3008', 'M', '2026-08-01', 3001, '0', true, NULL, 1, '2026-08-15', 1),
     (3009, 'UN3009', 1, 2, 1, 1, 110.00, 'P3009', 'M', '2026-11-01', 3001, '0', false, NULL, 1, '2026-11-12', 1),
-    (3010, 'UN3010', 1, 2, 1, 1, 210.00, 'P3010', 'M', '2026-07-01', 3002, '0', false, NULL, 1, '2026-07-16', 1);
+    (3010, 'UN3010', 1, 2, 1, 1, 210.00, 'P3010', 'M', '2026-07-01', 3002, '0', false, NULL, 1, '2026-07-16', 1),
+    (3011, 'UN3011', 1, 7, 1, 1, 130.00, 'P3011', 'M', '2026-10-01', 3001, '0', false, 2, 1, '2026-10-17', 1),
+    (3012, 'UN3012', 1, 8, 1, 1, 240.00, 'P3012', 'M', '2026-06-01', 3002, '0', false, 1, 2, '2026-10-18', 1);
 INSERT INTO smart.sam_Audit_Error_UN (UniqueErrorNo, UniqueClaimNo, ErrorLevelNo, ErrorFlagNo, BusinessOrgNo, BOTeamNo, SOPNo, SOPStep,
        Comments, Internal, OverPaidAmount, UnderPaidAmount, AuditStageNo, AuditorNo, ErrorStatus, Response, isBO, isVR) VALUES
     (3001, 3001, 1, 1, 3001, 3001, 3001, '4.2', 'Wrong modifier keyed', false, 0, 0, 2, 1, 'N', 'N', 1, 0),
@@ -697,7 +700,9 @@ INSERT INTO smart.sam_Audit_Error_UN (UniqueErrorNo, UniqueClaimNo, ErrorLevelNo
     (3004, 3004, 2, 1, 3001, 3001, 3001, '1.1', 'Units keyed wrong', false, 0, 0, 2, 1, 'C', 'R', 1, 0),
     (3005, 3005, 1, 1, 3001, 3001, 3001, '3.3', 'Missed the edit', false, 0, 0, 2, 1, 'C', 'A', 1, 0),
     (3009, 3009, 2, 2, 3001, 3002, 3002, '5.1', 'Fee schedule not applied', false, 0, 0, 2, 1, 'N', 'N', 1, 0),
-    (3010, 3010, 1, 1, 3001, 3002, 3002, '6.4', 'Overpaid the allowed amount', false, 25.00, 0, 2, 1, 'N', 'N', 1, 0);
+    (3010, 3010, 1, 1, 3001, 3002, 3002, '6.4', 'Overpaid the allowed amount', false, 25.00, 0, 2, 1, 'N', 'N', 1, 0),
+    (3011, 3011, 1, 1, 3001, 3001, 3001, '2.2', 'Member keyed wrong', false, 0, 0, 2, 1, 'C', 'D', 1, 0),
+    (3012, 3012, 1, 1, 3001, 3002, 3002, '8.1', 'Paid over the contract rate', false, 40.00, 0, 2, 1, 'C', 'A', 1, 1);
 INSERT INTO smart.sam_Audit_UNComment (UniqueClaimNo, AuditStageNo, Comment, CommentByNo) VALUES
     (3003, 2, 'Pricing checked against the 2026 schedule', 1);
 INSERT INTO smart.sam_Audit_UNClaimExt (UniqueClaimNo, ExtType, ExtValue) VALUES (3001, 'DCN', '30010001');

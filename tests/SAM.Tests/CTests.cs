@@ -246,4 +246,29 @@ public class CTests
         Assert.DoesNotContain("All results need to be selected.", site.Html);
         Assert.Contains("Add New Error", site.Html);
     }
+
+    [Fact]
+    public void QualityManagerSubmitsAClaimToCalculationReview()
+    {
+        var site = OpenClaim("UN2000 QM Review", "Oct 2026", "lbt_QMReview", "UN3011");
+        var type = Regex.Match(site.Html, @"name=""([^""]*clrbl_ClaimErrorType)""").Groups[1].Value;
+        site.Click("bt_Submit", F(type, "2"));
+        Assert.DoesNotContain("Claim ID:", T(site));
+        site = OpenClaim("UN2000 Calculation Review (Billing)", "Oct 2026", "lbt_CalculationReview", "UN3011");
+        Assert.Contains("Stage: Calculation Review", T(site));
+    }
+
+    [Fact]
+    public void BillingChangesOnlyTheAmountOfAnErrorToValidate()
+    {
+        var site = OpenClaim("UN2000 Calculation Review (Billing)", "Jun 2026", "lbt_CalculationReview", "UN3012");
+        Link(site, "Modify Amount");
+        OpenFrame(site, "uc_Error_iframe_UN2000E");
+        Assert.Matches(@"disabled=""disabled""[^>]*name=""clrbt_ErrorLevel""|name=""clrbt_ErrorLevel""[^>]*disabled", site.Html);
+        Assert.Contains("40.00", site.Html);
+        site.Click("bt_Update", F("tb_Overpaid", "35.50", "tb_Underpaid", ""));
+        Assert.Contains("uc_Error_bt_SubmitError", site.Html);
+        site.Get(site.Path);
+        Assert.Contains("35.50", site.Html);
+    }
 }
