@@ -98,4 +98,13 @@ public class ATests
         Assert.StartsWith("sam.aspx", site.Path);
         Assert.Contains("URL=sam4.aspx", site.Html);
     }
+
+    [Fact]
+    public void AnUnhandledErrorShowsTheLoggedErrorsNumber()
+    {
+        // Logout without a session throws; web.config sends unhandled errors to Error.aspx.
+        var response = new HttpClient().GetAsync(Site.BaseUrl + "CM0002.aspx").Result;
+        var text = Site.Text(response.Content.ReadAsStringAsync().Result);
+        Assert.Matches(@"Error ID: \d+", text);
+    }
 }
