@@ -1,8 +1,9 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeFile="UN1000_Comments.ascx.cs" Inherits="SAM3_Control_UN1000_Comments" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="UN1000_Comments.ascx.cs" Inherits="SAM3_Control_UN1000_Comments" %>
 <%@ Register Namespace="telririx" TagPrefix="telririx" %>
 <telririx:PhoenixSqlDataSource 
     ID="sql_gvComments" 
     runat="server" 
+    ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="SELECT Comment, Editor, Filename, Datecollected, Location, Notes, EditDate FROM tblComments WHERE UniqueClaimNo = @UniqueClaimNo AND STATUS = 'Approved' AND NotesType='Technical'" 
 
     >
@@ -17,6 +18,7 @@
     ></asp:Label>
 
 <asp:GridView ID="gv_Comments" runat="server" 
+    DataSourceID="sql_gvComments" AutoGenerateColumns="False"
     OnDataBound="gv_Comments_OnDataBound" 
   >                
                 <HeaderStyle HorizontalAlign="Left" />

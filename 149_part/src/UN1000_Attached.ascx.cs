@@ -7,8 +7,6 @@ using System.IO;
 using System.Data;
 
 
-using scw;
-using scp;
 using telririx;
 
 public partial class SAM3_Control_UN1000_Attached : System.Web.UI.UserControl

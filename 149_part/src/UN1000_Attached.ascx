@@ -1,0 +1,56 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="UN1000_Attached.ascx.cs" Inherits="SAM3_Control_UN1000e_Attached" %>
+<asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
+<asp:HiddenField ID="hf_AuditStageNo" runat="server" />
+<asp:Panel ID="pn_AttachFile" runat="server">
+    <asp:Label ID="lbl_attachedfilelist" runat="server" Text="Attached Files" Font-Bold="true" />
+    <telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        SelectCommand="sam3_Audit_AttachedFile_List" SelectCommandType="StoredProcedure"
+        DeleteCommand="sam3_Audit_AttachedFile_Delete" DeleteCommandType="StoredProcedure">
+        <SelectParameters>
+            <asp:ControlParameter Name="UniqueClaimNo" ControlID="hf_UniqueClaimNo" PropertyName="Value" DefaultValue="0" />
+        </SelectParameters>
+        <DeleteParameters>
+            <asp:Parameter Name="UniqueFileNo" />
+        </DeleteParameters>
+    </telririx:PhoenixSqlDataSource>
+    <telririx:PhoenixSqlDataSource ID="sql_FileUpload" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        SelectCommand="sam3_Audit_AttachedFile_Content" SelectCommandType="StoredProcedure"
+        InsertCommand="sam3_Audit_AttachedFile_Insert" InsertCommandType="StoredProcedure" OnInserting="sqlFileUpload_OnInserting">
+        <SelectParameters>
+            <asp:ControlParameter Name="UniqueFileNo" ControlID="gv_Filelist" PropertyName="SelectedValue" DefaultValue="0" />
+        </SelectParameters>
+        <InsertParameters>
+            <asp:ControlParameter Name="UniqueClaimNo" ControlID="hf_UniqueClaimNo" PropertyName="Value" />
+            <asp:ControlParameter Name="AuditStageNo" ControlID="hf_AuditStageNo" PropertyName="Value" />
+            <asp:Parameter Name="FileName" />
+            <asp:Parameter Name="FileSize" />
+            <asp:Parameter Name="FileContent" />
+            <asp:SessionParameter Name="UploadedByNo" SessionField="SAMUserNo" />
+        </InsertParameters>
+    </telririx:PhoenixSqlDataSource>
+    <asp:GridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" DataKeyNames="UniqueFileNo" AutoGenerateColumns="False"
+        OnSelectedIndexChanged="gvFilelist_OnSelectedIndexChanged" OnDataBound="gvFilelist_OnDataBound">
+        <Columns>
+            <asp:ButtonField CommandName="Select" DataTextField="FileName" HeaderText="File" />
+            <asp:BoundField DataField="FileSize" HeaderText="Size" />
+            <asp:BoundField DataField="UploadedBy" HeaderText="Uploaded By" />
+            <asp:BoundField DataField="DateUploaded" HeaderText="Date" />
+            <asp:TemplateField>
+                <ItemTemplate>
+                    <asp:Label ID="lbl_UploadedByNo" runat="server" Text='<%# Eval("UploadedByNo") %>' Visible="false" />
+                    <asp:CheckBox ID="cb_Enabled" runat="server" Checked='<%# Eval("Enabled") %>' Visible="false" />
+                    <asp:Button ID="bt_Delete" runat="server" CommandName="Delete" Text="Delete" Visible="false" />
+                </ItemTemplate>
+            </asp:TemplateField>
+        </Columns>
+    </asp:GridView>
+</asp:Panel>
+<asp:Panel ID="pn_FileUpload" runat="server">
+    <asp:Label ID="lbl_AttachFile" runat="server" Text="Attach a file: " />
+    <asp:FileUpload ID="fu_FileUpload" runat="server" />
+    <asp:Button ID="bt_FileUpload" runat="server" Text="Upload" OnClick="btFileUpload_OnClick" />
+    <asp:Label ID="lbl_Message" runat="server" ForeColor="Red" />
+</asp:Panel>
+<asp:Panel ID="pn_ErrorMessage" runat="server">
+    <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
+</asp:Panel>
