@@ -32,10 +32,8 @@ CREATE TABLE IF NOT EXISTS smart.sam_Master_Sample (SampleNo serial PRIMARY KEY)
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleName varchar(100);
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleTypeNo int;
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SwitchDate varchar(30);
--- The least paid amount the sample's strata takes (a claim changed below it is discarded), and
--- whether its errors are entered on the determination page (UN1100E_Determination).
+-- The least paid amount the sample's strata takes (a claim changed below it is discarded).
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS MinPaidAmount numeric(19,2) DEFAULT 0;
-ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS Determination boolean DEFAULT false;
 
 CREATE TABLE IF NOT EXISTS smart.sam_Master_OMDTeam (OMDTeamNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_OMDTeam ADD COLUMN IF NOT EXISTS TeamName varchar(100);
@@ -140,31 +138,51 @@ CREATE TABLE IF NOT EXISTS smart.sam_Audit_QA_Comment (
     CommentByNo       int,
     DateEntered       timestamp DEFAULT localtimestamp
 );
-CREATE TABLE IF NOT EXISTS smart.sam_Audit_BOV (
-    UniqueBOVNo     serial PRIMARY KEY,
-    UniqueClaimNo   int,
-    BOTeamNo        int,
-    ValidationBOs   varchar(500),
-    ErrorSubject    varchar(200),
-    Comments        text,
-    OverpaidAmount  numeric(19,2),
-    UnderpaidAmount numeric(19,2),
-    CreatedByNo     int,
-    DateEntered     timestamp DEFAULT localtimestamp
-);
--- Files of a BO validation; while the validation is being written they hang on the claim alone
+-- BO validation requests (shared with B2, whose UN1104 answers them: BOStageNo 1 review,
+-- 2 response) and their files; while a request is being written its files hang on the claim alone
 -- (UniqueBOVNo null) and are joined to it when it is sent.
-CREATE TABLE IF NOT EXISTS smart.sam_Audit_BOV_AttachedFile (
-    UniqueFileNo  serial PRIMARY KEY,
-    UniqueClaimNo int,
-    UniqueBOVNo   int,
-    FileName      varchar(100),
-    FileSize      int,
-    FileContent   bytea,
-    UploadedByNo  int,
-    Enabled       boolean DEFAULT true,
-    DateUploaded  timestamp DEFAULT localtimestamp
-);
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_BOV (UniqueBOVNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
+ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS BOTeamNo int;
+ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS BOStageNo int;
+ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS RequestedByNo int;
+ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS DateRequested timestamp DEFAULT localtimestamp;
+ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS RequestComments varchar(500);
+ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS ValidationBOs varchar(500);
+ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS ErrorSubject varchar(200);
+ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS OverpaidAmount numeric(19,4);
+ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS UnderpaidAmount numeric(19,4);
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_BOV_File (FileNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_BOV_File ADD COLUMN IF NOT EXISTS UniqueBOVNo int;
+ALTER TABLE smart.sam_Audit_BOV_File ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
+ALTER TABLE smart.sam_Audit_BOV_File ADD COLUMN IF NOT EXISTS FileName varchar(50);
+ALTER TABLE smart.sam_Audit_BOV_File ADD COLUMN IF NOT EXISTS FileSize int;
+ALTER TABLE smart.sam_Audit_BOV_File ADD COLUMN IF NOT EXISTS FileContent bytea;
+ALTER TABLE smart.sam_Audit_BOV_File ADD COLUMN IF NOT EXISTS UploadedByNo int;
+ALTER TABLE smart.sam_Audit_BOV_File ADD COLUMN IF NOT EXISTS Enabled boolean DEFAULT true;
+ALTER TABLE smart.sam_Audit_BOV_File ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
+-- The UNe errors (shared with B2, whose UN1100E pages enter them) as the claim detail's error list
+-- (UN1000e_Error) reads them, and their error codes.
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_Error_UNe (UniqueErrorNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS AuditorNo int;
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS isSubmit boolean DEFAULT false;
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS Inquiry boolean;
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS OverPaidAmount numeric(19,4);
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS UnderPaidAmount numeric(19,4);
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS fOverPaidAmount numeric(19,4);
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS fUnderPaidAmount numeric(19,4);
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS Comments varchar(500);
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS ErrorCodeNo int;
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS ErrorFlagNo int;
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS Internal boolean DEFAULT false;
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS Response varchar(1) DEFAULT 'N';
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS ErrorStatus varchar(1) DEFAULT 'S';
+CREATE TABLE IF NOT EXISTS smart.sam_Master_ErrorCode_UNe (ErrorCodeNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Master_ErrorCode_UNe ADD COLUMN IF NOT EXISTS CategoryNo int;
+ALTER TABLE smart.sam_Master_ErrorCode_UNe ADD COLUMN IF NOT EXISTS ErrorTypeNo int;
+ALTER TABLE smart.sam_Master_ErrorCode_UNe ADD COLUMN IF NOT EXISTS ErrorCode varchar(50);
+ALTER TABLE smart.sam_Master_ErrorCode_UNe ADD COLUMN IF NOT EXISTS ErrorDescription varchar(500);
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_DCN (
     UniqueNo      serial PRIMARY KEY,
     UniqueClaimNo int,
@@ -249,26 +267,23 @@ RETURNS TABLE ("SOPName" varchar, "SOPStep" varchar) LANGUAGE sql AS $$
      WHERE e.UniqueClaimNo = $1 ORDER BY e.UniqueErrorNo
 $$;
 
--- The error list's transactions: CI (check in: 'Available' unless another auditor has the error in
--- review), IR (take it in review), SE (submit it), CR ('1' when the claim's sample enters errors on
--- the determination page).
-CREATE OR REPLACE FUNCTION smart.sam3_Audit_Error_UNe_Transaction(UniqueErrorNo int DEFAULT NULL, Transaction varchar DEFAULT NULL,
-    AuditorNo int DEFAULT NULL, UniqueClaimNo int DEFAULT NULL)
-RETURNS TABLE ("Result" varchar) LANGUAGE plpgsql AS $$
-#variable_conflict use_column
-BEGIN
-    IF $2 = 'CI' THEN
-        RETURN QUERY SELECT (CASE WHEN e.InReviewByNo IS NULL OR e.InReviewByNo = $3 THEN 'Available' ELSE 'In Review' END)::varchar
-          FROM smart.sam_Audit_Error_UN e WHERE e.UniqueErrorNo = $1;
-    ELSIF $2 = 'IR' THEN
-        UPDATE smart.sam_Audit_Error_UN e SET InReviewByNo = $3 WHERE e.UniqueErrorNo = $1;
-    ELSIF $2 = 'SE' THEN
-        UPDATE smart.sam_Audit_Error_UN e SET isSubmit = true, InReviewByNo = NULL WHERE e.UniqueErrorNo = $1;
-    ELSIF $2 = 'CR' THEN
-        RETURN QUERY SELECT (CASE WHEN s.Determination THEN '1' ELSE '0' END)::varchar
-          FROM smart.sam_Audit_Open o JOIN smart.sam_Master_Sample s ON s.SampleNo = o.SampleNo WHERE o.UniqueClaimNo = $4;
-    END IF;
-END $$;
+-- The UNe errors of a claim (UN1000e_Error on the claim detail). Inquiries do not count; the FPG
+-- (vf) amounts are the f amounts where there are any.
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Error_UNe_List(UniqueClaimNo int)
+RETURNS TABLE ("UniqueErrorNo" int, "UniqueClaimNo" int, "ErrorCode" varchar, "ErrorDescription" varchar, "ErrorLevel" varchar,
+    "ErrorFlag" varchar, "ErrorFlagNo" int, "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "vfOverPaidAmount" numeric,
+    "vfUnderPaidAmount" numeric, "Internal" boolean, "isSubmit" boolean, "Response" varchar, "ErrorStatus" varchar,
+    "ErrorCount" int, "isBO" int, "Comments" text)
+LANGUAGE sql AS $$
+    SELECT e.UniqueErrorNo, e.UniqueClaimNo, c.ErrorCode, c.ErrorDescription, CASE WHEN e.Inquiry THEN 'Inquiry' ELSE 'Error' END::varchar,
+           smart.b1_Code('ErrorFlag', e.ErrorFlagNo), e.ErrorFlagNo, COALESCE(e.OverPaidAmount, 0), COALESCE(e.UnderPaidAmount, 0),
+           COALESCE(e.fOverPaidAmount, e.OverPaidAmount, 0), COALESCE(e.fUnderPaidAmount, e.UnderPaidAmount, 0),
+           COALESCE(e.Internal, false), COALESCE(e.isSubmit, false), COALESCE(e.Response, 'N'), COALESCE(e.ErrorStatus, 'S'),
+           CASE WHEN COALESCE(e.Inquiry, false) THEN 0 ELSE 1 END, 0, e.Comments::text
+      FROM smart.sam_Audit_Error_UNe e LEFT JOIN smart.sam_Master_ErrorCode_UNe c ON c.ErrorCodeNo = e.ErrorCodeNo
+     WHERE e.UniqueClaimNo = $1
+     ORDER BY e.UniqueErrorNo
+$$;
 
 -- One error, for the error entry page (UN1000E) to edit.
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_Error_UN_Select(UniqueErrorNo int)
@@ -427,7 +442,7 @@ $$;
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_BOV_List(UniqueClaimNo int)
 RETURNS TABLE ("UniqueBOVNo" int, "ErrorSubject" varchar, "BOTeam" varchar, "CreatedBy" varchar, "DateEntered" timestamp)
 LANGUAGE sql AS $$
-    SELECT b.UniqueBOVNo, b.ErrorSubject, t.TeamName, smart.b1_UserName(b.CreatedByNo), b.DateEntered
+    SELECT b.UniqueBOVNo, b.ErrorSubject, t.TeamName, smart.b1_UserName(b.RequestedByNo), b.DateRequested
       FROM smart.sam_Audit_BOV b LEFT JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = b.BOTeamNo
      WHERE b.UniqueClaimNo = $1 ORDER BY b.UniqueBOVNo
 $$;
@@ -437,7 +452,7 @@ RETURNS TABLE ("UniqueBOVNo" int, "UniqueClaimNo" int, "ClaimID" varchar, "Error
 LANGUAGE sql AS $$
     SELECT b.UniqueBOVNo, b.UniqueClaimNo, o.ClaimID, b.ErrorSubject, t.TeamName,
            (SELECT string_agg(smart.b1_UserName(x::int), ', ') FROM unnest(string_to_array(b.ValidationBOs, ',')) x WHERE x <> '')::varchar,
-           b.Comments, b.OverpaidAmount, b.UnderpaidAmount
+           b.RequestComments::text, b.OverpaidAmount, b.UnderpaidAmount
       FROM smart.sam_Audit_BOV b
       LEFT JOIN smart.sam_Audit_Open o ON o.UniqueClaimNo = b.UniqueClaimNo
       LEFT JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = b.BOTeamNo
@@ -446,41 +461,42 @@ $$;
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_BOV_Insert(UniqueClaimNo int, BOTeamNo int, ValidationBOs varchar, ErrorSubject varchar,
     Comments text, OverpaidAmount numeric, UnderpaidAmount numeric, CreatedByNo int, OUT "ReturnUniqueBOVNo" int)
 LANGUAGE sql AS $$
-    INSERT INTO smart.sam_Audit_BOV (UniqueClaimNo, BOTeamNo, ValidationBOs, ErrorSubject, Comments, OverpaidAmount, UnderpaidAmount, CreatedByNo)
-    VALUES ($1, $2, $3, $4, $5, COALESCE($6, 0), COALESCE($7, 0), $8) RETURNING UniqueBOVNo
+    INSERT INTO smart.sam_Audit_BOV (UniqueClaimNo, BOTeamNo, BOStageNo, ValidationBOs, ErrorSubject, RequestComments, OverpaidAmount,
+        UnderpaidAmount, RequestedByNo, DateRequested)
+    VALUES ($1, $2, 1, $3, $4, $5, COALESCE($6, 0), COALESCE($7, 0), $8, localtimestamp) RETURNING UniqueBOVNo
 $$;
--- Transaction C: drop the files left on the claim by a validation never sent; A: join the
--- claim's files to the validation just sent.
+-- Transaction C: drop the files left on the claim by a request never sent; A: join the claim's
+-- files to the request just sent.
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_BOV_AttachedFile_Transaction(Transaction varchar, UniqueClaimNo int, UniqueBOVNo int DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     IF $1 = 'C' THEN
-        DELETE FROM smart.sam_Audit_BOV_AttachedFile f WHERE f.UniqueClaimNo = $2 AND f.UniqueBOVNo IS NULL;
+        DELETE FROM smart.sam_Audit_BOV_File f WHERE f.UniqueClaimNo = $2 AND f.UniqueBOVNo IS NULL;
     ELSIF $1 = 'A' THEN
-        UPDATE smart.sam_Audit_BOV_AttachedFile f SET UniqueBOVNo = $3 WHERE f.UniqueClaimNo = $2 AND f.UniqueBOVNo IS NULL;
+        UPDATE smart.sam_Audit_BOV_File f SET UniqueBOVNo = $3 WHERE f.UniqueClaimNo = $2 AND f.UniqueBOVNo IS NULL;
     END IF;
 END $$;
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_BOV_AttachedFile_List(UniqueClaimNo int DEFAULT NULL, UniqueBOVNo int DEFAULT NULL)
 RETURNS TABLE ("UniqueFileNo" int, "FileName" varchar, "FileSize" int, "UploadedBy" varchar, "UploadedByNo" int, "Enabled" boolean,
     "DateUploaded" timestamp)
 LANGUAGE sql AS $$
-    SELECT f.UniqueFileNo, f.FileName, f.FileSize, smart.b1_UserName(f.UploadedByNo), f.UploadedByNo, f.Enabled, f.DateUploaded
-      FROM smart.sam_Audit_BOV_AttachedFile f
+    SELECT f.FileNo, f.FileName, f.FileSize, smart.b1_UserName(f.UploadedByNo), f.UploadedByNo, f.Enabled, f.DateEntered
+      FROM smart.sam_Audit_BOV_File f
      WHERE CASE WHEN $2 IS NOT NULL THEN f.UniqueBOVNo = $2 ELSE f.UniqueClaimNo = $1 AND f.UniqueBOVNo IS NULL END
-     ORDER BY f.UniqueFileNo
+     ORDER BY f.FileNo
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_BOV_AttachedFile_Content(UniqueFileNo int)
 RETURNS TABLE ("FileName" varchar, "FileContent" bytea) LANGUAGE sql AS $$
-    SELECT f.FileName, f.FileContent FROM smart.sam_Audit_BOV_AttachedFile f WHERE f.UniqueFileNo = $1
+    SELECT f.FileName, f.FileContent FROM smart.sam_Audit_BOV_File f WHERE f.FileNo = $1
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_BOV_AttachedFile_Insert(UniqueClaimNo int DEFAULT NULL, UniqueBOVNo int DEFAULT NULL,
     FileName varchar DEFAULT NULL, FileSize int DEFAULT NULL, FileContent bytea DEFAULT NULL, UploadedByNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-    INSERT INTO smart.sam_Audit_BOV_AttachedFile (UniqueClaimNo, UniqueBOVNo, FileName, FileSize, FileContent, UploadedByNo)
+    INSERT INTO smart.sam_Audit_BOV_File (UniqueClaimNo, UniqueBOVNo, FileName, FileSize, FileContent, UploadedByNo)
     VALUES (COALESCE($1, (SELECT b.UniqueClaimNo FROM smart.sam_Audit_BOV b WHERE b.UniqueBOVNo = $2)), $2, $3, $4, $5, $6)
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_BOV_AttachedFile_Delete(UniqueFileNo int) RETURNS void LANGUAGE sql AS $$
-    DELETE FROM smart.sam_Audit_BOV_AttachedFile WHERE UniqueFileNo = $1
+    DELETE FROM smart.sam_Audit_BOV_File WHERE FileNo = $1
 $$;
 
 -- Change claim information (UN1000C): its tabs by sample type (1, 98 and 8 have their own, the
@@ -554,8 +570,8 @@ SELECT v.* FROM (VALUES
 WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList c WHERE c.LookUpCategory = v.cat AND c.LookupCode = v.code);
 
 -- Seed: samples, teams, team members, error codes, SOPs.
-INSERT INTO smart.sam_Master_Sample (SampleNo, SampleName, SampleTypeNo, MinPaidAmount, Determination) VALUES
-    (1001, 'UN Dental 2026-11', 1, 100.00, false);
+INSERT INTO smart.sam_Master_Sample (SampleNo, SampleName, SampleTypeNo, MinPaidAmount) VALUES
+    (1001, 'UN Dental 2026-11', 1, 100.00);
 INSERT INTO smart.sam_Master_OMDTeam (OMDTeamNo, TeamName, SampleTypeNo) VALUES
     (1001, 'Dental SME Team', 1),
     (1002, 'Claims BO Team', 1);
@@ -597,16 +613,27 @@ INSERT INTO smart.sam_Audit_QA (UniqueQANo, UniqueClaimNo, AuditStageNo, TeamNo,
 INSERT INTO smart.sam_Audit_QA_Comment (UniqueQACommentNo, UniqueQANo, Comments, CommentByNo) VALUES
     (1001, 1001, 'The provider changed contracts in October.', 1),
     (1002, 1001, 'Use the 2026 schedule.', 1001);
-INSERT INTO smart.sam_Audit_BOV (UniqueBOVNo, UniqueClaimNo, BOTeamNo, ValidationBOs, ErrorSubject, Comments, OverpaidAmount, UnderpaidAmount, CreatedByNo) VALUES
-    (1001, 1001, 1002, '1002,1003,', 'Overpayment to validate', 'Please confirm the overpayment.', 50.00, 0, 1);
-INSERT INTO smart.sam_Audit_BOV_AttachedFile (UniqueFileNo, UniqueClaimNo, UniqueBOVNo, FileName, FileSize, FileContent, UploadedByNo) VALUES
+INSERT INTO smart.sam_Audit_BOV (UniqueBOVNo, UniqueClaimNo, BOTeamNo, BOStageNo, ValidationBOs, ErrorSubject, RequestComments,
+    OverpaidAmount, UnderpaidAmount, RequestedByNo) VALUES
+    (1001, 1001, 1002, 1, '1002,1003,', 'Overpayment to validate', 'Please confirm the overpayment.', 50.00, 0, 1);
+INSERT INTO smart.sam_Audit_BOV_File (FileNo, UniqueClaimNo, UniqueBOVNo, FileName, FileSize, FileContent, UploadedByNo) VALUES
     (1001, 1001, 1001, 'remittance.docx', 10, convert_to('remittance', 'UTF8'), 1),
     (1002, 1003, NULL, 'left_over.docx', 9, convert_to('left over', 'UTF8'), 1);
+INSERT INTO smart.sam_Master_ErrorCode_UNe (ErrorCodeNo, CategoryNo, ErrorTypeNo, ErrorCode, ErrorDescription) VALUES
+    (1001, 1, 1, 'UNE-01', 'Paid over the contracted rate'),
+    (1002, 2, 1, 'UNE-02', 'Wrong member keyed');
+INSERT INTO smart.sam_Audit_Error_UNe (UniqueErrorNo, UniqueClaimNo, AuditorNo, isSubmit, Inquiry, OverPaidAmount, UnderPaidAmount,
+    Comments, ErrorCodeNo, ErrorFlagNo, Response, ErrorStatus) VALUES
+    (1001, 1001, 1, true, false, 50.00, 0, 'Paid 50.00 over the contract', 1001, 1, 'A', 'S'),
+    (1002, 1001, 1, true, true, 0, 0, 'Member ID keyed from the old card', 1002, 2, 'R', 'S');
+-- B2's BO list (UN1104) names BO teams from this code list.
+INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder)
+SELECT 'UNe_BOTeam', '1002', 'Claims BO Team', 'Claims BO Team', 1002
+ WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList WHERE LookUpCategory = 'UNe_BOTeam' AND LookupCode = '1002');
 -- This area's own tables go on from 2000.
 SELECT setval(pg_get_serial_sequence('smart.' || t, c), 1999)
   FROM (VALUES ('sam_audit_error_un', 'uniqueerrorno'), ('sam_audit_attachedfile', 'uniquefileno'), ('sam_audit_comment', 'uniquecommentno'),
-               ('sam_audit_qa', 'uniqueqano'), ('sam_audit_qa_comment', 'uniqueqacommentno'), ('sam_audit_bov', 'uniquebovno'),
-               ('sam_audit_bov_attachedfile', 'uniquefileno'), ('sam_audit_dcn', 'uniqueno'), ('sam_master_errorcode', 'errorcodeno'),
+               ('sam_audit_qa', 'uniqueqano'), ('sam_audit_qa_comment', 'uniqueqacommentno'), ('sam_audit_dcn', 'uniqueno'), ('sam_master_errorcode', 'errorcodeno'),
                ('sam_master_sop', 'sopno')) AS s (t, c);
 
 -- Menu: the claim detail and the claim information of the seeded claim. The other screens open from

@@ -14,7 +14,7 @@
 <asp:HiddenField ID="hf_ExistPrimary" runat="server" />
 <asp:HiddenField ID="hf_ExistSecondary" runat="server" />
 <telririx:PhoenixSqlDataSource ID="sql_gvErrorList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
-    SelectCommand="sam3_Audit_Error_UN_List" SelectCommandType="StoredProcedure">
+    SelectCommand="sam3_Audit_Error_UNe_List" SelectCommandType="StoredProcedure">
     <SelectParameters>
         <asp:ControlParameter Name="UniqueClaimNo" ControlID="hf_UniqueClaimNo" PropertyName="Value" DefaultValue="0" />
     </SelectParameters>

@@ -33,8 +33,8 @@ public class B1Tests
         var text = Site.Text(ATests.OpenFromMenu(site, "Claim Detail (UN-1001)"));
         Assert.Contains("UN-1001", text);
         Assert.Contains("Mary Member", text);
-        Assert.Contains("Paid the wrong amount", text);
-        Assert.Contains("Wrong procedure code keyed", text);
+        Assert.Contains("Paid over the contracted rate", text);
+        Assert.Contains("Wrong member keyed", text);
         Assert.Contains("fee_schedule.docx", text);
         Assert.Contains("Audit finished; one financial error.", text);
         Assert.Contains("Q to SME (1)", text);
