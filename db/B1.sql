@@ -596,12 +596,12 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, SampleTypeNo
     (1006, 'UN-1006', 1001, 1, 1, 2, 1, 'Ed Entry', 'Dr. Dent', 180.00, 'x00001', 'A', 1, 1, 1);
 INSERT INTO smart.sam_Audit_Error_UN (UniqueErrorNo, UniqueClaimNo, ErrorCodeNo, ErrorLevelNo, ErrorFlagNo, Vantive, SOPNo, SOPStep,
     Comments, Internal, OverPaidAmount, UnderPaidAmount, ERTeamNo, AuditStageNo, AuditorNo, ErrorStatus, isSubmit, Response,
-    ResponseComments, ResponderNo) VALUES
-    (1001, 1001, 1001, 1, 1, 'V-1001', 1001, '4', 'Paid 50.00 over the fee schedule', false, 50.00, 0, 1001, 2, 1, 'S', true, 'A', 'Agreed, will reprocess', 1001),
-    (1002, 1001, 1003, 2, 2, NULL, NULL, NULL, 'Procedure keyed as D1110', false, 0, 0, 1001, 2, 1, 'S', true, 'R', NULL, NULL),
-    (1003, 1003, 1001, 1, 1, 'V-1003', NULL, NULL, 'Response test error', false, 20.00, 0, 1001, 2, 1, 'S', true, 'R', NULL, NULL),
-    (1004, 1006, 1001, 1, 1, 'V-1004', NULL, NULL, 'Update test error', false, 12.50, 0, 1001, 2, 1, 'S', true, 'N', NULL, NULL),
-    (1005, 1003, 1002, 1, 1, 'V-1005', NULL, NULL, 'Response test error 2', false, 10.00, 0, 1001, 2, 1, 'S', true, 'A', 'Earlier answer', 1001);
+    ResponseComments, ResponderNo, RemovalReasonNo) VALUES
+    (1001, 1001, 1001, 1, 1, 'V-1001', 1001, '4', 'Paid 50.00 over the fee schedule', false, 50.00, 0, 1001, 2, 1, 'S', true, 'A', 'Agreed, will reprocess', 1001, 1),
+    (1002, 1001, 1003, 2, 2, NULL, NULL, NULL, 'Procedure keyed as D1110', false, 0, 0, 1001, 2, 1, 'S', true, 'R', NULL, NULL, NULL),
+    (1003, 1003, 1001, 1, 1, 'V-1003', NULL, NULL, 'Response test error', false, 20.00, 0, 1001, 2, 1, 'S', true, 'R', NULL, NULL, NULL),
+    (1004, 1006, 1001, 1, 1, 'V-1004', 1001, '2', 'Update test error', false, 12.50, 0, NULL, 2, 1, 'S', true, 'N', NULL, NULL, NULL),
+    (1005, 1003, 1002, 1, 1, 'V-1005', NULL, NULL, 'Response test error 2', false, 10.00, 0, 1001, 2, 1, 'S', true, 'A', 'Earlier answer', 1001, 2);
 INSERT INTO smart.sam_Audit_AttachedFile (UniqueFileNo, UniqueClaimNo, AuditStageNo, FileName, FileSize, FileContent, UploadedByNo) VALUES
     (1001, 1001, 2, 'fee_schedule.docx', 11, convert_to('fee schedule', 'UTF8'), 1);
 INSERT INTO smart.sam_Audit_Comment (UniqueCommentNo, UniqueClaimNo, Comments, CommentByNo) VALUES

@@ -97,7 +97,7 @@ public class B1Tests
         // No BO ticked: the validator stops the send.
         site.Click("bt_Send", F("tb_ErrorSubject", "Check the duplicate"));
         Assert.Contains("Choose at least one BO.", site.Html);
-        site.Click("bt_Send", F("tb_ErrorSubject", "Check the duplicate", "clcbl_BOName$1", "on", "tb_OverpaidAmount", "10"));
+        site.Click("bt_Send", F("tb_ErrorSubject", "Check the duplicate", "clcbl_BOName$0", "on", "tb_OverpaidAmount", "10"));
         Assert.Contains("Check the duplicate", site.Html);
         site.PostBack("gv_BOValidationList", "Select$0");
         Assert.Contains("Beth Bowers", Site.Text(site.Html));
