@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MaintainScrollPositionOnPostback="True" AutoEventWireup="true" CodeFile="un1100e_determination.aspx.cs" Inherits="UN1100E_Determination" clientidmode="Static" %>
+<%@ Page Language="C#" MaintainScrollPositionOnPostback="True" AutoEventWireup="true" CodeBehind="un1100e_determination.aspx.cs" Inherits="UN1100E_Determination" clientidmode="Static" %>
 <%@ Import Namespace="System.Data" %>
 <%@ Import Namespace="System.Data.SqlClient" %>
 <%@ Import Namespace="System.Drawing" %>
@@ -103,9 +103,70 @@
         <%------------------------------------------------------------------------------%>
         <%-- Data Sources --%>
         <%------------------------------------------------------------------------------%>
-        <telririx:PhoenixSqlDataSource ID="sql_Submit" runat="server" meta:resourcekey="SqlMultipleBoxResource1" Transaction="S" OnInserted="sql_Submit_OnInserted">
-        
-        </telririx:PhoenixSqlDataSource>
+    <telririx:PhoenixSqlDataSource ID="sql_Submit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        SelectCommand="sam3_Audit_Error_UNe_Select" SelectCommandType="StoredProcedure"
+        InsertCommand="sam3_Audit_Error_UNe_Save" InsertCommandType="StoredProcedure" OnInserted="sql_Submit_OnInserted"
+        UpdateCommand="sam3_Audit_Error_UNe_Save" UpdateCommandType="StoredProcedure">
+        <SelectParameters>
+            <asp:ControlParameter Name="UniqueErrorNo" ControlID="hf_UniqueErrorNo" PropertyName="Value" />
+        </SelectParameters>
+        <InsertParameters>
+            <asp:Parameter Name="Transaction" DefaultValue="S" />
+            <asp:ControlParameter Name="UniqueErrorNo" ControlID="hf_UniqueErrorNo" PropertyName="Value" />
+            <asp:QueryStringParameter Name="UniqueClaimNo" QueryStringField="UC" />
+            <asp:SessionParameter Name="AuditorNo" SessionField="SAMUserNo" />
+            <asp:ControlParameter Name="CAStatus" ControlID="cldd_Status" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="Inquiry" ControlID="cb_Inquiry" PropertyName="Checked" />
+            <asp:ControlParameter Name="OverPaidAmount" ControlID="tb_Overpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="UnderPaidAmount" ControlID="tb_Underpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="cOverPaidAmount" ControlID="tb_cOverpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="cUnderPaidAmount" ControlID="tb_cUnderpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="fOverPaidAmount" ControlID="tb_fOverpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="fUnderPaidAmount" ControlID="tb_fUnderpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="OPRequired" ControlID="cldd_OPRequired" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="OPRequest" ControlID="cldd_OPRequest" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="Comments" ControlID="tb_ErrorComments" PropertyName="Text" />
+            <asp:ControlParameter Name="CACComments" ControlID="tb_CACComments" PropertyName="Text" />
+            <asp:ControlParameter Name="Determination" ControlID="tb_Determination" PropertyName="Text" />
+            <asp:ControlParameter Name="DeterminationComments" ControlID="tb_DeterminationComments" PropertyName="Text" />
+            <asp:ControlParameter Name="SolrarioComments" ControlID="tb_SolrarioComments" PropertyName="Text" />
+            <asp:ControlParameter Name="ErrorDispNo" ControlID="cldd_ErrorDisp" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="RMReviewNo" ControlID="cldd_RMReview" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="RMSampleTitleNo" ControlID="cldd_RMSampleTitle" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="Vantive" ControlID="tb_Vantive" PropertyName="Text" />
+            <asp:ControlParameter Name="AccentReasonCode" ControlID="tb_AccentReasonCode" PropertyName="Text" />
+            <asp:ControlParameter Name="ImpactRptRequired" ControlID="cldd_ImpactRptRequired" PropertyName="SelectedValue" />
+            <asp:Parameter Name="ReturnErrorNo" Direction="Output" Type="Int32" />
+        </InsertParameters>
+        <UpdateParameters>
+            <asp:Parameter Name="Transaction" DefaultValue="U" />
+            <asp:ControlParameter Name="UniqueErrorNo" ControlID="hf_UniqueErrorNo" PropertyName="Value" />
+            <asp:QueryStringParameter Name="UniqueClaimNo" QueryStringField="UC" />
+            <asp:SessionParameter Name="AuditorNo" SessionField="SAMUserNo" />
+            <asp:ControlParameter Name="CAStatus" ControlID="cldd_Status" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="Inquiry" ControlID="cb_Inquiry" PropertyName="Checked" />
+            <asp:ControlParameter Name="OverPaidAmount" ControlID="tb_Overpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="UnderPaidAmount" ControlID="tb_Underpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="cOverPaidAmount" ControlID="tb_cOverpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="cUnderPaidAmount" ControlID="tb_cUnderpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="fOverPaidAmount" ControlID="tb_fOverpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="fUnderPaidAmount" ControlID="tb_fUnderpaid" PropertyName="Text" />
+            <asp:ControlParameter Name="OPRequired" ControlID="cldd_OPRequired" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="OPRequest" ControlID="cldd_OPRequest" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="Comments" ControlID="tb_ErrorComments" PropertyName="Text" />
+            <asp:ControlParameter Name="CACComments" ControlID="tb_CACComments" PropertyName="Text" />
+            <asp:ControlParameter Name="Determination" ControlID="tb_Determination" PropertyName="Text" />
+            <asp:ControlParameter Name="DeterminationComments" ControlID="tb_DeterminationComments" PropertyName="Text" />
+            <asp:ControlParameter Name="SolrarioComments" ControlID="tb_SolrarioComments" PropertyName="Text" />
+            <asp:ControlParameter Name="ErrorDispNo" ControlID="cldd_ErrorDisp" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="RMReviewNo" ControlID="cldd_RMReview" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="RMSampleTitleNo" ControlID="cldd_RMSampleTitle" PropertyName="SelectedValue" />
+            <asp:ControlParameter Name="Vantive" ControlID="tb_Vantive" PropertyName="Text" />
+            <asp:ControlParameter Name="AccentReasonCode" ControlID="tb_AccentReasonCode" PropertyName="Text" />
+            <asp:ControlParameter Name="ImpactRptRequired" ControlID="cldd_ImpactRptRequired" PropertyName="SelectedValue" />
+            <asp:Parameter Name="ReturnErrorNo" Direction="Output" Type="Int32" />
+        </UpdateParameters>
+    </telririx:PhoenixSqlDataSource>
         
         <%------------------------------------------------------------------------------%>
         <%-- Error Menu Selection --%>
@@ -120,8 +181,7 @@
                         ControlToValidate="cldd_Status" CssClass="error_message" 
                         ErrorMessage="Status cannot be blank" Operator="NotEqual" ValueToCompare="-1" />
                     <asp:Panel ID="pn_ErrorCode" runat="server" >
-                        <telririx:CodeListDropDown ID="cldd_Status" runat="server" Width="130px" OnDataBound="cldd_Status_OnDataBound"
-                            ControlNo="1103" ControlType="1" DataSource1Name="" DataSource1Param="@CodeControlTable;@CodeControlField;11" />
+                        <samctrl:CodeListDropDown ID="cldd_Status" runat="server" Width="130px" OnDataBound="cldd_Status_OnDataBound" CategoryValue="UNe_CAStatus" HeaderText="-- Select --" DataTextField="LookupTitle" DataValueField="LookupCode" />
                     </asp:Panel>
                 </td>
             </tr>
@@ -215,17 +275,15 @@
                                     <asp:Label ID="lbl_OPRequired" runat="server" CssClass="label" Text="OP Required" Width="80px"/>
                                 </td>
                                 <td align="right">
-                                    <telririx:CodeListDropDown ID="cldd_OPRequired" runat="server" Width="60px" DataSource1Name="" 
-                                        ControlNo="1105" ControlType="1" DataSource1Param="@CodeControlTable;@CodeControlField;11" />
+                                    <samctrl:CodeListDropDown ID="cldd_OPRequired" runat="server" Width="60px" CategoryValue="UNe_YesNo" HeaderText="--" DataTextField="LookupTitle" DataValueField="LookupCode" />
                                 </td>
                                 <td width="105px">
                                     <asp:Label ID="lbl_OPRequest" runat="server" CssClass="label" Text="OP Request"/>
                                 </td>
                                 <td  align="right">
                                     <div style="float:left;">
-                                    <telririx:CodeListDropDown ID="cldd_OPRequest" runat="server" Width="60px" 
-                                        DataSource1Name="" ControlNo="1106" ControlType="1" 
-                                        DataSource1Param="@CodeControlTable;@CodeControlField;11" />
+                                    <samctrl:CodeListDropDown ID="cldd_OPRequest" runat="server" Width="60px" 
+                                        CategoryValue="UNe_YesNo" HeaderText="--" DataTextField="LookupTitle" DataValueField="LookupCode" />
                                     </div>
                                 </td>
                             </tr>
@@ -333,10 +391,8 @@
                                         ControlToValidate="cldd_ErrorDisp" CssClass="error_message" 
                                         Display="None"
 								        ErrorMessage="Disposition cannot be blank" />
-								    <telririx:CodeListRadioButtonList ID="cldd_ErrorDisp" runat="server"  Width="180px" 
-								        ControlNo="3117"  ControlType="5" DataSource1Name="" 
-                                        DataSource1Param="@CodeControlTable;@CodeControlField;11" 
-                                        ItemCodeOrder="" ItemCodeValue="" Wrap="True" ForeColor="black" />
+								    <samctrl:CodeListRadioButtonList ID="cldd_ErrorDisp" runat="server"  Width="180px" 
+                                        CategoryValue="UNe_ErrorDisp" DataTextField="LookupTitle" DataValueField="LookupCode" Wrap="True" ForeColor="black" />
                                 </td>
                             </tr>
                         </table>
@@ -354,8 +410,7 @@
                                     </div>
                                 </td>
                                 <td>
-                                    <telririx:CodeListDropDown ID="cldd_RMReview" runat="server" Width="120px" DataSource1Name="" 
-                                        ControlNo="1104" ControlType="1" DataSource1Param="@CodeControlTable;@CodeControlField;11" />
+                                    <samctrl:CodeListDropDown ID="cldd_RMReview" runat="server" Width="120px" CategoryValue="UNe_RMReview" HeaderText="--" DataTextField="LookupTitle" DataValueField="LookupCode" />
 		                            <asp:RequiredFieldValidator ID="rfv_cldd_RMReview" runat="server" Enabled="False"
                                         ControlToValidate="cldd_RMReview" CssClass="error_message" Display="None"
 								        ErrorMessage="RM Review cannot be blank" />
@@ -364,9 +419,8 @@
                                     <asp:Label ID="lbl_RMSampleTitle" runat="server" CssClass="label" Text="CFF Sample #:"/>
                                 </td>
                                 <td>
-                                    <telririx:CodeListDropDown ID="cldd_RMSampleTitle" runat="server" Width="40px" 
-                                        ControlNo="1136" ControlType="1" DataSource1Name="" 
-                                        DataSource1Param="@CodeControlTable;@CodeControlField;11" />
+                                    <samctrl:CodeListDropDown ID="cldd_RMSampleTitle" runat="server" Width="40px" 
+                                        CategoryValue="UNe_RMSampleTitle" HeaderText="--" DataTextField="LookupTitle" DataValueField="LookupCode" />
                                 </td>
                                 <td align="right">
                                     <div style="float: right; padding-right: 20px">
@@ -407,9 +461,8 @@
                                         Text="Impact Report Required:"/>
                                 </td>
                                 <td>
-                                    <telririx:CodeListDropDown ID="cldd_ImpactRptRequired" runat="server" Width="50px" 
-                                        DataSource1Name="" ControlNo="1102" ControlType="1" 
-                                        DataSource1Param="@CodeControlTable;@CodeControlField;11" onchange="fnTrapKD('bt_Save');"  />
+                                    <samctrl:CodeListDropDown ID="cldd_ImpactRptRequired" runat="server" Width="50px" 
+                                        CategoryValue="UNe_YesNo" HeaderText="--" DataTextField="LookupTitle" DataValueField="LookupCode" onchange="fnTrapKD('bt_Save');"  />
                                 </td>
                             </tr>
                         </table>
