@@ -29,6 +29,8 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ReplacementRequired bo
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ReplacementUniqueClaimNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AdminNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS EnteredByNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS LockedByNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FinalError boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS DateModified timestamp;
 
@@ -374,6 +376,48 @@ RETURNS TABLE ("UniqueClaimNo" int, "VendorSampleID" varchar) LANGUAGE sql AS $$
 $$;
 
 -- ---------------------------------------------------------------------------------------------
+-- Claims by sample group (UN1102): the list, the final-error recalculation, unlock.
+-- ---------------------------------------------------------------------------------------------
+
+-- The active claims of a sample group; ReturnIntakeNo is the group's intake (for the delete popup).
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UNe_ListBySample(SampleGroupNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "VendorSampleID" varchar, "ClaimID" varchar, "AuditStage" varchar, "PaidAmount" numeric,
+    "LockedBy" varchar, "FinalError" boolean, "ReturnIntakeNo" int)
+LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.VendorSampleID, o.ClaimID, s.LookupTitle, o.PaidAmount, (u.FirstName || ' ' || u.LastName)::varchar,
+           COALESCE(o.FinalError, false), max(o.IntakeNo) OVER ()
+      FROM smart.sam_Audit_Open o
+      LEFT JOIN smart.sam_System_CodeList s ON s.LookUpCategory = 'UNe_AuditStage' AND s.LookupCode = o.AuditStageNo::varchar
+      LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = o.LockedByNo
+     WHERE o.SampleGroupNo = $1 AND o.Status = 1 AND o.SampleNo IS NOT NULL
+     ORDER BY o.VendorSampleID
+$$;
+
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UNe_Recalculate_Get(SampleGroupNo int DEFAULT NULL)
+RETURNS TABLE ("SampleGroupNo" int, "FinalErrorCount" int) LANGUAGE sql AS $$
+    SELECT $1, count(*) FILTER (WHERE o.FinalError)::int FROM smart.sam_Audit_Open o
+     WHERE o.SampleGroupNo = $1 AND o.Status = 1 AND o.SampleNo IS NOT NULL
+$$;
+
+-- A claim has a final error when one of its submitted UNe errors is not an inquiry.
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UNe_Recalculate(SampleGroupNo int DEFAULT NULL, OUT "ReturnMessage" varchar)
+LANGUAGE plpgsql AS $$
+DECLARE n int;
+BEGIN
+    UPDATE smart.sam_Audit_Open o SET FinalError = EXISTS (SELECT 1 FROM smart.sam_Audit_Error_UNe e
+            WHERE e.UniqueClaimNo = o.UniqueClaimNo AND e.isSubmit AND NOT COALESCE(e.Inquiry, false))
+     WHERE o.SampleGroupNo = $1 AND o.Status = 1 AND o.SampleNo IS NOT NULL;
+    SELECT count(*) INTO n FROM smart.sam_Audit_Open o WHERE o.SampleGroupNo = $1 AND o.Status = 1 AND o.SampleNo IS NOT NULL AND o.FinalError;
+    "ReturnMessage" := n || ' claim(s) with a final error.';
+END $$;
+
+-- UC unlocks a claim that a user holds.
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UNe_GetList(UniqueClaimNo int, Transaction varchar, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Open o SET LockedByNo = NULL WHERE o.UniqueClaimNo = $1 AND $2 = 'UC'
+$$;
+
+-- ---------------------------------------------------------------------------------------------
 -- Seed.
 -- ---------------------------------------------------------------------------------------------
 INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
@@ -412,7 +456,16 @@ INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, 
     ('UNe_RemovalReason', '1', 'Duplicate Claim', 'Duplicate Claim', 1),
     ('UNe_RemovalReason', '2', 'Out of Scope', 'Out of Scope', 2),
     ('UNe_DeleteReason', '1', 'Duplicate', 'Duplicate', 1),
-    ('UNe_DeleteReason', '2', 'Claim Not Found', 'Claim Not Found', 2);
+    ('UNe_DeleteReason', '2', 'Claim Not Found', 'Claim Not Found', 2),
+    ('UNe_SampleGroup', '1', 'Medical', 'Medical', 1),
+    ('UNe_SampleGroup', '5', 'Pharmacy (Rx)', 'Pharmacy (Rx)', 2),
+    ('UNe_AuditStage', '2', 'New', 'New', 1),
+    ('UNe_AuditStage', '3', 'Error Review', 'Error Review', 2),
+    ('UNe_AuditStage', '4', 'Rebutted', 'Rebutted', 3),
+    ('UNe_AuditStage', '5', 'CM Review', 'CM Review', 4),
+    ('UNe_AuditStage', '7', 'Appeal Panel', 'Appeal Panel', 5),
+    ('UNe_AuditStage', '8', 'Validation', 'Validation', 6),
+    ('UNe_AuditStage', '9', 'Closed', 'Closed', 7);
 
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, VendorSampleID, ClaimID, MemberID, PaidAmount, PaidDate, AuditStageNo,
     PreviousAuditStageNo, SampleTypeNo, SampleGroupNo, PlatformNo, SampleNo, IntakeNo, DeterminationRequired, Status) VALUES
@@ -423,7 +476,10 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, VendorSampleID, ClaimID, Member
     (2005, 'B2-VS-2005', 'DCN2005', 'M2005', 410.0000, '2026-10-05', 2, 2, 8, 1, 1, 2001, 2001, false, 1),
     (2006, 'B2-VS-2006', 'DCN2006', 'M2006', 95.0000, '2026-10-06', NULL, NULL, 8, 1, 1, NULL, 2001, false, 1),
     (2007, 'B2-VS-2007', 'DCN2007', 'M2007', 60.0000, '2026-10-07', NULL, NULL, 8, 1, 1, NULL, 2001, false, 1),
-    (2008, 'B2-VS-2008', 'DCN2008', 'M2008', 150.0000, '2026-10-08', 2, 2, 8, 5, 1, 2001, 2001, false, 1);
+    (2008, 'B2-VS-2008', 'DCN2008', 'M2008', 150.0000, '2026-10-08', 2, 2, 8, 5, 1, 2001, 2001, false, 1),
+    (2009, 'B2-VS-2009', 'DCN2009', 'M2009', 210.0000, '2026-10-09', 2, 2, 8, 1, 1, 2001, 2001, false, 1),
+    (2010, 'B2-VS-2010', 'DCN2010', 'M2010', 230.0000, '2026-10-10', 2, 2, 8, 1, 1, 2001, 2001, false, 1);
+UPDATE smart.sam_Audit_Open SET LockedByNo = 1 WHERE UniqueClaimNo = 2005;
 
 INSERT INTO smart.sam_Master_ErrorCode_UNe (ErrorCodeNo, CategoryNo, ErrorTypeNo, ErrorCode, ErrorDescription) VALUES
     (2001, 1, 1, 'P100', 'Paid at the wrong rate'),
