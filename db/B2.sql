@@ -30,6 +30,7 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ReplacementUniqueClaim
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AdminNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS EnteredByNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS LockedByNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClientNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FinalError boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS DateModified timestamp;
@@ -66,6 +67,11 @@ ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS RMSampleTitleNo i
 ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS Vantive varchar(15);
 ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS AccentReasonCode varchar(10);
 ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS PharmacyPayout numeric(19,4);
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS CAComment varchar(500);
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS VendorRCS varchar(100);
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS A2DRootCauseNo int;
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS DeterminationNo int;
+ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS DeterminedByNo int;
 ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 ALTER TABLE smart.sam_Audit_Error_UNe ADD COLUMN IF NOT EXISTS DateModified timestamp;
 
@@ -93,6 +99,23 @@ ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS CorrectionComments varc
 ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS ResponseComments varchar(500);
 ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS ResponseByNo int;
 ALTER TABLE smart.sam_Audit_BOV ADD COLUMN IF NOT EXISTS DateResponded timestamp;
+
+-- The client audit (CA/CAM) header of a client, audit type and sample group (UN1103).
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_CA_Header (CAHeaderNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS ClientNo int;
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS AuditTypeNo int;
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS SampleGroupNo int;
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS Active boolean DEFAULT true;
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS ReportReceived date;
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS VFinancial numeric(9,2);
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS VProcessing numeric(9,2);
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS VPayment numeric(9,2);
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS ScorecardNo int;
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS RxTotal numeric(19,4);
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS OAIncludedNo int;
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS OAComments varchar(500);
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS ModifiedByNo int;
+ALTER TABLE smart.sam_Audit_CA_Header ADD COLUMN IF NOT EXISTS DateModified timestamp;
 
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_BOV_File (FileNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Audit_BOV_File ADD COLUMN IF NOT EXISTS UniqueBOVNo int;
@@ -418,6 +441,120 @@ RETURNS void LANGUAGE sql AS $$
 $$;
 
 -- ---------------------------------------------------------------------------------------------
+-- Client audit CA/CAM (UN1103): header, overall error list, recon/rebuttal determinations.
+-- ---------------------------------------------------------------------------------------------
+
+-- Actual accuracy: the share of the client's sampled claims of the group without a submitted
+-- (non-inquiry) error.
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_CA_Header_Get(ClientNo int DEFAULT NULL, AuditTypeNo int DEFAULT NULL,
+    SampleGroupNo int DEFAULT NULL, Active boolean DEFAULT true)
+RETURNS TABLE ("CAHeaderNo" int, "ReportReceived" date, "VFinancial" numeric, "VProcessing" numeric, "VPayment" numeric,
+    "ScorecardNo" varchar, "AFinancial" numeric, "AProcessing" numeric, "RxTotal" numeric, "OAIncludedNo" varchar, "OAComments" varchar)
+LANGUAGE sql AS $$
+    WITH c AS (SELECT count(*) AS n, count(*) FILTER (WHERE EXISTS (SELECT 1 FROM smart.sam_Audit_Error_UNe e
+                    WHERE e.UniqueClaimNo = o.UniqueClaimNo AND e.isSubmit AND NOT COALESCE(e.Inquiry, false))) AS bad,
+                  count(*) FILTER (WHERE EXISTS (SELECT 1 FROM smart.sam_Audit_Error_UNe e
+                    WHERE e.UniqueClaimNo = o.UniqueClaimNo AND e.isSubmit AND NOT COALESCE(e.Inquiry, false)
+                      AND COALESCE(e.OverPaidAmount, 0) + COALESCE(e.UnderPaidAmount, 0) > 0)) AS fin
+                 FROM smart.sam_Audit_Open o WHERE o.ClientNo = $1 AND o.SampleGroupNo = $3 AND o.Status = 1)
+    SELECT h.CAHeaderNo, h.ReportReceived, h.VFinancial, h.VProcessing, h.VPayment, COALESCE(h.ScorecardNo, -1)::varchar,
+           CASE WHEN c.n > 0 THEN round(100.0 * (c.n - c.fin) / c.n, 2) END,
+           CASE WHEN c.n > 0 THEN round(100.0 * (c.n - c.bad) / c.n, 2) END,
+           h.RxTotal, COALESCE(h.OAIncludedNo, -1)::varchar, h.OAComments
+      FROM smart.sam_Audit_CA_Header h CROSS JOIN c
+     WHERE h.ClientNo = $1 AND h.AuditTypeNo = $2 AND h.SampleGroupNo = $3 AND h.Active = COALESCE($4, true)
+$$;
+
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_CA_Header_Update(CAHeaderNo int, ReportReceived varchar DEFAULT NULL,
+    VFinancial varchar DEFAULT NULL, VProcessing varchar DEFAULT NULL, VPayment varchar DEFAULT NULL, ScorecardNo varchar DEFAULT NULL,
+    RxTotal varchar DEFAULT NULL, OAIncludedNo varchar DEFAULT NULL, OAComments varchar DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_CA_Header h SET ReportReceived = NULLIF($2, '')::date, VFinancial = NULLIF($3, '')::numeric,
+           VProcessing = NULLIF($4, '')::numeric, VPayment = NULLIF($5, '')::numeric, ScorecardNo = NULLIF(NULLIF($6, ''), '-1')::int,
+           RxTotal = NULLIF($7, '')::numeric, OAIncludedNo = NULLIF(NULLIF($8, ''), '-1')::int, OAComments = NULLIF($9, ''),
+           ModifiedByNo = $10, DateModified = localtimestamp
+     WHERE h.CAHeaderNo = $1
+$$;
+
+-- The submitted UNe errors of the client's claims in the sample group.
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_CA_Overall_List(ClientNo int DEFAULT NULL, SampleGroupNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueErrorNo" int, "UniqueClaimNo" int, "AuditStageNo" int, "SampleTypeNo" int, "PlatformNo" int,
+    "VendorSampleID" varchar, "ClaimID" varchar, "ErrorCode" varchar, "ErrorDescription" varchar, "AuditStage" varchar,
+    "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "cOverPaidAmount" numeric, "cUnderPaidAmount" numeric,
+    "fOverPaidAmount" numeric, "fUnderPaidAmount" numeric, "ErrorDisp" varchar, "ErrorDispNo" varchar, "CAStatus" varchar,
+    "Determination" varchar, "Vantive" varchar, "AccentReasonCode" varchar, "CAComment" varchar, "VendorRCS" varchar,
+    "A2DRootCauseNo" varchar, "ErrorStatus" varchar, "RMReview" varchar, "RMSampleTitle" varchar)
+LANGUAGE sql AS $$
+    SELECT e.UniqueErrorNo, o.UniqueClaimNo, o.AuditStageNo, o.SampleTypeNo, o.PlatformNo, o.VendorSampleID, o.ClaimID,
+           c.ErrorCode, c.ErrorDescription, st.LookupTitle, e.OverPaidAmount, e.UnderPaidAmount, e.cOverPaidAmount, e.cUnderPaidAmount,
+           e.fOverPaidAmount, e.fUnderPaidAmount, d.LookupTitle, COALESCE(e.ErrorDispNo::varchar, ''), cs.LookupTitle,
+           COALESCE(dt.LookupTitle, e.Determination), e.Vantive, e.AccentReasonCode, e.CAComment, e.VendorRCS,
+           COALESCE(e.A2DRootCauseNo, -1)::varchar,
+           CASE WHEN e.DeterminationNo IS NOT NULL THEN 'CAM Determination' WHEN e.CAStatus = 10 THEN 'Rebuttal'
+                WHEN e.CAStatus = 1 THEN 'Recon' ELSE 'Submitted' END::varchar,
+           rm.LookupTitle, rt.LookupTitle
+      FROM smart.sam_Audit_Error_UNe e
+      JOIN smart.sam_Audit_Open o ON o.UniqueClaimNo = e.UniqueClaimNo
+      LEFT JOIN smart.sam_Master_ErrorCode_UNe c ON c.ErrorCodeNo = e.ErrorCodeNo
+      LEFT JOIN smart.sam_System_CodeList st ON st.LookUpCategory = 'UNe_AuditStage' AND st.LookupCode = o.AuditStageNo::varchar
+      LEFT JOIN smart.sam_System_CodeList d ON d.LookUpCategory = 'UNe_ErrorDisp' AND d.LookupCode = e.ErrorDispNo::varchar
+      LEFT JOIN smart.sam_System_CodeList cs ON cs.LookUpCategory = 'UNe_CAStatus' AND cs.LookupCode = e.CAStatus::varchar
+      LEFT JOIN smart.sam_System_CodeList dt ON dt.LookUpCategory = 'UNe_Determination' AND dt.LookupCode = e.DeterminationNo::varchar
+      LEFT JOIN smart.sam_System_CodeList rm ON rm.LookUpCategory = 'UNe_RMReview' AND rm.LookupCode = e.RMReviewNo::varchar
+      LEFT JOIN smart.sam_System_CodeList rt ON rt.LookUpCategory = 'UNe_RMSampleTitle' AND rt.LookupCode = e.RMSampleTitleNo::varchar
+     WHERE o.ClientNo = $1 AND o.SampleGroupNo = $2 AND o.Status = 1 AND e.isSubmit
+     ORDER BY o.VendorSampleID, e.UniqueErrorNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_CA_Overall_Update(UniqueErrorNo int, Comment varchar DEFAULT NULL, VendorRCS varchar DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Error_UNe e SET CAComment = $2, VendorRCS = $3, DateModified = localtimestamp WHERE e.UniqueErrorNo = $1
+$$;
+
+-- The errors in recon (CA status 1) or rebutted (10) that wait for, or have, a CAM determination.
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_CA_ReconRebuttal_List(ClientNo int DEFAULT NULL, SampleGroupNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueErrorNo" int, "ErrorStatus" varchar, "UniqueClaimNo" int, "AuditStageNo" int, "SampleTypeNo" int,
+    "PlatformNo" int, "VendorSampleID" varchar, "ErrorCode" varchar, "CAStatus" varchar, "DeterminationNo" varchar,
+    "DeterminationComments" varchar, "A2DRootCauseNo" varchar)
+LANGUAGE sql AS $$
+    SELECT e.UniqueErrorNo, CASE WHEN e.DeterminationNo IS NOT NULL THEN 'CAM Determination' WHEN e.CAStatus = 10 THEN 'Rebuttal'
+                ELSE 'Recon' END::varchar,
+           o.UniqueClaimNo, o.AuditStageNo, o.SampleTypeNo, o.PlatformNo, o.VendorSampleID, c.ErrorCode, cs.LookupTitle,
+           COALESCE(e.DeterminationNo, -1)::varchar, e.DeterminationComments, COALESCE(e.A2DRootCauseNo, -1)::varchar
+      FROM smart.sam_Audit_Error_UNe e
+      JOIN smart.sam_Audit_Open o ON o.UniqueClaimNo = e.UniqueClaimNo
+      LEFT JOIN smart.sam_Master_ErrorCode_UNe c ON c.ErrorCodeNo = e.ErrorCodeNo
+      LEFT JOIN smart.sam_System_CodeList cs ON cs.LookUpCategory = 'UNe_CAStatus' AND cs.LookupCode = e.CAStatus::varchar
+     WHERE o.ClientNo = $1 AND o.SampleGroupNo = $2 AND o.Status = 1 AND e.isSubmit AND e.CAStatus IN (1, 10)
+     ORDER BY o.VendorSampleID, e.UniqueErrorNo
+$$;
+
+-- Records the CAM determination (its title also in the error's determination text).
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_CA_ReconRebuttal_Update(UniqueErrorNo int, DeterminationNo int DEFAULT NULL,
+    DeterminationComments varchar DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Error_UNe e SET DeterminationNo = NULLIF($2, -1), DeterminationComments = $3, DeterminedByNo = $4,
+           Determination = (SELECT l.LookupTitle FROM smart.sam_System_CodeList l
+                             WHERE l.LookUpCategory = 'UNe_Determination' AND l.LookupCode = $2::varchar),
+           DateModified = localtimestamp
+     WHERE e.UniqueErrorNo = $1
+$$;
+
+-- AG saves an error's agree-to-disagree root cause; CO answers "Yes" while the claim is open (not
+-- closed, stage 9).
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UNe_Transaction(UniqueClaimNo int DEFAULT NULL, Transaction varchar DEFAULT NULL,
+    UniqueErrorNo int DEFAULT NULL, A2DRootCauseNo int DEFAULT NULL)
+RETURNS TABLE ("ReturnValue" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    IF $2 = 'AG' THEN
+        UPDATE smart.sam_Audit_Error_UNe e SET A2DRootCauseNo = NULLIF($4, -1), DateModified = localtimestamp WHERE e.UniqueErrorNo = $3;
+    ELSIF $2 = 'CO' THEN
+        RETURN QUERY SELECT CASE WHEN COALESCE(o.AuditStageNo, 0) <> 9 THEN 'Yes' ELSE 'No' END::varchar
+            FROM smart.sam_Audit_Open o WHERE o.UniqueClaimNo = $1;
+    END IF;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
 -- Seed.
 -- ---------------------------------------------------------------------------------------------
 INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
@@ -457,6 +594,14 @@ INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, 
     ('UNe_RemovalReason', '2', 'Out of Scope', 'Out of Scope', 2),
     ('UNe_DeleteReason', '1', 'Duplicate', 'Duplicate', 1),
     ('UNe_DeleteReason', '2', 'Claim Not Found', 'Claim Not Found', 2),
+    ('UNe_Client', '2001', 'B2 Health Plan', 'B2 Health Plan', 1),
+    ('UNe_Client', '2002', 'B2 Dental Plan', 'B2 Dental Plan', 2),
+    ('UNe_Scorecard', '1', 'Meets', 'Meets', 1),
+    ('UNe_Scorecard', '2', 'Below', 'Below', 2),
+    ('UNe_A2DRootCause', '1', 'Contract Interpretation', 'Contract Interpretation', 1),
+    ('UNe_A2DRootCause', '2', 'System Limitation', 'System Limitation', 2),
+    ('UNe_Determination', '1', 'Upheld', 'Upheld', 1),
+    ('UNe_Determination', '2', 'Overturned', 'Overturned', 2),
     ('UNe_SampleGroup', '1', 'Medical', 'Medical', 1),
     ('UNe_SampleGroup', '5', 'Pharmacy (Rx)', 'Pharmacy (Rx)', 2),
     ('UNe_AuditStage', '2', 'New', 'New', 1),
@@ -480,6 +625,7 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, VendorSampleID, ClaimID, Member
     (2009, 'B2-VS-2009', 'DCN2009', 'M2009', 210.0000, '2026-10-09', 2, 2, 8, 1, 1, 2001, 2001, false, 1),
     (2010, 'B2-VS-2010', 'DCN2010', 'M2010', 230.0000, '2026-10-10', 2, 2, 8, 1, 1, 2001, 2001, false, 1);
 UPDATE smart.sam_Audit_Open SET LockedByNo = 1 WHERE UniqueClaimNo = 2005;
+UPDATE smart.sam_Audit_Open SET ClientNo = 2001 WHERE UniqueClaimNo BETWEEN 2001 AND 2010;
 
 INSERT INTO smart.sam_Master_ErrorCode_UNe (ErrorCodeNo, CategoryNo, ErrorTypeNo, ErrorCode, ErrorDescription) VALUES
     (2001, 1, 1, 'P100', 'Paid at the wrong rate'),
@@ -498,6 +644,17 @@ INSERT INTO smart.sam_Audit_Error_UNe (UniqueErrorNo, UniqueClaimNo, AuditorNo, 
      1, 'V2002', 'AR2', NULL),
     (2003, 2008, 1, false, 8, true, 15.0000, 0, 15.0000, 0, NULL, NULL, false, false, NULL,
      'Pharmacy rate error', 1, 1, 2002, 'Rx checked', 'Vendor reply', NULL, NULL, NULL, NULL, 'V2003', 'AR3', 12.5000);
+
+-- Submitted errors of client 2001 for the CA/CAM screen: 2004 in recon, 2005 rebutted, 2006 disagreed.
+INSERT INTO smart.sam_Audit_Error_UNe (UniqueErrorNo, UniqueClaimNo, AuditorNo, isSubmit, CAStatus, Inquiry, OverPaidAmount,
+    UnderPaidAmount, cOverPaidAmount, cUnderPaidAmount, Comments, ErrorCodeNo, ErrorDispNo, Vantive) VALUES
+    (2004, 2003, 1, true, 1, false, 20.0000, 0, 20.0000, 0, 'Recon error', 2001, 1, 'V2004'),
+    (2005, 2004, 1, true, 10, false, 0, 8.0000, 0, 8.0000, 'Rebutted error', 2003, 2, 'V2005'),
+    (2006, 2009, 1, true, 14, false, 30.0000, 0, 30.0000, 0, 'Disagreed error', 2002, 4, 'V2006');
+INSERT INTO smart.sam_Audit_CA_Header (CAHeaderNo, ClientNo, AuditTypeNo, SampleGroupNo, Active, ReportReceived, VFinancial,
+    VProcessing, VPayment, ScorecardNo, OAIncludedNo, OAComments) VALUES
+    (2001, 2001, 1, 1, true, '2026-11-15', 98.50, 97.00, 99.10, 1, 0, NULL),
+    (2002, 2001, 2, 1, true, NULL, 95.00, 94.00, 96.00, 2, 1, 'Limited audit assessment');
 
 INSERT INTO smart.sam_Audit_BOV (UniqueBOVNo, UniqueClaimNo, BOTeamNo, BOStageNo, RequestedByNo, DateRequested, RequestComments) VALUES
     (2001, 2001, 1, 1, 1, '2026-11-02 09:00', 'Please confirm the adjustment of DCN2001'),
