@@ -31,6 +31,18 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AdminNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS EnteredByNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS LockedByNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClientNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AuditorNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ReportMonth timestamp;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS TeamTypeNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS CheckedOutByNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS OnHold boolean DEFAULT false;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS OnHoldReasonNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS OnHoldComments varchar(500);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimErrorTypeNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimTypeNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SHPaidAmount numeric(19,2);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ProjectID varchar(50);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SubmittedByNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FinalError boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS DateModified timestamp;
@@ -555,6 +567,123 @@ BEGIN
 END $$;
 
 -- ---------------------------------------------------------------------------------------------
+-- Claim audit and review work lists (UN1001 auditor, UN1002 supervisor/processor).
+-- ---------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UN_SampleType_List()
+RETURNS TABLE ("SampleTypeNo" varchar, "SampleType" varchar) LANGUAGE sql AS $$
+    SELECT l.LookupCode, l.LookupTitle FROM smart.sam_System_CodeList l
+     WHERE l.LookUpCategory = 'UN_SampleType' AND l.Status = 1 ORDER BY l.SortOrder
+$$;
+
+-- The tabs of the auditor's screen: the claim list (-1) and a new claim.
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UN_AuditScreen_List(SampleTypeNo int DEFAULT NULL)
+RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql AS $$
+    SELECT * FROM (VALUES ('Claim List'::varchar, '-1'::varchar), ('New Claim', '1')) t WHERE $1 IS NOT NULL
+$$;
+
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UN_SampleTitle_List(SampleTypeNo int DEFAULT NULL)
+RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar) LANGUAGE sql AS $$
+    SELECT DISTINCT o.SampleNo, ('Sample ' || o.SampleNo)::varchar FROM smart.sam_Audit_Open o
+     WHERE o.SampleTypeNo = $1 AND o.SampleNo IS NOT NULL AND o.Status = 1 ORDER BY 1
+$$;
+
+-- Claims in progress of a sample type by report month and team, counted by audit stage: the
+-- user's own claims, or every claim with BackUp (back-up / buddy claims).
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UN_WorkInProgress(SampleTypeNo int DEFAULT NULL, UserNo int DEFAULT NULL,
+    JobTypeNo int DEFAULT NULL, BackUp boolean DEFAULT false)
+RETURNS TABLE ("ReportMonth" timestamp, "TeamTypeNo" int, "TeamType" varchar, "New" int, "ErrorReview" int, "Rebutted" int,
+    "CMReview" int, "AppealPanel" int, "Validation" int, "CPCorrect" int, "COB" int, "Closed" int, "OnHold" int, "Medicare" int,
+    "Total" int)
+LANGUAGE sql AS $$
+    SELECT o.ReportMonth, COALESCE(o.TeamTypeNo, 0), COALESCE(t.LookupTitle, '')::varchar,
+           count(*) FILTER (WHERE o.AuditStageNo = 2)::int, count(*) FILTER (WHERE o.AuditStageNo = 3)::int,
+           count(*) FILTER (WHERE o.AuditStageNo = 4)::int, count(*) FILTER (WHERE o.AuditStageNo = 5)::int,
+           count(*) FILTER (WHERE o.AuditStageNo = 7)::int, count(*) FILTER (WHERE o.AuditStageNo = 8)::int,
+           count(*) FILTER (WHERE o.AuditStageNo = 10)::int, count(*) FILTER (WHERE o.AuditStageNo = 6)::int,
+           count(*) FILTER (WHERE o.AuditStageNo = 9)::int, count(*) FILTER (WHERE o.OnHold)::int,
+           count(*) FILTER (WHERE o.SampleTypeNo = 6)::int, count(*)::int
+      FROM smart.sam_Audit_Open o
+      LEFT JOIN smart.sam_System_CodeList t ON t.LookUpCategory = 'UN_TeamType' AND t.LookupCode = o.TeamTypeNo::varchar
+     WHERE o.SampleTypeNo = $1 AND o.Status = 1 AND o.ReportMonth IS NOT NULL AND o.CheckedOutByNo IS NULL
+       AND (COALESCE($4, false) OR o.AuditorNo = $2)
+     GROUP BY o.ReportMonth, COALESCE(o.TeamTypeNo, 0), t.LookupTitle
+     ORDER BY o.ReportMonth DESC, 2
+$$;
+
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UN_ClaimList(ReportMonth timestamp DEFAULT NULL, TeamTypeNo int DEFAULT NULL,
+    AuditStageNo int DEFAULT NULL, SampleTypeNo int DEFAULT NULL, UserNo int DEFAULT NULL, BackUp boolean DEFAULT false)
+RETURNS TABLE ("UniqueClaimNo" int, "AuditStageNo" int, "PlatformNo" int, "SampleTypeNo" int, "TeamTypeNo" int,
+    "VendorSampleID" varchar, "ClaimID" varchar, "PaidAmount" numeric, "AuditStage" varchar, "Auditor" varchar,
+    "Processor" varchar, "Supervisor" varchar, "SMEOpen" int, "SMEClose" int)
+LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.AuditStageNo, COALESCE(o.PlatformNo, 0), o.SampleTypeNo, COALESCE(o.TeamTypeNo, 0), o.VendorSampleID,
+           o.ClaimID, o.PaidAmount, s.LookupTitle, (a.FirstName || ' ' || a.LastName)::varchar, NULL::varchar, NULL::varchar, 0, 0
+      FROM smart.sam_Audit_Open o
+      LEFT JOIN smart.sam_System_CodeList s ON s.LookUpCategory = 'UNe_AuditStage' AND s.LookupCode = o.AuditStageNo::varchar
+      LEFT JOIN smart.sam_Master_UserList a ON a.UserNo = o.AuditorNo
+     WHERE o.ReportMonth = $1 AND ($2 IS NULL OR COALESCE(o.TeamTypeNo, 0) = $2) AND o.AuditStageNo = $3 AND o.SampleTypeNo = $4
+       AND o.Status = 1 AND o.CheckedOutByNo IS NULL AND (COALESCE($6, false) OR o.AuditorNo = $5)
+     ORDER BY o.VendorSampleID
+$$;
+
+-- The auditor's next new claim of the sample type (and sample, unless 0): the one already checked
+-- out to the user, else the first unassigned new claim, which is checked out to the user. One row,
+-- with no claim number when there is none.
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UN_GetNewClaim(SampleTypeNo int DEFAULT NULL, SampleNo int DEFAULT 0, UserNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "PlatformNo" int) LANGUAGE plpgsql AS $$
+DECLARE claim int;
+BEGIN
+    SELECT o.UniqueClaimNo INTO claim FROM smart.sam_Audit_Open o
+     WHERE o.SampleTypeNo = $1 AND o.Status = 1 AND o.AuditStageNo = 2 AND o.CheckedOutByNo = $3
+       AND (COALESCE($2, 0) = 0 OR o.SampleNo = $2) ORDER BY o.UniqueClaimNo LIMIT 1;
+    IF claim IS NULL THEN
+        SELECT o.UniqueClaimNo INTO claim FROM smart.sam_Audit_Open o
+         WHERE o.SampleTypeNo = $1 AND o.Status = 1 AND o.AuditStageNo = 2 AND o.AuditorNo IS NULL AND o.CheckedOutByNo IS NULL
+           AND (COALESCE($2, 0) = 0 OR o.SampleNo = $2) ORDER BY o.UniqueClaimNo LIMIT 1 FOR UPDATE;
+        UPDATE smart.sam_Audit_Open o SET CheckedOutByNo = $3, AuditorNo = $3 WHERE o.UniqueClaimNo = claim;
+    END IF;
+    RETURN QUERY SELECT claim, (SELECT COALESCE(o.PlatformNo, 0) FROM smart.sam_Audit_Open o WHERE o.UniqueClaimNo = claim);
+END $$;
+
+-- Cancel: the user's checked-out new claims of the sample type go back to the pool.
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UN_CancelNewClaim(SampleTypeNo int DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Open o SET CheckedOutByNo = NULL, AuditorNo = NULL
+     WHERE o.SampleTypeNo = $1 AND o.CheckedOutByNo = $2 AND o.AuditStageNo = 2
+$$;
+
+-- Submits a claim with its header values: on hold, it keeps its stage and records the reason;
+-- else it moves on: New goes to Error Review when it has errors and to Closed when not, the review
+-- stages (3, 4, 5, 7, 10) go to Validation, Validation to Closed.
+CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UN_Submit(UniqueClaimNo int, AuditStageNo int DEFAULT NULL,
+    ClaimErrorTypeNo varchar DEFAULT NULL, ClaimTypeNo varchar DEFAULT NULL, SHPaidAmount varchar DEFAULT NULL,
+    COBTypeNo varchar DEFAULT NULL, COBIndNo varchar DEFAULT NULL, ProjectID varchar DEFAULT NULL, FERequested varchar DEFAULT NULL,
+    CETRequested varchar DEFAULT NULL, NetworkType varchar DEFAULT NULL, Comment varchar DEFAULT NULL, OnHold boolean DEFAULT false,
+    OnHoldReasonNo varchar DEFAULT NULL, OnHoldComments varchar DEFAULT NULL, UserNo int DEFAULT NULL, JobTypeNo int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+DECLARE stage int; errors int := 0;
+BEGIN
+    SELECT o.AuditStageNo INTO stage FROM smart.sam_Audit_Open o WHERE o.UniqueClaimNo = $1;
+    stage := COALESCE(stage, $2);
+    IF to_regclass('smart.sam_Audit_Error_UN') IS NOT NULL THEN
+        EXECUTE 'SELECT count(*) FROM smart.sam_Audit_Error_UN e WHERE e.UniqueClaimNo = $1' INTO errors USING $1;
+    END IF;
+    UPDATE smart.sam_Audit_Open o SET
+        ClaimErrorTypeNo = COALESCE(NULLIF($3, '')::int, o.ClaimErrorTypeNo), ClaimTypeNo = COALESCE(NULLIF($4, '')::int, o.ClaimTypeNo),
+        SHPaidAmount = COALESCE(NULLIF($5, '')::numeric, o.SHPaidAmount), ProjectID = COALESCE(NULLIF($8, ''), o.ProjectID),
+        OnHold = COALESCE($13, false),
+        OnHoldReasonNo = CASE WHEN $13 THEN NULLIF($14, '')::int END, OnHoldComments = CASE WHEN $13 THEN $15 END,
+        PreviousAuditStageNo = CASE WHEN $13 THEN o.PreviousAuditStageNo ELSE stage END,
+        AuditStageNo = CASE WHEN $13 THEN stage
+                            WHEN stage = 2 THEN CASE WHEN errors > 0 THEN 3 ELSE 9 END
+                            WHEN stage IN (3, 4, 5, 7, 10) THEN 8
+                            WHEN stage = 8 THEN 9 ELSE stage END,
+        CheckedOutByNo = NULL, SubmittedByNo = $16, DateModified = localtimestamp
+     WHERE o.UniqueClaimNo = $1;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
 -- Seed.
 -- ---------------------------------------------------------------------------------------------
 INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
@@ -594,6 +723,14 @@ INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, 
     ('UNe_RemovalReason', '2', 'Out of Scope', 'Out of Scope', 2),
     ('UNe_DeleteReason', '1', 'Duplicate', 'Duplicate', 1),
     ('UNe_DeleteReason', '2', 'Claim Not Found', 'Claim Not Found', 2),
+    ('UN_SampleType', '3', 'Post-pay (B2)', 'Post-pay (B2)', 1),
+    ('UN_SampleType', '4', 'Manual Claims', 'Manual Claims', 2),
+    ('UN_SampleType', '6', 'NAT / Medicare', 'NAT / Medicare', 3),
+    ('UN_SampleType', '7', 'Focused', 'Focused', 4),
+    ('UN_TeamType', '1', 'Claims', 'Claims', 1),
+    ('UN_TeamType', '2', 'Provider', 'Provider', 2),
+    ('UN_OnHoldReason', '1', 'Waiting for documents', 'Waiting for documents', 1),
+    ('UN_OnHoldReason', '2', 'Question to SME', 'Question to SME', 2),
     ('UNe_Client', '2001', 'B2 Health Plan', 'B2 Health Plan', 1),
     ('UNe_Client', '2002', 'B2 Dental Plan', 'B2 Dental Plan', 2),
     ('UNe_Scorecard', '1', 'Meets', 'Meets', 1),
@@ -626,6 +763,13 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, VendorSampleID, ClaimID, Member
     (2010, 'B2-VS-2010', 'DCN2010', 'M2010', 230.0000, '2026-10-10', 2, 2, 8, 1, 1, 2001, 2001, false, 1);
 UPDATE smart.sam_Audit_Open SET LockedByNo = 1 WHERE UniqueClaimNo = 2005;
 UPDATE smart.sam_Audit_Open SET ClientNo = 2001 WHERE UniqueClaimNo BETWEEN 2001 AND 2010;
+-- Post-pay (sample type 3) claims of the auditor and supervisor work lists (UN1001, UN1002).
+INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, VendorSampleID, ClaimID, PaidAmount, AuditStageNo, PreviousAuditStageNo, SampleTypeNo,
+    PlatformNo, SampleNo, TeamTypeNo, AuditorNo, ReportMonth, Status) VALUES
+    (2011, 'B2-PP-2011', 'DCN2011', 500.00, 2, 2, 3, 1, 2002, 1, NULL, '2026-11-01', 1),
+    (2012, 'B2-PP-2012', 'DCN2012', 610.00, 3, 2, 3, 1, 2002, 1, 1, '2026-11-01', 1),
+    (2013, 'B2-PP-2013', 'DCN2013', 720.00, 8, 3, 3, 1, 2002, 1, 1, '2026-11-01', 1),
+    (2014, 'B2-PP-2014', 'DCN2014', 830.00, 3, 2, 3, 1, 2002, 1, 1, '2026-11-01', 1);
 
 INSERT INTO smart.sam_Master_ErrorCode_UNe (ErrorCodeNo, CategoryNo, ErrorTypeNo, ErrorCode, ErrorDescription) VALUES
     (2001, 1, 1, 'P100', 'Paid at the wrong rate'),
@@ -665,4 +809,8 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (200, 0, 'UN Claim Screens', 200, ''),
     (201, 200, 'Back Office Validation', 1, 'UN1104.aspx?MenuTitle=Back Office Validation'),
     (202, 200, 'Out of Sample Data Entry', 2, 'UN1100S.aspx?Mode=I'),
-    (203, 200, 'Reopen Claim B2-VS-2003', 3, 'UN1101_Reopen.aspx?UCN=2003');
+    (203, 200, 'Reopen Claim B2-VS-2003', 3, 'UN1101_Reopen.aspx?UCN=2003'),
+    (204, 200, 'Claims by Sample', 4, 'UN1102.aspx?MenuTitle=Claims by Sample'),
+    (205, 200, 'CA / CAM', 5, 'UN1103.aspx?MenuTitle=CA / CAM'),
+    (206, 200, 'Claim Audit (Auditor)', 6, 'UN1001.aspx?MenuTitle=Claim Audit&JTN=2'),
+    (207, 200, 'Claim Review (Supervisor)', 7, 'UN1002.aspx?MenuTitle=Claim Review&JTN=3');
