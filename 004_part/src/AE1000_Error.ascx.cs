@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
 using System.Data.SqlClient;
-using SAMDAL;
 
 public partial class SAM3_Control_AE1000_Error : System.Web.UI.UserControl
 {

@@ -49,7 +49,7 @@ public class AE1001 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
     protected Panel pn_UpdateClaimInfo;
     protected SAM3_Control_AE1000_Error uc_Error;
     protected SAM3_Control_AE1000_Comments uc_Comments;
-    protected SAM3_Control_AE1000_Attached uc_Attached;
+    protected SAM3_Control_UN1000_Attached uc_Attached;
     protected Button bt_Submit;
     protected Button bt_OnHold;
     protected Button bt_Transfer;

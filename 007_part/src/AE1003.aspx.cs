@@ -8,7 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Sam_ApplicationBlocks_Dc;
 
 using System.Runtime.Serialization.Formatters;
 

@@ -20,7 +20,7 @@ public partial class AE1003
     protected SAM3_Control_AE1000_Header uc_Header;
     protected SAM3_Control_AE1000_Error uc_Error;
     protected SAM3_Control_AE1000_Comments uc_Comments;
-    protected SAM3_Control_AE1000_Attached uc_Attached;
+    protected SAM3_Control_UN1000_Attached uc_Attached;
     protected System.Web.UI.WebControls.Button bt_Submit;
     protected System.Web.UI.WebControls.Button bt_OnHold;
     protected System.Web.UI.WebControls.Button bt_Analytics;
