@@ -73,16 +73,16 @@ public class AE1001 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
     protected Button bt_CloseHoldReason;
     protected Panel pn_OnHold;
     protected AjaxControlToolkit.ModalPopupExtender mpe_Transfer;
-    protected HtmlIframe iframe_AE1000T;
+    protected HtmlGenericControl iframe_AE1000T;
     protected Button bt_SubmitTransfer;
     protected Button bt_CancelTransfer;
     protected Panel pn_Transfer;
     protected AjaxControlToolkit.ModalPopupExtender mpe_pn_UpdateClaimDetailInfo;
-    protected HtmlIframe iframe_AE1000K;
+    protected HtmlGenericControl iframe_AE1000K;
     protected Button bt_CloseUpdateClaimDetailInfo;
     protected Panel pn_UpdateClaimDetailInfo;
     protected AjaxControlToolkit.ModalPopupExtender mpe_pn_ChangeClaimInfo;
-    protected HtmlIframe iframe_AE1000C;
+    protected HtmlGenericControl iframe_AE1000C;
     protected Button bt_SubmitChangeClaimInfo;
     protected Button bt_CloseChangeClaimInfo;
     protected Panel pn_ChangeClaimInfo;
@@ -434,7 +434,7 @@ public class AE1001 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
         if (auditstageno == "2" || auditstageno == "4")
         {
             //Iframe for update claim detail info
-            iframe_AE1000K.Attributes.Add("src", "AE1000K.aspx?UC=" + uniqueclaimno);
+            iframe_AE1000K.Attributes.Add("src", "UN2000K.aspx?UC=" + uniqueclaimno);
             iframe_AE1000C.Attributes.Add("src", "AE1000C.aspx?UC=" + uniqueclaimno);
             iframe_AE1000T.Attributes.Add("src", "AE1000T.aspx?UC=" + uniqueclaimno);
             pn_UpdateClaimInfo.Visible = true;

@@ -116,4 +116,9 @@ public partial class AE1000T {
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+    /// <summary>
+    /// sql_TransferClaim control.
+    /// </summary>
+    protected global::telririx.PhoenixSqlDataSource sql_TransferClaim;
 }

@@ -57,11 +57,11 @@ public class AE1002 : System.Web.UI.Page
     protected Button bt_CloseHoldReason;
     protected Panel pn_OnHold;
     protected ModalPopupExtender mpe_pn_UpdateClaimDetailInfo;
-    protected HtmlIframe iframe_AE1000K;
+    protected HtmlGenericControl iframe_AE1000K;
     protected Button bt_CloseUpdateClaimDetailInfo;
     protected Panel pn_UpdateClaimDetailInfo;
     protected ModalPopupExtender mpe_pn_ChangeClaimInfo;
-    protected HtmlIframe iframe_AE1000C;
+    protected HtmlGenericControl iframe_AE1000C;
     protected Button bt_SubmitChangeClaimInfo;
     protected Button bt_CloseChangeClaimInfo;
     protected Panel pn_ChangeClaimInfo;
@@ -243,7 +243,7 @@ public class AE1002 : System.Web.UI.Page
         // stages keep no fresh claim number.
         if ((auditstageno == "3") || (auditstageno == "7"))
         {
-            iframe_AE1000K.Attributes.Add("src", "AE1000K.aspx?UC=" + uniqueclaimno);
+            iframe_AE1000K.Attributes.Add("src", "UN2000K.aspx?UC=" + uniqueclaimno);
             iframe_AE1000C.Attributes.Add("src", "AE1000C.aspx?UC=" + uniqueclaimno);
             pn_UpdateClaimInfo.Visible = true;
             pn_Action.Visible = true;

@@ -55,7 +55,7 @@ public partial class SAM3_Control_AE1000_QA : System.Web.UI.UserControl
         }
         // The popup URL is rebuilt after every count refresh so the iframe always carries the
         // current claim, audit stage and job group; the values are concatenated without encoding.
-        iframe_AE1000Q.Attributes.Add("src", "../AE1000Q.aspx?UC=" + hf_UniqueClaimNo.Value + "&AS="+hf_AuditStageNo.Value+"&JGN="+hf_JobGroupNo.Value);
+        iframe_AE1000Q.Attributes.Add("src", "../UN1000Q.aspx?UC=" + hf_UniqueClaimNo.Value + "&AS="+hf_AuditStageNo.Value+"&JGN="+hf_JobGroupNo.Value);
 
     }
 }
