@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 using System.Data.SqlClient;
-using SAMWeb.Utils;
 public class AV1001 : System.Web.UI.Page, IRequiresSessionState
 {
     protected Label lbl_MenuTitle;
