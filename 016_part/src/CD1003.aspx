@@ -1,6 +1,6 @@
-<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" EnableEventValidation="true" MaintainScrollPositionOnPostback="true" CodeFile="CD1003.aspx.cs" Inherits="CD1003" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" EnableEventValidation="true" MaintainScrollPositionOnPostback="true" CodeBehind="CD1003.aspx.cs" Inherits="CD1003" %>
 <%@ Register TagPrefix="samctrl" Namespace="Sam3_Controls" Assembly="Sam3_Controls" %>
-<%@ Register TagPrefix="telririx" Namespace="telririx" %>
+<%@ Register TagPrefix="telririx" Namespace="telririx" Assembly="Sam3_Controls" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 <html xmlns="http://www.w3.org/1999/xhtml">
@@ -15,9 +15,8 @@
         <table width="100%">
 		    <tr valign="middle">
 			    <td style="width: 40%" align="left">
-                    <samctrl:CodeListDropDown runat="server" ID="cldd_FeedSource" FormName="gv_FeedSource"
-                        SamCodeType="FeedSource" Level="2" AddBlank="True" AddAll="True" Width="200px"
-                        CodeListName="供应来源" />
+                    <samctrl:CodeListDropDown runat="server" ID="cldd_FeedSource" CategoryValue="FeedSource"
+                        DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" ShowAllSelectionEnabled="True" AutoPostBack="True" Width="200px" />
 			    </td>
 			    <td style="width: 20%" align="right">
                     <asp:Label ID="lbl_Hide" runat="server" Text="忽略不顯示"></asp:Label> 
