@@ -630,6 +630,49 @@ RETURNS void LANGUAGE sql AS $$
     UPDATE smart.sam_Master_AccountLocation SET Entity = $2, Status = COALESCE($3, Status), UpdatedBy = $4 WHERE AccountLocationNo = $1
 $$;
 
+-- ---------------------------------------------------------------- find a claim (AA2002, page class AA2001)
+-- The code list options that AA2002 filters claim types (Option1: sample group) and audit stages
+-- (Option2-4: the stages of a sample type) by.
+ALTER TABLE smart.sam_System_CodeList ADD COLUMN IF NOT EXISTS Option1 varchar(50);
+ALTER TABLE smart.sam_System_CodeList ADD COLUMN IF NOT EXISTS Option2 varchar(50);
+ALTER TABLE smart.sam_System_CodeList ADD COLUMN IF NOT EXISTS Option3 varchar(50);
+ALTER TABLE smart.sam_System_CodeList ADD COLUMN IF NOT EXISTS Option4 varchar(50);
+CREATE OR REPLACE FUNCTION smart.sam3_E_AA_MonthList()
+RETURNS TABLE ("ReportMonth" timestamp, "MonthText" varchar) LANGUAGE sql AS $$
+    SELECT m, to_char(m, 'Mon YYYY')::varchar FROM (SELECT DISTINCT o.ReportMonth::timestamp m FROM smart.sam_Audit_Open o WHERE o.AuditStageNo IS NOT NULL) a ORDER BY m DESC
+$$;
+-- Claims of a sample type and month (or by claim ID); ReturnMessage 100 when more than 100 match.
+CREATE OR REPLACE FUNCTION smart.sam3_E_AA_gvClaimList(SampleTypeNo int, ReportMonth timestamp, ClaimID varchar DEFAULT NULL, OUT "ReturnMessage" varchar,
+    OUT "UniqueClaimNo" int, OUT "OldorNew" varchar, OUT "ERTeamTypeNo" int, OUT "SampleGroupNo" int, OUT "ShowDetail" varchar, OUT "ClaimID" varchar,
+    OUT "ReportMonth" timestamp, OUT "AuditStage" varchar, OUT "AuditorName" varchar, OUT "ProcessorID" varchar, OUT "PaidAmount" numeric)
+RETURNS SETOF record LANGUAGE sql AS $$
+    WITH c AS (SELECT o.* FROM smart.sam_Audit_Open o WHERE o.AuditStageNo IS NOT NULL AND o.Status = 1
+                AND (COALESCE($3, '') <> '' AND o.ClaimID ILIKE '%' || trim($3) || '%' OR COALESCE($3, '') = '' AND o.ReportMonth = $2::date AND COALESCE(o.SampleTypeNo, 1) = $1))
+    SELECT CASE WHEN (SELECT count(*) FROM c) > 100 THEN '100' ELSE '' END::varchar, c.UniqueClaimNo, 'Old'::varchar, 1, 1, 'True'::varchar, c.ClaimID,
+           c.ReportMonth::timestamp, smart.sam3_E_StageName(c.AuditStageNo), smart.sam3_E_UserName(c.AuditorNo), c.ProcessorID, c.PaidAmount
+      FROM c ORDER BY c.UniqueClaimNo LIMIT 100
+$$;
+CREATE OR REPLACE FUNCTION smart.sam3_E_AA_dvClaim(UniqueClaimNo int)
+RETURNS TABLE ("UniqueClaimNo" int, "PaidAmount" numeric, "ClaimErrorTypeNo" int, "AuditStageNo" int, "AuditStage" varchar, "ClaimTypeNo" int, "ClaimType" varchar,
+               "ClaimErrorType" varchar, "SHPaidAmount" numeric) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.PaidAmount, o.ClaimErrorTypeNo, o.AuditStageNo, smart.sam3_E_StageName(o.AuditStageNo), o.ClaimTypeNo,
+           smart.sam3_E_Code('E_ClaimType', o.ClaimTypeNo::varchar), smart.sam3_E_Code('E_ClaimErrorType', o.ClaimErrorTypeNo::varchar), o.SHPaidAmount
+      FROM smart.sam_Audit_Open o WHERE o.UniqueClaimNo = $1
+$$;
+CREATE OR REPLACE FUNCTION smart.sam3_E_AA_Reopen(UniqueClaimNo int, AuditStageNo int, Comments text DEFAULT NULL, UserNo int DEFAULT NULL,
+    PaidAmount numeric DEFAULT NULL, ClaimErrorTypeNo int DEFAULT NULL) RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Open SET AuditStageNo = $2, DateUpdated = localtimestamp WHERE UniqueClaimNo = $1;
+    INSERT INTO smart.sam_Audit_Comment (UniqueClaimNo, AuditStageNo, UserNo, Comments) SELECT $1, $2, $4, $3 WHERE COALESCE($3, '') <> '';
+$$;
+CREATE OR REPLACE FUNCTION smart.sam3_E_AA_UpdateClaim(UniqueClaimNo int, ClaimTypeNo int, ClaimErrorTypeNo int, SHPaidAmount numeric, Comments text DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Open SET ClaimTypeNo = $2, ClaimErrorTypeNo = $3, SHPaidAmount = $4, DateUpdated = localtimestamp WHERE UniqueClaimNo = $1;
+$$;
+CREATE OR REPLACE FUNCTION smart.sam3_E_AA_DeleteClaim(UniqueClaimNo int, UserNo int DEFAULT NULL, PaidAmount numeric DEFAULT NULL, ClaimErrorTypeNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Open SET Status = 0, DateUpdated = localtimestamp WHERE UniqueClaimNo = $1
+$$;
+
 -- ---------------------------------------------------------------- seed
 INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder)
 SELECT v.cat, v.code, v.title, v.title, v.sort FROM (VALUES
@@ -656,9 +699,13 @@ SELECT v.cat, v.code, v.title, v.title, v.sort FROM (VALUES
     ('E_ClaimComplexity', '0', 'EmptyData', 0), ('E_ClaimComplexity', '1', 'Low', 1), ('E_ClaimComplexity', '2', 'High', 2),
     ('E_FinalizedCategory', '0', 'EmptyData', 0), ('E_FinalizedCategory', '1', 'Paid', 1), ('E_FinalizedCategory', '2', 'Denied', 2),
     ('E_NetworkType', '0', 'EmptyData', 0), ('E_NetworkType', '1', 'In network', 1), ('E_NetworkType', '2', 'Out of network', 2),
-    ('FeedSource', 'EDI', 'EDI', 1), ('FeedSource', 'PAPER', 'Paper', 2)
+    ('FeedSource', 'EDI', 'EDI', 1), ('FeedSource', 'PAPER', 'Paper', 2),
+    ('AuditStage', '2', 'New', 2), ('AuditStage', '3', 'Charged', 3), ('AuditStage', '4', 'Rebutted', 4), ('AuditStage', '7', 'Appeal Panel', 7),
+    ('AuditStage', '8', 'Validation', 8), ('AuditStage', '9', 'Closed', 9), ('AuditStage', '99', 'Deleted', 99)
 ) v(cat, code, title, sort)
 WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList c WHERE c.LookUpCategory = v.cat AND c.LookupCode = v.code);
+UPDATE smart.sam_System_CodeList SET Option2 = 'Q', Option3 = 'E', Option4 = 'R' WHERE LookUpCategory = 'AuditStage' AND LookupCode IN ('2', '3', '4', '7', '8', '9') AND Option2 IS NULL;
+UPDATE smart.sam_System_CodeList SET Option1 = '1' WHERE LookUpCategory = 'E_ClaimType' AND Option1 IS NULL;
 
 INSERT INTO smart.sam_Master_UserList (UserNo, NTID, EmployeeID, FirstName, LastName, Email, JobTypeNo) VALUES
     (5001, 'x05001', '005001', 'Sue', 'Expert', 'x05001@localhost', 2),
