@@ -724,7 +724,8 @@ INSERT INTO smart.sam_Master_AccountLocation (AccountLocationNo, AccountNumber, 
 INSERT INTO smart.sam_E_SMETeam (TeamNo, TeamName, JobGroupNo) VALUES (5001, 'Pricing SME', 1), (5002, 'Tool SME', 2);
 INSERT INTO smart.sam_E_SMETeamMember (TeamNo, UserNo) VALUES (5001, 5001), (5002, 5001), (5002, 1);
 
--- Audit claims (month 2026-11): New (5001, 5002 for the auditor; 5008 nobody's), Charged (5003),
+-- Audit claims (month 2026-11): New (5001, 5002, 5009 with an error, 5010-5012 for the tests of the
+-- error, claim information and SME frames, all the auditor's; 5008 nobody's), Charged (5003),
 -- Rebutted (5006), Appeal Panel (5004), Validation (5005), Closed (5007).
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStageNo, AuditorNo, ProcessorID, ErrorReceiverNo, OfficeNo, PaidAmount,
     AdjudicationTypeNo, ClaimTypeNo, ClaimErrorTypeNo, SHPaidAmount) VALUES
@@ -735,7 +736,11 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStag
     (5005, 'E-5005', '2026-11-01', 8, 1, 'P104', 5001, 5002, 95.00, 3, 1, 2, NULL),
     (5006, 'E-5006', '2026-11-01', 4, 1, 'P105', 5001, 5001, 60.00, 2, 1, 2, NULL),
     (5007, 'E-5007', '2026-10-01', 9, 1, 'P106', 5001, 5001, 75.00, 2, 1, 3, NULL),
-    (5008, 'E-5008', '2026-11-01', 2, NULL, 'P107', 5001, 5001, 55.00, 2, 1, NULL, NULL);
+    (5008, 'E-5008', '2026-11-01', 2, NULL, 'P107', 5001, 5001, 55.00, 2, 1, NULL, NULL),
+    (5009, 'E-5009', '2026-11-01', 2, 1, 'P108', 5001, 5001, 65.00, 2, 1, NULL, NULL),
+    (5010, 'E-5010', '2026-11-01', 2, 1, 'P109', 5001, 5001, 70.00, 2, 1, NULL, NULL),
+    (5011, 'E-5011', '2026-11-01', 2, 1, 'P110', 5001, 5001, 125.00, 2, 1, NULL, NULL),
+    (5012, 'E-5012', '2026-11-01', 2, 1, 'P111', 5001, 5001, 35.00, 2, 1, NULL, NULL);
 -- Analytics claims of unit 5001 (2026-11): New (5101, 5104), New Working with an unsaved error (5102), Closed (5103).
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AnalyticStageNo, AnalystNo, UnitNo, SampleTypeNo, PlatformNo, SampleTitle,
     ProcessorID, PaidAmount, AccountNumber, ACAPOSCodeNo, SiteNo) VALUES
@@ -749,7 +754,8 @@ INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorCodeNo, Er
     (5002, 5004, 5001, 2, 1, 'C', 10.00, 'The fee schedule was loaded late.', false, NULL),
     (5003, 5005, 5003, 1, 1, 'C', 0, 'No action required.', false, NULL),
     (5004, 5102, 5002, 1, 3, 'C', 0, NULL, false, NULL),
-    (5005, 5103, 5003, 1, 1, 'C', 0, NULL, true, 5003);
+    (5005, 5103, 5003, 1, 1, 'C', 0, NULL, true, 5003),
+    (5006, 5009, 5003, 1, 1, 'N', 0, NULL, false, NULL);
 INSERT INTO smart.sam_Audit_Comment (CommentNo, UniqueClaimNo, AuditStageNo, UserNo, Comments) VALUES
     (5001, 5003, 2, 1, 'Charged for the wrong fee schedule.'),
     (5002, 5004, 4, 5001, 'Rebutted: the schedule was correct at the time.');
@@ -771,7 +777,7 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (503, 500, 'Charged Claims', 3, 'APM1001.aspx?MenuTitle=Charged Claims'),
     (504, 500, 'Appeal Panel', 4, 'AA1001.aspx?MenuTitle=Appeal Panel'),
     (505, 500, 'Validation', 5, 'AV1001.aspx?MenuTitle=Validation'),
-    (506, 500, 'SME Q&A Journal', 6, 'AQ1003.aspx?MenuTitle=SME Q&A Journal'),
+    (506, 500, 'SME Q&A Journal', 6, 'AQ1003.aspx?MenuTitle=SME Q%26A Journal'),
     (507, 500, 'Analytics', 7, 'AZ1001.aspx?MenuTitle=Analytics'),
     (508, 500, 'Analytics Inventory Report', 8, 'AR3001.aspx?MenuTitle=Analytics Inventory Report'),
     (509, 500, 'Error Codes', 9, 'CD1001.aspx?MenuTitle=Error Codes'),

@@ -45,7 +45,7 @@
             <Fields>
                 <asp:BoundField DataField="AccountNumber" HeaderText="Account Number" />
                 <asp:BoundField DataField="Entity" HeaderText="Entity" />
-                <asp:CommandField ShowInsertButton="True" ShowCancelButton="False" />
+                <asp:CommandField ShowInsertButton="True" ShowCancelButton="False" ButtonType="Button" InsertText="Insert" />
             </Fields>
         </asp:DetailsView>
         <asp:Button ID="bt_CancelInsert" runat="server" Text="Close" CommandName="CancelInsert" OnCommand="bt_Command" CausesValidation="false" />

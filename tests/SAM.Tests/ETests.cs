@@ -1,0 +1,258 @@
+using System.Net;
+using System.Text.RegularExpressions;
+
+namespace SAM.Tests;
+
+/// <summary>Area E: the claim audit screens and their frames, the SME journal, analytics, the code
+/// screens and account locations. Each test works on claims of its own in the seed (db/E.sql).</summary>
+public class ETests
+{
+    static Dictionary<string, string> F(params string[] kv)
+    {
+        var d = new Dictionary<string, string>();
+        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+        return d;
+    }
+
+    /// <summary>The posted name of the field whose name ends with id (controls inside views and
+    /// templates are named after their containers).</summary>
+    static string N(string html, string id)
+    {
+        var m = Regex.Match(html, @"name=""([^""]*\$?" + Regex.Escape(id) + @")""");
+        if (!m.Success) throw new Xunit.Sdk.XunitException($"no field {id} in {Site.Text(html)}");
+        return m.Groups[1].Value;
+    }
+
+    /// <summary>The postback argument (cmd$N) of the grid's row that holds text.</summary>
+    static string RowArg(string html, string grid, string text, string cmd)
+    {
+        foreach (Match row in Regex.Matches(WebUtility.HtmlDecode(html), @"<tr\b.*?</tr>", RegexOptions.Singleline))
+        {
+            if (!row.Value.Contains(text)) continue;
+            var m = Regex.Match(row.Value, @"__doPostBack\('" + Regex.Escape(grid) + @"','(" + Regex.Escape(cmd) + @"\$\d+)'\)");
+            if (m.Success) return m.Groups[1].Value;
+        }
+        throw new Xunit.Sdk.XunitException($"no {cmd} of {text} in {grid}: {Site.Text(html)}");
+    }
+
+    /// <summary>From the menu screen, the stage's claims of November 2026, then the claim.</summary>
+    static Site OpenClaim(string menu, string stage, string claimId)
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, menu);
+        site.PostBack("gv_WorkInProgress", RowArg(site.Html, "gv_WorkInProgress", "Nov 2026", stage));
+        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", claimId, "Select"));
+        Assert.Contains(claimId, site.Html);
+        return site;
+    }
+
+    static string ClaimList(Site site) =>
+        Regex.Match(site.Html, @"id=""gv_ClaimList"".*?</table>", RegexOptions.Singleline).Value;
+
+    [Fact]
+    public void AuditorClosesANewClaimWithoutErrors()
+    {
+        var site = OpenClaim("Auditor Work List", "2", "E-5001");
+        site.Click("bt_Submit", F(N(site.Html, "clrbl_ClaimErrorType"), "3", N(site.Html, "tb_Comments"), "Nothing wrong."));
+        Assert.Contains("New Holding", site.Html);
+        Assert.DoesNotContain("E-5001", ClaimList(site));
+    }
+
+    [Fact]
+    public void AuditorCannotCallAClaimWithAnErrorErrorFree()
+    {
+        var site = OpenClaim("Auditor Work List", "2", "E-5009");
+        string type = N(site.Html, "clrbl_ClaimErrorType"), comments = N(site.Html, "tb_Comments");
+        site.Click("bt_Submit", F(type, "3", comments, "No error."));
+        Assert.Contains("The claim error type does not match the errors charged.", site.Html);
+        site.Click("bt_Submit", F(type, "1", N(site.Html, "tb_SHPaidAmount"), "", comments, "x"));
+        Assert.Contains("A financial error needs the should-have-paid amount", site.Html);
+        Assert.Contains("E-5009", site.Html);
+    }
+
+    [Fact]
+    public void AuditorChargesAnErrorInTheErrorFrame()
+    {
+        var site = OpenClaim("Auditor Work List", "2", "E-5010");
+        site.PostBack("fv_AuditorAction$lbt_AddNewError");
+        var src = Regex.Match(site.Html, @"id=""iframe_CA1001Qa""[^>]*src=""([^""]*)""|src=""([^""]*)""[^>]*id=""iframe_CA1001Qa""");
+        Assert.True(src.Success, Site.Text(site.Html));
+        // The frame shares the session of the page that opened it.
+        site.Get(WebUtility.HtmlDecode(src.Groups[1].Success ? src.Groups[1].Value : src.Groups[2].Value));
+        site.PostBack("cllb_Category", "", F("cllb_Category", "1"));
+        Assert.Contains("E100 - Wrong fee schedule applied", site.Html);
+        site.Click("bt_Save", F("lb_ErrorCode", "5001", "clrbt_ErrorLevel", "1", "clrbt_ErrorFlag", "1"));
+        Assert.Contains("getElementById('bt_SubmitError').click()", site.Html);
+        Assert.Contains("E100", OpenClaim("Auditor Work List", "2", "E-5010").Html);
+    }
+
+    [Fact]
+    public void ProcessorRebutsAChargedClaim()
+    {
+        var site = OpenClaim("Charged Claims", "3", "E-5003");
+        Assert.Contains("E100", site.Html);
+        Assert.Contains("Charged for the wrong fee schedule.", site.Html);
+        site.Click("bt_Submit", F(N(site.Html, "rbtl_YesNo"), "False", N(site.Html, "tb_Comments"), "The schedule was right."));
+        Assert.DoesNotContain("E-5003", ClaimList(site));
+    }
+
+    [Fact]
+    public void AppealPanelSeesTheRebuttalResponse()
+    {
+        var site = OpenClaim("Appeal Panel", "7", "E-5004");
+        Assert.Contains("The fee schedule was loaded late.", site.Html);
+        Assert.Contains("Rebutted: the schedule was correct at the time.", site.Html);
+        Assert.Contains("bt_Submit", site.Html);
+    }
+
+    [Fact]
+    public void ValidationClosesTheClaimOnlyWithAComment()
+    {
+        var site = OpenClaim("Validation", "8", "E-5005");
+        var comments = N(site.Html, "tb_Comments");
+        site.Click("bt_Submit", F(comments, "  "));
+        Assert.Contains("Enter the comments.", site.Html);
+        site.Click("bt_Submit", F(comments, "Validated."));
+        Assert.DoesNotContain("E-5005", ClaimList(site));
+    }
+
+    [Fact]
+    public void GetANewClaimShowsTheAuditorsNextNewClaim()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Get a New Claim");
+        Assert.Matches(@"E-50\d\d", Site.Text(site.Html));
+        Assert.Contains("Paid Amount", site.Html);
+        Assert.DoesNotContain("No new claim exists.", site.Html);
+    }
+
+    [Fact]
+    public void AuditorChangesThePaidAmountInTheClaimInformationFrame()
+    {
+        var site = OpenClaim("Auditor Work List", "2", "E-5011");
+        site.PostBack("fv_AuditorAction$lbt_ChangeClaimInfo");
+        var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"(AQ1001b\.aspx\?[^""]*)""");
+        Assert.True(src.Success, Site.Text(site.Html));
+        site.Get(src.Groups[1].Value);
+        Assert.Contains("$125.00", site.Html);
+        site.Click("bt_Replace", F("tb_NPaidAmount", "99.50", "clrbtl_ClaimActionReason", "1", "tb_ReplaceComment", "Bill corrected."));
+        Assert.Contains("getElementById('bt_SubmitChangInfo').click()", site.Html);
+        Assert.Contains("$99.50", OpenClaim("Auditor Work List", "2", "E-5011").Html);
+    }
+
+    [Fact]
+    public void AuditorAsksTheSmeAQuestionOnTheClaim()
+    {
+        var site = OpenClaim("Auditor Work List", "2", "E-5012");
+        site.Get("AQ1001c.aspx");
+        Assert.Contains("No question on this claim.", site.Html);
+        site.PostBack("lbt_AddQuestion");
+        Assert.Contains("Pricing SME", site.Html);
+        site.Click(Regex.Match(site.Html, @"name=""([^""]*bt_Insert)""").Groups[1].Value, F(N(site.Html, "tb_Question"), "Is E-5012 priced right?", N(site.Html, "dd_TeamMember"), "5001"));
+        Assert.Contains("Is E-5012 priced right?", site.Html);
+        Assert.Contains("Sue Expert", site.Html);
+    }
+
+    [Fact]
+    public void SmeAnswersAReceivedQuestionInTheJournal()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "SME Q&A Journal");
+        // The seed's questions are of November 2026; questions that other tests ask are of today.
+        var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
+        Assert.True(nov.Success, Site.Text(site.Html));
+        site.PostBack("dd_Month", "", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value)));
+        Assert.Contains("Which fee schedule applies to P100?", site.Html);
+        site.PostBack("clrbl_QAType$1", "", F("clrbl_QAType", "2"));
+        Assert.Contains("Is the tool showing the right paid amount?", site.Html);
+        site.PostBack("gv_QAList", RowArg(site.Html, "gv_QAList", "E-5003", "Select"));
+        site.Click("bt_Save", F("tb_Comments", "Yes, it is."));
+        Assert.Matches("E-5003.*Closed", Site.Text(site.Html).Replace("\n", " "));
+    }
+
+    [Fact]
+    public void AnalystTakesANewClaimAndSubmitsIt()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Analytics");
+        site.PostBack("gv_ClaimBucket", RowArg(site.Html, "gv_ClaimBucket", "Nov 2026", "6"));
+        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "Z-5101", "Select"));
+        Assert.Contains("New Working", site.Html);
+        site.Click("bt_Submit", F(N(site.Html, "tb_AccountNumber"), "AC-5001"));
+        Assert.Contains("gv_ClaimBucket", site.Html);
+        site.PostBack("gv_ClaimBucket", RowArg(site.Html, "gv_ClaimBucket", "Nov 2026", "9"));
+        Assert.Contains("Z-5101", ClaimList(site));
+    }
+
+    [Fact]
+    public void AnalystCannotSubmitAClaimWithAnUnsavedError()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Analytics");
+        site.PostBack("gv_ClaimBucket", RowArg(site.Html, "gv_ClaimBucket", "Nov 2026", "7"));
+        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "Z-5102", "Select"));
+        Assert.Contains("E200", site.Html);
+        site.Click("bt_Submit");
+        Assert.Contains("Save every error before submitting the claim.", site.Html);
+    }
+
+    [Fact]
+    public void AnalyticsDataEntryRefusesAClaimNotInAnalytics()
+    {
+        var site = Site.LoggedIn();
+        site.Get("AZ1002.aspx?UC=5001&ASN=7");
+        Assert.Contains("The claim 5001 is not in analytics.", site.Html);
+        Assert.DoesNotContain("bt_Submit", site.Html);
+    }
+
+    [Fact]
+    public void InventoryReportCountsTheUnitsClaims()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Analytics Inventory Report");
+        Assert.Matches(@"Analytics Unit E1\s+\d+\s+\d+\s+\d+\s+4\b", Site.Text(site.Html));
+    }
+
+    [Fact]
+    public void ErrorCodeScreensSearchAndFilterByPlatform()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Error Codes");
+        site.Click("bt_Search", F("tb_search", "fee"));
+        Assert.Contains("E100", site.Html);
+        Assert.DoesNotContain("E300", site.Html);
+        var ata = ATests.OpenFromMenu(site, "Error Codes (ATA)");
+        Assert.Contains("E300", ata);
+        Assert.DoesNotContain("E200", ata);
+    }
+
+    [Fact]
+    public void FeedSourcesHideTheHiddenOnes()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Feed Sources");
+        Assert.Contains("UB04", site.Html);
+        Assert.Matches(@"<td[^>]*color:Red[^>]*>blank</td>", site.Html);
+        site.PostBack("cb_Hide", "", F("cb_Hide", "on"));
+        Assert.DoesNotContain("UB04", site.Html);
+        Assert.Contains("837P", site.Html);
+    }
+
+    [Fact]
+    public void AccountLocationAddsANewAccountButNotAnExistingOne()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Account Locations");
+        site.PostBack("lbt_NewAccount");
+        var insert = Regex.Match(site.Html, @"<input[^>]*name=""(dv_NewAccount[^""]*)""[^>]*value=""Insert""|<input[^>]*value=""Insert""[^>]*name=""(dv_NewAccount[^""]*)""");
+        Assert.True(insert.Success, Site.Text(site.Html));
+        string button = insert.Groups[1].Success ? insert.Groups[1].Value : insert.Groups[2].Value;
+        var boxes = Regex.Matches(site.Html, @"<input[^>]*name=""(dv_NewAccount[^""]*)""[^>]*type=""text""|<input[^>]*type=""text""[^>]*name=""(dv_NewAccount[^""]*)""")
+            .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToList();
+        Assert.Equal(2, boxes.Count);
+        site.Click(button, F(boxes[0], "AC-5901", boxes[1], "South Entity"));
+        Assert.Contains("AC-5901", site.Html);
+        site.Click(button, F(boxes[0], "AC-5001", boxes[1], "Again"));
+        Assert.Contains("The account number already exists!", site.Html);
+    }
+}
