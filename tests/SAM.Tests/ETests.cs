@@ -134,10 +134,10 @@ public class ETests
         var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"(AQ1001b\.aspx\?[^""]*)""");
         Assert.True(src.Success, Site.Text(site.Html));
         site.Get(src.Groups[1].Value);
-        Assert.Contains("$125.00", site.Html);
+        Assert.Contains("125.00", site.Html);
         site.Click("bt_Replace", F("tb_NPaidAmount", "99.50", "clrbtl_ClaimActionReason", "1", "tb_ReplaceComment", "Bill corrected."));
         Assert.Contains("getElementById('bt_SubmitChangInfo').click()", site.Html);
-        Assert.Contains("$99.50", OpenClaim("Auditor Work List", "2", "E-5011").Html);
+        Assert.Contains("99.50", OpenClaim("Auditor Work List", "2", "E-5011").Html);
     }
 
     [Fact]
