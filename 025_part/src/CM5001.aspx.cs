@@ -8,18 +8,11 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using telririx;
-using Sam3_Security;
-using Sam3_Navigation;
-using Sam3_WorkFlow_BP;
-using Sam3_Admin;
-using Sam3_JobType;
 
 using System.Security.Cryptography;
 using System.Runtime;
 
-using VendBiz = telririx.Sam3_Vendor;
 using ExpWebControls = Sam3_Controls;
-using ExpValidation = Sam3_Validation;
 
 public partial class CM5001 : System.Web.UI.Page
 {
