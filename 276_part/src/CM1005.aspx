@@ -39,11 +39,12 @@
                                 SelectCommand="smart.cm1005_JobType_List" SelectCommandType="StoredProcedure">
                                 <SelectParameters>
                                     <asp:ControlParameter Name="ApplicationNo" ControlID="cldd_Application" PropertyName="SelectedValue" Type="Int32" />
+                                    <asp:Parameter Name="IncludeAll" DefaultValue="true" Type="Boolean" />
                                 </SelectParameters>
                             </telririx:PhoenixSqlDataSource>
                             <asp:DropDownList ID="cldd_JobType" runat="server" DataSourceID="sql_cldd_JobType" DataTextField="JobType" DataValueField="JobTypeNo" /></td>
                         <td><asp:Label ID="lbl_Team" runat="server" Text="Team" />
-                            <samctrl:DataDropDownList ID="ddd_TeamList" runat="server" DataTable="smart.sam_Master_OMDTeam" DataTextField="TeamName" DataValueField="OMDTeamNo" ShowAllSelectionEnabled="true" /></td>
+                            <samctrl:DataDropDownList ID="ddd_TeamList" runat="server" DataTable="smart.sam_Master_OMDTeam" DataTextField="TeamName" DataValueField="OMDTeamNo" ShowAllSelectionEnabled="true" ExtraCondition="where Status = 1" /></td>
                         <td colspan="3"><asp:Label ID="lbl_Count" runat="server" /></td>
                     </tr>
                 </table>
