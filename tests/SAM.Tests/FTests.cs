@@ -1,0 +1,266 @@
+using System.Text.RegularExpressions;
+
+namespace SAM.Tests;
+
+/// <summary>Area F: setup and administration (CM0-CM1, CM3-CM5).</summary>
+public class FTests
+{
+    static Dictionary<string, string> F(params string[] kv)
+    {
+        var d = new Dictionary<string, string>();
+        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+        return d;
+    }
+
+    /// <summary>The name of the first input, select or textarea after the cell whose text is header.</summary>
+    static string Field(string html, string header)
+    {
+        var m = Regex.Match(html, @">\s*" + Regex.Escape(header) + @"\s*</t[dh]>.*?<(?:input|select|textarea)\b[^>]*?name=""([^""]+)""", RegexOptions.Singleline);
+        Assert.True(m.Success, "field " + header + " not found in " + Site.Text(html));
+        return m.Groups[1].Value;
+    }
+
+    /// <summary>The name of the check box (or radio button) labelled text.</summary>
+    static string Box(string html, string text)
+    {
+        var m = Regex.Match(html, @"<input\b[^>]*name=""([^""]+)""[^>]*>\s*<label[^>]*>" + Regex.Escape(text) + "</label>");
+        Assert.True(m.Success, "box " + text + " not found in " + Site.Text(html));
+        return m.Groups[1].Value;
+    }
+
+    /// <summary>The name of the submit button whose text is value, inside the control named prefix.</summary>
+    static string Button(string html, string prefix, string value)
+    {
+        foreach (Match m in Regex.Matches(html, @"<input\b[^>]*>"))
+            if (m.Value.Contains(@"value=""" + value + @"""") && Regex.IsMatch(m.Value, @"name=""" + Regex.Escape(prefix)))
+                return Regex.Match(m.Value, @"name=""([^""]+)""").Groups[1].Value;
+        Assert.Fail("button " + value + " not found in " + Site.Text(html));
+        return null;
+    }
+
+    /// <summary>The __doPostBack argument of the grid row link (Select$n, Member$n, ...) in the row that holds text.</summary>
+    static string RowCommand(string html, string grid, string command, string text)
+    {
+        foreach (Match row in Regex.Matches(html, @"<tr\b.*?</tr>", RegexOptions.Singleline))
+            if (row.Value.Contains(">" + text + "<"))
+            {
+                var m = Regex.Match(row.Value, @"__doPostBack\(&#39;" + grid + @"&#39;,&#39;(" + command + @"\$\d+)&#39;\)|__doPostBack\('" + grid + @"','(" + command + @"\$\d+)'\)");
+                if (m.Success) return m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value;
+            }
+        Assert.Fail(command + " of " + text + " not found in " + Site.Text(html));
+        return null;
+    }
+
+    [Fact]
+    public void MenuSetupAddsAMenuThatTheStartMenuShows()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Menu Setup");
+        site.PostBack("ibt_AddNewMenu");
+        var h = site.Html;
+        site.Click("dv_MasterMenuRecord$bt_Insert", F(Field(h, "Folder No (0 = folder)"), "600", Field(h, "Title"), "F New Menu Item",
+            Field(h, "Order"), "90", Field(h, "Link"), "CM1003.aspx", Field(h, "Status (1 = active)"), "1", Box(h, "Administrator"), "on"));
+        Assert.Contains("F New Menu Item", site.Html);
+        Assert.Contains("F New Menu Item", site.Get("sam4_Menu.aspx"));
+    }
+
+    [Fact]
+    public void MenuSetupGivesAJobTypeAMenu()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Menu Setup");
+        site.PostBack("gv_MasterMenu", RowCommand(site.Html, "gv_MasterMenu", "Select", "Sign In (Windows)"));
+        Assert.DoesNotMatch(@"checked=""checked""[^>]*>\s*<label[^>]*>Supervisor", site.Html);
+        site.Click("dv_MasterMenuRecord$bt_Edit");
+        site.Click("dv_MasterMenuRecord$bt_Update", F(Box(site.Html, "Supervisor"), "on"));
+        Assert.Matches(@"checked=""checked""[^>]*>\s*<label[^>]*>Supervisor", site.Html);
+    }
+
+    [Fact]
+    public void CodeListByCategoryChangesACode()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Code List by Category");
+        site.PostBack("dd_CodeList", "", F("dd_CodeList", "F_TestCategory"));
+        Assert.Contains("Test code one", site.Html);
+        site.PostBack("gv_CodeList", RowCommand(site.Html, "gv_CodeList", "Select", "Test code two"));
+        site.Click("fv_CodeList$bt_CodeList");
+        site.Click(Button(site.Html, "dv_CodeList", "Update"), F(Field(site.Html, "Name"), "Test code 2 renamed"));
+        Assert.Contains("Test code 2 renamed", site.Html);
+    }
+
+    [Fact]
+    public void UserSetupFindsAUserAndEditShowsAndSavesIt()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "User Setup");
+        site.Click("bt_Search", F("tb_LastName", "Editable"));
+        Assert.Contains("f06006", site.Html);
+        site.PostBack("gv_UserList", RowCommand(site.Html, "gv_UserList", "Select", "f06006"));
+        Assert.Contains("CM1005a.aspx", site.Html);
+        Assert.Contains("Eddie", site.Get("CM1005a.aspx"));
+        site.Get("CM1005b.aspx");
+        site.Click("bt_UserInfo");
+        site.Click("bt_Update", F("dv_UserDetail$tb_FirstName", "Edwina"));
+        Assert.Contains("Edwina", site.Html);
+        Assert.Contains("User information changed", site.Html);
+    }
+
+    [Fact]
+    public void UserEditRefusesAnEmployeeIdThatAnotherUserHas()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "User Setup");
+        site.Click("bt_Search", F("tb_LastName", "Clerk"));
+        site.PostBack("gv_UserList", RowCommand(site.Html, "gv_UserList", "Select", "f06002"));
+        site.Get("CM1005b.aspx");
+        site.Click("bt_UserInfo");
+        site.Click("bt_Update", F("dv_UserDetail$tb_EmployeeID", "606001"));
+        Assert.Contains("Employee ID or LAN ID already exists!", site.Html);
+        Assert.Contains("606002", site.Get("CM1005a.aspx"));
+    }
+
+    [Fact]
+    public void MenuAccessGrantsAMenuToTheUsersJobType()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "User Setup");
+        site.Click("bt_Search", F("tb_LastName", "Quality"));
+        site.PostBack("gv_UserList", RowCommand(site.Html, "gv_UserList", "Select", "f06005"));
+        site.Get("CM1005c.aspx");
+        var box = Regex.Match(site.Html, @"name=""(gv_MenuList\$[^""]*cb_Granted)""[^>]*>(?:(?!</tr>).)*>Routing<", RegexOptions.Singleline);
+        Assert.True(box.Success, Site.Text(site.Html));
+        site.PostBack(box.Groups[1].Value, "", F(box.Groups[1].Value, "on"));
+        Assert.Contains("items granted to QA Manager.", site.Html);
+        Assert.Matches(@"checked=""checked""[^>]*>(?:(?!</tr>).)*>Routing<", site.Html);
+    }
+
+    [Fact]
+    public void GroupIsAddedAndGetsAMember()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Groups");
+        Assert.Contains("New Hire Group", site.Html);
+        site.PostBack("lbt_AddNew");
+        Assert.Contains("CM1006a.aspx", site.Html);
+        var h = site.Get("CM1006a.aspx");
+        site.Click(Button(h, "dv_GroupDetail", "Insert"), F(Field(h, "Group"), "F Test Group", Field(h, "Description"), "made by a test"));
+        Assert.Contains("F Test Group", site.Html);
+        Assert.Contains("No auditors in this group.", site.Html);
+        site.Get("CM1006b.aspx");
+        site.Click("bt_AddNewMember");
+        site.PostBack("dv_Member$dd_UserTeam", "", F("dv_Member$dd_UserTeam", "6001"));
+        site.Click("dv_Member$bt_Insert", F("dv_Member$dd_UserList", "6003"));
+        Assert.Contains("Mary Manager", site.Html);
+    }
+
+    [Fact]
+    public void LoginIdIsAssignedToAProcessor()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Login IDs");
+        Assert.Contains("CPX003", site.Html);
+        site.PostBack("gv_UnknownLoginID", RowCommand(site.Html, "gv_UnknownLoginID", "Select", "CPX003"));
+        site.Click("dv_AssignProcessor$bt_Assign", F("dv_AssignProcessor$lb_UserList", "6001"));
+        Assert.DoesNotContain("CPX003", site.Html);
+        site.PostBack("rbl_Assigned$1", "", F("rbl_Assigned", "True"));
+        Assert.Matches(@"CPX003</td>\s*<td>Pat Processor", site.Html);
+    }
+
+    [Fact]
+    public void CleanUpSaysHowManyClaimsAreStillOpen()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Month-End Clean-Up");
+        Assert.Contains("Already moved", site.Html);
+        site.Click("btnCheck");
+        Assert.Contains("2 claims are still open.", site.Html);
+        Assert.DoesNotContain("btnMove", site.Html);
+    }
+
+    [Fact]
+    public void QaTeamGetsAndLosesAnAuditor()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "QA Teams");
+        site.PostBack("dgv_Team", RowCommand(site.Html, "dgv_Team", "Member", "QA Team Beta"));
+        site.Click("btn_Search", F("txt_SearchString", "Clerk"));
+        site.PostBack("dgv_Auditor", RowCommand(site.Html, "dgv_Auditor", "Add", "Carl Clerk"));
+        Assert.Contains("1 Auditor", site.Html);
+        var remove = Regex.Match(site.Html, @"name=""(dgv_BuddyGroupMember\$[^""]*bt_Remove)""").Groups[1].Value;
+        site.Click(remove);
+        Assert.DoesNotContain("Carl Clerk</td>", site.Html);
+    }
+
+    [Fact]
+    public void RoutingGetsANewRuleLine()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Routing");
+        site.PostBack("gv_Routing", RowCommand(site.Html, "gv_Routing", "Select", "Standard Routing"));
+        Assert.Contains("Intake", site.Html);
+        site.PostBack("lbt_AddNewLine");
+        site.Click("bt_SaveRuleLine", F("cldd_PreviousAuditStage", "2", "cldd_CurrentAuditStage", "3", "cldd_NextAuditStage", "4", "dd_Rule", "3"));
+        Assert.Matches(@"Audit</td>\s*<td>Review</td>\s*<td>Closed</td>\s*<td>On Pass", site.Html);
+    }
+
+    [Fact]
+    public void TeamAttributeIsAddedOnlyWithATeamTicked()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Team Attributes");
+        Assert.Contains("Commercial PPO", site.Html);
+        site.PostBack("lbt_AddNewAttribute");
+        site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute None"));
+        Assert.Contains("Select at least one team.", site.Html);
+        site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute East", Box(site.Html, "Claims Team East"), "on"));
+        Assert.Contains("F Attribute East", site.Html);
+        Assert.DoesNotContain("F Attribute None", site.Html);
+    }
+
+    [Fact]
+    public void EmployeeIdSignInFindsTheUserOrSaysNot()
+    {
+        var site = new Site();
+        site.Get("CM1001_dev.aspx");
+        site.Click("bt_Login", F("tb_UserName", "999999"));
+        Assert.Contains("Employee ID Not Found!", site.Html);
+        site.Click("bt_Login", F("tb_UserName", "606001"));
+        Assert.Contains("iframe_Main", site.Html);
+    }
+
+    [Fact]
+    public void TabbedScreensOpenARecordInItsTabs()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Mailboxes");
+        site.PostBack("gv_MailBoxList", RowCommand(site.Html, "gv_MailBoxList", "Select", "Facets Mailbox"));
+        Assert.Contains("facets.box@localhost", site.Html);
+        site.PostBack("mn_MenuTab", "2");
+        Assert.Contains("Facets Claims 2026", site.Html);
+        ATests.OpenFromMenu(site, "Validation Review Teams");
+        site.PostBack("gv_VRTeam", RowCommand(site.Html, "gv_VRTeam", "Select", "VR Team One"));
+        site.PostBack("mn_MenuTab", "1");
+        Assert.Contains("Quinn Quality", site.Html);
+        ATests.OpenFromMenu(site, "Units");
+        site.PostBack("gv_UnitList", RowCommand(site.Html, "gv_UnitList", "Select", "Analytics Unit A"));
+        site.PostBack("mn_MenuTab", "2");
+        Assert.Contains("E01 Wrong amount", site.Html);
+    }
+
+    [Fact]
+    public void TeamScreensListTheirTeamsMembers()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Audit Teams");
+        site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Claims Team East"));
+        Assert.Contains("Carl Clerk, Pat Processor", site.Html);
+        ATests.OpenFromMenu(site, "Claim Managers and Processors");
+        site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Claims Team East"));
+        Assert.Contains("CPX001", site.Html);
+        Assert.Contains("2 user(s) are found.", site.Html);
+        ATests.OpenFromMenu(site, "Office Teams");
+        site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Claims Team East"));
+        Assert.Contains("Sue Supervisor", site.Html);
+    }
+}
