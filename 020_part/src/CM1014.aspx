@@ -12,11 +12,11 @@
     </tr></table>
     <asp:MultiView ID="mv_VRTeam" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_VRTeam_OnActiveViewChanged">
         <asp:View ID="mvv_VRTeamList" runat="server">
-            Sample Type: <samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+            Sample Type: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gv_VRTeam_Reset" />
-            VR Team Type: <samctrl:CodeListDropDown ID="cldd_VRTeamType" runat="server" CategoryValue="VRTeamType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+            VR Team Type: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_VRTeamType" runat="server" CategoryValue="VRTeamType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gv_VRTeam_Reset" />
-            Platform: <samctrl:CodeListDropDown ID="cldd_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+            Platform: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gv_VRTeam_Reset" />
             <telririx:PhoenixSqlDataSource ID="sql_gv_VRTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1014_VRTeam_List" SelectCommandType="StoredProcedure">

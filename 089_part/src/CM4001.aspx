@@ -118,11 +118,11 @@
         <asp:Label ID="lbl_RoutingRule" runat="server" Text="Rule Line" />
         <table>
             <tr><td><asp:Label ID="lbl_PreviousStage" runat="server" Text="Previous Stage" /></td>
-                <td><samctrl:CodeListDropDown ID="cldd_PreviousAuditStage" runat="server" CategoryValue="AuditStage" DataTextField="LookupName" DataValueField="LookupCode" HeaderText="" /></td></tr>
+                <td><samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_PreviousAuditStage" runat="server" CategoryValue="AuditStage" DataTextField="LookupName" DataValueField="LookupCode" HeaderText="" /></td></tr>
             <tr><td><asp:Label ID="lbl_CurrentStage" runat="server" Text="Current Stage" /></td>
-                <td><samctrl:CodeListDropDown ID="cldd_CurrentAuditStage" runat="server" CategoryValue="AuditStage" DataTextField="LookupName" DataValueField="LookupCode" HeaderText="" /></td></tr>
+                <td><samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_CurrentAuditStage" runat="server" CategoryValue="AuditStage" DataTextField="LookupName" DataValueField="LookupCode" HeaderText="" /></td></tr>
             <tr><td><asp:Label ID="lbl_NextStage" runat="server" Text="Next Stage" /></td>
-                <td><samctrl:CodeListDropDown ID="cldd_NextAuditStage" runat="server" CategoryValue="AuditStage" DataTextField="LookupName" DataValueField="LookupCode" HeaderText="" /></td></tr>
+                <td><samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_NextAuditStage" runat="server" CategoryValue="AuditStage" DataTextField="LookupName" DataValueField="LookupCode" HeaderText="" /></td></tr>
             <tr><td><asp:Label ID="lbl_Rule" runat="server" Text="Rule" /></td>
                 <td><telririx:PhoenixSqlDataSource ID="sql_dd_Rule" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm4001_Rule_List" SelectCommandType="StoredProcedure" />

@@ -12,11 +12,11 @@
     </tr></table>
     <asp:MultiView ID="mv_MailBox" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_MailBox_OnActiveViewIndexChanged">
         <asp:View ID="mvv_MailBoxList" runat="server">
-            Sample Type: <samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+            Sample Type: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gv_MailBoxList_Reset" />
-            Platform: <samctrl:CodeListDropDown ID="cldd_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+            Platform: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gv_MailBoxList_Reset" />
-            Team Type: <samctrl:CodeListDropDown ID="cldd_TeamType" runat="server" CategoryValue="TeamType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+            Team Type: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_TeamType" runat="server" CategoryValue="TeamType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gv_MailBoxList_Reset" />
             <asp:CheckBox ID="cb_Status" runat="server" Text="Active" Checked="true" AutoPostBack="true" OnCheckedChanged="gv_MailBoxList_Reset" />
             <telririx:PhoenixSqlDataSource ID="sql_gvMailBoxList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"

@@ -9,9 +9,9 @@
     <asp:HiddenField ID="UpdateTransaction" runat="server" />
     <asp:Panel ID="pn_MenuTitle" runat="server"><asp:Label ID="lbl_MenuTitle" runat="server" /></asp:Panel>
     <asp:Panel ID="pn_Searchbox" runat="server">
-        Job Group: <samctrl:CodeListDropDown ID="cldd_JobGroup" runat="server" CategoryValue="JobGroup" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+        Job Group: <samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_JobGroup" runat="server" CategoryValue="JobGroup" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
             AutoPostBack="true" OnSelectedIndexChanged="gvSearchedTeam_Reset" />
-        Sample Type: <samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+        Sample Type: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
             ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gvSearchedTeam_Reset" />
         <asp:Label ID="lbl_Status" runat="server" Text="Active" />
         <asp:CheckBox ID="cb_Status" runat="server" Checked="true" AutoPostBack="true" OnCheckedChanged="gvSearchedTeam_Reset" />
@@ -67,9 +67,9 @@
                 <asp:BoundField DataField="Description" HeaderText="Description" />
                 <asp:TemplateField HeaderText="Job Group">
                     <ItemTemplate><%# Eval("JobGroup") %></ItemTemplate>
-                    <EditItemTemplate><samctrl:CodeListDropDown ID="cldd_JobGroupNo" runat="server" CategoryValue="JobGroup" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+                    <EditItemTemplate><samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_JobGroupNo" runat="server" CategoryValue="JobGroup" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                         SelectedValue='<%# Bind("JobGroupNo") %>' AutoPostBack="true" OnSelectedIndexChanged="cldd_JobGroupNo_OnSelectedIndexChanged" /></EditItemTemplate>
-                    <InsertItemTemplate><samctrl:CodeListDropDown ID="cldd_JobGroupNo" runat="server" CategoryValue="JobGroup" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+                    <InsertItemTemplate><samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_JobGroupNo" runat="server" CategoryValue="JobGroup" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                         SelectedValue='<%# Bind("JobGroupNo") %>' AutoPostBack="true" OnSelectedIndexChanged="cldd_JobGroupNo_OnSelectedIndexChanged" /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:BoundField DataField="ManagerName" HeaderText="Manager" ReadOnly="true" InsertVisible="false" />
@@ -77,9 +77,9 @@
                 <asp:BoundField DataField="Location" HeaderText="Location" />
                 <asp:TemplateField HeaderText="Sample Type">
                     <ItemTemplate><%# Eval("SampleType") %></ItemTemplate>
-                    <EditItemTemplate><samctrl:CodeListDropDown ID="cldd_SampleTypeNo" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+                    <EditItemTemplate><samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_SampleTypeNo" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                         SelectedValue='<%# Bind("SampleTypeNo") %>' /></EditItemTemplate>
-                    <InsertItemTemplate><samctrl:CodeListDropDown ID="cldd_SampleTypeNo" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+                    <InsertItemTemplate><samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_SampleTypeNo" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                         SelectedValue='<%# Bind("SampleTypeNo") %>' /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField ShowHeader="false">

@@ -8,7 +8,7 @@
         <asp:Label ID="lbl_MenuTitle" runat="server" />
     </asp:Panel>
     <asp:Panel ID="pn_Searchbox" runat="server">
-        Business Org: <samctrl:CodeListDropDown ID="cldd_BusinessOrg" runat="server" CategoryValue="BusinessOrg" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+        Business Org: <samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_BusinessOrg" runat="server" CategoryValue="BusinessOrg" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
             AutoPostBack="true" OnSelectedIndexChanged="cldd_BusinessOrg_OnSelectedIndexChanged" OnDataBound="cldd_BusinessOrg_OnDataBound" />
         <telririx:PhoenixSqlDataSource ID="sql_TeamSearch" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm5004_Team_List" SelectCommandType="StoredProcedure">
@@ -17,7 +17,7 @@
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
         Team: <asp:DropDownList ID="dd_TeamName" runat="server" DataSourceID="sql_TeamSearch" DataTextField="TeamName" DataValueField="TeamNo" AutoPostBack="true" />
-        Attribute: <samctrl:CodeListDropDown ID="cldd_Attributes" runat="server" CategoryValue="TeamAttributeType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+        Attribute: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_Attributes" runat="server" CategoryValue="TeamAttributeType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
             ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" />
         <asp:CheckBox ID="cb_Status" runat="server" Text="Active" Checked="true" AutoPostBack="true" />
         <asp:Image ID="im_AddNewAttribute" runat="server" AlternateText="+" />
@@ -71,7 +71,7 @@
                     <ItemTemplate><%# Eval("BusinessOrg") %></ItemTemplate>
                     <EditItemTemplate><%# Eval("BusinessOrg") %></EditItemTemplate>
                     <InsertItemTemplate>
-                        <samctrl:CodeListDropDown ID="cldd_BusinessOrg" runat="server" CategoryValue="BusinessOrg" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+                        <samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_BusinessOrg" runat="server" CategoryValue="BusinessOrg" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                             AutoPostBack="true" OnDataBound="cldd_BusinessOrg2_OnDataBound" OnSelectedIndexChanged="cldd_BusinessOrg2_OnDataBound" />
                     </InsertItemTemplate>
                 </asp:TemplateField>
@@ -93,7 +93,7 @@
                     <ItemTemplate><%# Eval("AttributeType") %></ItemTemplate>
                     <EditItemTemplate><%# Eval("AttributeType") %></EditItemTemplate>
                     <InsertItemTemplate>
-                        <samctrl:CodeListDropDown ID="cldd_Attributes" runat="server" CategoryValue="TeamAttributeType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText="" />
+                        <samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_Attributes" runat="server" CategoryValue="TeamAttributeType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText="" />
                     </InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Title">

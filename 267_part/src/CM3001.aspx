@@ -11,7 +11,7 @@
     </tr></table>
     <asp:MultiView ID="mv_Unit" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_Unit_OnActiveViewIndexChanged">
         <asp:View ID="mvv_UnitList" runat="server">
-            Unit Type: <samctrl:CodeListDropDown ID="cldd_UnitType" runat="server" CategoryValue="UnitType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
+            Unit Type: <samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_UnitType" runat="server" CategoryValue="UnitType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 AutoPostBack="true" OnSelectedIndexChanged="gv_UnitList_Reset" />
             <telririx:PhoenixSqlDataSource ID="sql_gvUnitList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm3001_Unit_List" SelectCommandType="StoredProcedure">

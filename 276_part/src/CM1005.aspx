@@ -33,7 +33,7 @@
                     </tr>
                     <tr>
                         <td><asp:Label ID="lbl_Application" runat="server" Text="Application" />
-                            <samctrl:CodeListDropDown ID="cldd_Application" runat="server" CategoryValue="Application" HeaderText="" ShowAllSelectionEnabled="true" ShowAllText="-- All --" DataTextField="LookupName" DataValueField="LookupCode" AutoPostBack="true" /></td>
+                            <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_Application" runat="server" CategoryValue="Application" HeaderText="" ShowAllSelectionEnabled="true" ShowAllText="-- All --" DataTextField="LookupName" DataValueField="LookupCode" AutoPostBack="true" /></td>
                         <td><asp:Label ID="lbl_JobType" runat="server" Text="Job Type" />
                             <telririx:PhoenixSqlDataSource ID="sql_cldd_JobType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                                 SelectCommand="smart.cm1005_JobType_List" SelectCommandType="StoredProcedure">
@@ -44,7 +44,7 @@
                             </telririx:PhoenixSqlDataSource>
                             <asp:DropDownList ID="cldd_JobType" runat="server" DataSourceID="sql_cldd_JobType" DataTextField="JobType" DataValueField="JobTypeNo" /></td>
                         <td><asp:Label ID="lbl_Team" runat="server" Text="Team" />
-                            <samctrl:DataDropDownList ID="ddd_TeamList" runat="server" DataTable="smart.sam_Master_OMDTeam" DataTextField="TeamName" DataValueField="OMDTeamNo" ShowAllSelectionEnabled="true" ExtraCondition="where Status = 1" /></td>
+                            <samctrl:DataDropDownList ID="ddd_TeamList" runat="server" DataTable="smart.sam_Master_OMDTeam" DataTextField="TeamName" DataValueField="OMDTeamNo" ShowAllSelectionEnabled="true" ExtraCondition="where Status = 1 order by 1" /></td>
                         <td colspan="3"><asp:Label ID="lbl_Count" runat="server" /></td>
                     </tr>
                 </table>
