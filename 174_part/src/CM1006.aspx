@@ -11,13 +11,14 @@
             <td id="td_AddNew" runat="server"><asp:LinkButton ID="lbt_AddNew" runat="server" Text="Add New Group" CommandName="AddNew" OnCommand="bt_Click" /></td>
         </tr>
     </table>
-    <asp:MultiView ID="mv_Group" runat="server" ActiveViewIndex="0">
-        <asp:View ID="mvv_SearchedGroup" runat="server">
-            <asp:Panel ID="pn_Search" runat="server" DefaultButton="bt_Search">
+    <%-- Outside the views: CM1006a clicks bt_Search from its frame after deleting a group. --%>
+    <asp:Panel ID="pn_Search" runat="server" DefaultButton="bt_Search">
                 Group name: <asp:TextBox ID="tb_GroupName" runat="server" />
                 <asp:CheckBox ID="cb_Status" runat="server" Text="Active" Checked="true" />
                 <asp:Button ID="bt_Search" runat="server" Text="Search" OnClick="mvGroup_SearchedGroup" />
             </asp:Panel>
+    <asp:MultiView ID="mv_Group" runat="server" ActiveViewIndex="0">
+        <asp:View ID="mvv_SearchedGroup" runat="server">
             <telririx:PhoenixSqlDataSource ID="sql_gvSearchedGroup" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1006_Group_List" SelectCommandType="StoredProcedure" OnSelected="SQL_ExceptionHandle">
                 <SelectParameters>
