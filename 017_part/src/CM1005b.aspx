@@ -74,7 +74,7 @@
                 <asp:TemplateField HeaderText="Employee ID">
                     <ItemTemplate><%# Eval("EmployeeID") %></ItemTemplate>
                     <EditItemTemplate><asp:TextBox ID="tb_EmployeeID" runat="server" Text='<%# Bind("EmployeeID") %>' />
-                        <asp:CustomValidator ID="cv_tbEmployeeID" runat="server" Text="Employee ID or LAN ID already exists!" ForeColor="Red" OnServerValidate="cvtbEmployeeID_OnServerValidate" />
+                        <asp:CustomValidator ID="cv_tbEmployeeID" runat="server" EnableClientScript="false" Display="Dynamic" Text="Employee ID or LAN ID already exists!" ForeColor="Red" OnServerValidate="cvtbEmployeeID_OnServerValidate" />
                     </EditItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="First Name">
@@ -98,7 +98,7 @@
                 <asp:TemplateField HeaderText="Team">
                     <ItemTemplate><%# Eval("TeamName") %></ItemTemplate>
                     <EditItemTemplate><asp:DropDownList ID="dd_TeamList" runat="server" DataSourceID="sql_TeamList" DataTextField="TeamName" DataValueField="TeamNo" SelectedValue='<%# Bind("TeamNo") %>' />
-                        <asp:CustomValidator ID="cv_dd_TeamList" runat="server" Text="*" ForeColor="Red" OnServerValidate="cv_dd_TeamList_ServerValidate" />
+                        <asp:CustomValidator ID="cv_dd_TeamList" runat="server" EnableClientScript="false" Display="Dynamic" Text="*" ForeColor="Red" OnServerValidate="cv_dd_TeamList_ServerValidate" />
                     </EditItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Applications">

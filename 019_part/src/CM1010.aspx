@@ -132,7 +132,7 @@
                     <ItemTemplate><%# Eval("EmployeeID") %></ItemTemplate>
                     <EditItemTemplate><asp:TextBox ID="tb_EmployeeID" runat="server" Text='<%# Bind("EmployeeID") %>' /></EditItemTemplate>
                     <InsertItemTemplate><asp:TextBox ID="tb_EmployeeID" runat="server" Text='<%# Bind("EmployeeID") %>' />
-                        <asp:CustomValidator ID="cv_tbEmployeeID" runat="server" Text="Employee ID or LAN ID already exists!" ForeColor="Red" OnServerValidate="cvtbEmployeeID_OnServerValidate" /></InsertItemTemplate>
+                        <asp:CustomValidator ID="cv_tbEmployeeID" runat="server" EnableClientScript="false" Display="Dynamic" Text="Employee ID or LAN ID already exists!" ForeColor="Red" OnServerValidate="cvtbEmployeeID_OnServerValidate" /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:BoundField DataField="FirstName" HeaderText="First Name" />
                 <asp:BoundField DataField="LastName" HeaderText="Last Name" />
@@ -269,7 +269,7 @@
                             <asp:Button ID="bt_AddLoginID" runat="server" Text="Add" CommandName="Add_LoginID" OnCommand="btLogin_OnCommand" CausesValidation="false" />
                             <asp:Button ID="bt_RemoveLoginID" runat="server" Text="Remove Ticked" CommandName="Remove_LoginID" OnCommand="btLogin_OnCommand" CausesValidation="false" />
                             <asp:CheckBoxList ID="cbl_LoginID" runat="server" />
-                            <asp:CustomValidator ID="cv_cblLoginID" runat="server" Text="Add at least one login ID." ForeColor="Red" OnServerValidate="cvcblLoginID_OnServerValidate" />
+                            <asp:CustomValidator ID="cv_cblLoginID" runat="server" EnableClientScript="false" Display="Dynamic" Text="Add at least one login ID." ForeColor="Red" OnServerValidate="cvcblLoginID_OnServerValidate" />
                         </InsertItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField ShowHeader="false">

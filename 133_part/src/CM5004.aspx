@@ -86,7 +86,7 @@
                             </SelectParameters>
                         </telririx:PhoenixSqlDataSource>
                         <asp:CheckBoxList ID="cbl_TeamName" runat="server" DataSourceID="sql_TeamSearch" DataTextField="TeamName" DataValueField="TeamNo" RepeatColumns="3" />
-                        <asp:CustomValidator ID="cv_cbl_TeamName" runat="server" Text="Select at least one team." ForeColor="Red" OnServerValidate="cvcblTeamName_OnServerValidate" />
+                        <asp:CustomValidator ID="cv_cbl_TeamName" runat="server" EnableClientScript="false" Display="Dynamic" Text="Select at least one team." ForeColor="Red" OnServerValidate="cvcblTeamName_OnServerValidate" />
                     </InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Attribute">

@@ -51,6 +51,14 @@ public class FTests
         return null;
     }
 
+    /// <summary>The __doPostBack argument of the tab of mn_MenuTab whose text is text.</summary>
+    static string Tab(string html, string text)
+    {
+        var m = Regex.Match(html, @"__doPostBack\((?:'|&#39;)mn_MenuTab(?:'|&#39;),(?:'|&#39;)([^'&]*)(?:'|&#39;)\)[^>]*>\s*" + Regex.Escape(text) + "<");
+        Assert.True(m.Success, "tab " + text + " not found in " + Site.Text(html));
+        return m.Groups[1].Value;
+    }
+
     [Fact]
     public void MenuSetupAddsAMenuThatTheStartMenuShows()
     {
@@ -103,7 +111,7 @@ public class FTests
         site.Click("bt_UserInfo");
         site.Click("bt_Update", F("dv_UserDetail$tb_FirstName", "Edwina"));
         Assert.Contains("Edwina", site.Html);
-        Assert.Contains("User information changed", site.Html);
+        Assert.Contains("User information changed", site.Get("CM1005b.aspx"));
     }
 
     [Fact]
@@ -163,7 +171,7 @@ public class FTests
         site.PostBack("gv_UnknownLoginID", RowCommand(site.Html, "gv_UnknownLoginID", "Select", "CPX003"));
         site.Click("dv_AssignProcessor$bt_Assign", F("dv_AssignProcessor$lb_UserList", "6001"));
         Assert.DoesNotContain("CPX003", site.Html);
-        site.PostBack("rbl_Assigned$1", "", F("rbl_Assigned", "True"));
+        site.PostBack("rbl_Assigned", "", F("rbl_Assigned", "True"));
         Assert.Matches(@"CPX003</td>\s*<td>Pat Processor", site.Html);
     }
 
@@ -189,7 +197,7 @@ public class FTests
         Assert.Contains("1 Auditor", site.Html);
         var remove = Regex.Match(site.Html, @"name=""(dgv_BuddyGroupMember\$[^""]*bt_Remove)""").Groups[1].Value;
         site.Click(remove);
-        Assert.DoesNotContain("Carl Clerk</td>", site.Html);
+        Assert.DoesNotContain("1 Auditor", site.Html);
     }
 
     [Fact]
@@ -226,7 +234,8 @@ public class FTests
         site.Click("bt_Login", F("tb_UserName", "999999"));
         Assert.Contains("Employee ID Not Found!", site.Html);
         site.Click("bt_Login", F("tb_UserName", "606001"));
-        Assert.Contains("iframe_Main", site.Html);
+        Assert.Contains("sam4.aspx", site.Html);
+        Assert.Contains("is not registered.", new Site().Get("CM1001.aspx"));
     }
 
     [Fact]
@@ -236,15 +245,15 @@ public class FTests
         ATests.OpenFromMenu(site, "Mailboxes");
         site.PostBack("gv_MailBoxList", RowCommand(site.Html, "gv_MailBoxList", "Select", "Facets Mailbox"));
         Assert.Contains("facets.box@localhost", site.Html);
-        site.PostBack("mn_MenuTab", "2");
+        site.PostBack("mn_MenuTab", Tab(site.Html, "Samples"));
         Assert.Contains("Facets Claims 2026", site.Html);
         ATests.OpenFromMenu(site, "Validation Review Teams");
         site.PostBack("gv_VRTeam", RowCommand(site.Html, "gv_VRTeam", "Select", "VR Team One"));
-        site.PostBack("mn_MenuTab", "1");
+        site.PostBack("mn_MenuTab", Tab(site.Html, "Reviewers"));
         Assert.Contains("Quinn Quality", site.Html);
         ATests.OpenFromMenu(site, "Units");
         site.PostBack("gv_UnitList", RowCommand(site.Html, "gv_UnitList", "Select", "Analytics Unit A"));
-        site.PostBack("mn_MenuTab", "2");
+        site.PostBack("mn_MenuTab", Tab(site.Html, "Error Codes"));
         Assert.Contains("E01 Wrong amount", site.Html);
     }
 
