@@ -12,6 +12,22 @@ public class FTests
         return d;
     }
 
+    static readonly Dictionary<string, string> Links = new()
+    {
+        ["User Setup"] = "CM1005.aspx", ["Groups"] = "CM1006.aspx", ["Audit Teams"] = "CM1009.aspx",
+        ["Claim Managers and Processors"] = "CM1010.aspx", ["Office Teams"] = "CM1011.aspx", ["Mailboxes"] = "CM1012.aspx",
+        ["Login IDs"] = "CM1013.aspx", ["Validation Review Teams"] = "CM1014.aspx", ["Month-End Clean-Up"] = "CM1016.aspx",
+        ["QA Teams"] = "CM1017.aspx", ["Units"] = "CM3001.aspx", ["Routing"] = "CM4001.aspx", ["Menu Setup"] = "CM5001.aspx",
+        ["Code List by Category"] = "CM5003.aspx", ["Team Attributes"] = "CM5004.aspx",
+    };
+
+    /// <summary>Opens the screen that the start page's menu lists under title, with the MenuTitle that the menu gives it.</summary>
+    static string Open(Site site, string title)
+    {
+        Assert.Contains(">" + title + "<", site.Get("sam4_Menu.aspx"));
+        return site.Get(Links[title] + "?MenuTitle=" + Uri.EscapeDataString(title));
+    }
+
     /// <summary>The name of the first input, select or textarea after the cell whose text is header.</summary>
     static string Field(string html, string header)
     {
@@ -63,7 +79,7 @@ public class FTests
     public void MenuSetupAddsAMenuThatTheStartMenuShows()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Menu Setup");
+        Open(site, "Menu Setup");
         site.PostBack("ibt_AddNewMenu");
         var h = site.Html;
         site.Click("dv_MasterMenuRecord$bt_Insert", F(Field(h, "Folder No (0 = folder)"), "600", Field(h, "Title"), "F New Menu Item",
@@ -76,7 +92,7 @@ public class FTests
     public void MenuSetupGivesAJobTypeAMenu()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Menu Setup");
+        Open(site, "Menu Setup");
         site.PostBack("gv_MasterMenu", RowCommand(site.Html, "gv_MasterMenu", "Select", "Sign In (Windows)"));
         Assert.DoesNotMatch(@"checked=""checked""[^>]*>\s*<label[^>]*>Supervisor", site.Html);
         site.Click("dv_MasterMenuRecord$bt_Edit");
@@ -88,7 +104,7 @@ public class FTests
     public void CodeListByCategoryChangesACode()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Code List by Category");
+        Open(site, "Code List by Category");
         site.PostBack("dd_CodeList", "", F("dd_CodeList", "F_TestCategory"));
         Assert.Contains("Test code one", site.Html);
         site.PostBack("gv_CodeList", RowCommand(site.Html, "gv_CodeList", "Select", "Test code two"));
@@ -101,7 +117,7 @@ public class FTests
     public void UserSetupFindsAUserAndEditShowsAndSavesIt()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "User Setup");
+        Open(site, "User Setup");
         site.Click("bt_Search", F("tb_LastName", "Editable"));
         Assert.Contains("f06006", site.Html);
         site.PostBack("gv_UserList", RowCommand(site.Html, "gv_UserList", "Select", "f06006"));
@@ -118,7 +134,7 @@ public class FTests
     public void UserEditRefusesAnEmployeeIdThatAnotherUserHas()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "User Setup");
+        Open(site, "User Setup");
         site.Click("bt_Search", F("tb_LastName", "Clerk"));
         site.PostBack("gv_UserList", RowCommand(site.Html, "gv_UserList", "Select", "f06002"));
         site.Get("CM1005b.aspx");
@@ -132,7 +148,7 @@ public class FTests
     public void MenuAccessGrantsAMenuToTheUsersJobType()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "User Setup");
+        Open(site, "User Setup");
         site.Click("bt_Search", F("tb_LastName", "Quality"));
         site.PostBack("gv_UserList", RowCommand(site.Html, "gv_UserList", "Select", "f06005"));
         site.Get("CM1005c.aspx");
@@ -147,7 +163,7 @@ public class FTests
     public void GroupIsAddedAndGetsAMember()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Groups");
+        Open(site, "Groups");
         Assert.Contains("New Hire Group", site.Html);
         site.PostBack("lbt_AddNew");
         Assert.Contains("CM1006a.aspx", site.Html);
@@ -166,7 +182,7 @@ public class FTests
     public void LoginIdIsAssignedToAProcessor()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Login IDs");
+        Open(site, "Login IDs");
         Assert.Contains("CPX003", site.Html);
         site.PostBack("gv_UnknownLoginID", RowCommand(site.Html, "gv_UnknownLoginID", "Select", "CPX003"));
         site.Click("dv_AssignProcessor$bt_Assign", F("dv_AssignProcessor$lb_UserList", "6001"));
@@ -179,7 +195,7 @@ public class FTests
     public void CleanUpSaysHowManyClaimsAreStillOpen()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Month-End Clean-Up");
+        Open(site, "Month-End Clean-Up");
         Assert.Contains("Already moved", site.Html);
         site.Click("btnCheck");
         Assert.Contains("2 claims are still open.", site.Html);
@@ -190,7 +206,7 @@ public class FTests
     public void QaTeamGetsAndLosesAnAuditor()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "QA Teams");
+        Open(site, "QA Teams");
         site.PostBack("dgv_Team", RowCommand(site.Html, "dgv_Team", "Member", "QA Team Beta"));
         site.Click("btn_Search", F("txt_SearchString", "Clerk"));
         site.PostBack("dgv_Auditor", RowCommand(site.Html, "dgv_Auditor", "Add", "Carl Clerk"));
@@ -204,7 +220,7 @@ public class FTests
     public void RoutingGetsANewRuleLine()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Routing");
+        Open(site, "Routing");
         site.PostBack("gv_Routing", RowCommand(site.Html, "gv_Routing", "Select", "Standard Routing"));
         Assert.Contains("Intake", site.Html);
         site.PostBack("lbt_AddNewLine");
@@ -216,7 +232,7 @@ public class FTests
     public void TeamAttributeIsAddedOnlyWithATeamTicked()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Team Attributes");
+        Open(site, "Team Attributes");
         Assert.Contains("Commercial PPO", site.Html);
         site.PostBack("lbt_AddNewAttribute");
         site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute None"));
@@ -242,16 +258,16 @@ public class FTests
     public void TabbedScreensOpenARecordInItsTabs()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Mailboxes");
+        Open(site, "Mailboxes");
         site.PostBack("gv_MailBoxList", RowCommand(site.Html, "gv_MailBoxList", "Select", "Facets Mailbox"));
         Assert.Contains("facets.box@localhost", site.Html);
         site.PostBack("mn_MenuTab", Tab(site.Html, "Samples"));
         Assert.Contains("Facets Claims 2026", site.Html);
-        ATests.OpenFromMenu(site, "Validation Review Teams");
+        Open(site, "Validation Review Teams");
         site.PostBack("gv_VRTeam", RowCommand(site.Html, "gv_VRTeam", "Select", "VR Team One"));
         site.PostBack("mn_MenuTab", Tab(site.Html, "Reviewers"));
         Assert.Contains("Quinn Quality", site.Html);
-        ATests.OpenFromMenu(site, "Units");
+        Open(site, "Units");
         site.PostBack("gv_UnitList", RowCommand(site.Html, "gv_UnitList", "Select", "Analytics Unit A"));
         site.PostBack("mn_MenuTab", Tab(site.Html, "Error Codes"));
         Assert.Contains("E01 Wrong amount", site.Html);
@@ -261,14 +277,14 @@ public class FTests
     public void TeamScreensListTheirTeamsMembers()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Audit Teams");
+        Open(site, "Audit Teams");
         site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Claims Team East"));
         Assert.Contains("Carl Clerk, Pat Processor", site.Html);
-        ATests.OpenFromMenu(site, "Claim Managers and Processors");
+        Open(site, "Claim Managers and Processors");
         site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Claims Team East"));
         Assert.Contains("CPX001", site.Html);
         Assert.Contains("2 user(s) are found.", site.Html);
-        ATests.OpenFromMenu(site, "Office Teams");
+        Open(site, "Office Teams");
         site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Claims Team East"));
         Assert.Contains("Sue Supervisor", site.Html);
     }
