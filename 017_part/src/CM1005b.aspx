@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
     <asp:TextBox ID="tb_dvName" runat="server" style="display:none" />
     <asp:TextBox ID="tb_Transaction" runat="server" style="display:none" />
-    <telririx:PhoenixSqlDataSource ID="sql_dvUser" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvUser" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1005_UserDetail" SelectCommandType="StoredProcedure"
         UpdateCommand="smart.cm1005b_User_Update" UpdateCommandType="StoredProcedure"
         InsertCommand="smart.cm1005b_User_Insert" InsertCommandType="StoredProcedure" OnInserted="sqldvUser_OnInserted">
@@ -24,13 +24,13 @@
             <asp:Parameter Name="ReturnMessage" Direction="Output" Type="String" Size="200" />
         </InsertParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_clcblApplication" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_clcblApplication" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1005_UserApplication" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="UserNo" SessionField="SelectedUserNo" Type="Int32" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_clcblJobType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_clcblJobType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1005_UserJobType" SelectCommandType="StoredProcedure"
         UpdateCommand="smart.cm1005b_UserJobType_Update" UpdateCommandType="StoredProcedure" OnUpdated="sqlrblJobType_OnUpdated"
         InsertCommand="smart.cm1005b_UserJobType_Update" InsertCommandType="StoredProcedure">
@@ -51,7 +51,7 @@
             <asp:Parameter Name="ReturnMessage" Direction="Output" Type="String" Size="200" />
         </InsertParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_CheckEmployeeID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_CheckEmployeeID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1005_CheckEmployeeID" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:Parameter Name="EmployeeID" Type="String" />
@@ -59,7 +59,7 @@
             <asp:SessionParameter Name="UserNo" SessionField="SelectedUserNo" Type="Int32" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_TeamList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_TeamList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1005_Team_List" SelectCommandType="StoredProcedure" />
 
     <asp:Panel ID="pn_UserDetail" runat="server">
@@ -163,7 +163,7 @@
         <asp:Button ID="bt_Insert" runat="server" Text="Insert" CommandName="Insert" OnCommand="bt_dvCommand" />
     </asp:Panel>
     <asp:Panel ID="pn_UserHistory" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_gvUserHistory" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvUserHistory" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1005b_UserHistory" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:SessionParameter Name="UserNo" SessionField="SelectedUserNo" Type="Int32" />

@@ -6,10 +6,10 @@
 <form id="form1" runat="server">
     <asp:Panel ID="pn_MenuTitle" runat="server">
         <asp:Label ID="lbl_MenuTitle" runat="server" Text="Menu Access" />
-        <telririx:PhoenixSqlDataSource ID="sql_cldd_Application" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_cldd_Application" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1005c_Application_List" SelectCommandType="StoredProcedure" />
         <asp:DropDownList ID="cldd_Application" runat="server" DataSourceID="sql_cldd_Application" DataTextField="ApplicationName" DataValueField="ApplicationNo" AutoPostBack="true" />
-        <telririx:PhoenixSqlDataSource ID="sql_clddMenuGroup" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_clddMenuGroup" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1005c_MenuGroup_List" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:ControlParameter Name="ApplicationNo" ControlID="cldd_Application" PropertyName="SelectedValue" Type="Int32" />
@@ -19,7 +19,7 @@
         <asp:CheckBox ID="cb_Granted" runat="server" Text="Granted only" AutoPostBack="true" />
     </asp:Panel>
     <asp:Panel ID="pn_Menu" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_MenuList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_MenuList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1005c_MenuList" SelectCommandType="StoredProcedure" OnSelected="sqlMenuList_OnSelected"
             UpdateCommand="smart.cm1005c_MenuRole_Update" UpdateCommandType="StoredProcedure">
             <SelectParameters>

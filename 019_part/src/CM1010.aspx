@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
     <asp:TextBox ID="tb_JobTypeNo" runat="server" style="display:none" />
     <asp:Label ID="lbl_MenuTitle" runat="server" />
-    <telririx:PhoenixSqlDataSource ID="sql_CheckEmployeeID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_CheckEmployeeID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1005_CheckEmployeeID" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:Parameter Name="EmployeeID" Type="String" />
@@ -14,7 +14,7 @@
             <asp:Parameter Name="UserNo" Type="Int32" DefaultValue="0" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_rptLoginID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_rptLoginID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         InsertCommand="smart.cm1010_LoginID_Insert" InsertCommandType="StoredProcedure"
         DeleteCommand="smart.cm1010_LoginID_Delete" DeleteCommandType="StoredProcedure">
         <InsertParameters>
@@ -25,20 +25,20 @@
             <asp:Parameter Name="UniqueNo" Type="Int32" />
         </DeleteParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_lbJobDescription" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lbJobDescription" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1010_Code_List" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:Parameter Name="Category" DefaultValue="JobCode" Type="String" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_lbTeamDescription" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lbTeamDescription" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1010_Code_List" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:Parameter Name="Category" DefaultValue="ServiceTeam" Type="String" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_lbTeamList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lbTeamList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1005_Team_List" SelectCommandType="StoredProcedure" />
 
     <asp:MultiView ID="mv_SearchList" runat="server" ActiveViewIndex="0">
         <asp:View ID="mvv_TeamList" runat="server">
-            <telririx:PhoenixSqlDataSource ID="sql_gvTeamList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvTeamList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1010_Team_List" SelectCommandType="StoredProcedure" />
             <asp:GridView ID="gv_TeamList" runat="server" DataSourceID="sql_gvTeamList" DataKeyNames="OMDTeamNo" AutoGenerateColumns="false" AllowSorting="true"
                 OnSelectedIndexChanged="gvTeamList_OnSelectedIndexChanged">
@@ -55,7 +55,7 @@
             <asp:Button ID="bt_BackToTeam" runat="server" Text="Back to the team list" CommandName="BackToTeam" OnCommand="bt_OnCommand" CausesValidation="false" />
             <asp:Button ID="bt_AssignManager" runat="server" Text="Assign Claim Manager" CommandName="AssignManager" OnCommand="bt_OnCommand" CausesValidation="false" />
             <asp:Button ID="bt_AssignProcessor" runat="server" Text="Assign Claim Processor" CommandName="AssignProcessor" OnCommand="bt_OnCommand" CausesValidation="false" />
-            <telririx:PhoenixSqlDataSource ID="sql_dvTeamInfo" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvTeamInfo" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1010_Team_Detail" SelectCommandType="StoredProcedure">
                 <SelectParameters>
                     <asp:ControlParameter Name="OMDTeamNo" ControlID="gv_TeamList" PropertyName="SelectedValue" Type="Int32" />
@@ -68,11 +68,11 @@
                     <asp:ButtonField CommandName="Details" Text="Manager Details" />
                 </Fields>
             </asp:DetailsView>
-            <telririx:PhoenixSqlDataSource ID="sql_gvCPList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvCPList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1010_Processor_List" SelectCommandType="StoredProcedure" OnSelected="sql_gvCPList_OnSelected">
                 <SelectParameters>
                     <asp:ControlParameter Name="OMDTeamNo" ControlID="gv_TeamList" PropertyName="SelectedValue" Type="Int32" />
-                    <asp:Parameter Name="ReturnRowCount" Direction="Output" Type="Int32" />
+                    <asp:Parameter Name="ReturnRowCount" Direction="Output" Type="Int32" Size="10" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
             <asp:Label ID="lbl_ReturnMessage" runat="server" />
@@ -100,7 +100,7 @@
 
     <asp:Panel ID="pn_UserInfo" runat="server" Visible="false">
         <asp:Button ID="bt_UserInfo" runat="server" Text="Change User Info" CommandName="ChangeUserInfo" OnCommand="bt_OnCommand" CausesValidation="false" />
-        <telririx:PhoenixSqlDataSource ID="sql_dvUserInfo" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvUserInfo" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1010_User_Detail" SelectCommandType="StoredProcedure"
             UpdateCommand="smart.cm1010_User_Update" UpdateCommandType="StoredProcedure"
             InsertCommand="smart.cm1010_User_Insert" InsertCommandType="StoredProcedure" OnInserting="sqldvUserInfo_OnInserting" OnInserted="sqldvUserInfo_OnInserted">
@@ -148,7 +148,7 @@
     </asp:Panel>
     <asp:Panel ID="pn_UserStatus" runat="server" Visible="false">
         <asp:Button ID="bt_UserStatus" runat="server" Text="Change Status" CommandName="ChangeStatus" OnCommand="bt_OnCommand" CausesValidation="false" />
-        <telririx:PhoenixSqlDataSource ID="sql_dvUserStatus" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvUserStatus" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1010_User_Detail" SelectCommandType="StoredProcedure"
             UpdateCommand="smart.cm1010_UserStatus_Update" UpdateCommandType="StoredProcedure">
             <SelectParameters>
@@ -182,7 +182,7 @@
     <asp:MultiView ID="mv_CPCMDetail" runat="server" ActiveViewIndex="0" Visible="false">
         <asp:View ID="mvv_CMDetail" runat="server">
             <asp:Button ID="bt_ChangeCM" runat="server" Text="Change Manager Info" CommandName="ChangeCMInfo" OnCommand="bt_OnCommand" CausesValidation="false" />
-            <telririx:PhoenixSqlDataSource ID="sql_dvCMdetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvCMdetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1010_User_Detail" SelectCommandType="StoredProcedure"
                 UpdateCommand="smart.cm1010_UserJob_Update" UpdateCommandType="StoredProcedure" OnUpdating="sqldvCMdetail_OnUpdating">
                 <SelectParameters>
@@ -214,7 +214,7 @@
         </asp:View>
         <asp:View ID="mvv_CPDetail" runat="server">
             <asp:Button ID="bt_ChangeCPInfo" runat="server" Text="Change Processor Info" CommandName="ChangeCPInfo" OnCommand="bt_OnCommand" CausesValidation="false" />
-            <telririx:PhoenixSqlDataSource ID="sql_dvCPdetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvCPdetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1010_User_Detail" SelectCommandType="StoredProcedure"
                 UpdateCommand="smart.cm1010_UserJob_Update" UpdateCommandType="StoredProcedure" OnUpdating="sqldvCPdetail_OnUpdating">
                 <SelectParameters>
@@ -226,7 +226,7 @@
                     <asp:Parameter Name="OMDTeamNo" Type="Int32" />
                 </UpdateParameters>
             </telririx:PhoenixSqlDataSource>
-            <telririx:PhoenixSqlDataSource ID="sql_cblLoginID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_cblLoginID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1010_LoginID_List" SelectCommandType="StoredProcedure">
                 <SelectParameters>
                     <asp:SessionParameter Name="ProcessorNo" SessionField="SelectedUserNo" Type="Int32" />
@@ -288,7 +288,7 @@
             Last name <asp:TextBox ID="tb_LastName" runat="server" />
             Employee ID <asp:TextBox ID="tb_EmployeeID" runat="server" />
             <asp:Button ID="bt_SearchExistingUser" runat="server" Text="Search" CommandName="SearchExistingUser" OnCommand="bt_OnCommand" CausesValidation="false" />
-            <telririx:PhoenixSqlDataSource ID="sql_FromExisting" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_FromExisting" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1010_ExistingUser_List" SelectCommandType="StoredProcedure" OnSelected="sqlFromExisting_OnSelected"
                 InsertCommand="smart.cm1010_ExistingUser_Assign" InsertCommandType="StoredProcedure" OnInserted="sqlFromExisting_OnInserted">
                 <SelectParameters>

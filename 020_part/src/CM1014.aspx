@@ -18,7 +18,7 @@
                 ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gv_VRTeam_Reset" />
             Platform: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gv_VRTeam_Reset" />
-            <telririx:PhoenixSqlDataSource ID="sql_gv_VRTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gv_VRTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1014_VRTeam_List" SelectCommandType="StoredProcedure">
                 <SelectParameters>
                     <asp:ControlParameter Name="SampleTypeNo" ControlID="cldd_SampleType" PropertyName="SelectedValue" Type="Int32" />
@@ -41,7 +41,7 @@
             </asp:GridView>
         </asp:View>
         <asp:View ID="mvv_SelectedVRTeam" runat="server">
-            <telririx:PhoenixSqlDataSource ID="sql_mn_MenuTab" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_mn_MenuTab" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.sam3_MenuTab_List" SelectCommandType="StoredProcedure">
                 <SelectParameters>
                     <asp:Parameter Name="Screen" DefaultValue="CM1014" Type="String" />
@@ -51,7 +51,7 @@
             <asp:Menu ID="mn_MenuTab" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_MenuTab_OnMenuItemClick" />
             <asp:MultiView ID="mv_SelectedVRTeam" runat="server" OnActiveViewChanged="mv_SelectedVRTeam_OnActiveViewChanged">
                 <asp:View ID="mvv_Detail" runat="server">
-                    <telririx:PhoenixSqlDataSource ID="sql_dv_VRTeamDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dv_VRTeamDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm1014_VRTeam_Detail" SelectCommandType="StoredProcedure"
                         UpdateCommand="smart.cm1014_VRTeam_Update" UpdateCommandType="StoredProcedure"
                         InsertCommand="smart.cm1014_VRTeam_Insert" InsertCommandType="StoredProcedure" OnInserting="sql_dv_VRTeamDetail_OnInserting" OnInserted="sql_dv_VRTeamDetail_OnInserted">
@@ -104,7 +104,7 @@
                                     <ItemTemplate><%# Eval("MailBox") %></ItemTemplate>
                                     <EditItemTemplate><%# Eval("MailBox") %></EditItemTemplate>
                                     <InsertItemTemplate>
-                                        <telririx:PhoenixSqlDataSource ID="sql_lbMailBox" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lbMailBox" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                                             SelectCommand="smart.cm1014_MailBox_List" SelectCommandType="StoredProcedure" />
                                         <asp:ListBox ID="lb_SearchedMailBox" runat="server" DataSourceID="sql_lbMailBox" DataTextField="TeamName" DataValueField="OMDTeamNo" Rows="5" />
                                     </InsertItemTemplate>
@@ -139,7 +139,7 @@
                 </asp:View>
                 <asp:View ID="mvv_Member" runat="server">
                         <asp:Button ID="bt_AddNewMember" runat="server" Text="Add" CommandName="AddNewMember" OnCommand="bt_OnCommand" />
-                        <telririx:PhoenixSqlDataSource ID="sql_gv_Member" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gv_Member" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="OwnerType" DefaultValue="VRTeam" Type="String" />
@@ -156,7 +156,7 @@
                             </Columns>
                             <EmptyDataTemplate>None.</EmptyDataTemplate>
                         </asp:GridView>
-                        <telririx:PhoenixSqlDataSource ID="sql_dv_Member" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dv_Member" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_Detail" SelectCommandType="StoredProcedure"
                             InsertCommand="smart.cm_Assign_Insert" InsertCommandType="StoredProcedure" OnInserting="sql_dv_Member_OnInserting"
                             DeleteCommand="smart.cm_Assign_Delete" DeleteCommandType="StoredProcedure">
@@ -181,7 +181,7 @@
                                     <HeaderTemplate><asp:Label ID="lbl_dvHeader" runat="server" Text="Validation Reviewer" /></HeaderTemplate>
                                     <ItemTemplate><%# Eval("ItemName") %></ItemTemplate>
                                     <InsertItemTemplate>
-                                        <telririx:PhoenixSqlDataSource ID="sql_lb_SearchedMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lb_SearchedMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                                             SelectCommand="smart.cm_Assign_Candidates" SelectCommandType="StoredProcedure">
                                             <SelectParameters>
                                                 <asp:Parameter Name="ItemType" DefaultValue="User" Type="String" />
@@ -205,7 +205,7 @@
                             </Fields>
                         </asp:DetailsView>
                         <h4>History</h4>
-                        <telririx:PhoenixSqlDataSource ID="sql_gv_HistoryMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gv_HistoryMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="OwnerType" DefaultValue="VRTeam" Type="String" />
@@ -225,7 +225,7 @@
                 </asp:View>
                 <asp:View ID="mvv_Sample" runat="server">
                         <asp:Button ID="bt_AddNewSample" runat="server" Text="Add" CommandName="AddNewSample" OnCommand="bt_OnCommand" />
-                        <telririx:PhoenixSqlDataSource ID="sql_gv_Sample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gv_Sample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="OwnerType" DefaultValue="VRTeam" Type="String" />
@@ -242,7 +242,7 @@
                             </Columns>
                             <EmptyDataTemplate>None.</EmptyDataTemplate>
                         </asp:GridView>
-                        <telririx:PhoenixSqlDataSource ID="sql_dv_Sample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dv_Sample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_Detail" SelectCommandType="StoredProcedure"
                             InsertCommand="smart.cm_Assign_Insert" InsertCommandType="StoredProcedure" OnInserting="sql_dv_Sample_OnInserting"
                             DeleteCommand="smart.cm_Assign_Delete" DeleteCommandType="StoredProcedure">
@@ -269,7 +269,7 @@
                                     <InsertItemTemplate>
                                         <asp:TextBox ID="tb_Search" runat="server" />
                                         <asp:Button ID="bt_Search" runat="server" Text="Search" CommandName="SearchSamples" OnCommand="bt_OnCommand" />
-                                        <telririx:PhoenixSqlDataSource ID="sql_lb_SearchedSample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lb_SearchedSample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                                             SelectCommand="smart.cm_Assign_Candidates" SelectCommandType="StoredProcedure">
                                             <SelectParameters>
                                                 <asp:Parameter Name="ItemType" DefaultValue="Sample" Type="String" />
@@ -293,7 +293,7 @@
                             </Fields>
                         </asp:DetailsView>
                         <h4>History</h4>
-                        <telririx:PhoenixSqlDataSource ID="sql_gv_HistorySample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gv_HistorySample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="OwnerType" DefaultValue="VRTeam" Type="String" />

@@ -9,7 +9,7 @@
     <asp:Panel ID="pn_NewTeam" runat="server">
         <asp:LinkButton ID="lbt_Add" runat="server" Text="Add New QA Team" OnClick="lbt_Add_Click" />
     </asp:Panel>
-    <asp:SqlDataSource ID="sql_dgvTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <asp:SqlDataSource CancelSelectOnNullParameter="false" ID="sql_dgvTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.sam7_QATeam_List" SelectCommandType="StoredProcedure" />
     <asp:GridView ID="dgv_Team" runat="server" DataSourceID="sql_dgvTeam" DataKeyNames="LookUpNo,LookUpTitle" AutoGenerateColumns="false"
         AllowSorting="true" OnRowCommand="dgv_Team_RowCommand">
@@ -22,7 +22,7 @@
         </Columns>
     </asp:GridView>
     <asp:Panel ID="pnl_Profile" runat="server" Visible="false">
-        <asp:SqlDataSource ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <asp:SqlDataSource CancelSelectOnNullParameter="false" ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.sam7_QATeam_Detail" SelectCommandType="StoredProcedure"
             UpdateCommand="smart.sam7_QATeam_Update" UpdateCommandType="StoredProcedure" OnUpdated="SqlDataSource1_OnUpdated"
             InsertCommand="smart.sam7_QATeam_Insert" InsertCommandType="StoredProcedure" OnInserted="SqlDataSource1_OnUpdated">

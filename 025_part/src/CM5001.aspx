@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
     <asp:Label ID="lbl_MenuTitle" runat="server" />
     <asp:LinkButton ID="ibt_AddNewMenu" runat="server" Text="Add New Menu" CommandName="AddNew" OnCommand="ibtAddNewMenu_Click" />
-    <telririx:PhoenixSqlDataSource ID="sql_gvMasterMenu" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvMasterMenu" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm5001_Menu_List" SelectCommandType="StoredProcedure" OnSelected="SQL_ExceptionHandle" />
     <asp:GridView ID="gv_MasterMenu" runat="server" DataSourceID="sql_gvMasterMenu" DataKeyNames="MenuNo" AutoGenerateColumns="false"
         AllowSorting="true" OnSelectedIndexChanged="gvMasterMenu_OnSelectedIndexChanged">
@@ -20,7 +20,7 @@
             <asp:BoundField DataField="Status" HeaderText="Status" SortExpression="Status" />
         </Columns>
     </asp:GridView>
-    <telririx:PhoenixSqlDataSource ID="sql_MenuRoles" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_MenuRoles" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm5001_MenuRole_List" SelectCommandType="StoredProcedure"
         InsertCommand="smart.cm5001_MenuRole_Insert" InsertCommandType="StoredProcedure"
         DeleteCommand="smart.cm5001_MenuRole_Delete" DeleteCommandType="StoredProcedure">
@@ -36,7 +36,7 @@
             <asp:Parameter Name="JobTypeNo" Type="Int32" />
         </DeleteParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_dvMasterMenuRecord" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvMasterMenuRecord" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm5001_Menu_Detail" SelectCommandType="StoredProcedure" OnSelected="SQL_ExceptionHandle"
         UpdateCommand="smart.cm5001_Menu_Update" UpdateCommandType="StoredProcedure" OnUpdated="SQL_ExceptionHandle"
         InsertCommand="smart.cm5001_Menu_Insert" InsertCommandType="StoredProcedure" OnInserted="sqlMasterMenuDetailView_OnInserted"
@@ -45,7 +45,7 @@
             <asp:ControlParameter Name="MenuNo" ControlID="gv_MasterMenu" PropertyName="SelectedValue" Type="Int32" />
         </SelectParameters>
         <InsertParameters>
-            <asp:Parameter Name="newMenuNo" Direction="Output" Type="Int32" />
+            <asp:Parameter Name="newMenuNo" Direction="Output" Type="Int32" Size="10" />
         </InsertParameters>
     </telririx:PhoenixSqlDataSource>
     <asp:DetailsView ID="dv_MasterMenuRecord" runat="server" DataSourceID="sql_dvMasterMenuRecord" DataKeyNames="MenuNo" AutoGenerateRows="false"

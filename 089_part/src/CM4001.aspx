@@ -15,7 +15,7 @@
                 <asp:CheckBox ID="cb_Status" runat="server" Checked="true" AutoPostBack="true" />
                 <asp:ImageButton ID="ibt_AddNewRouting" runat="server" AlternateText="+" OnClick="ibtAddNewRouting_OnClick" />
                 <asp:LinkButton ID="lbl_ibtAddNewRouting" runat="server" Text="Add New Routing" OnClick="ibtAddNewRouting_OnClick" />
-                <telririx:PhoenixSqlDataSource ID="sql_gvRouting" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvRouting" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                     SelectCommand="smart.cm4001_Routing_List" SelectCommandType="StoredProcedure">
                     <SelectParameters>
                         <asp:ControlParameter Name="Status" ControlID="cb_Status" PropertyName="Checked" Type="Boolean" />
@@ -34,7 +34,7 @@
                 </asp:GridView>
             </asp:View>
             <asp:View ID="mvv_SelectedRouting" runat="server">
-                <telririx:PhoenixSqlDataSource ID="sql_dvRoutingDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvRoutingDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                     SelectCommand="smart.cm4001_Routing_Detail" SelectCommandType="StoredProcedure"
                     InsertCommand="smart.cm4001_Routing_Insert" InsertCommandType="StoredProcedure" OnInserted="sqldvRouting_OnInserted"
                     UpdateCommand="smart.cm4001_Routing_Update" UpdateCommandType="StoredProcedure">
@@ -77,7 +77,7 @@
                         <asp:LinkButton ID="lbt_AddNewLine" runat="server" Text="Add New Line" OnClick="lbt_AddNewLine_OnClick" />
                     </asp:Panel>
                     <asp:HiddenField ID="hf_RuleLine_Transaction" runat="server" />
-                    <telririx:PhoenixSqlDataSource ID="sql_gvRuleLineList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvRuleLineList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm4001_RuleLine_List" SelectCommandType="StoredProcedure"
                         InsertCommand="smart.cm4001_RuleLine_Save" InsertCommandType="StoredProcedure">
                         <SelectParameters>
@@ -109,7 +109,7 @@
         </asp:MultiView>
     </asp:Panel>
     <asp:Panel ID="pn_RuleLine" runat="server" Visible="false">
-        <telririx:PhoenixSqlDataSource ID="sql_mpe_RuleLine" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_mpe_RuleLine" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm4001_RuleLine_Detail" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:ControlParameter Name="LineNo" ControlID="gv_RuleLineList" PropertyName="SelectedValue" Type="Int32" />
@@ -124,7 +124,7 @@
             <tr><td><asp:Label ID="lbl_NextStage" runat="server" Text="Next Stage" /></td>
                 <td><samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_NextAuditStage" runat="server" CategoryValue="AuditStage" DataTextField="LookupName" DataValueField="LookupCode" HeaderText="" /></td></tr>
             <tr><td><asp:Label ID="lbl_Rule" runat="server" Text="Rule" /></td>
-                <td><telririx:PhoenixSqlDataSource ID="sql_dd_Rule" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                <td><telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dd_Rule" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm4001_Rule_List" SelectCommandType="StoredProcedure" />
                     <asp:DropDownList ID="dd_Rule" runat="server" DataSourceID="sql_dd_Rule" DataTextField="RuleName" DataValueField="RuleNo" /></td></tr>
         </table>

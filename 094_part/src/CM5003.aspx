@@ -17,7 +17,7 @@
         <asp:LinkButton ID="lbt_AddNewCategory" runat="server" Text="Add New Category" OnClick="lbtAddNewCategory_OnClick" />
     </asp:Panel>
     <asp:Panel ID="pn_CodeList" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_gvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm5003_CodeList_List" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:ControlParameter Name="LookUpCategory" ControlID="dd_CodeList" PropertyName="SelectedValue" Type="String" />
@@ -37,7 +37,7 @@
         </asp:GridView>
     </asp:Panel>
     <asp:Panel ID="pn_CodeListDetail" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_dvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1003_CodeList_Detail" SelectCommandType="StoredProcedure"
             UpdateCommand="smart.cm1003_CodeList_Update" UpdateCommandType="StoredProcedure"
             InsertCommand="smart.cm1003_CodeList_Insert" InsertCommandType="StoredProcedure">
@@ -65,7 +65,7 @@
         </asp:DetailsView>
     </asp:Panel>
     <asp:Panel ID="pn_NewCategory" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_dvNewCategory" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvNewCategory" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1003_CodeList_Detail" SelectCommandType="StoredProcedure"
             InsertCommand="smart.cm1003_CodeList_Insert" InsertCommandType="StoredProcedure">
             <SelectParameters>

@@ -4,7 +4,7 @@
 <head runat="server"><title>CM1006a</title></head>
 <body>
 <form id="form1" runat="server">
-    <telririx:PhoenixSqlDataSource ID="sql_dvGroupDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvGroupDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1006_Group_Detail" SelectCommandType="StoredProcedure"
         InsertCommand="smart.cm1006_Group_Insert" InsertCommandType="StoredProcedure" OnInserted="sqldvGroupDetail_OnInserted"
         UpdateCommand="smart.cm1006_Group_Update" UpdateCommandType="StoredProcedure"
@@ -36,7 +36,7 @@
         </Fields>
     </asp:DetailsView>
     <asp:Panel ID="pn_Auditors" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_gvAuditors" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvAuditors" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1006_Member_List" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:SessionParameter Name="GroupNo" SessionField="SelectedGroupNo" Type="Int32" />

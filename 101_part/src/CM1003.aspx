@@ -10,7 +10,7 @@
         <asp:Image ID="im_AddNewAttribute" runat="server" AlternateText="+" />
         <asp:LinkButton ID="lbt_AddNewRule" runat="server" Text="Add New Code" OnClick="lbtAddNewRule_OnClick" />
     </asp:Panel>
-    <telririx:PhoenixSqlDataSource ID="sql_gvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1003_CodeList_List" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:ControlParameter Name="Status" ControlID="cb_Status" PropertyName="Checked" Type="Boolean" />
@@ -27,7 +27,7 @@
             <asp:BoundField DataField="SortOrder" HeaderText="Order" SortExpression="SortOrder" />
         </Columns>
     </asp:GridView>
-    <telririx:PhoenixSqlDataSource ID="sql_dvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1003_CodeList_Detail" SelectCommandType="StoredProcedure"
         UpdateCommand="smart.cm1003_CodeList_Update" UpdateCommandType="StoredProcedure"
         InsertCommand="smart.cm1003_CodeList_Insert" InsertCommandType="StoredProcedure" OnUpdated="sql_dvCodeList_OnUpdated" OnInserted="sql_dvCodeList_OnUpdated">

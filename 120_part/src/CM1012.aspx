@@ -19,7 +19,7 @@
             Team Type: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_TeamType" runat="server" CategoryValue="TeamType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gv_MailBoxList_Reset" />
             <asp:CheckBox ID="cb_Status" runat="server" Text="Active" Checked="true" AutoPostBack="true" OnCheckedChanged="gv_MailBoxList_Reset" />
-            <telririx:PhoenixSqlDataSource ID="sql_gvMailBoxList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvMailBoxList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1012_MailBox_List" SelectCommandType="StoredProcedure">
                 <SelectParameters>
                     <asp:ControlParameter Name="SampleTypeNo" ControlID="cldd_SampleType" PropertyName="SelectedValue" Type="Int32" />
@@ -44,7 +44,7 @@
         </asp:View>
         <asp:View ID="mvv_SelectedMailBox" runat="server">
             <asp:Panel ID="pn_SelectedMailBox" runat="server">
-                <telririx:PhoenixSqlDataSource ID="sql_mnMenuTab" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_mnMenuTab" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                     SelectCommand="smart.sam3_MenuTab_List" SelectCommandType="StoredProcedure">
                     <SelectParameters>
                         <asp:Parameter Name="Screen" DefaultValue="CM1012" Type="String" />
@@ -54,7 +54,7 @@
                 <asp:Menu ID="mn_MenuTab" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_MenuTab_OnMenuItemClick" />
                 <asp:MultiView ID="mv_SelectedMailBox" runat="server" OnActiveViewChanged="mv_SelectedMailBox_OnActiveViewChanged">
                     <asp:View ID="mvv_Detail" runat="server">
-                        <telririx:PhoenixSqlDataSource ID="sql_dvMailBox" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvMailBox" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm1012_MailBox_Detail" SelectCommandType="StoredProcedure"
                             UpdateCommand="smart.cm1012_MailBox_Update" UpdateCommandType="StoredProcedure" OnUpdating="sqldvMailBox_OnUpdating"
                             InsertCommand="smart.cm1012_MailBox_Insert" InsertCommandType="StoredProcedure" OnInserting="sqldvMailBox_OnInserting" OnInserted="sqldvMailBox_OnInserted">
@@ -73,7 +73,7 @@
                                 <asp:SessionParameter Name="AdminNo" SessionField="SAMUserNo" Type="Int32" />
                             </InsertParameters>
                         </telririx:PhoenixSqlDataSource>
-                        <telririx:PhoenixSqlDataSource ID="sql_lbManager" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lbManager" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm1011_Manager_List" SelectCommandType="StoredProcedure" />
                         <asp:Panel ID="pn_MailBox_Detail" runat="server">
                             <asp:Button ID="bt_ChangeDetail" runat="server" Text="Change Detail" CommandName="ChangeDetail" OnCommand="bt_OnCommand" />
@@ -139,7 +139,7 @@
                     <asp:View ID="mvv_Member" runat="server">
 
                         <asp:Button ID="bt_AddNewMember" runat="server" Text="Add" CommandName="AddNewMember" OnCommand="bt_OnCommand" />
-                        <telririx:PhoenixSqlDataSource ID="sql_gv_Member" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gv_Member" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="OwnerType" DefaultValue="MailBox" Type="String" />
@@ -156,7 +156,7 @@
                             </Columns>
                             <EmptyDataTemplate>None.</EmptyDataTemplate>
                         </asp:GridView>
-                        <telririx:PhoenixSqlDataSource ID="sql_dv_Member" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dv_Member" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_Detail" SelectCommandType="StoredProcedure"
                             InsertCommand="smart.cm_Assign_Insert" InsertCommandType="StoredProcedure" OnInserting="sql_dv_Member_OnInserting"
                             DeleteCommand="smart.cm_Assign_Delete" DeleteCommandType="StoredProcedure">
@@ -181,7 +181,7 @@
                                     <HeaderTemplate><asp:Label ID="lbl_dvHeader" runat="server" Text="Processor" /></HeaderTemplate>
                                     <ItemTemplate><%# Eval("ItemName") %></ItemTemplate>
                                     <InsertItemTemplate>
-                                        <telririx:PhoenixSqlDataSource ID="sql_lb_SearchedMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lb_SearchedMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                                             SelectCommand="smart.cm_Assign_Candidates" SelectCommandType="StoredProcedure">
                                             <SelectParameters>
                                                 <asp:Parameter Name="ItemType" DefaultValue="User" Type="String" />
@@ -205,7 +205,7 @@
                             </Fields>
                         </asp:DetailsView>
                         <h4>History</h4>
-                        <telririx:PhoenixSqlDataSource ID="sql_gv_HistoryMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gv_HistoryMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="OwnerType" DefaultValue="MailBox" Type="String" />
@@ -225,7 +225,7 @@
                     </asp:View>
                     <asp:View ID="mvv_Sample" runat="server">
                         <asp:Button ID="bt_AddNewSample" runat="server" Text="Add" CommandName="AddNewSample" OnCommand="bt_OnCommand" />
-                        <telririx:PhoenixSqlDataSource ID="sql_gv_Sample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gv_Sample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="OwnerType" DefaultValue="MailBox" Type="String" />
@@ -242,7 +242,7 @@
                             </Columns>
                             <EmptyDataTemplate>None.</EmptyDataTemplate>
                         </asp:GridView>
-                        <telririx:PhoenixSqlDataSource ID="sql_dv_Sample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dv_Sample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_Detail" SelectCommandType="StoredProcedure"
                             InsertCommand="smart.cm_Assign_Insert" InsertCommandType="StoredProcedure" OnInserting="sql_dv_Sample_OnInserting"
                             DeleteCommand="smart.cm_Assign_Delete" DeleteCommandType="StoredProcedure">
@@ -269,7 +269,7 @@
                                     <InsertItemTemplate>
                                         <asp:TextBox ID="tb_Search" runat="server" />
                                         <asp:Button ID="bt_Search" runat="server" Text="Search" CommandName="SearchSamples" OnCommand="bt_OnCommand" />
-                                        <telririx:PhoenixSqlDataSource ID="sql_lb_SearchedSample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lb_SearchedSample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                                             SelectCommand="smart.cm_Assign_Candidates" SelectCommandType="StoredProcedure">
                                             <SelectParameters>
                                                 <asp:Parameter Name="ItemType" DefaultValue="Sample" Type="String" />
@@ -293,7 +293,7 @@
                             </Fields>
                         </asp:DetailsView>
                         <h4>History</h4>
-                        <telririx:PhoenixSqlDataSource ID="sql_gv_HistorySample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gv_HistorySample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="OwnerType" DefaultValue="MailBox" Type="String" />

@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server">
     <asp:Button ID="bt_AddNewAssessment" runat="server" Text="Add New Assessment" CommandName="AddNewAssessment" OnCommand="bt_OnCommand" />
-    <telririx:PhoenixSqlDataSource ID="sql_gvAssessment" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvAssessment" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1006_Assessment_List" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="GroupNo" SessionField="SelectedGroupNo" Type="Int32" />
@@ -21,7 +21,7 @@
         </Columns>
         <EmptyDataTemplate>No assessments assigned.</EmptyDataTemplate>
     </asp:GridView>
-    <telririx:PhoenixSqlDataSource ID="sql_dvassignment" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvassignment" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1006_Assessment_Detail" SelectCommandType="StoredProcedure"
         InsertCommand="smart.cm1006_Assessment_Insert" InsertCommandType="StoredProcedure" OnInserting="sqldvassignment_OnInserting"
         DeleteCommand="smart.cm1006_Assessment_Delete" DeleteCommandType="StoredProcedure">
@@ -44,7 +44,7 @@
                 <HeaderTemplate><asp:Label ID="lbl_dvHeader" runat="server" Text="Assessment" /></HeaderTemplate>
                 <ItemTemplate><%# Eval("AssessmentForm") %></ItemTemplate>
                 <InsertItemTemplate>
-                    <telririx:PhoenixSqlDataSource ID="sql_lbAssessment" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lbAssessment" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm1006_AssessmentForm_List" SelectCommandType="StoredProcedure" />
                     <asp:ListBox ID="lb_SearchedAssessment" runat="server" DataSourceID="sql_lbAssessment" DataTextField="AssessmentForm" DataValueField="AssessmentFormNo" Rows="6" />
                 </InsertItemTemplate>
@@ -62,7 +62,7 @@
         </Fields>
     </asp:DetailsView>
     <h4>History</h4>
-    <telririx:PhoenixSqlDataSource ID="sql_gvHistory" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvHistory" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1006_Assessment_List" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="GroupNo" SessionField="SelectedGroupNo" Type="Int32" />

@@ -21,7 +21,7 @@
         </asp:Panel>
     </asp:Panel>
     <asp:Panel ID="pn_TeamList" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_gvTeamList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvTeamList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1009_Team_List" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:ControlParameter Name="JobGroupNo" ControlID="cldd_JobGroup" PropertyName="SelectedValue" Type="Int32" />
@@ -41,7 +41,7 @@
             <EmptyDataTemplate>No team found.</EmptyDataTemplate>
         </asp:GridView>
     </asp:Panel>
-    <telririx:PhoenixSqlDataSource ID="sql_dvTeamDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvTeamDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1009_Team_Detail" SelectCommandType="StoredProcedure"
         UpdateCommand="smart.cm1009_Team_Update" UpdateCommandType="StoredProcedure"
         InsertCommand="smart.cm1009_Team_Insert" InsertCommandType="StoredProcedure">
@@ -114,7 +114,7 @@
     <asp:Panel ID="pn_MemberList" runat="server" Visible="false">
         <asp:Label ID="lbl_MemberList" runat="server" Text="Members" />
         <asp:Button ID="bt_ChangeMemberList" runat="server" Text="Change Members" CommandName="ChangeMemberList" OnCommand="bt_OnCommand" />
-        <telririx:PhoenixSqlDataSource ID="sql_dvMemberList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvMemberList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1009_MemberList" SelectCommandType="StoredProcedure"
             InsertCommand="smart.cm1009_Member_Insert" InsertCommandType="StoredProcedure"
             UpdateCommand="smart.cm1009_Member_Remove" UpdateCommandType="StoredProcedure" OnUpdated="sqldvMemberList_OnUpdated">
@@ -136,7 +136,7 @@
                 <asp:TemplateField HeaderText="Members">
                     <ItemTemplate><%# Eval("MemberNames") %></ItemTemplate>
                     <EditItemTemplate>
-                        <telririx:PhoenixSqlDataSource ID="sql_cblMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_cblMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm1009_TeamMember_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:ControlParameter Name="TeamNo" ControlID="gv_TeamList" PropertyName="SelectedValue" Type="Int32" />
@@ -152,7 +152,7 @@
                 <asp:TemplateField ShowHeader="false">
                     <ItemTemplate></ItemTemplate>
                     <EditItemTemplate>
-                        <telririx:PhoenixSqlDataSource ID="sql_ddMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_ddMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm1009_User_List" SelectCommandType="StoredProcedure" />
                         <asp:DropDownList ID="dd_Member" runat="server" DataSourceID="sql_ddMember" DataTextField="UserName" DataValueField="UserNo" />
                         <asp:Button ID="bt_AddMember" runat="server" Text="Add" CommandName="AddMember" OnCommand="btMember_OnCommand" />
@@ -161,7 +161,7 @@
                         <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CommandName="Cancel" OnCommand="dv_OnCommand" />
                     </EditItemTemplate>
                     <InsertItemTemplate>
-                        <telririx:PhoenixSqlDataSource ID="sql_ddMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_ddMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm1009_User_List" SelectCommandType="StoredProcedure" />
                         <asp:DropDownList ID="dd_Member" runat="server" DataSourceID="sql_ddMember" DataTextField="UserName" DataValueField="UserNo" />
                         <asp:Button ID="bt_AddMember" runat="server" Text="Add" CommandName="AddMember" OnCommand="btMember_OnCommand" />
@@ -178,13 +178,13 @@
     <asp:Panel ID="pn_MemberByPlatform" runat="server" Visible="false">
         <asp:Label ID="lbl_MemberListByPlatform" runat="server" Text="Members by Platform" />
         <asp:Button ID="bt_AddMember" runat="server" Text="Add Member" CommandName="AddMemberPlatform" OnCommand="bt_OnCommand" />
-        <telririx:PhoenixSqlDataSource ID="sql_dvMemberListPlatform" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvMemberListPlatform" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1009_Team_Detail" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:ControlParameter Name="TeamNo" ControlID="gv_TeamList" PropertyName="SelectedValue" Type="Int32" />
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <telririx:PhoenixSqlDataSource ID="sql_clcbl_Platform" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_clcbl_Platform" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1009_MemberPlatform_List" SelectCommandType="StoredProcedure"
             UpdateCommand="smart.cm1009_MemberPlatform_Update" UpdateCommandType="StoredProcedure">
             <SelectParameters>
@@ -202,7 +202,7 @@
             <Fields>
                 <asp:TemplateField ShowHeader="false">
                     <ItemTemplate>
-                        <telririx:PhoenixSqlDataSource ID="sql_gvMemberListP" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvMemberListP" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm1009_MemberPlatform_Grid" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:ControlParameter Name="TeamNo" ControlID="gv_TeamList" PropertyName="SelectedValue" Type="Int32" />
@@ -228,7 +228,7 @@
                         <asp:Button ID="bt_UpdateMemberPList" runat="server" Text="Save" CommandName="UpdateMemberPList" OnCommand="dv_OnCommand" />
                     </EditItemTemplate>
                     <InsertItemTemplate>
-                        <telririx:PhoenixSqlDataSource ID="sql_ddMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_ddMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm1009_User_List" SelectCommandType="StoredProcedure" />
                         <asp:DropDownList ID="dd_Member" runat="server" DataSourceID="sql_ddMember" DataTextField="UserName" DataValueField="UserNo" />
                         <samctrl:CodeListCheckBoxList ID="clcbl_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupName" DataValueField="LookupCode" ExtraCondition="order by SortOrder" RepeatDirection="Horizontal" />

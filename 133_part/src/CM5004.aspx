@@ -10,7 +10,7 @@
     <asp:Panel ID="pn_Searchbox" runat="server">
         Business Org: <samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_BusinessOrg" runat="server" CategoryValue="BusinessOrg" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
             AutoPostBack="true" OnSelectedIndexChanged="cldd_BusinessOrg_OnSelectedIndexChanged" OnDataBound="cldd_BusinessOrg_OnDataBound" />
-        <telririx:PhoenixSqlDataSource ID="sql_TeamSearch" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_TeamSearch" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm5004_Team_List" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:ControlParameter Name="BusinessOrgNo" ControlID="cldd_BusinessOrg" PropertyName="SelectedValue" Type="Int32" />
@@ -24,7 +24,7 @@
         <asp:LinkButton ID="lbt_AddNewAttribute" runat="server" Text="Add New Attribute" OnClick="lbtAddNewAttribute_OnClick" />
     </asp:Panel>
     <asp:Panel ID="pn_AttributesList" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_gvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm5004_Attribute_List" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:ControlParameter Name="SubTeamNo" ControlID="dd_TeamName" PropertyName="SelectedValue" Type="Int32" />
@@ -44,7 +44,7 @@
         </asp:GridView>
     </asp:Panel>
     <asp:Panel ID="pn_CodeListDetail" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_dvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvCodeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm5004_Attribute_Detail" SelectCommandType="StoredProcedure"
             UpdateCommand="smart.cm5004_Attribute_Update" UpdateCommandType="StoredProcedure"
             InsertCommand="smart.cm5004_Attribute_Insert" InsertCommandType="StoredProcedure">
@@ -79,7 +79,7 @@
                     <ItemTemplate><%# Eval("TeamName") %></ItemTemplate>
                     <EditItemTemplate><%# Eval("TeamName") %></EditItemTemplate>
                     <InsertItemTemplate>
-                        <telririx:PhoenixSqlDataSource ID="sql_TeamSearch" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_TeamSearch" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm5004_Team_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="BusinessOrgNo" Type="Int32" />

@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server">
     <asp:Button ID="bt_AddNewMember" runat="server" Text="Add New Member" CommandName="AddNewMember" OnCommand="bt_OnCommand" />
-    <telririx:PhoenixSqlDataSource ID="sql_gvMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1006_Member_List" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="GroupNo" SessionField="SelectedGroupNo" Type="Int32" />
@@ -20,7 +20,7 @@
         </Columns>
         <EmptyDataTemplate>No members.</EmptyDataTemplate>
     </asp:GridView>
-    <telririx:PhoenixSqlDataSource ID="sql_dvMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1006_Member_Detail" SelectCommandType="StoredProcedure"
         InsertCommand="smart.cm1006_Member_Insert" InsertCommandType="StoredProcedure" OnInserting="sqldvMember_OnInserting"
         DeleteCommand="smart.cm1006_Member_Delete" DeleteCommandType="StoredProcedure">
@@ -46,11 +46,11 @@
             </asp:TemplateField>
             <asp:TemplateField HeaderText="User">
                 <InsertItemTemplate>
-                    <telririx:PhoenixSqlDataSource ID="sql_ddUserTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_ddUserTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm1005_Team_List" SelectCommandType="StoredProcedure" />
                     <asp:DropDownList ID="dd_UserTeam" runat="server" DataSourceID="sql_ddUserTeam" DataTextField="TeamName" DataValueField="TeamNo"
                         AutoPostBack="true" OnSelectedIndexChanged="ddUserTeam_OnSelectedIndexChanged" />
-                    <telririx:PhoenixSqlDataSource ID="sql_ddUserList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_ddUserList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm1006_TeamUser_List" SelectCommandType="StoredProcedure">
                         <SelectParameters>
                             <asp:Parameter Name="TeamNo" Type="Int32" DefaultValue="0" />

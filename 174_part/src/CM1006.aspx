@@ -19,7 +19,7 @@
             </asp:Panel>
     <asp:MultiView ID="mv_Group" runat="server" ActiveViewIndex="0">
         <asp:View ID="mvv_SearchedGroup" runat="server">
-            <telririx:PhoenixSqlDataSource ID="sql_gvSearchedGroup" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvSearchedGroup" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1006_Group_List" SelectCommandType="StoredProcedure" OnSelected="SQL_ExceptionHandle">
                 <SelectParameters>
                     <asp:ControlParameter Name="GroupName" ControlID="tb_GroupName" PropertyName="Text" Type="String" ConvertEmptyStringToNull="false" />

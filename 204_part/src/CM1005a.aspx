@@ -4,20 +4,20 @@
 <head runat="server"><title>CM1005a</title></head>
 <body>
 <form id="form1" runat="server">
-    <telririx:PhoenixSqlDataSource ID="sql_dvUserDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvUserDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1005_UserDetail" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="UserNo" SessionField="SelectedUserNo" Type="Int32" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_clrblJobType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_clrblJobType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1005_UserJobType" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="UserNo" SessionField="SelectedUserNo" Type="Int32" />
             <asp:Parameter Name="ApplicationNo" Type="Int32" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_clcblJobType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_clcblJobType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1005_UserJobType" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="UserNo" SessionField="SelectedUserNo" Type="Int32" />
@@ -46,7 +46,7 @@
                             <asp:MenuItem Text="ACCLaim" Value="2" />
                         </Items>
                     </asp:Menu>
-                    <telririx:PhoenixSqlDataSource ID="sql_JobTypeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_JobTypeList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm1005_JobType_List" SelectCommandType="StoredProcedure">
                         <SelectParameters>
                             <asp:ControlParameter Name="ApplicationNo" ControlID="mn_MenuTab" PropertyName="SelectedValue" Type="Int32" />

@@ -9,7 +9,7 @@
         <asp:ListItem Value="False" Text="Unassigned" Selected="True" />
         <asp:ListItem Value="True" Text="Assigned" />
     </asp:RadioButtonList>
-    <telririx:PhoenixSqlDataSource ID="sql_gvUnknownLoginID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvUnknownLoginID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1013_LoginID_List" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:ControlParameter Name="Assigned" ControlID="rbl_Assigned" PropertyName="SelectedValue" Type="Boolean" />
@@ -26,7 +26,7 @@
         <EmptyDataTemplate>No login IDs.</EmptyDataTemplate>
     </asp:GridView>
     <asp:Panel ID="pn_AssignProcessor" runat="server" Visible="false">
-        <telririx:PhoenixSqlDataSource ID="sql_dvAssignProcessor" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvAssignProcessor" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1013_LoginID_Detail" SelectCommandType="StoredProcedure"
             UpdateCommand="smart.cm1013_LoginID_Assign" UpdateCommandType="StoredProcedure">
             <SelectParameters>
@@ -44,7 +44,7 @@
                 <asp:TemplateField HeaderText="Processor">
                     <ItemTemplate><%# Eval("ProcessorName") %></ItemTemplate>
                     <EditItemTemplate>
-                        <telririx:PhoenixSqlDataSource ID="sql_lbUserList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lbUserList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm1013_Processor_List" SelectCommandType="StoredProcedure" />
                         <asp:ListBox ID="lb_UserList" runat="server" DataSourceID="sql_lbUserList" DataTextField="UserName" DataValueField="UserNo" Rows="8" />
                         <asp:Button ID="bt_Assign" runat="server" Text="Assign" CommandName="AssignProcessor" OnCommand="bt_OnCommand" />

@@ -13,7 +13,7 @@
         <asp:View ID="mvv_UnitList" runat="server">
             Unit Type: <samctrl:CodeListDropDown ExtraCondition="order by SortOrder" ID="cldd_UnitType" runat="server" CategoryValue="UnitType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 AutoPostBack="true" OnSelectedIndexChanged="gv_UnitList_Reset" />
-            <telririx:PhoenixSqlDataSource ID="sql_gvUnitList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvUnitList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm3001_Unit_List" SelectCommandType="StoredProcedure">
                 <SelectParameters>
                     <asp:ControlParameter Name="UnitTypeNo" ControlID="cldd_UnitType" PropertyName="SelectedValue" Type="Int32" />
@@ -33,7 +33,7 @@
         </asp:View>
         <asp:View ID="mvv_SelectedUnit" runat="server">
             <asp:Panel ID="pn_SelectedUnit" runat="server">
-            <telririx:PhoenixSqlDataSource ID="sql_mnMenuTab" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_mnMenuTab" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.sam3_MenuTab_List" SelectCommandType="StoredProcedure">
                 <SelectParameters>
                     <asp:Parameter Name="Screen" DefaultValue="CM3001" Type="String" />
@@ -45,7 +45,7 @@
                 <asp:View ID="mvv_Detail" runat="server">
                     <asp:Panel ID="pn_Unit_Detail" runat="server">
                         <asp:Button ID="bt_ChangeDetail" runat="server" Text="Change Detail" CommandName="ChangeDetail" OnCommand="bt_OnCommand" />
-                        <telririx:PhoenixSqlDataSource ID="sql_dvUnitDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvUnitDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm3001_Unit_Detail" SelectCommandType="StoredProcedure"
                             UpdateCommand="smart.cm3001_Unit_Update" UpdateCommandType="StoredProcedure"
                             InsertCommand="smart.cm3001_Unit_Insert" InsertCommandType="StoredProcedure">
@@ -83,7 +83,7 @@
                         </asp:DetailsView>
                     </asp:Panel>
                     <asp:Panel ID="pn_Auditors" runat="server">
-                        <telririx:PhoenixSqlDataSource ID="sql_gvAuditors" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvAuditors" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="OwnerType" DefaultValue="Unit" Type="String" />
@@ -100,7 +100,7 @@
                 </asp:View>
                 <asp:View ID="mvv_Member" runat="server">
                     <asp:Button ID="bt_AddNewMember" runat="server" Text="Add" CommandName="AddNewMember" OnCommand="bt_OnCommand" />
-                    <telririx:PhoenixSqlDataSource ID="sql_gvMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                         <SelectParameters>
                             <asp:Parameter Name="OwnerType" DefaultValue="Unit" Type="String" />
@@ -118,7 +118,7 @@
                         <EmptyDataTemplate>No members.</EmptyDataTemplate>
                     </asp:GridView>
                     <asp:Panel ID="pn_SelectedMember" runat="server" Visible="false">
-                        <telririx:PhoenixSqlDataSource ID="sql_dvMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_Detail" SelectCommandType="StoredProcedure"
                             InsertCommand="smart.cm_Assign_Insert" InsertCommandType="StoredProcedure" OnInserting="sqldvMember_OnInserting"
                             DeleteCommand="smart.cm_Assign_Delete" DeleteCommandType="StoredProcedure">
@@ -146,7 +146,7 @@
                                 </asp:TemplateField>
                                 <asp:TemplateField HeaderText="Analyst">
                                     <InsertItemTemplate>
-                                        <telririx:PhoenixSqlDataSource ID="sql_ddAnalyst" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_ddAnalyst" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                                             SelectCommand="smart.cm_Assign_Candidates" SelectCommandType="StoredProcedure">
                                             <SelectParameters>
                                                 <asp:Parameter Name="ItemType" DefaultValue="User" Type="String" />
@@ -173,7 +173,7 @@
                 </asp:View>
                 <asp:View ID="mvv_ErrorCode" runat="server">
                         <asp:Button ID="bt_AddNewErrorCode" runat="server" Text="Add" CommandName="AddNewErrorCode" OnCommand="bt_OnCommand" />
-                        <telririx:PhoenixSqlDataSource ID="sql_gv_ErrorCode" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gv_ErrorCode" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
                             <SelectParameters>
                                 <asp:Parameter Name="OwnerType" DefaultValue="Unit" Type="String" />
@@ -190,7 +190,7 @@
                             </Columns>
                             <EmptyDataTemplate>None.</EmptyDataTemplate>
                         </asp:GridView>
-                        <telririx:PhoenixSqlDataSource ID="sql_dv_Assignment" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dv_Assignment" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm_Assign_Detail" SelectCommandType="StoredProcedure"
                             InsertCommand="smart.cm_Assign_Insert" InsertCommandType="StoredProcedure" OnInserting="sqldvAssignment_OnInserting"
                             DeleteCommand="smart.cm_Assign_Delete" DeleteCommandType="StoredProcedure">
@@ -215,7 +215,7 @@
                                     <HeaderTemplate><asp:Label ID="lbl_dvHeader" runat="server" Text="Error Code" /></HeaderTemplate>
                                     <ItemTemplate><%# Eval("ItemName") %></ItemTemplate>
                                     <InsertItemTemplate>
-                                        <telririx:PhoenixSqlDataSource ID="sql_lb_SearchedErrorCode" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lb_SearchedErrorCode" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                                             SelectCommand="smart.cm_Assign_Candidates" SelectCommandType="StoredProcedure">
                                             <SelectParameters>
                                                 <asp:Parameter Name="ItemType" DefaultValue="ErrorCode" Type="String" />

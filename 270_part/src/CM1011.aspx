@@ -7,10 +7,10 @@
     <asp:HiddenField ID="UpdateTransaction" runat="server" />
     <asp:Label ID="lbl_MenuTitle" runat="server" />
     <asp:Panel ID="pn_Searchbox" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_ddOffice" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_ddOffice" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1011_Office_List" SelectCommandType="StoredProcedure" />
         Office: <asp:DropDownList ID="dd_OfficeList" runat="server" DataSourceID="sql_ddOffice" DataTextField="LookupName" DataValueField="LookupCode" AutoPostBack="true" OnSelectedIndexChanged="gvSearchedTeam_Reset" />
-        <telririx:PhoenixSqlDataSource ID="sql_ddFuncAlign" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_ddFuncAlign" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1011_FuncAlign_List" SelectCommandType="StoredProcedure" />
         Function: <asp:DropDownList ID="cldd_FuncAlign" runat="server" DataSourceID="sql_ddFuncAlign" DataTextField="LookupName" DataValueField="LookupCode" AutoPostBack="true" OnSelectedIndexChanged="gvSearchedTeam_Reset" />
         <asp:CheckBox ID="cb_Status" runat="server" Text="Active" Checked="true" AutoPostBack="true" OnCheckedChanged="gvSearchedTeam_Reset" />
@@ -19,7 +19,7 @@
         </asp:Panel>
     </asp:Panel>
     <asp:Panel ID="pn_TeamList" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_gvTeamList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvTeamList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.cm1011_Team_List" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:ControlParameter Name="OfficeNo" ControlID="dd_OfficeList" PropertyName="SelectedValue" Type="Int32" />
@@ -39,7 +39,7 @@
             <EmptyDataTemplate>No team found.</EmptyDataTemplate>
         </asp:GridView>
     </asp:Panel>
-    <telririx:PhoenixSqlDataSource ID="sql_dvTeamDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvTeamDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1011_Team_Detail" SelectCommandType="StoredProcedure"
         UpdateCommand="smart.cm1011_Team_Update" UpdateCommandType="StoredProcedure" OnUpdating="sqldvTeamDetail_OnUpdating"
         InsertCommand="smart.cm1011_Team_Insert" InsertCommandType="StoredProcedure" OnInserting="sqldvTeamDetail_OnInserting">
@@ -58,7 +58,7 @@
             <asp:SessionParameter Name="AdminNo" SessionField="SAMUserNo" Type="Int32" />
         </InsertParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_lbManager" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lbManager" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.cm1011_Manager_List" SelectCommandType="StoredProcedure" />
     <asp:Panel ID="pn_TeamDetail" runat="server" Visible="false">
         <asp:Button ID="bt_ChangeDetail" runat="server" Text="Change Detail" CommandName="ChangeDetail" OnCommand="dv_OnCommand" />

@@ -11,7 +11,7 @@
         <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
     </p>
     <h4>Last month</h4>
-    <asp:SqlDataSource ID="sql_CleanUP_LastMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <asp:SqlDataSource CancelSelectOnNullParameter="false" ID="sql_CleanUP_LastMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.sam3_CleanUP_LastMonth_List" SelectCommandType="StoredProcedure" />
     <asp:GridView ID="gv_CleanUP_LastMonth" runat="server" DataSourceID="sql_CleanUP_LastMonth" AutoGenerateColumns="false">
         <Columns>
@@ -22,7 +22,7 @@
         <EmptyDataTemplate>No claims left for last month.</EmptyDataTemplate>
     </asp:GridView>
     <h4>Already moved</h4>
-    <asp:SqlDataSource ID="sql_AlreadyMoved" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>"
+    <asp:SqlDataSource CancelSelectOnNullParameter="false" ID="sql_AlreadyMoved" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>"
         SelectCommand="smart.SAM_PG_Moved_List" SelectCommandType="StoredProcedure" />
     <asp:GridView ID="gv_AlreadyMoved" runat="server" DataSourceID="sql_AlreadyMoved" AutoGenerateColumns="false">
         <Columns>

@@ -14,7 +14,7 @@
                 <table>
                     <tr>
                         <td>
-                            <telririx:PhoenixSqlDataSource ID="sql_ddUserTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_ddUserTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                                 SelectCommand="smart.cm1005_UserTeam_List" SelectCommandType="StoredProcedure">
                                 <SelectParameters>
                                     <asp:SessionParameter Name="SAMUserNo" SessionField="SAMUserNo" Type="Int32" />
@@ -35,7 +35,7 @@
                         <td><asp:Label ID="lbl_Application" runat="server" Text="Application" />
                             <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_Application" runat="server" CategoryValue="Application" HeaderText="" ShowAllSelectionEnabled="true" ShowAllText="-- All --" DataTextField="LookupName" DataValueField="LookupCode" AutoPostBack="true" /></td>
                         <td><asp:Label ID="lbl_JobType" runat="server" Text="Job Type" />
-                            <telririx:PhoenixSqlDataSource ID="sql_cldd_JobType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_cldd_JobType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                                 SelectCommand="smart.cm1005_JobType_List" SelectCommandType="StoredProcedure">
                                 <SelectParameters>
                                     <asp:ControlParameter Name="ApplicationNo" ControlID="cldd_Application" PropertyName="SelectedValue" Type="Int32" />
@@ -49,7 +49,7 @@
                     </tr>
                 </table>
             </asp:Panel>
-            <telririx:PhoenixSqlDataSource ID="sql_gvUserList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvUserList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1005_UserList" SelectCommandType="StoredProcedure" OnSelected="sqlgvUserList_OnSelected">
                 <SelectParameters>
                     <asp:ControlParameter Name="LastName" ControlID="tb_LastName" PropertyName="Text" Type="String" ConvertEmptyStringToNull="false" />
@@ -76,7 +76,7 @@
             </asp:GridView>
         </asp:View>
         <asp:View ID="mvv_SelectedUser" runat="server">
-            <telririx:PhoenixSqlDataSource ID="sql_fvUserHeader" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_fvUserHeader" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.cm1005_UserHeader" SelectCommandType="StoredProcedure">
                 <SelectParameters>
                     <asp:SessionParameter Name="UserNo" SessionField="SelectedUserNo" Type="Int32" />
