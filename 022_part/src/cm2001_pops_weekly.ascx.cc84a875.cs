@@ -6,10 +6,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using telririx;
-using Sam3_Security;
-using Sam3_Reports;
 using Sam3_Controls;
-using Sam3_Core;
 
 /// <summary>
 /// User control for weekly population setup: remembers platform and month choices in cookies and

@@ -1,17 +1,17 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeFile="CM2001_Projection_Monthly_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Projection_Monthly_Read_Only" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Projection_Monthly_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Projection_Monthly_Read_Only" %>
 
 <%--Page Function : Sample Setup>Sample Size Monthly Projection--%>
 
-<asp:PhoenixSqlDataSource ID="sql_GetPlatformInfo" runat="server"
+<telririx:PhoenixSqlDataSource ID="sql_GetPlatformInfo" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_GetPlatformInfo" SelectCommandType="StoredProcedure" >
     <SelectParameters>
         <asp:ControlParameter ControlID="dd_Month" Name="Month" PropertyName="SelectedValue" Type="String" />
     </SelectParameters>
-</asp:PhoenixSqlDataSource>
+</telririx:PhoenixSqlDataSource>
     <%--SQL-- ddMonth(Month Drop Down)--%>
-<asp:PhoenixSqlDataSource ID="sql_ddMonth" runat="server"
+<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" >
-</asp:PhoenixSqlDataSource>
+</telririx:PhoenixSqlDataSource>
     <%--Month Drop Down--%>
         <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="DisplayValue" DataValueField="TransactionValue"
                 OnDataBound="ddMonth_OnDataBound" OnSelectedIndexChanged="ddMonth_OnSelectedIndexChanged" AutoPostBack="True" >
@@ -33,14 +33,20 @@
     </asp:Panel>
     <%--END--%>
 
-    <asp:PhoenixSqlDataSource ID="sql_gvMonthlyProjection" runat="server"
+    <telririx:PhoenixSqlDataSource ID="sql_gvMonthlyProjection" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="spCM2001_GetMonthlyProjection" SelectCommandType="StoredProcedure"
         UpdateCommand="spCM2001_UpdateSamplePlanSize" UpdateCommandType="StoredProcedure"
         InsertCommand="spCM2001_InsertSamplePlanSize" InsertCommandType="StoredProcedure">
         <SelectParameters>
             <asp:ControlParameter ControlID="dd_Month" Name="Month" PropertyName="SelectedValue" Type="String" />
         </SelectParameters>
-    </asp:PhoenixSqlDataSource>
+        <InsertParameters>
+            <asp:ControlParameter ControlID="dd_Month" Name="Month" PropertyName="SelectedValue" Type="String" />
+        </InsertParameters>
+        <UpdateParameters>
+            <asp:ControlParameter ControlID="dd_Month" Name="Month" PropertyName="SelectedValue" Type="String" />
+        </UpdateParameters>
+    </telririx:PhoenixSqlDataSource>
     <%--Monthly Projection--%>
     <div class="sxcLeft">
     <p>
@@ -51,12 +57,12 @@
                     DataSourceID="sql_gvMonthlyProjection" OnDataBound="gvMonthlyProjection_OnDataBound"
                     ShowFooter="True" DataKeyNames="UniqueNo" CssClass="GridViewStyle">
             <Columns>
-                <asp:CommandField ButtonType="Image" CancelImageUrl='<%$ PhoenixImage:~/images/Charlie/cancel_unicode_16x16.png %>'
-                        DeleteImageUrl='<%$ PhoenixImage:~/images/Charlie/delete_unicode_16x16.png %>'
-                        EditImageUrl='<%$ PhoenixImage:~/images/Charlie/pencil_unicode_16x16.png %>'
-                        InsertImageUrl='<%$ PhoenixImage:~/images/Charlie/arrow_down_2_unicode_16x16.png %>'
-                        NewImageUrl='<%$ PhoenixImage:~/images/Charlie/plus_unicode_16x16.png %>'
-                        SelectImageUrl='<%$ PhoenixImage:~/images/Charlie/custom_unicode_16x16.png %>'
+                <asp:CommandField ButtonType="Image" CancelImageUrl="~/images/Charlie/cancel_unicode_16x16.png"
+                        DeleteImageUrl="~/images/Charlie/delete_unicode_16x16.png"
+                        EditImageUrl="~/images/Charlie/pencil_unicode_16x16.png"
+                        InsertImageUrl="~/images/Charlie/arrow_down_2_unicode_16x16.png"
+                        NewImageUrl="~/images/Charlie/plus_unicode_16x16.png"
+                        SelectImageUrl="~/images/Charlie/custom_unicode_16x16.png"
                         ShowEditButton="True">
                     <ItemStyle HorizontalAlign="Center" />
                 </asp:CommandField>
@@ -209,7 +215,7 @@
     
     </asp:Panel>
 
-    <asp:PhoenixSqlDataSource ID="sql_gvWeekly" runat="server"
+    <telririx:PhoenixSqlDataSource ID="sql_gvWeekly" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="spCM2001_GetWeeklyProjection" SelectCommandType="StoredProcedure"
         UpdateCommand="spCM2001_UpdateWeeklySamplePlanSize" UpdateCommandType="StoredProcedure">
         <SelectParameters>
@@ -221,7 +227,7 @@
             <asp:Parameter Name="UniqueNo" Type="String" />
             <asp:Parameter Name="NewPlanSize" Type="String" />
         </UpdateParameters>
-    </asp:PhoenixSqlDataSource>
+    </telririx:PhoenixSqlDataSource>
     <%--Weekly Projection--%>
     <asp:Panel ID="pn_Platform1Weekly" runat="server">
     <p>

@@ -6,7 +6,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-public partial class CM2006 : System.Web.UI.Page
+public partial class CR2006 : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -1,4 +1,4 @@
-public partial class CM2006
+public partial class CR2006
 {
     protected System.Web.UI.HtmlControls.HtmlHead Head1;
     protected telririx.PhoenixSqlDataSource sql_gvSearchedSample;
