@@ -50,7 +50,7 @@
             <asp:TemplateField HeaderText="Reason">
                 <ItemTemplate><asp:Label ID="lbl_PopUpdateReason" runat="server" Text='<%# Eval("PopUpdateReason") %>' /></ItemTemplate>
                 <EditItemTemplate>
-                    <samctrl:CodeListDropDown ID="cldd_PopUpdateReasonNo" runat="server" CategoryValue="PopUpdateReason" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" />
+                    <samctrl:CodeListDropDown ID="cldd_PopUpdateReasonNo" runat="server" CategoryValue="CM2001_PopUpdateReason" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" />
                 </EditItemTemplate>
             </asp:TemplateField>
         </Columns>

@@ -29,7 +29,7 @@ Intake:
     <Fields>
         <asp:BoundField DataField="IntakeYear" HeaderText="Year" />
         <asp:BoundField DataField="ConfidenceLevel" HeaderText="Confidence Level" />
-        <asp:BoundField DataField="Precision" HeaderText="Precision" />
+        <asp:BoundField DataField="PrecisionRate" HeaderText="Precision" />
         <asp:BoundField DataField="ExpectedErrorRate" HeaderText="Expected Error Rate" />
         <asp:BoundField DataField="TotalParameter" HeaderText="Total Parameter" />
         <asp:CommandField ShowEditButton="true" ShowCancelButton="true" />

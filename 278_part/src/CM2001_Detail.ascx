@@ -135,13 +135,13 @@
             </asp:TemplateField>
             <asp:TemplateField HeaderText="ER Team Type">
                 <ItemTemplate><asp:Label ID="lbl_ERTeamType" runat="server" Text='<%# Eval("ERTeamType") %>' /></ItemTemplate>
-                <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_ERTeamType" runat="server" CategoryValue="TeamType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("ERTeamTypeNo") %>' /></EditItemTemplate>
-                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_ERTeamType" runat="server" CategoryValue="TeamType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></InsertItemTemplate>
+                <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_ERTeamType" runat="server" CategoryValue="CM2001_TeamType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("ERTeamTypeNo") %>' /></EditItemTemplate>
+                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_ERTeamType" runat="server" CategoryValue="CM2001_TeamType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="VR Team Type">
                 <ItemTemplate><asp:Label ID="lbl_VRTeamType" runat="server" Text='<%# Eval("VRTeamType") %>' /></ItemTemplate>
-                <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_VRTeamType" runat="server" CategoryValue="TeamType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("VRTeamTypeNo") %>' /></EditItemTemplate>
-                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_VRTeamType" runat="server" CategoryValue="TeamType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></InsertItemTemplate>
+                <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_VRTeamType" runat="server" CategoryValue="CM2001_TeamType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("VRTeamTypeNo") %>' /></EditItemTemplate>
+                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_VRTeamType" runat="server" CategoryValue="CM2001_TeamType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Sample Group">
                 <ItemTemplate><asp:Label ID="lbl_SampleGroup" runat="server" Text='<%# Eval("SampleGroup") %>' /></ItemTemplate>
@@ -165,13 +165,13 @@
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Report Period">
                 <ItemTemplate><asp:Label ID="lbl_ReportPeriod" runat="server" Text='<%# Eval("ReportPeriod") %>' /></ItemTemplate>
-                <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_ReportPeriod" runat="server" CategoryValue="ReportPeriod" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("ReportPeriodNo") %>' /></EditItemTemplate>
-                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_ReportPeriod" runat="server" CategoryValue="ReportPeriod" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></InsertItemTemplate>
+                <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_ReportPeriod" runat="server" CategoryValue="CM2001_ReportPeriod" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("ReportPeriodNo") %>' /></EditItemTemplate>
+                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_ReportPeriod" runat="server" CategoryValue="CM2001_ReportPeriod" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Audits by Location">
                 <ItemTemplate><asp:Label ID="lbl_AuditLocationTemplate" runat="server" Text='<%# Eval("AuditsByLocation") %>' /></ItemTemplate>
-                <EditItemTemplate><samctrl:CodeListDropDown ID="cldd_AuditLocationTemplate" runat="server" CategoryValue="AuditLocationTemplate" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("AuditsByLocationNo") %>' /></EditItemTemplate>
-                <InsertItemTemplate><samctrl:CodeListDropDown ID="cldd_AuditLocationTemplate" runat="server" CategoryValue="AuditLocationTemplate" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" /></InsertItemTemplate>
+                <EditItemTemplate><samctrl:CodeListDropDown ID="cldd_AuditLocationTemplate" runat="server" CategoryValue="CM2001_AuditLocationTemplate" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("AuditsByLocationNo") %>' /></EditItemTemplate>
+                <InsertItemTemplate><samctrl:CodeListDropDown ID="cldd_AuditLocationTemplate" runat="server" CategoryValue="CM2001_AuditLocationTemplate" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Auditor Checklist">
                 <ItemTemplate><asp:Label ID="lbl_AuditorChecklist" runat="server" Text='<%# Eval("AuditorChecklist") %>' /></ItemTemplate>
@@ -200,18 +200,18 @@
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Frequency">
                 <ItemTemplate><asp:Label ID="lbl_Frequency" runat="server" Text='<%# Eval("FrequencyTitle") %>' /></ItemTemplate>
-                <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_Frequency" runat="server" CategoryValue="SampleFrequency" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("Frequency") %>' /></EditItemTemplate>
-                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_Frequency" runat="server" CategoryValue="SampleFrequency" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></InsertItemTemplate>
+                <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_Frequency" runat="server" CategoryValue="CM2001_Frequency" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("Frequency") %>' /></EditItemTemplate>
+                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_Frequency" runat="server" CategoryValue="CM2001_Frequency" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Sampling Method">
                 <ItemTemplate><asp:Label ID="lbl_SamplingMethod" runat="server" Text='<%# Eval("SamplingMethod") %>' /></ItemTemplate>
                 <EditItemTemplate><asp:Label ID="lbl_SamplingMethod" runat="server" Text='<%# Eval("SamplingMethod") %>' /></EditItemTemplate>
-                <InsertItemTemplate><samctrl:CodeListDropDown ID="cldd_SamplingMethod" runat="server" CategoryValue="SamplingMethod" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" OnSelectedIndexChanged="cldd_SamplingMethod_OnSelectedIndexChanged" /></InsertItemTemplate>
+                <InsertItemTemplate><samctrl:CodeListDropDown ID="cldd_SamplingMethod" runat="server" CategoryValue="CM2001_SamplingMethod" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" OnSelectedIndexChanged="cldd_SamplingMethod_OnSelectedIndexChanged" /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Projection Method">
                 <ItemTemplate><asp:Label ID="lbl_ProjectionMethod" runat="server" Text='<%# Eval("ProjectionMethod") %>' /></ItemTemplate>
-                <EditItemTemplate><samctrl:CodeListDropDown ID="cldd_ProjectionMethod" runat="server" CategoryValue="ProjectionMethod" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("ProjectionMethodNo") %>' /></EditItemTemplate>
-                <InsertItemTemplate><samctrl:CodeListDropDown ID="cldd_ProjectionMethod" runat="server" CategoryValue="ProjectionMethod" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" /></InsertItemTemplate>
+                <EditItemTemplate><samctrl:CodeListDropDown ID="cldd_ProjectionMethod" runat="server" CategoryValue="CM2001_ProjectionMethod" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("ProjectionMethodNo") %>' /></EditItemTemplate>
+                <InsertItemTemplate><samctrl:CodeListDropDown ID="cldd_ProjectionMethod" runat="server" CategoryValue="CM2001_ProjectionMethod" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Strata">
                 <ItemTemplate><asp:Label ID="lbl_Strata" runat="server" Text='<%# Eval("StrataTemplate") %>' /></ItemTemplate>
@@ -230,8 +230,8 @@
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Sample Size Type">
                 <ItemTemplate><asp:Label ID="lbl_SampleSizeType" runat="server" Text='<%# Eval("SampleSizeTypeTitle") %>' /></ItemTemplate>
-                <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_SampleSizeType" runat="server" CategoryValue="SampleSizeType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("SampleSizeType") %>' /></EditItemTemplate>
-                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_SampleSizeType" runat="server" CategoryValue="SampleSizeType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></InsertItemTemplate>
+                <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_SampleSizeType" runat="server" CategoryValue="CM2001_SampleSizeType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("SampleSizeType") %>' /></EditItemTemplate>
+                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_SampleSizeType" runat="server" CategoryValue="CM2001_SampleSizeType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Zero Strata Size">
                 <ItemTemplate><asp:Label ID="lbl_zeroStrataSize" runat="server" Text='<%# Eval("zeroStrataSize") %>' /></ItemTemplate>
