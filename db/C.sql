@@ -30,7 +30,7 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS COBTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS COBIndNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimFormNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS LPIPayment boolean;
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FERequested varchar(10);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FERequested boolean;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS CPC boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS Analytic boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ShowDetail varchar(1) DEFAULT '0';
@@ -277,7 +277,7 @@ LANGUAGE sql AS $$
            t.TeamName, smart.un2000_UserName(o.AuditorNo), o.ProcessorID, o.AdjudicationType, o.PaidAmount,
            o.ClaimErrorTypeNo, COALESCE(o.ClaimTypeNo, -1), smart.un2000_Code('UN2000ClaimType', o.ClaimTypeNo),
            o.SHPaidAmount, o.ClaimFormNo, o.LPIPayment, COALESCE(o.COBTypeNo, -1), COALESCE(o.COBIndNo, -1), o.ProjectID,
-           o.NetworkTypeNo, o.FERequested, o.CETRequested
+           o.NetworkTypeNo, CASE o.FERequested WHEN true THEN 'Yes' WHEN false THEN 'No' END::varchar, o.CETRequested
       FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo
      WHERE o.UniqueClaimNo = $1
 $$;
@@ -310,7 +310,7 @@ CREATE OR REPLACE FUNCTION smart.sam4_UN2000_SubmitClaim(UniqueClaimNo int, Audi
     ClaimTypeNo int DEFAULT NULL, SHPaidAmount numeric DEFAULT NULL, COBTypeNo int DEFAULT NULL, COBIndNo int DEFAULT NULL,
     ProjectID varchar DEFAULT NULL, NetworkType int DEFAULT NULL, OnHold boolean DEFAULT false, OnHoldReasonNo int DEFAULT NULL,
     OnHoldComments text DEFAULT NULL, ClaimFormNo int DEFAULT NULL, LPIPayment boolean DEFAULT NULL, UserNo int DEFAULT NULL,
-    JobTypeNo int DEFAULT NULL, FERequested varchar DEFAULT NULL, CETRequested varchar DEFAULT NULL, Comment text DEFAULT NULL)
+    JobTypeNo int DEFAULT NULL, FERequested boolean DEFAULT NULL, CETRequested varchar DEFAULT NULL, Comment text DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 DECLARE errors int; nextstage int;
@@ -341,7 +341,7 @@ BEGIN
            NetworkTypeNo = COALESCE(sam4_UN2000_SubmitClaim.NetworkType, o.NetworkTypeNo),
            ClaimFormNo = CASE WHEN sam4_UN2000_SubmitClaim.ClaimFormNo > 0 THEN sam4_UN2000_SubmitClaim.ClaimFormNo ELSE o.ClaimFormNo END,
            LPIPayment = COALESCE(sam4_UN2000_SubmitClaim.LPIPayment, o.LPIPayment),
-           FERequested = COALESCE(NULLIF(sam4_UN2000_SubmitClaim.FERequested, ''), o.FERequested),
+           FERequested = COALESCE(sam4_UN2000_SubmitClaim.FERequested, o.FERequested),
            Comment = COALESCE(NULLIF(sam4_UN2000_SubmitClaim.Comment, ''), o.Comment),
            OnHold = false, AuditStageNo = nextstage
      WHERE o.UniqueClaimNo = sam4_UN2000_SubmitClaim.UniqueClaimNo;
