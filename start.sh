@@ -7,13 +7,14 @@
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"; cd "$ROOT"
 export SAM_RUN="${SAM_RUN:-$ROOT/.run}" SAM_PORT="${SAM_PORT:-8080}" SAM_SQL_PORT="${SAM_SQL_PORT:-14330}" SAM_PG_PORT="${SAM_PG_PORT:-55432}"
-export MONO_IOMAP=all
+export MONO_IOMAP=all MONO_ASPNET_WEBCONFIG_CACHESIZE=100000
 mkdir -p "$SAM_RUN"
 stop() {
   for p in xsp standin; do
     [ -f "$SAM_RUN/$p.pid" ] && kill "$(cat "$SAM_RUN/$p.pid")" 2>/dev/null || true
     rm -f "$SAM_RUN/$p.pid"
   done
+  pkill -f "xsp4.exe --port $SAM_PORT " || true
   BIN="$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)"
   [ -f "$SAM_RUN/pg/PG_VERSION" ] && runuser -u postgres -- "$BIN/pg_ctl" -D "$SAM_RUN/pg" -m fast stop >/dev/null 2>&1 || true
 }
@@ -35,7 +36,8 @@ SAM_PG="Host=127.0.0.1;Port=$SAM_PG_PORT;Username=postgres;Database=sam" \
   nohup dotnet "$SAM_RUN/standin/SqlServerStandIn.dll" > "$SAM_RUN/standin.log" 2>&1 < /dev/null &
 echo $! > "$SAM_RUN/standin.pid"
 cd site
-nohup mono bin/xsp4.exe --port "$SAM_PORT" --address 127.0.0.1 --nonstop > "$SAM_RUN/xsp.log" 2>&1 < /dev/null &
+# xsp4 ends when the site's application domain restarts (a rebuild, a web.config change): start it again.
+nohup bash -c 'while :; do mono bin/xsp4.exe --port "$0" --address 127.0.0.1 --nonstop; sleep 1; done' "$SAM_PORT" > "$SAM_RUN/xsp.log" 2>&1 < /dev/null &
 echo $! > "$SAM_RUN/xsp.pid"
 cd "$ROOT"
 for i in $(seq 1 60); do

@@ -7,12 +7,17 @@ CREATE TABLE IF NOT EXISTS smart.sam_Journal_UserControl (
     NewUserNo   int,
     DateEntered timestamp DEFAULT localtimestamp
 );
+ALTER TABLE smart.sam_Journal_UserControl ADD COLUMN IF NOT EXISTS OldUserNo int;
+ALTER TABLE smart.sam_Journal_UserControl ADD COLUMN IF NOT EXISTS NewUserNo int;
+ALTER TABLE smart.sam_Journal_UserControl ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 
 -- Logouts (CM0002).
 CREATE TABLE IF NOT EXISTS smart.sam_Journal_ControlledActivity (
     UserNo     int,
     DateLogout timestamp
 );
+ALTER TABLE smart.sam_Journal_ControlledActivity ADD COLUMN IF NOT EXISTS UserNo int;
+ALTER TABLE smart.sam_Journal_ControlledActivity ADD COLUMN IF NOT EXISTS DateLogout timestamp;
 
 -- Errors that the error page (Error.aspx) saves.
 CREATE TABLE IF NOT EXISTS smart.sys_ErrorLog (
@@ -23,6 +28,12 @@ CREATE TABLE IF NOT EXISTS smart.sys_ErrorLog (
     UserNo           int,
     DateEntered      timestamp DEFAULT localtimestamp
 );
+ALTER TABLE smart.sys_ErrorLog ADD COLUMN IF NOT EXISTS ErrorNo serial;
+ALTER TABLE smart.sys_ErrorLog ADD COLUMN IF NOT EXISTS ErrorPage varchar(500);
+ALTER TABLE smart.sys_ErrorLog ADD COLUMN IF NOT EXISTS ErrorMessage text;
+ALTER TABLE smart.sys_ErrorLog ADD COLUMN IF NOT EXISTS ErrorFullMessage text;
+ALTER TABLE smart.sys_ErrorLog ADD COLUMN IF NOT EXISTS UserNo int;
+ALTER TABLE smart.sys_ErrorLog ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 
 CREATE OR REPLACE FUNCTION smart.sys_LogError(ErrorPage varchar, ErrorMessage text, ErrorFullMessage text, UserNo int)
 RETURNS TABLE ("ErrorNo" int) LANGUAGE sql AS $$

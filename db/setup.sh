@@ -18,6 +18,7 @@ fi
 if ! as_pg "$BIN/pg_ctl" -D "$PGDATA" status >/dev/null 2>&1; then
   as_pg "$BIN/pg_ctl" -D "$PGDATA" -o "-p $PORT -k $RUN -c listen_addresses=127.0.0.1" -l "$RUN/pg.log" -w start >/dev/null
 fi
+export PGOPTIONS="-c client_min_messages=warning"
 PSQL=(psql -h 127.0.0.1 -p "$PORT" -U postgres -v ON_ERROR_STOP=1 -q)
 "${PSQL[@]}" -d postgres -c "DROP DATABASE IF EXISTS sam WITH (FORCE)" -c "CREATE DATABASE sam" -c "ALTER DATABASE sam SET search_path = smart, public"
 for f in "$ROOT"/db/*.sql; do
