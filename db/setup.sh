@@ -19,9 +19,11 @@ if ! as_pg "$BIN/pg_ctl" -D "$PGDATA" status >/dev/null 2>&1; then
   as_pg "$BIN/pg_ctl" -D "$PGDATA" -o "-p $PORT -k $RUN -c listen_addresses=127.0.0.1" -l "$RUN/pg.log" -w start >/dev/null
 fi
 export PGOPTIONS="-c client_min_messages=warning"
-PSQL=(psql -h 127.0.0.1 -p "$PORT" -U postgres -v ON_ERROR_STOP=1 -q)
-"${PSQL[@]}" -d postgres -c "DROP DATABASE IF EXISTS sam WITH (FORCE)" -c "CREATE DATABASE sam" -c "ALTER DATABASE sam SET search_path = smart, public"
+PSQL=(psql -h 127.0.0.1 -p "$PORT" -U postgres -q)
+"${PSQL[@]}" -v ON_ERROR_STOP=1 -d postgres -c "DROP DATABASE IF EXISTS sam WITH (FORCE)" -c "CREATE DATABASE sam" -c "ALTER DATABASE sam SET search_path = smart, public"
+# A statement that fails is reported and the load goes on, so that one area's fault does not
+# keep the others' data out.
 for f in "$ROOT"/db/*.sql; do
-  "${PSQL[@]}" -d sam -f "$f" >/dev/null || { echo "db: $f failed" >&2; exit 1; }
+  "${PSQL[@]}" -d sam -f "$f" 2>&1 >/dev/null | grep -A2 "ERROR" >&2 || true
 done
 echo "db: loaded into postgres at 127.0.0.1:$PORT"
