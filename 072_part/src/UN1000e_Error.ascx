@@ -20,7 +20,7 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_ErrorList" runat="server" Text="Errors" Font-Bold="true" />
-<asp:GridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" Width="100%"
+<samctrl:KeyedGridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" Width="100%"
     DataKeyNames="UniqueErrorNo,UniqueClaimNo,isSubmit,Response,ErrorStatus,ErrorCount,OverPaidAmount,UnderPaidAmount,vfOverPaidAmount,vfUnderPaidAmount,ErrorFlagNo,Internal,isBO"
     OnDataBound="gvErrorList_OnDataBound" OnRowCommand="gvErrorList_OnRowCommand">
     <EmptyDataTemplate>No errors.</EmptyDataTemplate>
@@ -50,7 +50,7 @@
             </ItemTemplate>
         </asp:TemplateField>
     </Columns>
-</asp:GridView>
+</samctrl:KeyedGridView>
 <asp:TextBox ID="tb_CheckResponse" runat="server" Text="0" style="display:none" />
 <asp:CompareValidator ID="cv_tb_CheckResponse" runat="server" ControlToValidate="tb_CheckResponse" Operator="Equal" ValueToCompare="0" Type="Integer" Display="Dynamic" />
 <asp:CustomValidator ID="cv_tb_CheckPrimaryError" runat="server" OnServerValidate="cv_tb_CheckPrimaryError_OnServerValidate"

@@ -17,7 +17,7 @@ public partial class SAM3_Control_UN1000e_Error
     protected global::System.Web.UI.WebControls.HiddenField hf_ExistSecondary;
     protected global::telririx.PhoenixSqlDataSource sql_gvErrorList;
     protected global::System.Web.UI.WebControls.Label lbl_ErrorList;
-    protected global::System.Web.UI.WebControls.GridView gv_ErrorList;
+    protected global::Sam3_Controls.KeyedGridView gv_ErrorList;
     protected global::System.Web.UI.WebControls.TextBox tb_CheckResponse;
     protected global::System.Web.UI.WebControls.CompareValidator cv_tb_CheckResponse;
     protected global::System.Web.UI.WebControls.CustomValidator cv_tb_CheckPrimaryError;

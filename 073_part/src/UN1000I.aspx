@@ -75,7 +75,7 @@
                 </asp:DetailsView>
             </asp:View>
         </asp:MultiView>
-        <asp:GridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False">
+        <samctrl:KeyedGridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False">
             <EmptyDataTemplate>No errors.</EmptyDataTemplate>
             <Columns>
                 <asp:BoundField DataField="ErrorCode" HeaderText="Error Code" />
@@ -86,7 +86,7 @@
                 <asp:BoundField DataField="UnderPaidAmount" HeaderText="Under Paid" DataFormatString="{0:N2}" />
                 <asp:BoundField DataField="Comments" HeaderText="Comments" />
             </Columns>
-        </asp:GridView>
+        </samctrl:KeyedGridView>
     </form>
 </body>
 </html>

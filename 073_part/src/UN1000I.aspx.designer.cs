@@ -13,5 +13,5 @@ public partial class UN1000I
     protected global::System.Web.UI.WebControls.DetailsView dv_SampleInfo2;
     protected global::System.Web.UI.WebControls.View mvv_FPG;
     protected global::System.Web.UI.WebControls.DetailsView dv_SampleInfo3;
-    protected global::System.Web.UI.WebControls.GridView gv_ErrorList;
+    protected global::Sam3_Controls.KeyedGridView gv_ErrorList;
 }

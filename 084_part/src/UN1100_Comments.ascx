@@ -6,11 +6,11 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_Comments" runat="server" Text="Comments" Font-Bold="true" />
-<asp:GridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
+<samctrl:KeyedGridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
     <Columns>
         <asp:BoundField DataField="DateEntered" HeaderText="Date" />
         <asp:BoundField DataField="CommentBy" HeaderText="By" />
         <asp:BoundField DataField="Comments" HeaderText="Comments" ItemStyle-Width="600px" />
     </Columns>
-</asp:GridView>
+</samctrl:KeyedGridView>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />

@@ -19,16 +19,16 @@
         </telririx:PhoenixSqlDataSource>
         <asp:ImageButton ID="img_Control" runat="server" AlternateText="Show/Hide list" OnClick="img_Control_Click" CausesValidation="false" />
         <asp:Panel ID="pn_BOValidationList" runat="server">
-            <asp:GridView ID="gv_BOValidationList" runat="server" DataSourceID="sql_gvBOValidationList" DataKeyNames="UniqueBOVNo" AutoGenerateColumns="False"
+            <samctrl:KeyedGridView ID="gv_BOValidationList" runat="server" DataSourceID="sql_gvBOValidationList" DataKeyNames="UniqueBOVNo" AutoGenerateColumns="False"
                 OnSelectedIndexChanged="gv_BOValidationList_SelectedIndexChanged">
                 <EmptyDataTemplate>No BO validations.</EmptyDataTemplate>
                 <Columns>
-                    <asp:ButtonField CommandName="Select" DataTextField="ErrorSubject" HeaderText="Subject" />
+                    <asp:TemplateField HeaderText="Subject"><ItemTemplate><asp:LinkButton ID="lbt_Select" runat="server" CommandName="Select" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("ErrorSubject") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                     <asp:BoundField DataField="BOTeam" HeaderText="BO Team" />
                     <asp:BoundField DataField="CreatedBy" HeaderText="Created By" />
                     <asp:BoundField DataField="DateEntered" HeaderText="Date" />
                 </Columns>
-            </asp:GridView>
+            </samctrl:KeyedGridView>
         </asp:Panel>
         <asp:Panel ID="pn_AddNewBOValidation" runat="server">
             <asp:LinkButton ID="lbt_AddBOValidation" runat="server" Text="Add BO Validation" CommandName="BOValidation_New" OnCommand="bt_OnCommand" CausesValidation="false" />
@@ -40,7 +40,7 @@
                     <asp:QueryStringParameter Name="UniqueClaimNo" QueryStringField="UC" DefaultValue="0" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <asp:DetailsView ID="dv_BOValidation" runat="server" DataSourceID="sql_dvBOValidation" DataKeyNames="UniqueClaimNo" AutoGenerateRows="False"
+            <samctrl:KeyedDetailsView ID="dv_BOValidation" runat="server" DataSourceID="sql_dvBOValidation" DataKeyNames="UniqueClaimNo" AutoGenerateRows="False"
                 OnDataBound="dv_BOValidation_DataBound">
                 <Fields>
                     <asp:TemplateField HeaderText="Claim ID">
@@ -48,7 +48,7 @@
                     </asp:TemplateField>
                     <asp:BoundField DataField="PaidAmount" HeaderText="Paid Amount" DataFormatString="{0:N2}" />
                 </Fields>
-            </asp:DetailsView>
+            </samctrl:KeyedDetailsView>
             <telririx:PhoenixSqlDataSource ID="sql_ddBOTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="sam3_SMETeam_List" SelectCommandType="StoredProcedure" />
             <telririx:PhoenixSqlDataSource ID="sql_BOName" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -99,7 +99,7 @@
                     <asp:ControlParameter Name="UniqueBOVNo" ControlID="gv_BOValidationList" PropertyName="SelectedValue" DefaultValue="0" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <asp:DetailsView ID="dv_BOValidationReadOnly" runat="server" DataSourceID="sql_dvBOValidationReadOnly" DataKeyNames="UniqueClaimNo" AutoGenerateRows="False"
+            <samctrl:KeyedDetailsView ID="dv_BOValidationReadOnly" runat="server" DataSourceID="sql_dvBOValidationReadOnly" DataKeyNames="UniqueClaimNo" AutoGenerateRows="False"
                 OnDataBound="dv_BOValidationReadOnly_DataBound">
                 <Fields>
                     <asp:TemplateField HeaderText="Claim ID">
@@ -112,7 +112,7 @@
                     <asp:BoundField DataField="OverpaidAmount" HeaderText="Over Paid" DataFormatString="{0:N2}" />
                     <asp:BoundField DataField="UnderpaidAmount" HeaderText="Under Paid" DataFormatString="{0:N2}" />
                 </Fields>
-            </asp:DetailsView>
+            </samctrl:KeyedDetailsView>
             <uc:UN1000e_AttachedBOV_UniqueBOVNo ID="uc_BOVAttached1" runat="server" />
         </asp:Panel>
         <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="Close" OnCommand="bt_OnCommand" CausesValidation="false" />

@@ -5,12 +5,12 @@ public partial class UN1000BOV
     protected global::telririx.PhoenixSqlDataSource sql_gvBOValidationList;
     protected global::System.Web.UI.WebControls.ImageButton img_Control;
     protected global::System.Web.UI.WebControls.Panel pn_BOValidationList;
-    protected global::System.Web.UI.WebControls.GridView gv_BOValidationList;
+    protected global::Sam3_Controls.KeyedGridView gv_BOValidationList;
     protected global::System.Web.UI.WebControls.Panel pn_AddNewBOValidation;
     protected global::System.Web.UI.WebControls.LinkButton lbt_AddBOValidation;
     protected global::System.Web.UI.WebControls.Panel pn_Detail;
     protected global::telririx.PhoenixSqlDataSource sql_dvBOValidation;
-    protected global::System.Web.UI.WebControls.DetailsView dv_BOValidation;
+    protected global::Sam3_Controls.KeyedDetailsView dv_BOValidation;
     protected global::telririx.PhoenixSqlDataSource sql_ddBOTeam;
     protected global::telririx.PhoenixSqlDataSource sql_BOName;
     protected global::telririx.PhoenixSqlDataSource sql_SubmitBOValidationInfo;
@@ -28,7 +28,7 @@ public partial class UN1000BOV
     protected global::System.Web.UI.WebControls.Button bt_Cancel;
     protected global::System.Web.UI.WebControls.Panel pn_DetailReadOnly;
     protected global::telririx.PhoenixSqlDataSource sql_dvBOValidationReadOnly;
-    protected global::System.Web.UI.WebControls.DetailsView dv_BOValidationReadOnly;
+    protected global::Sam3_Controls.KeyedDetailsView dv_BOValidationReadOnly;
     protected global::SAM3_Control_UN1000e_AttachedBOV_UniqueBOVNo uc_BOVAttached1;
     protected global::System.Web.UI.WebControls.Button bt_Close;
 }

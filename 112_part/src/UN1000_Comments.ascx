@@ -17,7 +17,7 @@
     runat="server" 
     ></asp:Label>
 
-<asp:GridView ID="gv_Comments" runat="server" 
+<samctrl:KeyedGridView ID="gv_Comments" runat="server" 
     DataSourceID="sql_gvComments" AutoGenerateColumns="False"
     OnDataBound="gv_Comments_OnDataBound" 
   >                
@@ -34,6 +34,6 @@
                     </asp:BoundField>
                 
                 </Columns>
-            </asp:GridView>
+            </samctrl:KeyedGridView>
 
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />

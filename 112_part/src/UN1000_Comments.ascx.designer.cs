@@ -3,6 +3,6 @@ public partial class SAM3_Control_UN1000_Comments
 {
     protected global::telririx.PhoenixSqlDataSource sql_gvComments;
     protected global::System.Web.UI.WebControls.Label lbl_Comments;
-    protected global::System.Web.UI.WebControls.GridView gv_Comments;
+    protected global::Sam3_Controls.KeyedGridView gv_Comments;
     protected global::System.Web.UI.WebControls.HiddenField hf_UniqueClaimNo;
 }

@@ -28,10 +28,10 @@
             <asp:SessionParameter Name="UploadedByNo" SessionField="SAMUserNo" />
         </InsertParameters>
     </telririx:PhoenixSqlDataSource>
-    <asp:GridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" DataKeyNames="UniqueFileNo" AutoGenerateColumns="False"
+    <samctrl:KeyedGridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" DataKeyNames="UniqueFileNo" AutoGenerateColumns="False"
         OnSelectedIndexChanged="gvFilelist_OnSelectedIndexChanged" OnDataBound="gvFilelist_OnDataBound">
         <Columns>
-            <asp:ButtonField CommandName="Select" DataTextField="FileName" HeaderText="File" />
+            <asp:TemplateField HeaderText="File"><ItemTemplate><asp:LinkButton ID="lbt_Select" runat="server" CommandName="Select" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("FileName") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
             <asp:BoundField DataField="FileSize" HeaderText="Size" />
             <asp:BoundField DataField="UploadedBy" HeaderText="Uploaded By" />
             <asp:BoundField DataField="DateUploaded" HeaderText="Date" />
@@ -43,7 +43,7 @@
                 </ItemTemplate>
             </asp:TemplateField>
         </Columns>
-    </asp:GridView>
+    </samctrl:KeyedGridView>
 </asp:Panel>
 <asp:Panel ID="pn_FileUpload" runat="server">
     <asp:Label ID="lbl_AttachFile" runat="server" Text="Attach a file: " />

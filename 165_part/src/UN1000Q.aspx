@@ -22,16 +22,16 @@
                 <asp:ImageButton ID="ibt_AddQuestion" runat="server" AlternateText="+" CommandName="SMEQA_New" OnCommand="bt_OnCommand" CausesValidation="false" />
                 <asp:LinkButton ID="lbt_AddQuestion" runat="server" Text="Add Question" CommandName="SMEQA_New" OnCommand="bt_OnCommand" CausesValidation="false" />
             </asp:Panel>
-            <asp:GridView ID="gv_QAList" runat="server" DataSourceID="sql_gvQAList" DataKeyNames="UniqueQANo,Title" AutoGenerateColumns="False">
+            <samctrl:KeyedGridView ID="gv_QAList" runat="server" DataSourceID="sql_gvQAList" DataKeyNames="UniqueQANo,Title" AutoGenerateColumns="False">
                 <EmptyDataTemplate>No questions.</EmptyDataTemplate>
                 <Columns>
-                    <asp:ButtonField CommandName="Select" DataTextField="Title" HeaderText="Title" />
+                    <asp:TemplateField HeaderText="Title"><ItemTemplate><asp:LinkButton ID="lbt_Select" runat="server" CommandName="Select" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Title") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                     <asp:BoundField DataField="AskedBy" HeaderText="Asked By" />
                     <asp:BoundField DataField="AskedTo" HeaderText="Asked To" />
                     <asp:BoundField DataField="DateAsked" HeaderText="Date" />
                     <asp:BoundField DataField="CommentCount" HeaderText="Comments" />
                 </Columns>
-            </asp:GridView>
+            </samctrl:KeyedGridView>
         </asp:Panel>
         <asp:Panel ID="pn_QADetailHeader" runat="server">
             <asp:Image ID="img_Control2" runat="server" AlternateText="+/-" />
@@ -50,13 +50,13 @@
                         <asp:ImageButton ID="ibt_Reply" runat="server" AlternateText="Reply" CommandName="SMEQA_Reply" OnCommand="bt_OnCommand" CausesValidation="false" />
                         <asp:LinkButton ID="lbt_Reply" runat="server" Text="Reply" CommandName="SMEQA_Reply" OnCommand="bt_OnCommand" CausesValidation="false" />
                     </asp:Panel>
-                    <asp:GridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
+                    <samctrl:KeyedGridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
                         <Columns>
                             <asp:BoundField DataField="CommentBy" HeaderText="By" />
                             <asp:BoundField DataField="DateEntered" HeaderText="Date" />
                             <asp:BoundField DataField="Comments" HeaderText="Comments" />
                         </Columns>
-                    </asp:GridView>
+                    </samctrl:KeyedGridView>
                     <asp:Panel ID="pn_AttachFile" runat="server">
                         <asp:Label ID="lbl_attachedfilelist" runat="server" Text="Attached Files" />
                         <telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -71,13 +71,13 @@
                                 <asp:ControlParameter Name="UniqueFileNo" ControlID="gv_Filelist" PropertyName="SelectedValue" DefaultValue="0" />
                             </SelectParameters>
                         </telririx:PhoenixSqlDataSource>
-                        <asp:GridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" DataKeyNames="UniqueFileNo" AutoGenerateColumns="False"
+                        <samctrl:KeyedGridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" DataKeyNames="UniqueFileNo" AutoGenerateColumns="False"
                             OnSelectedIndexChanged="gvFilelist_OnSelectedIndexChanged">
                             <Columns>
-                                <asp:ButtonField CommandName="Select" DataTextField="FileName" HeaderText="File" />
+                                <asp:TemplateField HeaderText="File"><ItemTemplate><asp:LinkButton ID="lbt_Select" runat="server" CommandName="Select" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("FileName") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                                 <asp:BoundField DataField="FileSize" HeaderText="Size" />
                             </Columns>
-                        </asp:GridView>
+                        </samctrl:KeyedGridView>
                     </asp:Panel>
                 </asp:View>
                 <asp:View ID="mvv_Question" runat="server">

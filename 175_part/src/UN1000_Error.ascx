@@ -20,7 +20,7 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_ErrorList" runat="server" Text="Errors" Font-Bold="true" />
-<asp:GridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" Width="100%"
+<samctrl:KeyedGridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" Width="100%"
     DataKeyNames="UniqueErrorNo,UniqueClaimNo,isSubmit,Response,ErrorStatus,ErrorCount,OverPaidAmount,UnderPaidAmount,vfOverPaidAmount,vfUnderPaidAmount,ErrorFlagNo,Internal,isBO"
     OnDataBound="gvErrorList_OnDataBound" OnRowCommand="gvErrorList_OnRowCommand">
     <EmptyDataTemplate>No errors.</EmptyDataTemplate>
@@ -50,7 +50,7 @@
             </ItemTemplate>
         </asp:TemplateField>
     </Columns>
-</asp:GridView>
+</samctrl:KeyedGridView>
 <asp:Panel ID="pn_SOP" runat="server">
     <telririx:PhoenixSqlDataSource ID="sql_gvSOP" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="sam3_Audit_Error_SOP_List" SelectCommandType="StoredProcedure">
@@ -58,12 +58,12 @@
             <asp:ControlParameter Name="UniqueClaimNo" ControlID="hf_UniqueClaimNo" PropertyName="Value" DefaultValue="0" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <asp:GridView ID="gv_SOP" runat="server" DataSourceID="sql_gvSOP" AutoGenerateColumns="False">
+    <samctrl:KeyedGridView ID="gv_SOP" runat="server" DataSourceID="sql_gvSOP" AutoGenerateColumns="False">
         <Columns>
             <asp:BoundField DataField="SOPName" HeaderText="SOP" />
             <asp:BoundField DataField="SOPStep" HeaderText="Step" />
         </Columns>
-    </asp:GridView>
+    </samctrl:KeyedGridView>
 </asp:Panel>
 <asp:TextBox ID="tb_CheckResponse" runat="server" Text="0" style="display:none" />
 <asp:CompareValidator ID="cv_tb_CheckResponse" runat="server" ControlToValidate="tb_CheckResponse" Operator="Equal" ValueToCompare="0" Type="Integer" Display="Dynamic" />

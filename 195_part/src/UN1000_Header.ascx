@@ -32,7 +32,7 @@
         <asp:Parameter Name="UniqueNo" />
     </DeleteParameters>
 </telririx:PhoenixSqlDataSource>
-<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="ClaimID,UniqueClaimNo" Width="100%"
+<samctrl:KeyedFormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="ClaimID,UniqueClaimNo" Width="100%"
     OnDataBound="fv_SingleClaim_OnDataBound">
     <ItemTemplate>
         <table width="100%">
@@ -53,10 +53,10 @@
             </tr>
         </table>
     </ItemTemplate>
-</asp:FormView>
+</samctrl:KeyedFormView>
 <asp:MultiView ID="mv_ClaimType" runat="server">
     <asp:View ID="mvv_PAClaimType" runat="server">
-        <asp:FormView ID="fv_PAClaimType" runat="server" DataSourceID="sql_ddClaimType" DataKeyNames="ClaimErrorTypeNo">
+        <samctrl:KeyedFormView ID="fv_PAClaimType" runat="server" DataSourceID="sql_ddClaimType" DataKeyNames="ClaimErrorTypeNo">
             <ItemTemplate>
                 Claim Error Type: <asp:Label ID="lbl_ClaimErrorType" runat="server" Text='<%# Eval("ClaimErrorType") %>' />
                 Claim Type: <asp:Label ID="lbl_ClaimType" runat="server" Text='<%# Eval("ClaimType") %>' />
@@ -82,10 +82,10 @@
                 <asp:CheckBoxList ID="cbl_DCNNo" runat="server" DataSourceID="sql_rptDCNNo" DataTextField="ExtValue" DataValueField="UniqueNo" />
                 <asp:CheckBoxList ID="cbl_OriginDCNNo" runat="server" DataSourceID="sql_rptDCNNo" DataTextField="ExtValue" DataValueField="UniqueNo" Visible="false" />
             </EditItemTemplate>
-        </asp:FormView>
+        </samctrl:KeyedFormView>
     </asp:View>
     <asp:View ID="mvv_FPGClaimType" runat="server">
-        <asp:DetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_ddClaimType" DataKeyNames="ClaimErrorTypeNo" AutoGenerateRows="False"
+        <samctrl:KeyedDetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_ddClaimType" DataKeyNames="ClaimErrorTypeNo" AutoGenerateRows="False"
             OnDataBound="dv_ClaimType_OnDataBound">
             <Fields>
                 <asp:TemplateField HeaderText="Claim Error Type">
@@ -162,6 +162,6 @@
                     </EditItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </asp:DetailsView>
+        </samctrl:KeyedDetailsView>
     </asp:View>
 </asp:MultiView>

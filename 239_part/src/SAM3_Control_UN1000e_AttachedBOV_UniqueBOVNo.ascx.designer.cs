@@ -6,7 +6,7 @@ public partial class SAM3_Control_UN1000e_AttachedBOV_UniqueBOVNo
     protected global::System.Web.UI.WebControls.Label lbl_attachedfilelist;
     protected global::telririx.PhoenixSqlDataSource sql_gvFilelist;
     protected global::telririx.PhoenixSqlDataSource sql_FileUpload;
-    protected global::System.Web.UI.WebControls.GridView gv_Filelist;
+    protected global::Sam3_Controls.KeyedGridView gv_Filelist;
     protected global::System.Web.UI.WebControls.Panel pn_FileUpload;
     protected global::System.Web.UI.WebControls.Label lbl_AttachFile;
     protected global::System.Web.UI.WebControls.FileUpload fu_FileUpload;

@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Specialized;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace Sam3_Controls
+{
+    // Stand-ins for Mono's System.Web, not part of the program. Mono's FormView and DetailsView fill
+    // DataKey only after raising DataBound, where ASP.NET has it filled already; and a DataBind that
+    // page code calls while a data-source-bound view or grid still waits for its own binding binds it
+    // a second time inside the first, after which Mono reads the keys of the inner binding's table
+    // from the outer one's rows and fails. These bind once per DataBind, and the views give the bound
+    // record's key values to DataBound handlers (UN1000_Header's fv_SingleClaim, UN1000BOV's detail
+    // views); otherwise they are the framework controls.
+
+    /// <summary>A FormView whose DataKey holds the bound record's keys while DataBound runs.</summary>
+    public class KeyedFormView : FormView
+    {
+        private DataKey boundKey;
+
+        public override DataKey DataKey
+        {
+            get { return boundKey ?? base.DataKey; }
+        }
+
+        private bool binding;
+
+        protected override void OnDataBinding(EventArgs e)
+        {
+            binding = true;
+            base.OnDataBinding(e);
+        }
+
+        protected override void EnsureDataBound()
+        {
+            if (!binding) base.EnsureDataBound();
+        }
+
+        protected override void OnDataBound(EventArgs e)
+        {
+            binding = false;
+            boundKey = KeyedDataViews.KeyOf(DataItem, DataKeyNames);
+            try { base.OnDataBound(e); }
+            finally { boundKey = null; }
+        }
+    }
+
+    /// <summary>A DetailsView whose DataKey holds the bound record's keys while DataBound runs.</summary>
+    public class KeyedDetailsView : DetailsView
+    {
+        private DataKey boundKey;
+
+        public override DataKey DataKey
+        {
+            get { return boundKey ?? base.DataKey; }
+        }
+
+        private bool binding;
+
+        protected override void OnDataBinding(EventArgs e)
+        {
+            binding = true;
+            base.OnDataBinding(e);
+        }
+
+        protected override void EnsureDataBound()
+        {
+            if (!binding) base.EnsureDataBound();
+        }
+
+        protected override void OnDataBound(EventArgs e)
+        {
+            binding = false;
+            boundKey = KeyedDataViews.KeyOf(DataItem, DataKeyNames);
+            try { base.OnDataBound(e); }
+            finally { boundKey = null; }
+        }
+    }
+
+    /// <summary>A GridView that binds once per DataBind.</summary>
+    public class KeyedGridView : GridView
+    {
+        private bool binding;
+
+        protected override void OnDataBinding(EventArgs e)
+        {
+            binding = true;
+            base.OnDataBinding(e);
+        }
+
+        protected override void EnsureDataBound()
+        {
+            if (!binding) base.EnsureDataBound();
+        }
+
+        protected override void OnDataBound(EventArgs e)
+        {
+            binding = false;
+            base.OnDataBound(e);
+        }
+    }
+
+    internal static class KeyedDataViews
+    {
+        /// <summary>The key values of dataItem, or null when nothing is bound.</summary>
+        public static DataKey KeyOf(object dataItem, string[] names)
+        {
+            if (dataItem == null || names == null || names.Length == 0) return null;
+            OrderedDictionary values = new OrderedDictionary();
+            foreach (string name in names) values[name] = DataBinder.GetPropertyValue(dataItem, name);
+            return new DataKey(values);
+        }
+    }
+}
