@@ -508,10 +508,12 @@ RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql AS $$
     SELECT LookupTitle, LookupCode FROM smart.sam_System_CodeList
      WHERE LookUpCategory = 'UN1000C_Tab_' || $1 AND Status = 1 ORDER BY SortOrder
 $$;
-CREATE OR REPLACE FUNCTION smart.sam3_Check_LoginID(LoginID varchar, OUT "ReturnMessage" varchar) LANGUAGE sql AS $$
-    SELECT COALESCE((SELECT 'Valid: ' || u.FirstName || ' ' || u.LastName FROM smart.sam_Master_UserList u
-                      WHERE lower(u.NTID) = lower(trim($1)) AND u.Status = 1),
-                    'The login ID ' || COALESCE(trim($1), '') || ' is not found.')
+-- The check's verdict is the output parameter ReturnMessage; the user found comes as a row too, so
+-- that the data source's select has its result set.
+CREATE OR REPLACE FUNCTION smart.sam3_Check_LoginID(LoginID varchar, OUT "ReturnMessage" varchar, OUT "UserName" varchar) LANGUAGE sql AS $$
+    SELECT COALESCE('Valid: ' || n, 'The login ID ' || COALESCE(trim($1), '') || ' is not found.'), n
+      FROM (SELECT (SELECT u.FirstName || ' ' || u.LastName FROM smart.sam_Master_UserList u
+                     WHERE lower(u.NTID) = lower(trim($1)) AND u.Status = 1) AS n) x
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_ChangeInfo(UniqueClaimNo int, PaidAmount numeric DEFAULT NULL, ProcessorID varchar DEFAULT NULL,
     ChangedByNo int DEFAULT NULL, OUT "KeepAudit" int)

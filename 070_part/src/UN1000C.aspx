@@ -26,7 +26,7 @@
                 <asp:ControlParameter Name="PaidAmount" ControlID="tb_PaidAmount" PropertyName="Text" />
                 <asp:ControlParameter Name="ProcessorID" ControlID="tb_LoginID" PropertyName="Text" />
                 <asp:SessionParameter Name="ChangedByNo" SessionField="SAMUserNo" />
-                <asp:Parameter Name="KeepAudit" Direction="Output" Type="Int32" />
+                <asp:Parameter Name="KeepAudit" Direction="Output" Type="Int32" Size="20" />
             </InsertParameters>
         </telririx:PhoenixSqlDataSource>
         <asp:Menu ID="mn_AuditAction" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_AuditAction_OnMenuItemClick" />

@@ -68,7 +68,7 @@
                     <asp:ControlParameter Name="OverpaidAmount" ControlID="tb_OverpaidAmount" PropertyName="Text" DefaultValue="0" />
                     <asp:ControlParameter Name="UnderpaidAmount" ControlID="tb_UnderpaidAmount" PropertyName="Text" DefaultValue="0" />
                     <asp:SessionParameter Name="CreatedByNo" SessionField="SAMUserNo" />
-                    <asp:Parameter Name="ReturnUniqueBOVNo" Direction="Output" Type="Int32" />
+                    <asp:Parameter Name="ReturnUniqueBOVNo" Direction="Output" Type="Int32" Size="20" />
                 </InsertParameters>
             </telririx:PhoenixSqlDataSource>
             <table>

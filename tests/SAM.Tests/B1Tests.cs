@@ -26,11 +26,24 @@ public class B1Tests
         return System.Net.WebUtility.HtmlDecode(m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value);
     }
 
+    /// <summary>Chooses the menu item titled title and follows the frame to the page it opens (as
+    /// ATests.OpenFromMenu, reading the node's postback from the HTML-decoded menu).</summary>
+    static string OpenFromMenu(Site site, string title)
+    {
+        var menu = System.Net.WebUtility.HtmlDecode(site.Get("sam4_Menu.aspx"));
+        var node = Regex.Match(menu, @"__doPostBack\('tv_Menu','([^']*)'\)""[^>]*>" + Regex.Escape(title) + "<");
+        Assert.True(node.Success, "menu item " + title + " not found");
+        site.PostBack("tv_Menu", node.Groups[1].Value);
+        var src = Regex.Match(site.Html, @"getElementById\('iframe_Main'\)\.src='([^']*)&dt=");
+        Assert.True(src.Success, Site.Text(site.Html));
+        return site.Get(Regex.Unescape(src.Groups[1].Value));
+    }
+
     [Fact]
     public void ClaimDetailFromMenuShowsHeaderErrorsFilesCommentsAndCounts()
     {
         var site = Site.LoggedIn();
-        var text = Site.Text(ATests.OpenFromMenu(site, "Claim Detail (UN-1001)"));
+        var text = Site.Text(OpenFromMenu(site, "Claim Detail (UN-1001)"));
         Assert.Contains("UN-1001", text);
         Assert.Contains("Mary Member", text);
         Assert.Contains("Paid over the contracted rate", text);
@@ -48,7 +61,7 @@ public class B1Tests
     public void ClaimInformationFromMenuShowsTheClaimAndItsErrors()
     {
         var site = Site.LoggedIn();
-        var text = Site.Text(ATests.OpenFromMenu(site, "Claim Information (UN-1001)"));
+        var text = Site.Text(OpenFromMenu(site, "Claim Information (UN-1001)"));
         Assert.Contains("UN Dental 2026-11", text);
         Assert.Contains("x00001", text);
         Assert.Contains("Paid 50.00 over the fee schedule", text);
@@ -97,8 +110,8 @@ public class B1Tests
         // No BO ticked: the validator stops the send.
         site.Click("bt_Send", F("tb_ErrorSubject", "Check the duplicate"));
         Assert.Contains("Choose at least one BO.", site.Html);
-        site.Click("bt_Send", F("tb_ErrorSubject", "Check the duplicate", "clcbl_BOName$0", "on", "tb_OverpaidAmount", "10"));
-        Assert.Contains("Check the duplicate", site.Html);
+        site.Click("bt_Send", F("tb_ErrorSubject", "Check the duplicate", "clcbl_BOName$0", "1003", "tb_OverpaidAmount", "10"));
+        Assert.Contains("Check the duplicate", Site.Text(site.Html));
         site.PostBack("gv_BOValidationList", "Select$0");
         Assert.Contains("Beth Bowers", Site.Text(site.Html));
         Assert.Contains("BO Validation (1)", Site.Text(site.Get("A1000a.aspx?UniqueClaimNo=1003")));
@@ -109,15 +122,16 @@ public class B1Tests
     {
         var site = Site.LoggedIn();
         site.Get("UN1000E.aspx?Mode=I&UC=1006&UE=0&AS=2&ST=1&PN=0");
-        site.PostBack("cllb_Category", "", F("cllb_Category", "1"));
+        // A list box with nothing chosen sends nothing, as a browser's does.
+        site.PostBack("cllb_Category", "", F("cllb_Category", "1", "cllb_ErrorType", "", "lb_ErrorCode", ""));
         Assert.Contains("PAY-02", site.Html);
         Assert.DoesNotContain("PRO-01", site.Html);
-        var entry = F("lb_ErrorCode", "1002", "clrbt_ErrorLevel", "1", "clrbt_ErrorFlag", "1", "tb_ErrorComments", "Duplicate paid");
+        var entry = F("cllb_ErrorType", "", "lb_ErrorCode", "1002", "clrbt_ErrorLevel", "1", "clrbt_ErrorFlag", "1", "tb_ErrorComments", "Duplicate paid");
         // Over and under paid together: not saved.
         site.Click("bt_Save", new Dictionary<string, string>(entry) { ["tb_Overpaid"] = "5", ["tb_Underpaid"] = "5" });
         Assert.DoesNotContain("Duplicate paid", Site.Text(site.Get("UN1000I.aspx?UniqueClaimNo=1006")));
         site.Get("UN1000E.aspx?Mode=I&UC=1006&UE=0&AS=2&ST=1&PN=0");
-        site.PostBack("cllb_Category", "", F("cllb_Category", "1"));
+        site.PostBack("cllb_Category", "", F("cllb_Category", "1", "cllb_ErrorType", "", "lb_ErrorCode", ""));
         site.Click("bt_Save", new Dictionary<string, string>(entry) { ["tb_Overpaid"] = "5" });
         Assert.Contains("uc_Error_bt_SubmitError", site.Html);
         Assert.Contains("Duplicate paid", Site.Text(site.Get("UN1000I.aspx?UniqueClaimNo=1006")));
