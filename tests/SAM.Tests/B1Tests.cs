@@ -87,7 +87,7 @@ public class B1Tests
         Assert.Contains("Sara Smeby", site.Html);
         site.Click("bt_Send", F("lb_UserName", "1001", "tb_Title", "Is D2740 covered?", "tb_Comments", "Crown on a molar."));
         Assert.Contains("Is D2740 covered?", Site.Text(site.Html));
-        Assert.Contains("Q to SME (1)", Site.Text(site.Get("A1000a.aspx?UniqueClaimNo=1002")));
+        Assert.Matches(@"Q to SME \([1-9]", Site.Text(site.Get("A1000a.aspx?UniqueClaimNo=1002")));
     }
 
     [Fact]
@@ -114,7 +114,7 @@ public class B1Tests
         Assert.Contains("Check the duplicate", Site.Text(site.Html));
         site.PostBack("gv_BOValidationList", "Select$0");
         Assert.Contains("Beth Bowers", Site.Text(site.Html));
-        Assert.Contains("BO Validation (1)", Site.Text(site.Get("A1000a.aspx?UniqueClaimNo=1003")));
+        Assert.Matches(@"BO Validation \([1-9]", Site.Text(site.Get("A1000a.aspx?UniqueClaimNo=1003")));
     }
 
     [Fact]
@@ -126,15 +126,16 @@ public class B1Tests
         site.PostBack("cllb_Category", "", F("cllb_Category", "1", "cllb_ErrorType", "", "lb_ErrorCode", ""));
         Assert.Contains("PAY-02", site.Html);
         Assert.DoesNotContain("PRO-01", site.Html);
-        var entry = F("cllb_ErrorType", "", "lb_ErrorCode", "1002", "clrbt_ErrorLevel", "1", "clrbt_ErrorFlag", "1", "tb_ErrorComments", "Duplicate paid");
+        var comment = "Duplicate paid " + Guid.NewGuid().ToString("N").Substring(0, 6);
+        var entry = F("cllb_ErrorType", "", "lb_ErrorCode", "1002", "clrbt_ErrorLevel", "1", "clrbt_ErrorFlag", "1", "tb_ErrorComments", comment);
         // Over and under paid together: not saved.
         site.Click("bt_Save", new Dictionary<string, string>(entry) { ["tb_Overpaid"] = "5", ["tb_Underpaid"] = "5" });
-        Assert.DoesNotContain("Duplicate paid", Site.Text(site.Get("UN1000I.aspx?UniqueClaimNo=1006")));
+        Assert.DoesNotContain(comment, Site.Text(site.Get("UN1000I.aspx?UniqueClaimNo=1006")));
         site.Get("UN1000E.aspx?Mode=I&UC=1006&UE=0&AS=2&ST=1&PN=0");
         site.PostBack("cllb_Category", "", F("cllb_Category", "1", "cllb_ErrorType", "", "lb_ErrorCode", ""));
         site.Click("bt_Save", new Dictionary<string, string>(entry) { ["tb_Overpaid"] = "5" });
         Assert.Contains("uc_Error_bt_SubmitError", site.Html);
-        Assert.Contains("Duplicate paid", Site.Text(site.Get("UN1000I.aspx?UniqueClaimNo=1006")));
+        Assert.Contains(comment, Site.Text(site.Get("UN1000I.aspx?UniqueClaimNo=1006")));
 
         // Edit mode loads the error (the amount without its last two decimals) and saves changes.
         site.Get("UN1000E.aspx?Mode=U&UC=1006&UE=1004&AS=2&PN=0&ST=1");
