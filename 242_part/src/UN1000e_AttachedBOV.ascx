@@ -37,7 +37,7 @@
                 <ItemTemplate>
                     <asp:Label ID="lbl_UploadedByNo" runat="server" Text='<%# Eval("UploadedByNo") %>' Visible="false" />
                     <asp:CheckBox ID="cb_Enabled" runat="server" Checked='<%# Eval("Enabled") %>' Visible="false" />
-                    <asp:Button ID="bt_Delete" runat="server" CommandName="Delete" Text="Delete" Visible="false" />
+                    <asp:Button ID="bt_Delete" runat="server" CommandName="Delete" Text="Delete" Visible="false" CausesValidation="false" />
                 </ItemTemplate>
             </asp:TemplateField>
         </Columns>
@@ -46,7 +46,7 @@
 <asp:Panel ID="pn_FileUpload" runat="server">
     <asp:Label ID="lbl_AttachFile" runat="server" Text="Attach a file: " />
     <asp:FileUpload ID="fu_FileUpload" runat="server" />
-    <asp:Button ID="bt_FileUpload" runat="server" Text="Upload" OnClick="btFileUpload_OnClick" />
+    <asp:Button ID="bt_FileUpload" runat="server" Text="Upload" OnClick="btFileUpload_OnClick" CausesValidation="false" />
     <asp:Label ID="lbl_Message" runat="server" ForeColor="Red" />
 </asp:Panel>
 <asp:Panel ID="pn_ErrorMessage" runat="server">
