@@ -224,7 +224,9 @@ DECLARE yn_req boolean := CASE $13 WHEN '1' THEN true WHEN '0' THEN false END;
         yn_imp boolean := CASE $29 WHEN '1' THEN true WHEN '0' THEN false END;
 BEGIN
     IF NOT EXISTS (SELECT 1 FROM smart.sam_Audit_Error_UNe e WHERE e.UniqueErrorNo = $2) THEN
-        INSERT INTO smart.sam_Audit_Error_UNe (UniqueClaimNo, AuditorNo) VALUES ($3, $4) RETURNING sam_Audit_Error_UNe.UniqueErrorNo INTO "ReturnErrorNo";
+        INSERT INTO smart.sam_Audit_Error_UNe (UniqueErrorNo, UniqueClaimNo, AuditorNo)
+        VALUES ((SELECT COALESCE(max(x.UniqueErrorNo), 0) + 1 FROM smart.sam_Audit_Error_UNe x), $3, $4)
+        RETURNING sam_Audit_Error_UNe.UniqueErrorNo INTO "ReturnErrorNo";
     ELSE
         "ReturnErrorNo" := $2;
     END IF;
@@ -356,9 +358,10 @@ CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UNe_Manual_Save(UniqueClaimNo i
     ClaimID varchar DEFAULT NULL, MemberID varchar DEFAULT NULL, PaidAmount varchar DEFAULT NULL, PaidDate varchar DEFAULT NULL,
     Comments varchar DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-    INSERT INTO smart.sam_Audit_Open (VendorSampleID, ClaimID, MemberID, PaidAmount, PaidDate, Comments, EnteredByNo,
+    INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, VendorSampleID, ClaimID, MemberID, PaidAmount, PaidDate, Comments, EnteredByNo,
                                       AuditStageNo, PreviousAuditStageNo, SampleTypeNo, Status)
-    SELECT $2, $3, $4, NULLIF($5, '')::numeric, NULLIF($6, '')::timestamp, $7, $8, 2, 2, 4, 1 WHERE $1 IS NULL;
+    SELECT (SELECT COALESCE(max(o.UniqueClaimNo), 0) + 1 FROM smart.sam_Audit_Open o),
+           $2, $3, $4, NULLIF($5, '')::numeric, NULLIF($6, '')::timestamp, $7, $8, 2, 2, 4, 1 WHERE $1 IS NULL;
     UPDATE smart.sam_Audit_Open o SET VendorSampleID = $2, ClaimID = $3, MemberID = $4, PaidAmount = NULLIF($5, '')::numeric,
            PaidDate = NULLIF($6, '')::timestamp, Comments = $7, DateModified = localtimestamp
      WHERE o.UniqueClaimNo = $1;
@@ -807,10 +810,10 @@ INSERT INTO smart.sam_Audit_BOV (UniqueBOVNo, UniqueClaimNo, BOTeamNo, BOStageNo
 
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
     (200, 0, 'UN Claim Screens', 200, ''),
-    (201, 200, 'Back Office Validation', 1, 'UN1104.aspx?MenuTitle=Back Office Validation'),
+    (201, 200, 'Back Office Validation', 1, 'UN1104.aspx'),
     (202, 200, 'Out of Sample Data Entry', 2, 'UN1100S.aspx?Mode=I'),
     (203, 200, 'Reopen Claim B2-VS-2003', 3, 'UN1101_Reopen.aspx?UCN=2003'),
-    (204, 200, 'Claims by Sample', 4, 'UN1102.aspx?MenuTitle=Claims by Sample'),
-    (205, 200, 'CA / CAM', 5, 'UN1103.aspx?MenuTitle=CA / CAM'),
-    (206, 200, 'Claim Audit (Auditor)', 6, 'UN1001.aspx?MenuTitle=Claim Audit&JTN=2'),
-    (207, 200, 'Claim Review (Supervisor)', 7, 'UN1002.aspx?MenuTitle=Claim Review&JTN=3');
+    (204, 200, 'Claims by Sample', 4, 'UN1102.aspx'),
+    (205, 200, 'CA / CAM', 5, 'UN1103.aspx'),
+    (206, 200, 'Claim Audit (Auditor)', 6, 'UN1001.aspx?JTN=2'),
+    (207, 200, 'Claim Review (Supervisor)', 7, 'UN1002.aspx?JTN=3');

@@ -40,7 +40,7 @@
                 SelectCommand="sam3_Audit_Open_UNe_ListBySample" SelectCommandType="StoredProcedure" OnSelected="sql_ClaimListBySample_Selected">
                 <SelectParameters>
                     <asp:ControlParameter Name="SampleGroupNo" ControlID="dd_SampleGroup" PropertyName="SelectedValue" />
-                    <asp:Parameter Name="ReturnIntakeNo" Direction="Output" Type="Int32" />
+                    <asp:Parameter Name="ReturnIntakeNo" Direction="Output" Type="Int32" Size="10" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
             <asp:GridView ID="gv_ClaimListBySample" runat="server" DataSourceID="sql_ClaimListBySample" AutoGenerateColumns="False"

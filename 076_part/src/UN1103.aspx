@@ -150,7 +150,7 @@
                             <ItemTemplate>
                                 <samctrl:CodeListDropDown ID="cldd_Determination" runat="server" CategoryValue="UNe_Determination" HeaderText="-- Select --"
                                     DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Eval("DeterminationNo") %>' />
-                                <asp:CustomValidator ID="cv_Determination" runat="server" ControlToValidate="cldd_Determination" ForeColor="Red"
+                                <asp:CustomValidator ID="cv_Determination" runat="server" EnableClientScript="false" Display="Dynamic" ControlToValidate="cldd_Determination" ForeColor="Red"
                                     ErrorMessage="Select a determination." OnServerValidate="cv_Determination_ServerValidate"
                                     ValidationGroup='<%# "Row" + Container.DataItemIndex %>' />
                             </ItemTemplate>
@@ -158,7 +158,7 @@
                         <asp:TemplateField HeaderText="Determination Comments" SortExpression="DeterminationComments">
                             <ItemTemplate>
                                 <asp:TextBox ID="tb_DeterminationComments" runat="server" Text='<%# Eval("DeterminationComments") %>' />
-                                <asp:CustomValidator ID="cv_DeterminationComments" runat="server" ControlToValidate="tb_DeterminationComments" ForeColor="Red"
+                                <asp:CustomValidator ID="cv_DeterminationComments" runat="server" EnableClientScript="false" Display="Dynamic" ControlToValidate="tb_DeterminationComments" ForeColor="Red"
                                     ValidateEmptyText="True" ErrorMessage="Comments are required unless upheld." OnServerValidate="cv_DeterminationComments_ServerValidate"
                                     ValidationGroup='<%# "Row" + Container.DataItemIndex %>' />
                             </ItemTemplate>

@@ -21,14 +21,14 @@
     <asp:Label ID="lbl_DeleteReason" runat="server" Text="Delete reason:" />
     <samctrl:CodeListRadioButtonList ID="ccrbl_DeleteReason" runat="server" CategoryValue="UNe_DeleteReason"
         DataTextField="LookupTitle" DataValueField="LookupCode" />
-    <asp:RequiredFieldValidator ID="rfv_ccrbl_DeleteReason" runat="server" ControlToValidate="ccrbl_DeleteReason" ErrorMessage="Select a delete reason." ForeColor="Red" />
+    <asp:RequiredFieldValidator ID="rfv_ccrbl_DeleteReason" runat="server" Display="Dynamic" EnableClientScript="false" ControlToValidate="ccrbl_DeleteReason" ErrorMessage="Select a delete reason." ForeColor="Red" />
     <asp:Label ID="lbl_ReplacementRequired" runat="server" Text="Replacement required:" />
     <asp:RadioButtonList ID="rbl_ReplacementRequired" runat="server" AutoPostBack="True" RepeatDirection="Horizontal"
         OnSelectedIndexChanged="rbl_ReplacementRequired_OnSelectedIndexChanged">
         <asp:ListItem Value="1" Text="Yes" />
         <asp:ListItem Value="0" Text="No" />
     </asp:RadioButtonList>
-    <asp:RequiredFieldValidator ID="rfv_rbl_ReplacementRequired" runat="server" ControlToValidate="rbl_ReplacementRequired" ErrorMessage="Choose whether a replacement is required." ForeColor="Red" />
+    <asp:RequiredFieldValidator ID="rfv_rbl_ReplacementRequired" runat="server" Display="Dynamic" EnableClientScript="false" ControlToValidate="rbl_ReplacementRequired" ErrorMessage="Choose whether a replacement is required." ForeColor="Red" />
     <asp:Panel ID="pn_SearchClaim" runat="server" Visible="False">
         <asp:Label ID="lbl_SearchClaim" runat="server" Text="Replacement claim:" />
         <asp:TextBox ID="tb_SearchedClaim" runat="server" />
@@ -42,7 +42,7 @@
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
         <asp:ListBox ID="lb_SearchedClaim" runat="server" DataSourceID="sql_lbSearchClaim" DataTextField="VendorSampleID" DataValueField="UniqueClaimNo" Rows="6" />
-        <asp:RequiredFieldValidator ID="rfv_lbSearchedClaim" runat="server" ControlToValidate="lb_SearchedClaim" ErrorMessage="Select the replacement claim." ForeColor="Red" />
+        <asp:RequiredFieldValidator ID="rfv_lbSearchedClaim" runat="server" Display="Dynamic" EnableClientScript="false" ControlToValidate="lb_SearchedClaim" ErrorMessage="Select the replacement claim." ForeColor="Red" />
     </asp:Panel>
     <asp:Button ID="bt_Submit" runat="server" Text="Submit" CommandName="Submit" OnCommand="bt_OnCommand" />
     <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="Close" CausesValidation="False" OnCommand="bt_OnCommand" />

@@ -20,15 +20,15 @@
     <p>Reopen reason:</p>
     <samctrl:CodeListRadioButtonList ID="clrbl_ReopenReason" runat="server" CategoryValue="UNe_ReopenReason"
         DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="True" OnSelectedIndexChanged="clrbl_ReopenReason_SelectedIndexChanged" />
-    <asp:RequiredFieldValidator ID="rfv_clrbl_ReopenReason" runat="server" ControlToValidate="clrbl_ReopenReason" ErrorMessage="Select a reopen reason." ForeColor="Red" />
+    <asp:RequiredFieldValidator ID="rfv_clrbl_ReopenReason" runat="server" Display="Dynamic" EnableClientScript="false" ControlToValidate="clrbl_ReopenReason" ErrorMessage="Select a reopen reason." ForeColor="Red" />
     <asp:Label ID="lbl_RemovalReason" runat="server" Text="Removal reason:" Visible="False" />
     <samctrl:CodeListRadioButtonList ID="clrbl_RemovalReason" runat="server" CategoryValue="UNe_RemovalReason"
         DataTextField="LookupTitle" DataValueField="LookupCode" Visible="False" />
-    <asp:RequiredFieldValidator ID="rfv_clrbl_RemovalReason" runat="server" ControlToValidate="clrbl_RemovalReason" Enabled="False"
+    <asp:RequiredFieldValidator ID="rfv_clrbl_RemovalReason" runat="server" Display="Dynamic" EnableClientScript="false" ControlToValidate="clrbl_RemovalReason" Enabled="False"
         ErrorMessage="Select a removal reason." ForeColor="Red" />
     <p>Comments:</p>
     <asp:TextBox ID="tb_ReopenComments" runat="server" TextMode="MultiLine" />
-    <asp:CustomValidator ID="cv_tb_ReopenComments" runat="server" ErrorMessage="Comments are required." ForeColor="Red"
+    <asp:CustomValidator ID="cv_tb_ReopenComments" runat="server" Display="Dynamic" EnableClientScript="false" ErrorMessage="Comments are required." ForeColor="Red"
         OnServerValidate="cv_tb_ReopenComments_ServerValidate" />
     <asp:Button ID="bt_Save" runat="server" Text="Save" CommandName="SaveReopen" OnCommand="bt_OnCommand" />
 </form>

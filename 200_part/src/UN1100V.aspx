@@ -19,15 +19,16 @@
             <asp:QueryStringParameter Name="UniqueBOVNo" QueryStringField="UBOVNo" />
         </SelectParameters>
         <UpdateParameters>
+            <asp:QueryStringParameter Name="UniqueBOVNo" QueryStringField="UBOVNo" />
             <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <asp:DetailsView ID="dv_BOValidation" runat="server" DataSourceID="sql_dvBOValidation" DataKeyNames="UniqueBOVNo,UniqueClaimNo"
+    <samctrl:MonoDetailsView ID="dv_BOValidation" runat="server" DataSourceID="sql_dvBOValidation" DataKeyNames="UniqueBOVNo,UniqueClaimNo"
         DefaultMode="Edit" AutoGenerateRows="False" OnDataBound="dv_BOValidation_DataBound">
         <Fields>
             <asp:BoundField DataField="UniqueBOVNo" HeaderText="BOV #" ReadOnly="True" />
             <asp:TemplateField HeaderText="Claim ID">
-                <EditItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></EditItemTemplate>
+                <ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate>
             </asp:TemplateField>
             <asp:BoundField DataField="BOTeamName" HeaderText="BO Team" ReadOnly="True" />
             <asp:BoundField DataField="BOStage" HeaderText="Stage" ReadOnly="True" />
@@ -58,7 +59,7 @@
                 <EditItemTemplate><asp:TextBox ID="tb_ResponseComments" runat="server" TextMode="MultiLine" Text='<%# Bind("ResponseComments") %>' /></EditItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </asp:DetailsView>
+    </samctrl:MonoDetailsView>
 
     <asp:Button ID="bt_ReviewInProgress" runat="server" Text="Review In Progress" CommandName="ReviewInProgress" OnCommand="bt_OnCommand" />
     <asp:Button ID="bt_Submit" runat="server" Text="Submit" CommandName="Submit_BOValidation" OnCommand="bt_OnCommand" />

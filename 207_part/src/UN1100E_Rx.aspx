@@ -50,7 +50,7 @@
             <asp:ControlParameter Name="AccentReasonCode" ControlID="tb_AccentReasonCode" PropertyName="Text" />
             <asp:ControlParameter Name="ImpactRptRequired" ControlID="cldd_ImpactRptRequired" PropertyName="SelectedValue" />
             <asp:ControlParameter Name="PharmacyPayout" ControlID="tb_PharmacyPayout" PropertyName="Text" />
-            <asp:Parameter Name="ReturnErrorNo" Direction="Output" Type="Int32" />
+            <asp:Parameter Name="ReturnErrorNo" Direction="Output" Type="Int32" Size="10" />
         </InsertParameters>
         <UpdateParameters>
             <asp:Parameter Name="Transaction" DefaultValue="U" />
@@ -78,33 +78,33 @@
             <asp:ControlParameter Name="AccentReasonCode" ControlID="tb_AccentReasonCode" PropertyName="Text" />
             <asp:ControlParameter Name="ImpactRptRequired" ControlID="cldd_ImpactRptRequired" PropertyName="SelectedValue" />
             <asp:ControlParameter Name="PharmacyPayout" ControlID="tb_PharmacyPayout" PropertyName="Text" />
-            <asp:Parameter Name="ReturnErrorNo" Direction="Output" Type="Int32" />
+            <asp:Parameter Name="ReturnErrorNo" Direction="Output" Type="Int32" Size="10" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
 
     <table>
         <tr><td><asp:Label ID="lbl_Status" runat="server" Text="Status:" /></td>
-            <td><asp:CompareValidator ID="cv_cldd_Status" runat="server" Display="None" ControlToValidate="cldd_Status"
+            <td><asp:CompareValidator ID="cv_cldd_Status" runat="server" EnableClientScript="false" Display="None" ControlToValidate="cldd_Status"
                     ErrorMessage="Status cannot be blank" Operator="NotEqual" ValueToCompare="-1" />
                 <samctrl:CodeListDropDown ID="cldd_Status" runat="server" CategoryValue="UNe_CAStatus" HeaderText="-- Select --"
                     DataTextField="LookupTitle" DataValueField="LookupCode" OnDataBound="cldd_Status_OnDataBound" />
                 <asp:CheckBox ID="cb_Inquiry" runat="server" /><asp:Label ID="lbl_Inquiry" runat="server" Text="Inquiry" /></td></tr>
         <tr><td><asp:Label ID="lbl_Overpaid" runat="server" Text="Vendor Over (+)" /></td>
             <td><asp:TextBox ID="tb_Overpaid" runat="server" MaxLength="7" />
-                <asp:RequiredFieldValidator ID="rfv_tb_Overpaid" runat="server" Enabled="False" ControlToValidate="tb_Overpaid" Display="None" />
+                <asp:RequiredFieldValidator ID="rfv_tb_Overpaid" runat="server" EnableClientScript="false" Enabled="False" ControlToValidate="tb_Overpaid" Display="None" />
                 <asp:Label ID="lbl_UnderPaid" runat="server" Text="Under (-)" />
                 <asp:TextBox ID="tb_Underpaid" runat="server" MaxLength="7" />
-                <asp:RequiredFieldValidator ID="rfv_tb_Underpaid" runat="server" Enabled="False" ControlToValidate="tb_Underpaid" Display="None" /></td></tr>
+                <asp:RequiredFieldValidator ID="rfv_tb_Underpaid" runat="server" EnableClientScript="false" Enabled="False" ControlToValidate="tb_Underpaid" Display="None" /></td></tr>
         <tr><td><asp:Label ID="lbl_cOverpaid" runat="server" Text="Solrario Over" /></td>
             <td><asp:TextBox ID="tb_cOverpaid" runat="server" MaxLength="7" />
                 <asp:Label ID="lbl_cUnderPaid" runat="server" Text="Solrario Under" />
                 <asp:TextBox ID="tb_cUnderpaid" runat="server" MaxLength="7" /></td></tr>
         <tr><td><asp:Label ID="lbl_FOverpaid" runat="server" Text="Final Over" /></td>
             <td><asp:TextBox ID="tb_fOverpaid" runat="server" MaxLength="7" />
-                <asp:RequiredFieldValidator ID="rfv_tb_fOverpaid" runat="server" Enabled="False" ControlToValidate="tb_fOverpaid" Display="None" />
+                <asp:RequiredFieldValidator ID="rfv_tb_fOverpaid" runat="server" EnableClientScript="false" Enabled="False" ControlToValidate="tb_fOverpaid" Display="None" />
                 <asp:Label ID="lbl_FUnderpaid" runat="server" Text="Final Under" />
                 <asp:TextBox ID="tb_fUnderpaid" runat="server" MaxLength="7" />
-                <asp:RequiredFieldValidator ID="rfv_tb_fUnderpaid" runat="server" Enabled="False" ControlToValidate="tb_fUnderpaid" Display="None" /></td></tr>
+                <asp:RequiredFieldValidator ID="rfv_tb_fUnderpaid" runat="server" EnableClientScript="false" Enabled="False" ControlToValidate="tb_fUnderpaid" Display="None" /></td></tr>
         <tr><td><asp:Label ID="lbl_OPRequired" runat="server" Text="OP Required" /></td>
             <td><samctrl:CodeListDropDown ID="cldd_OPRequired" runat="server" CategoryValue="UNe_YesNo" HeaderText="--"
                     DataTextField="LookupTitle" DataValueField="LookupCode" />
@@ -112,7 +112,7 @@
                 <samctrl:CodeListDropDown ID="cldd_OPRequest" runat="server" CategoryValue="UNe_YesNo" HeaderText="--"
                     DataTextField="LookupTitle" DataValueField="LookupCode" /></td></tr>
         <tr><td><asp:Label ID="lbl_Comments" runat="server" Text="Vendor Comments" /><asp:Label ID="Label1" runat="server" /></td>
-            <td><asp:RequiredFieldValidator ID="rfv_tb_ErrorCommentsI" runat="server" Enabled="False" ControlToValidate="tb_ErrorComments" Display="None" />
+            <td><asp:RequiredFieldValidator ID="rfv_tb_ErrorCommentsI" runat="server" EnableClientScript="false" Enabled="False" ControlToValidate="tb_ErrorComments" Display="None" />
                 <asp:TextBox ID="tb_ErrorComments" runat="server" TextMode="MultiLine" /></td></tr>
     </table>
 
@@ -150,14 +150,14 @@
 
     <table>
         <tr><td><asp:Label ID="lbl_GARLARIAComments" runat="server" Text="GARLARIA Comments" /></td>
-            <td><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" Enabled="False" ControlToValidate="tb_GARLARIAComments" Display="None" />
+            <td><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" EnableClientScript="false" Enabled="False" ControlToValidate="tb_GARLARIAComments" Display="None" />
                 <asp:TextBox ID="tb_GARLARIAComments" runat="server" TextMode="MultiLine" /></td></tr>
         <tr><td><asp:Label ID="lbl_SolrarioResponse" runat="server" Text="Solrario Response" /></td>
-            <td><asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" Enabled="False" ControlToValidate="tb_SolrarioComments" Display="None" />
+            <td><asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" EnableClientScript="false" Enabled="False" ControlToValidate="tb_SolrarioComments" Display="None" />
                 <asp:TextBox ID="tb_SolrarioComments" runat="server" TextMode="MultiLine" /></td></tr>
         <tr><td><asp:LinkButton ID="lb_ClearDisposition" runat="server" CausesValidation="False" CommandName="ClearDisposition" OnCommand="bt_OnCommand">Clear Disposition:</asp:LinkButton>
                 <asp:Label ID="lbl_ErrorDisp" runat="server" /></td>
-            <td><asp:RequiredFieldValidator ID="rfv_clddErrorDisp" runat="server" Enabled="False" ControlToValidate="cldd_ErrorDisp" Display="None" />
+            <td><asp:RequiredFieldValidator ID="rfv_clddErrorDisp" runat="server" EnableClientScript="false" Enabled="False" ControlToValidate="cldd_ErrorDisp" Display="None" />
                 <samctrl:CodeListRadioButtonList ID="cldd_ErrorDisp" runat="server" CategoryValue="UNe_ErrorDisp"
                     DataTextField="LookupTitle" DataValueField="LookupCode" /></td></tr>
         <tr><td><asp:Label ID="lbl_Vantive" runat="server" Text="Vantive Doc #" /></td>

@@ -67,11 +67,11 @@
                         OnRowCommand="gvWorkInProgress_OnRowCommand" EmptyDataText="No claims in progress.">
                         <Columns>
                             <asp:BoundField DataField="ReportMonth" HeaderText="Report Month" DataFormatString="{0:MMM yyyy}" />
-                            <asp:ButtonField DataTextField="New" HeaderText="New" CommandName="2" />
-                            <asp:ButtonField DataTextField="ErrorReview" HeaderText="Error Review" CommandName="3" />
-                            <asp:ButtonField DataTextField="Rebutted" HeaderText="Rebutted" CommandName="4" />
-                            <asp:ButtonField DataTextField="AppealPanel" HeaderText="Appeal Panel" CommandName="7" />
-                            <asp:ButtonField DataTextField="Validation" HeaderText="Validation" CommandName="8" />
+                            <asp:TemplateField HeaderText="New"><ItemTemplate><asp:LinkButton ID="lbt_New" runat="server" Text='<%# Eval("New") %>' CommandName="2" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                            <asp:TemplateField HeaderText="Error Review"><ItemTemplate><asp:LinkButton ID="lbt_ErrorReview" runat="server" Text='<%# Eval("ErrorReview") %>' CommandName="3" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                            <asp:TemplateField HeaderText="Rebutted"><ItemTemplate><asp:LinkButton ID="lbt_Rebutted" runat="server" Text='<%# Eval("Rebutted") %>' CommandName="4" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                            <asp:TemplateField HeaderText="Appeal Panel"><ItemTemplate><asp:LinkButton ID="lbt_AppealPanel" runat="server" Text='<%# Eval("AppealPanel") %>' CommandName="7" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                            <asp:TemplateField HeaderText="Validation"><ItemTemplate><asp:LinkButton ID="lbt_Validation" runat="server" Text='<%# Eval("Validation") %>' CommandName="8" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
                             <asp:BoundField DataField="Medicare" HeaderText="Medicare" />
                         </Columns>
                     </asp:GridView>
@@ -182,7 +182,7 @@
 
     <asp:Panel ID="pn_OnHold" runat="server">
         <asp:Label ID="lbl_OnHoldReason" runat="server" Text="On hold reason:" />
-        <asp:RequiredFieldValidator ID="rfv_Reason" runat="server" ControlToValidate="clrbl_OnHoldReason" ValidationGroup="Hold" ErrorMessage="Select a reason." ForeColor="Red" />
+        <asp:RequiredFieldValidator ID="rfv_Reason" runat="server" Display="Dynamic" EnableClientScript="false" ControlToValidate="clrbl_OnHoldReason" ValidationGroup="Hold" ErrorMessage="Select a reason." ForeColor="Red" />
         <samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason" runat="server" CategoryValue="UN_OnHoldReason" DataTextField="LookupTitle" DataValueField="LookupCode" />
         <asp:Label ID="lbl_OnHoldComments" runat="server" Text="Comments:" />
         <asp:TextBox ID="tb_OnHoldComments" runat="server" TextMode="MultiLine" />
@@ -192,7 +192,7 @@
     <ajaxToolkit:ModalPopupExtender ID="mpe_HoldReason" runat="server" TargetControlID="bt_OnHold" PopupControlID="pn_OnHold" CancelControlID="bt_CloseHoldReason" />
     <asp:Panel ID="pn_OnHold2" runat="server">
         <asp:Label ID="lbl_OnHoldReason2" runat="server" Text="On hold reason:" />
-        <asp:RequiredFieldValidator ID="rfv_Reasonw" runat="server" ControlToValidate="clrbl_OnHoldReason2" ValidationGroup="Hold2" ErrorMessage="Select a reason." ForeColor="Red" />
+        <asp:RequiredFieldValidator ID="rfv_Reasonw" runat="server" Display="Dynamic" EnableClientScript="false" ControlToValidate="clrbl_OnHoldReason2" ValidationGroup="Hold2" ErrorMessage="Select a reason." ForeColor="Red" />
         <samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason2" runat="server" CategoryValue="UN_OnHoldReason" DataTextField="LookupTitle" DataValueField="LookupCode" />
         <asp:Label ID="lbl_HoldComments2" runat="server" Text="Comments:" />
         <asp:TextBox ID="tb_OnHoldComments2" runat="server" TextMode="MultiLine" />

@@ -35,12 +35,12 @@
                 <ItemTemplate><asp:Label ID="lbl_VendorSampleID" runat="server" Text='<%# Eval("VendorSampleID") %>' /></ItemTemplate>
                 <EditItemTemplate>
                     <asp:TextBox ID="tb_VendorSampleID" runat="server" Text='<%# Bind("VendorSampleID") %>' />
-                    <asp:CustomValidator ID="cv_tbVendorSampleID" runat="server" ErrorMessage="Vendor Sample ID is already in use or blank."
+                    <asp:CustomValidator ID="cv_tbVendorSampleID" runat="server" Display="Dynamic" EnableClientScript="false" ErrorMessage="Vendor Sample ID is already in use or blank."
                         OnServerValidate="cvtbVendorSampleID_OnServerValidate" ForeColor="Red" />
                 </EditItemTemplate>
                 <InsertItemTemplate>
                     <asp:TextBox ID="tb_VendorSampleID" runat="server" Text='<%# Bind("VendorSampleID") %>' />
-                    <asp:CustomValidator ID="cv_tbVendorSampleID" runat="server" ErrorMessage="Vendor Sample ID is already in use or blank."
+                    <asp:CustomValidator ID="cv_tbVendorSampleID" runat="server" Display="Dynamic" EnableClientScript="false" ErrorMessage="Vendor Sample ID is already in use or blank."
                         OnServerValidate="cvtbVendorSampleID_OnServerValidate" ForeColor="Red" />
                 </InsertItemTemplate>
             </asp:TemplateField>
