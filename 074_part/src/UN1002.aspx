@@ -18,7 +18,9 @@
         SelectCommand="sam3_Audit_Open_UN_SampleType_List" SelectCommandType="StoredProcedure" />
     Sample type:
     <asp:DropDownList ID="dd_SampleType" runat="server" DataSourceID="sql_dd_SampleType" DataTextField="SampleType" DataValueField="SampleTypeNo"
-        AutoPostBack="True" OnSelectedIndexChanged="dd_SampleType_OnSelectedIndexChanged" />
+        AutoPostBack="True" AppendDataBoundItems="True" OnSelectedIndexChanged="dd_SampleType_OnSelectedIndexChanged">
+            <asp:ListItem Value="" Text="-- Select --" />
+        </asp:DropDownList>
     <asp:Panel ID="pn_BackUp" runat="server" Visible="False">
         <asp:CheckBox ID="cb_BackUp" runat="server" Text="Show back-up claims" AutoPostBack="True" OnCheckedChanged="cb_BackUp_OnCheckedChanged" />
     </asp:Panel>

@@ -116,7 +116,7 @@
                         <asp:BoundField DataField="RMSampleTitle" HeaderText="CFF Sample #" />
                     </Columns>
                 </asp:GridView>
-                <asp:Button ID="bt_Save" runat="server" Text="Save" CommandName="Save" OnCommand="bt_OnCommand" CausesValidation="False" />
+                <asp:Button ID="bt_Save" runat="server" Text="Save" CommandName="Save" OnCommand="bt_OnCommand" />
             </asp:PlaceHolder>
             <asp:LinkButton ID="ibtExcel" runat="server" Text="Export CA/CAM to Excel" OnClick="ibtExcel_OnClick" />
 

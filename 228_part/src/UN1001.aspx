@@ -18,7 +18,9 @@
             SelectCommand="sam3_Audit_Open_UN_SampleType_List" SelectCommandType="StoredProcedure" />
         Sample type:
         <asp:DropDownList ID="dd_SampleType" runat="server" DataSourceID="sql_dd_SampleType" DataTextField="SampleType" DataValueField="SampleTypeNo"
-            AutoPostBack="True" OnSelectedIndexChanged="dd_SampleType_OnSelectedIndexChanged" />
+            AutoPostBack="True" AppendDataBoundItems="True" OnSelectedIndexChanged="dd_SampleType_OnSelectedIndexChanged">
+            <asp:ListItem Value="" Text="-- Select --" />
+        </asp:DropDownList>
     </asp:Panel>
     <asp:Panel ID="pn_Action2" runat="server" Visible="False">
         <asp:Button ID="bt_SubmitUp" runat="server" Text="Submit" CommandName="SubmitClaim" OnCommand="bt_OnCommand" />

@@ -91,11 +91,12 @@ public class B2Tests
     {
         var site = Site.LoggedIn();
         Menu(site, "Reopen Claim B2-VS-2003");
-        site.Click("bt_Save", F("clrbl_ReopenReason", "1"));
+        // (A multi-line box posts back the line break that starts it: an empty box is sent as "".)
+        site.Click("bt_Save", F("clrbl_ReopenReason", "1", "tb_ReopenComments", ""));
         Assert.Contains("Comments are required.", Site.Text(site.Html));
         Assert.DoesNotContain("bt_SaveReopen", site.Html);
         // Reason 5 asks for a removal reason instead of comments.
-        site.PostBack("clrbl_ReopenReason", "", F("clrbl_ReopenReason", "5"));
+        site.PostBack("clrbl_ReopenReason", "", F("clrbl_ReopenReason", "5", "tb_ReopenComments", ""));
         Assert.Contains("Out of Scope", Site.Text(site.Html));
         site.Click("bt_Save", F("clrbl_ReopenReason", "1", "tb_ReopenComments", "New documents"));
         Assert.Contains("bt_SaveReopen", site.Html);
