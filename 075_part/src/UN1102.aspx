@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UN1102.aspx.cs" Inherits="UN1102" %>
-<%@ Register Src="un1000_header_only.ascx" TagPrefix="uc" TagName="UN1000_Header_Only" %>
+<%@ Register Src="UN1000_Header.ascx" TagPrefix="uc" TagName="UN1000_Header" %>
 <%@ Register Src="UN1000e_Error.ascx" TagPrefix="uc" TagName="UN1000e_Error" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
@@ -96,7 +96,7 @@
         </asp:View>
         <asp:View ID="vw_SingleClaim" runat="server">
             <asp:LinkButton ID="lbt_BackTotheList" runat="server" Text="Back to the list" CommandName="BackTotheList" OnCommand="bt_OnCommand" />
-            <uc:UN1000_Header_Only ID="uc_Header" runat="server" />
+            <uc:UN1000_Header ID="uc_Header" runat="server" />
             <uc:UN1000e_Error ID="uc_Error" runat="server" />
             <telririx:PhoenixSqlDataSource ID="sql_dvReopen" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 UpdateCommand="sam3_Audit_Reopen_UNe_Transaction" UpdateCommandType="StoredProcedure">

@@ -11,7 +11,7 @@ public partial class UN1102
     protected global::Sam3_Controls.CodeListRadioButtonList clrbl_DeleteReason;
     protected global::System.Web.UI.WebControls.Panel pn_MassDelete;
     protected global::System.Web.UI.WebControls.TextBox tb_MassDeleteClaims;
-    protected global::SAM3_Control_UN1000_Header_Only uc_Header;
+    protected global::SAM3_Control_UN1000_Header uc_Header;
     protected global::SAM3_Control_UN1000e_Error uc_Error;
     protected global::telririx.PhoenixSqlDataSource sql_dvReopen;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_A1000a;

@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UN1103.aspx.cs" Inherits="UN1103" %>
-<%@ Register Src="un1000_header_only.ascx" TagPrefix="uc" TagName="UN1000_Header_Only" %>
+<%@ Register Src="UN1000_Header.ascx" TagPrefix="uc" TagName="UN1000_Header" %>
 <%@ Register Src="un1000_action.ascx" TagPrefix="uc" TagName="UN1000_Action" %>
 <%@ Register Src="UN1100_Comments.ascx" TagPrefix="uc" TagName="UN1100_Comments" %>
 <%@ Register Src="UN1000e_Error.ascx" TagPrefix="uc" TagName="UN1000e_Error" %>
@@ -184,7 +184,7 @@
             <asp:LinkButton ID="lbt_BackToMain" runat="server" Text="Back" CommandName="BackToMain" OnCommand="bt_OnCommand" CausesValidation="False" />
             <asp:LinkButton ID="ibtExcel3" runat="server" Text="Export to Excel" OnClick="ibtExcel3_OnClick" />
             <asp:PlaceHolder ID="ph_ClaimDetails" runat="server">
-                <uc:UN1000_Header_Only ID="uc_Header" runat="server" />
+                <uc:UN1000_Header ID="uc_Header" runat="server" />
                 <uc:UN1000_Action ID="uc_Action" runat="server" />
                 <uc:UN1000e_Error ID="uc_Error" runat="server" />
                 <uc:UN1100_Comments ID="uc_Comments" runat="server" />

@@ -15,7 +15,7 @@ public partial class UN1103
     protected global::telririx.PhoenixSqlDataSource sql_ReconRebuttalReview;
     protected global::System.Web.UI.WebControls.GridView gv_ReconRebuttalReview;
     protected global::System.Web.UI.WebControls.PlaceHolder ph_ClaimDetails;
-    protected global::SAM3_Control_UN1000_Header_Only uc_Header;
+    protected global::SAM3_Control_UN1000_Header uc_Header;
     protected global::SAM3_Control_UN1000_Action uc_Action;
     protected global::SAM3_Control_UN1000e_Error uc_Error;
     protected global::SAM3_Control_UN1100_Comments uc_Comments;

@@ -218,7 +218,7 @@ public class B2Tests
         var site = Site.LoggedIn();
         var page = Menu(site, "Claim Audit (Auditor)");
         site.PostBack("dd_SampleType", "", F("dd_SampleType", "3"));
-        site.PostBack("mn_AuditScreen", "New Claim", F("dd_SampleType", "3"));
+        site.PostBack("mn_AuditScreen", "1", F("dd_SampleType", "3"));
         Assert.Contains("DCN2011", Site.Text(site.Html));
         site.Click("bt_Cancel", F("dd_SampleType", "3"));
         Assert.DoesNotContain("DCN2011", Site.Text(site.Html));
