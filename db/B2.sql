@@ -772,7 +772,8 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, VendorSampleID, ClaimID, PaidAm
     (2011, 'B2-PP-2011', 'DCN2011', 500.00, 2, 2, 3, 1, 2002, 1, NULL, '2026-11-01', 1),
     (2012, 'B2-PP-2012', 'DCN2012', 610.00, 3, 2, 3, 1, 2002, 1, 1, '2026-11-01', 1),
     (2013, 'B2-PP-2013', 'DCN2013', 720.00, 8, 3, 3, 1, 2002, 1, 1, '2026-11-01', 1),
-    (2014, 'B2-PP-2014', 'DCN2014', 830.00, 3, 2, 3, 1, 2002, 1, 1, '2026-11-01', 1);
+    (2014, 'B2-PP-2014', 'DCN2014', 830.00, 3, 2, 3, 1, 2002, 1, 1, '2026-11-01', 1),
+    (2015, 'B2-PP-2015', 'DCN2015', 940.00, 7, 4, 3, 1, 2002, 1, 1, '2026-11-01', 1);
 
 INSERT INTO smart.sam_Master_ErrorCode_UNe (ErrorCodeNo, CategoryNo, ErrorTypeNo, ErrorCode, ErrorDescription) VALUES
     (2001, 1, 1, 'P100', 'Paid at the wrong rate'),
@@ -790,7 +791,10 @@ INSERT INTO smart.sam_Audit_Error_UNe (UniqueErrorNo, UniqueClaimNo, AuditorNo, 
      'Determination claim error', NULL, NULL, NULL, NULL, 'Solrario reply', 'CAC reviewed', 'Upheld', 'Upheld at review',
      1, 'V2002', 'AR2', NULL),
     (2003, 2008, 1, false, 8, true, 15.0000, 0, 15.0000, 0, NULL, NULL, false, false, NULL,
-     'Pharmacy rate error', 1, 1, 2002, 'Rx checked', 'Vendor reply', NULL, NULL, NULL, NULL, 'V2003', 'AR3', 12.5000);
+     'Pharmacy rate error', 1, 1, 2002, 'Rx checked', 'Vendor reply', NULL, NULL, NULL, NULL, 'V2003', 'AR3', 12.5000),
+    (2007, 2001, 2, false, 8, false, 5.0000, 0, 5.0000, 0, NULL, NULL, NULL, NULL, NULL,
+     'Held by the auditor x00001', 2, 2, 2003, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL);
+UPDATE smart.sam_Audit_Error_UNe SET InReviewBy = 2 WHERE UniqueErrorNo = 2007;
 
 -- Submitted errors of client 2001 for the CA/CAM screen: 2004 in recon, 2005 rebutted, 2006 disagreed.
 INSERT INTO smart.sam_Audit_Error_UNe (UniqueErrorNo, UniqueClaimNo, AuditorNo, isSubmit, CAStatus, Inquiry, OverPaidAmount,
@@ -815,5 +819,5 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (203, 200, 'Reopen Claim B2-VS-2003', 3, 'UN1101_Reopen.aspx?UCN=2003'),
     (204, 200, 'Claims by Sample', 4, 'UN1102.aspx'),
     (205, 200, 'CA / CAM', 5, 'UN1103.aspx'),
-    (206, 200, 'Claim Audit (Auditor)', 6, 'UN1001.aspx?JTN=2'),
+    (206, 200, 'Claim Audit (Auditor)', 6, 'UN1001.aspx?JTN=1'),
     (207, 200, 'Claim Review (Supervisor)', 7, 'UN1002.aspx?JTN=3');

@@ -48,15 +48,15 @@
                     <asp:BoundField DataField="ReportMonth" HeaderText="Report Month" DataFormatString="{0:MMM yyyy}" />
                     <asp:BoundField DataField="TeamType" HeaderText="Team" />
                     <asp:TemplateField HeaderText="New"><ItemTemplate><asp:LinkButton ID="lbt_New" runat="server" Text='<%# Eval("New") %>' CommandName="2" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
-                    <asp:TemplateField HeaderText="Error Review"><ItemTemplate><asp:LinkButton ID="lbt_ErrorReview" runat="server" Text='<%# Eval("ErrorReview") %>' CommandName="3" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
                     <asp:TemplateField HeaderText="Rebutted"><ItemTemplate><asp:LinkButton ID="lbt_Rebutted" runat="server" Text='<%# Eval("Rebutted") %>' CommandName="4" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Error Review"><ItemTemplate><asp:LinkButton ID="lbt_ErrorReview" runat="server" Text='<%# Eval("ErrorReview") %>' CommandName="3" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
                     <asp:TemplateField HeaderText="CM Review"><ItemTemplate><asp:LinkButton ID="lbt_CMReview" runat="server" Text='<%# Eval("CMReview") %>' CommandName="5" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
-                    <asp:TemplateField HeaderText="Appeal Panel"><ItemTemplate><asp:LinkButton ID="lbt_AppealPanel" runat="server" Text='<%# Eval("AppealPanel") %>' CommandName="7" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
-                    <asp:TemplateField HeaderText="Validation"><ItemTemplate><asp:LinkButton ID="lbt_Validation" runat="server" Text='<%# Eval("Validation") %>' CommandName="8" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
-                    <asp:TemplateField HeaderText="CP Correct"><ItemTemplate><asp:LinkButton ID="lbt_CPCorrect" runat="server" Text='<%# Eval("CPCorrect") %>' CommandName="10" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
                     <asp:TemplateField HeaderText="COB"><ItemTemplate><asp:LinkButton ID="lbt_COB" runat="server" Text='<%# Eval("COB") %>' CommandName="6" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
-                    <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lbt_Closed" runat="server" Text='<%# Eval("Closed") %>' CommandName="9" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Appeal Panel"><ItemTemplate><asp:LinkButton ID="lbt_AppealPanel" runat="server" Text='<%# Eval("AppealPanel") %>' CommandName="7" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="CP Correct"><ItemTemplate><asp:LinkButton ID="lbt_CPCorrect" runat="server" Text='<%# Eval("CPCorrect") %>' CommandName="10" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
                     <asp:BoundField DataField="OnHold" HeaderText="On Hold" />
+                    <asp:TemplateField HeaderText="Validation"><ItemTemplate><asp:LinkButton ID="lbt_Validation" runat="server" Text='<%# Eval("Validation") %>' CommandName="8" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                    <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lbt_Closed" runat="server" Text='<%# Eval("Closed") %>' CommandName="9" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
                     <asp:BoundField DataField="Medicare" HeaderText="Medicare" />
                     <asp:BoundField DataField="Total" HeaderText="Total" />
                 </Columns>

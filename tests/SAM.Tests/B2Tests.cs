@@ -201,6 +201,17 @@ public class B2Tests
     }
 
     [Fact]
+    public void ErrorPopupOpensReadOnlyWhileAnotherUserEditsTheError()
+    {
+        var site = Site.LoggedIn();
+        site.Get("UN1100E.aspx?Mode=Z&UC=2001&UE=2007&IS=False");
+        Assert.Contains("This error is being edited by Alice Auditor.", site.Html);
+        Assert.Contains("Held by the auditor x00001", site.Html);
+        Assert.Contains("readonly", Regex.Match(site.Html, "<input[^>]*name=\"tb_Overpaid\"[^>]*>").Value, StringComparison.OrdinalIgnoreCase);
+        Assert.DoesNotContain("name=\"bt_Save\"", site.Html);
+    }
+
+    [Fact]
     public void RxAndDeterminationPopupsLoadTheirErrors()
     {
         var site = Site.LoggedIn();
@@ -213,27 +224,47 @@ public class B2Tests
     }
 
     [Fact]
-    public void AuditorGetsANewClaimAndCancelsIt()
+    public void AuditorTakesNewClaimsCancelsOneAndSubmitsOne()
     {
         var site = Site.LoggedIn();
-        var page = Menu(site, "Claim Audit (Auditor)");
+        Menu(site, "Claim Audit (Auditor)");
         site.PostBack("dd_SampleType", "", F("dd_SampleType", "3"));
         site.PostBack("mn_AuditScreen", "1", F("dd_SampleType", "3"));
         Assert.Contains("DCN2011", Site.Text(site.Html));
+        // Cancel puts the claim back; the next new claim is the same one.
         site.Click("bt_Cancel", F("dd_SampleType", "3"));
         Assert.DoesNotContain("DCN2011", Site.Text(site.Html));
+        site.PostBack("mn_AuditScreen", "1", F("dd_SampleType", "3"));
+        Assert.Contains("DCN2011", Site.Text(site.Html));
+        // Submitted without errors it closes, and no new claim is left.
+        site.Click("bt_Submit", F("dd_SampleType", "3", "uc_Header$dv_ClaimType$clrbl_ClaimErrorType", "3", "uc_Header$dv_ClaimType$dd_ClaimType", "1"));
+        Assert.Contains("There is no new claim to audit.", Site.Text(site.Html));
     }
 
+
     [Fact]
-    public void SupervisorOpensAClaimFromTheWorkListAndSubmitsIt()
+    public void SupervisorOpensAnAppealPanelClaimFromTheWorkListAndSubmitsIt()
     {
         var site = Site.LoggedIn();
         Menu(site, "Claim Review (Supervisor)");
         site.PostBack("dd_SampleType", "", F("dd_SampleType", "3"));
-        Assert.Contains("Nov 2026", Site.Text(site.Html));
-        site.PostBack("gv_WorkInProgress", "3$0", F("dd_SampleType", "3"));
-        Assert.Contains("Error Review - November 2026", Site.Text(site.Html));
-        site.PostBack("gv_ClaimList", "Select$" + Row(site.Html, "gv_ClaimList", "B2-PP-2014"), F("dd_SampleType", "3"));
-        Assert.Contains("DCN2014", Site.Text(site.Html));
+        Assert.Equal("1", Count(site.Html, "lbt_AppealPanel"));
+        site.PostBack(Target(site.Html, "Nov 2026", "lbt_AppealPanel"), "", F("dd_SampleType", "3"));
+        Assert.Contains("Appeal Panel - November 2026", Site.Text(site.Html));
+        site.PostBack("gv_ClaimList", "Select$" + Row(site.Html, "gv_ClaimList", "B2-PP-2015"), F("dd_SampleType", "3"));
+        Assert.Contains("DCN2015", Site.Text(site.Html));
+        site.Click("bt_Submit", F("dd_SampleType", "3", "uc_Header$dv_ClaimType$clrbl_ClaimErrorType", "3", "uc_Header$dv_ClaimType$dd_ClaimType", "1"));
+        // Back on the work list, the claim has moved on from the appeal panel to validation.
+        Assert.Equal("0", Count(site.Html, "lbt_AppealPanel"));
+        Assert.Equal("2", Count(site.Html, "lbt_Validation"));
     }
+
+    /// <summary>The count that the work list's link of this name shows in its first row.</summary>
+    static string Count(string html, string link)
+    {
+        var m = Regex.Match(html, @"<a[^>]*" + link + @"[^>]*>(\d+)</a>");
+        Assert.True(m.Success, link + " not found");
+        return m.Groups[1].Value;
+    }
+
 }
