@@ -100,7 +100,7 @@ public class B2Tests
         Assert.Contains("Out of Scope", Site.Text(site.Html));
         site.Click("bt_Save", F("clrbl_ReopenReason", "1", "tb_ReopenComments", "New documents"));
         Assert.Contains("bt_SaveReopen", site.Html);
-        var list = site.Get("UN1102.aspx?MenuTitle=x");
+        var list = ClaimsBySample(site, site.Get("UN1102.aspx?MenuTitle=x"));
         Assert.Contains("Error Review", Site.Text(Regex.Match(list, "<tr[^>]*>(?:(?!</tr>).)*B2-VS-2003.*?</tr>", RegexOptions.Singleline).Value));
     }
 
@@ -108,7 +108,7 @@ public class B2Tests
     public void ClaimsBySampleDeleteWithReplacementMassDeleteAndUnlock()
     {
         var site = Site.LoggedIn();
-        var list = Menu(site, "Claims by Sample");
+        var list = ClaimsBySample(site, Menu(site, "Claims by Sample"));
         Assert.Contains("Sam Placeholder", Site.Text(list));
         // Unlock the claim that the placeholder user holds.
         site.PostBack(Target(list, "B2-VS-2005", "lbt_Unlock"));
@@ -123,7 +123,7 @@ public class B2Tests
         Assert.Contains("B2-VS-2006", Site.Text(site.Html));
         site.Click("bt_Submit", F("rbl_ReplacementRequired", "1", "ccrbl_DeleteReason", "1", "lb_SearchedClaim", "2006"));
         Assert.Contains("bt_CloseDeleteClaim", site.Html);
-        list = site.Get("UN1102.aspx?MenuTitle=x");
+        list = ClaimsBySample(site, site.Get("UN1102.aspx?MenuTitle=x"));
         Assert.DoesNotContain("B2-VS-2009", Site.Text(list));
         Assert.Contains("B2-VS-2006", Site.Text(list));
         // Mass delete of B2-VS-2010.
@@ -138,6 +138,10 @@ public class B2Tests
         Assert.DoesNotContain("B2-VS-2010", Site.Text(site.Html));
     }
 
+    /// <summary>The claims of sample group 1 (Medical) on the claims-by-sample screen.</summary>
+    static string ClaimsBySample(Site site, string page) =>
+        site.PostBack("dd_SampleGroup", "", F("dd_SampleGroup", "1"));
+
     static string Target(string html, string rowText, string button)
     {
         var row = Regex.Match(html, "<tr[^>]*>(?:(?!</tr>).)*" + Regex.Escape(rowText) + ".*?</tr>", RegexOptions.Singleline).Value;
@@ -150,7 +154,7 @@ public class B2Tests
     public void ClaimsBySampleReopenAndRecalculate()
     {
         var site = Site.LoggedIn();
-        var list = site.Get("UN1102.aspx?MenuTitle=Claims by Sample");
+        var list = ClaimsBySample(site, site.Get("UN1102.aspx?MenuTitle=Claims by Sample"));
         site.PostBack(Target(list, "B2-VS-2004", "lbt_Reopen"));
         Assert.Contains("bt_Reopen", site.Html);
         site.Click("bt_Reopen");
