@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UN1103.aspx.cs" Inherits="UN1103" %>
-<%@ Register Src="un1000_header_only.ascx" TagPrefix="uc" TagName="UN1000_Header_Only" %>
+<%@ Register Src="UN1000_Header.ascx" TagPrefix="uc" TagName="UN1000_Header" %>
 <%@ Register Src="un1000_action.ascx" TagPrefix="uc" TagName="UN1000_Action" %>
 <%@ Register Src="UN1100_Comments.ascx" TagPrefix="uc" TagName="UN1100_Comments" %>
 <%@ Register Src="UN1000e_Error.ascx" TagPrefix="uc" TagName="UN1000e_Error" %>
@@ -116,7 +116,7 @@
                         <asp:BoundField DataField="RMSampleTitle" HeaderText="CFF Sample #" />
                     </Columns>
                 </asp:GridView>
-                <asp:Button ID="bt_Save" runat="server" Text="Save" CommandName="Save" OnCommand="bt_OnCommand" CausesValidation="False" />
+                <asp:Button ID="bt_Save" runat="server" Text="Save" CommandName="Save" OnCommand="bt_OnCommand" />
             </asp:PlaceHolder>
             <asp:LinkButton ID="ibtExcel" runat="server" Text="Export CA/CAM to Excel" OnClick="ibtExcel_OnClick" />
 
@@ -150,7 +150,7 @@
                             <ItemTemplate>
                                 <samctrl:CodeListDropDown ID="cldd_Determination" runat="server" CategoryValue="UNe_Determination" HeaderText="-- Select --"
                                     DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Eval("DeterminationNo") %>' />
-                                <asp:CustomValidator ID="cv_Determination" runat="server" ControlToValidate="cldd_Determination" ForeColor="Red"
+                                <asp:CustomValidator ID="cv_Determination" runat="server" EnableClientScript="false" Display="Dynamic" ControlToValidate="cldd_Determination" ForeColor="Red"
                                     ErrorMessage="Select a determination." OnServerValidate="cv_Determination_ServerValidate"
                                     ValidationGroup='<%# "Row" + Container.DataItemIndex %>' />
                             </ItemTemplate>
@@ -158,7 +158,7 @@
                         <asp:TemplateField HeaderText="Determination Comments" SortExpression="DeterminationComments">
                             <ItemTemplate>
                                 <asp:TextBox ID="tb_DeterminationComments" runat="server" Text='<%# Eval("DeterminationComments") %>' />
-                                <asp:CustomValidator ID="cv_DeterminationComments" runat="server" ControlToValidate="tb_DeterminationComments" ForeColor="Red"
+                                <asp:CustomValidator ID="cv_DeterminationComments" runat="server" EnableClientScript="false" Display="Dynamic" ControlToValidate="tb_DeterminationComments" ForeColor="Red"
                                     ValidateEmptyText="True" ErrorMessage="Comments are required unless upheld." OnServerValidate="cv_DeterminationComments_ServerValidate"
                                     ValidationGroup='<%# "Row" + Container.DataItemIndex %>' />
                             </ItemTemplate>
@@ -184,7 +184,7 @@
             <asp:LinkButton ID="lbt_BackToMain" runat="server" Text="Back" CommandName="BackToMain" OnCommand="bt_OnCommand" CausesValidation="False" />
             <asp:LinkButton ID="ibtExcel3" runat="server" Text="Export to Excel" OnClick="ibtExcel3_OnClick" />
             <asp:PlaceHolder ID="ph_ClaimDetails" runat="server">
-                <uc:UN1000_Header_Only ID="uc_Header" runat="server" />
+                <uc:UN1000_Header ID="uc_Header" runat="server" />
                 <uc:UN1000_Action ID="uc_Action" runat="server" />
                 <uc:UN1000e_Error ID="uc_Error" runat="server" />
                 <uc:UN1100_Comments ID="uc_Comments" runat="server" />
