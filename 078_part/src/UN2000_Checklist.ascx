@@ -3,7 +3,7 @@
 <asp:HiddenField ID="hf_AuditStageNo" runat="server" />
 <asp:HiddenField ID="hf_SampleTypeNo" runat="server" />
 <asp:HiddenField ID="hf_SelectedIndex" runat="server" Value="0" />
-<samctrl:BindOnceGridView ID="dgv_Evaluatioin_Question" runat="server" AutoGenerateColumns="false" DataKeyNames="UniqueAuditChecklistNo"
+<samctrl:KeyedGridView ID="dgv_Evaluatioin_Question" runat="server" AutoGenerateColumns="false" DataKeyNames="UniqueAuditChecklistNo"
     OnRowCommand="dgv_Evaluatioin_Question_RowCommand" OnDataBound="dgv_Evaluatioin_Question_DataBound" Width="100%">
     <Columns>
         <asp:BoundField HeaderText="No." DataField="QuestionOrder" />
@@ -23,7 +23,7 @@
         <asp:ButtonField ButtonType="Button" CommandName="New" Text="Add Error" />
         <asp:TemplateField HeaderText="Errors">
             <ItemTemplate>
-                <samctrl:BindOnceGridView ID="gv_ErrorAttributes" runat="server" AutoGenerateColumns="false" ShowHeader="false"
+                <samctrl:KeyedGridView ID="gv_ErrorAttributes" runat="server" AutoGenerateColumns="false" ShowHeader="false"
                     OnRowCommand="gv_ErrorAttributes_RowCommand">
                     <Columns>
                         <asp:BoundField DataField="ErrorLevelName" />
@@ -36,11 +36,11 @@
                             </ItemTemplate>
                         </asp:TemplateField>
                     </Columns>
-                </samctrl:BindOnceGridView>
+                </samctrl:KeyedGridView>
             </ItemTemplate>
         </asp:TemplateField>
     </Columns>
-</samctrl:BindOnceGridView>
+</samctrl:KeyedGridView>
 <asp:LinkButton ID="lbt_AddNewError_Hide" runat="server" Style="display: none" />
 <ajaxToolkit:ModalPopupExtender ID="mpe_pn_ErrorCharge" runat="server" TargetControlID="lbt_AddNewError_Hide" PopupControlID="pn_ErrorCharge" />
 <asp:Panel ID="pn_ErrorCharge" runat="server" Width="760px" Height="560px" BackColor="White" Style="display: none">

@@ -112,7 +112,7 @@
     </asp:Panel>
     <asp:MultiView ID="mv_AuditScreen" runat="server" ActiveViewIndex="0">
         <asp:View ID="mvv_WorkInProgress" runat="server">
-            <samctrl:BindOnceGridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="false" ShowFooter="true"
+            <samctrl:KeyedGridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="false" ShowFooter="true"
                 DataKeyNames="ReportMonth" OnDataBound="gv_WorkInProgress_OnDataBound" OnRowCommand="gvWorkInProgress_OnRowCommand" EmptyDataText="No claims in progress.">
                 <Columns>
                     <asp:BoundField HeaderText="Month" DataField="ReportMonth" DataFormatString="{0:MMM yyyy}" FooterText="Total" />
@@ -123,11 +123,11 @@
                     <asp:TemplateField HeaderText="Validation"><ItemTemplate><asp:LinkButton ID="lbt_Validation" runat="server" CommandName="8" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Validation") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                     <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lbt_Closed" runat="server" CommandName="9" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Closed") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                 </Columns>
-            </samctrl:BindOnceGridView>
+            </samctrl:KeyedGridView>
             <asp:Panel ID="pn_ClaimList" runat="server" Visible="false">
                 <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="true" />
                 <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="Close_ClaimList" OnCommand="bt_OnCommand" CausesValidation="false" />
-                <samctrl:BindOnceGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="false"
+                <samctrl:KeyedGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="false"
                     DataKeyNames="UniqueClaimNo,AuditStageNo,PlatformNo,SampleTypeNo,ShowDetail,ShowChecklist"
                     OnDataBound="gv_ClaimList_OnDataBound" OnSelectedIndexChanged="gv_ClaimList_OnSelectedIndexChanged">
                     <Columns>
@@ -145,7 +145,7 @@
                         </asp:TemplateField>
                         <asp:BoundField HeaderText="Audit Date" DataField="AuditDate" DataFormatString="{0:MM/dd/yyyy}" />
                     </Columns>
-                </samctrl:BindOnceGridView>
+                </samctrl:KeyedGridView>
             </asp:Panel>
         </asp:View>
         <asp:View ID="mvv_SingleClaim" runat="server">

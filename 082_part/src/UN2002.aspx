@@ -92,7 +92,7 @@
                     <asp:CheckBox ID="cb_BackUp" runat="server" AutoPostBack="true" OnCheckedChanged="cb_BackUp_OnCheckedChanged" />
                     <asp:Label ID="lbl_ShowBackUp" runat="server" Text="Show back-up claims" />
                 </asp:Panel>
-                <samctrl:BindOnceGridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="false" ShowFooter="true"
+                <samctrl:KeyedGridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="false" ShowFooter="true"
                     DataKeyNames="ReportMonth,TeamTypeNo" OnDataBound="gv_WorkInProgress_OnDataBound" OnRowCommand="gvWorkInProgress_OnRowCommand" EmptyDataText="No claims in progress.">
                     <Columns>
                         <asp:BoundField HeaderText="Month" DataField="ReportMonth" DataFormatString="{0:MMM yyyy}" FooterText="Total" />
@@ -108,12 +108,12 @@
                         <asp:TemplateField HeaderText="Complete"><ItemTemplate><asp:LinkButton ID="lbt_Complete" runat="server" CommandName="11" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Complete") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField HeaderText="Total" DataField="Total" />
                     </Columns>
-                </samctrl:BindOnceGridView>
+                </samctrl:KeyedGridView>
             </asp:Panel>
             <asp:Panel ID="pn_ClaimList" runat="server" Visible="false">
                 <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="true" />
                 <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="Close_ClaimList" OnCommand="bt_OnCommand" CausesValidation="false" />
-                <samctrl:BindOnceGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="false"
+                <samctrl:KeyedGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="false"
                     DataKeyNames="UniqueClaimNo,AuditStageNo,PlatformNo,SampleTypeNo,CPC,Analytic,ShowChecklist,TeamTypeNo"
                     OnDataBound="gv_ClaimList_OnDataBound" OnSelectedIndexChanged="gv_ClaimList_OnSelectedIndexChanged">
                     <Columns>
@@ -126,7 +126,7 @@
                         <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:N2}" />
                         <asp:BoundField HeaderText="Auditor" DataField="AuditorName" />
                     </Columns>
-                </samctrl:BindOnceGridView>
+                </samctrl:KeyedGridView>
             </asp:Panel>
         </asp:View>
         <asp:View ID="mvv_SingleClaim" runat="server">

@@ -29,7 +29,7 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_ErrorList" runat="server" Text="Errors" Font-Bold="true" />
-<samctrl:BindOnceGridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="false" Width="100%"
+<samctrl:KeyedGridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="false" Width="100%"
     DataKeyNames="UniqueErrorNo,UniqueClaimNo,ErrorStatus,Response,isBO,isVR,OverPaidAmount,UnderPaidAmount,ErrorFlagNo,Internal"
     OnDataBound="gvErrorList_OnDataBound" OnRowCommand="gvErrorList_OnRowCommand" EmptyDataText="No errors.">
     <Columns>
@@ -58,7 +58,7 @@
         <asp:BoundField HeaderText="Comments" DataField="Comments" />
         <asp:BoundField HeaderText="Answer" DataField="ResponseName" />
     </Columns>
-</samctrl:BindOnceGridView>
+</samctrl:KeyedGridView>
 <asp:TextBox ID="tb_CheckResponse" runat="server" Text="0" Style="display: none" />
 <asp:CompareValidator ID="cv_tb_CheckResponse" runat="server" ControlToValidate="tb_CheckResponse" ValueToCompare="0" Operator="Equal" Type="Integer" Display="Dynamic" EnableClientScript="false" />
 <asp:CustomValidator ID="cv_tb_CheckPrimaryError" runat="server" OnServerValidate="cv_tb_CheckPrimaryError_OnServerValidate" Display="Dynamic"
@@ -66,18 +66,18 @@
 <asp:Panel ID="pn_AddNewError" runat="server" Visible="false">
     <asp:Button ID="bt_AddNewError" runat="server" Text="Add New Error" CommandName="AddNewError" OnCommand="bt_OnCommand" CausesValidation="false" />
 </asp:Panel>
-<samctrl:BindOnceGridView ID="gv_SOP" runat="server" DataSourceID="sql_gvSOP" AutoGenerateColumns="false">
+<samctrl:KeyedGridView ID="gv_SOP" runat="server" DataSourceID="sql_gvSOP" AutoGenerateColumns="false">
     <Columns>
         <asp:BoundField HeaderText="SOP" DataField="SOPName" />
         <asp:BoundField HeaderText="Step" DataField="SOPStep" />
     </Columns>
-</samctrl:BindOnceGridView>
-<samctrl:BindOnceGridView ID="gv_RootCause" runat="server" DataSourceID="sql_gvRootCause" AutoGenerateColumns="false">
+</samctrl:KeyedGridView>
+<samctrl:KeyedGridView ID="gv_RootCause" runat="server" DataSourceID="sql_gvRootCause" AutoGenerateColumns="false">
     <Columns>
         <asp:BoundField HeaderText="Driver" DataField="DriverName" />
         <asp:BoundField HeaderText="Root Cause" DataField="RootCauseName" />
     </Columns>
-</samctrl:BindOnceGridView>
+</samctrl:KeyedGridView>
 <asp:Button ID="bt_ShowErrorCharge" runat="server" Style="display: none" CausesValidation="false" />
 <ajaxToolkit:ModalPopupExtender ID="mpe_pn_ErrorCharge" runat="server" TargetControlID="bt_ShowErrorCharge" PopupControlID="pn_ErrorCharge" />
 <asp:Panel ID="pn_ErrorCharge" runat="server" Width="760px" BackColor="White" Style="display: none">

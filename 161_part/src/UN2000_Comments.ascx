@@ -7,7 +7,7 @@
 </telririx:PhoenixSqlDataSource>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
 <asp:Label ID="lbl_Comments" runat="server" Text="Comments" Font-Bold="true"></asp:Label>
-<samctrl:BindOnceGridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="false"
+<samctrl:KeyedGridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="false"
     EmptyDataText="No comments." Width="100%">
     <Columns>
         <asp:BoundField HeaderText="Date" DataField="CommentDate" />
@@ -15,4 +15,4 @@
         <asp:BoundField HeaderText="Stage" DataField="AuditStageName" />
         <asp:BoundField HeaderText="Comment" DataField="Comment" />
     </Columns>
-</samctrl:BindOnceGridView>
+</samctrl:KeyedGridView>

@@ -84,13 +84,13 @@
                 <asp:TextBox ID="tb_SearchSOP" runat="server" />
                 <asp:Button ID="bt_SearchSOP" runat="server" Text="Search" OnClick="bt_SearchSOP_Click" CausesValidation="false" />
                 <asp:Panel ID="pn_SOPList" runat="server" Visible="false">
-                    <samctrl:BindOnceGridView ID="dgv_SOPList" runat="server" DataSourceID="sql_SOPList" AutoGenerateColumns="false" Visible="false"
+                    <samctrl:KeyedGridView ID="dgv_SOPList" runat="server" DataSourceID="sql_SOPList" AutoGenerateColumns="false" Visible="false"
                         DataKeyNames="SOPNo,SOPName" OnSelectedIndexChanged="dgv_SOPList_SelectedIndexChanged">
                         <Columns>
                             <asp:CommandField ShowSelectButton="true" CausesValidation="false" />
                             <asp:BoundField HeaderText="SOP" DataField="SOPName" />
                         </Columns>
-                    </samctrl:BindOnceGridView>
+                    </samctrl:KeyedGridView>
                 </asp:Panel></td>
         </tr>
         <tr><td>SOP Step</td><td><asp:TextBox ID="tb_SOPStep" runat="server" /></td></tr>

@@ -3,7 +3,7 @@
 <asp:HiddenField ID="hf_AuditStageNo" runat="server" />
 <asp:HiddenField ID="hf_SampleTypeNo" runat="server" />
 <asp:HiddenField ID="hf_Program" runat="server" />
-<samctrl:BindOnceGridView ID="dgv_Evaluatioin_Question" runat="server" AutoGenerateColumns="false" DataKeyNames="UniqueAuditChecklistNo" Width="100%">
+<samctrl:KeyedGridView ID="dgv_Evaluatioin_Question" runat="server" AutoGenerateColumns="false" DataKeyNames="UniqueAuditChecklistNo" Width="100%">
     <Columns>
         <asp:BoundField HeaderText="No." DataField="QuestionOrder" />
         <asp:BoundField HeaderText="Topic" DataField="Topic" />
@@ -20,4 +20,4 @@
             </ItemTemplate>
         </asp:TemplateField>
     </Columns>
-</samctrl:BindOnceGridView>
+</samctrl:KeyedGridView>
