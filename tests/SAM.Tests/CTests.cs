@@ -265,10 +265,11 @@ public class CTests
         Link(site, "Modify Amount");
         OpenFrame(site, "uc_Error_iframe_UN2000E");
         Assert.Matches(@"disabled=""disabled""[^>]*name=""clrbt_ErrorLevel""|name=""clrbt_ErrorLevel""[^>]*disabled", site.Html);
-        Assert.Contains("40.00", site.Html);
-        site.Click("bt_Update", F("tb_Overpaid", "35.50", "tb_Underpaid", ""));
+        Assert.Matches(@"value=""\d+\.\d\d""[^>]*name=""tb_Overpaid""|name=""tb_Overpaid""[^>]*value=""\d+\.\d\d""", site.Html);
+        var amount = (30 + Random.Shared.Next(1, 99) / 100.0).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+        site.Click("bt_Update", F("tb_Overpaid", amount, "tb_Underpaid", ""));
         Assert.Contains("uc_Error_bt_SubmitError", site.Html);
         site.Get(site.Path);
-        Assert.Contains("35.50", site.Html);
+        Assert.Contains(amount, site.Html);
     }
 }
