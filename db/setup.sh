@@ -20,7 +20,7 @@ if ! as_pg "$BIN/pg_ctl" -D "$PGDATA" status >/dev/null 2>&1; then
 fi
 export PGOPTIONS="-c client_min_messages=warning"
 PSQL=(psql -h 127.0.0.1 -p "$PORT" -U postgres -q)
-"${PSQL[@]}" -v ON_ERROR_STOP=1 -d postgres -c "DROP DATABASE IF EXISTS sam WITH (FORCE)" -c "CREATE DATABASE sam" -c "ALTER DATABASE sam SET search_path = smart, public"
+"${PSQL[@]}" -v ON_ERROR_STOP=1 -d postgres -c "DROP DATABASE IF EXISTS sam WITH (FORCE)" -c "CREATE DATABASE sam" -c "ALTER DATABASE sam SET search_path = smart, public" -c "ALTER DATABASE sam SET enable_hashagg = off"
 # A statement that fails is reported and the load goes on, so that one area's fault does not
 # keep the others' data out.
 for f in "$ROOT"/db/*.sql; do
