@@ -23,7 +23,7 @@
             <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:MonoDetailsView ID="dv_BOValidation" runat="server" DataSourceID="sql_dvBOValidation" DataKeyNames="UniqueBOVNo,UniqueClaimNo"
+    <asp:DetailsView ID="dv_BOValidation" runat="server" DataSourceID="sql_dvBOValidation" DataKeyNames="UniqueBOVNo,UniqueClaimNo"
         DefaultMode="Edit" AutoGenerateRows="False" OnDataBound="dv_BOValidation_DataBound">
         <Fields>
             <asp:BoundField DataField="UniqueBOVNo" HeaderText="BOV #" ReadOnly="True" />
@@ -59,7 +59,7 @@
                 <EditItemTemplate><asp:TextBox ID="tb_ResponseComments" runat="server" TextMode="MultiLine" Text='<%# Bind("ResponseComments") %>' /></EditItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </samctrl:MonoDetailsView>
+    </asp:DetailsView>
 
     <asp:Button ID="bt_ReviewInProgress" runat="server" Text="Review In Progress" CommandName="ReviewInProgress" OnCommand="bt_OnCommand" />
     <asp:Button ID="bt_Submit" runat="server" Text="Submit" CommandName="Submit_BOValidation" OnCommand="bt_OnCommand" />
