@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using telririx;
 using System.Web.Configuration;
-using SelectPdf;
 using System.IO;
 
 public partial class p10_Audit_Respond_PopUp : p10_BasePage, System.Web.SessionState.IRequiresSessionState
