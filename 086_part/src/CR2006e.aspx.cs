@@ -8,18 +8,9 @@ using System.Web.Profile;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using AjaxControlToolkit;
-using Sam3_Administration;
-using Sam3_Common;
 using Sam3_Controls;
-using Sam3_Data;
-using Sam3_Data.PaymentIntegrity;
-using Sam3_WebClasses;
 using telririx;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using System.Web.UI.HtmlControls;
-using Sam3_Schedule;
-using System.Data.Objects;
 using System.Data.Common;
 #endregion
 

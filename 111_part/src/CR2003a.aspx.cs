@@ -4,13 +4,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using System.Web.UI.DataVisualization.Charting;
 
 using System.Web.Services;
-using CrystalDecisions.Shared;
-using CrystalDecisions.Web;
-using CrystalDecisions.ReportSource;
-using CrystalDecisions.CrystalReports.Engine;
 
 using telririx;
 

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using SAM3_Core;
 using System.Web.Services;
 using System.Web.Configuration;
 using System.Data.SqlClient;

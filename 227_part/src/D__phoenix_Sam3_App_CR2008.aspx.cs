@@ -7,10 +7,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Sam3_Security;
 using System.Web.Profile;
-using Sam3_App_Utilities;
-using Sam3Security;
 
 public class CR2008 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
