@@ -103,7 +103,7 @@
                                     <asp:BoundField DataField="Period" HeaderText="Period" />
                                     <asp:BoundField DataField="ClaimsAudited" HeaderText="Claims audited" />
                                     <asp:BoundField DataField="ClaimsInError" HeaderText="Claims in error" />
-                                    <asp:BoundField DataField="FinancialAccuracy" HeaderText="Financial accuracy" DataFormatString="{0:P2}" />
+                                    <asp:BoundField DataField="Accuracy" HeaderText="Accuracy" DataFormatString="{0:P2}" />
                                     <asp:BoundField DataField="LowerBound" HeaderText="Lower bound" DataFormatString="{0:P2}" />
                                     <asp:BoundField DataField="UpperBound" HeaderText="Upper bound" DataFormatString="{0:P2}" />
                                 </Columns>
@@ -124,7 +124,7 @@
                                     <asp:BoundField DataField="Platform" HeaderText="Platform" />
                                     <asp:BoundField DataField="ClaimsAudited" HeaderText="Claims audited" />
                                     <asp:BoundField DataField="ClaimsInError" HeaderText="Claims in error" />
-                                    <asp:BoundField DataField="FinancialAccuracy" HeaderText="Financial accuracy" DataFormatString="{0:P2}" />
+                                    <asp:BoundField DataField="Accuracy" HeaderText="Accuracy" DataFormatString="{0:P2}" />
                                     <asp:BoundField DataField="LowerBound" HeaderText="Lower bound" DataFormatString="{0:P2}" />
                                     <asp:BoundField DataField="UpperBound" HeaderText="Upper bound" DataFormatString="{0:P2}" />
                                 </Columns>
