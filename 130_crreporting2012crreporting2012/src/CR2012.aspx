@@ -69,9 +69,9 @@
     <asp:Panel ID="pn_MenuTitle" runat="server"><asp:Label ID="lbl_MenuTitle" runat="server" Font-Bold="true" /></asp:Panel>
     <asp:Panel ID="pn_SearchSampleType" runat="server">
         Client <asp:DropDownList ID="cldd_Client" runat="server" DataSourceID="sql_cldd_Client" DataTextField="ClientName" DataValueField="Client" AutoPostBack="true" OnSelectedIndexChanged="cldd_Client_OnSelectedIndexChanged" />
-        Group <asp:DropDownList ID="dd_SampleGroup" runat="server" DataSourceID="sql_cldd_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" OnDataBound="dd_SampleGroup_OnDataBound" />
         Audit type <asp:DropDownList ID="dd_AuditType" runat="server" DataSourceID="sql_cldd_AuditType" DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" />
         Year <asp:DropDownList ID="dd_Year" runat="server" DataSourceID="sql_dd_Year" DataTextField="ReportYear" DataValueField="ReportYear" AutoPostBack="true" />
+        Group <asp:DropDownList ID="dd_SampleGroup" runat="server" DataSourceID="sql_cldd_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" OnDataBound="dd_SampleGroup_OnDataBound" />
         <asp:Label ID="Label1" runat="server" Text="Auditor:" /> <asp:Label ID="lbl_UserName" runat="server" Text='<%# Session["SAMUserName"] %>' />
     </asp:Panel>
     <asp:Panel ID="pn_ForExcel" runat="server">
@@ -89,9 +89,9 @@
         <asp:ImageButton ID="ibt_Word" runat="server" AlternateText="Word" OnClick="ibtWord_OnClick" /><asp:Label ID="lbl_ViewWord" runat="server" Text="Word" />
         <asp:Panel ID="pn_MenuTab" runat="server"><asp:Menu ID="mn_MenuTab" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_MenuTab_OnMenuItemClick" OnDataBound="mn_MenuTab_DataBound" /></asp:Panel>
         <asp:Panel ID="pn_SelectedTab" runat="server">
-        <asp:MultiView ID="mv_ReportTab" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_ReportTab_OnActiveViewChanged">
+        <asp:MultiView ID="mv_ReportTab" runat="server" OnActiveViewChanged="mv_ReportTab_OnActiveViewChanged">
             <asp:View ID="mvv_Overpayment" runat="server">
-                <asp:GridView ID="gv_Overpayment" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
+                <samctrl:BindOnceGridView ID="gv_Overpayment" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
                     <Columns>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="MonthText" HeaderText="Month" />
@@ -100,10 +100,10 @@
                         <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:N2}" />
                         <asp:BoundField DataField="ErrorAmount" HeaderText="Error amount" DataFormatString="{0:N2}" />
                     </Columns>
-                </asp:GridView>
+                </samctrl:BindOnceGridView>
             </asp:View>
             <asp:View ID="mvv_Underpayment" runat="server">
-                <asp:GridView ID="gv_UnderPayment" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
+                <samctrl:BindOnceGridView ID="gv_UnderPayment" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
                     <Columns>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="MonthText" HeaderText="Month" />
@@ -112,10 +112,10 @@
                         <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:N2}" />
                         <asp:BoundField DataField="ErrorAmount" HeaderText="Error amount" DataFormatString="{0:N2}" />
                     </Columns>
-                </asp:GridView>
+                </samctrl:BindOnceGridView>
             </asp:View>
             <asp:View ID="mvv_Surcharge" runat="server">
-                <asp:GridView ID="gv_Surcharge" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
+                <samctrl:BindOnceGridView ID="gv_Surcharge" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
                     <Columns>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="MonthText" HeaderText="Month" />
@@ -124,7 +124,7 @@
                         <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:N2}" />
                         <asp:BoundField DataField="ErrorAmount" HeaderText="Error amount" DataFormatString="{0:N2}" />
                     </Columns>
-                </asp:GridView>
+                </samctrl:BindOnceGridView>
             </asp:View>
         </asp:MultiView>
         </asp:Panel>

@@ -31,7 +31,7 @@
             <asp:ControlParameter Name="ErrorLevel" ControlID="cldd_ErrorLevel" PropertyName="SelectedValue" />
             <asp:ControlParameter Name="ErrorCategory" ControlID="cldd_ErrorCategory" PropertyName="SelectedValue" />
             <asp:ControlParameter Name="BusinessOwner" ControlID="cldd_BusinessOwner" PropertyName="SelectedValue" />
-            <asp:Parameter Name="ReturnRowCount" Direction="Output" Type="Int32" />
+            <asp:Parameter Name="ReturnRowCount" Direction="Output" Type="Int32" Size="20" />
             <asp:Parameter Name="ReturnMessage" Direction="Output" Type="String" Size="200" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
@@ -55,7 +55,7 @@
             <asp:ControlParameter Name="ErrorLevel" ControlID="cldd_ErrorLevel" PropertyName="SelectedValue" />
             <asp:ControlParameter Name="ErrorCategory" ControlID="cldd_ErrorCategory" PropertyName="SelectedValue" />
             <asp:ControlParameter Name="BusinessOwner" ControlID="cldd_BusinessOwner" PropertyName="SelectedValue" />
-            <asp:Parameter Name="ReturnRowCount" Direction="Output" Type="Int32" />
+            <asp:Parameter Name="ReturnRowCount" Direction="Output" Type="Int32" Size="20" />
             <asp:Parameter Name="ReturnMessage" Direction="Output" Type="String" Size="200" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
@@ -79,7 +79,7 @@
             <asp:ControlParameter Name="ErrorLevel" ControlID="cldd_ErrorLevel" PropertyName="SelectedValue" />
             <asp:ControlParameter Name="ErrorCategory" ControlID="cldd_ErrorCategory" PropertyName="SelectedValue" />
             <asp:ControlParameter Name="BusinessOwner" ControlID="cldd_BusinessOwner" PropertyName="SelectedValue" />
-            <asp:Parameter Name="ReturnRowCount" Direction="Output" Type="Int32" />
+            <asp:Parameter Name="ReturnRowCount" Direction="Output" Type="Int32" Size="20" />
             <asp:Parameter Name="ReturnMessage" Direction="Output" Type="String" Size="200" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
@@ -115,11 +115,11 @@
     <asp:Panel ID="pn_ErrorTrending" runat="server">
         <asp:Label ID="lbl_Title" runat="server" Font-Bold="true" />
         <asp:Panel ID="pn_Menu" runat="server"><asp:Menu ID="Mn_ReportType" runat="server" Orientation="Horizontal" OnMenuItemClick="MnReportType_OnMenuItemClick" /></asp:Panel>
-        <asp:MultiView ID="mv_Report" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_Report_OnActiveViewChanged">
+        <asp:MultiView ID="mv_Report" runat="server" OnActiveViewChanged="mv_Report_OnActiveViewChanged">
             <asp:View ID="mvv_PGTrend" runat="server">
                 <asp:Label ID="lbl_MoreThan5000_ETR" runat="server" />
                 <asp:ImageButton ID="ibt_Excel" runat="server" AlternateText="Excel" OnClick="ibtExcel_OnClick" /><asp:Label ID="lbl_ViewExcel" runat="server" Text="Excel" />
-                <asp:GridView ID="gv_ErrorTrending" runat="server" DataSourceID="sql_gvErrorTrending" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gvErrorTrending_OnDataBound">
+                <samctrl:BindOnceGridView ID="gv_ErrorTrending" runat="server" DataSourceID="sql_gvErrorTrending" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gvErrorTrending_OnDataBound">
                     <Columns>
                         <asp:TemplateField HeaderText="Outlier"><ItemTemplate><asp:Image ID="img_Outlier" runat="server" AlternateText="outlier" Visible="false" /><asp:CheckBox ID="cb_Outlier" runat="server" Checked='<%# Eval("Outlier") %>' Enabled="false" /></ItemTemplate></asp:TemplateField>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
@@ -130,30 +130,30 @@
                         <asp:BoundField DataField="ErrorAmount" HeaderText="Error amount" DataFormatString="{0:N2}" />
                         <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:N2}" />
                     </Columns>
-                </asp:GridView>
+                </samctrl:BindOnceGridView>
             </asp:View>
             <asp:View ID="mvv_PGTrendDetail" runat="server">
                 <asp:Label ID="lbl_MoreThan5000_Comments" runat="server" />
                 <asp:ImageButton ID="ibt_Excel2" runat="server" AlternateText="Excel" OnClick="ibtExcel_OnClick" /><asp:Label ID="lbl_ViewExcel2" runat="server" Text="Excel" />
-                <asp:GridView ID="gv_ErrorTrendingComments" runat="server" DataSourceID="sql_gvErrorTrending_Comments" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gvErrorTrendingComments_OnDataBound">
+                <samctrl:BindOnceGridView ID="gv_ErrorTrendingComments" runat="server" DataSourceID="sql_gvErrorTrending_Comments" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gvErrorTrendingComments_OnDataBound">
                     <Columns>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID2" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="StrataNo" HeaderText="Strata" />
                         <asp:BoundField DataField="ErrorCode" HeaderText="Error code" />
                         <asp:BoundField DataField="Comments" HeaderText="Comments" />
                     </Columns>
-                </asp:GridView>
+                </samctrl:BindOnceGridView>
             </asp:View>
             <asp:View ID="mvv_PA" runat="server">
                 <asp:Label ID="lbl_MoreThan5000_SOP" runat="server" />
                 <asp:ImageButton ID="ibt_Excel3" runat="server" AlternateText="Excel" OnClick="ibtExcel_OnClick" /><asp:Label ID="lbl_ViewExcel3" runat="server" Text="Excel" />
-                <asp:GridView ID="gv_ErrorTrendingSOP" runat="server" DataSourceID="sql_gvErrorTrending_SOP" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_ErrorTrendingSOP_OnDataBound">
+                <samctrl:BindOnceGridView ID="gv_ErrorTrendingSOP" runat="server" DataSourceID="sql_gvErrorTrending_SOP" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_ErrorTrendingSOP_OnDataBound">
                     <Columns>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="ErrorCode" HeaderText="Error code" />
                         <asp:BoundField DataField="SOP" HeaderText="SOP" />
                     </Columns>
-                </asp:GridView>
+                </samctrl:BindOnceGridView>
             </asp:View>
         </asp:MultiView>
     </asp:Panel>
