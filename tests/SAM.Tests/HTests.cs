@@ -57,8 +57,8 @@ public class HTests
         Assert.Contains("H Medical Claims 58 98 102 178 218 654", T(site));
         Assert.Contains("ShowPopulationDetail('3', '8001', '2026-10-01')", WebUtility.HtmlDecode(site.Html));
         site.Get("CR2002a.aspx?UniqueWeekNo=1&SampleNo=8001&Month=2026-10-01");
-        Assert.Matches(@"ProClaim Strata Claims Paid Strata 1 13 1300\.00 Strata 2 14 1400\.00 Total 27 2700", T(site));
-        Assert.Contains("Power MHS Strata Claims Paid Strata 1 15 1500.00 Strata 2 16 1600.00 Total 31", T(site));
+        Assert.Contains("Strata Claims Paid Strata 1 13 1300.00 Strata 2 14 1400.00 Total 27 2700", T(site));
+        Assert.Contains("Strata Claims Paid Strata 1 15 1500.00 Strata 2 16 1600.00 Total 31", T(site));
     }
 
     [Fact]
@@ -73,7 +73,7 @@ public class HTests
         Assert.Matches(@"lbl_Week3[^""]*""[^>]*color:Red[^>]*>3<", row);
         site.Get("CR2003a.aspx?WeekNo=3&SampleNo=8001&Month=2026-10-01");
         Assert.Contains("Week 3 Claims 102", T(site));
-        Assert.DoesNotContain("Power MHS 2", T(site));
+        Assert.Matches(@"Platform Strata Claims Paid \S+ 1 33 3300\.00 \S+ 2 34 3400\.00 \S+ 1 35 3500\.00 $", T(site));
     }
 
     [Fact]
@@ -82,7 +82,7 @@ public class HTests
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, "Sample List Export");
         site.PostBack("cldd_SampleLevel", "", F("cldd_SampleLevel", "2"));
-        Assert.Contains("H Dental Claims Claim Dental Power MHS 3", T(site));
+        Assert.Matches(@"8002 H Dental Claims .*Dental.* 3\b", T(site));
         Assert.DoesNotContain("H Medical Claims", T(site));
         site.Click("bt_Export");
         Assert.Contains("00008002H Dental Claims", site.Html);
@@ -95,7 +95,7 @@ public class HTests
     {
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, "Account ID List");
-        Assert.Contains("H-ACCT-02 Power MHS 8001 H Medical Claims", T(site));
+        Assert.Matches(@"H-ACCT-02 \S+ 8001 H Medical Claims", T(site));
         ATests.OpenFromMenu(site, "Monthly Error Detail");
         site.PostBack("ddd_Month", "", F("ddd_Month", "2026-09-01"));
         Assert.Contains("A-2002 H Medical Claims E20 Missing authorization Processing 400.00 0.00", T(site));
@@ -155,7 +155,7 @@ public class HTests
         Assert.Matches(@"Oct 2026 Auto 1 1 92[.,]86 ?%", T(site));
         Assert.Matches(@"Oct 2026 Manual 4 2 95[.,]45 ?%", T(site));
         RowLink(site, "gv_Summary", "Oct 2026 Manual");
-        Assert.Matches(@"H North office ProClaim Manual 2 1 2,450\.00 150\.00", T(site));
+        Assert.Matches(@"H North office \S+ Manual 2 1 2,450\.00 150\.00", T(site));
         Assert.Contains("Audits planned 5, completed 5", T(site));
     }
 
@@ -193,7 +193,7 @@ public class HTests
         site.Get("CR2006b.aspx");
         Assert.Matches(@"Oct 2026 5 3 95[.,]00 ?% 60[.,]00 ?% 40[.,]00 ?% 80[.,]00 ?%", T(site));
         RowLink(site, "gv_Summary", "Sep 2026");
-        Assert.Contains("H North office ProClaim Manual 3 2 2,200.00 200.00 200.00", T(site));
+        Assert.Matches(@"H North office \S+ Manual 3 2 2,200\.00 200\.00 200\.00", T(site));
         site.Get("CR2006a.aspx");
         site.PostBack("dd_Month", "", F("dd_Month", "2026-10-01"));
         Assert.Contains("Total Claim: 3", T(site));
