@@ -406,10 +406,11 @@ RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql STABLE AS $$
 $$;
 CREATE TYPE smart.tCR2008_Claim AS ("UniqueClaimNo" int, "ClaimID" varchar, "Outlier" boolean, "StrataNo" int, "MonthText" varchar, "ErrorCode" varchar,
     "ErrorDescription" varchar, "ErrorAmount" numeric, "PaidAmount" numeric, "Comments" varchar, "SOP" varchar, "ReturnRowCount" int, "ReturnMessage" varchar);
--- Claims in error that match the search, at most 5000; ReturnRowCount and ReturnMessage ride on every row.
+-- Claims in error that match the search (Tab T: all, C: with comments, S: with an SOP), at most 5000;
+-- ReturnRowCount and ReturnMessage ride on every row.
 CREATE OR REPLACE FUNCTION smart.fnCR2008_Claims(SampleTypeNo varchar, SampleGroupNo varchar, SampleLevelNo varchar, PlatformNo varchar, OfficeNo varchar,
     AdjudicationType varchar, ClaimType varchar, Outlier boolean, NonOutlier boolean, FINNo boolean, FromMonth timestamp, ToMonth timestamp,
-    ErrorCode varchar, ErrorFlag varchar, ErrorLevel varchar, ErrorCategory varchar, BusinessOwner varchar)
+    ErrorCode varchar, ErrorFlag varchar, ErrorLevel varchar, ErrorCategory varchar, BusinessOwner varchar, Tab varchar)
 RETURNS SETOF smart.tCR2008_Claim LANGUAGE sql STABLE AS $$
     WITH m AS (
         SELECT c.*, s.SampleTitle FROM smart.sam_Report_ClaimAudit c JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo
@@ -424,6 +425,7 @@ RETURNS SETOF smart.tCR2008_Claim LANGUAGE sql STABLE AS $$
            AND (CASE WHEN smart.fnCR2_All($14) THEN c.ErrorFlagNo = 1 ELSE c.ErrorFlagNo::text = $14 END)
            AND (smart.fnCR2_All($15) OR c.ErrorLevel::text = $15) AND (smart.fnCR2_All($16) OR c.ErrorCategoryNo::text = $16)
            AND (smart.fnCR2_All($17) OR c.BusinessOwnerNo::text = $17)
+           AND ($18 = 'T' OR ($18 = 'C' AND COALESCE(c.Comments, '') <> '') OR ($18 = 'S' AND COALESCE(c.SOP, '') <> ''))
          ORDER BY c.ReportMonth, c.ClaimID LIMIT 5000)
     SELECT m.UniqueClaimNo, m.ClaimID, m.Outlier, m.StrataNo, to_char(m.ReportMonth, 'Mon YYYY')::varchar, m.ErrorCode, m.ErrorDescription,
            m.ErrorAmount, m.PaidAmount, m.Comments, m.SOP, (SELECT count(*)::int FROM m),
@@ -434,20 +436,20 @@ CREATE OR REPLACE FUNCTION smart.spCR2008_ErrorTrending(SampleTypeNo varchar DEF
     PlatformNo varchar DEFAULT NULL, OfficeNo varchar DEFAULT NULL, AdjudicationType varchar DEFAULT NULL, ClaimType varchar DEFAULT NULL,
     Outlier boolean DEFAULT true, NonOutlier boolean DEFAULT true, FINNo boolean DEFAULT false, FromMonth timestamp DEFAULT NULL, ToMonth timestamp DEFAULT NULL,
     ErrorCode varchar DEFAULT NULL, ErrorFlag varchar DEFAULT NULL, ErrorLevel varchar DEFAULT NULL, ErrorCategory varchar DEFAULT NULL, BusinessOwner varchar DEFAULT NULL)
-RETURNS SETOF smart.tCR2008_Claim LANGUAGE sql STABLE AS $$ SELECT * FROM smart.fnCR2008_Claims($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17) $$;
+RETURNS SETOF smart.tCR2008_Claim LANGUAGE sql STABLE AS $$ SELECT * FROM smart.fnCR2008_Claims($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, 'T') $$;
 CREATE OR REPLACE FUNCTION smart.spCR2008_ErrorTrending_Comments(SampleTypeNo varchar DEFAULT NULL, SampleGroupNo varchar DEFAULT NULL, SampleLevelNo varchar DEFAULT NULL,
     PlatformNo varchar DEFAULT NULL, OfficeNo varchar DEFAULT NULL, AdjudicationType varchar DEFAULT NULL, ClaimType varchar DEFAULT NULL,
     Outlier boolean DEFAULT true, NonOutlier boolean DEFAULT true, FINNo boolean DEFAULT false, FromMonth timestamp DEFAULT NULL, ToMonth timestamp DEFAULT NULL,
     ErrorCode varchar DEFAULT NULL, ErrorFlag varchar DEFAULT NULL, ErrorLevel varchar DEFAULT NULL, ErrorCategory varchar DEFAULT NULL, BusinessOwner varchar DEFAULT NULL)
 RETURNS SETOF smart.tCR2008_Claim LANGUAGE sql STABLE AS $$
-    SELECT * FROM smart.fnCR2008_Claims($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17) WHERE COALESCE("Comments", '') <> ''
+    SELECT * FROM smart.fnCR2008_Claims($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, 'C')
 $$;
 CREATE OR REPLACE FUNCTION smart.spCR2008_ErrorTrending_SOP(SampleTypeNo varchar DEFAULT NULL, SampleGroupNo varchar DEFAULT NULL, SampleLevelNo varchar DEFAULT NULL,
     PlatformNo varchar DEFAULT NULL, OfficeNo varchar DEFAULT NULL, AdjudicationType varchar DEFAULT NULL, ClaimType varchar DEFAULT NULL,
     Outlier boolean DEFAULT true, NonOutlier boolean DEFAULT true, FINNo boolean DEFAULT false, FromMonth timestamp DEFAULT NULL, ToMonth timestamp DEFAULT NULL,
     ErrorCode varchar DEFAULT NULL, ErrorFlag varchar DEFAULT NULL, ErrorLevel varchar DEFAULT NULL, ErrorCategory varchar DEFAULT NULL, BusinessOwner varchar DEFAULT NULL)
 RETURNS SETOF smart.tCR2008_Claim LANGUAGE sql STABLE AS $$
-    SELECT * FROM smart.fnCR2008_Claims($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17) WHERE COALESCE("SOP", '') <> ''
+    SELECT * FROM smart.fnCR2008_Claims($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, 'S')
 $$;
 
 -- ---------------------------------------------------------------- CR2010 overall accuracy

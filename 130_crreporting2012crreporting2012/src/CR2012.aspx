@@ -72,7 +72,7 @@
         Audit type <asp:DropDownList ID="dd_AuditType" runat="server" DataSourceID="sql_cldd_AuditType" DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" />
         Year <asp:DropDownList ID="dd_Year" runat="server" DataSourceID="sql_dd_Year" DataTextField="ReportYear" DataValueField="ReportYear" AutoPostBack="true" />
         Group <asp:DropDownList ID="dd_SampleGroup" runat="server" DataSourceID="sql_cldd_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" OnDataBound="dd_SampleGroup_OnDataBound" />
-        <asp:Label ID="Label1" runat="server" Text="Auditor:" /> <asp:Label ID="lbl_UserName" runat="server" Text='<%# Session["SAMUserName"] %>' />
+        <asp:Label ID="Label1" runat="server" Text="Auditor:" /> <asp:Label ID="lbl_UserName" runat="server" />
     </asp:Panel>
     <asp:Panel ID="pn_ForExcel" runat="server">
         <asp:DetailsView ID="dv_HeaderInformation" runat="server" DataSourceID="sql_dvHeaderInformation" AutoGenerateRows="false">

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="cr2002a.aspx.cdcab7d2.cs" Inherits="CR2002a" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Weekly Population Detail</title></head>
@@ -35,14 +36,14 @@
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
     <asp:Panel ID="pn_Summary" runat="server">
-        <asp:DetailsView ID="dv_Title" runat="server" DataSourceID="sql_GetWeekNo" AutoGenerateRows="false">
+        <mono:BindOnceDetailsView ID="dv_Title" runat="server" DataSourceID="sql_GetWeekNo" AutoGenerateRows="false">
             <Fields>
                 <asp:BoundField DataField="SampleTitle" HeaderText="Sample" />
                 <asp:BoundField DataField="MonthText" HeaderText="Month" />
                 <asp:TemplateField HeaderText="Week"><ItemTemplate><asp:Label ID="lbl_Week" runat="server" /></ItemTemplate></asp:TemplateField>
                 <asp:BoundField DataField="WeekRange" HeaderText="Dates" />
             </Fields>
-        </asp:DetailsView>
+        </mono:BindOnceDetailsView>
     </asp:Panel>
     <asp:Panel ID="pn_Platform1Weekly" runat="server">
         <asp:Label ID="lbl_WeeklyPlatform1" runat="server" Text="Platform 1" Font-Bold="true" />

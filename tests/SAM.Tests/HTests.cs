@@ -57,6 +57,7 @@ public class HTests
         Assert.Contains("H Medical Claims 58 98 102 178 218 654", T(site));
         Assert.Contains("ShowPopulationDetail('3', '8001', '2026-10-01')", WebUtility.HtmlDecode(site.Html));
         site.Get("CR2002a.aspx?UniqueWeekNo=1&SampleNo=8001&Month=2026-10-01");
+        Assert.Contains("Week 1 Dates 10/01 - 10/07", T(site));
         Assert.Contains("Strata Claims Paid Strata 1 13 1300.00 Strata 2 14 1400.00 Total 27 2700", T(site));
         Assert.Contains("Strata Claims Paid Strata 1 15 1500.00 Strata 2 16 1600.00 Total 31", T(site));
     }
