@@ -132,6 +132,9 @@ public class HTests
         Assert.Matches(@"Sep 2026 2 1 96[.,]00 ?% 50[.,]00 ?%", T(site));
         RowLink(site, "gv_OverallAccuracy", "Sep 2026");
         Assert.Matches(@"H South office 2 1 96[.,]00 ?%", T(site));
+        site.PostBack("Mn_ReportType", "2");
+        site.PostBack("dd_ReportMonth2", "", F("dd_ReportMonth2", "2026-09-01", "cldd_SampleGroup3", "1"));
+        Assert.Matches(@"E10 Wrong fee schedule 1 200\.00 50[.,]0 ?% E20 Missing authorization 1 0\.00 50[.,]0 ?%", T(site));
     }
 
     [Fact]
@@ -144,6 +147,8 @@ public class HTests
         site.PostBack("mn_MenuTab", "1");
         Assert.Contains("A-3001 Oct 2026 E30 Underpaid modifier", T(site));
         Assert.DoesNotContain("A-2001", T(site));
+        site.PostBack("cldd_Client", "", F("cldd_Client", "C2"));
+        Assert.Contains("Client Blue Valley Claims audited 3 Total paid 300.00 Overpaid 25.00", T(site));
     }
 
     [Fact]
