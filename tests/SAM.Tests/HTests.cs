@@ -82,6 +82,7 @@ public class HTests
     {
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, "Sample List Export");
+        site.PostBack("cldd_SampleType", "", F("cldd_SampleType", "1"));
         site.PostBack("cldd_SampleLevel", "", F("cldd_SampleLevel", "2"));
         Assert.Matches(@"8002 H Dental Claims .*Dental.* 3\b", T(site));
         Assert.DoesNotContain("H Medical Claims", T(site));
@@ -89,6 +90,10 @@ public class HTests
         Assert.Contains("00008002H Dental Claims", site.Html);
         Assert.DoesNotContain("H Medical Claims", site.Html);
         Assert.DoesNotContain("<html", site.Html);
+        // The filters chosen are kept in cookies and restored on the next visit.
+        site.Get("CR2004.aspx");
+        Assert.Contains("8002 H Dental Claims", T(site));
+        Assert.DoesNotContain("H Medical Claims", T(site));
     }
 
     [Fact]
