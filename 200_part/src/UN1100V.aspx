@@ -19,6 +19,7 @@
             <asp:QueryStringParameter Name="UniqueBOVNo" QueryStringField="UBOVNo" />
         </SelectParameters>
         <UpdateParameters>
+            <asp:QueryStringParameter Name="UniqueBOVNo" QueryStringField="UBOVNo" />
             <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
@@ -27,7 +28,7 @@
         <Fields>
             <asp:BoundField DataField="UniqueBOVNo" HeaderText="BOV #" ReadOnly="True" />
             <asp:TemplateField HeaderText="Claim ID">
-                <EditItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></EditItemTemplate>
+                <ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate>
             </asp:TemplateField>
             <asp:BoundField DataField="BOTeamName" HeaderText="BO Team" ReadOnly="True" />
             <asp:BoundField DataField="BOStage" HeaderText="Stage" ReadOnly="True" />
