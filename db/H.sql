@@ -98,12 +98,6 @@ DO $$ BEGIN
     END IF;
 END $$;
 
--- SQL Server gives back a UNION's rows sorted (a sorted distinct): the code list controls put their
--- "-- Select All --" and header rows before the codes that way, and the pages preselect the first row.
--- PostgreSQL's hashed UNION returns them in any order; sorting keeps the T-SQL behaviour. (Belongs
--- with the stand-in's settings in 00_base.sql.)
-ALTER DATABASE sam SET enable_hashagg = off;
-
 -- Months and years with audits or populations, for the month and year lists.
 CREATE OR REPLACE VIEW smart.vwCR2_ReportMonth AS
     SELECT DISTINCT to_char(m, 'Mon YYYY') AS MonthText, to_char(m, 'YYYY-MM-DD') AS MonthValue

@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CR2012.aspx.cs" Inherits="cr_reporting_2012_.cr_reporting_2012_.CR2012" EnableEventValidation="false" %>
-<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>CAC Reporting</title><script type="text/javascript">function ShowClaimAuditInfo(no) { }</script></head>
@@ -92,7 +91,7 @@
         <asp:Panel ID="pn_SelectedTab" runat="server">
         <asp:MultiView ID="mv_ReportTab" runat="server" OnActiveViewChanged="mv_ReportTab_OnActiveViewChanged">
             <asp:View ID="mvv_Overpayment" runat="server">
-                <mono:BindOnceGridView ID="gv_Overpayment" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
+                <asp:GridView ID="gv_Overpayment" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
                     <Columns>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="MonthText" HeaderText="Month" />
@@ -101,10 +100,10 @@
                         <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:N2}" />
                         <asp:BoundField DataField="ErrorAmount" HeaderText="Error amount" DataFormatString="{0:N2}" />
                     </Columns>
-                </mono:BindOnceGridView>
+                </asp:GridView>
             </asp:View>
             <asp:View ID="mvv_Underpayment" runat="server">
-                <mono:BindOnceGridView ID="gv_UnderPayment" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
+                <asp:GridView ID="gv_UnderPayment" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
                     <Columns>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="MonthText" HeaderText="Month" />
@@ -113,10 +112,10 @@
                         <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:N2}" />
                         <asp:BoundField DataField="ErrorAmount" HeaderText="Error amount" DataFormatString="{0:N2}" />
                     </Columns>
-                </mono:BindOnceGridView>
+                </asp:GridView>
             </asp:View>
             <asp:View ID="mvv_Surcharge" runat="server">
-                <mono:BindOnceGridView ID="gv_Surcharge" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
+                <asp:GridView ID="gv_Surcharge" runat="server" DataSourceID="sql_gvReportsTab" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_OnDataBound" EmptyDataText="No claims.">
                     <Columns>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="MonthText" HeaderText="Month" />
@@ -125,7 +124,7 @@
                         <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:N2}" />
                         <asp:BoundField DataField="ErrorAmount" HeaderText="Error amount" DataFormatString="{0:N2}" />
                     </Columns>
-                </mono:BindOnceGridView>
+                </asp:GridView>
             </asp:View>
         </asp:MultiView>
         </asp:Panel>

@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CR2103.aspx.cs" Inherits="SmartSample.FD_Reporting.CR2103" EnableEventValidation="false" %>
-<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Sample Accuracy (FD)</title></head>
@@ -70,7 +69,7 @@
     <asp:MultiView ID="mv_Sample_Accuracy" runat="server" ActiveViewIndex="0">
         <asp:View ID="mvv_SampleList" runat="server">
             Sample type <samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="SampleType" ShowAllSelectionEnabled="true" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" OnSelectedIndexChanged="gv_Reset" />
-            <mono:BindOnceGridView ID="gv_SearchedSample" runat="server" DataSourceID="sql_gvSearchedSample" DataKeyNames="SampleNo" AutoGenerateColumns="false"
+            <asp:GridView ID="gv_SearchedSample" runat="server" DataSourceID="sql_gvSearchedSample" DataKeyNames="SampleNo" AutoGenerateColumns="false"
                 OnSelectedIndexChanged="gv_SearchedSample_OngvSelectedIndexChanged" EmptyDataText="No samples found.">
                 <Columns>
                     <asp:CommandField ShowSelectButton="true" SelectText="Select" />
@@ -78,7 +77,7 @@
                     <asp:BoundField DataField="SampleTitle" HeaderText="Sample" />
                     <asp:BoundField DataField="SampleGroup" HeaderText="Group" />
                 </Columns>
-            </mono:BindOnceGridView>
+            </asp:GridView>
         </asp:View>
         <asp:View ID="mvv_Accuracy" runat="server">
             <asp:LinkButton ID="lbt_BackTotheList" runat="server" Text="Back to the list" Visible="false" OnCommand="bt_OnCommand" CommandName="BackToSampleList" />
@@ -97,7 +96,7 @@
                 <asp:View ID="mvv_AccuracySummary" runat="server">
                     <asp:MultiView ID="mv_AccuracyReport" runat="server" ActiveViewIndex="0">
                         <asp:View ID="mvv_AccSummary" runat="server">
-                            <mono:BindOnceGridView ID="gv_AccuracySummary" runat="server" DataSourceID="sql_gvAccuracySummary" DataKeyNames="FromMonth" AutoGenerateColumns="false"
+                            <asp:GridView ID="gv_AccuracySummary" runat="server" DataSourceID="sql_gvAccuracySummary" DataKeyNames="FromMonth" AutoGenerateColumns="false"
                                 OnSelectedIndexChanged="gv_AccuracySummary_OnSelectedIndexChanged" OnDataBound="gv_LastRowColor_OnDataBound" EmptyDataText="No audits.">
                                 <Columns>
                                     <asp:CommandField ShowSelectButton="true" SelectText="Detail" />
@@ -108,7 +107,7 @@
                                     <asp:BoundField DataField="LowerBound" HeaderText="Lower bound" DataFormatString="{0:P2}" />
                                     <asp:BoundField DataField="UpperBound" HeaderText="Upper bound" DataFormatString="{0:P2}" />
                                 </Columns>
-                            </mono:BindOnceGridView>
+                            </asp:GridView>
                             <asp:GridView ID="gv_AccuracyDetail" runat="server" DataSourceID="sql_gvAccuracyDetail" AutoGenerateColumns="false" OnDataBound="gv_LastRowColor_OnDataBound">
                                 <Columns>
                                     <asp:BoundField DataField="StrataNo" HeaderText="Strata" />
@@ -136,7 +135,7 @@
                 <asp:View ID="mvv_ClaimSummary" runat="server">
                     <asp:MultiView ID="mv_ClaimSummary" runat="server" ActiveViewIndex="0">
                         <asp:View ID="mvv_ClaimList" runat="server">
-                            <mono:BindOnceGridView ID="gv_ClaimSummary" runat="server" DataSourceID="sql_gvClaimSummary" DataKeyNames="ReportMonth" AutoGenerateColumns="false"
+                            <asp:GridView ID="gv_ClaimSummary" runat="server" DataSourceID="sql_gvClaimSummary" DataKeyNames="ReportMonth" AutoGenerateColumns="false"
                                 OnSelectedIndexChanged="gv_ClaimSummary_OnSelectedIndexChanged" OnDataBound="gv_LastRowColor_OnDataBound">
                                 <Columns>
                                     <asp:CommandField ShowSelectButton="true" SelectText="Claims" />
@@ -144,7 +143,7 @@
                                     <asp:BoundField DataField="ClaimsAudited" HeaderText="Claims audited" />
                                     <asp:BoundField DataField="ClaimsInError" HeaderText="Claims in error" />
                                 </Columns>
-                            </mono:BindOnceGridView>
+                            </asp:GridView>
                         </asp:View>
                         <asp:View ID="mvv_ClaimDetail" runat="server">
                             <asp:LinkButton ID="lbt_BackToClaimSummary" runat="server" Text="Back to the claim summary" OnCommand="bt_OnCommand" CommandName="BackToClaimSummary" />

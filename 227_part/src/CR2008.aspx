@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="D__phoenix_Sam3_App_CR2008.aspx.cs" Inherits="CR2008" EnableEventValidation="false" %>
-<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Error Trending</title><script type="text/javascript">function ShowClaimAuditInfo(no) { }</script></head>
@@ -120,7 +119,7 @@
             <asp:View ID="mvv_PGTrend" runat="server">
                 <asp:Label ID="lbl_MoreThan5000_ETR" runat="server" />
                 <asp:ImageButton ID="ibt_Excel" runat="server" AlternateText="Excel" OnClick="ibtExcel_OnClick" /><asp:Label ID="lbl_ViewExcel" runat="server" Text="Excel" />
-                <mono:BindOnceGridView ID="gv_ErrorTrending" runat="server" DataSourceID="sql_gvErrorTrending" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gvErrorTrending_OnDataBound">
+                <asp:GridView ID="gv_ErrorTrending" runat="server" DataSourceID="sql_gvErrorTrending" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gvErrorTrending_OnDataBound">
                     <Columns>
                         <asp:TemplateField HeaderText="Outlier"><ItemTemplate><asp:Image ID="img_Outlier" runat="server" AlternateText="outlier" Visible="false" /><asp:CheckBox ID="cb_Outlier" runat="server" Checked='<%# Eval("Outlier") %>' Enabled="false" /></ItemTemplate></asp:TemplateField>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
@@ -131,30 +130,30 @@
                         <asp:BoundField DataField="ErrorAmount" HeaderText="Error amount" DataFormatString="{0:N2}" />
                         <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:N2}" />
                     </Columns>
-                </mono:BindOnceGridView>
+                </asp:GridView>
             </asp:View>
             <asp:View ID="mvv_PGTrendDetail" runat="server">
                 <asp:Label ID="lbl_MoreThan5000_Comments" runat="server" />
                 <asp:ImageButton ID="ibt_Excel2" runat="server" AlternateText="Excel" OnClick="ibtExcel_OnClick" /><asp:Label ID="lbl_ViewExcel2" runat="server" Text="Excel" />
-                <mono:BindOnceGridView ID="gv_ErrorTrendingComments" runat="server" DataSourceID="sql_gvErrorTrending_Comments" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gvErrorTrendingComments_OnDataBound">
+                <asp:GridView ID="gv_ErrorTrendingComments" runat="server" DataSourceID="sql_gvErrorTrending_Comments" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gvErrorTrendingComments_OnDataBound">
                     <Columns>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID2" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="StrataNo" HeaderText="Strata" />
                         <asp:BoundField DataField="ErrorCode" HeaderText="Error code" />
                         <asp:BoundField DataField="Comments" HeaderText="Comments" />
                     </Columns>
-                </mono:BindOnceGridView>
+                </asp:GridView>
             </asp:View>
             <asp:View ID="mvv_PA" runat="server">
                 <asp:Label ID="lbl_MoreThan5000_SOP" runat="server" />
                 <asp:ImageButton ID="ibt_Excel3" runat="server" AlternateText="Excel" OnClick="ibtExcel_OnClick" /><asp:Label ID="lbl_ViewExcel3" runat="server" Text="Excel" />
-                <mono:BindOnceGridView ID="gv_ErrorTrendingSOP" runat="server" DataSourceID="sql_gvErrorTrending_SOP" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_ErrorTrendingSOP_OnDataBound">
+                <asp:GridView ID="gv_ErrorTrendingSOP" runat="server" DataSourceID="sql_gvErrorTrending_SOP" DataKeyNames="UniqueClaimNo" AutoGenerateColumns="false" OnDataBound="gv_ErrorTrendingSOP_OnDataBound">
                     <Columns>
                         <asp:TemplateField HeaderText="Claim"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="ErrorCode" HeaderText="Error code" />
                         <asp:BoundField DataField="SOP" HeaderText="SOP" />
                     </Columns>
-                </mono:BindOnceGridView>
+                </asp:GridView>
             </asp:View>
         </asp:MultiView>
     </asp:Panel>
