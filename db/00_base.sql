@@ -7,6 +7,11 @@ SET search_path = smart, public;
 -- T-SQL joins strings with +; the project's SQL stays as written.
 CREATE OPERATOR public.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat);
 
+-- SQL Server compares a date with a varchar code-list option by converting the text; the project's
+-- own SQL (the ConversionDate check of CR2103, CR2102, CR3004 ...) relies on that.
+CREATE FUNCTION public.sam_ts_gt_text(timestamp, varchar) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1 > $2::timestamp';
+CREATE OPERATOR public.> (LEFTARG = timestamp, RIGHTARG = varchar, FUNCTION = public.sam_ts_gt_text);
+
 -- Code lists: job types, statuses and the other lookups that the CodeList controls read.
 CREATE TABLE smart.sam_System_CodeList (
     LookupNo       serial PRIMARY KEY,

@@ -89,15 +89,6 @@ CREATE OR REPLACE FUNCTION smart.fnCR2_Z(conf numeric) RETURNS float8 LANGUAGE s
       FROM (SELECT sqrt(-2 * ln((1 - $1::float8) / 2)) AS t) x
 $$;
 
--- SQL Server compares a date with a varchar code-list option by converting the text; the project's
--- own SQL (the ConversionDate check of CR2103, CR2102, CR3004 ...) relies on that.
-DO $$ BEGIN
-    IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '>' AND oprleft = 'timestamp'::regtype AND oprright = 'varchar'::regtype) THEN
-        CREATE FUNCTION public.sam_ts_gt_text(timestamp, varchar) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1 > $2::timestamp';
-        CREATE OPERATOR public.> (LEFTARG = timestamp, RIGHTARG = varchar, FUNCTION = public.sam_ts_gt_text);
-    END IF;
-END $$;
-
 -- Months and years with audits or populations, for the month and year lists.
 CREATE OR REPLACE VIEW smart.vwCR2_ReportMonth AS
     SELECT DISTINCT to_char(m, 'Mon YYYY') AS MonthText, to_char(m, 'YYYY-MM-DD') AS MonthValue

@@ -5,7 +5,7 @@
 // This DetailsView (otherwise stubs/MonoWebForms' KeyedDetailsView) binds at most once a request
 // unless code calls DataBind itself. Markup places it with
 // <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>; the code's field stays
-// System.Web.UI.WebControls.DetailsView. It belongs with the other stand-ins in stubs/MonoWebForms.
+// System.Web.UI.WebControls.DetailsView.
 using System;
 
 namespace MonoFix
