@@ -29,7 +29,7 @@
     <asp:GridView ID="gv_DPopulation" runat="server" DataSourceID="sql_gv_DPopulation" DataKeyNames="SampleDate,TotalActualSize,TotalPlanSize" AutoGenerateColumns="false" Visible="false">
         <Columns><asp:BoundField DataField="SampleDate" HeaderText="Date" /></Columns>
     </asp:GridView>
-    <asp:Calendar ID="cal_ProjectionDaily" runat="server" OnDayRender="cal_ProjectionDaily_OnDayRender" OnVisibleMonthChanged="cal_Refresh" />
+    <asp:Calendar ID="cal_ProjectionDaily" runat="server" OnDayRender="cal_ProjectionDaily_OnDayRender" OnSelectionChanged="cal_Refresh" />
     <telririx:PhoenixSqlDataSource ID="sql_dv_AdjustDaySample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2001_DailyProjection_Day" SelectCommandType="StoredProcedure"
         UpdateCommand="smart.spCM2001_DailyProjection_DayTotal" UpdateCommandType="StoredProcedure">

@@ -8,5 +8,8 @@ namespace System.Web.UI.HtmlControls
     public class HtmlIframe : HtmlGenericControl
     {
         public HtmlIframe() : base("iframe") { }
+
+        // Mono's page parser passes the tag name.
+        public HtmlIframe(string tag) : base("iframe") { }
     }
 }
