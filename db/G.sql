@@ -66,7 +66,7 @@ $$;
 -- ---------------------------------------------------------------- samples
 CREATE TABLE IF NOT EXISTS smart.sam_Master_Sample (SampleNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_Sample
-    ADD COLUMN IF NOT EXISTS SampleTitle varchar(200), ADD COLUMN IF NOT EXISTS SampleTypeNo int, ADD COLUMN IF NOT EXISTS SampleLevelNo int,
+    ADD COLUMN IF NOT EXISTS SampleTitle varchar(200), ADD COLUMN IF NOT EXISTS SampleName varchar(100), ADD COLUMN IF NOT EXISTS SampleTypeNo int, ADD COLUMN IF NOT EXISTS SampleLevelNo int,
     ADD COLUMN IF NOT EXISTS SampleGroupNo int, ADD COLUMN IF NOT EXISTS SampleClassNo int, ADD COLUMN IF NOT EXISTS LongID varchar(50),
     ADD COLUMN IF NOT EXISTS Alias varchar(100), ADD COLUMN IF NOT EXISTS Comments varchar(1000), ADD COLUMN IF NOT EXISTS OfficeNo int,
     ADD COLUMN IF NOT EXISTS DateEffective date, ADD COLUMN IF NOT EXISTS DateExpired date, ADD COLUMN IF NOT EXISTS SwitchDate date,
@@ -105,7 +105,7 @@ CREATE OR REPLACE FUNCTION smart.spCM2001_SearchedSample(SampleTypeNo varchar DE
 RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar, "SampleTypeNo" int, "SampleType" varchar, "SampleLevel" varchar, "SampleGroup" varchar,
     "Offshore" varchar, "PlatformNo" int, "SamplingMethodNo" int, "SamplingMethod" varchar)
 LANGUAGE sql STABLE AS $$
-    SELECT s.SampleNo, s.SampleTitle, s.SampleTypeNo, smart.fnCM2_Code('SampleType', s.SampleTypeNo), smart.fnCM2_Code('SampleLevel', s.SampleLevelNo),
+    SELECT s.SampleNo, COALESCE(s.SampleTitle, s.SampleName)::varchar, s.SampleTypeNo, smart.fnCM2_Code('SampleType', s.SampleTypeNo), smart.fnCM2_Code('SampleLevel', s.SampleLevelNo),
            smart.fnCM2_Code('SampleGroup', s.SampleGroupNo), COALESCE(s.Offshore, ''), COALESCE(s.S_PlatformNo, 0), COALESCE(s.SamplingMethodNo, 0),
            smart.fnCM2_Code('CM2001_SamplingMethod', s.SamplingMethodNo)
       FROM smart.sam_Master_Sample s
@@ -114,13 +114,13 @@ LANGUAGE sql STABLE AS $$
        AND (COALESCE($3, '0') IN ('0', '-1', '') OR s.SampleGroupNo::varchar = $3)
        AND (COALESCE($4, '0') IN ('0', '-1', '') OR s.SampleClassNo::varchar = $4)
        AND (NOT COALESCE($5, false) OR s.Status = 1)
-       AND (COALESCE($6, '') = '' OR s.SampleTitle ILIKE '%' || $6 || '%' OR s.LongID ILIKE '%' || $6 || '%' OR s.SampleNo::varchar = $6)
+       AND (COALESCE($6, '') = '' OR COALESCE(s.SampleTitle, s.SampleName) ILIKE '%' || $6 || '%' OR s.LongID ILIKE '%' || $6 || '%' OR s.SampleNo::varchar = $6)
      ORDER BY s.SampleNo
 $$;
 
 CREATE OR REPLACE FUNCTION smart.spCM2001_SampleHeader(SampleNo int)
 RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar, "SampleGroup" varchar) LANGUAGE sql STABLE AS $$
-    SELECT s.SampleNo, s.SampleTitle, smart.fnCM2_Code('SampleGroup', s.SampleGroupNo) FROM smart.sam_Master_Sample s WHERE s.SampleNo = $1
+    SELECT s.SampleNo, COALESCE(s.SampleTitle, s.SampleName)::varchar, smart.fnCM2_Code('SampleGroup', s.SampleGroupNo) FROM smart.sam_Master_Sample s WHERE s.SampleNo = $1
 $$;
 
 -- The tabs of a sample (CM2001): TabValue is the view that the tab opens. A new sample ("-1") has
@@ -151,8 +151,8 @@ RETURNS TABLE ("SampleNo" int, "SampleTypeNo" int, "SampleType" varchar, "Sample
     "ProjectionMethodNo" int, "ProjectionMethod" varchar, "StrataTemplateNo" int, "StrataTemplate" varchar, "S_PlatformNo" int, "S_Platform" varchar,
     "SampleSize" int, "SampleSizeType" int, "SampleSizeTypeTitle" varchar, "zeroStrataSize" int, "SampleRule" varchar)
 LANGUAGE sql STABLE AS $$
-    SELECT s.SampleNo, s.SampleTypeNo, smart.fnCM2_Code('SampleType', s.SampleTypeNo), s.SampleTitle, s.LongID, s.Alias, s.Comments,
-           s.OfficeNo, o.OfficeName, s.DateEffective, s.DateExpired, s.SwitchDate, s.Analytics,
+    SELECT s.SampleNo, s.SampleTypeNo, smart.fnCM2_Code('SampleType', s.SampleTypeNo), COALESCE(s.SampleTitle, s.SampleName)::varchar, s.LongID, s.Alias, s.Comments,
+           s.OfficeNo, o.OfficeName, s.DateEffective, s.DateExpired, s.SwitchDate::timestamp, s.Analytics,
            s.RoutingTemplateNo, r.RoutingTemplateTitle, s.ERTeamTypeNo, smart.fnCM2_Code('CM2001_TeamType', s.ERTeamTypeNo),
            s.VRTeamTypeNo, smart.fnCM2_Code('CM2001_TeamType', s.VRTeamTypeNo),
            s.SampleGroupNo, smart.fnCM2_Code('SampleGroup', s.SampleGroupNo), s.SampleLevelNo, smart.fnCM2_Code('SampleLevel', s.SampleLevelNo),
@@ -187,18 +187,18 @@ DECLARE newNo int;
 BEGIN
     IF smart.fnCM2_Int(SampleTypeNo) IS NULL THEN "ReturnMessage" := 'Choose a sample type.'; RETURN; END IF;
     IF COALESCE(btrim(SampleTitle), '') = '' THEN "ReturnMessage" := 'Enter a sample title.'; RETURN; END IF;
-    IF EXISTS (SELECT 1 FROM smart.sam_Master_Sample s WHERE lower(s.SampleTitle) = lower(btrim(SampleTitle))) THEN
+    IF EXISTS (SELECT 1 FROM smart.sam_Master_Sample s WHERE lower(COALESCE(s.SampleTitle, s.SampleName)) = lower(btrim(SampleTitle))) THEN
         "ReturnMessage" := 'A sample named ' || btrim(SampleTitle) || ' already exists.'; RETURN;
     END IF;
     IF NULLIF(btrim(DateEffective), '') IS NULL THEN "ReturnMessage" := 'Enter the date effective.'; RETURN; END IF;
     IF NULLIF(btrim(DateExpired), '') IS NOT NULL AND DateExpired::date < DateEffective::date THEN
         "ReturnMessage" := 'The date expired is before the date effective.'; RETURN;
     END IF;
-    INSERT INTO smart.sam_Master_Sample (SampleTitle, SampleTypeNo, RoutingTemplateNo, ERTeamTypeNo, VRTeamTypeNo, SampleGroupNo, SampleLevelNo,
+    INSERT INTO smart.sam_Master_Sample (SampleTitle, SampleName, SampleTypeNo, RoutingTemplateNo, ERTeamTypeNo, VRTeamTypeNo, SampleGroupNo, SampleLevelNo,
         SampleClassNo, DeleteButton, ReportPeriodNo, AuditsByLocationNo, AuditorChecklistNo, ProcessorChecklistNo, FeedSourceNo, Frequency,
         SamplingMethodNo, ProjectionMethodNo, StrataTemplateNo, SampleSizeType, SampleSize, zeroStrataSize, S_PlatformNo, SampleRule, LongID,
         Alias, Comments, OfficeNo, DateEffective, DateExpired, SwitchDate, Analytics, Offshore, UserNo)
-    VALUES (btrim(SampleTitle), smart.fnCM2_Int(SampleTypeNo), smart.fnCM2_Int(RoutingTemplateNo), smart.fnCM2_Int(ERTeamTypeNo), smart.fnCM2_Int(VRTeamTypeNo),
+    VALUES (btrim(SampleTitle), left(btrim(SampleTitle), 100), smart.fnCM2_Int(SampleTypeNo), smart.fnCM2_Int(RoutingTemplateNo), smart.fnCM2_Int(ERTeamTypeNo), smart.fnCM2_Int(VRTeamTypeNo),
         smart.fnCM2_Int(SampleGroupNo), smart.fnCM2_Int(SampleLevelNo), smart.fnCM2_Int(SampleClassNo), COALESCE(NULLIF(DeleteButton, '')::boolean, false),
         smart.fnCM2_Int(ReportPeriodNo), smart.fnCM2_Int(AuditsByLocationNo), smart.fnCM2_Int(AuditorChecklistNo), smart.fnCM2_Int(ProcessorChecklistNo),
         smart.fnCM2_Int(FeedSourceNo), NULLIF(Frequency, ''), smart.fnCM2_Int(SamplingMethodNo), smart.fnCM2_Int(ProjectionMethodNo),
@@ -220,7 +220,7 @@ CREATE OR REPLACE FUNCTION smart.spCM2001_Sample_Update(Transaction varchar, Sam
     SampleGroupNo text DEFAULT NULL, SampleLevelNo text DEFAULT NULL, SampleClassNo text DEFAULT NULL, DeleteButton text DEFAULT NULL,
     ReportPeriodNo text DEFAULT NULL, AuditsByLocationNo text DEFAULT NULL, AuditorChecklistNo text DEFAULT NULL, ProcessorChecklistNo text DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-    UPDATE smart.sam_Master_Sample s SET SampleTitle = btrim($5), LongID = NULLIF($6, ''), Alias = NULLIF($7, ''), OfficeNo = smart.fnCM2_Int($8),
+    UPDATE smart.sam_Master_Sample s SET SampleTitle = btrim($5), SampleName = left(btrim($5), 100), LongID = NULLIF($6, ''), Alias = NULLIF($7, ''), OfficeNo = smart.fnCM2_Int($8),
            DateEffective = NULLIF(btrim($9), '')::date, DateExpired = NULLIF(btrim($10), '')::date, SwitchDate = NULLIF(btrim($11), '')::date,
            Analytics = COALESCE(NULLIF($12, ''), 'N'), Comments = NULLIF($13, ''), UserNo = $3
      WHERE s.SampleNo = $2 AND $1 = 'U1';
@@ -375,12 +375,12 @@ RETURNS TABLE ("ReturnMessage" varchar) LANGUAGE sql AS $$
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_Neyman_Summary(SampleNo int, Month date)
 RETURNS TABLE ("SampleTitle" varchar, "MonthTitle" varchar, "Platform1" int, "Platform2" int, "SampleSize" int, "TotalPopulation" int) LANGUAGE sql STABLE AS $$
-    SELECT s.SampleTitle, to_char($2, 'Mon YYYY')::varchar,
+    SELECT COALESCE(s.SampleTitle, s.SampleName)::varchar, to_char($2, 'Mon YYYY')::varchar,
            COALESCE(sum(p.Allocation) FILTER (WHERE p.PlatformNo = 1), 0)::int, COALESCE(sum(p.Allocation) FILTER (WHERE p.PlatformNo = 2), 0)::int,
            s.SampleSize, COALESCE(sum(p.TotalClaim), 0)::int
       FROM smart.sam_Master_Sample s
       LEFT JOIN smart.sam_Sample_Population p ON p.SampleNo = s.SampleNo AND p.PopMonth = date_trunc('month', $2) AND p.WeekNo = 0
-     WHERE s.SampleNo = $1 GROUP BY s.SampleNo, s.SampleTitle, s.SampleSize
+     WHERE s.SampleNo = $1 GROUP BY s.SampleNo, s.SampleTitle, s.SampleName, s.SampleSize
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_Neyman_Strata(SampleNo int, Month date, PlatformNo int DEFAULT 0)
 RETURNS TABLE ("StrataNo" int, "TotalClaim" int, "TotalPaid" float8, "StdDev" float8, "NeymanWeight" float8, "Allocation" int) LANGUAGE sql STABLE AS $$
@@ -527,7 +527,7 @@ RETURNS TABLE ("ReturnMessage" varchar) LANGUAGE sql AS $$
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_Intake_SharingSamples(SampleNo int)
 RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT o.SampleNo, o.SampleTitle FROM smart.sam_Master_Sample s JOIN smart.sam_Master_Sample o ON o.LongID = s.LongID AND o.SampleNo <> s.SampleNo
+    SELECT o.SampleNo, COALESCE(o.SampleTitle, o.SampleName)::varchar FROM smart.sam_Master_Sample s JOIN smart.sam_Master_Sample o ON o.LongID = s.LongID AND o.SampleNo <> s.SampleNo
      WHERE s.SampleNo = $1 ORDER BY o.SampleNo
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_IntakeStrata_List(IntakeNo int)
@@ -598,31 +598,31 @@ $$;
 
 -- ---------------------------------------------------------------- CM2007 SOPs
 CREATE TABLE IF NOT EXISTS smart.sam_Master_SOP (SOPNo serial PRIMARY KEY);
-ALTER TABLE smart.sam_Master_SOP ADD COLUMN IF NOT EXISTS SOPTopicNo int, ADD COLUMN IF NOT EXISTS SOPTitle varchar(300),
+ALTER TABLE smart.sam_Master_SOP ADD COLUMN IF NOT EXISTS SOPTopicNo int, ADD COLUMN IF NOT EXISTS SOPName varchar(200),
     ADD COLUMN IF NOT EXISTS SOPLink varchar(500), ADD COLUMN IF NOT EXISTS Status int DEFAULT 1, ADD COLUMN IF NOT EXISTS UserNo int,
     ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 
 CREATE OR REPLACE FUNCTION smart.spCM2007_SOP_List(SOPTopicNo varchar DEFAULT '0', Status boolean DEFAULT true, SearchText varchar DEFAULT '')
 RETURNS TABLE ("SOPNo" int, "SOPTopic" varchar, "SOPTitle" varchar, "Status" boolean) LANGUAGE sql STABLE AS $$
-    SELECT s.SOPNo, smart.fnCM2_Code('CM2007_SOPTopic', s.SOPTopicNo), s.SOPTitle, s.Status = 1
+    SELECT s.SOPNo, smart.fnCM2_Code('CM2007_SOPTopic', s.SOPTopicNo), s.SOPName, s.Status = 1
       FROM smart.sam_Master_SOP s
      WHERE (COALESCE($1, '0') IN ('0', '-1', '') OR s.SOPTopicNo::varchar = $1)
        AND (CASE WHEN COALESCE($2, false) THEN s.Status = 1 ELSE s.Status <> 1 END)
-       AND (COALESCE($3, '') = '' OR s.SOPTitle ILIKE '%' || btrim($3) || '%')
+       AND (COALESCE($3, '') = '' OR s.SOPName ILIKE '%' || btrim($3) || '%')
      ORDER BY s.SOPNo
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2007_SOP_Detail(SOPNo int)
 RETURNS TABLE ("SOPNo" int, "SOPTopicNo" varchar, "SOPTopic" varchar, "SOPTitle" varchar, "SOPLink" varchar, "Status" boolean) LANGUAGE sql STABLE AS $$
-    SELECT s.SOPNo, s.SOPTopicNo::varchar, smart.fnCM2_Code('CM2007_SOPTopic', s.SOPTopicNo), s.SOPTitle, s.SOPLink, s.Status = 1
+    SELECT s.SOPNo, s.SOPTopicNo::varchar, smart.fnCM2_Code('CM2007_SOPTopic', s.SOPTopicNo), s.SOPName, s.SOPLink, s.Status = 1
       FROM smart.sam_Master_SOP s WHERE s.SOPNo = $1
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2007_SOP_Insert(SOPTopicNo int, SOPTitle varchar, SOPLink varchar, Status boolean DEFAULT true, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-    INSERT INTO smart.sam_Master_SOP (SOPTopicNo, SOPTitle, SOPLink, Status, UserNo) VALUES ($1, $2, $3, CASE WHEN COALESCE($4, false) THEN 1 ELSE 0 END, $5)
+    INSERT INTO smart.sam_Master_SOP (SOPTopicNo, SOPName, SOPLink, Status, UserNo) VALUES ($1, $2, $3, CASE WHEN COALESCE($4, false) THEN 1 ELSE 0 END, $5)
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2007_SOP_Update(SOPNo int, SOPTopicNo int, SOPTitle varchar, SOPLink varchar, Status boolean DEFAULT true, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-    UPDATE smart.sam_Master_SOP s SET SOPTopicNo = $2, SOPTitle = $3, SOPLink = $4, Status = CASE WHEN COALESCE($5, false) THEN 1 ELSE 0 END, UserNo = $6
+    UPDATE smart.sam_Master_SOP s SET SOPTopicNo = $2, SOPName = $3, SOPLink = $4, Status = CASE WHEN COALESCE($5, false) THEN 1 ELSE 0 END, UserNo = $6
      WHERE s.SOPNo = $1
 $$;
 
@@ -635,12 +635,12 @@ ALTER TABLE smart.sam_Sample_Retro ADD COLUMN IF NOT EXISTS SampleNo int, ADD CO
 
 CREATE OR REPLACE FUNCTION smart.spCM2004_SampleList()
 RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT s.SampleNo, s.SampleTitle FROM smart.sam_Master_Sample s WHERE s.Status = 1 ORDER BY s.SampleTitle
+    SELECT s.SampleNo, COALESCE(s.SampleTitle, s.SampleName)::varchar FROM smart.sam_Master_Sample s WHERE s.Status = 1 ORDER BY 2
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2004_Retro_List(RetroMonth date)
 RETURNS TABLE ("RetroNo" int, "RetroPeriodNo" int, "SampleTitle" varchar, "RetroWeek" varchar, "RetroMonthTitle" varchar, "Complete" boolean,
     "Canceled" boolean, "EnteredBy" varchar) LANGUAGE sql STABLE AS $$
-    SELECT r.RetroNo, r.RetroPeriodNo, s.SampleTitle, to_char(to_date(r.RetroUniqueWeekNo::varchar, 'YYYYMMDD'), 'MM/DD/YYYY')::varchar,
+    SELECT r.RetroNo, r.RetroPeriodNo, COALESCE(s.SampleTitle, s.SampleName)::varchar, to_char(to_date(r.RetroUniqueWeekNo::varchar, 'YYYYMMDD'), 'MM/DD/YYYY')::varchar,
            to_char(r.RetroMonth, 'Mon YYYY')::varchar, r.Complete, r.Canceled, smart.fnCM2_UserName(r.UserNo)
       FROM smart.sam_Sample_Retro r JOIN smart.sam_Master_Sample s ON s.SampleNo = r.SampleNo
      WHERE r.RetroMonth = date_trunc('month', $1) ORDER BY r.RetroNo
@@ -648,7 +648,7 @@ $$;
 CREATE OR REPLACE FUNCTION smart.spCM2004_Retro_Detail(RetroNo int)
 RETURNS TABLE ("RetroNo" int, "RetroPeriodNo" int, "Complete" boolean, "Canceled" boolean, "SampleNo" int, "SampleTitle" varchar, "RetroWeek" varchar,
     "RetroMonthTitle" varchar, "RetroUniqueWeekNo" int, "EnteredBy" varchar, "DateEntered" timestamp, "ClaimsPulled" int) LANGUAGE sql STABLE AS $$
-    SELECT r.RetroNo, r.RetroPeriodNo, r.Complete, r.Canceled, r.SampleNo, s.SampleTitle,
+    SELECT r.RetroNo, r.RetroPeriodNo, r.Complete, r.Canceled, r.SampleNo, COALESCE(s.SampleTitle, s.SampleName)::varchar,
            to_char(to_date(r.RetroUniqueWeekNo::varchar, 'YYYYMMDD'), 'MM/DD/YYYY')::varchar, to_char(r.RetroMonth, 'Mon YYYY')::varchar,
            r.RetroUniqueWeekNo, smart.fnCM2_UserName(r.UserNo), r.DateEntered,
            (SELECT COALESCE(sum(d.ActualSize), 0)::int FROM smart.sam_Sample_DailyProjection d WHERE d.SampleNo = r.SampleNo
@@ -706,7 +706,7 @@ $$;
 CREATE OR REPLACE FUNCTION smart.spCM2006_Schedule_List()
 RETURNS TABLE ("ReallocationNo" int, "SampleTitle" varchar, "SampleType" varchar, "FeedSource" varchar, "Platform" varchar, "ReportMonth" varchar,
     "ReallocatedAction" varchar, "EnteredBy" varchar, "DateEntered" timestamp, "ShowDetail" int) LANGUAGE sql STABLE AS $$
-    SELECT r.ReallocationNo, s.SampleTitle, smart.fnCM2_Code('SampleType', r.SampleTypeNo), smart.fnCM2_Code('CM2001_FeedSource', r.FeedSourceNo),
+    SELECT r.ReallocationNo, COALESCE(s.SampleTitle, s.SampleName)::varchar, smart.fnCM2_Code('SampleType', r.SampleTypeNo), smart.fnCM2_Code('CM2001_FeedSource', r.FeedSourceNo),
            smart.fnCM2_Code('CM2001_Platform', r.PlatformNo), to_char(r.ReportMonth, 'Mon YYYY')::varchar, smart.fnCM2006_Action(r.ReallocatedActionNo),
            smart.fnCM2_UserName(r.UserNo), r.DateEntered, r.ReallocatedActionNo
       FROM smart.sam_Sample_Reallocation r JOIN smart.sam_Master_Sample s ON s.SampleNo = r.SampleNo
@@ -737,12 +737,12 @@ RETURNS void LANGUAGE sql AS $$
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2006_ddSampleList(SampleTypeNo varchar DEFAULT '0', FeedSourceNo varchar DEFAULT '0', PlatformNo varchar DEFAULT '0')
 RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT s.SampleNo, s.SampleTitle FROM smart.sam_Master_Sample s
+    SELECT s.SampleNo, COALESCE(s.SampleTitle, s.SampleName)::varchar FROM smart.sam_Master_Sample s
      WHERE s.Status = 1 AND (COALESCE($1, '0') IN ('0', '-1', '') OR s.SampleTypeNo::varchar = $1)
        AND (COALESCE($2, '0') IN ('0', '-1', '') OR s.FeedSourceNo::varchar = $2)
        AND (COALESCE($3, '0') IN ('0', '-1', '') OR s.S_PlatformNo::varchar = $3 OR EXISTS (
             SELECT 1 FROM smart.sam_Master_SampleAccount a WHERE a.SampleNo = s.SampleNo AND a.PlatformNo::varchar = $3))
-     ORDER BY s.SampleTitle
+     ORDER BY 2
 $$;
 -- The strata of a sample's latest intake (1 to 1 when it has none).
 CREATE OR REPLACE FUNCTION smart.spCM2006_StrataRange(SampleNo int)
@@ -757,7 +757,7 @@ RETURNS TABLE ("TransactionValue" varchar, "DisplayValue" varchar) LANGUAGE sql 
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2006_Schedule_History(ReportMonth date)
 RETURNS TABLE ("ReallocationNo" int, "SampleTitle" varchar, "ReallocatedAction" varchar, "ScheduleStatus" varchar, "EnteredBy" varchar) LANGUAGE sql STABLE AS $$
-    SELECT r.ReallocationNo, s.SampleTitle, smart.fnCM2006_Action(r.ReallocatedActionNo),
+    SELECT r.ReallocationNo, COALESCE(s.SampleTitle, s.SampleName)::varchar, smart.fnCM2006_Action(r.ReallocatedActionNo),
            (CASE r.Status WHEN 1 THEN 'Scheduled' WHEN 2 THEN 'Done' ELSE 'Removed' END)::varchar, smart.fnCM2_UserName(r.UserNo)
       FROM smart.sam_Sample_Reallocation r JOIN smart.sam_Master_Sample s ON s.SampleNo = r.SampleNo
      WHERE r.ReportMonth = date_trunc('month', $1) ORDER BY r.ReallocationNo
@@ -771,14 +771,14 @@ INSERT INTO smart.sam_Master_StrataTemplate (StrataTemplateNo, StrataTemplateTit
 INSERT INTO smart.sam_Master_SampleRuleField (FieldNo, FieldName, DataType) VALUES
     (7001, 'Paid Amount', 'N'), (7002, 'Date Received', 'D'), (7003, 'Provider State', 'S') ON CONFLICT DO NOTHING;
 
-INSERT INTO smart.sam_Master_Sample (SampleNo, SampleTitle, SampleTypeNo, SampleLevelNo, SampleGroupNo, SampleClassNo, LongID, OfficeNo, DateEffective,
+INSERT INTO smart.sam_Master_Sample (SampleNo, SampleTitle, SampleName, SampleTypeNo, SampleLevelNo, SampleGroupNo, SampleClassNo, LongID, OfficeNo, DateEffective,
     Analytics, RoutingTemplateNo, ERTeamTypeNo, VRTeamTypeNo, ReportPeriodNo, AuditsByLocationNo, AuditorChecklistNo, ProcessorChecklistNo,
     FeedSourceNo, Frequency, SamplingMethodNo, ProjectionMethodNo, StrataTemplateNo, SampleSizeType, SampleSize, S_PlatformNo, SampleRule, Offshore, Status, UserNo) VALUES
-    (7001, 'G Medical Claims Neyman', 1, 1, 1, 1, 'GMED', 7001, '2025-01-01', 'N', 7001, 1, 1, 1, 1, 7001, 7002, 1, 'M', 7, 1, 7002, 1, 120, 1, NULL, 'D', 1, 1),
-    (7002, 'G Dental Claims Random', 1, 2, 2, 1, 'GDEN', 7001, '2025-01-01', 'N', 7001, 1, 1, 1, 1, 7001, 7002, 1, 'M', 3, 1, 7001, 1, 60, 1, NULL, 'D', 1, 1),
-    (7003, 'G War Tracker Daily', 9, 1, 1, 2, 'GWAR', 7002, '2025-01-01', 'N', 7002, 2, 2, 1, 1, 7001, 7002, 2, 'D', 4, 1, 7001, 1, 4, 1, '5,10', 'D', 1, 1),
-    (7004, 'G Offshore Medical', 1, 1, 3, 1, 'GMED', 7002, '2025-01-01', 'Y', 7001, 2, 2, 1, 1, 7001, 7002, 1, 'M', 3, 1, 7001, 1, 40, 2, NULL, 'O', 1, 1),
-    (7005, 'G Sample To Edit', 2, 1, 1, 2, 'GEDT', 7001, '2025-01-01', 'N', 7001, 1, 1, 1, 1, 7001, 7002, 1, 'M', 3, 1, 7001, 1, 30, 1, NULL, 'D', 1, 1)
+    (7001, 'G Medical Claims Neyman', 'G Medical Claims Neyman', 1, 1, 1, 1, 'GMED', 7001, '2025-01-01', 'N', 7001, 1, 1, 1, 1, 7001, 7002, 1, 'M', 7, 1, 7002, 1, 120, 1, NULL, 'D', 1, 1),
+    (7002, 'G Dental Claims Random', 'G Dental Claims Random', 1, 2, 2, 1, 'GDEN', 7001, '2025-01-01', 'N', 7001, 1, 1, 1, 1, 7001, 7002, 1, 'M', 3, 1, 7001, 1, 60, 1, NULL, 'D', 1, 1),
+    (7003, 'G War Tracker Daily', 'G War Tracker Daily', 9, 1, 1, 2, 'GWAR', 7002, '2025-01-01', 'N', 7002, 2, 2, 1, 1, 7001, 7002, 2, 'D', 4, 1, 7001, 1, 4, 1, '5,10', 'D', 1, 1),
+    (7004, 'G Offshore Medical', 'G Offshore Medical', 1, 1, 3, 1, 'GMED', 7002, '2025-01-01', 'Y', 7001, 2, 2, 1, 1, 7001, 7002, 1, 'M', 3, 1, 7001, 1, 40, 2, NULL, 'O', 1, 1),
+    (7005, 'G Sample To Edit', 'G Sample To Edit', 2, 1, 1, 2, 'GEDT', 7001, '2025-01-01', 'N', 7001, 1, 1, 1, 1, 7001, 7002, 1, 'M', 3, 1, 7001, 1, 30, 1, NULL, 'D', 1, 1)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_SampleRuleLine (UniqueNo, SampleNo, FieldNo, Operator, ValueToCompare, UserNo) VALUES
     (7001, 7001, 7001, '>', '1000', 1), (7002, 7003, 7003, '=', 'TX', 1) ON CONFLICT DO NOTHING;
@@ -819,7 +819,7 @@ INSERT INTO smart.sam_ErrorCode (ErrorCodeNo, ErrorCode, ErrorTitle, ErrorGroupN
     (7003, '7003', 'G Retired enrollment error', 1, 2, 2, 0, 1)
 ON CONFLICT DO NOTHING;
 
-INSERT INTO smart.sam_Master_SOP (SOPNo, SOPTopicNo, SOPTitle, SOPLink, Status, UserNo) VALUES
+INSERT INTO smart.sam_Master_SOP (SOPNo, SOPTopicNo, SOPName, SOPLink, Status, UserNo) VALUES
     (7001, 1, 'G How to set up a sample', 'http://sop.local/sample', 1, 1),
     (7002, 2, 'G How to audit a claim', 'http://sop.local/audit', 1, 1),
     (7003, 1, 'G Old sampling guide', 'http://sop.local/old', 0, 1)
@@ -861,10 +861,10 @@ SELECT setval(pg_get_serial_sequence('smart.sam_sample_reallocationdetail', 'uni
 -- ---------------------------------------------------------------- menu (700-799)
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
     (700, 0, 'Sampling Setup', 700, ''),
-    (701, 700, 'Sample Setup', 1, 'CM2001.aspx?MenuTitle=Sample Setup'),
-    (702, 700, 'Error Code Setup', 2, 'CM2003.aspx?MenuTitle=Error Code Setup'),
-    (703, 700, 'Retro Setup', 3, 'CM2004.aspx?MenuTitle=Retro Setup'),
-    (704, 700, 'Reallocation Schedule', 4, 'CM2006.aspx?MenuTitle=Reallocation Schedule'),
-    (705, 700, 'SOP Setup', 5, 'CM2007.aspx?MenuTitle=SOP Setup'),
-    (706, 700, 'Sample Report', 6, 'cr2006.aspx?MenuTitle=Sample Report')
+    (701, 700, 'Sample Setup', 1, 'CM2001.aspx?MenuTitle=Sample%20Setup'),
+    (702, 700, 'Error Code Setup', 2, 'CM2003.aspx?MenuTitle=Error%20Code%20Setup'),
+    (703, 700, 'Retro Setup', 3, 'CM2004.aspx?MenuTitle=Retro%20Setup'),
+    (704, 700, 'Reallocation Schedule', 4, 'CM2006.aspx?MenuTitle=Reallocation%20Schedule'),
+    (705, 700, 'SOP Setup', 5, 'CM2007.aspx?MenuTitle=SOP%20Setup'),
+    (706, 700, 'Sample Report', 6, 'cr2006.aspx?MenuTitle=Sample%20Report')
 ON CONFLICT DO NOTHING;

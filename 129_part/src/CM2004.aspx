@@ -84,7 +84,10 @@
                     <ItemTemplate><asp:Label ID="lbl_SampleTitle" runat="server" Text='<%# Eval("SampleTitle") %>' /></ItemTemplate>
                     <EditItemTemplate>
                         <asp:Label ID="lbl_SampleTitle" runat="server" Text='<%# Eval("SampleTitle") %>' />
-                        <asp:ListBox ID="lb_SearchedSample" runat="server" Visible="false"><asp:ListItem Value='<%# Eval("SampleNo") %>' Selected="True" Text="" /></asp:ListBox>
+                        <telririx:PhoenixSqlDataSource ID="sql_lbSearchedSample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                            SelectCommand="smart.spCM2004_SampleList" SelectCommandType="StoredProcedure" />
+                        <asp:ListBox ID="lb_SearchedSample" runat="server" Visible="false" DataSourceID="sql_lbSearchedSample" DataTextField="SampleTitle" DataValueField="SampleNo"
+                            SelectedValue='<%# Eval("SampleNo") %>' />
                     </EditItemTemplate>
                     <InsertItemTemplate>
                         <telririx:PhoenixSqlDataSource ID="sql_lbSearchedSample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
