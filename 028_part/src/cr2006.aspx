@@ -69,7 +69,7 @@
             <html:HtmlIframe ID="iframe_Sample" runat="server" width="100%" height="600" frameborder="0" />
         </asp:View>
     </asp:MultiView>
-    <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" /></asp:Panel>
+    <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>
 </form>
 </body>
 </html>

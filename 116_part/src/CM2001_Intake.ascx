@@ -96,4 +96,4 @@ Intake:
         <asp:TemplateField HeaderText="Total Paid"><ItemTemplate><asp:TextBox ID="tb_TotalPaid" runat="server" Text='<%# Eval("TotalPaid") %>' Width="80px" /></ItemTemplate></asp:TemplateField>
     </Columns>
 </asp:GridView>
-<asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
+<asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" />

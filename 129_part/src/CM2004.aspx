@@ -252,7 +252,7 @@
             </Fields>
         </asp:DetailsView>
     </asp:Panel>
-    <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
+    <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" />
 </form>
 </body>
 </html>

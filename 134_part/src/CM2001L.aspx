@@ -57,7 +57,7 @@
         <asp:Button ID="bt_Add" runat="server" Text="Add" CommandName="Add" OnCommand="bt_OnCommand" />
         <asp:Button ID="bt_Save" runat="server" Text="Save" CommandName="Save" OnCommand="bt_OnCommand" />
     </asp:Panel>
-    <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" /></asp:Panel>
+    <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>
 </form>
 </body>
 </html>

@@ -262,7 +262,7 @@
         </asp:View>
     </asp:MultiView>
     <asp:Label ID="lb_Test" runat="server" />
-    <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" /></asp:Panel>
+    <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>
 </form>
 </body>
 </html>

@@ -77,7 +77,7 @@
             </asp:MultiView>
         </asp:View>
     </asp:MultiView>
-    <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
+    <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" />
 </form>
 </body>
 </html>

@@ -288,4 +288,4 @@
     <asp:Button ID="bt_Insert" runat="server" Text="Insert" CommandName="Insert" OnCommand="bt_dvCommand" />
     <asp:Button ID="bt_CancelInsert" runat="server" Text="Cancel" CommandName="Insert_Cancel" OnCommand="bt_dvCommand" CausesValidation="false" />
 </asp:Panel>
-<asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
+<asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" />
