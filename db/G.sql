@@ -781,7 +781,7 @@ INSERT INTO smart.sam_Master_Sample (SampleNo, SampleTitle, SampleName, SampleTy
     (7005, 'G Sample To Edit', 'G Sample To Edit', 2, 1, 1, 2, 'GEDT', 7001, '2025-01-01', 'N', 7001, 1, 1, 1, 1, 7001, 7002, 1, 'M', 3, 1, 7001, 1, 30, 1, NULL, 'D', 1, 1)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_SampleRuleLine (UniqueNo, SampleNo, FieldNo, Operator, ValueToCompare, UserNo) VALUES
-    (7001, 7001, 7001, '>', '1000', 1), (7002, 7003, 7003, '=', 'TX', 1) ON CONFLICT DO NOTHING;
+    (7001, 7001, 7001, '>', '1000', 1), (7002, 7003, 7003, '=', 'TX', 1), (7003, 7003, 7001, '>', '100', 1) ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_SampleAccount (UniqueNo, SampleNo, PlatformNo, ID) VALUES (7001, 7004, 2, 'ACC-7004') ON CONFLICT DO NOTHING;
 
 -- This month's populations of sample 7001 (two platforms, three strata) for the Neyman tab.

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Projection_Daily_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Projection_Daily_Read_Only" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <asp:HiddenField ID="hf_ProjectionIndex" runat="server" Value="0" />
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
@@ -42,7 +43,7 @@
             <asp:ControlParameter Name="SampleDate" ControlID="cal_ProjectionDaily" PropertyName="SelectedDate" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <asp:DetailsView ID="dv_AdjustDaySample" runat="server" DataSourceID="sql_dv_AdjustDaySample" DefaultMode="Edit" AutoGenerateRows="false" OnItemCommand="dv_AdjustDaySample_OnItemCommand">
+    <mono:DetailsView ID="dv_AdjustDaySample" runat="server" DataSourceID="sql_dv_AdjustDaySample" DefaultMode="Edit" AutoGenerateRows="false" OnItemCommand="dv_AdjustDaySample_OnItemCommand">
         <Fields>
             <asp:TemplateField HeaderText="Adjust Day Sample">
                 <EditItemTemplate>
@@ -68,6 +69,6 @@
                 </EditItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </asp:DetailsView>
+    </mono:DetailsView>
     <asp:Label ID="lbl_Description" runat="server" Text="Each day shows actual / planned sample size." />
 </asp:Panel>

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Intake.ascx.cs" Inherits="SAM3_Control_CM2001_Intake" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddYear" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Intake_Year" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="SampleNo" SessionField="SampleNo" /></SelectParameters>
@@ -25,7 +26,7 @@ Intake:
     </InsertParameters>
     <UpdateParameters><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" /></UpdateParameters>
 </telririx:PhoenixSqlDataSource>
-<asp:DetailsView ID="dv_SampleIntake" runat="server" DataSourceID="sql_dv_SampleIntake" DataKeyNames="IntakeNo" AutoGenerateRows="false" OnDataBound="dv_SampleIntake_OnDataBound">
+<mono:DetailsView ID="dv_SampleIntake" runat="server" DataSourceID="sql_dv_SampleIntake" DataKeyNames="IntakeNo" AutoGenerateRows="false" OnDataBound="dv_SampleIntake_OnDataBound">
     <Fields>
         <asp:BoundField DataField="IntakeYear" HeaderText="Year" />
         <asp:BoundField DataField="ConfidenceLevel" HeaderText="Confidence Level" />
@@ -34,7 +35,7 @@ Intake:
         <asp:BoundField DataField="TotalParameter" HeaderText="Total Parameter" />
         <asp:CommandField ShowEditButton="true" ShowCancelButton="true" />
     </Fields>
-</asp:DetailsView>
+</mono:DetailsView>
 <telririx:PhoenixSqlDataSource ID="sql_gvSampleListSharingIntake" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Intake_SharingSamples" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="SampleNo" SessionField="SampleNo" /></SelectParameters>

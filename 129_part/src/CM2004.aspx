@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM2004.aspx.cs" Inherits="CM2004" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Retro Setup</title></head>
@@ -77,7 +78,7 @@
     <asp:Panel ID="pn_RetroSetup" runat="server" Visible="false">
         <asp:Button ID="bt_ChangeRetro" runat="server" Text="Change Retro" CommandName="ChangeRetro" OnCommand="bt_OnCommand" />
         <asp:Button ID="bt_RetroCancel" runat="server" Text="Cancel Retro" CommandName="RetroCancel" OnCommand="bt_OnCommand" />
-        <asp:DetailsView ID="dv_Retro" runat="server" DataSourceID="sql_dvRetro" DataKeyNames="RetroNo,RetroPeriodNo,Complete,Canceled" AutoGenerateRows="false"
+        <mono:DetailsView ID="dv_Retro" runat="server" DataSourceID="sql_dvRetro" DataKeyNames="RetroNo,RetroPeriodNo,Complete,Canceled" AutoGenerateRows="false"
             OnDataBound="dvRetro_OnDataBound">
             <Fields>
                 <asp:TemplateField HeaderText="Sample">
@@ -222,6 +223,7 @@
                 </asp:TemplateField>
                 <asp:TemplateField ShowHeader="false">
                     <EditItemTemplate><asp:Button ID="bt_Verify" runat="server" Text="Verify" CausesValidation="false" /></EditItemTemplate>
+                    <InsertItemTemplate><asp:Button ID="bt_Verify" runat="server" Text="Verify" CausesValidation="false" /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField ShowHeader="false">
                     <EditItemTemplate>
@@ -234,7 +236,7 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </asp:DetailsView>
+        </mono:DetailsView>
     </asp:Panel>
     <asp:Panel ID="pn_RetroDetail" runat="server" Visible="false">
         <telririx:PhoenixSqlDataSource ID="sql_dvRetroDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -243,14 +245,14 @@
                 <asp:ControlParameter Name="RetroNo" ControlID="gv_Retro" PropertyName="SelectedValue" />
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <asp:DetailsView ID="dv_RetroDetail" runat="server" DataSourceID="sql_dvRetroDetail" AutoGenerateRows="false">
+        <mono:DetailsView ID="dv_RetroDetail" runat="server" DataSourceID="sql_dvRetroDetail" AutoGenerateRows="false">
             <Fields>
                 <asp:BoundField DataField="SampleTitle" HeaderText="Sample" />
                 <asp:BoundField DataField="EnteredBy" HeaderText="Entered By" />
                 <asp:BoundField DataField="DateEntered" HeaderText="Date Entered" />
                 <asp:BoundField DataField="ClaimsPulled" HeaderText="Claims Pulled" />
             </Fields>
-        </asp:DetailsView>
+        </mono:DetailsView>
     </asp:Panel>
     <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" />
 </form>

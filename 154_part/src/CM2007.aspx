@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM2007.aspx.cs" Inherits="CM2007" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>SOP Setup</title></head>
@@ -60,7 +61,7 @@
     <asp:Panel ID="pn_SOPDetail" runat="server" Visible="false">
         <asp:Label ID="lbl_SOPDetail" runat="server" Font-Bold="true" />
         <asp:Button ID="bt_ChangeDetails" runat="server" Text="Change Details" CommandName="ChangeDetails" OnCommand="bt_Command" />
-        <asp:DetailsView ID="dv_SOPDetail" runat="server" DataSourceID="sql_dv_SOPDetail" DataKeyNames="SOPNo" AutoGenerateRows="false"
+        <mono:DetailsView ID="dv_SOPDetail" runat="server" DataSourceID="sql_dv_SOPDetail" DataKeyNames="SOPNo" AutoGenerateRows="false"
             OnDataBound="dv_SOPDetail_OnDataBound">
             <Fields>
                 <asp:TemplateField HeaderText="Topic">
@@ -69,18 +70,25 @@
                         <samctrl:CodeListDropDown ID="cldd_SOPTopic" runat="server" CategoryValue="CM2007_SOPTopic" HeaderText=""
                             DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("SOPTopicNo") %>' />
                     </EditItemTemplate>
+                    <InsertItemTemplate>
+                        <samctrl:CodeListDropDown ID="cldd_SOPTopic" runat="server" CategoryValue="CM2007_SOPTopic" HeaderText=""
+                            DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("SOPTopicNo") %>' />
+                    </InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Title">
                     <ItemTemplate><asp:Label ID="lbl_SOPTitle" runat="server" Text='<%# Eval("SOPTitle") %>' /></ItemTemplate>
                     <EditItemTemplate><asp:TextBox ID="tb_SOPTitle" runat="server" Text='<%# Bind("SOPTitle") %>' Width="400px" /></EditItemTemplate>
+                    <InsertItemTemplate><asp:TextBox ID="tb_SOPTitle" runat="server" Text='<%# Bind("SOPTitle") %>' Width="400px" /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Link">
                     <ItemTemplate><asp:Label ID="lbl_SOPLink" runat="server" Text='<%# Eval("SOPLink") %>' /></ItemTemplate>
                     <EditItemTemplate><asp:TextBox ID="tb_SOPLink" runat="server" Text='<%# Bind("SOPLink") %>' Width="400px" /></EditItemTemplate>
+                    <InsertItemTemplate><asp:TextBox ID="tb_SOPLink" runat="server" Text='<%# Bind("SOPLink") %>' Width="400px" /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Active">
-                    <ItemTemplate><asp:CheckBox ID="cb_StatusView" runat="server" Enabled="false" Checked='<%# Eval("Status") %>' /></ItemTemplate>
+                    <ItemTemplate><asp:CheckBox ID="cb_StatusView" runat="server" Enabled="false" Checked='<%# Convert.ToBoolean(Eval("Status")) %>' /></ItemTemplate>
                     <EditItemTemplate><asp:CheckBox ID="cb_Status" runat="server" Checked='<%# Bind("Status") %>' /></EditItemTemplate>
+                    <InsertItemTemplate><asp:CheckBox ID="cb_Status" runat="server" Checked='<%# Bind("Status") %>' /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField ShowHeader="false">
                     <EditItemTemplate>
@@ -93,7 +101,7 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </asp:DetailsView>
+        </mono:DetailsView>
     </asp:Panel>
 </form>
 </body>

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Neyday.ascx.cs" Inherits="SAM3_Control_CM2001_Neyman" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="DisplayValue" DataValueField="TransactionValue" AutoPostBack="true" />
@@ -20,10 +21,10 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_MSummary" runat="server">
-    <asp:DetailsView ID="dv_Title" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
+    <mono:DetailsView ID="dv_Title" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="SampleTitle" HeaderText="Sample" /><asp:BoundField DataField="MonthTitle" HeaderText="Month" /></Fields>
-    </asp:DetailsView>
-    <asp:DetailsView ID="dv_MSummary1" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
+    </mono:DetailsView>
+    <mono:DetailsView ID="dv_MSummary1" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
         <Fields>
             <asp:TemplateField HeaderText="Platform 1 Sample Size">
                 <ItemTemplate><asp:Label ID="lbl_Platform1" runat="server" Text='<%# Eval("Platform1") %>' /></ItemTemplate>
@@ -32,10 +33,10 @@
                 <ItemTemplate><asp:Label ID="lbl_Platform2" runat="server" Text='<%# Eval("Platform2") %>' /></ItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </asp:DetailsView>
-    <asp:DetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
+    </mono:DetailsView>
+    <mono:DetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="SampleSize" HeaderText="Total Sample Size" /><asp:BoundField DataField="TotalPopulation" HeaderText="Total Population" /></Fields>
-    </asp:DetailsView>
+    </mono:DetailsView>
     <telririx:PhoenixSqlDataSource ID="sql_gvMPopulation" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2001_Neyman_Strata" SelectCommandType="StoredProcedure">
         <SelectParameters>

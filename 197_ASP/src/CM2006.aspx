@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm2006.aspx.cdcab7d2.cs" Inherits="ASP.CM2006" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Reallocation Schedule</title></head>
@@ -96,7 +97,7 @@
             </asp:Panel>
             <asp:Panel ID="pn_NewSchedule" runat="server" Visible="false">
                 <asp:Label ID="lbl_Title" runat="server" Font-Bold="true" />
-                <asp:DetailsView ID="dv_NewSchedule" runat="server" DataSourceID="sql_ScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
+                <mono:DetailsView ID="dv_NewSchedule" runat="server" DataSourceID="sql_ScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
                     <Fields>
                         <asp:TemplateField HeaderText="Sample Type">
                             <InsertItemTemplate>
@@ -137,7 +138,7 @@
                             </InsertItemTemplate>
                         </asp:TemplateField>
                     </Fields>
-                </asp:DetailsView>
+                </mono:DetailsView>
             </asp:Panel>
             <asp:Panel ID="pn_AdjustedDetail" runat="server" Visible="false">
                 <asp:Label ID="lb_AdjustedDetail" runat="server" Font-Bold="true" />
@@ -151,7 +152,7 @@
             </asp:Panel>
             <asp:Panel ID="pn_NewAdjSchedule" runat="server" Visible="false">
                 <asp:Label ID="Label1" runat="server" Text="New Adjustment Schedule" Font-Bold="true" />
-                <asp:DetailsView ID="dv_NewAdjSchedule" runat="server" DataSourceID="sql_AdjScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
+                <mono:DetailsView ID="dv_NewAdjSchedule" runat="server" DataSourceID="sql_AdjScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
                     <Fields>
                         <asp:TemplateField HeaderText="Sample Type">
                             <InsertItemTemplate>
@@ -215,7 +216,7 @@
                             </InsertItemTemplate>
                         </asp:TemplateField>
                     </Fields>
-                </asp:DetailsView>
+                </mono:DetailsView>
             </asp:Panel>
         </asp:View>
         <asp:View ID="mvv_ReallocationHistory" runat="server">

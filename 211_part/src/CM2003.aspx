@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM2003.aspx.cs" Inherits="CM2003" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Error Code Setup</title></head>
@@ -77,7 +78,7 @@
     <asp:Panel ID="pn_ErrorCodeDetail" runat="server" Visible="false">
         <asp:Label ID="lb_ErrorDetail" runat="server" Font-Bold="true" />
         <asp:Button ID="bt_ChangeDetails" runat="server" Text="Change Details" CommandName="ChangeDetails" OnCommand="bt_Command" CausesValidation="false" />
-        <asp:DetailsView ID="dv_ErrorCode" runat="server" DataSourceID="sql_ErrorCodeDetail" DataKeyNames="ErrorCodeNo" AutoGenerateRows="false">
+        <mono:DetailsView ID="dv_ErrorCode" runat="server" DataSourceID="sql_ErrorCodeDetail" DataKeyNames="ErrorCodeNo" AutoGenerateRows="false">
             <Fields>
                 <asp:TemplateField HeaderText="Error Code">
                     <ItemTemplate><asp:Label ID="lbl_ErrorCodeDisplay" runat="server" Text='<%# Eval("ErrorCode") %>' /></ItemTemplate>
@@ -90,6 +91,7 @@
                 <asp:TemplateField HeaderText="Description">
                     <ItemTemplate><asp:Label ID="lbl_ErrorTitle" runat="server" Text='<%# Eval("ErrorTitle") %>' /></ItemTemplate>
                     <EditItemTemplate><asp:TextBox ID="tb_ErrorTitle" runat="server" Text='<%# Bind("ErrorTitle") %>' Width="400px" /></EditItemTemplate>
+                    <InsertItemTemplate><asp:TextBox ID="tb_ErrorTitle" runat="server" Text='<%# Bind("ErrorTitle") %>' Width="400px" /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Error Group">
                     <ItemTemplate><asp:Label ID="lbl_ErrorGroup" runat="server" Text='<%# Eval("ErrorGroup") %>' /></ItemTemplate>
@@ -97,6 +99,10 @@
                         <samctrl:CodeListDropDown ID="cldd_ErrorGroup" runat="server" CategoryValue="CM2003_ErrorGroup" HeaderText=""
                             DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("ErrorGroupNo") %>' />
                     </EditItemTemplate>
+                    <InsertItemTemplate>
+                        <samctrl:CodeListDropDown ID="cldd_ErrorGroup" runat="server" CategoryValue="CM2003_ErrorGroup" HeaderText=""
+                            DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("ErrorGroupNo") %>' />
+                    </InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Business Owner">
                     <ItemTemplate><asp:Label ID="lbl_BusinessOwner" runat="server" Text='<%# Eval("BusinessOwner") %>' /></ItemTemplate>
@@ -104,6 +110,10 @@
                         <samctrl:CodeListDropDown ID="cldd_BusinessOwner" runat="server" CategoryValue="CM2003_BusinessOwner" HeaderText=""
                             DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("BusinessOwnerNo") %>' />
                     </EditItemTemplate>
+                    <InsertItemTemplate>
+                        <samctrl:CodeListDropDown ID="cldd_BusinessOwner" runat="server" CategoryValue="CM2003_BusinessOwner" HeaderText=""
+                            DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("BusinessOwnerNo") %>' />
+                    </InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Category">
                     <ItemTemplate><asp:Label ID="lbl_Category" runat="server" Text='<%# Eval("Category") %>' /></ItemTemplate>
@@ -111,10 +121,15 @@
                         <samctrl:CodeListDropDown ID="cldd_Category" runat="server" CategoryValue="CM2003_Category" HeaderText=""
                             DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("CategoryNo") %>' />
                     </EditItemTemplate>
+                    <InsertItemTemplate>
+                        <samctrl:CodeListDropDown ID="cldd_Category" runat="server" CategoryValue="CM2003_Category" HeaderText=""
+                            DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("CategoryNo") %>' />
+                    </InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Active">
-                    <ItemTemplate><asp:CheckBox ID="cb_StatusView" runat="server" Enabled="false" Checked='<%# Eval("Status") %>' /></ItemTemplate>
+                    <ItemTemplate><asp:CheckBox ID="cb_StatusView" runat="server" Enabled="false" Checked='<%# Convert.ToBoolean(Eval("Status")) %>' /></ItemTemplate>
                     <EditItemTemplate><asp:CheckBox ID="cb_Status" runat="server" Checked='<%# Bind("Status") %>' /></EditItemTemplate>
+                    <InsertItemTemplate><asp:CheckBox ID="cb_Status" runat="server" Checked='<%# Bind("Status") %>' /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField ShowHeader="false">
                     <EditItemTemplate>
@@ -127,7 +142,7 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </asp:DetailsView>
+        </mono:DetailsView>
     </asp:Panel>
     <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>
 </form>

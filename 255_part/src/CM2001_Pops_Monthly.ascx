@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm2001_pops_monthly.ascx.cc84a875.cs" Inherits="SAM3_Control_CM2001_Pops_Monthly" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <asp:Panel ID="pn_Search" runat="server">
@@ -15,12 +16,12 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_Platform" runat="server">
-    <asp:DetailsView ID="dv_MSummary1" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
+    <mono:DetailsView ID="dv_MSummary1" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="Platform1" HeaderText="Platform 1 Claims" /><asp:BoundField DataField="Platform1Paid" HeaderText="Platform 1 Paid" DataFormatString="{0:C}" /></Fields>
-    </asp:DetailsView>
-    <asp:DetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
+    </mono:DetailsView>
+    <mono:DetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="Platform2" HeaderText="Platform 2 Claims" /><asp:BoundField DataField="Platform2Paid" HeaderText="Platform 2 Paid" DataFormatString="{0:C}" /></Fields>
-    </asp:DetailsView>
+    </mono:DetailsView>
 </asp:Panel>
 <telririx:PhoenixSqlDataSource ID="sql_gvMPopulation" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Pops_List" SelectCommandType="StoredProcedure"

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Mothods_NotStandardized_read_only.ascx.cs" Inherits="SAM3_Control_CM2001_Detail" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <asp:HiddenField ID="hf_SampleTypeNo" runat="server" />
 <telririx:PhoenixSqlDataSource ID="sql_dvSample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Sample_Detail" SelectCommandType="StoredProcedure"
@@ -48,7 +49,7 @@
 <asp:Panel ID="pn_SampleInfo" runat="server">
     <b>Sample Information</b>
     <asp:LinkButton ID="lbt_ChangInfo" runat="server" Text="Change" CommandName="ChangInfo" OnCommand="bt_OnCommand" CausesValidation="false" />
-    <asp:DetailsView ID="dv_SampleInfo" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
+    <mono:DetailsView ID="dv_SampleInfo" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
         <Fields>
             <asp:TemplateField HeaderText="Sample Type">
                 <ItemTemplate><asp:Label ID="lbl_SampleType" runat="server" Text='<%# Eval("SampleType") %>' /></ItemTemplate>
@@ -116,13 +117,13 @@
                 <InsertItemTemplate><asp:TextBox ID="tb_Comments" runat="server" TextMode="MultiLine" /></InsertItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </asp:DetailsView>
+    </mono:DetailsView>
 </asp:Panel>
 
 <asp:Panel ID="pn_SampleDetail" runat="server">
     <b>Sample Detail</b>
     <asp:LinkButton ID="lbt_ChangeSampleDetail" runat="server" Text="Change" CommandName="ChangeSampleDetail" OnCommand="bt_OnCommand" CausesValidation="false" />
-    <asp:DetailsView ID="dv_SampleDetail" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
+    <mono:DetailsView ID="dv_SampleDetail" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
         <Fields>
             <asp:TemplateField HeaderText="Routing">
                 <ItemTemplate><asp:Label ID="lbl_Routing" runat="server" Text='<%# Eval("RoutingTemplate") %>' /></ItemTemplate>
@@ -159,7 +160,7 @@
                 <InsertItemTemplate><samctrl:CodeListDropDown ID="cldd_SampleClass" runat="server" CategoryValue="SampleClass" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Delete Button">
-                <ItemTemplate><asp:CheckBox ID="cb_DeleteButtonView" runat="server" Enabled="false" Checked='<%# Eval("DeleteButton") %>' /></ItemTemplate>
+                <ItemTemplate><asp:CheckBox ID="cb_DeleteButtonView" runat="server" Enabled="false" Checked='<%# Convert.ToBoolean(Eval("DeleteButton")) %>' /></ItemTemplate>
                 <EditItemTemplate><asp:CheckBox ID="cb_DeleteButton" runat="server" Checked='<%# Bind("DeleteButton") %>' /></EditItemTemplate>
                 <InsertItemTemplate><asp:CheckBox ID="cb_DeleteButton" runat="server" /></InsertItemTemplate>
             </asp:TemplateField>
@@ -184,13 +185,13 @@
                 <InsertItemTemplate><samctrl:DataDropDownList ID="ddd_ProcessorChecklist" runat="server" DataTable="[smart].[sam_Master_SampleChecklist]" DataTextField="ChecklistTitle" DataValueField="ChecklistNo" /></InsertItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </asp:DetailsView>
+    </mono:DetailsView>
 </asp:Panel>
 
 <asp:Panel ID="pn_SamplingMethod" runat="server">
     <b>Sampling Method</b>
     <asp:LinkButton ID="lbt_ChangeSamplingMethod" runat="server" Text="Change" CommandName="ChangeSamplingMethod" OnCommand="bt_OnCommand" CausesValidation="false" />
-    <asp:DetailsView ID="dv_SamplingMethod" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SamplingMethodNo,SampleNo" AutoGenerateRows="false"
+    <mono:DetailsView ID="dv_SamplingMethod" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SamplingMethodNo,SampleNo" AutoGenerateRows="false"
         OnDataBound="dv_SamplingMethod_OnDataBound">
         <Fields>
             <asp:TemplateField HeaderText="Feed Source">
@@ -275,9 +276,35 @@
                         </Columns>
                     </asp:GridView>
                 </EditItemTemplate>
+                <InsertItemTemplate>
+                    <telririx:PhoenixSqlDataSource ID="sql_Platform" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                        SelectCommand="smart.spCM2001_Platform_List" SelectCommandType="StoredProcedure" />
+                    <samctrl:CodeListDropDown ID="cldd_Platform" runat="server" CategoryValue="CM2001_Platform" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" />
+                    <asp:TextBox ID="tb_NewID" runat="server" />
+                    <asp:Button ID="bt_AddID" runat="server" Text="Add ID" CommandName="AddID" OnCommand="btNewID_OnCommand" CausesValidation="false" />
+                    <asp:Button ID="bt_RemoveID" runat="server" Text="Remove Checked" CommandName="RemoveID" OnCommand="btNewID_OnCommand" CausesValidation="false" />
+                    <asp:GridView ID="gv_Platform" runat="server" DataSourceID="sql_gvPlatform" DataKeyNames="PlatformNo" AutoGenerateColumns="false" OnDataBound="gvPlatform_OnDataBound">
+                        <Columns>
+                            <asp:BoundField DataField="Platform" HeaderText="Platform" />
+                            <asp:TemplateField HeaderText="IDs">
+                                <ItemTemplate>
+                                    <telririx:PhoenixSqlDataSource ID="sql_rptAccount" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                                        SelectCommand="smart.spCM2001_SampleAccount_List" SelectCommandType="StoredProcedure">
+                                        <SelectParameters>
+                                            <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
+                                            <asp:Parameter Name="PlatformNo" />
+                                        </SelectParameters>
+                                    </telririx:PhoenixSqlDataSource>
+                                    <asp:CheckBoxList ID="cbl_Account" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="PlatformNo" RepeatDirection="Horizontal" />
+                                    <asp:CheckBoxList ID="cbl_OriginAccount" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="UniqueNo" Visible="false" />
+                                </ItemTemplate>
+                            </asp:TemplateField>
+                        </Columns>
+                    </asp:GridView>
+                </InsertItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </asp:DetailsView>
+    </mono:DetailsView>
 </asp:Panel>
 
 <asp:Panel ID="pn_Update" runat="server" Visible="false">
