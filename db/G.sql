@@ -658,8 +658,10 @@ RETURNS TABLE ("RetroNo" int, "RetroPeriodNo" int, "Complete" boolean, "Canceled
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2004_Retro_Insert(SampleNo int, RetroPeriodNo int, RetroMonth date, RetroUniqueWeekNo varchar DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
+    -- Without a chosen period, the week the page sends (its weekly view) makes it a weekly retro.
     INSERT INTO smart.sam_Sample_Retro (SampleNo, RetroPeriodNo, RetroMonth, RetroUniqueWeekNo, UserNo)
-    VALUES ($1, $2, date_trunc('month', $3), CASE WHEN $2 = 1 THEN smart.fnCM2_Int($4) END, $5)
+    SELECT $1, p, date_trunc('month', $3), CASE WHEN p = 1 THEN smart.fnCM2_Int($4) END, $5
+      FROM (SELECT COALESCE($2, CASE WHEN smart.fnCM2_Int($4) > 0 THEN 1 ELSE 2 END) AS p) x
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2004_Retro_Update(RetroNo int, RetroPeriodNo int, RetroMonth date, RetroUniqueWeekNo varchar DEFAULT NULL,
     UserNo int DEFAULT NULL, Complete boolean DEFAULT NULL, Canceled boolean DEFAULT NULL)
