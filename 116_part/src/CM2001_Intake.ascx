@@ -22,7 +22,7 @@ Intake:
     <InsertParameters>
         <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
         <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
-        <asp:Parameter Name="NewIntakeNo" Type="Int32" Direction="Output" />
+        <asp:Parameter Name="NewIntakeNo" Type="Int32" Direction="Output" Size="10" />
     </InsertParameters>
     <UpdateParameters><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" /></UpdateParameters>
 </telririx:PhoenixSqlDataSource>

@@ -168,7 +168,7 @@
                                         <asp:ControlParameter Name="SampleNo" ControlID="lb_SearchedSample" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroMonth" ControlID="dd_RetroMonth_Weekly" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroUniqueWeekNo" ControlID="dd_Week" PropertyName="SelectedValue" />
-                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" />
+                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" Size="10" />
                                     </SelectParameters>
                                 </telririx:PhoenixSqlDataSource>
                                 <asp:GridView ID="gv_WeeklyProjection" runat="server" DataSourceID="sql_gvWeeklyProjection" ShowFooter="true" OnDataBound="gvWeeklyProjection_OnDataBound" />
@@ -181,7 +181,7 @@
                                         <asp:ControlParameter Name="SampleNo" ControlID="lb_SearchedSample" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroMonth" ControlID="dd_RetroMonth_Monthly" PropertyName="SelectedValue" />
                                         <asp:Parameter Name="RetroUniqueWeekNo" DefaultValue="0" />
-                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" />
+                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" Size="10" />
                                     </SelectParameters>
                                 </telririx:PhoenixSqlDataSource>
                                 <asp:GridView ID="gv_MonthlyProjection" runat="server" DataSourceID="sql_gvMonthlyProjection" ShowFooter="true" OnDataBound="gvMonthlyProjection_OnDataBound" />
@@ -199,7 +199,7 @@
                                         <asp:ControlParameter Name="SampleNo" ControlID="lb_SearchedSample" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroMonth" ControlID="dd_RetroMonth_Weekly" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroUniqueWeekNo" ControlID="dd_Week" PropertyName="SelectedValue" />
-                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" />
+                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" Size="10" />
                                     </SelectParameters>
                                 </telririx:PhoenixSqlDataSource>
                                 <asp:GridView ID="gv_WeeklyProjection" runat="server" DataSourceID="sql_gvWeeklyProjection" ShowFooter="true" OnDataBound="gvWeeklyProjection_OnDataBound" />
@@ -212,7 +212,7 @@
                                         <asp:ControlParameter Name="SampleNo" ControlID="lb_SearchedSample" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroMonth" ControlID="dd_RetroMonth_Monthly" PropertyName="SelectedValue" />
                                         <asp:Parameter Name="RetroUniqueWeekNo" DefaultValue="0" />
-                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" />
+                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" Size="10" />
                                     </SelectParameters>
                                 </telririx:PhoenixSqlDataSource>
                                 <asp:GridView ID="gv_MonthlyProjection" runat="server" DataSourceID="sql_gvMonthlyProjection" ShowFooter="true" OnDataBound="gvMonthlyProjection_OnDataBound" />

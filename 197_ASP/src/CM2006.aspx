@@ -42,7 +42,7 @@
             <asp:Parameter Name="SampleNo" />
             <asp:Parameter Name="ReportMonth" />
             <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
-            <asp:Parameter Name="GetReallocationNo" Type="Int32" Direction="Output" />
+            <asp:Parameter Name="GetReallocationNo" Type="Int32" Direction="Output" Size="10" />
         </InsertParameters>
     </telririx:PhoenixSqlDataSource>
     <telririx:PhoenixSqlDataSource ID="sql_AdjScheduleList_Detail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
