@@ -46,6 +46,11 @@ LANGUAGE sql STABLE AS $$ SELECT u.FirstName || ' ' || u.LastName FROM smart.sam
 -- '' (an empty box) as NULL, for the values that the pages send as text.
 CREATE OR REPLACE FUNCTION smart.fnCM2_Int(v text) RETURNS int LANGUAGE sql IMMUTABLE AS $$ SELECT NULLIF(btrim($1), '')::int $$;
 
+-- A month as its first day; none (a month list not bound yet) is this month, the lists' first item.
+CREATE OR REPLACE FUNCTION smart.fnCM2_Month(d date) RETURNS date LANGUAGE sql STABLE AS $$
+    SELECT date_trunc('month', COALESCE($1, localtimestamp))::date
+$$;
+
 -- The months that the month lists offer: this month and the eleven before it, as the first day
 -- (TransactionValue) and "Mon YYYY".
 CREATE OR REPLACE FUNCTION smart.spCM2004_ddMonth()
@@ -60,7 +65,7 @@ RETURNS TABLE ("TransactionValue" varchar, "DisplayValue" varchar) LANGUAGE sql 
 CREATE OR REPLACE FUNCTION smart.spCM2004_ddWeek(RetroMonth date)
 RETURNS TABLE ("TransactionValue" varchar, "DisplayValue" varchar) LANGUAGE sql STABLE AS $$
     SELECT to_char(w, 'YYYYMMDD'), 'Week of ' || to_char(w, 'MM/DD/YYYY')
-      FROM generate_series(date_trunc('week', date_trunc('month', $1)), date_trunc('month', $1) + interval '1 month - 1 day', interval '1 week') w
+      FROM generate_series(date_trunc('week', smart.fnCM2_Month($1)), smart.fnCM2_Month($1) + interval '1 month - 1 day', interval '1 week') w
 $$;
 
 -- ---------------------------------------------------------------- samples
@@ -332,13 +337,13 @@ CREATE OR REPLACE FUNCTION smart.spCM2001_Pops_Summary(SampleNo int, Month date,
 RETURNS TABLE ("Platform1" int, "Platform1Paid" numeric, "Platform2" int, "Platform2Paid" numeric) LANGUAGE sql STABLE AS $$
     SELECT COALESCE(sum(p.TotalClaim) FILTER (WHERE p.PlatformNo = 1), 0)::int, COALESCE(sum(p.TotalPaid) FILTER (WHERE p.PlatformNo = 1), 0),
            COALESCE(sum(p.TotalClaim) FILTER (WHERE p.PlatformNo = 2), 0)::int, COALESCE(sum(p.TotalPaid) FILTER (WHERE p.PlatformNo = 2), 0)
-      FROM smart.sam_Sample_Population p WHERE p.SampleNo = $1 AND p.PopMonth = date_trunc('month', $2) AND p.WeekNo = COALESCE($3, 0)
+      FROM smart.sam_Sample_Population p WHERE p.SampleNo = $1 AND p.PopMonth = smart.fnCM2_Month($2) AND p.WeekNo = COALESCE($3, 0)
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_Pops_List(SampleNo int, Month date, WeekNo int DEFAULT 0, PlatformNo int DEFAULT 0)
 RETURNS TABLE ("UniqueNo" int, "Platform" varchar, "StrataNo" int, "TotalClaim" int, "TotalPaid" numeric, "PopUpdateReason" varchar) LANGUAGE sql STABLE AS $$
     SELECT p.UniqueNo, smart.fnCM2_Code('CM2001_Platform', p.PlatformNo), p.StrataNo, p.TotalClaim, p.TotalPaid, smart.fnCM2_Code('CM2001_PopUpdateReason', p.PopUpdateReasonNo)
       FROM smart.sam_Sample_Population p
-     WHERE p.SampleNo = $1 AND p.PopMonth = date_trunc('month', $2) AND p.WeekNo = COALESCE($3, 0) AND (COALESCE($4, 0) <= 0 OR p.PlatformNo = $4)
+     WHERE p.SampleNo = $1 AND p.PopMonth = smart.fnCM2_Month($2) AND p.WeekNo = COALESCE($3, 0) AND (COALESCE($4, 0) <= 0 OR p.PlatformNo = $4)
      ORDER BY p.PlatformNo, p.StrataNo
 $$;
 -- Adds the population rows of a month or week for a platform (0: every platform), one a stratum of
@@ -346,13 +351,13 @@ $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_Pops_Insert(SampleNo int, Month date, WeekNo int DEFAULT 0, PlatformNo int DEFAULT 0, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     INSERT INTO smart.sam_Sample_Population (SampleNo, PopMonth, WeekNo, PlatformNo, StrataNo, UserNo)
-    SELECT $1, date_trunc('month', $2), COALESCE($3, 0), pl.LookupCode::int, st.StrataNo, $5
+    SELECT $1, smart.fnCM2_Month($2), COALESCE($3, 0), pl.LookupCode::int, st.StrataNo, $5
       FROM smart.sam_System_CodeList pl
      CROSS JOIN (SELECT COALESCE((SELECT array_agg(s.StrataNo ORDER BY s.StrataNo) FROM smart.sam_Sample_IntakeStrata s
                                    WHERE s.IntakeNo = (SELECT max(i.IntakeNo) FROM smart.sam_Sample_Intake i WHERE i.SampleNo = $1)), ARRAY[1]) AS a) sa
      CROSS JOIN LATERAL unnest(sa.a) AS st(StrataNo)
      WHERE pl.LookUpCategory = 'CM2001_Platform' AND (COALESCE($4, 0) <= 0 OR pl.LookupCode = $4::varchar)
-       AND NOT EXISTS (SELECT 1 FROM smart.sam_Sample_Population p WHERE p.SampleNo = $1 AND p.PopMonth = date_trunc('month', $2)
+       AND NOT EXISTS (SELECT 1 FROM smart.sam_Sample_Population p WHERE p.SampleNo = $1 AND p.PopMonth = smart.fnCM2_Month($2)
                         AND p.WeekNo = COALESCE($3, 0) AND p.PlatformNo = pl.LookupCode::int AND p.StrataNo = st.StrataNo)
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_Pops_Update(UniqueNo int, TotalClaim int, TotalPaid numeric, PopUpdateReasonNo int DEFAULT NULL, UserNo int DEFAULT NULL)
@@ -369,8 +374,8 @@ RETURNS TABLE ("ReturnMessage" varchar) LANGUAGE sql AS $$
        SET Allocation = round(COALESCE(s.SampleSize, 0) * p.TotalClaim * p.StdDev / NULLIF(t.w, 0))::int
       FROM smart.sam_Master_Sample s,
            (SELECT q.PlatformNo, sum(q.TotalClaim * q.StdDev) AS w FROM smart.sam_Sample_Population q
-             WHERE q.SampleNo = $1 AND q.PopMonth = date_trunc('month', $2) AND q.WeekNo = 0 GROUP BY q.PlatformNo) t
-     WHERE s.SampleNo = p.SampleNo AND t.PlatformNo = p.PlatformNo AND p.SampleNo = $1 AND p.PopMonth = date_trunc('month', $2) AND p.WeekNo = 0;
+             WHERE q.SampleNo = $1 AND q.PopMonth = smart.fnCM2_Month($2) AND q.WeekNo = 0 GROUP BY q.PlatformNo) t
+     WHERE s.SampleNo = p.SampleNo AND t.PlatformNo = p.PlatformNo AND p.SampleNo = $1 AND p.PopMonth = smart.fnCM2_Month($2) AND p.WeekNo = 0;
     SELECT 'Success'::varchar
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_Neyman_Summary(SampleNo int, Month date)
@@ -379,14 +384,14 @@ RETURNS TABLE ("SampleTitle" varchar, "MonthTitle" varchar, "Platform1" int, "Pl
            COALESCE(sum(p.Allocation) FILTER (WHERE p.PlatformNo = 1), 0)::int, COALESCE(sum(p.Allocation) FILTER (WHERE p.PlatformNo = 2), 0)::int,
            s.SampleSize, COALESCE(sum(p.TotalClaim), 0)::int
       FROM smart.sam_Master_Sample s
-      LEFT JOIN smart.sam_Sample_Population p ON p.SampleNo = s.SampleNo AND p.PopMonth = date_trunc('month', $2) AND p.WeekNo = 0
+      LEFT JOIN smart.sam_Sample_Population p ON p.SampleNo = s.SampleNo AND p.PopMonth = smart.fnCM2_Month($2) AND p.WeekNo = 0
      WHERE s.SampleNo = $1 GROUP BY s.SampleNo, s.SampleTitle, s.SampleName, s.SampleSize
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_Neyman_Strata(SampleNo int, Month date, PlatformNo int DEFAULT 0)
 RETURNS TABLE ("StrataNo" int, "TotalClaim" int, "TotalPaid" float8, "StdDev" float8, "NeymanWeight" float8, "Allocation" int) LANGUAGE sql STABLE AS $$
     SELECT p.StrataNo, sum(p.TotalClaim)::int, sum(p.TotalPaid)::float8, max(p.StdDev)::float8, sum(p.TotalClaim * p.StdDev)::float8, COALESCE(sum(p.Allocation), 0)::int
       FROM smart.sam_Sample_Population p
-     WHERE p.SampleNo = $1 AND p.PopMonth = date_trunc('month', $2) AND p.WeekNo = 0 AND (COALESCE($3, 0) <= 0 OR p.PlatformNo = $3)
+     WHERE p.SampleNo = $1 AND p.PopMonth = smart.fnCM2_Month($2) AND p.WeekNo = 0 AND (COALESCE($3, 0) <= 0 OR p.PlatformNo = $3)
      GROUP BY p.StrataNo ORDER BY p.StrataNo
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_Neyman_Distribution(SampleNo int, Month date)
@@ -396,7 +401,7 @@ RETURNS TABLE ("StrataNo" int, "P1Claim" int, "P1Paid" float8, "P1Size" int, "P2
            COALESCE(sum(p.Allocation) FILTER (WHERE p.PlatformNo = 1), 0)::int,
            COALESCE(sum(p.TotalClaim) FILTER (WHERE p.PlatformNo = 2), 0)::int, COALESCE(sum(p.TotalPaid) FILTER (WHERE p.PlatformNo = 2), 0)::float8,
            COALESCE(sum(p.Allocation) FILTER (WHERE p.PlatformNo = 2), 0)::int
-      FROM smart.sam_Sample_Population p WHERE p.SampleNo = $1 AND p.PopMonth = date_trunc('month', $2) AND p.WeekNo = 0
+      FROM smart.sam_Sample_Population p WHERE p.SampleNo = $1 AND p.PopMonth = smart.fnCM2_Month($2) AND p.WeekNo = 0
      GROUP BY p.StrataNo ORDER BY p.StrataNo
 $$;
 
@@ -410,43 +415,43 @@ CREATE OR REPLACE FUNCTION smart.spCM2001_GetPlatformInfo(Month date)
 RETURNS TABLE ("Platform1" varchar, "Platform2" varchar, "PlatformCount" int) LANGUAGE sql STABLE AS $$
     SELECT smart.fnCM2_Code('CM2001_Platform', 1), smart.fnCM2_Code('CM2001_Platform', 2),
            (CASE WHEN sum(m.Platform_Sample_Size_2) > 0 THEN 2 ELSE 1 END)::int
-      FROM smart.sam_Sample_MonthlyProjection m WHERE m.ProjMonth = date_trunc('month', $1) HAVING count(*) > 0
+      FROM smart.sam_Sample_MonthlyProjection m WHERE m.ProjMonth = smart.fnCM2_Month($1) HAVING count(*) > 0
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_GetMonthlyProjection(Month date)
 RETURNS TABLE ("UniqueNo" int, "DateCode" varchar, "Sampleset" varchar, "Sample_Plan_Size" int, "Platform_Sample_Size_1" int, "Platform_Sample_Size_2" int)
 LANGUAGE sql STABLE AS $$
     SELECT m.UniqueNo, to_char(m.ProjMonth, 'YYYY-MM')::varchar, m.Sampleset, m.Platform_Sample_Size_1 + m.Platform_Sample_Size_2,
            m.Platform_Sample_Size_1, m.Platform_Sample_Size_2
-      FROM smart.sam_Sample_MonthlyProjection m WHERE m.ProjMonth = date_trunc('month', $1) ORDER BY m.SortOrder
+      FROM smart.sam_Sample_MonthlyProjection m WHERE m.ProjMonth = smart.fnCM2_Month($1) ORDER BY m.SortOrder
 $$;
 -- Projects a month with the default plan (PME 350, POOH 100 a platform); the Dummy set comes with
 -- the dummy projection.
 CREATE OR REPLACE FUNCTION smart.spCM2001_InsertSamplePlanSize(Month date)
 RETURNS void LANGUAGE sql AS $$
     INSERT INTO smart.sam_Sample_MonthlyProjection (ProjMonth, Sampleset, SortOrder, Platform_Sample_Size_1, Platform_Sample_Size_2)
-    SELECT date_trunc('month', $1), v.s, v.o, v.n, v.n FROM (VALUES ('PME', 1, 350), ('POOH', 2, 100)) v(s, o, n)
-     WHERE NOT EXISTS (SELECT 1 FROM smart.sam_Sample_MonthlyProjection m WHERE m.ProjMonth = date_trunc('month', $1) AND m.Sampleset = v.s)
+    SELECT smart.fnCM2_Month($1), v.s, v.o, v.n, v.n FROM (VALUES ('PME', 1, 350), ('POOH', 2, 100)) v(s, o, n)
+     WHERE NOT EXISTS (SELECT 1 FROM smart.sam_Sample_MonthlyProjection m WHERE m.ProjMonth = smart.fnCM2_Month($1) AND m.Sampleset = v.s)
 $$;
 -- A row's plan size (split evenly over the platforms), or, without a row, the month's Dummy set (5 a platform).
 CREATE OR REPLACE FUNCTION smart.spCM2001_UpdateSamplePlanSize(Month date DEFAULT NULL, UniqueNo int DEFAULT NULL, Sample_Plan_Size int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     UPDATE smart.sam_Sample_MonthlyProjection m SET Platform_Sample_Size_1 = $3 - $3 / 2, Platform_Sample_Size_2 = $3 / 2 WHERE m.UniqueNo = $2;
     INSERT INTO smart.sam_Sample_MonthlyProjection (ProjMonth, Sampleset, SortOrder, Platform_Sample_Size_1, Platform_Sample_Size_2)
-    SELECT date_trunc('month', $1), 'Dummy', 3, 5, 5
-     WHERE $2 IS NULL AND $1 IS NOT NULL
-       AND NOT EXISTS (SELECT 1 FROM smart.sam_Sample_MonthlyProjection m WHERE m.ProjMonth = date_trunc('month', $1) AND m.Sampleset = 'Dummy')
+    SELECT smart.fnCM2_Month($1), 'Dummy', 3, 5, 5
+     WHERE $2 IS NULL
+       AND NOT EXISTS (SELECT 1 FROM smart.sam_Sample_MonthlyProjection m WHERE m.ProjMonth = smart.fnCM2_Month($1) AND m.Sampleset = 'Dummy')
 $$;
 -- A week's share of the month's plan, by weekdays (week 0: the whole month).
 CREATE OR REPLACE FUNCTION smart.spCM2001_GetWeeklyProjection(Month date, WeekNo int DEFAULT 1)
 RETURNS TABLE ("UniqueNo" int, "DescriptiveName" varchar, "Total" int, "Receipt" varchar, "PlanSize" int) LANGUAGE sql STABLE AS $$
-    WITH days AS (SELECT d::date AS d, (extract(day FROM d)::int + extract(isodow FROM date_trunc('month', $1))::int - 2) / 7 + 1 AS wk
-                    FROM generate_series(date_trunc('month', $1), date_trunc('month', $1) + interval '1 month - 1 day', interval '1 day') d
+    WITH days AS (SELECT d::date AS d, (extract(day FROM d)::int + extract(isodow FROM smart.fnCM2_Month($1))::int - 2) / 7 + 1 AS wk
+                    FROM generate_series(smart.fnCM2_Month($1), smart.fnCM2_Month($1) + interval '1 month - 1 day', interval '1 day') d
                    WHERE extract(isodow FROM d) < 6)
     SELECT m.UniqueNo, m.Sampleset,
            (CASE WHEN COALESCE($2, 0) = 0 THEN m.Platform_Sample_Size_1 + m.Platform_Sample_Size_2
                  ELSE round((m.Platform_Sample_Size_1 + m.Platform_Sample_Size_2)::numeric * (SELECT count(*) FROM days WHERE wk = $2) / NULLIF((SELECT count(*) FROM days), 0)) END)::int,
            to_char(m.ProjMonth, 'YYYY-MM')::varchar, m.Platform_Sample_Size_1 + m.Platform_Sample_Size_2
-      FROM smart.sam_Sample_MonthlyProjection m WHERE m.ProjMonth = date_trunc('month', $1) ORDER BY m.SortOrder
+      FROM smart.sam_Sample_MonthlyProjection m WHERE m.ProjMonth = smart.fnCM2_Month($1) ORDER BY m.SortOrder
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_UpdateWeeklySamplePlanSize(Transaction varchar, UniqueNo int, NewPlanSize int)
 RETURNS void LANGUAGE sql AS $$
@@ -466,13 +471,13 @@ CREATE OR REPLACE FUNCTION smart.spCM2001_DailyProjection_Summary(SampleNo int, 
 RETURNS TABLE ("SampleSize" int, "TotalPlanSize" int, "TotalActualSize" int) LANGUAGE sql STABLE AS $$
     SELECT s.SampleSize * count(DISTINCT d.SampleDate)::int, COALESCE(sum(d.PlanSize), 0)::int, COALESCE(sum(d.ActualSize), 0)::int
       FROM smart.sam_Master_Sample s
-      JOIN smart.sam_Sample_DailyProjection d ON d.SampleNo = s.SampleNo AND date_trunc('month', d.SampleDate) = date_trunc('month', $2)
+      JOIN smart.sam_Sample_DailyProjection d ON d.SampleNo = s.SampleNo AND date_trunc('month', d.SampleDate) = smart.fnCM2_Month($2)
      WHERE s.SampleNo = $1 GROUP BY s.SampleNo, s.SampleSize
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_DailyProjection_List(SampleNo int, Month date)
 RETURNS TABLE ("SampleDate" timestamp, "TotalActualSize" int, "TotalPlanSize" int) LANGUAGE sql STABLE AS $$
     SELECT d.SampleDate::timestamp, sum(d.ActualSize)::int, sum(d.PlanSize)::int FROM smart.sam_Sample_DailyProjection d
-     WHERE d.SampleNo = $1 AND date_trunc('month', d.SampleDate) = date_trunc('month', $2) GROUP BY d.SampleDate ORDER BY d.SampleDate
+     WHERE d.SampleNo = $1 AND date_trunc('month', d.SampleDate) = smart.fnCM2_Month($2) GROUP BY d.SampleDate ORDER BY d.SampleDate
 $$;
 CREATE OR REPLACE FUNCTION smart.spCM2001_DailyProjection_Day(SampleNo int, SampleDate date)
 RETURNS TABLE ("SampleDate" timestamp, "TotalPlanSize" int) LANGUAGE sql STABLE AS $$

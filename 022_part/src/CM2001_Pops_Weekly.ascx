@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="cm2001_pops_weekly.ascx.cc84a875.cs" Inherits="SAM3_Control_CM2001_Pops_Weekly" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
-<telririx:PhoenixSqlDataSource ID="sql_ddWeek" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_ddWeek" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2004_ddWeek" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:ControlParameter Name="RetroMonth" ControlID="dd_Month" PropertyName="SelectedValue" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
@@ -16,7 +16,7 @@
 <asp:Panel ID="pn_AddNew" runat="server" Visible="false">
     <asp:LinkButton ID="lbt_AddNew" runat="server" Text="Add Population" CommandName="AddNew" OnCommand="bt_OnCommand" />
 </asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_gvWPopulation" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_gvWPopulation" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Pops_List" SelectCommandType="StoredProcedure"
     InsertCommand="smart.spCM2001_Pops_Insert" InsertCommandType="StoredProcedure"
     UpdateCommand="smart.spCM2001_Pops_Update" UpdateCommandType="StoredProcedure">

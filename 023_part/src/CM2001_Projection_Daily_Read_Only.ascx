@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Projection_Daily_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Projection_Daily_Read_Only" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <asp:HiddenField ID="hf_ProjectionIndex" runat="server" Value="0" />
-<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="DisplayValue" DataValueField="TransactionValue"
     AutoPostBack="true" OnSelectedIndexChanged="cal_Refresh" />
@@ -20,7 +20,7 @@
     </ItemTemplate>
 </asp:FormView>
 <asp:Panel ID="pn_CalendarArea" runat="server" Visible="false">
-    <telririx:PhoenixSqlDataSource ID="sql_gv_DPopulation" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_gv_DPopulation" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2001_DailyProjection_List" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />

@@ -2,7 +2,7 @@
 
 <%--Page Function : Sample Setup>Sample Size Monthly Projection--%>
 
-<telririx:PhoenixSqlDataSource ID="sql_GetPlatformInfo" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_GetPlatformInfo" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_GetPlatformInfo" SelectCommandType="StoredProcedure" >
     <SelectParameters>
         <asp:ControlParameter ControlID="dd_Month" Name="Month" PropertyName="SelectedValue" Type="String" />
@@ -33,7 +33,7 @@
     </asp:Panel>
     <%--END--%>
 
-    <telririx:PhoenixSqlDataSource ID="sql_gvMonthlyProjection" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_gvMonthlyProjection" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="spCM2001_GetMonthlyProjection" SelectCommandType="StoredProcedure"
         UpdateCommand="spCM2001_UpdateSamplePlanSize" UpdateCommandType="StoredProcedure"
         InsertCommand="spCM2001_InsertSamplePlanSize" InsertCommandType="StoredProcedure">
@@ -215,7 +215,7 @@
     
     </asp:Panel>
 
-    <telririx:PhoenixSqlDataSource ID="sql_gvWeekly" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_gvWeekly" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="spCM2001_GetWeeklyProjection" SelectCommandType="StoredProcedure"
         UpdateCommand="spCM2001_UpdateWeeklySamplePlanSize" UpdateCommandType="StoredProcedure">
         <SelectParameters>

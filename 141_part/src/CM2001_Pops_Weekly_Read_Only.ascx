@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Pops_Weekly_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Pops_Weekly_Read_Only" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
-<telririx:PhoenixSqlDataSource ID="sql_ddWeek" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_ddWeek" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2004_ddWeek" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:ControlParameter Name="RetroMonth" ControlID="dd_Month" PropertyName="SelectedValue" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
@@ -13,7 +13,7 @@
     <samctrl:CodeListDropDown ID="cldd_Platform" runat="server" CategoryValue="CM2001_Platform" HeaderText="" ShowAllSelectionEnabled="true"
         DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" OnSelectedIndexChanged="dd_OnSelectedIndexChanged" />
 </asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_gvWPopulation" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_gvWPopulation" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Pops_List" SelectCommandType="StoredProcedure"
     InsertCommand="smart.spCM2001_Pops_Insert" InsertCommandType="StoredProcedure"
     UpdateCommand="smart.spCM2001_Pops_Update" UpdateCommandType="StoredProcedure">

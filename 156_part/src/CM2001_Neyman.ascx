@@ -1,6 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Neyday.ascx.cs" Inherits="SAM3_Control_CM2001_Neyman" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
-<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="DisplayValue" DataValueField="TransactionValue" AutoPostBack="true" />
 <telririx:PhoenixSqlDataSource ID="sql_CalculatingNeyman" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -13,7 +13,7 @@
 <asp:Panel ID="pn_CalculatingNeyman" runat="server">
     <asp:LinkButton ID="lbt_CalculatingNeyman" runat="server" Text="Calculate Neyman Allocation" CommandName="CalculateNeyman" OnCommand="bt_OnCommand" />
 </asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_dvMSummary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_dvMSummary" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Neyman_Summary" SelectCommandType="StoredProcedure">
     <SelectParameters>
         <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
@@ -37,7 +37,7 @@
     <mono:DetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="SampleSize" HeaderText="Total Sample Size" /><asp:BoundField DataField="TotalPopulation" HeaderText="Total Population" /></Fields>
     </mono:DetailsView>
-    <telririx:PhoenixSqlDataSource ID="sql_gvMPopulation" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_gvMPopulation" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2001_Neyman_Strata" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
@@ -55,7 +55,7 @@
             <asp:BoundField DataField="Allocation" HeaderText="Allocation" />
         </Columns>
     </asp:GridView>
-    <telririx:PhoenixSqlDataSource ID="sql_gvDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_gvDetail" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2001_Neyman_Distribution" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />

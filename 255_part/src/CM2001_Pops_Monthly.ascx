@@ -1,6 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm2001_pops_monthly.ascx.cc84a875.cs" Inherits="SAM3_Control_CM2001_Pops_Monthly" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
-<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <asp:Panel ID="pn_Search" runat="server">
     <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="DisplayValue" DataValueField="TransactionValue"
@@ -23,7 +23,7 @@
         <Fields><asp:BoundField DataField="Platform2" HeaderText="Platform 2 Claims" /><asp:BoundField DataField="Platform2Paid" HeaderText="Platform 2 Paid" DataFormatString="{0:C}" /></Fields>
     </mono:DetailsView>
 </asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_gvMPopulation" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_gvMPopulation" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Pops_List" SelectCommandType="StoredProcedure"
     InsertCommand="smart.spCM2001_Pops_Insert" InsertCommandType="StoredProcedure"
     UpdateCommand="smart.spCM2001_Pops_Update" UpdateCommandType="StoredProcedure">
