@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM2004.aspx.cs" Inherits="CM2004" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Retro Setup</title></head>
@@ -77,14 +78,17 @@
     <asp:Panel ID="pn_RetroSetup" runat="server" Visible="false">
         <asp:Button ID="bt_ChangeRetro" runat="server" Text="Change Retro" CommandName="ChangeRetro" OnCommand="bt_OnCommand" />
         <asp:Button ID="bt_RetroCancel" runat="server" Text="Cancel Retro" CommandName="RetroCancel" OnCommand="bt_OnCommand" />
-        <asp:DetailsView ID="dv_Retro" runat="server" DataSourceID="sql_dvRetro" DataKeyNames="RetroNo,RetroPeriodNo,Complete,Canceled" AutoGenerateRows="false"
+        <mono:DetailsView ID="dv_Retro" runat="server" DataSourceID="sql_dvRetro" DataKeyNames="RetroNo,RetroPeriodNo,Complete,Canceled" AutoGenerateRows="false"
             OnDataBound="dvRetro_OnDataBound">
             <Fields>
                 <asp:TemplateField HeaderText="Sample">
                     <ItemTemplate><asp:Label ID="lbl_SampleTitle" runat="server" Text='<%# Eval("SampleTitle") %>' /></ItemTemplate>
                     <EditItemTemplate>
                         <asp:Label ID="lbl_SampleTitle" runat="server" Text='<%# Eval("SampleTitle") %>' />
-                        <asp:ListBox ID="lb_SearchedSample" runat="server" Visible="false"><asp:ListItem Value='<%# Eval("SampleNo") %>' Selected="True" Text="" /></asp:ListBox>
+                        <telririx:PhoenixSqlDataSource ID="sql_lbSearchedSample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                            SelectCommand="smart.spCM2004_SampleList" SelectCommandType="StoredProcedure" />
+                        <asp:ListBox ID="lb_SearchedSample" runat="server" Visible="false" DataSourceID="sql_lbSearchedSample" DataTextField="SampleTitle" DataValueField="SampleNo"
+                            SelectedValue='<%# Eval("SampleNo") %>' />
                     </EditItemTemplate>
                     <InsertItemTemplate>
                         <telririx:PhoenixSqlDataSource ID="sql_lbSearchedSample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -164,7 +168,7 @@
                                         <asp:ControlParameter Name="SampleNo" ControlID="lb_SearchedSample" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroMonth" ControlID="dd_RetroMonth_Weekly" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroUniqueWeekNo" ControlID="dd_Week" PropertyName="SelectedValue" />
-                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" />
+                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" Size="10" />
                                     </SelectParameters>
                                 </telririx:PhoenixSqlDataSource>
                                 <asp:GridView ID="gv_WeeklyProjection" runat="server" DataSourceID="sql_gvWeeklyProjection" ShowFooter="true" OnDataBound="gvWeeklyProjection_OnDataBound" />
@@ -177,7 +181,7 @@
                                         <asp:ControlParameter Name="SampleNo" ControlID="lb_SearchedSample" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroMonth" ControlID="dd_RetroMonth_Monthly" PropertyName="SelectedValue" />
                                         <asp:Parameter Name="RetroUniqueWeekNo" DefaultValue="0" />
-                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" />
+                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" Size="10" />
                                     </SelectParameters>
                                 </telririx:PhoenixSqlDataSource>
                                 <asp:GridView ID="gv_MonthlyProjection" runat="server" DataSourceID="sql_gvMonthlyProjection" ShowFooter="true" OnDataBound="gvMonthlyProjection_OnDataBound" />
@@ -195,7 +199,7 @@
                                         <asp:ControlParameter Name="SampleNo" ControlID="lb_SearchedSample" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroMonth" ControlID="dd_RetroMonth_Weekly" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroUniqueWeekNo" ControlID="dd_Week" PropertyName="SelectedValue" />
-                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" />
+                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" Size="10" />
                                     </SelectParameters>
                                 </telririx:PhoenixSqlDataSource>
                                 <asp:GridView ID="gv_WeeklyProjection" runat="server" DataSourceID="sql_gvWeeklyProjection" ShowFooter="true" OnDataBound="gvWeeklyProjection_OnDataBound" />
@@ -208,7 +212,7 @@
                                         <asp:ControlParameter Name="SampleNo" ControlID="lb_SearchedSample" PropertyName="SelectedValue" />
                                         <asp:ControlParameter Name="RetroMonth" ControlID="dd_RetroMonth_Monthly" PropertyName="SelectedValue" />
                                         <asp:Parameter Name="RetroUniqueWeekNo" DefaultValue="0" />
-                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" />
+                                        <asp:Parameter Name="ActualCount" Type="Int32" Direction="Output" DefaultValue="0" Size="10" />
                                     </SelectParameters>
                                 </telririx:PhoenixSqlDataSource>
                                 <asp:GridView ID="gv_MonthlyProjection" runat="server" DataSourceID="sql_gvMonthlyProjection" ShowFooter="true" OnDataBound="gvMonthlyProjection_OnDataBound" />
@@ -219,6 +223,7 @@
                 </asp:TemplateField>
                 <asp:TemplateField ShowHeader="false">
                     <EditItemTemplate><asp:Button ID="bt_Verify" runat="server" Text="Verify" CausesValidation="false" /></EditItemTemplate>
+                    <InsertItemTemplate><asp:Button ID="bt_Verify" runat="server" Text="Verify" CausesValidation="false" /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField ShowHeader="false">
                     <EditItemTemplate>
@@ -231,7 +236,7 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </asp:DetailsView>
+        </mono:DetailsView>
     </asp:Panel>
     <asp:Panel ID="pn_RetroDetail" runat="server" Visible="false">
         <telririx:PhoenixSqlDataSource ID="sql_dvRetroDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -240,16 +245,16 @@
                 <asp:ControlParameter Name="RetroNo" ControlID="gv_Retro" PropertyName="SelectedValue" />
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <asp:DetailsView ID="dv_RetroDetail" runat="server" DataSourceID="sql_dvRetroDetail" AutoGenerateRows="false">
+        <mono:DetailsView ID="dv_RetroDetail" runat="server" DataSourceID="sql_dvRetroDetail" AutoGenerateRows="false">
             <Fields>
                 <asp:BoundField DataField="SampleTitle" HeaderText="Sample" />
                 <asp:BoundField DataField="EnteredBy" HeaderText="Entered By" />
                 <asp:BoundField DataField="DateEntered" HeaderText="Date Entered" />
                 <asp:BoundField DataField="ClaimsPulled" HeaderText="Claims Pulled" />
             </Fields>
-        </asp:DetailsView>
+        </mono:DetailsView>
     </asp:Panel>
-    <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
+    <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" />
 </form>
 </body>
 </html>
