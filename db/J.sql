@@ -2,16 +2,23 @@
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Stage (StageNo int PRIMARY KEY);
 ALTER TABLE smart.sam_p10_Stage ADD COLUMN IF NOT EXISTS StageName varchar(50);
 INSERT INTO smart.sam_p10_Stage (StageNo, StageName) VALUES
-  (1, 'Auditor'), (2, 'Business Owner'), (3, 'Supervisor'), (4, 'QA Manager'), (12, 'Closed')
+  (0, 'New'), (1, 'Auditor'), (2, 'Business Owner'), (3, 'Supervisor'), (4, 'QA Manager'), (12, 'Closed')
 ON CONFLICT DO NOTHING;
 
-CREATE TABLE IF NOT EXISTS smart.sam_p10_LookupCode (LookupNo int PRIMARY KEY);
+-- Code lists of the p10 screens by category; ParentNo ties a row to the team (or business owner) it belongs to.
+CREATE TABLE IF NOT EXISTS smart.sam_p10_LookupCode (LookupKey serial PRIMARY KEY);
 ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupCategory varchar(50);
+ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupNo int;
 ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupTitle varchar(100);
 ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupCode varchar(20);
-INSERT INTO smart.sam_p10_LookupCode (LookupNo, LookupCategory, LookupTitle, LookupCode) VALUES
-  (10001, 'EndSession', 'End of day', 'EOD'), (10002, 'EndSession', 'Break', 'BRK'),
-  (10011, 'ErrorLevel', 'Error', 'E'), (10012, 'ErrorLevel', 'Non-Error', 'N')
+ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS ParentNo int;
+INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
+  (10001, 'EndSession', 10001, 'End of day', 'EOD', NULL), (10002, 'EndSession', 10002, 'Break', 'BRK', NULL),
+  (10011, 'ErrorLevel', 1, 'Error', 'E', NULL), (10012, 'ErrorLevel', 2, 'Non-Error', 'N', NULL),
+  (10021, 'QualityTeam', 10021, 'J Quality Team A', 'QTA', NULL), (10022, 'QualityTeam', 10022, 'J Quality Team B', 'QTB', NULL),
+  (10031, 'Auditor', 1, 'Placeholder User', '', 10021), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
+ON CONFLICT DO NOTHING;
+INSERT INTO smart.sam_Master_UserList (UserNo, NTID, FirstName, LastName, JobTypeNo) VALUES (10001, 'j10001', 'Jane', 'Auditor', 1)
 ON CONFLICT DO NOTHING;
 
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Instance (UniqueInstanceNo serial PRIMARY KEY);
@@ -22,6 +29,10 @@ ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AuditDate timestamp;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS SOPName varchar(100);
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS StageNo int;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS Deleted int DEFAULT 0;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AccountNo varchar(30);
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AuditTypeNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BuddyGroupNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS TeamNo int;
 
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Issue (UniqueIssueNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS UniqueInstanceNo int;
@@ -45,8 +56,12 @@ INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, Audi
   (10001, 'J-AUD-1', 'PROC1', 1, localtimestamp - interval '3 days', 'Claims intake', 1),
   (10002, 'J-AUD-2', 'PROC2', 1, localtimestamp - interval '2 days', 'Claims intake', 3),
   (10003, 'J-AUD-3', 'PROC1', 1, localtimestamp - interval '1 day', 'Payment posting', 12),
-  (10004, 'J-AUD-4', 'PROC3', 1, localtimestamp - interval '1 day', 'Payment posting', 12)
+  (10004, 'J-AUD-4', 'PROC3', 1, localtimestamp - interval '1 day', 'Payment posting', 12),
+  (10005, 'J-AUD-5', 'PROC4', 1, localtimestamp - interval '1 day', 'Payment posting', 0),
+  (10006, 'J-AUD-6', 'PROC4', 1, localtimestamp - interval '1 day', 'Payment posting', 12)
 ON CONFLICT DO NOTHING;
+UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = 1, BuddyGroupNo = 1, TeamNo = 10021
+ WHERE UniqueInstanceNo BETWEEN 10001 AND 10999 AND AccountNo IS NULL;
 INSERT INTO smart.sam_p10_Issue (UniqueIssueNo, UniqueInstanceNo, QuestionNo, Question, ErrorLevelNo, Comments) VALUES
   (10001, 10002, 'Q1', 'Was the member verified?', 1, 'Not verified'),
   (10002, 10003, 'Q2', 'Was the amount posted correctly?', 1, 'Wrong amount'),
@@ -57,12 +72,18 @@ INSERT INTO smart.sam_p10_Activity (ActivityNo, UniqueInstanceNo, UniqueIssueNo,
   (10002, 10003, 10002, 12, 1, 'Closed', '')
 ON CONFLICT DO NOTHING;
 
-CREATE OR REPLACE FUNCTION smart.p10_List_LookupCode(Option varchar DEFAULT NULL, LookupCategory varchar DEFAULT NULL)
+-- LookupWithSelect / LookupWithOutSelect: the category's rows (with a "-- Select --" row first for the former);
+-- any other option names the category, narrowed to the team or business owner sent.
+CREATE OR REPLACE FUNCTION smart.p10_List_LookupCode(Option varchar DEFAULT NULL, LookupCategory varchar DEFAULT NULL,
+    CurrentStatus varchar DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL, AuditTypeNo int DEFAULT NULL, BuddyGroupNo int DEFAULT NULL,
+    TeamNo int DEFAULT NULL, BusinessOwnerNo int DEFAULT NULL, UploadedByNo int DEFAULT NULL)
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar, "LookupCode" varchar) LANGUAGE sql AS $$
   SELECT 0, '-- Select --'::varchar, ''::varchar WHERE $1 = 'LookupWithSelect'
   UNION ALL
-  SELECT l.LookupNo, l.LookupTitle, l.LookupCode FROM smart.sam_p10_LookupCode l WHERE l.LookupCategory = $2
-  ORDER BY 1
+  SELECT * FROM (SELECT l.LookupNo, l.LookupTitle, l.LookupCode FROM smart.sam_p10_LookupCode l
+   WHERE l.LookupCategory = CASE WHEN $1 LIKE 'LookupWith%' THEN $2 ELSE $1 END
+     AND (COALESCE($7, $8) IS NULL OR l.ParentNo = COALESCE($7, $8))
+   ORDER BY l.LookupTitle) x
 $$;
 
 CREATE OR REPLACE FUNCTION smart.p10_Read_UserNo(Option varchar DEFAULT NULL, UserNo int DEFAULT NULL)
@@ -72,13 +93,13 @@ $$;
 
 -- Find Files: cases in the date range, by audit, auditor (NTID) or processor.
 CREATE OR REPLACE FUNCTION smart.p10_Find_Instance(AuditID varchar DEFAULT '', AuditorID varchar DEFAULT '', ProcessorID varchar DEFAULT '',
-    StartDate timestamp DEFAULT NULL, EndDate timestamp DEFAULT NULL)
+    StartDate timestamp DEFAULT NULL, EndDate timestamp DEFAULT NULL, AccountNo varchar DEFAULT '')
 RETURNS TABLE ("UniqueInstanceNo" int, "AuditID" varchar, "ProcessorID" varchar, "AuditorName" varchar, "AuditDate" timestamp,
-    "SOPName" varchar, "StageName" varchar, "IssueCount" int, "ErrorCount" int, "StageNo" int) LANGUAGE sql AS $$
+    "SOPName" varchar, "StageName" varchar, "IssueCount" int, "ErrorCount" int, "StageNo" int, "AuditTypeNo" int, "BuddyGroupNo" int) LANGUAGE sql AS $$
   SELECT i.UniqueInstanceNo, i.AuditID, i.ProcessorID, (u.FirstName || ' ' || u.LastName)::varchar, i.AuditDate, i.SOPName, s.StageName,
          (SELECT count(*) FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = i.UniqueInstanceNo)::int,
          (SELECT count(*) FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = i.UniqueInstanceNo AND x.ErrorLevelNo = 1)::int,
-         i.StageNo
+         i.StageNo, i.AuditTypeNo, i.BuddyGroupNo
     FROM smart.sam_p10_Instance i
     LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = i.AuditorNo
     LEFT JOIN smart.sam_p10_Stage s ON s.StageNo = i.StageNo
@@ -86,6 +107,7 @@ RETURNS TABLE ("UniqueInstanceNo" int, "AuditID" varchar, "ProcessorID" varchar,
      AND (COALESCE($1, '') = '' OR i.AuditID = $1)
      AND (COALESCE($2, '') = '' OR u.NTID = $2)
      AND (COALESCE($3, '') = '' OR i.ProcessorID = $3)
+     AND (COALESCE($6, '') = '' OR i.AccountNo = $6)
      AND ($4 IS NULL OR i.AuditDate >= $4) AND ($5 IS NULL OR i.AuditDate < $5 + interval '1 day')
    ORDER BY i.UniqueInstanceNo
 $$;
@@ -156,6 +178,18 @@ CREATE OR REPLACE FUNCTION smart.p10_Save_ErrorLevel(UniqueInstanceNo int, Uniqu
 RETURNS void LANGUAGE sql AS $$
   UPDATE smart.sam_p10_Issue SET ErrorLevelNo = $3 WHERE sam_p10_Issue.UniqueIssueNo = $2 AND sam_p10_Issue.UniqueInstanceNo = $1;
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, UniqueIssueNo, UserNo, Activity, Comments) VALUES ($1, $2, $5, 'Error level changed', $4);
+$$;
+
+-- Update Instance: a new case is given to a quality team's auditor (Assign), or its auditor is changed by the user.
+CREATE OR REPLACE FUNCTION smart.p10_Update_AuditInstance(UniqueInstanceNo int, AuditorNo int, TeamNo int)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE smart.sam_p10_Instance SET AuditorNo = $2, TeamNo = $3 WHERE sam_p10_Instance.UniqueInstanceNo = $1;
+  INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity) VALUES ($1, 0, $2, 'Assigned');
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Update_Auditor(UniqueInstanceNo int, AuditorNo int, UserNo int, TeamNo int)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE smart.sam_p10_Instance SET AuditorNo = $2, TeamNo = $4 WHERE sam_p10_Instance.UniqueInstanceNo = $1;
+  INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity) VALUES ($1, 0, $3, 'Auditor changed');
 $$;
 
 SELECT setval(pg_get_serial_sequence('smart.sam_p10_activity', 'activityno'), GREATEST(10999, (SELECT max(ActivityNo) FROM smart.sam_p10_Activity)));

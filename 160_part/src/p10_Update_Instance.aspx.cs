@@ -244,7 +244,7 @@ public partial class p10_Update_Instance : p10_BasePage
     {
         PhoenixUtils.sub_StoredProcedure_NonQuery("p10_Update_Auditor",
              new string[] { "UniqueInstanceNo", "AuditorNo", "UserNo", "TeamNo" },
-             new string[] { hf_UniqueInstanceNo.Value, ddl_Auditor.SelectedValue, ddl_QualityTeam.SelectedValue });
+             new string[] { hf_UniqueInstanceNo.Value, ddl_Auditor.SelectedValue, hf_SamUserNo.Value, ddl_QualityTeam.SelectedValue });
 
         sub_GoToView(0);
         sub_DisableViews();

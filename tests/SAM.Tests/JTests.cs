@@ -81,4 +81,33 @@ public class JTests
         site.Get("p10_UpdateErrorLevel.aspx?UniqueInstanceNo=10002&SamUserNo=1");
         Assert.DoesNotContain("Non-Error", site.Html);
     }
+
+    [Fact]
+    public void UpdateInstanceAssignsNewCaseToAuditorOfChosenQualityTeam()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Update Instance");
+        site.Click("btn_AuditID", F("txt_AuditID", "J-AUD-5"));
+        RowLink(site, "J-AUD-5", "dgv_Primary");
+        Assert.Contains("J Quality Team B", site.Html);
+        site.PostBack("ddl_QualityTeam", "", F("ddl_QualityTeam", "10022"));
+        Assert.Contains("Jane Auditor", site.Html);
+        Assert.DoesNotContain("Placeholder User", site.Html);
+        site.Click("btn_EscalateAuditor", F("ddl_Auditor", "10001"));
+        Assert.Matches(@"J-AUD-5.*Jane Auditor", T(site));
+    }
+
+    [Fact]
+    public void FindFilesRollsClosedCaseBackToAnEarlierStage()
+    {
+        var site = FindCase("J-AUD-6");
+        RowLink(site, "J-AUD-6", "dgv_Primary");
+        site.Click(Regex.Match(site.Html, @"name=""([^""]*btn_RollBack)""").Groups[1].Value);
+        var stages = Regex.Matches(site.Html, @"<option[^>]*value=""(\d+)""").Select(m => m.Groups[1].Value).ToList();
+        Assert.Equal(new[] { "0", "1", "2", "3", "4" }, stages);
+        site.Click(Regex.Match(site.Html, @"name=""([^""]*btn_ConfirmRollBackCase)""").Groups[1].Value,
+            F(Regex.Match(site.Html, @"name=""([^""]*ddl_StageNo)""").Groups[1].Value, "3",
+              Regex.Match(site.Html, @"name=""([^""]*txt_CommentsRollback)""").Groups[1].Value, "Reopened"));
+        Assert.Matches(@"J-AUD-6 .*Supervisor", T(site));
+    }
 }
