@@ -144,16 +144,101 @@ $$;
 
 CREATE OR REPLACE FUNCTION smart.p10_Get_ErrorReason(UniqueIssueNo int DEFAULT NULL)
 RETURNS TABLE ("Reason" varchar) LANGUAGE sql AS $$ SELECT NULL::varchar WHERE false $$;
-CREATE OR REPLACE FUNCTION smart.p10_Get_FileList(UniqueIssueNo int DEFAULT NULL)
-RETURNS TABLE ("UniqueFileNo" int, "FileName" varchar) LANGUAGE sql AS $$ SELECT NULL::int, NULL::varchar WHERE false $$;
-CREATE OR REPLACE FUNCTION smart.p10_Get_File(UniqueFileNo int DEFAULT NULL)
-RETURNS TABLE ("FileName" varchar, "FileContent" bytea) LANGUAGE sql AS $$ SELECT NULL::varchar, NULL::bytea WHERE false $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_AllQuestions(UniqueInstanceNo int)
 RETURNS TABLE ("QuestionNo" varchar, "Question" text) LANGUAGE sql AS $$
   SELECT x.QuestionNo, x.Question FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = $1 ORDER BY x.UniqueIssueNo
 $$;
+
+-- Questions put to subject-matter experts (SME) on a case, and their answers.
+CREATE TABLE IF NOT EXISTS smart.sam_p10_SMEQA (UniqueQANo serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS UniqueInstanceNo int;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS StageNo int;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS TeamNo int;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS SMENo int;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS AskedByNo int;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS AskedDate timestamp DEFAULT localtimestamp;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS Question text;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS AnsweredByNo int;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS AnswerDate timestamp;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS Answer text;
+INSERT INTO smart.sam_p10_SMEQA (UniqueQANo, UniqueInstanceNo, StageNo, SMENo, AskedByNo, Question, AnsweredByNo, AnswerDate, Answer) VALUES
+  (10001, 10001, 1, 1, 10001, 'Is a signature needed for intake J1?', NULL, NULL, NULL),
+  (10002, 10002, 3, 1, 1, 'Which posting rule applies to J2?', 1, localtimestamp, 'Rule 7')
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_smeqa', 'uniqueqano'), GREATEST(10999, (SELECT max(UniqueQANo) FROM smart.sam_p10_SMEQA)));
+
+-- Question: open questions; Answer: answered ones (in the date range); My...: those the user asked.
+CREATE OR REPLACE FUNCTION smart.p10_Get_SMEJournal(Option varchar, SamUserNo int, StartDate timestamp DEFAULT NULL, EndDate timestamp DEFAULT NULL)
+RETURNS TABLE ("UniqueQANo" int, "UniqueInstanceNo" int, "StageNo" int, "AuditID" varchar, "AskedBy" varchar, "AskedDate" timestamp, "Question" text, "Answer" text)
+LANGUAGE sql AS $$
+  SELECT q.UniqueQANo, q.UniqueInstanceNo, q.StageNo, i.AuditID, (u.FirstName || ' ' || u.LastName)::varchar, q.AskedDate, q.Question, q.Answer
+    FROM smart.sam_p10_SMEQA q
+    JOIN smart.sam_p10_Instance i ON i.UniqueInstanceNo = q.UniqueInstanceNo
+    LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = q.AskedByNo
+   WHERE (($1 IN ('Question', 'MyQuestion') AND q.Answer IS NULL)
+       OR ($1 IN ('Answer', 'MyAnswer') AND q.Answer IS NOT NULL
+           AND ($3 IS NULL OR q.AnswerDate >= $3) AND ($4 IS NULL OR q.AnswerDate < $4 + interval '1 day')))
+     AND ($1 NOT LIKE 'My%' OR q.AskedByNo = $2)
+   ORDER BY q.UniqueQANo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Get_SMEQA(UniqueQANo int)
+RETURNS TABLE ("AskedBy" varchar, "Question" text, "Answer" text) LANGUAGE sql AS $$
+  SELECT (u.FirstName || ' ' || u.LastName)::varchar, q.Question, q.Answer
+    FROM smart.sam_p10_SMEQA q LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = q.AskedByNo WHERE q.UniqueQANo = $1
+$$;
+
 CREATE OR REPLACE FUNCTION smart.p10_Get_SMEQuestion_Instance(UniqueInstanceNo int DEFAULT NULL, FileSME varchar DEFAULT NULL)
-RETURNS TABLE ("Question" text, "Answer" text) LANGUAGE sql AS $$ SELECT NULL::text, NULL::text WHERE false $$;
+RETURNS TABLE ("Question" text, "Answer" text) LANGUAGE sql AS $$
+  SELECT q.Question, q.Answer FROM smart.sam_p10_SMEQA q WHERE q.UniqueInstanceNo = $1 ORDER BY q.UniqueQANo
+$$;
+
+-- Insert: a question put to an SME; InsertMyAnswer: the SME's answer (sent as Question) to question UniqueQANo.
+CREATE OR REPLACE FUNCTION smart.p10_List_SMEQuestion(Option varchar, SAMUserNo int DEFAULT NULL, SMENo int DEFAULT NULL,
+    UniqueInstanceNo int DEFAULT NULL, StageNo int DEFAULT NULL, Question text DEFAULT NULL, TeamNo int DEFAULT NULL, UniqueQANo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+  INSERT INTO smart.sam_p10_SMEQA (UniqueInstanceNo, StageNo, TeamNo, SMENo, AskedByNo, Question)
+  SELECT $4, $5, $7, $3, $2, $6 WHERE $1 = 'Insert';
+  UPDATE smart.sam_p10_SMEQA SET Answer = $6, AnsweredByNo = $2, AnswerDate = localtimestamp
+   WHERE $1 = 'InsertMyAnswer' AND sam_p10_SMEQA.UniqueQANo = $8;
+$$;
+
+-- Files attached to a case (N: uploaded in the open popup, S: saved, C: submitted).
+CREATE TABLE IF NOT EXISTS smart.sam_p10_File (UniqueFileNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_File ADD COLUMN IF NOT EXISTS UniqueInstanceNo int;
+ALTER TABLE smart.sam_p10_File ADD COLUMN IF NOT EXISTS UniqueIssueNo int;
+ALTER TABLE smart.sam_p10_File ADD COLUMN IF NOT EXISTS UploadedByNo int;
+ALTER TABLE smart.sam_p10_File ADD COLUMN IF NOT EXISTS UploadDate timestamp DEFAULT localtimestamp;
+ALTER TABLE smart.sam_p10_File ADD COLUMN IF NOT EXISTS FileName varchar(200);
+ALTER TABLE smart.sam_p10_File ADD COLUMN IF NOT EXISTS FileSize int;
+ALTER TABLE smart.sam_p10_File ADD COLUMN IF NOT EXISTS FileContent bytea;
+ALTER TABLE smart.sam_p10_File ADD COLUMN IF NOT EXISTS Status varchar(1) DEFAULT 'N';
+
+CREATE OR REPLACE FUNCTION smart.p10_Get_InstanceFiles(UniqueInstanceNo int)
+RETURNS TABLE ("UniqueFileNo" int, "UploadedByNo" int, "FileName" varchar, "FileSize" int, "UploadDate" timestamp, "Status" varchar) LANGUAGE sql AS $$
+  SELECT f.UniqueFileNo, f.UploadedByNo, f.FileName, f.FileSize, f.UploadDate, f.Status FROM smart.sam_p10_File f WHERE f.UniqueInstanceNo = $1 ORDER BY 1
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_FileList(UniqueIssueNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueFileNo" int, "FileName" varchar) LANGUAGE sql AS $$
+  SELECT f.UniqueFileNo, f.FileName FROM smart.sam_p10_File f WHERE f.UniqueIssueNo = $1 AND f.Status <> 'N' ORDER BY 1
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_File(UniqueFileNo int DEFAULT NULL)
+RETURNS TABLE ("FileName" varchar, "FileContent" bytea) LANGUAGE sql AS $$
+  SELECT f.FileName, f.FileContent FROM smart.sam_p10_File f WHERE f.UniqueFileNo = $1
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Insert_File(UniqueInstanceNo int, UploadedByNo int, FileName varchar, FileSize int, FileContent bytea, UniqueIssueNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+  INSERT INTO smart.sam_p10_File (UniqueInstanceNo, UniqueIssueNo, UploadedByNo, FileName, FileSize, FileContent) VALUES ($1, $6, $2, $3, $4, $5);
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Delete_File(UniqueFileNo int)
+RETURNS void LANGUAGE sql AS $$ DELETE FROM smart.sam_p10_File WHERE sam_p10_File.UniqueFileNo = $1 AND Status = 'N' $$;
+-- Remove: drops the user's unsaved uploads on the case; Save / Submit: marks them saved / submitted.
+CREATE OR REPLACE FUNCTION smart.p10_Load_File(Option varchar, UniqueInstanceNo int, UploadedByNo int)
+RETURNS void LANGUAGE sql AS $$
+  DELETE FROM smart.sam_p10_File WHERE $1 = 'Remove' AND sam_p10_File.UniqueInstanceNo = $2 AND sam_p10_File.UploadedByNo = $3 AND Status = 'N';
+  UPDATE smart.sam_p10_File SET Status = CASE $1 WHEN 'Save' THEN 'S' ELSE 'C' END
+   WHERE $1 IN ('Save', 'Submit') AND sam_p10_File.UniqueInstanceNo = $2 AND sam_p10_File.UploadedByNo = $3 AND Status <> 'C';
+$$;
 
 -- Stages a case can be rolled back to: those before its current stage.
 CREATE OR REPLACE FUNCTION smart.p10_RollBackStage(UniqueInstanceNo int)

@@ -110,4 +110,25 @@ public class JTests
               Regex.Match(site.Html, @"name=""([^""]*txt_CommentsRollback)""").Groups[1].Value, "Reopened"));
         Assert.Matches(@"J-AUD-6 .*Supervisor", T(site));
     }
+
+    [Fact]
+    public void SmeAnswersOpenQuestionFromTheJournal()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "SME QA Journal");
+        Assert.Contains("Which posting rule applies to J2?", site.Html);
+        var row = Regex.Match(WebUtility.HtmlDecode(site.Html), @"<tr\b(?:(?!</tr>).)*intake J1\?(?:(?!</tr>).)*</tr>", RegexOptions.Singleline);
+        Assert.True(row.Success, T(site));
+        site.Click(Regex.Match(row.Value, @"name=""([^""]*btn_Edit)""").Groups[1].Value);
+        var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"src=""(p10_SME_Answer\.aspx[^""]*)""");
+        Assert.True(src.Success, T(site));
+        site.Get(src.Groups[1].Value);
+        Assert.Contains("Is a signature needed for intake J1?", site.Html);
+        site.Click("btn_Submit", F("txt_Question", ""));
+        Assert.Contains("Please enter the answer.", site.Html);
+        site.Click("btn_Submit", F("txt_Question", "Yes, J1 needs it"));
+        Assert.Contains("btn_CloseQuestion", site.Html);
+        ATests.OpenFromMenu(site, "SME QA Journal");
+        Assert.Matches(@"intake J1\?\s*Yes, J1 needs it", T(site));
+    }
 }
