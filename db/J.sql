@@ -16,7 +16,8 @@ INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, Looku
   (10001, 'EndSession', 10001, 'End of day', 'EOD', NULL), (10002, 'EndSession', 10002, 'Break', 'BRK', NULL),
   (10011, 'ErrorLevel', 1, 'Error', 'E', NULL), (10012, 'ErrorLevel', 2, 'Non-Error', 'N', NULL),
   (10021, 'QualityTeam', 10021, 'J Quality Team A', 'QTA', NULL), (10022, 'QualityTeam', 10022, 'J Quality Team B', 'QTB', NULL),
-  (10031, 'Auditor', 1, 'Placeholder User', '', 10021), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
+  (10031, 'Auditor', 1, 'Placeholder User', '', 10021),
+  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_UserList (UserNo, NTID, FirstName, LastName, JobTypeNo) VALUES (10001, 'j10001', 'Jane', 'Auditor', 1)
 ON CONFLICT DO NOTHING;
@@ -33,6 +34,9 @@ ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AccountNo varchar(30
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AuditTypeNo int;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BuddyGroupNo int;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS TeamNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS SampleNo int DEFAULT 0;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS EvaluationFormNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS CaseNotes text;
 
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Issue (UniqueIssueNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS UniqueInstanceNo int;
@@ -40,6 +44,13 @@ ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS QuestionNo varchar(20);
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS Question text;
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS ErrorLevelNo int;
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS Comments text;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS BusinessOwnerNo int;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS TeamNo int;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS SOPNo int;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS SOPStep varchar(50);
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS LostPoints int DEFAULT 0;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS Response varchar(50);
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS Rebuttal varchar(50);
 
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Activity (ActivityNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS UniqueInstanceNo int;
@@ -60,8 +71,26 @@ INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, Audi
   (10005, 'J-AUD-5', 'PROC4', 1, localtimestamp - interval '1 day', 'Payment posting', 0),
   (10006, 'J-AUD-6', 'PROC4', 1, localtimestamp - interval '1 day', 'Payment posting', 12)
 ON CONFLICT DO NOTHING;
-UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = 1, BuddyGroupNo = 1, TeamNo = 10021
+INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, AuditorNo, AuditDate, SOPName, StageNo) VALUES
+  (10007, 'J-AUD-7', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0),
+  (10008, 'J-AUD-8', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0)
+ON CONFLICT DO NOTHING;
+UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE WHEN UniqueInstanceNo = 10005 THEN 10002 ELSE 10001 END,
+       BuddyGroupNo = 10021, TeamNo = 10021, EvaluationFormNo = 10001
  WHERE UniqueInstanceNo BETWEEN 10001 AND 10999 AND AccountNo IS NULL;
+
+CREATE TABLE IF NOT EXISTS smart.sam_p10_EvaluationForm (EvaluationFormNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_EvaluationForm ADD COLUMN IF NOT EXISTS EvaluationName varchar(100);
+INSERT INTO smart.sam_p10_EvaluationForm (EvaluationFormNo, EvaluationName) VALUES (10001, 'J Claims Evaluation') ON CONFLICT DO NOTHING;
+CREATE TABLE IF NOT EXISTS smart.sam_p10_EvaluationQuestion (QuestionKey serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_EvaluationQuestion ADD COLUMN IF NOT EXISTS EvaluationFormNo int;
+ALTER TABLE smart.sam_p10_EvaluationQuestion ADD COLUMN IF NOT EXISTS QuestionNo varchar(20);
+ALTER TABLE smart.sam_p10_EvaluationQuestion ADD COLUMN IF NOT EXISTS Question text;
+ALTER TABLE smart.sam_p10_EvaluationQuestion ADD COLUMN IF NOT EXISTS Points int;
+INSERT INTO smart.sam_p10_EvaluationQuestion (QuestionKey, EvaluationFormNo, QuestionNo, Question, Points) VALUES
+  (10001, 10001, 'Q1', 'Was the member verified?', 5), (10002, 10001, 'Q2', 'Was the amount posted correctly?', 10)
+ON CONFLICT DO NOTHING;
+CREATE TABLE IF NOT EXISTS smart.sam_p10_NotApplicable (UniqueInstanceNo int, QuestionNo varchar(20), PRIMARY KEY (UniqueInstanceNo, QuestionNo));
 INSERT INTO smart.sam_p10_Issue (UniqueIssueNo, UniqueInstanceNo, QuestionNo, Question, ErrorLevelNo, Comments) VALUES
   (10001, 10002, 'Q1', 'Was the member verified?', 1, 'Not verified'),
   (10002, 10003, 'Q2', 'Was the amount posted correctly?', 1, 'Wrong amount'),
@@ -275,6 +304,200 @@ CREATE OR REPLACE FUNCTION smart.p10_Update_Auditor(UniqueInstanceNo int, Audito
 RETURNS void LANGUAGE sql AS $$
   UPDATE smart.sam_p10_Instance SET AuditorNo = $2, TeamNo = $4 WHERE sam_p10_Instance.UniqueInstanceNo = $1;
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity) VALUES ($1, 0, $3, 'Auditor changed');
+$$;
+
+-- The auditor's buddy groups (quality teams) and their auditors.
+CREATE OR REPLACE FUNCTION smart.p10_Get_MyTeam(Option varchar DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
+  SELECT 0, '-- My cases --'::varchar
+  UNION ALL
+  SELECT * FROM (SELECT t.LookupNo, t.LookupTitle FROM smart.sam_p10_LookupCode t
+   WHERE t.LookupCategory = 'QualityTeam'
+     AND EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode a WHERE a.LookupCategory = 'Auditor' AND a.ParentNo = t.LookupNo AND a.LookupNo = $2)
+   ORDER BY 2) x
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_AuditorList(TeamNo int DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
+  SELECT 0, '-- Select --'::varchar
+  UNION ALL
+  SELECT * FROM (SELECT a.LookupNo, a.LookupTitle FROM smart.sam_p10_LookupCode a WHERE a.LookupCategory = 'Auditor' AND a.ParentNo = $1 ORDER BY 2) x
+$$;
+
+-- Inventory: the auditor's (or buddy group's) cases by month and audit type, counted by stage.
+CREATE OR REPLACE FUNCTION smart.p10_Get_Inventory(UserType varchar DEFAULT 'A', AuditorNo int DEFAULT NULL, BuddyGroupNo int DEFAULT 0)
+RETURNS TABLE ("ReportMonth" timestamp, "AuditTypeNo" int, "AuditType" varchar, "Stage0" int, "Stage1" int, "Stage2" int, "Stage3" int, "Stage4" int,
+    "Stage5" int, "Stage6" int, "Stage7" int, "Stage8" int, "Stage9" int, "Stage10" int, "Stage11" int, "Stage12" int, "Total" int) LANGUAGE sql AS $$
+  SELECT date_trunc('month', i.AuditDate), i.AuditTypeNo, t.LookupTitle,
+         count(*) FILTER (WHERE i.StageNo = 0)::int, count(*) FILTER (WHERE i.StageNo = 1)::int, count(*) FILTER (WHERE i.StageNo = 2)::int,
+         count(*) FILTER (WHERE i.StageNo = 3)::int, count(*) FILTER (WHERE i.StageNo = 4)::int, count(*) FILTER (WHERE i.StageNo = 5)::int,
+         count(*) FILTER (WHERE i.StageNo = 6)::int, count(*) FILTER (WHERE i.StageNo = 7)::int, count(*) FILTER (WHERE i.StageNo = 8)::int,
+         count(*) FILTER (WHERE i.StageNo = 9)::int, count(*) FILTER (WHERE i.StageNo = 10)::int, count(*) FILTER (WHERE i.StageNo = 11)::int,
+         count(*) FILTER (WHERE i.StageNo = 12)::int, count(*)::int
+    FROM smart.sam_p10_Instance i
+    LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'AuditType' AND t.LookupNo = i.AuditTypeNo
+   WHERE i.Deleted = 0 AND (CASE WHEN COALESCE($3, 0) = 0 THEN i.AuditorNo = $2 ELSE i.BuddyGroupNo = $3 END)
+   GROUP BY 1, 2, 3 ORDER BY 1 DESC, 3
+$$;
+
+-- ShowByStage: the month's samples; ShowInstance: the cases of a stage (and sample).
+CREATE OR REPLACE FUNCTION smart.p10_Get_InventoryBySample(Option varchar DEFAULT NULL, StageNo int DEFAULT NULL, ReportMonth timestamp DEFAULT NULL,
+    SampleNo int DEFAULT 0, AuditTypeNo int DEFAULT NULL, BuddyGroupNo int DEFAULT 0, AuditorNo int DEFAULT NULL, UserType varchar DEFAULT NULL,
+    UniqueInstanceNo int DEFAULT NULL)
+RETURNS TABLE ("ReportMonth" timestamp, "SampleNo" int, "SampleName" varchar, "Cases" int, "UniqueInstanceNo" int, "EvaluationFormNo" int,
+    "BuddyGroupNo" int, "AuditID" varchar, "ProcessorID" varchar, "SOPName" varchar, "StageName" varchar, "AuditDate" timestamp, "AuditorName" varchar,
+    "Questions" int, "Answered" int, "IssueCount" int, "ErrorCount" int) LANGUAGE sql AS $$
+  WITH c AS (
+    SELECT i.*, s.StageName AS sname, (u.FirstName || ' ' || u.LastName)::varchar AS aname FROM smart.sam_p10_Instance i
+      LEFT JOIN smart.sam_p10_Stage s ON s.StageNo = i.StageNo LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = i.AuditorNo
+     WHERE i.Deleted = 0 AND date_trunc('month', i.AuditDate) = date_trunc('month', $3) AND i.AuditTypeNo = $5 AND i.StageNo = $2
+       AND (CASE WHEN COALESCE($6, 0) = 0 THEN i.AuditorNo = $7 ELSE i.BuddyGroupNo = $6 END))
+  SELECT date_trunc('month', $3), c.SampleNo, ('Sample ' || c.SampleNo)::varchar, count(*)::int, NULL::int, NULL::int, NULL::int, NULL::varchar,
+         NULL::varchar, NULL::varchar, NULL::varchar, NULL::timestamp, min(c.aname), NULL::int, NULL::int, NULL::int, NULL::int
+    FROM c WHERE $1 = 'ShowByStage' GROUP BY c.SampleNo
+  UNION ALL
+  SELECT date_trunc('month', $3), c.SampleNo, NULL, NULL, c.UniqueInstanceNo, c.EvaluationFormNo, c.BuddyGroupNo, c.AuditID, c.ProcessorID, c.SOPName,
+         c.sname, c.AuditDate, c.aname,
+         (SELECT count(*) FROM smart.sam_p10_SMEQA q WHERE q.UniqueInstanceNo = c.UniqueInstanceNo)::int,
+         (SELECT count(*) FROM smart.sam_p10_SMEQA q WHERE q.UniqueInstanceNo = c.UniqueInstanceNo AND q.Answer IS NOT NULL)::int,
+         (SELECT count(*) FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = c.UniqueInstanceNo)::int,
+         (SELECT count(*) FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = c.UniqueInstanceNo AND x.ErrorLevelNo = 1)::int
+    FROM c WHERE $1 = 'ShowInstance' AND (COALESCE($4, 0) = 0 OR c.SampleNo = $4)
+$$;
+
+-- Random: the next new case of the month and audit type for the auditor (none when all are done);
+-- Reset (end of session) and Hold log the case's activity.
+CREATE OR REPLACE FUNCTION smart.p10_Get_Instance(Option varchar DEFAULT NULL, ReportMonth timestamp DEFAULT NULL, SampleNo int DEFAULT 0,
+    SamUserNo int DEFAULT NULL, StageNo int DEFAULT NULL, AuditTypeNo int DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL,
+    EndSessionNo int DEFAULT NULL, UniqueIssueNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueInstanceNo" int, "EvaluationFormNo" int, "BuddyGroupNo" int) LANGUAGE plpgsql AS $$
+#variable_conflict use_column
+BEGIN
+  IF Option = 'Random' THEN
+    RETURN QUERY SELECT i.UniqueInstanceNo, i.EvaluationFormNo, i.BuddyGroupNo FROM smart.sam_p10_Instance i
+     WHERE i.Deleted = 0 AND i.StageNo = 0 AND i.AuditorNo = p10_Get_Instance.SamUserNo AND i.AuditTypeNo = p10_Get_Instance.AuditTypeNo
+       AND date_trunc('month', i.AuditDate) = date_trunc('month', p10_Get_Instance.ReportMonth)
+       AND (COALESCE(p10_Get_Instance.SampleNo, 0) = 0 OR i.SampleNo = p10_Get_Instance.SampleNo)
+     ORDER BY i.UniqueInstanceNo LIMIT 1;
+  ELSE
+    INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity)
+    SELECT p10_Get_Instance.UniqueInstanceNo, p10_Get_Instance.StageNo, p10_Get_Instance.SamUserNo, Option
+     WHERE COALESCE(p10_Get_Instance.UniqueInstanceNo, 0) > 0;
+  END IF;
+END $$;
+
+-- The evaluation form's questions with the case's recorded issues.
+CREATE OR REPLACE FUNCTION smart.p10_Get_Evaluation(UniqueInstanceNo int, EvaluationFormNo int)
+RETURNS TABLE ("QuestionNo" varchar, "Question" text, "Points" int, "LostPoints" int, "BusinessOwnerNo" int, "TeamNo" int, "ErrorLevelNo" int,
+    "SOPNo" int, "SOPStep" varchar, "Comments" text, "Selected" varchar, "NotApplicable" int, "EvaluationName" varchar) LANGUAGE sql AS $$
+  SELECT q.QuestionNo, q.Question, q.Points, COALESCE(x.LostPoints, 0), x.BusinessOwnerNo, x.TeamNo, x.ErrorLevelNo, x.SOPNo, x.SOPStep, x.Comments,
+         ''::varchar, CASE WHEN n.QuestionNo IS NULL THEN 0 ELSE 1 END, f.EvaluationName
+    FROM smart.sam_p10_EvaluationQuestion q
+    JOIN smart.sam_p10_EvaluationForm f ON f.EvaluationFormNo = q.EvaluationFormNo
+    LEFT JOIN smart.sam_p10_Issue x ON x.UniqueInstanceNo = $1 AND x.QuestionNo = q.QuestionNo
+    LEFT JOIN smart.sam_p10_NotApplicable n ON n.UniqueInstanceNo = $1 AND n.QuestionNo = q.QuestionNo
+   WHERE q.EvaluationFormNo = $2 ORDER BY q.QuestionNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Get_Review(UniqueInstanceNo int, StageNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueIssueNo" int, "QuestionNo" varchar, "Question" text, "LostPoints" int, "Points" int, "Rebuttal" varchar, "Response" varchar,
+    "Comments" text, "ErrorLevel" varchar) LANGUAGE sql AS $$
+  SELECT x.UniqueIssueNo, x.QuestionNo, x.Question, x.LostPoints, x.LostPoints, COALESCE(x.Rebuttal, ''), COALESCE(x.Response, ''), x.Comments,
+         CASE x.ErrorLevelNo WHEN 1 THEN 'Processor' ELSE 'Other' END::varchar
+    FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = $1 ORDER BY x.UniqueIssueNo
+$$;
+
+-- Read: the case's score (issues, points possible and earned).
+CREATE OR REPLACE FUNCTION smart.p10_Update_Points(Option varchar DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL)
+RETURNS TABLE ("IssueCount" int, "PointsPossible" int, "PointsEarned" int, "OverallScore" varchar) LANGUAGE sql AS $$
+  SELECT c.n, c.p, c.p - c.l, CASE WHEN c.p = 0 THEN '' ELSE to_char(100.0 * (c.p - c.l) / c.p, 'FM990.00') || ' %' END::varchar
+    FROM (SELECT (SELECT count(*) FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = $2)::int AS n,
+                 COALESCE((SELECT sum(q.Points) FROM smart.sam_p10_EvaluationQuestion q JOIN smart.sam_p10_Instance i ON i.EvaluationFormNo = q.EvaluationFormNo
+                            WHERE i.UniqueInstanceNo = $2), 0)::int AS p,
+                 COALESCE((SELECT sum(x.LostPoints) FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = $2), 0)::int AS l) c
+   WHERE $1 = 'Read'
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Update_AuditActivity(Option varchar DEFAULT NULL, StageNo int DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL,
+    SAMUserNo int DEFAULT NULL, Comments text DEFAULT NULL, Selected varchar DEFAULT NULL, UniqueIssueNo int DEFAULT NULL, Response varchar DEFAULT NULL,
+    DriverNo int DEFAULT NULL, RootCause1No int DEFAULT NULL, RootCause2No int DEFAULT NULL, RootCause3No int DEFAULT NULL, CPOwned varchar DEFAULT NULL,
+    ErrorLevelNo int DEFAULT NULL, UploadedByNo int DEFAULT NULL)
+RETURNS TABLE ("QuestionNo" varchar, "BusinessOwner" varchar, "SubTeam" varchar) LANGUAGE sql AS $$
+  SELECT x.QuestionNo, b.LookupTitle, t.LookupTitle FROM smart.sam_p10_Issue x
+    LEFT JOIN smart.sam_p10_LookupCode b ON b.LookupCategory = 'BusinessOwner' AND b.LookupNo = x.BusinessOwnerNo
+    LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'Team' AND t.LookupNo = x.TeamNo
+   WHERE $1 = 'Select' AND x.UniqueInstanceNo = $3
+$$;
+
+-- Issue: records (C) or drops (D) the issue of a question; Activity: logs a reviewer's response to an issue.
+CREATE OR REPLACE FUNCTION smart.p10_Hold_AuditIssue(Option varchar DEFAULT NULL, Selected varchar DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL,
+    QuestionNo varchar DEFAULT NULL, BusinessOwnerNo varchar DEFAULT NULL, TeamNo varchar DEFAULT NULL, ErrorLevelNo varchar DEFAULT NULL,
+    SOPNo varchar DEFAULT NULL, SOPStep varchar DEFAULT NULL, Comments text DEFAULT NULL, SAMUserNo int DEFAULT NULL, StageNo int DEFAULT NULL,
+    UniqueIssueNo int DEFAULT NULL, Response varchar DEFAULT NULL, ResponseNo varchar DEFAULT NULL, AcknowledgeBy varchar DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'Issue' THEN
+    DELETE FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = p10_Hold_AuditIssue.UniqueInstanceNo AND x.QuestionNo = p10_Hold_AuditIssue.QuestionNo;
+    IF Selected = 'C' THEN
+      INSERT INTO smart.sam_p10_Issue (UniqueInstanceNo, QuestionNo, Question, ErrorLevelNo, Comments, BusinessOwnerNo, TeamNo, SOPNo, SOPStep, LostPoints)
+      SELECT p10_Hold_AuditIssue.UniqueInstanceNo, q.QuestionNo, q.Question, NULLIF(ErrorLevelNo, '')::int, Comments, NULLIF(BusinessOwnerNo, '')::int,
+             NULLIF(TeamNo, '')::int, NULLIF(SOPNo, '')::int, SOPStep, q.Points
+        FROM smart.sam_p10_EvaluationQuestion q JOIN smart.sam_p10_Instance i ON i.EvaluationFormNo = q.EvaluationFormNo
+       WHERE i.UniqueInstanceNo = p10_Hold_AuditIssue.UniqueInstanceNo AND q.QuestionNo = p10_Hold_AuditIssue.QuestionNo;
+    END IF;
+  ELSIF Option = 'Activity' THEN
+    UPDATE smart.sam_p10_Issue x SET Response = p10_Hold_AuditIssue.Response WHERE x.UniqueIssueNo = p10_Hold_AuditIssue.UniqueIssueNo;
+    INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, UniqueIssueNo, StageNo, UserNo, Activity, Comments)
+    SELECT x.UniqueInstanceNo, x.UniqueIssueNo, StageNo, SAMUserNo, COALESCE(p10_Hold_AuditIssue.Response, 'Response'), Comments
+      FROM smart.sam_p10_Issue x WHERE x.UniqueIssueNo = p10_Hold_AuditIssue.UniqueIssueNo;
+  END IF;
+END $$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Save_NotApplicable(Checked varchar, UniqueInstanceNo int, QuestionNo varchar, EvaluationFormNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+  DELETE FROM smart.sam_p10_NotApplicable n WHERE n.UniqueInstanceNo = $2 AND n.QuestionNo = $3;
+  INSERT INTO smart.sam_p10_NotApplicable (UniqueInstanceNo, QuestionNo) SELECT $2, $3 WHERE lower($1) = 'true';
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Reset_AttachedFile(UniqueInstanceNo int, StageNo int DEFAULT NULL, UniqueIssueNo int DEFAULT NULL, QuestionNo varchar DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+  DELETE FROM smart.sam_p10_File f WHERE f.UniqueInstanceNo = $1 AND f.Status = 'N' AND (COALESCE($3, 0) = 0 OR f.UniqueIssueNo = $3);
+$$;
+
+-- Close: the case ends without error (stage 12) with its notes; Hold: the reviewer keeps it (stage + 1 of a working stage).
+CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo(Option varchar, UniqueInstanceNo int, StageNo int DEFAULT NULL, CaseNotes text DEFAULT NULL,
+    EvaluationFormNo int DEFAULT NULL, RoleType varchar DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $1 = 'Close' THEN 12 WHEN $1 = 'Hold' AND $3 IN (0, 2, 4, 6, 8, 10) THEN $3 + 1 ELSE i.StageNo END,
+         CaseNotes = CASE WHEN $1 = 'Close' THEN $4 ELSE i.CaseNotes END
+   WHERE i.UniqueInstanceNo = $2;
+  INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity, Comments) VALUES ($2, $3, $7, $1, $4);
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo_Auditor(UniqueInstanceNo int, StageNo int, UserNo int)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $2 IN (0, 1) THEN 2 ELSE 6 END WHERE i.UniqueInstanceNo = $1;
+  INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity) VALUES ($1, $2, $3, 'Submitted');
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Save_Tranfer(UniqueInstanceNo int, AuditorNo int, Notes text DEFAULT NULL, Option varchar DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE smart.sam_p10_Instance i SET AuditorNo = $2 WHERE i.UniqueInstanceNo = $1 AND $2 > 0;
+  INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, UserNo, Activity, Comments) SELECT $1, $2, 'Transferred', $3 WHERE $2 > 0;
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Read_PreviousResponse(StageNo int, UniqueInstanceNo int)
+RETURNS TABLE ("QuestionNo" varchar) LANGUAGE sql AS $$
+  SELECT x.QuestionNo FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = $2 AND x.Response IS NOT NULL
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Get_CaseNotes(UniqueInstanceNo int, Option varchar DEFAULT NULL)
+RETURNS TABLE ("CaseNotes" text) LANGUAGE sql AS $$ SELECT i.CaseNotes FROM smart.sam_p10_Instance i WHERE i.UniqueInstanceNo = $1 $$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Get_History(Option varchar DEFAULT NULL, TableName varchar DEFAULT NULL, PrimaryKeyNo int DEFAULT NULL)
+RETURNS TABLE ("ActivityDate" timestamp, "UserName" varchar, "Activity" varchar, "Comments" text) LANGUAGE sql AS $$
+  SELECT a.ActivityDate, (u.FirstName || ' ' || u.LastName)::varchar, a.Activity, a.Comments
+    FROM smart.sam_p10_Activity a LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = a.UserNo
+   WHERE a.UniqueInstanceNo = $3 ORDER BY a.ActivityNo
 $$;
 
 SELECT setval(pg_get_serial_sequence('smart.sam_p10_activity', 'activityno'), GREATEST(10999, (SELECT max(ActivityNo) FROM smart.sam_p10_Activity)));

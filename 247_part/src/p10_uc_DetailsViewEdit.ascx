@@ -1,14 +1,24 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="p10_uc_detailsviewedit.ascx.cs" Inherits="p10_uc_DetailsViewEdit" %>
-<asp:DetailsView ID="ddv_Left" runat="server" OnDataBound="ddv_Left_DataBound" />
-<asp:DetailsView ID="ddv_Middle" runat="server"  />
-<asp:DetailsView ID="ddv_Right" runat="server"  />
-<asp:HiddenField ID="hf_SamUserNo" runat="server"  />
-<asp:HiddenField ID="hf_UniqueInstanceNo" runat="server"  />
-<asp:ImageButton ID="ibt_Minus" runat="server" OnClick="ibt_Minus_Click" />
-<asp:ImageButton ID="ibt_Plus" runat="server" OnClick="ibt_Plus_Click" />
-<asp:Label ID="lbl_UniqueInsanceNo" runat="server"  />
-<telririx:PhoenixSqlDataSource ID="sql_Instance_Left" runat="server"  />
-<telririx:PhoenixSqlDataSource ID="sql_Instance_Middle" runat="server"  />
-<telririx:PhoenixSqlDataSource ID="sql_Instance_Right" runat="server"  />
-<asp:SqlDataSource ID="sql_Instance" runat="server" OnUpdated="sql_Instance_Updated" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="" />
-<asp:Table ID="tbl_Detail" runat="server" ></asp:Table>
+<asp:HiddenField ID="hf_UniqueInstanceNo" runat="server" /><asp:HiddenField ID="hf_SamUserNo" runat="server" />
+<asp:Label ID="lbl_UniqueInsanceNo" runat="server" Text='<%# hf_UniqueInstanceNo.Value %>' />
+<asp:ImageButton ID="ibt_Plus" runat="server" ImageUrl="~/images/lines/plus.gif" OnClick="ibt_Plus_Click" />
+<asp:ImageButton ID="ibt_Minus" runat="server" ImageUrl="~/images/lines/minus.gif" OnClick="ibt_Minus_Click" />
+<asp:Table ID="tbl_Detail" runat="server"><asp:TableRow><asp:TableCell>
+<asp:DetailsView ID="ddv_Left" runat="server" DataSourceID="sql_Instance_Left" AutoGenerateRows="false" OnDataBound="ddv_Left_DataBound">
+  <Fields><asp:BoundField DataField="UniqueInstanceNo" HeaderText="Case" /><asp:BoundField DataField="AuditID" HeaderText="Audit ID" /><asp:BoundField DataField="ProcessorID" HeaderText="Processor" /></Fields>
+</asp:DetailsView></asp:TableCell><asp:TableCell>
+<asp:DetailsView ID="ddv_Middle" runat="server" DataSourceID="sql_Instance_Middle" AutoGenerateRows="false">
+  <Fields><asp:BoundField DataField="AuditorName" HeaderText="Auditor" /><asp:BoundField DataField="AuditDate" HeaderText="Audit Date" DataFormatString="{0:d}" /></Fields>
+</asp:DetailsView></asp:TableCell><asp:TableCell>
+<asp:DetailsView ID="ddv_Right" runat="server" DataSourceID="sql_Instance_Right" AutoGenerateRows="false">
+  <Fields><asp:BoundField DataField="SOPName" HeaderText="SOP" /><asp:BoundField DataField="StageName" HeaderText="Stage" /></Fields>
+</asp:DetailsView></asp:TableCell></asp:TableRow></asp:Table>
+<telririx:PhoenixSqlDataSource ID="sql_Instance_Left" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Get_InstanceDetail" OnUpdated="sql_Instance_Updated">
+  <SelectParameters><asp:ControlParameter Name="UniqueInstanceNo" ControlID="hf_UniqueInstanceNo" PropertyName="Value" /></SelectParameters>
+</telririx:PhoenixSqlDataSource>
+<telririx:PhoenixSqlDataSource ID="sql_Instance_Middle" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Get_InstanceDetail" OnUpdated="sql_Instance_Updated">
+  <SelectParameters><asp:ControlParameter Name="UniqueInstanceNo" ControlID="hf_UniqueInstanceNo" PropertyName="Value" /></SelectParameters>
+</telririx:PhoenixSqlDataSource>
+<telririx:PhoenixSqlDataSource ID="sql_Instance_Right" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Get_InstanceDetail" OnUpdated="sql_Instance_Updated">
+  <SelectParameters><asp:ControlParameter Name="UniqueInstanceNo" ControlID="hf_UniqueInstanceNo" PropertyName="Value" /></SelectParameters>
+</telririx:PhoenixSqlDataSource>

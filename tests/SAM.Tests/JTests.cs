@@ -131,4 +131,34 @@ public class JTests
         ATests.OpenFromMenu(site, "SME QA Journal");
         Assert.Matches(@"intake J1\?\s*Yes, J1 needs it", T(site));
     }
+
+    /// <summary>Posts back the inventory link of the stage (command) in the row that holds rowText.</summary>
+    static void Inventory(Site site, string rowText, string stage)
+    {
+        foreach (Match row in Regex.Matches(WebUtility.HtmlDecode(site.Html), @"<tr\b(?:(?!</tr>).)*</tr>", RegexOptions.Singleline))
+        {
+            var m = Regex.Match(row.Value, @"__doPostBack\('(dgv_Primary)','(" + stage + @"\$\d+)'\)");
+            if (row.Value.Contains(rowText) && m.Success) { site.PostBack(m.Groups[1].Value, m.Groups[2].Value); return; }
+        }
+        Assert.Fail($"no stage {stage} link in the row of {rowText}: {T(site)}");
+    }
+
+    [Fact]
+    public void AuditorClosesNewCasesWithoutErrorUntilNoneAreLeft()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "QA Review (Auditor)");
+        Inventory(site, "J Claims QA", "0");
+        Assert.Contains("J Claims Evaluation", site.Html);
+        Assert.Contains("Was the member verified?", site.Html);
+        Assert.Contains("J-AUD-7", site.Html);
+        site.Click("btn_NoError");
+        site.Click("btn_Save", F("txt_CaseNotes", "All good J7"));
+        Assert.Contains("J-AUD-8", site.Html);
+        site.Click("btn_NoError");
+        site.Click("btn_Save", F("txt_CaseNotes", "All good J8"));
+        Assert.Contains("No more sample!", site.Html);
+        site = FindCase("J-AUD-7");
+        Assert.Matches(@"J-AUD-7 .*Closed", T(site));
+    }
 }
