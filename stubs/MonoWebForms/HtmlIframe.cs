@@ -2,7 +2,7 @@
 // without it a page or control that declares an HtmlIframe field fails to load under xsp4. It is
 // an <iframe> HtmlGenericControl; markup places it with
 // <%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
-// and <html:HtmlIframe ID="..." runat="server" />. Other areas need it too: it belongs in shared code.
+// and <html:HtmlIframe ID="..." runat="server" />.
 namespace System.Web.UI.HtmlControls
 {
     public class HtmlIframe : HtmlGenericControl
