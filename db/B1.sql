@@ -121,6 +121,9 @@ CREATE TABLE IF NOT EXISTS smart.tblComments (
     STATUS         varchar(20),
     NotesType      varchar(20)
 );
+-- UN1000_Comments' text names the table without a schema, and the stand-in's sessions search
+-- public: a view there reads the table.
+CREATE OR REPLACE VIEW public.tblComments AS SELECT * FROM smart.tblComments;
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_QA (
     UniqueQANo    serial PRIMARY KEY,
     UniqueClaimNo int,
