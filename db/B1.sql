@@ -31,7 +31,6 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
 CREATE TABLE IF NOT EXISTS smart.sam_Master_Sample (SampleNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleName varchar(100);
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleTypeNo int;
-ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SwitchDate varchar(30);
 -- The least paid amount the sample's strata takes (a claim changed below it is discarded).
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS MinPaidAmount numeric(19,2) DEFAULT 0;
 
@@ -101,13 +100,13 @@ CREATE TABLE IF NOT EXISTS smart.sam_Audit_AttachedFile (
     Enabled       boolean DEFAULT true,
     DateUploaded  timestamp DEFAULT localtimestamp
 );
-CREATE TABLE IF NOT EXISTS smart.sam_Audit_Comment (
-    UniqueCommentNo serial PRIMARY KEY,
-    UniqueClaimNo   int,
-    Comments        text,
-    CommentByNo     int,
-    DateEntered     timestamp DEFAULT localtimestamp
-);
+-- Comments on a claim (shared with E).
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_Comment (CommentNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
+ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS AuditStageNo int;
+ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS UserNo int;
+ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS Comments text;
+ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 -- Comments of the experts, read by UN1000_Comments' own SQL.
 CREATE TABLE IF NOT EXISTS smart.tblComments (
     UniqueClaimNo  int,
@@ -396,8 +395,8 @@ $$;
 -- Comments on a claim (UN1100_Comments).
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_Comment_List(UniqueClaimNo int)
 RETURNS TABLE ("DateEntered" timestamp, "CommentBy" varchar, "Comments" text) LANGUAGE sql AS $$
-    SELECT c.DateEntered, smart.b1_UserName(c.CommentByNo), c.Comments FROM smart.sam_Audit_Comment c
-     WHERE c.UniqueClaimNo = $1 ORDER BY c.DateEntered, c.UniqueCommentNo
+    SELECT c.DateEntered, smart.b1_UserName(c.UserNo), c.Comments FROM smart.sam_Audit_Comment c
+     WHERE c.UniqueClaimNo = $1 ORDER BY c.DateEntered, c.CommentNo
 $$;
 
 -- Questions to SMEs (UN1000Q, and their count in UN1000_Action).
@@ -609,8 +608,8 @@ INSERT INTO smart.sam_Audit_Error_UN (UniqueErrorNo, UniqueClaimNo, ErrorCodeNo,
     (1005, 1003, 1002, 1, 1, 'V-1005', NULL, NULL, 'Response test error 2', false, 10.00, 0, 1001, 2, 1, 'S', true, 'A', 'Earlier answer', 1001, 2);
 INSERT INTO smart.sam_Audit_AttachedFile (UniqueFileNo, UniqueClaimNo, AuditStageNo, FileName, FileSize, FileContent, UploadedByNo) VALUES
     (1001, 1001, 2, 'fee_schedule.docx', 11, convert_to('fee schedule', 'UTF8'), 1);
-INSERT INTO smart.sam_Audit_Comment (UniqueCommentNo, UniqueClaimNo, Comments, CommentByNo) VALUES
-    (1001, 1001, 'Audit finished; one financial error.', 1);
+INSERT INTO smart.sam_Audit_Comment (CommentNo, UniqueClaimNo, AuditStageNo, Comments, UserNo) VALUES
+    (1001, 1001, 2, 'Audit finished; one financial error.', 1);
 INSERT INTO smart.tblComments (UniqueClaimNo, Comment, Editor, STATUS, NotesType, EditDate) VALUES
     (1001, 'The fee schedule of 2026 applies.', 'Sara Smeby', 'Approved', 'Technical', localtimestamp);
 INSERT INTO smart.sam_Audit_QA (UniqueQANo, UniqueClaimNo, AuditStageNo, TeamNo, ToUserNo, Title, AskedByNo) VALUES
@@ -637,7 +636,7 @@ SELECT 'UNe_BOTeam', '1002', 'Claims BO Team', 'Claims BO Team', 1002
  WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList WHERE LookUpCategory = 'UNe_BOTeam' AND LookupCode = '1002');
 -- This area's own tables go on from 2000.
 SELECT setval(pg_get_serial_sequence('smart.' || t, c), 1999)
-  FROM (VALUES ('sam_audit_error_un', 'uniqueerrorno'), ('sam_audit_attachedfile', 'uniquefileno'), ('sam_audit_comment', 'uniquecommentno'),
+  FROM (VALUES ('sam_audit_error_un', 'uniqueerrorno'), ('sam_audit_attachedfile', 'uniquefileno'),
                ('sam_audit_qa', 'uniqueqano'), ('sam_audit_qa_comment', 'uniqueqacommentno'), ('sam_audit_dcn', 'uniqueno'), ('sam_master_errorcode', 'errorcodeno'),
                ('sam_master_sop', 'sopno')) AS s (t, c);
 
