@@ -8,7 +8,7 @@
         <asp:ControlParameter Name="UniqueClaimNo" ControlID="hf_UniqueClaimNo" PropertyName="Value" DefaultValue="0" />
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="ClaimID,UniqueClaimNo" Width="100%">
+<samctrl:KeyedFormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="ClaimID,UniqueClaimNo" Width="100%">
     <ItemTemplate>
         <table width="100%">
             <tr>
@@ -21,4 +21,4 @@
             </tr>
         </table>
     </ItemTemplate>
-</asp:FormView>
+</samctrl:KeyedFormView>
