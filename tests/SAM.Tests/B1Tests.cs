@@ -26,24 +26,11 @@ public class B1Tests
         return System.Net.WebUtility.HtmlDecode(m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value);
     }
 
-    /// <summary>Chooses the menu item titled title and follows the frame to the page it opens (as
-    /// ATests.OpenFromMenu, reading the node's postback from the HTML-decoded menu).</summary>
-    static string OpenFromMenu(Site site, string title)
-    {
-        var menu = System.Net.WebUtility.HtmlDecode(site.Get("sam4_Menu.aspx"));
-        var node = Regex.Match(menu, @"__doPostBack\('tv_Menu','([^']*)'\)""[^>]*>" + Regex.Escape(title) + "<");
-        Assert.True(node.Success, "menu item " + title + " not found");
-        site.PostBack("tv_Menu", node.Groups[1].Value);
-        var src = Regex.Match(site.Html, @"getElementById\('iframe_Main'\)\.src='([^']*)&dt=");
-        Assert.True(src.Success, Site.Text(site.Html));
-        return site.Get(Regex.Unescape(src.Groups[1].Value));
-    }
-
     [Fact]
     public void ClaimDetailFromMenuShowsHeaderErrorsFilesCommentsAndCounts()
     {
         var site = Site.LoggedIn();
-        var text = Site.Text(OpenFromMenu(site, "Claim Detail (UN-1001)"));
+        var text = Site.Text(ATests.OpenFromMenu(site, "Claim Detail (UN-1001)"));
         Assert.Contains("UN-1001", text);
         Assert.Contains("Mary Member", text);
         Assert.Contains("Paid over the contracted rate", text);
@@ -61,7 +48,7 @@ public class B1Tests
     public void ClaimInformationFromMenuShowsTheClaimAndItsErrors()
     {
         var site = Site.LoggedIn();
-        var text = Site.Text(OpenFromMenu(site, "Claim Information (UN-1001)"));
+        var text = Site.Text(ATests.OpenFromMenu(site, "Claim Information (UN-1001)"));
         Assert.Contains("UN Dental 2026-11", text);
         Assert.Contains("x00001", text);
         Assert.Contains("Paid 50.00 over the fee schedule", text);
