@@ -44,12 +44,21 @@ ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS ProviderNo varc
 ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS DocumentNo varchar(30);
 ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS LastUpdatedBy varchar(20);
 
--- Questions to the SME about a claim (the Q to SME button counts them).
-CREATE TABLE IF NOT EXISTS smart.sam_Audit_SMEQA (QANo serial PRIMARY KEY);
-ALTER TABLE smart.sam_Audit_SMEQA ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
-ALTER TABLE smart.sam_Audit_SMEQA ADD COLUMN IF NOT EXISTS JobGroupNo int;
-ALTER TABLE smart.sam_Audit_SMEQA ADD COLUMN IF NOT EXISTS Title varchar(200);
-ALTER TABLE smart.sam_Audit_SMEQA ADD COLUMN IF NOT EXISTS Status varchar(10) DEFAULT 'Open';
+-- Questions to the SME about a claim and their replies (UN1000Q writes them; the Q to SME button
+-- counts them; a question with a reply is closed).
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_QA (UniqueQANo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS AuditStageNo int;
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS TeamNo int;
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS ToUserNo int;
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS Title varchar(200);
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS AskedByNo int;
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS DateAsked timestamp DEFAULT localtimestamp;
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_QA_Comment (UniqueQACommentNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_QA_Comment ADD COLUMN IF NOT EXISTS UniqueQANo int;
+ALTER TABLE smart.sam_Audit_QA_Comment ADD COLUMN IF NOT EXISTS Comments text;
+ALTER TABLE smart.sam_Audit_QA_Comment ADD COLUMN IF NOT EXISTS CommentByNo int;
+ALTER TABLE smart.sam_Audit_QA_Comment ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 
 -- Area D's own tables.
 CREATE TABLE smart.sam_Master_AEErrorCode (
@@ -188,11 +197,17 @@ LANGUAGE sql AS $$
       FROM smart.sam_Audit_AEComment c WHERE c.UniqueClaimNo = $1 ORDER BY c.DateEntered DESC, c.CommentNo DESC
 $$;
 
--- AE1000_QA: questions to the SME on the claim, for the user's job group.
-CREATE FUNCTION smart.AE1000_QA_fvSMEButton(UniqueClaimNo int, JobGroupNo int)
+-- AE1000_QA: the questions to the SME on the claim.
+CREATE FUNCTION smart.AE1000_QA_fvSMEButton(UniqueClaimNo int, JobGroupNo int DEFAULT NULL)
 RETURNS TABLE ("QuestionCount" int)
 LANGUAGE sql AS $$
-    SELECT count(*)::int FROM smart.sam_Audit_SMEQA q WHERE q.UniqueClaimNo = $1 AND (q.JobGroupNo = $2 OR q.JobGroupNo IS NULL)
+    SELECT count(*)::int FROM smart.sam_Audit_QA q WHERE q.UniqueClaimNo = $1
+$$;
+
+CREATE FUNCTION smart.ae_smecount(uniqueclaimno int, answered boolean) RETURNS int
+LANGUAGE sql STABLE AS $$
+    SELECT count(*)::int FROM smart.sam_Audit_QA q
+     WHERE q.UniqueClaimNo = $1 AND ((SELECT count(*) FROM smart.sam_Audit_QA_Comment c WHERE c.UniqueQANo = q.UniqueQANo) > 1) = $2
 $$;
 
 -- AE1000_Error: the errors charged on the claim, and the SOPs they fall under.
@@ -447,8 +462,7 @@ RETURNS TABLE ("UniqueClaimNo" int, "AuditStageNo" int, "PlatformNo" int, "Claim
 LANGUAGE sql STABLE AS $$
     SELECT ao.UniqueClaimNo, ao.AuditStageNo, ao.PlatformNo, ao.ClaimNo::varchar, smart.ae_username(ao.AuditorNo),
            smart.ae_codetitle('AEPlatform', ao.PlatformNo::varchar), ao.PaidAmount::numeric, COALESCE(ao.OnHold, false),
-           (SELECT count(*) FROM smart.sam_Audit_SMEQA q WHERE q.UniqueClaimNo = ao.UniqueClaimNo AND q.Status = 'Open')::int,
-           (SELECT count(*) FROM smart.sam_Audit_SMEQA q WHERE q.UniqueClaimNo = ao.UniqueClaimNo AND q.Status <> 'Open')::int,
+           smart.ae_smecount(ao.UniqueClaimNo, false), smart.ae_smecount(ao.UniqueClaimNo, true),
            (SELECT string_agg(DISTINCT t.OMDTeamName, ', ') FROM smart.sam_Audit_AEError e JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = e.ERTeamNo
              WHERE e.UniqueClaimNo = ao.UniqueClaimNo AND e.ErrorStatus <> 'R')::varchar,
            (SELECT string_agg(DISTINCT smart.ae_username(e.ValidatorNo), ', ') FROM smart.sam_Audit_AEError e
@@ -517,8 +531,8 @@ LANGUAGE sql AS $$
       FROM smart.ae_claimlist(CASE WHEN COALESCE($2, false) THEN NULL ELSE $1 END, $3, $4) l
 $$;
 
--- The next new claim: the one the processor has already taken and not held, else the oldest
--- claim nobody has, which is then the processor's. One row always; an empty number when none.
+-- The next new claim: the oldest that nobody has taken, which is then the processor's. One row
+-- always; an empty number when none is left.
 CREATE FUNCTION smart.AE1001_GetNewUniqueClaimNo(SAMUserNo int)
 RETURNS TABLE ("UniqueClaimNo" varchar, "PlatformNo" varchar)
 LANGUAGE plpgsql AS $$
@@ -527,8 +541,8 @@ DECLARE v_claim int; v_platform int;
 BEGIN
     SELECT ao.UniqueClaimNo, ao.PlatformNo INTO v_claim, v_platform FROM smart.sam_Audit_Open ao
      WHERE COALESCE(ao.Status, 1) = 1 AND ao.AuditStageNo = 2 AND NOT COALESCE(ao.OnHold, false)
-       AND (ao.AuditorNo = $1 OR ao.AuditorNo IS NULL)
-     ORDER BY ao.AuditorNo NULLS LAST, ao.ReportMonth, ao.UniqueClaimNo LIMIT 1 FOR UPDATE;
+       AND ao.AuditorNo IS NULL
+     ORDER BY ao.ReportMonth, ao.UniqueClaimNo LIMIT 1 FOR UPDATE;
     IF v_claim IS NOT NULL THEN
         UPDATE smart.sam_Audit_Open ao SET AuditorNo = $1 WHERE ao.UniqueClaimNo = v_claim;
     END IF;
@@ -666,7 +680,7 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimNo, SampleNo, SampleTypeNo
     (4013, 'AE-4013', 4001, 1, 1, '2026-01-01', 2, 1, 'P1013', 'A', 300, NULL, NULL, false),
     (4014, 'AE-4014', 4001, 1, 1, '2026-01-01', 2, 1, 'P1014', 'A', 300, NULL, NULL, false),
     (4015, 'AE-4015', 4001, 1, 1, '2026-01-01', 2, 1, 'P1015', 'A', 300, 3, 1, false),
-    (4016, 'AE-4016', 4001, 1, 1, '2026-01-01', 2, 1, 'P1016', 'M', 300, NULL, NULL, false);
+    (4016, 'AE-4016', 4001, 1, 1, '2026-01-01', 2, 1, 'P1016', 'M', 300, 1, 1, false);
 INSERT INTO smart.sam_Audit_ClaimDetail (UniqueClaimNo, BenefitPlan, ProviderName, ProviderNo, DocumentNo, LastUpdatedBy) VALUES
     (4002, 'PPO Gold', 'Northside Clinic', 'PR-77', 'D-4002', '1'),
     (4003, 'PPO Gold', 'Northside Clinic', 'PR-77', 'D-4003', '1'),
@@ -692,8 +706,11 @@ INSERT INTO smart.sam_Audit_AEError (UniqueErrorNo, UniqueClaimNo, AuditStageNo,
 INSERT INTO smart.sam_Audit_AEComment (UniqueClaimNo, CommentSource, Comments, EnteredBy) VALUES
     (4002, 'Error', 'Member keyed from the wrong card', 1),
     (4005, 'Response', 'Business owner: the fee schedule was right for the date of service', 2);
-INSERT INTO smart.sam_Audit_SMEQA (UniqueClaimNo, JobGroupNo, Title, Status) VALUES
-    (4002, 1, 'Which card applies?', 'Open'), (4006, 1, 'Fee schedule date', 'Closed');
+INSERT INTO smart.sam_Audit_QA (UniqueQANo, UniqueClaimNo, AuditStageNo, Title, AskedByNo) VALUES
+    (4001, 4002, 2, 'Which card applies?', 1), (4002, 4006, 2, 'Fee schedule date', 2);
+INSERT INTO smart.sam_Audit_QA_Comment (UniqueQACommentNo, UniqueQANo, Comments, CommentByNo) VALUES
+    (4001, 4001, 'The member shows two cards for March.', 1), (4002, 4002, 'Which date decides the fee schedule?', 2),
+    (4003, 4002, 'The date of service.', 1);
 SELECT setval(pg_get_serial_sequence('smart.sam_master_aeerrorcode', 'errorcodeno'), 4999);
 SELECT setval(pg_get_serial_sequence('smart.sam_master_aesoptopic', 'soptopicno'), 4999);
 SELECT setval(pg_get_serial_sequence('smart.sam_master_aesop', 'sopno'), 4999);

@@ -22,7 +22,7 @@
         <asp:ControlParameter ControlID="hf_UniqueClaimNo" Name="UniqueClaimNo" PropertyName="Value" />
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<asp:GridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" ShowFooter="True" Width="100%"
+<samctrl:KeyedGridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" ShowFooter="True" Width="100%"
     DataKeyNames="UniqueErrorNo,UniqueClaimNo,ErrorStatus,Response,isBO,isVR,OverPaidAmount,UnderPaidAmount,ErrorFlagNo"
     OnDataBound="gvErrorList_OnDataBound" OnRowCommand="gvErrorList_OnRowCommand">
     <FooterStyle Font-Bold="True" />
@@ -45,15 +45,15 @@
         </asp:TemplateField>
         <asp:BoundField HeaderText="Flag" DataField="ErrorFlagName" />
         <asp:BoundField HeaderText="Error Code" DataField="ErrorCode" />
-        <asp:BoundField HeaderText="Over Paid" DataField="OverPaidAmount" DataFormatString="{0:C}" />
-        <asp:BoundField HeaderText="Under Paid" DataField="UnderPaidAmount" DataFormatString="{0:C}" />
+        <asp:BoundField HeaderText="Over Paid" DataField="OverPaidAmount" DataFormatString="{0:N2}" />
+        <asp:BoundField HeaderText="Under Paid" DataField="UnderPaidAmount" DataFormatString="{0:N2}" />
         <asp:BoundField HeaderText="Team" DataField="OMDTeamName" />
         <asp:BoundField HeaderText="SOP" DataField="SOPName" />
         <asp:BoundField HeaderText="Status" DataField="ErrorStatusName" />
         <asp:BoundField HeaderText="Response" DataField="ResponseName" />
         <asp:BoundField HeaderText="Comments" DataField="Comments" />
     </Columns>
-</asp:GridView>
+</samctrl:KeyedGridView>
 <asp:CustomValidator ID="cv_tb_CheckPrimaryError" runat="server" Display="Dynamic" ForeColor="Red"
     ErrorMessage="One of the errors must be the primary error." OnServerValidate="cv_tb_CheckPrimaryError_OnServerValidate" />
 <asp:TextBox ID="tb_CheckResponse" runat="server" Text="0" style="display:none" />
@@ -72,13 +72,15 @@
         <asp:BoundField HeaderText="Errors" DataField="ErrorCount" />
     </Columns>
 </asp:GridView>
-<ajaxToolkit:ModalPopupExtender ID="mpe_pn_ErrorCharge" runat="server" PopupControlID="pn_ErrorCharge" />
+<asp:Button ID="bt_ShowErrorCharge" runat="server" style="display:none" CausesValidation="False" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_pn_ErrorCharge" runat="server" TargetControlID="bt_ShowErrorCharge" PopupControlID="pn_ErrorCharge" />
 <asp:Panel ID="pn_ErrorCharge" runat="server" BackColor="White" Width="900px">
     <iframe id="iframe_AE1000E" runat="server" width="880" height="560" frameborder="0"></iframe>
     <asp:Button ID="bt_SubmitError" runat="server" Text="Refresh" CommandName="SubmitError" OnCommand="bt_OnCommand" CausesValidation="False" />
     <asp:Button ID="bt_CloseError" runat="server" Text="Close" CommandName="CloseError" OnCommand="bt_OnCommand" CausesValidation="False" />
 </asp:Panel>
-<ajaxToolkit:ModalPopupExtender ID="mpe_pn_Response" runat="server" PopupControlID="pn_Response" />
+<asp:Button ID="bt_ShowResponse" runat="server" style="display:none" CausesValidation="False" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_pn_Response" runat="server" TargetControlID="bt_ShowResponse" PopupControlID="pn_Response" />
 <asp:Panel ID="pn_Response" runat="server" BackColor="White" Width="900px">
     <iframe id="iframe_AE1000R" runat="server" width="880" height="460" frameborder="0"></iframe>
     <asp:Button ID="bt_RespondError" runat="server" Text="Refresh" CommandName="RespondError" OnCommand="bt_OnCommand" CausesValidation="False" />

@@ -36,7 +36,7 @@
                     <asp:SessionParameter Name="JobTypeNo" SessionField="SAMUserJobTypeNo" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <asp:GridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="False"
+            <samctrl:KeyedGridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="False"
                 DataKeyNames="ReportMonth" ShowFooter="True" OnDataBound="gv_WorkInProgress_OnDataBound" OnRowCommand="gvWorkInProgress_OnRowCommand"
                 EmptyDataText="No claim in progress.">
                 <FooterStyle Font-Bold="True" />
@@ -48,7 +48,7 @@
                     <asp:ButtonField HeaderText="Appeal Panel" DataTextField="AppealPanel" CommandName="7" />
                     <asp:ButtonField HeaderText="Validation" DataTextField="Validation" CommandName="8" />
                 </Columns>
-            </asp:GridView>
+            </samctrl:KeyedGridView>
         </asp:Panel>
         <asp:Panel ID="pn_ClaimList" runat="server" Visible="false">
             <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="True" />
@@ -62,7 +62,7 @@
                     <asp:Parameter Name="AuditStageNo" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <asp:GridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False"
+            <samctrl:KeyedGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False"
                 DataKeyNames="UniqueClaimNo,AuditStageNo,PlatformNo"
                 OnSelectedIndexChanged="gv_ClaimList_OnSelectedIndexChanged" EmptyDataText="No claim.">
                 <SelectedRowStyle BackColor="#FFFFCC" />
@@ -72,7 +72,7 @@
                     <asp:BoundField HeaderText="Business Owner" DataField="OMDTeamName" Visible="false" />
                     <asp:BoundField HeaderText="Validator" DataField="ValidatorName" Visible="false" />
                     <asp:BoundField HeaderText="Auditor" DataField="AuditorName" />
-                    <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:C}" />
+                    <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:N2}" />
                     <asp:CheckBoxField HeaderText="On Hold" DataField="OnHold" />
                     <asp:TemplateField HeaderText="SME">
                         <ItemTemplate>
@@ -83,7 +83,7 @@
                         </ItemTemplate>
                     </asp:TemplateField>
                 </Columns>
-            </asp:GridView>
+            </samctrl:KeyedGridView>
         </asp:Panel>
     </asp:View>
     <asp:View ID="mvv_SingleClaim" runat="server">

@@ -39,7 +39,7 @@
         <asp:DetailsView ID="dv_SampleInfo2" runat="server" DataSourceID="sql_dvSampleInfo" AutoGenerateRows="False">
             <Fields>
                 <asp:BoundField HeaderText="Platform" DataField="PlatformName" />
-                <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:C}" />
+                <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:N2}" />
                 <asp:BoundField HeaderText="Processor ID" DataField="ProcessorID" />
                 <asp:BoundField HeaderText="Adjudication Type" DataField="AdjudicationType" />
             </Fields>
@@ -64,8 +64,8 @@
         <asp:DetailsView ID="dv_ErrorStatus1" runat="server" DataSourceID="sql_dvSampleInfo" AutoGenerateRows="False">
             <Fields>
                 <asp:BoundField HeaderText="Errors" DataField="ErrorCount" />
-                <asp:BoundField HeaderText="Over Paid" DataField="OverPaidTotal" DataFormatString="{0:C}" />
-                <asp:BoundField HeaderText="Under Paid" DataField="UnderPaidTotal" DataFormatString="{0:C}" />
+                <asp:BoundField HeaderText="Over Paid" DataField="OverPaidTotal" DataFormatString="{0:N2}" />
+                <asp:BoundField HeaderText="Under Paid" DataField="UnderPaidTotal" DataFormatString="{0:N2}" />
                 <asp:BoundField HeaderText="Removed" DataField="RemovedCount" />
                 <asp:BoundField HeaderText="Business Owner Responses" DataField="BOResponseCount" />
                 <asp:BoundField HeaderText="Team Responses" DataField="TeamResponseCount" />
@@ -84,8 +84,8 @@
         <Columns>
             <asp:BoundField HeaderText="Flag" DataField="ErrorFlagName" />
             <asp:BoundField HeaderText="Error Code" DataField="ErrorCode" />
-            <asp:BoundField HeaderText="Over Paid" DataField="OverPaidAmount" DataFormatString="{0:C}" />
-            <asp:BoundField HeaderText="Under Paid" DataField="UnderPaidAmount" DataFormatString="{0:C}" />
+            <asp:BoundField HeaderText="Over Paid" DataField="OverPaidAmount" DataFormatString="{0:N2}" />
+            <asp:BoundField HeaderText="Under Paid" DataField="UnderPaidAmount" DataFormatString="{0:N2}" />
             <asp:BoundField HeaderText="Team" DataField="OMDTeamName" />
             <asp:BoundField HeaderText="Status" DataField="ErrorStatusName" />
             <asp:BoundField HeaderText="Response" DataField="ResponseName" />
@@ -109,7 +109,7 @@
     <asp:DetailsView ID="dv_IS2Info2" runat="server" DataSourceID="sql_IS2" AutoGenerateRows="False">
         <Fields>
             <asp:BoundField HeaderText="Date of Service" DataField="ServiceDate" DataFormatString="{0:MM/dd/yyyy}" />
-            <asp:BoundField HeaderText="Billed Amount" DataField="BilledAmount" DataFormatString="{0:C}" />
+            <asp:BoundField HeaderText="Billed Amount" DataField="BilledAmount" DataFormatString="{0:N2}" />
         </Fields>
     </asp:DetailsView>
     <asp:Label ID="lbl_disp" runat="server" Text="Disposition" />

@@ -33,7 +33,7 @@
         <asp:DetailsView ID="dv_BillCorrection" runat="server" DataSourceID="sql_ChangeClaimInfo" AutoGenerateRows="False">
             <Fields>
                 <asp:BoundField HeaderText="Claim No" DataField="ClaimNo" />
-                <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:C}" />
+                <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:N2}" />
             </Fields>
         </asp:DetailsView>
         <asp:Panel ID="pn_ClaimInfo1" runat="server">

@@ -18,7 +18,7 @@
         <asp:BoundField HeaderText="Sample Type" DataField="SampleTypeName" />
         <asp:BoundField HeaderText="Report Month" DataField="ReportMonth" DataFormatString="{0:MMM yyyy}" />
         <asp:BoundField HeaderText="Platform" DataField="PlatformName" />
-        <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:C}" />
+        <asp:BoundField HeaderText="Paid Amount" DataField="PaidAmount" DataFormatString="{0:N2}" />
         <asp:BoundField HeaderText="Auditor" DataField="AuditorName" />
         <asp:BoundField HeaderText="Stage" DataField="AuditStageName" />
     </Fields>

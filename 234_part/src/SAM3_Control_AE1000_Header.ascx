@@ -5,7 +5,7 @@
         <asp:ControlParameter ControlID="hf_UniqueClaimNo" Name="UniqueClaimNo" PropertyName="Value" />
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="UniqueClaimNo" Width="100%">
+<samctrl:KeyedFormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" Width="100%">
     <ItemTemplate>
         <table width="100%">
             <tr>
@@ -15,7 +15,7 @@
                 <td>Report Month: <asp:Label ID="lbl_ReportMonth" runat="server" Text='<%# Eval("ReportMonth", "{0:MMM yyyy}") %>' /></td>
             </tr>
             <tr>
-                <td>Paid Amount: <asp:Label ID="lbl_PaidAmount" runat="server" Text='<%# Eval("PaidAmount", "{0:C}") %>' /></td>
+                <td>Paid Amount: <asp:Label ID="lbl_PaidAmount" runat="server" Text='<%# Eval("PaidAmount", "{0:N2}") %>' /></td>
                 <td>Processor ID: <asp:Label ID="lbl_ProcessorID_Only" runat="server" Text='<%# Eval("ProcessorID") %>' /></td>
                 <td>Adjudication Type: <asp:Label ID="lbl_AdjudicationType" runat="server" Text='<%# Eval("AdjudicationType") %>' /></td>
                 <td>Stage: <asp:Label ID="lbl_AuditStageName" runat="server" Text='<%# Eval("AuditStageName") %>' /></td>
@@ -24,7 +24,7 @@
         <asp:CustomValidator ID="cv_tbCheckProcessorID" runat="server" Display="Dynamic" ForeColor="Red"
             ErrorMessage="A manually adjudicated claim needs a processor ID." OnServerValidate="cvtbCheckProcessorID_OnServerValidate" />
     </ItemTemplate>
-</asp:FormView>
+</samctrl:KeyedFormView>
 <telririx:PhoenixSqlDataSource ID="sql_dvClaimType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.AE1000_Header_dvClaimType" SelectCommandType="StoredProcedure">
     <SelectParameters>
@@ -33,7 +33,7 @@
 </telririx:PhoenixSqlDataSource>
 <telririx:PhoenixSqlDataSource ID="sql_ddClaimType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.AE1000_Header_ddClaimType" SelectCommandType="StoredProcedure" />
-<asp:DetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_dvClaimType" DataKeyNames="UniqueClaimNo"
+<samctrl:KeyedDetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_dvClaimType"
     AutoGenerateRows="False" Width="100%">
     <Fields>
         <asp:TemplateField HeaderText="Claim Error Type">
@@ -58,7 +58,7 @@
             </EditItemTemplate>
         </asp:TemplateField>
     </Fields>
-</asp:DetailsView>
+</samctrl:KeyedDetailsView>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
 <asp:HiddenField ID="hf_AuditStageNo" runat="server" />
 <asp:HiddenField ID="hf_ErrorCount" runat="server" />

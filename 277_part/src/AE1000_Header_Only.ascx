@@ -5,7 +5,7 @@
         <asp:ControlParameter ControlID="hf_UniqueClaimNo" Name="UniqueClaimNo" PropertyName="Value" />
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="UniqueClaimNo" Width="100%">
+<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" Width="100%">
     <ItemTemplate>
         <table width="100%">
             <tr>
@@ -15,7 +15,7 @@
                 <td>Report Month: <asp:Label ID="lbl_ReportMonth" runat="server" Text='<%# Eval("ReportMonth", "{0:MMM yyyy}") %>' /></td>
             </tr>
             <tr>
-                <td>Paid Amount: <asp:Label ID="lbl_PaidAmount" runat="server" Text='<%# Eval("PaidAmount", "{0:C}") %>' /></td>
+                <td>Paid Amount: <asp:Label ID="lbl_PaidAmount" runat="server" Text='<%# Eval("PaidAmount", "{0:N2}") %>' /></td>
                 <td>Processor ID: <asp:Label ID="lbl_ProcessorID" runat="server" Text='<%# Eval("ProcessorID") %>' /></td>
                 <td>Adjudication Type: <asp:Label ID="lbl_AdjudicationTypeName" runat="server" Text='<%# Eval("AdjudicationType") %>' /></td>
                 <td>Stage: <asp:Label ID="lbl_AuditStageName" runat="server" Text='<%# Eval("AuditStageName") %>' /></td>
