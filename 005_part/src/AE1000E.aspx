@@ -84,7 +84,7 @@
                     AutoPostBack="True" OnSelectedIndexChanged="cllb_OnSelectedIndexChanged" Rows="6" /></td>
             <td>
                 <telririx:PhoenixSqlDataSource ID="sql_ErrorCode" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
-                    SelectCommand="smart.AE1000E_ErrorCode" SelectCommandType="StoredProcedure">
+                    SelectCommand="smart.AE1000E_ErrorCode" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
                     <SelectParameters>
                         <asp:Parameter Name="Transaction" DefaultValue="S" />
                         <asp:ControlParameter Name="ErrorCode" ControlID="tb_ErrorCodeSearch" PropertyName="Text" />

@@ -67,7 +67,7 @@
                     <td><asp:TextBox ID="tb_NewLoginID" runat="server" />
                         <asp:Button ID="bt_CheckLoginID" runat="server" Text="Check" CommandName="Check_LoginID" OnCommand="bt_OnCommand" ValidationGroup="Login" />
                         <telririx:PhoenixSqlDataSource ID="sql_CheckLoginID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
-                            SelectCommand="smart.AE1000C_CheckLoginID" SelectCommandType="StoredProcedure" OnSelected="sqlCheckLoginID_OnSelected">
+                            SelectCommand="smart.AE1000C_CheckLoginID" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false" OnSelected="sqlCheckLoginID_OnSelected">
                             <SelectParameters>
                                 <asp:ControlParameter Name="LoginID" ControlID="tb_NewLoginID" PropertyName="Text" />
                                 <asp:Parameter Name="ReturnMessage" Type="String" Size="200" Direction="Output" />

@@ -120,4 +120,75 @@ public class DTests
         Assert.Contains("The claim error type does not match the errors charged.", T(site));
         Assert.Contains("Claim No: AE-4002", T(site));
     }
+
+    /// <summary>The postback target of the link (a row's link button) whose id ends with id, in row.</summary>
+    static string Link(string html, string id, int row = 0)
+    {
+        var all = Regex.Matches(WebUtility.HtmlDecode(html), @"__doPostBack\('([^']*\$" + id + @")'").Select(m => m.Groups[1].Value).Distinct().ToList();
+        Assert.True(all.Count > row, id + " not found");
+        return all[row];
+    }
+
+    [Fact]
+    public void OnHoldKeepsTheClaimWithItsReason()
+    {
+        var site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Jan 2026", "2", "AE-4015");
+        site.Click("bt_OnHold");
+        Assert.Contains("display:block", Regex.Match(site.Html, @"<div[^>]*id=""pn_OnHold""[^>]*>").Value.Replace(" ", ""));
+        site.Click("bt_SaveHoldReason", F("clrbl_OnHoldReason", "2", "tb_OnHoldComments", "asked the SME"));
+        Assert.Contains("Work In Progress", T(site));
+        OpenClaim(site, "Jan 2026", "2", "AE-4015");
+        Assert.Contains("Waiting for SME: asked the SME", T(site));
+    }
+
+    [Fact]
+    public void ErrorChargedInThePopupShowsInTheClaimsErrorList()
+    {
+        var site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Jan 2026", "2", "AE-4014");
+        site.Click("uc_Error$bt_AddNewError");
+        var src = FrameSrc(site.Html, "uc_Error_iframe_AE1000E");
+        Assert.StartsWith("AE1000E.aspx?Mode=I&UC=4014&UE=0&AS=2&PN=1", src);
+        site.Get(src);
+        site.PostBack("cllb_Category", "", F("cllb_Category", "1"));
+        Assert.Contains("AEK01 - Wrong member keyed", T(site));
+        Assert.DoesNotContain("AEK02", T(site));
+        site.PostBack("cllb_SOPTopic", "", F("cllb_SOPTopic", "4001"));
+        var error = F("clrbt_ErrorFlag", "1", "lb_ErrorCode", "4001", "tb_OverPaid", "40", "tb_UnderPaid", "5", "lb_TeamName", "4001",
+            "cllb_SOPTopic", "4001", "lb_SOPName", "4002", "tb_SOPStep", "2", "tb_Comments", "Both ways on 4014");
+        site.Click("bt_Save", error);
+        Assert.Contains("An error is either over paid or under paid, not both.", T(site));
+        Assert.DoesNotContain("uc_Error_bt_SubmitError", site.Html);
+        error["tb_UnderPaid"] = "0";
+        error["tb_Comments"] = "Provider keyed wrong on 4014";
+        site.Click("bt_Save", error);
+        Assert.Contains("uc_Error_bt_SubmitError", site.Html);
+
+        site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Jan 2026", "2", "AE-4014");
+        var text = T(site);
+        Assert.Contains("Primary AEK01 40.00 0.00 AE Claims Team Keying the provider", text);
+        Assert.Contains("Total $40.00 $0.00", text);
+        Assert.DoesNotContain("Both ways", text);
+    }
+
+    [Fact]
+    public void ModifyOpensTheErrorWithItsValuesAndSavesTheChange()
+    {
+        var site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Mar 2026", "2", "AE-4002");
+        site.PostBack(Link(site.Html, "lbt_Modify", 1));
+        var src = FrameSrc(site.Html, "uc_Error_iframe_AE1000E");
+        Assert.StartsWith("AE1000E.aspx?Mode=U2&UC=4002&UE=4002", src);
+        site.Get(src);
+        Assert.Contains(@"value=""25.50""", site.Html);
+        Assert.Contains("AEB01 - Benefit limit not applied", T(site));
+        site.Click("bt_Update", F("tb_UnderPaid", "30.25", "tb_Comments", "Benefit limit missed twice"));
+        Assert.Contains("uc_Error_bt_SubmitError", site.Html);
+        site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Mar 2026", "2", "AE-4002");
+        Assert.Contains("Total $100.00 $30.25", T(site));
+        Assert.Contains("Benefit limit missed twice", T(site));
+    }
 }
