@@ -19,7 +19,7 @@
         <asp:ControlParameter Name="NewLoginID" ControlID="tb_NewLoginID" PropertyName="Text" />
         <asp:ControlParameter Name="Comments" ControlID="tb_Comment" PropertyName="Text" />
         <asp:SessionParameter Name="SAMUserNo" SessionField="SAMUserNo" />
-        <asp:Parameter Name="KeepAudit" Type="Int32" Direction="Output" />
+        <asp:Parameter Name="KeepAudit" Type="Int32" Size="10" Direction="Output" />
     </InsertParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Menu ID="mn_AuditAction" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_AuditAction_OnMenuItemClick">
@@ -67,7 +67,7 @@
                     <td><asp:TextBox ID="tb_NewLoginID" runat="server" />
                         <asp:Button ID="bt_CheckLoginID" runat="server" Text="Check" CommandName="Check_LoginID" OnCommand="bt_OnCommand" ValidationGroup="Login" />
                         <telririx:PhoenixSqlDataSource ID="sql_CheckLoginID" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
-                            SelectCommand="smart.AE1000C_CheckLoginID" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false" OnSelected="sqlCheckLoginID_OnSelected">
+                            SelectCommand="smart.AE1000C_CheckLoginID" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false" DataSourceMode="DataReader" OnSelected="sqlCheckLoginID_OnSelected">
                             <SelectParameters>
                                 <asp:ControlParameter Name="LoginID" ControlID="tb_NewLoginID" PropertyName="Text" />
                                 <asp:Parameter Name="ReturnMessage" Type="String" Size="200" Direction="Output" />

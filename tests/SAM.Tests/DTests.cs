@@ -191,4 +191,87 @@ public class DTests
         Assert.Contains("Total $100.00 $30.25", T(site));
         Assert.Contains("Benefit limit missed twice", T(site));
     }
+
+    [Fact]
+    public void ProcessorAcceptingARebuttalRemovesTheError()
+    {
+        var site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Mar 2026", "4", "AE-4005");
+        Assert.Contains("Charged Awaiting response", T(site));
+        site.PostBack(Link(site.Html, "lbt_Response"));
+        var src = FrameSrc(site.Html, "uc_Error_iframe_AE1000R");
+        Assert.Equal("AE1000R.aspx?UE=4003&UC=4005&AS=4", src);
+        site.Get(src);
+        Assert.Contains("AE Claims Team", T(site));
+        Assert.DoesNotContain("Rebuttal accepted", T(site));
+        site.PostBack("rbl_Response", "", F("rbl_Response", "A"));
+        Assert.Contains("Rebuttal accepted", T(site));
+        site.Click("bt_Response", F("rbl_Response", "A", "clrbl_RemovalReason", "1", "tb_Comment", "The fee schedule was right"));
+        Assert.Contains("uc_Error_bt_RespondError", site.Html);
+
+        site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Mar 2026", "4", "AE-4005");
+        var text = T(site);
+        Assert.Contains("Removed Accepted", text);
+        Assert.Contains("Total $0.00 $0.00", text);
+        Assert.Contains("The fee schedule was right", text);
+    }
+
+    [Fact]
+    public void TransferHandsTheClaimToAnotherAuditor()
+    {
+        var site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Jan 2026", "2", "AE-4013");
+        site.Get(FrameSrc(site.Html, "iframe_AE1000T"));
+        Assert.Contains("Alice Auditor", T(site));
+        site.Click("bt_Save", F("dd_Auditor", "2", "clrbl_TransferReason", "1", "tb_TransferComments", "Alice knows this provider"));
+        Assert.Contains("bt_SubmitTransfer", site.Html);
+
+        site = Open("AE Processor Audit", "AE1001.aspx");
+        Assert.DoesNotContain("AE-4013", ListText(site, "Jan 2026", "2"));
+        site.PostBack("cb_ShowBuddyClaim", "", F("cb_ShowBuddyClaim", "on"));
+        Assert.Contains("AE-4013 Alice Auditor", ListText(site, "Jan 2026", "2"));
+    }
+
+    [Fact]
+    public void BillCorrectionUnderTheStrataDiscardsTheClaimAndOtherwiseKeepsIt()
+    {
+        var site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Jan 2026", "2", "AE-4011");
+        site.Get(FrameSrc(site.Html, "iframe_AE1000C"));
+        Assert.Contains("150.00", T(site));
+        site.Click("bt_Replace", F("tb_NPaidAmount", "50", "clrbtl_ClaimActionReason", "1", "tb_Comment", "adjusted"));
+        Assert.Contains("the claim has been discarded", site.Html);
+
+        site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Jan 2026", "2", "AE-4012");
+        site.Get(FrameSrc(site.Html, "iframe_AE1000C"));
+        site.Click("bt_Replace", F("tb_NPaidAmount", "120", "clrbtl_ClaimActionReason", "2", "tb_Comment", "keyed 150"));
+        Assert.Contains("bt_CloseChangeClaimInfo", site.Html);
+        Assert.DoesNotContain("discarded", site.Html);
+
+        site = Open("AE Processor Audit", "AE1001.aspx");
+        var list = ListText(site, "Jan 2026", "2");
+        Assert.DoesNotContain("AE-4011", list);
+        Assert.Contains("AE-4012 Sam Placeholder Facets 120.00", list);
+    }
+
+    [Fact]
+    public void ReplaceProcessorChecksTheLoginAndSavesTheNewProcessor()
+    {
+        var site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Jan 2026", "2", "AE-4016");
+        site.Get(FrameSrc(site.Html, "iframe_AE1000C"));
+        site.PostBack("mn_AuditAction", "1");
+        site.Click("bt_CheckLoginID", F("tb_NewLoginID", "x00001"));
+        Assert.Contains("Login ID x00001 is Alice Auditor.", T(site));
+        site.Click("bt_CheckLoginID", F("tb_NewLoginID", "nobody"));
+        Assert.Contains("Login ID nobody is not found.", T(site));
+        site.Click("bt_Replace", F("clrbt_AdjudicationType", "M", "tb_NewLoginID", "x00001", "tb_Comment", "processed by Alice"));
+        Assert.Contains("bt_CloseChangeClaimInfo", site.Html);
+
+        site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Jan 2026", "2", "AE-4016");
+        Assert.Contains("Processor ID: x00001 Adjudication Type: M", T(site));
+    }
 }
