@@ -274,4 +274,89 @@ public class DTests
         OpenClaim(site, "Jan 2026", "2", "AE-4016");
         Assert.Contains("Processor ID: x00001 Adjudication Type: M", T(site));
     }
+
+    /// <summary>Answers the error in the claim's first response link in the AE1000R popup.</summary>
+    static void Respond(Site site, Dictionary<string, string> answer)
+    {
+        site.PostBack(Link(site.Html, "lbt_Response"));
+        site.Get(FrameSrc(site.Html, "uc_Error_iframe_AE1000R"));
+        if (answer["rbl_Response"] != "") site.PostBack("rbl_Response", "", F("rbl_Response", answer["rbl_Response"]));
+        site.Click("bt_Response", answer);
+        Assert.Contains("uc_Error_bt_RespondError", site.Html);
+    }
+
+    [Fact]
+    public void SupervisorDecliningTheLastErrorLetsTheClaimCloseAsNoError()
+    {
+        var site = Open("AE Supervisor Review", "AE1002.aspx");
+        OpenClaim(site, "Mar 2026", "7", "AE-4007");
+        Assert.Contains("AEP01 60.00 0.00 AE Provider Team Fee schedule Charged Declined", T(site));
+        Respond(site, F("rbl_Response", "D", "clrbl_RemovalReason", "2", "tb_Comment", "Appeal panel sides with the business owner"));
+        site = Open("AE Supervisor Review", "AE1002.aspx");
+        OpenClaim(site, "Mar 2026", "7", "AE-4007");
+        Assert.Contains("Removed Declined", T(site));
+        site.Click("bt_Submit");
+        Assert.Contains("The claim error type does not match the errors charged.", T(site));
+        site.Click("bt_Submit", F("uc_Header$dv_ClaimType$clrbl_ClaimErrorType", "3"));
+        Assert.Contains("AE-4007", ListText(site, "Mar 2026", "9"));
+    }
+
+    [Fact]
+    public void BusinessOwnerDecliningAnErrorSendsTheClaimBackRebutted()
+    {
+        var site = Open("AE Business Owner Review", "AE1003.aspx?JTN=12");
+        OpenClaim(site, "Feb 2026", "3", "AE-4008");
+        Assert.Contains(@"name=""bt_Submit""", site.Html);
+        Respond(site, F("rbl_Response", "D", "tb_Comment", "Not our error"));
+        site = Open("AE Business Owner Review", "AE1003.aspx?JTN=12");
+        OpenClaim(site, "Feb 2026", "3", "AE-4008");
+        site.Click("bt_Submit");
+        Assert.Contains("AE-4008", ListText(site, "Feb 2026", "4"));
+    }
+
+    [Fact]
+    public void ValidatorAcceptsWithARootCauseAndClosesTheClaim()
+    {
+        var site = Open("AE Validation", "AE1003.aspx?JTN=5");
+        OpenClaim(site, "Feb 2026", "8", "AE-4009");
+        site.Click("bt_Analytics");
+        Assert.Equal("AZ1002.aspx?UC=4009&ASN=99", FrameSrc(site.Html, "iframe_AZ1002"));
+        site.PostBack(Link(site.Html, "lbt_Response"));
+        site.Get(FrameSrc(site.Html, "uc_Error_iframe_AE1000R"));
+        site.PostBack("rbl_Response", "", F("rbl_Response", "A"));
+        Assert.Contains("Special cause", T(site));
+        site.Click("bt_Response", F("rbl_Response", "A", "clrbl_SpecialCommon", "2", "clrbl_ErrorTopic", "1",
+            "tb_RootCauseBrief", "old schedule", "tb_RootCauseDetail", "The schedule table was not updated", "tb_Comment", "validated"));
+        Assert.Contains("uc_Error_bt_RespondError", site.Html);
+
+        site = Open("AE Validation", "AE1003.aspx?JTN=5");
+        OpenClaim(site, "Feb 2026", "8", "AE-4009");
+        site.PostBack(Link(site.Html, "lbt_Response"));
+        site.Get(FrameSrc(site.Html, "uc_Error_iframe_AE1000R"));
+        Assert.Contains(@"value=""old schedule""", site.Html);
+        site = Open("AE Validation", "AE1003.aspx?JTN=5");
+        OpenClaim(site, "Feb 2026", "8", "AE-4009");
+        site.Click("bt_Submit");
+        Assert.Contains("AE-4009", ListText(Open("AE Supervisor Review", "AE1002.aspx"), "Feb 2026", "9"));
+    }
+
+    [Fact]
+    public void SampleInfoShowsTheClaimLastOpenedAndAuditInfoItsTabs()
+    {
+        var site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Mar 2026", "2", "AE-4004");
+        site.Get("AE1000I.aspx?MenuTitle=AE%20Sample%20Info");
+        Assert.Contains("Claim No AE-4004 Sample AE Random March", T(site));
+
+        site = Open("AE Audit Info", "AE2000I.aspx?UniqueClaimNo=4010&ShowDetail=1");
+        var text = T(site);
+        Assert.Contains("Disposition Paid as billed", text);
+        Assert.Contains(@"id=""lbl_Tab3""", site.Html);
+        Assert.Contains("Team Responses", text);
+        Assert.DoesNotContain("Business Owner Responses", text);
+        Assert.Contains("Keyed in by Alice Auditor", text);
+        site.Get("AE2000I.aspx?UniqueClaimNo=4002");
+        Assert.Contains("Business Owner Responses", T(site));
+        Assert.DoesNotContain(@"id=""lbl_Tab2""", site.Html);
+    }
 }
