@@ -11,6 +11,8 @@ ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleTypeNo int;
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS ERTeamTypeNo int;
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS MinPaidAmount numeric(19,4);
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
+-- The audit program whose screens work the sample's claims: 'AE' for the AE screens of this file.
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS AuditProgram varchar(10);
 
 CREATE TABLE IF NOT EXISTS smart.sam_Master_OMDTeam (OMDTeamNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_OMDTeam ADD COLUMN IF NOT EXISTS OMDTeamName varchar(100);
@@ -446,11 +448,11 @@ LANGUAGE sql AS $$
       FROM smart.sam_Audit_ClaimDetail d WHERE d.UniqueClaimNo = $1
 $$;
 
--- The work-in-progress grids: a row a report month, a count a stage.
+-- The work-in-progress grids: a row a report month, a count a stage, of the claims of AE samples.
 CREATE FUNCTION smart.ae_claims(auditorno int)
 RETURNS SETOF smart.sam_Audit_Open
 LANGUAGE sql STABLE AS $$
-    SELECT ao.* FROM smart.sam_Audit_Open ao
+    SELECT ao.* FROM smart.sam_Audit_Open ao JOIN smart.sam_Master_Sample ms ON ms.SampleNo = ao.SampleNo AND ms.AuditProgram = 'AE'
      WHERE COALESCE(ao.Status, 1) = 1 AND ao.AuditStageNo IS NOT NULL AND ao.ReportMonth IS NOT NULL
        AND ($1 IS NULL OR ao.AuditorNo = $1)
 $$;
@@ -531,15 +533,16 @@ LANGUAGE sql AS $$
       FROM smart.ae_claimlist(CASE WHEN COALESCE($2, false) THEN NULL ELSE $1 END, $3, $4) l
 $$;
 
--- The next new claim: the oldest that nobody has taken, which is then the processor's. One row
--- always; an empty number when none is left.
+-- The next new claim: the oldest of an AE sample that nobody has taken, which is then the
+-- processor's. One row always; an empty number when none is left.
 CREATE FUNCTION smart.AE1001_GetNewUniqueClaimNo(SAMUserNo int)
 RETURNS TABLE ("UniqueClaimNo" varchar, "PlatformNo" varchar)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_column
 DECLARE v_claim int; v_platform int;
 BEGIN
-    SELECT ao.UniqueClaimNo, ao.PlatformNo INTO v_claim, v_platform FROM smart.sam_Audit_Open ao
+    SELECT ao.UniqueClaimNo, ao.PlatformNo INTO v_claim, v_platform
+      FROM smart.sam_Audit_Open ao JOIN smart.sam_Master_Sample ms ON ms.SampleNo = ao.SampleNo AND ms.AuditProgram = 'AE'
      WHERE COALESCE(ao.Status, 1) = 1 AND ao.AuditStageNo = 2 AND NOT COALESCE(ao.OnHold, false)
        AND ao.AuditorNo IS NULL
      ORDER BY ao.ReportMonth, ao.UniqueClaimNo LIMIT 1 FOR UPDATE;
@@ -650,8 +653,8 @@ BEGIN
 END $$;
 
 -- Seed.
-INSERT INTO smart.sam_Master_Sample (SampleNo, SampleName, SampleTypeNo, ERTeamTypeNo, MinPaidAmount) VALUES
-    (4001, 'AE Random March', 1, 1, 100), (4002, 'AE IS2 March', 3, 2, 0);
+INSERT INTO smart.sam_Master_Sample (SampleNo, SampleName, SampleTypeNo, ERTeamTypeNo, MinPaidAmount, AuditProgram) VALUES
+    (4001, 'AE Random March', 1, 1, 100, 'AE'), (4002, 'AE IS2 March', 3, 2, 0, 'AE');
 INSERT INTO smart.sam_Master_OMDTeam (OMDTeamNo, OMDTeamName) VALUES (4001, 'AE Claims Team'), (4002, 'AE Provider Team');
 INSERT INTO smart.sam_Master_AESOPTopic (SOPTopicNo, SOPTopic) VALUES (4001, 'Claim Entry'), (4002, 'Pricing');
 INSERT INTO smart.sam_Master_AESOP (SOPNo, SOPTopicNo, SOPName) VALUES
@@ -680,7 +683,8 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimNo, SampleNo, SampleTypeNo
     (4013, 'AE-4013', 4001, 1, 1, '2026-01-01', 2, 1, 'P1013', 'A', 300, NULL, NULL, false),
     (4014, 'AE-4014', 4001, 1, 1, '2026-01-01', 2, 1, 'P1014', 'A', 300, NULL, NULL, false),
     (4015, 'AE-4015', 4001, 1, 1, '2026-01-01', 2, 1, 'P1015', 'A', 300, 3, 1, false),
-    (4016, 'AE-4016', 4001, 1, 1, '2026-01-01', 2, 1, 'P1016', 'M', 300, 1, 1, false);
+    (4016, 'AE-4016', 4001, 1, 1, '2026-01-01', 2, 1, 'P1016', 'M', 300, 1, 1, false),
+    (4017, 'AE-4017', 4001, 1, 1, '2026-01-01', 2, 1, 'P1017', 'A', 300, 1, 1, false);
 INSERT INTO smart.sam_Audit_ClaimDetail (UniqueClaimNo, BenefitPlan, ProviderName, ProviderNo, DocumentNo, LastUpdatedBy) VALUES
     (4002, 'PPO Gold', 'Northside Clinic', 'PR-77', 'D-4002', '1'),
     (4003, 'PPO Gold', 'Northside Clinic', 'PR-77', 'D-4003', '1'),
@@ -702,7 +706,8 @@ INSERT INTO smart.sam_Audit_AEError (UniqueErrorNo, UniqueClaimNo, AuditStageNo,
     (4006, 4008, 2, 1, 4001, 300, 0, 4001, 4001, '2', 'Wrong member', 'S', 'R', 1, 0, 2),
     (4007, 4009, 2, 1, 4002, 40, 0, 4002, 4003, '1', 'Fee schedule', 'S', 'R', 1, 1, 2),
     (4008, 4010, 2, 1, 4001, 20, 0, 4001, 4001, '1', 'Closed error', 'S', 'V', 1, 1, 2),
-    (4009, 4016, 2, 2, 4003, 10, 0, 4002, 4003, '1', 'Secondary only', 'S', 'N', 1, 0, 1);
+    (4009, 4016, 2, 2, 4003, 10, 0, 4002, 4003, '1', 'Secondary only', 'S', 'N', 1, 0, 1),
+    (4010, 4017, 2, 1, 4003, 0, 25.50, 4002, 4003, '1', 'Benefit limit missed', 'S', 'N', 1, 0, 1);
 INSERT INTO smart.sam_Audit_AEComment (UniqueClaimNo, CommentSource, Comments, EnteredBy) VALUES
     (4002, 'Error', 'Member keyed from the wrong card', 1),
     (4005, 'Response', 'Business owner: the fee schedule was right for the date of service', 2);

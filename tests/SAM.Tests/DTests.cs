@@ -74,6 +74,7 @@ public class DTests
         Assert.Contains("$25.50", text);
         Assert.Contains("Member keyed from the wrong card", text);
         Assert.Contains("Q to SME (1)", text);
+        Assert.Equal("UN1000Q.aspx?UC=4002&AS=2&JGN=1", FrameSrc(site.Html, "uc_Error_uc_SMEQA_iframe_AE1000Q"));
         Assert.Contains("UN2000K.aspx?UC=4002", site.Html);
         Assert.Contains("AE1000C.aspx?UC=4002", site.Html);
     }
@@ -177,18 +178,18 @@ public class DTests
     public void ModifyOpensTheErrorWithItsValuesAndSavesTheChange()
     {
         var site = Open("AE Processor Audit", "AE1001.aspx");
-        OpenClaim(site, "Mar 2026", "2", "AE-4002");
-        site.PostBack(Link(site.Html, "lbt_Modify", 1));
+        OpenClaim(site, "Jan 2026", "2", "AE-4017");
+        site.PostBack(Link(site.Html, "lbt_Modify"));
         var src = FrameSrc(site.Html, "uc_Error_iframe_AE1000E");
-        Assert.StartsWith("AE1000E.aspx?Mode=U2&UC=4002&UE=4002", src);
+        Assert.StartsWith("AE1000E.aspx?Mode=U2&UC=4017&UE=4010", src);
         site.Get(src);
         Assert.Contains(@"value=""25.50""", site.Html);
         Assert.Contains("AEB01 - Benefit limit not applied", T(site));
         site.Click("bt_Update", F("tb_UnderPaid", "30.25", "tb_Comments", "Benefit limit missed twice"));
         Assert.Contains("uc_Error_bt_SubmitError", site.Html);
         site = Open("AE Processor Audit", "AE1001.aspx");
-        OpenClaim(site, "Mar 2026", "2", "AE-4002");
-        Assert.Contains("Total $100.00 $30.25", T(site));
+        OpenClaim(site, "Jan 2026", "2", "AE-4017");
+        Assert.Contains("Total $0.00 $30.25", T(site));
         Assert.Contains("Benefit limit missed twice", T(site));
     }
 
