@@ -38,13 +38,13 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS LastUpdatedBy int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS LastUpdated timestamp;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
 
--- The claim detail that the key-in popup (UN2000K) fills; AE1001 asks whether it was keyed in.
-CREATE TABLE IF NOT EXISTS smart.sam_Audit_ClaimDetail (UniqueClaimNo int PRIMARY KEY);
-ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS BenefitPlan varchar(100);
-ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS ProviderName varchar(100);
-ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS ProviderNo varchar(30);
-ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS DocumentNo varchar(30);
-ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS LastUpdatedBy varchar(20);
+-- The claim detail that the key-in popup (UN2000K, area C's) fills; AE1001 asks whether it was keyed in.
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_UNClaimDetail (UniqueClaimNo int PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_UNClaimDetail ADD COLUMN IF NOT EXISTS BenefitPlan varchar(50);
+ALTER TABLE smart.sam_Audit_UNClaimDetail ADD COLUMN IF NOT EXISTS ProviderID varchar(50);
+ALTER TABLE smart.sam_Audit_UNClaimDetail ADD COLUMN IF NOT EXISTS ProviderName varchar(100);
+ALTER TABLE smart.sam_Audit_UNClaimDetail ADD COLUMN IF NOT EXISTS DocType varchar(50);
+ALTER TABLE smart.sam_Audit_UNClaimDetail ADD COLUMN IF NOT EXISTS LastUpdatedBy varchar(20);
 
 -- Questions to the SME about a claim and their replies (UN1000Q writes them; the Q to SME button
 -- counts them; a question with a reply is closed).
@@ -443,9 +443,9 @@ $$;
 CREATE FUNCTION smart.AE2000I_ClaimDetail(UniqueClaimNo int)
 RETURNS TABLE ("BenefitPlan" varchar, "ProviderName" varchar, "ProviderNo" varchar, "DocumentNo" varchar, "LastUpdatedByName" varchar)
 LANGUAGE sql AS $$
-    SELECT d.BenefitPlan::varchar, d.ProviderName::varchar, d.ProviderNo::varchar, d.DocumentNo::varchar,
+    SELECT d.BenefitPlan::varchar, d.ProviderName::varchar, d.ProviderID::varchar, d.DocType::varchar,
            COALESCE(smart.ae_username(CASE WHEN d.LastUpdatedBy ~ '^[0-9]+$' THEN d.LastUpdatedBy::int END), d.LastUpdatedBy)::varchar
-      FROM smart.sam_Audit_ClaimDetail d WHERE d.UniqueClaimNo = $1
+      FROM smart.sam_Audit_UNClaimDetail d WHERE d.UniqueClaimNo = $1
 $$;
 
 -- The work-in-progress grids: a row a report month, a count a stage, of the claims of AE samples.
@@ -580,7 +580,7 @@ END $$;
 CREATE FUNCTION smart.AE1001_CheckClaimDetailKeyIn(UniqueClaimNo int)
 RETURNS TABLE ("LastUpdatedBy" varchar)
 LANGUAGE sql AS $$
-    SELECT d.LastUpdatedBy::varchar FROM smart.sam_Audit_ClaimDetail d WHERE d.UniqueClaimNo = $1
+    SELECT d.LastUpdatedBy::varchar FROM smart.sam_Audit_UNClaimDetail d WHERE d.UniqueClaimNo = $1
 $$;
 
 -- AE1002: the supervisor sees every processor's claims; Submit sends the claim on to Validation,
@@ -684,8 +684,9 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimNo, SampleNo, SampleTypeNo
     (4014, 'AE-4014', 4001, 1, 1, '2026-01-01', 2, 1, 'P1014', 'A', 300, NULL, NULL, false),
     (4015, 'AE-4015', 4001, 1, 1, '2026-01-01', 2, 1, 'P1015', 'A', 300, 3, 1, false),
     (4016, 'AE-4016', 4001, 1, 1, '2026-01-01', 2, 1, 'P1016', 'M', 300, 1, 1, false),
-    (4017, 'AE-4017', 4001, 1, 1, '2026-01-01', 2, 1, 'P1017', 'A', 300, 1, 1, false);
-INSERT INTO smart.sam_Audit_ClaimDetail (UniqueClaimNo, BenefitPlan, ProviderName, ProviderNo, DocumentNo, LastUpdatedBy) VALUES
+    (4017, 'AE-4017', 4001, 1, 1, '2026-01-01', 2, 1, 'P1017', 'A', 300, 1, 1, false),
+    (4018, 'AE-4018', 4001, 1, 1, '2026-01-01', 2, 1, 'P1018', 'A', 300, 3, 1, false);
+INSERT INTO smart.sam_Audit_UNClaimDetail (UniqueClaimNo, BenefitPlan, ProviderName, ProviderID, DocType, LastUpdatedBy) VALUES
     (4002, 'PPO Gold', 'Northside Clinic', 'PR-77', 'D-4002', '1'),
     (4003, 'PPO Gold', 'Northside Clinic', 'PR-77', 'D-4003', '1'),
     (4004, 'HMO Basic', 'Lakeview Dental', 'PR-12', 'D-4004', 'pending'),

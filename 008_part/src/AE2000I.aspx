@@ -133,11 +133,11 @@
         <Fields><asp:BoundField HeaderText="Provider" DataField="ProviderName" /></Fields>
     </asp:DetailsView>
     <asp:DetailsView ID="dv_ProviderInfo2" runat="server" DataSourceID="SqlDataSource1" AutoGenerateRows="False">
-        <Fields><asp:BoundField HeaderText="Provider No" DataField="ProviderNo" /></Fields>
+        <Fields><asp:BoundField HeaderText="Provider ID" DataField="ProviderNo" /></Fields>
     </asp:DetailsView>
     <asp:Label ID="lbl_DocDetailInfo" runat="server" Text="Document" Font-Bold="True" />
     <asp:DetailsView ID="dv_DocDetailInfo" runat="server" DataSourceID="SqlDataSource1" AutoGenerateRows="False">
-        <Fields><asp:BoundField HeaderText="Document No" DataField="DocumentNo" /></Fields>
+        <Fields><asp:BoundField HeaderText="Document Type" DataField="DocumentNo" /></Fields>
     </asp:DetailsView>
     <asp:DetailsView ID="dv_DocDetailInfo2" runat="server" DataSourceID="SqlDataSource1" AutoGenerateRows="False">
         <Fields><asp:BoundField HeaderText="Keyed in by" DataField="LastUpdatedByName" /></Fields>

@@ -102,6 +102,23 @@ public class DTests
     }
 
     [Fact]
+    public void ClaimDetailKeyedInThroughItsPopupLetsTheClaimBeSubmitted()
+    {
+        var site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Jan 2026", "2", "AE-4018");
+        site.Click("bt_Submit");
+        Assert.Contains("Please update the claim detail info first.", T(site));
+        var src = FrameSrc(site.Html, "iframe_AE1000K");
+        Assert.Equal("UN2000K.aspx?UC=4018", src);
+        site.Get(src);
+        site.Click("bt_SaveDetail");
+        site = Open("AE Processor Audit", "AE1001.aspx");
+        OpenClaim(site, "Jan 2026", "2", "AE-4018");
+        site.Click("bt_Submit");
+        Assert.Contains("AE-4018", ListText(site, "Jan 2026", "9"));
+    }
+
+    [Fact]
     public void SubmitIsRefusedWithoutKeyInPrimaryErrorOrMatchingErrorType()
     {
         var site = Open("AE Processor Audit", "AE1001.aspx");
