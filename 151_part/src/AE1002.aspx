@@ -118,6 +118,8 @@
 <asp:Panel ID="pn_UpdateClaimDetailInfo" runat="server" BackColor="White" Width="920px">
     <iframe id="iframe_AE1000K" runat="server" width="900" height="560" frameborder="0"></iframe>
     <asp:Button ID="bt_CloseUpdateClaimDetailInfo" runat="server" Text="Close" CausesValidation="False" />
+    <%-- UN2000K, the page in the frame, closes the popup through the id the UN2000 screens give this button. --%>
+    <input type="button" id="uc_Action_bt_CloseUpdateClaimDetailInfo" style="display:none" onclick="document.getElementById('bt_CloseUpdateClaimDetailInfo').click();" />
 </asp:Panel>
 <ajaxToolkit:ModalPopupExtender ID="mpe_pn_ChangeClaimInfo" runat="server" TargetControlID="lbt_ChangeClaimInfo" PopupControlID="pn_ChangeClaimInfo" CancelControlID="bt_CloseChangeClaimInfo" />
 <asp:Panel ID="pn_ChangeClaimInfo" runat="server" BackColor="White" Width="720px">
