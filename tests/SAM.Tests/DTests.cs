@@ -7,13 +7,11 @@ namespace SAM.Tests;
 /// and the popups they open (error charge, response, transfer, change claim info).</summary>
 public class DTests
 {
-    /// <summary>Signs in, finds the item in the menu and opens its page (the menu's link, with the
-    /// MenuTitle that sam4_Menu appends).</summary>
-    static Site Open(string menuTitle, string link)
+    /// <summary>Signs in and opens the menu item's page.</summary>
+    static Site Open(string menuTitle)
     {
         var site = Site.LoggedIn();
-        Assert.Contains(">" + menuTitle + "<", site.Get("sam4_Menu.aspx"));
-        site.Get(link + (link.Contains('?') ? "&" : "?") + "MenuTitle=" + Uri.EscapeDataString(menuTitle));
+        ATests.OpenFromMenu(site, menuTitle);
         return site;
     }
 
@@ -64,7 +62,7 @@ public class DTests
     [Fact]
     public void ProcessorOpensAClaimWithItsErrorsCommentsAndQuestions()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         Assert.Contains("Sam Placeholder", site.Html);
         OpenClaim(site, "Mar 2026", "2", "AE-4002");
         var text = T(site);
@@ -82,7 +80,7 @@ public class DTests
     [Fact]
     public void GetNewClaimHandsOutThePoolsClaimAndCancelGivesItBack()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         site.PostBack("mn_AuditScreen", "1");
         Assert.Contains("Claim No: AE-4001", T(site));
         site.Click("bt_Cancel");
@@ -95,7 +93,7 @@ public class DTests
     [Fact]
     public void SubmitOfAClaimWithoutErrorsClosesIt()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Mar 2026", "2", "AE-4003");
         site.Click("bt_Submit");
         Assert.Contains("AE-4003", ListText(site, "Mar 2026", "9"));
@@ -104,7 +102,7 @@ public class DTests
     [Fact]
     public void ClaimDetailKeyedInThroughItsPopupLetsTheClaimBeSubmitted()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4018");
         site.Click("bt_Submit");
         Assert.Contains("Please update the claim detail info first.", T(site));
@@ -112,7 +110,7 @@ public class DTests
         Assert.Equal("UN2000K.aspx?UC=4018", src);
         site.Get(src);
         site.Click("bt_SaveDetail");
-        site = Open("AE Processor Audit", "AE1001.aspx");
+        site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4018");
         site.Click("bt_Submit");
         Assert.Contains("AE-4018", ListText(site, "Jan 2026", "9"));
@@ -121,7 +119,7 @@ public class DTests
     [Fact]
     public void SubmitIsRefusedWithoutKeyInPrimaryErrorOrMatchingErrorType()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Mar 2026", "2", "AE-4004");
         site.Click("bt_Submit");
         Assert.Contains("Please update the claim detail info first.", T(site));
@@ -150,7 +148,7 @@ public class DTests
     [Fact]
     public void OnHoldKeepsTheClaimWithItsReason()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4015");
         site.Click("bt_OnHold");
         Assert.Contains("display:block", Regex.Match(site.Html, @"<div[^>]*id=""pn_OnHold""[^>]*>").Value.Replace(" ", ""));
@@ -163,7 +161,7 @@ public class DTests
     [Fact]
     public void ErrorChargedInThePopupShowsInTheClaimsErrorList()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4014");
         site.Click("uc_Error$bt_AddNewError");
         var src = FrameSrc(site.Html, "uc_Error_iframe_AE1000E");
@@ -183,7 +181,7 @@ public class DTests
         site.Click("bt_Save", error);
         Assert.Contains("uc_Error_bt_SubmitError", site.Html);
 
-        site = Open("AE Processor Audit", "AE1001.aspx");
+        site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4014");
         var text = T(site);
         Assert.Contains("Primary AEK01 40.00 0.00 AE Claims Team Keying the provider", text);
@@ -194,7 +192,7 @@ public class DTests
     [Fact]
     public void ModifyOpensTheErrorWithItsValuesAndSavesTheChange()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4017");
         site.PostBack(Link(site.Html, "lbt_Modify"));
         var src = FrameSrc(site.Html, "uc_Error_iframe_AE1000E");
@@ -204,7 +202,7 @@ public class DTests
         Assert.Contains("AEB01 - Benefit limit not applied", T(site));
         site.Click("bt_Update", F("tb_UnderPaid", "30.25", "tb_Comments", "Benefit limit missed twice"));
         Assert.Contains("uc_Error_bt_SubmitError", site.Html);
-        site = Open("AE Processor Audit", "AE1001.aspx");
+        site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4017");
         Assert.Contains("Total $0.00 $30.25", T(site));
         Assert.Contains("Benefit limit missed twice", T(site));
@@ -213,7 +211,7 @@ public class DTests
     [Fact]
     public void ProcessorAcceptingARebuttalRemovesTheError()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Mar 2026", "4", "AE-4005");
         Assert.Contains("Charged Awaiting response", T(site));
         site.PostBack(Link(site.Html, "lbt_Response"));
@@ -227,7 +225,7 @@ public class DTests
         site.Click("bt_Response", F("rbl_Response", "A", "clrbl_RemovalReason", "1", "tb_Comment", "The fee schedule was right"));
         Assert.Contains("uc_Error_bt_RespondError", site.Html);
 
-        site = Open("AE Processor Audit", "AE1001.aspx");
+        site = Open("AE Processor Audit");
         OpenClaim(site, "Mar 2026", "4", "AE-4005");
         var text = T(site);
         Assert.Contains("Removed Accepted", text);
@@ -238,14 +236,14 @@ public class DTests
     [Fact]
     public void TransferHandsTheClaimToAnotherAuditor()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4013");
         site.Get(FrameSrc(site.Html, "iframe_AE1000T"));
         Assert.Contains("Alice Auditor", T(site));
         site.Click("bt_Save", F("dd_Auditor", "2", "clrbl_TransferReason", "1", "tb_TransferComments", "Alice knows this provider"));
         Assert.Contains("bt_SubmitTransfer", site.Html);
 
-        site = Open("AE Processor Audit", "AE1001.aspx");
+        site = Open("AE Processor Audit");
         Assert.DoesNotContain("AE-4013", ListText(site, "Jan 2026", "2"));
         site.PostBack("cb_ShowBuddyClaim", "", F("cb_ShowBuddyClaim", "on"));
         Assert.Contains("AE-4013 Alice Auditor", ListText(site, "Jan 2026", "2"));
@@ -254,21 +252,21 @@ public class DTests
     [Fact]
     public void BillCorrectionUnderTheStrataDiscardsTheClaimAndOtherwiseKeepsIt()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4011");
         site.Get(FrameSrc(site.Html, "iframe_AE1000C"));
         Assert.Contains("150.00", T(site));
         site.Click("bt_Replace", F("tb_NPaidAmount", "50", "clrbtl_ClaimActionReason", "1", "tb_Comment", "adjusted"));
         Assert.Contains("the claim has been discarded", site.Html);
 
-        site = Open("AE Processor Audit", "AE1001.aspx");
+        site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4012");
         site.Get(FrameSrc(site.Html, "iframe_AE1000C"));
         site.Click("bt_Replace", F("tb_NPaidAmount", "120", "clrbtl_ClaimActionReason", "2", "tb_Comment", "keyed 150"));
         Assert.Contains("bt_CloseChangeClaimInfo", site.Html);
         Assert.DoesNotContain("discarded", site.Html);
 
-        site = Open("AE Processor Audit", "AE1001.aspx");
+        site = Open("AE Processor Audit");
         var list = ListText(site, "Jan 2026", "2");
         Assert.DoesNotContain("AE-4011", list);
         Assert.Contains("AE-4012 Sam Placeholder Facets 120.00", list);
@@ -277,7 +275,7 @@ public class DTests
     [Fact]
     public void ReplaceProcessorChecksTheLoginAndSavesTheNewProcessor()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4016");
         site.Get(FrameSrc(site.Html, "iframe_AE1000C"));
         site.PostBack("mn_AuditAction", "1");
@@ -288,7 +286,7 @@ public class DTests
         site.Click("bt_Replace", F("clrbt_AdjudicationType", "M", "tb_NewLoginID", "x00001", "tb_Comment", "processed by Alice"));
         Assert.Contains("bt_CloseChangeClaimInfo", site.Html);
 
-        site = Open("AE Processor Audit", "AE1001.aspx");
+        site = Open("AE Processor Audit");
         OpenClaim(site, "Jan 2026", "2", "AE-4016");
         Assert.Contains("Processor ID: x00001 Adjudication Type: M", T(site));
     }
@@ -306,11 +304,11 @@ public class DTests
     [Fact]
     public void SupervisorDecliningTheLastErrorLetsTheClaimCloseAsNoError()
     {
-        var site = Open("AE Supervisor Review", "AE1002.aspx");
+        var site = Open("AE Supervisor Review");
         OpenClaim(site, "Mar 2026", "7", "AE-4007");
         Assert.Contains("AEP01 60.00 0.00 AE Provider Team Fee schedule Charged Declined", T(site));
         Respond(site, F("rbl_Response", "D", "clrbl_RemovalReason", "2", "tb_Comment", "Appeal panel sides with the business owner"));
-        site = Open("AE Supervisor Review", "AE1002.aspx");
+        site = Open("AE Supervisor Review");
         OpenClaim(site, "Mar 2026", "7", "AE-4007");
         Assert.Contains("Removed Declined", T(site));
         site.Click("bt_Submit");
@@ -322,11 +320,11 @@ public class DTests
     [Fact]
     public void BusinessOwnerDecliningAnErrorSendsTheClaimBackRebutted()
     {
-        var site = Open("AE Business Owner Review", "AE1003.aspx?JTN=12");
+        var site = Open("AE Business Owner Review");
         OpenClaim(site, "Feb 2026", "3", "AE-4008");
         Assert.Contains(@"name=""bt_Submit""", site.Html);
         Respond(site, F("rbl_Response", "D", "tb_Comment", "Not our error"));
-        site = Open("AE Business Owner Review", "AE1003.aspx?JTN=12");
+        site = Open("AE Business Owner Review");
         OpenClaim(site, "Feb 2026", "3", "AE-4008");
         site.Click("bt_Submit");
         Assert.Contains("AE-4008", ListText(site, "Feb 2026", "4"));
@@ -335,7 +333,7 @@ public class DTests
     [Fact]
     public void ValidatorAcceptsWithARootCauseAndClosesTheClaim()
     {
-        var site = Open("AE Validation", "AE1003.aspx?JTN=5");
+        var site = Open("AE Validation");
         OpenClaim(site, "Feb 2026", "8", "AE-4009");
         site.Click("bt_Analytics");
         Assert.Equal("AZ1002.aspx?UC=4009&ASN=99", FrameSrc(site.Html, "iframe_AZ1002"));
@@ -347,26 +345,26 @@ public class DTests
             "tb_RootCauseBrief", "old schedule", "tb_RootCauseDetail", "The schedule table was not updated", "tb_Comment", "validated"));
         Assert.Contains("uc_Error_bt_RespondError", site.Html);
 
-        site = Open("AE Validation", "AE1003.aspx?JTN=5");
+        site = Open("AE Validation");
         OpenClaim(site, "Feb 2026", "8", "AE-4009");
         site.PostBack(Link(site.Html, "lbt_Response"));
         site.Get(FrameSrc(site.Html, "uc_Error_iframe_AE1000R"));
         Assert.Contains(@"value=""old schedule""", site.Html);
-        site = Open("AE Validation", "AE1003.aspx?JTN=5");
+        site = Open("AE Validation");
         OpenClaim(site, "Feb 2026", "8", "AE-4009");
         site.Click("bt_Submit");
-        Assert.Contains("AE-4009", ListText(Open("AE Supervisor Review", "AE1002.aspx"), "Feb 2026", "9"));
+        Assert.Contains("AE-4009", ListText(Open("AE Supervisor Review"), "Feb 2026", "9"));
     }
 
     [Fact]
     public void SampleInfoShowsTheClaimLastOpenedAndAuditInfoItsTabs()
     {
-        var site = Open("AE Processor Audit", "AE1001.aspx");
+        var site = Open("AE Processor Audit");
         OpenClaim(site, "Mar 2026", "2", "AE-4004");
-        site.Get("AE1000I.aspx?MenuTitle=AE%20Sample%20Info");
+        ATests.OpenFromMenu(site, "AE Sample Info");
         Assert.Contains("Claim No AE-4004 Sample AE Random March", T(site));
 
-        site = Open("AE Audit Info", "AE2000I.aspx?UniqueClaimNo=4010&ShowDetail=1");
+        site = Open("AE Audit Info");
         var text = T(site);
         Assert.Contains("Disposition Paid as billed", text);
         Assert.Contains(@"id=""lbl_Tab3""", site.Html);
