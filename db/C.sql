@@ -4,7 +4,8 @@
 -- Seed keys 3000-3999, menu rows 300-399.
 SET search_path = smart, public;
 
--- Shared tables: claims, error teams, SOPs and the errors of a UN claim.
+-- Shared tables: claims, error teams, SOPs and the errors of a UN claim. The UN2000 screens list
+-- the claims of an error team that has a team type (TeamTypeNo).
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_Open (UniqueClaimNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimID varchar(50);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SampleNo int;
@@ -29,7 +30,7 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS COBTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS COBIndNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimFormNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS LPIPayment boolean;
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FERequested varchar(10);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FERequested boolean;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS CPC boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS Analytic boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ShowDetail varchar(1) DEFAULT '0';
@@ -189,7 +190,7 @@ LANGUAGE sql AS $$
     SELECT o.ReportMonth, count(*) FILTER (WHERE o.AuditStageNo = 2), count(*) FILTER (WHERE o.AuditStageNo = 3),
            count(*) FILTER (WHERE o.AuditStageNo = 4), count(*) FILTER (WHERE o.AuditStageNo = 7),
            count(*) FILTER (WHERE o.AuditStageNo = 8), count(*) FILTER (WHERE o.AuditStageNo = 9)
-      FROM smart.sam_Audit_Open o
+      FROM smart.sam_Audit_Open o JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo AND t.TeamTypeNo IS NOT NULL
      WHERE o.SampleTypeNo = $1 AND o.AuditorNo = $2 AND o.AuditStageNo IN (2, 3, 4, 7, 8, 9) AND o.Status = 1
      GROUP BY o.ReportMonth ORDER BY o.ReportMonth DESC
 $$;
@@ -207,7 +208,7 @@ LANGUAGE sql AS $$
            count(*) FILTER (WHERE o.AuditStageNo = 10), count(*) FILTER (WHERE o.AuditStageNo = 7),
            count(*) FILTER (WHERE o.AuditStageNo = 8), count(*) FILTER (WHERE o.AuditStageNo = 9),
            count(*) FILTER (WHERE o.AuditStageNo = 11), count(*)
-      FROM smart.sam_Audit_Open o JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo
+      FROM smart.sam_Audit_Open o JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo AND t.TeamTypeNo IS NOT NULL
      WHERE o.SampleTypeNo = $1 AND o.AuditStageNo >= 2 AND o.Status = 1
      GROUP BY o.ReportMonth, t.TeamTypeNo ORDER BY o.ReportMonth DESC, t.TeamTypeNo
 $$;
@@ -227,7 +228,7 @@ LANGUAGE sql AS $$
            (SELECT count(*) FROM smart.sam_Audit_UNQuestion q WHERE q.UniqueClaimNo = o.UniqueClaimNo), 0::bigint,
            o.AuditDate, (SELECT count(*) FROM smart.sam_Audit_Error_UN e WHERE e.UniqueClaimNo = o.UniqueClaimNo),
            o.ProcessorID, o.PaidAmount, smart.un2000_UserName(o.AuditorNo)
-      FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo
+      FROM smart.sam_Audit_Open o JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo AND t.TeamTypeNo IS NOT NULL
      WHERE o.ReportMonth = $1 AND o.AuditStageNo = $2 AND o.SampleTypeNo = $3 AND o.Status = 1
        AND ($6 IS NULL OR $6 = 0 OR t.TeamTypeNo = $6)
        AND (COALESCE($5, 0) <> 1 OR o.AuditorNo = $4)
@@ -243,8 +244,9 @@ LANGUAGE plpgsql AS $$
 DECLARE claim int;
 BEGIN
     SELECT o.UniqueClaimNo INTO claim FROM smart.sam_Audit_Open o
+      JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo AND t.TeamTypeNo IS NOT NULL
      WHERE o.SampleTypeNo = $1 AND o.AuditStageNo = 1 AND o.Status = 1 AND ($2 = 0 OR o.SampleNo = $2)
-     ORDER BY o.UniqueClaimNo LIMIT 1 FOR UPDATE SKIP LOCKED;
+     ORDER BY o.UniqueClaimNo LIMIT 1 FOR UPDATE OF o SKIP LOCKED;
     IF claim IS NULL THEN
         RETURN QUERY SELECT ''::varchar, 0, '0'::varchar, false;
         RETURN;
@@ -275,7 +277,7 @@ LANGUAGE sql AS $$
            t.TeamName, smart.un2000_UserName(o.AuditorNo), o.ProcessorID, o.AdjudicationType, o.PaidAmount,
            o.ClaimErrorTypeNo, COALESCE(o.ClaimTypeNo, -1), smart.un2000_Code('UN2000ClaimType', o.ClaimTypeNo),
            o.SHPaidAmount, o.ClaimFormNo, o.LPIPayment, COALESCE(o.COBTypeNo, -1), COALESCE(o.COBIndNo, -1), o.ProjectID,
-           o.NetworkTypeNo, o.FERequested, o.CETRequested
+           o.NetworkTypeNo, CASE o.FERequested WHEN true THEN 'Yes' WHEN false THEN 'No' END::varchar, o.CETRequested
       FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo
      WHERE o.UniqueClaimNo = $1
 $$;
@@ -308,7 +310,7 @@ CREATE OR REPLACE FUNCTION smart.sam4_UN2000_SubmitClaim(UniqueClaimNo int, Audi
     ClaimTypeNo int DEFAULT NULL, SHPaidAmount numeric DEFAULT NULL, COBTypeNo int DEFAULT NULL, COBIndNo int DEFAULT NULL,
     ProjectID varchar DEFAULT NULL, NetworkType int DEFAULT NULL, OnHold boolean DEFAULT false, OnHoldReasonNo int DEFAULT NULL,
     OnHoldComments text DEFAULT NULL, ClaimFormNo int DEFAULT NULL, LPIPayment boolean DEFAULT NULL, UserNo int DEFAULT NULL,
-    JobTypeNo int DEFAULT NULL, FERequested varchar DEFAULT NULL, CETRequested varchar DEFAULT NULL, Comment text DEFAULT NULL)
+    JobTypeNo int DEFAULT NULL, FERequested boolean DEFAULT NULL, CETRequested varchar DEFAULT NULL, Comment text DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 DECLARE errors int; nextstage int;
@@ -339,7 +341,7 @@ BEGIN
            NetworkTypeNo = COALESCE(sam4_UN2000_SubmitClaim.NetworkType, o.NetworkTypeNo),
            ClaimFormNo = CASE WHEN sam4_UN2000_SubmitClaim.ClaimFormNo > 0 THEN sam4_UN2000_SubmitClaim.ClaimFormNo ELSE o.ClaimFormNo END,
            LPIPayment = COALESCE(sam4_UN2000_SubmitClaim.LPIPayment, o.LPIPayment),
-           FERequested = COALESCE(NULLIF(sam4_UN2000_SubmitClaim.FERequested, ''), o.FERequested),
+           FERequested = COALESCE(sam4_UN2000_SubmitClaim.FERequested, o.FERequested),
            Comment = COALESCE(NULLIF(sam4_UN2000_SubmitClaim.Comment, ''), o.Comment),
            OnHold = false, AuditStageNo = nextstage
      WHERE o.UniqueClaimNo = sam4_UN2000_SubmitClaim.UniqueClaimNo;
@@ -675,7 +677,8 @@ INSERT INTO smart.sam_Master_UNChecklist (QuestionNo, SampleTypeNo, ProgramNo, Q
 -- without errors (submitted as No Error); 3003 at error review with an error to answer; 3004 at
 -- error review for the transfer; 3005 at complete for the root cause; 3006 and 3007 waiting for
 -- an auditor (sample type 1); 3008 new with a checklist; 3009 new with an error to modify; 3010
--- new, of a financial team, with an error that carries an amount.
+-- new, of a financial team, with an error that carries an amount; 3011 at QM review; 3012 at
+-- calculation review, with an error for the billing's validation (isVR).
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, AuditStageNo, AuditorNo, PlatformNo, PaidAmount, ProcessorID,
        AdjudicationType, ReportMonth, OMDTeamNo, ShowDetail, ShowChecklist, ClaimErrorTypeNo, ClaimTypeNo, AuditDate, Status) VALUES
     (3001, 'UN3001', 1, 2, 1, 1, 120.00, 'P3001', 'M', '2026-11-01', 3001, '1', false, NULL, 1, '2026-11-10', 1),
@@ -687,7 +690,9 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, AuditSta
     (3007, 'UN3007', 1, 1, NULL, 1, 75.00, 'P3007', 'A', '2026-12-01', 3001, '0', false, NULL, NULL, NULL, 1),
     (3008, 'UN3008', 1, 2, 1, 1, 95.00, 'P3008', 'M', '2026-08-01', 3001, '0', true, NULL, 1, '2026-08-15', 1),
     (3009, 'UN3009', 1, 2, 1, 1, 110.00, 'P3009', 'M', '2026-11-01', 3001, '0', false, NULL, 1, '2026-11-12', 1),
-    (3010, 'UN3010', 1, 2, 1, 1, 210.00, 'P3010', 'M', '2026-07-01', 3002, '0', false, NULL, 1, '2026-07-16', 1);
+    (3010, 'UN3010', 1, 2, 1, 1, 210.00, 'P3010', 'M', '2026-07-01', 3002, '0', false, NULL, 1, '2026-07-16', 1),
+    (3011, 'UN3011', 1, 7, 1, 1, 130.00, 'P3011', 'M', '2026-10-01', 3001, '0', false, 2, 1, '2026-10-17', 1),
+    (3012, 'UN3012', 1, 8, 1, 1, 240.00, 'P3012', 'M', '2026-06-01', 3002, '0', false, 1, 2, '2026-10-18', 1);
 INSERT INTO smart.sam_Audit_Error_UN (UniqueErrorNo, UniqueClaimNo, ErrorLevelNo, ErrorFlagNo, BusinessOrgNo, BOTeamNo, SOPNo, SOPStep,
        Comments, Internal, OverPaidAmount, UnderPaidAmount, AuditStageNo, AuditorNo, ErrorStatus, Response, isBO, isVR) VALUES
     (3001, 3001, 1, 1, 3001, 3001, 3001, '4.2', 'Wrong modifier keyed', false, 0, 0, 2, 1, 'N', 'N', 1, 0),
@@ -695,7 +700,9 @@ INSERT INTO smart.sam_Audit_Error_UN (UniqueErrorNo, UniqueClaimNo, ErrorLevelNo
     (3004, 3004, 2, 1, 3001, 3001, 3001, '1.1', 'Units keyed wrong', false, 0, 0, 2, 1, 'C', 'R', 1, 0),
     (3005, 3005, 1, 1, 3001, 3001, 3001, '3.3', 'Missed the edit', false, 0, 0, 2, 1, 'C', 'A', 1, 0),
     (3009, 3009, 2, 2, 3001, 3002, 3002, '5.1', 'Fee schedule not applied', false, 0, 0, 2, 1, 'N', 'N', 1, 0),
-    (3010, 3010, 1, 1, 3001, 3002, 3002, '6.4', 'Overpaid the allowed amount', false, 25.00, 0, 2, 1, 'N', 'N', 1, 0);
+    (3010, 3010, 1, 1, 3001, 3002, 3002, '6.4', 'Overpaid the allowed amount', false, 25.00, 0, 2, 1, 'N', 'N', 1, 0),
+    (3011, 3011, 1, 1, 3001, 3001, 3001, '2.2', 'Member keyed wrong', false, 0, 0, 2, 1, 'C', 'D', 1, 0),
+    (3012, 3012, 1, 1, 3001, 3002, 3002, '8.1', 'Paid over the contract rate', false, 40.00, 0, 2, 1, 'C', 'A', 1, 1);
 INSERT INTO smart.sam_Audit_UNComment (UniqueClaimNo, AuditStageNo, Comment, CommentByNo) VALUES
     (3003, 2, 'Pricing checked against the 2026 schedule', 1);
 INSERT INTO smart.sam_Audit_UNClaimExt (UniqueClaimNo, ExtType, ExtValue) VALUES (3001, 'DCN', '30010001');
@@ -706,8 +713,8 @@ SELECT setval(pg_get_serial_sequence('smart.sam_audit_error_un', 'uniqueerrorno'
 -- pages take it from JTN).
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
     (300, 0, 'UN2000 Audit', 300, ''),
-    (301, 300, 'UN2000 Auditor', 1, 'UN2001.aspx?JTN=1&MenuTitle=UN2000 Auditor'),
-    (302, 300, 'UN2000 Error Review (Coder)', 2, 'UN2002.aspx?JTN=2&MenuTitle=UN2000 Error Review'),
-    (303, 300, 'UN2000 QM Review', 3, 'UN2002.aspx?JTN=3&MenuTitle=UN2000 QM Review'),
-    (304, 300, 'UN2000 Calculation Review (Billing)', 4, 'UN2002.aspx?JTN=5&MenuTitle=UN2000 Calculation Review'),
-    (305, 300, 'UN2000 Business Owner Review (CPO)', 5, 'UN2002.aspx?JTN=12&MenuTitle=UN2000 Business Owner Review');
+    (301, 300, 'UN2000 Auditor', 1, 'UN2001.aspx?JTN=1'),
+    (302, 300, 'UN2000 Error Review (Coder)', 2, 'UN2002.aspx?JTN=2'),
+    (303, 300, 'UN2000 QM Review', 3, 'UN2002.aspx?JTN=3'),
+    (304, 300, 'UN2000 Calculation Review (Billing)', 4, 'UN2002.aspx?JTN=5'),
+    (305, 300, 'UN2000 Business Owner Review (CPO)', 5, 'UN2002.aspx?JTN=12');

@@ -1,6 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Projection_Daily_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Projection_Daily_Read_Only" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <asp:HiddenField ID="hf_ProjectionIndex" runat="server" Value="0" />
-<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="DisplayValue" DataValueField="TransactionValue"
     AutoPostBack="true" OnSelectedIndexChanged="cal_Refresh" />
@@ -19,7 +20,7 @@
     </ItemTemplate>
 </asp:FormView>
 <asp:Panel ID="pn_CalendarArea" runat="server" Visible="false">
-    <telririx:PhoenixSqlDataSource ID="sql_gv_DPopulation" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_gv_DPopulation" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2001_DailyProjection_List" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
@@ -29,7 +30,7 @@
     <asp:GridView ID="gv_DPopulation" runat="server" DataSourceID="sql_gv_DPopulation" DataKeyNames="SampleDate,TotalActualSize,TotalPlanSize" AutoGenerateColumns="false" Visible="false">
         <Columns><asp:BoundField DataField="SampleDate" HeaderText="Date" /></Columns>
     </asp:GridView>
-    <asp:Calendar ID="cal_ProjectionDaily" runat="server" OnDayRender="cal_ProjectionDaily_OnDayRender" OnVisibleMonthChanged="cal_Refresh" />
+    <asp:Calendar ID="cal_ProjectionDaily" runat="server" OnDayRender="cal_ProjectionDaily_OnDayRender" OnSelectionChanged="cal_Refresh" />
     <telririx:PhoenixSqlDataSource ID="sql_dv_AdjustDaySample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2001_DailyProjection_Day" SelectCommandType="StoredProcedure"
         UpdateCommand="smart.spCM2001_DailyProjection_DayTotal" UpdateCommandType="StoredProcedure">
@@ -42,7 +43,7 @@
             <asp:ControlParameter Name="SampleDate" ControlID="cal_ProjectionDaily" PropertyName="SelectedDate" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <asp:DetailsView ID="dv_AdjustDaySample" runat="server" DataSourceID="sql_dv_AdjustDaySample" DefaultMode="Edit" AutoGenerateRows="false" OnItemCommand="dv_AdjustDaySample_OnItemCommand">
+    <mono:DetailsView ID="dv_AdjustDaySample" runat="server" DataSourceID="sql_dv_AdjustDaySample" DefaultMode="Edit" AutoGenerateRows="false" OnItemCommand="dv_AdjustDaySample_OnItemCommand">
         <Fields>
             <asp:TemplateField HeaderText="Adjust Day Sample">
                 <EditItemTemplate>
@@ -68,6 +69,6 @@
                 </EditItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </asp:DetailsView>
+    </mono:DetailsView>
     <asp:Label ID="lbl_Description" runat="server" Text="Each day shows actual / planned sample size." />
 </asp:Panel>

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Intake.ascx.cs" Inherits="SAM3_Control_CM2001_Intake" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddYear" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Intake_Year" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="SampleNo" SessionField="SampleNo" /></SelectParameters>
@@ -21,11 +22,11 @@ Intake:
     <InsertParameters>
         <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
         <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
-        <asp:Parameter Name="NewIntakeNo" Type="Int32" Direction="Output" />
+        <asp:Parameter Name="NewIntakeNo" Type="Int32" Direction="Output" Size="10" />
     </InsertParameters>
     <UpdateParameters><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" /></UpdateParameters>
 </telririx:PhoenixSqlDataSource>
-<asp:DetailsView ID="dv_SampleIntake" runat="server" DataSourceID="sql_dv_SampleIntake" DataKeyNames="IntakeNo" AutoGenerateRows="false" OnDataBound="dv_SampleIntake_OnDataBound">
+<mono:DetailsView ID="dv_SampleIntake" runat="server" DataSourceID="sql_dv_SampleIntake" DataKeyNames="IntakeNo" AutoGenerateRows="false" OnDataBound="dv_SampleIntake_OnDataBound">
     <Fields>
         <asp:BoundField DataField="IntakeYear" HeaderText="Year" />
         <asp:BoundField DataField="ConfidenceLevel" HeaderText="Confidence Level" />
@@ -34,7 +35,7 @@ Intake:
         <asp:BoundField DataField="TotalParameter" HeaderText="Total Parameter" />
         <asp:CommandField ShowEditButton="true" ShowCancelButton="true" />
     </Fields>
-</asp:DetailsView>
+</mono:DetailsView>
 <telririx:PhoenixSqlDataSource ID="sql_gvSampleListSharingIntake" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Intake_SharingSamples" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="SampleNo" SessionField="SampleNo" /></SelectParameters>
@@ -96,4 +97,4 @@ Intake:
         <asp:TemplateField HeaderText="Total Paid"><ItemTemplate><asp:TextBox ID="tb_TotalPaid" runat="server" Text='<%# Eval("TotalPaid") %>' Width="80px" /></ItemTemplate></asp:TemplateField>
     </Columns>
 </asp:GridView>
-<asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
+<asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" />
