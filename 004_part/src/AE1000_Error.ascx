@@ -22,7 +22,7 @@
         <asp:ControlParameter ControlID="hf_UniqueClaimNo" Name="UniqueClaimNo" PropertyName="Value" />
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<samctrl:KeyedGridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" ShowFooter="True" Width="100%"
+<asp:GridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" ShowFooter="True" Width="100%"
     DataKeyNames="UniqueErrorNo,UniqueClaimNo,ErrorStatus,Response,isBO,isVR,OverPaidAmount,UnderPaidAmount,ErrorFlagNo"
     OnDataBound="gvErrorList_OnDataBound" OnRowCommand="gvErrorList_OnRowCommand">
     <FooterStyle Font-Bold="True" />
@@ -53,7 +53,7 @@
         <asp:BoundField HeaderText="Response" DataField="ResponseName" />
         <asp:BoundField HeaderText="Comments" DataField="Comments" />
     </Columns>
-</samctrl:KeyedGridView>
+</asp:GridView>
 <asp:CustomValidator ID="cv_tb_CheckPrimaryError" runat="server" Display="Dynamic" ForeColor="Red"
     ErrorMessage="One of the errors must be the primary error." OnServerValidate="cv_tb_CheckPrimaryError_OnServerValidate" />
 <asp:TextBox ID="tb_CheckResponse" runat="server" Text="0" style="display:none" />

@@ -35,7 +35,7 @@
                     <asp:SessionParameter Name="SAMUserNo" SessionField="SAMUserNo" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <samctrl:KeyedGridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="False"
+            <asp:GridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="False"
                 DataKeyNames="ReportMonth" ShowFooter="True" OnDataBound="gv_WorkInProgress_OnDataBound" OnRowCommand="gvWorkInProgress_OnRowCommand"
                 EmptyDataText="No claim in progress.">
                 <FooterStyle Font-Bold="True" />
@@ -48,7 +48,7 @@
                     <asp:ButtonField HeaderText="Validation" DataTextField="Validation" CommandName="8" />
                     <asp:ButtonField HeaderText="Closed" DataTextField="Closed" CommandName="9" />
                 </Columns>
-            </samctrl:KeyedGridView>
+            </asp:GridView>
         </asp:Panel>
         <asp:Panel ID="pn_ClaimList" runat="server" Visible="false">
             <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="True" />
@@ -61,7 +61,7 @@
                     <asp:Parameter Name="AuditStageNo" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <samctrl:KeyedGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False"
+            <asp:GridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False"
                 DataKeyNames="UniqueClaimNo,AuditStageNo,PlatformNo" OnDataBound="gv_ClaimList_OnDataBound"
                 OnSelectedIndexChanged="gv_ClaimList_OnSelectedIndexChanged" EmptyDataText="No claim.">
                 <SelectedRowStyle BackColor="#FFFFCC" />
@@ -81,7 +81,7 @@
                         </ItemTemplate>
                     </asp:TemplateField>
                 </Columns>
-            </samctrl:KeyedGridView>
+            </asp:GridView>
         </asp:Panel>
     </asp:View>
     <asp:View ID="mvv_SingleClaim" runat="server">

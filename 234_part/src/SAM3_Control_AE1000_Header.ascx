@@ -5,7 +5,7 @@
         <asp:ControlParameter ControlID="hf_UniqueClaimNo" Name="UniqueClaimNo" PropertyName="Value" />
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<samctrl:KeyedFormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" Width="100%">
+<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" Width="100%">
     <ItemTemplate>
         <table width="100%">
             <tr>
@@ -24,7 +24,7 @@
         <asp:CustomValidator ID="cv_tbCheckProcessorID" runat="server" Display="Dynamic" ForeColor="Red"
             ErrorMessage="A manually adjudicated claim needs a processor ID." OnServerValidate="cvtbCheckProcessorID_OnServerValidate" />
     </ItemTemplate>
-</samctrl:KeyedFormView>
+</asp:FormView>
 <telririx:PhoenixSqlDataSource ID="sql_dvClaimType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.AE1000_Header_dvClaimType" SelectCommandType="StoredProcedure">
     <SelectParameters>
@@ -33,7 +33,7 @@
 </telririx:PhoenixSqlDataSource>
 <telririx:PhoenixSqlDataSource ID="sql_ddClaimType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.AE1000_Header_ddClaimType" SelectCommandType="StoredProcedure" />
-<samctrl:KeyedDetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_dvClaimType"
+<asp:DetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_dvClaimType"
     AutoGenerateRows="False" Width="100%">
     <Fields>
         <asp:TemplateField HeaderText="Claim Error Type">
@@ -58,7 +58,7 @@
             </EditItemTemplate>
         </asp:TemplateField>
     </Fields>
-</samctrl:KeyedDetailsView>
+</asp:DetailsView>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
 <asp:HiddenField ID="hf_AuditStageNo" runat="server" />
 <asp:HiddenField ID="hf_ErrorCount" runat="server" />
