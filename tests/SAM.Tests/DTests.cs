@@ -78,7 +78,7 @@ public class DTests
     }
 
     [Fact]
-    public void GetNewClaimHandsOutThePoolsClaimAndCancelGivesItBack()
+    public void GetNewClaimHandsOutThePoolsClaimUntilNoneIsLeftAndCancelGivesItBack()
     {
         var site = Open("AE Processor Audit");
         site.PostBack("mn_AuditScreen", "1");
@@ -87,7 +87,8 @@ public class DTests
         Assert.Contains("Work In Progress", T(site));
         site.PostBack("mn_AuditScreen", "1");
         Assert.Contains("Claim No: AE-4001", T(site));
-        site.Click("bt_Cancel");
+        site.PostBack("mn_AuditScreen", "1");
+        Assert.Contains("There is no new claim for you. Last check up time:", T(site));
     }
 
     [Fact]
