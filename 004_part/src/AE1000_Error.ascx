@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="AE1000_Error.ascx.cs" Inherits="SAM3_Control_AE1000_Error" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <%@ Register Src="AE1000_QA.ascx" TagPrefix="uc" TagName="AE1000_QA" %>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
 <asp:HiddenField ID="hf_AuditStageNo" runat="server" />
@@ -75,14 +76,14 @@
 <asp:Button ID="bt_ShowErrorCharge" runat="server" style="display:none" CausesValidation="False" />
 <ajaxToolkit:ModalPopupExtender ID="mpe_pn_ErrorCharge" runat="server" TargetControlID="bt_ShowErrorCharge" PopupControlID="pn_ErrorCharge" />
 <asp:Panel ID="pn_ErrorCharge" runat="server" BackColor="White" Width="900px">
-    <iframe id="iframe_AE1000E" runat="server" width="880" height="560" frameborder="0"></iframe>
+    <html:HtmlIframe ID="iframe_AE1000E" runat="server" width="880" height="560" frameborder="0" />
     <asp:Button ID="bt_SubmitError" runat="server" Text="Refresh" CommandName="SubmitError" OnCommand="bt_OnCommand" CausesValidation="False" />
     <asp:Button ID="bt_CloseError" runat="server" Text="Close" CommandName="CloseError" OnCommand="bt_OnCommand" CausesValidation="False" />
 </asp:Panel>
 <asp:Button ID="bt_ShowResponse" runat="server" style="display:none" CausesValidation="False" />
 <ajaxToolkit:ModalPopupExtender ID="mpe_pn_Response" runat="server" TargetControlID="bt_ShowResponse" PopupControlID="pn_Response" />
 <asp:Panel ID="pn_Response" runat="server" BackColor="White" Width="900px">
-    <iframe id="iframe_AE1000R" runat="server" width="880" height="460" frameborder="0"></iframe>
+    <html:HtmlIframe ID="iframe_AE1000R" runat="server" width="880" height="460" frameborder="0" />
     <asp:Button ID="bt_RespondError" runat="server" Text="Refresh" CommandName="RespondError" OnCommand="bt_OnCommand" CausesValidation="False" />
     <asp:Button ID="bt_CloseResponse" runat="server" Text="Close" CommandName="CloseResponse" OnCommand="bt_OnCommand" CausesValidation="False" />
 </asp:Panel>

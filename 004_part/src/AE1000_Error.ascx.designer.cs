@@ -14,7 +14,7 @@ public partial class SAM3_Control_AE1000_Error
     protected global::System.Web.UI.WebControls.CompareValidator cv_tb_CheckResponse;
     protected global::System.Web.UI.WebControls.GridView gv_SOP;
     protected global::AjaxControlToolkit.ModalPopupExtender mpe_pn_ErrorCharge;
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_AE1000E;
+    protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_AE1000E;
     protected global::AjaxControlToolkit.ModalPopupExtender mpe_pn_Response;
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_AE1000R;
+    protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_AE1000R;
 }

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AE1001.aspx.cs" Inherits="AE1001" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <%@ Register Src="SAM3_Control_AE1000_Header.ascx" TagPrefix="uc" TagName="AE1000_Header" %>
 <%@ Register Src="AE1000_Error.ascx" TagPrefix="uc" TagName="AE1000_Error" %>
 <%@ Register Src="AE1000_Comments.ascx" TagPrefix="uc" TagName="AE1000_Comments" %>
@@ -159,20 +160,20 @@
 </asp:Panel>
 <ajaxToolkit:ModalPopupExtender ID="mpe_Transfer" runat="server" TargetControlID="bt_Transfer" PopupControlID="pn_Transfer" CancelControlID="bt_CancelTransfer" />
 <asp:Panel ID="pn_Transfer" runat="server" BackColor="White" Width="620px">
-    <iframe id="iframe_AE1000T" runat="server" width="600" height="300" frameborder="0"></iframe>
+    <html:HtmlIframe ID="iframe_AE1000T" runat="server" width="600" height="300" frameborder="0" />
     <asp:Button ID="bt_SubmitTransfer" runat="server" Text="Done" CommandName="SubmitChangeClaimInfo" OnCommand="bt_OnCommand" CausesValidation="False" />
     <asp:Button ID="bt_CancelTransfer" runat="server" Text="Close" CausesValidation="False" />
 </asp:Panel>
 <ajaxToolkit:ModalPopupExtender ID="mpe_pn_UpdateClaimDetailInfo" runat="server" TargetControlID="lbt_UpdateClaimDetailInfo" PopupControlID="pn_UpdateClaimDetailInfo" CancelControlID="bt_CloseUpdateClaimDetailInfo" />
 <asp:Panel ID="pn_UpdateClaimDetailInfo" runat="server" BackColor="White" Width="920px">
-    <iframe id="iframe_AE1000K" runat="server" width="900" height="560" frameborder="0"></iframe>
+    <html:HtmlIframe ID="iframe_AE1000K" runat="server" width="900" height="560" frameborder="0" />
     <asp:Button ID="bt_CloseUpdateClaimDetailInfo" runat="server" Text="Close" CausesValidation="False" />
     <%-- UN2000K, the page in the frame, closes the popup through the id the UN2000 screens give this button. --%>
     <input type="button" id="uc_Action_bt_CloseUpdateClaimDetailInfo" style="display:none" onclick="document.getElementById('bt_CloseUpdateClaimDetailInfo').click();" />
 </asp:Panel>
 <ajaxToolkit:ModalPopupExtender ID="mpe_pn_ChangeClaimInfo" runat="server" TargetControlID="lbt_ChangeClaimInfo" PopupControlID="pn_ChangeClaimInfo" CancelControlID="bt_CloseChangeClaimInfo" />
 <asp:Panel ID="pn_ChangeClaimInfo" runat="server" BackColor="White" Width="720px">
-    <iframe id="iframe_AE1000C" runat="server" width="700" height="460" frameborder="0"></iframe>
+    <html:HtmlIframe ID="iframe_AE1000C" runat="server" width="700" height="460" frameborder="0" />
     <asp:Button ID="bt_SubmitChangeClaimInfo" runat="server" Text="Done" CommandName="SubmitChangeClaimInfo" OnCommand="bt_OnCommand" CausesValidation="False" />
     <asp:Button ID="bt_CloseChangeClaimInfo" runat="server" Text="Close" CommandName="CloseChangeClaimInfo" OnCommand="bt_OnCommand" CausesValidation="False" />
 </asp:Panel>

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AE1003.aspx.cs" Inherits="AE1003" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <%@ Register Src="SAM3_Control_AE1000_Header.ascx" TagPrefix="uc" TagName="AE1000_Header" %>
 <%@ Register Src="AE1000_Error.ascx" TagPrefix="uc" TagName="AE1000_Error" %>
 <%@ Register Src="AE1000_Comments.ascx" TagPrefix="uc" TagName="AE1000_Comments" %>
@@ -93,7 +94,7 @@
         <uc:AE1000_Comments ID="uc_Comments" runat="server" />
         <uc:UN1000_Attached ID="uc_Attached" runat="server" />
         <asp:Panel ID="pn_Analytics_DataEntry" runat="server" Visible="false">
-            <iframe id="iframe_AZ1002" runat="server" width="900" height="500" frameborder="0"></iframe>
+            <html:HtmlIframe ID="iframe_AZ1002" runat="server" width="900" height="500" frameborder="0" />
             <asp:Button ID="bt_CloseAnalyticsDataEntry" runat="server" Text="Close" CommandName="CloseAnalyticsDataEntry" OnCommand="bt_OnCommand" CausesValidation="False" />
         </asp:Panel>
         <asp:Panel ID="pn_Action" runat="server">

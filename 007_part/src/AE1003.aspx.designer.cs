@@ -43,7 +43,7 @@ public partial class AE1003
     protected System.Web.UI.WebControls.Button bt_CloseHoldReason;
     protected System.Web.UI.WebControls.Panel pn_OnHold;
     protected System.Web.UI.WebControls.Button bt_CloseAnalyticsDataEntry;
-    protected System.Web.UI.HtmlControls.HtmlGenericControl iframe_AZ1002;
+    protected System.Web.UI.HtmlControls.HtmlIframe iframe_AZ1002;
     protected System.Web.UI.WebControls.Panel pn_Analytics_DataEntry;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 }

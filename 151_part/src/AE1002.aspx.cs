@@ -57,11 +57,11 @@ public class AE1002 : System.Web.UI.Page
     protected Button bt_CloseHoldReason;
     protected Panel pn_OnHold;
     protected ModalPopupExtender mpe_pn_UpdateClaimDetailInfo;
-    protected HtmlGenericControl iframe_AE1000K;
+    protected HtmlIframe iframe_AE1000K;
     protected Button bt_CloseUpdateClaimDetailInfo;
     protected Panel pn_UpdateClaimDetailInfo;
     protected ModalPopupExtender mpe_pn_ChangeClaimInfo;
-    protected HtmlGenericControl iframe_AE1000C;
+    protected HtmlIframe iframe_AE1000C;
     protected Button bt_SubmitChangeClaimInfo;
     protected Button bt_CloseChangeClaimInfo;
     protected Panel pn_ChangeClaimInfo;

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="ae1000_qa.ascx.cs" Inherits="SAM3_Control_AE1000_QA" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
 <asp:HiddenField ID="hf_JobGroupNo" runat="server" />
 <asp:HiddenField ID="hf_AuditStageNo" runat="server" />
@@ -15,6 +16,6 @@
 </asp:Panel>
 <ajaxToolkit:ModalPopupExtender ID="mpe_pn_Response" runat="server" TargetControlID="lbt_QuestionToSME" PopupControlID="pn_SMEQA" />
 <asp:Panel ID="pn_SMEQA" runat="server" BackColor="White" Width="900px">
-    <iframe id="iframe_AE1000Q" runat="server" width="880" height="500" frameborder="0"></iframe>
+    <html:HtmlIframe ID="iframe_AE1000Q" runat="server" width="880" height="500" frameborder="0" />
     <asp:Button ID="bt_CloseSMEQA" runat="server" ClientIDMode="Static" Text="Close" CausesValidation="False" OnClick="bt_CloseSMEQA_OnClick" />
 </asp:Panel>

@@ -84,7 +84,7 @@
         /// 自動產生的欄位。
         /// 若要進行修改，請將欄位宣告從設計工具檔案移至程式碼後置檔案。
         /// </remarks>
-        protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_AE1000Q;
+        protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_AE1000Q;
         
         /// <summary>
         /// bt_CloseSMEQA 控制項。
