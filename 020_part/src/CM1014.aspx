@@ -49,7 +49,7 @@
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
             <asp:Menu ID="mn_MenuTab" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_MenuTab_OnMenuItemClick" />
-            <asp:MultiView ID="mv_SelectedVRTeam" runat="server" OnActiveViewChanged="mv_SelectedVRTeam_OnActiveViewChanged">
+            <asp:MultiView ID="mv_SelectedVRTeam" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_SelectedVRTeam_OnActiveViewChanged">
                 <asp:View ID="mvv_Detail" runat="server">
                     <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dv_VRTeamDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm1014_VRTeam_Detail" SelectCommandType="StoredProcedure"

@@ -52,7 +52,7 @@
                     </SelectParameters>
                 </telririx:PhoenixSqlDataSource>
                 <asp:Menu ID="mn_MenuTab" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_MenuTab_OnMenuItemClick" />
-                <asp:MultiView ID="mv_SelectedMailBox" runat="server" OnActiveViewChanged="mv_SelectedMailBox_OnActiveViewChanged">
+                <asp:MultiView ID="mv_SelectedMailBox" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_SelectedMailBox_OnActiveViewChanged">
                     <asp:View ID="mvv_Detail" runat="server">
                         <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvMailBox" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                             SelectCommand="smart.cm1012_MailBox_Detail" SelectCommandType="StoredProcedure"

@@ -41,7 +41,7 @@
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
             <asp:Menu ID="mn_MenuTab" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_MenuTab_OnMenuItemClick" />
-            <asp:MultiView ID="mv_SelectedUnit" runat="server" OnActiveViewChanged="mv_SelectedUnit_OnActiveViewChanged">
+            <asp:MultiView ID="mv_SelectedUnit" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_SelectedUnit_OnActiveViewChanged">
                 <asp:View ID="mvv_Detail" runat="server">
                     <asp:Panel ID="pn_Unit_Detail" runat="server">
                         <asp:Button ID="bt_ChangeDetail" runat="server" Text="Change Detail" CommandName="ChangeDetail" OnCommand="bt_OnCommand" />

@@ -5,10 +5,11 @@ namespace SAM.Tests;
 /// <summary>Area F: setup and administration (CM0-CM1, CM3-CM5).</summary>
 public class FTests
 {
-    static Dictionary<string, string> F(params string[] kv)
+    static Dictionary<string, string> F(params object[] items)
     {
+        var kv = items.SelectMany(i => i as string[] ?? new[] { (string)i }).ToList();
         var d = new Dictionary<string, string>();
-        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+        for (int i = 0; i < kv.Count; i += 2) d[kv[i]] = kv[i + 1];
         return d;
     }
 
@@ -36,12 +37,13 @@ public class FTests
         return m.Groups[1].Value;
     }
 
-    /// <summary>The name of the check box (or radio button) labelled text.</summary>
-    static string Box(string html, string text)
+    /// <summary>The fields that tick the check box labelled text: its name and the value it posts.</summary>
+    static string[] Tick(string html, string text)
     {
         var m = Regex.Match(html, @"<input\b[^>]*name=""([^""]+)""[^>]*>\s*<label[^>]*>" + Regex.Escape(text) + "</label>");
         Assert.True(m.Success, "box " + text + " not found in " + Site.Text(html));
-        return m.Groups[1].Value;
+        var v = Regex.Match(m.Value, @"value=""([^""]*)""");
+        return new[] { m.Groups[1].Value, v.Success ? v.Groups[1].Value : "on" };
     }
 
     /// <summary>The name of the submit button whose text is value, inside the control named prefix.</summary>
@@ -83,7 +85,7 @@ public class FTests
         site.PostBack("ibt_AddNewMenu");
         var h = site.Html;
         site.Click("dv_MasterMenuRecord$bt_Insert", F(Field(h, "Folder No (0 = folder)"), "600", Field(h, "Title"), "F New Menu Item",
-            Field(h, "Order"), "90", Field(h, "Link"), "CM1003.aspx", Field(h, "Status (1 = active)"), "1", Box(h, "Administrator"), "on"));
+            Field(h, "Order"), "90", Field(h, "Link"), "CM1003.aspx", Field(h, "Status (1 = active)"), "1", Tick(h, "Administrator")));
         Assert.Contains("F New Menu Item", site.Html);
         Assert.Contains("F New Menu Item", site.Get("sam4_Menu.aspx"));
     }
@@ -96,7 +98,7 @@ public class FTests
         site.PostBack("gv_MasterMenu", RowCommand(site.Html, "gv_MasterMenu", "Select", "Sign In (Windows)"));
         Assert.DoesNotMatch(@"checked=""checked""[^>]*>\s*<label[^>]*>Supervisor", site.Html);
         site.Click("dv_MasterMenuRecord$bt_Edit");
-        site.Click("dv_MasterMenuRecord$bt_Update", F(Box(site.Html, "Supervisor"), "on"));
+        site.Click("dv_MasterMenuRecord$bt_Update", F(Tick(site.Html, "Supervisor")));
         Assert.Matches(@"checked=""checked""[^>]*>\s*<label[^>]*>Supervisor", site.Html);
     }
 
@@ -237,7 +239,7 @@ public class FTests
         site.PostBack("lbt_AddNewAttribute");
         site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute None"));
         Assert.Contains("Select at least one team.", site.Html);
-        site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute East", Box(site.Html, "Claims Team East"), "on"));
+        site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute East", Tick(site.Html, "Claims Team East")));
         Assert.Contains("F Attribute East", site.Html);
         Assert.DoesNotContain("F Attribute None", site.Html);
     }
