@@ -698,13 +698,14 @@ RETURNS TABLE ("UserNo" int, "UserName" varchar) LANGUAGE sql AS $$
 $$;
 
 -- ---------------------------------------------------------------- validation review teams (CM1014)
+-- 0 in a filter is "all"; an empty filter (the drop-downs not filled yet) lists nothing.
 CREATE OR REPLACE FUNCTION smart.cm1014_VRTeam_List(SampleTypeNo int, VRTeamTypeNo int, PlatformNo int)
 RETURNS TABLE ("VRTeamNo" int, "VRTeamTypeNo" int, "VRTeamName" varchar, "VRTeamType" varchar, "SampleType" varchar, "Platform" varchar, "StatusText" varchar)
 LANGUAGE sql AS $$
     SELECT v.VRTeamNo, v.VRTeamTypeNo, v.VRTeamName, smart.cm_Code('VRTeamType', v.VRTeamTypeNo), smart.cm_Code('SampleType', v.SampleTypeNo),
            smart.cm_Code('Platform', v.PlatformNo), CASE WHEN v.Status = 1 THEN 'Active' ELSE 'Inactive' END::varchar
       FROM smart.sam_Master_VRTeam v
-     WHERE (COALESCE($1, 0) <= 0 OR v.SampleTypeNo = $1) AND (COALESCE($2, 0) <= 0 OR v.VRTeamTypeNo = $2) AND (COALESCE($3, 0) <= 0 OR v.PlatformNo = $3)
+     WHERE ($1 <= 0 OR v.SampleTypeNo = $1) AND ($2 <= 0 OR v.VRTeamTypeNo = $2) AND ($3 <= 0 OR v.PlatformNo = $3)
      ORDER BY v.VRTeamNo
 $$;
 CREATE OR REPLACE FUNCTION smart.cm1014_VRTeam_Detail(VRTeamNo int)

@@ -24,8 +24,10 @@
                 <asp:ControlParameter Name="Status" ControlID="cb_Status" PropertyName="Checked" Type="Boolean" />
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
+        <%-- gvCodeList_OnDataBound (clears the selection on every rebind) is not wired: Mono's GridView rebinds
+         when a row is selected, so the handler would undo every selection. --%>
         <asp:GridView ID="gv_CodeList" runat="server" DataSourceID="sql_gvCodeList" DataKeyNames="LookupNo" AutoGenerateColumns="false" AllowSorting="true"
-            OnDataBound="gvCodeList_OnDataBound" OnSelectedIndexChanged="gvCodeList_OnSelectedIndexChanged">
+            OnSelectedIndexChanged="gvCodeList_OnSelectedIndexChanged">
             <Columns>
                 <asp:CommandField ShowSelectButton="true" />
                 <asp:BoundField DataField="LookupCode" HeaderText="Code" SortExpression="LookupCode" />

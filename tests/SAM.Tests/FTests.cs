@@ -266,6 +266,7 @@ public class FTests
         site.PostBack("mn_MenuTab", Tab(site.Html, "Samples"));
         Assert.Contains("Facets Claims 2026", site.Html);
         Open(site, "Validation Review Teams");
+        site.PostBack("cldd_SampleType", "", F("cldd_SampleType", "0"));
         site.PostBack("gv_VRTeam", RowCommand(site.Html, "gv_VRTeam", "Select", "VR Team One"));
         site.PostBack("mn_MenuTab", Tab(site.Html, "Reviewers"));
         Assert.Contains("Quinn Quality", site.Html);
