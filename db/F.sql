@@ -34,50 +34,54 @@ ALTER TABLE smart.sam_Master_OMDTeam ADD COLUMN IF NOT EXISTS DateEntered timest
 -- Samples (shared with the sampling screens).
 CREATE TABLE IF NOT EXISTS smart.sam_Master_Sample (SampleNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleName varchar(200);
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleTitle varchar(200);
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
 
 -- A user's job types in each application (SAM3 job types are code list JobType, ACCLaim's ACCLaimJobType).
-CREATE TABLE smart.sam_Master_UserJobType (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_UserJobType (
     UserNo int NOT NULL, JobTypeNo int NOT NULL, ApplicationNo int NOT NULL DEFAULT 1,
     PRIMARY KEY (UserNo, JobTypeNo));
-CREATE TABLE smart.sam_Journal_UserHistory (
+CREATE TABLE IF NOT EXISTS smart.sam_Journal_UserHistory (
     UserNo int, Action varchar(100), AdminNo int, DateEntered timestamp DEFAULT localtimestamp);
 
 -- Who or what is assigned to a group, mailbox, VR team, unit, audit team or QA team, and since when.
-CREATE TABLE smart.sam_Master_Assignment (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_Assignment (
     AssignNo serial PRIMARY KEY, OwnerType varchar(20) NOT NULL, OwnerNo int NOT NULL,
     ItemType varchar(20) NOT NULL, ItemNo int NOT NULL, SubNo int,
     DateEntered timestamp DEFAULT localtimestamp, DateRemoved timestamp, AdminNo int);
 
-CREATE TABLE smart.sam_Master_Group (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_Group (
     GroupNo serial PRIMARY KEY, GroupName varchar(100), Description varchar(200),
     Status int DEFAULT 1, DateEntered timestamp DEFAULT localtimestamp);
-CREATE TABLE smart.sam_Report_LoginID (
+CREATE TABLE IF NOT EXISTS smart.sam_Report_LoginID (
     UniqueNo serial PRIMARY KEY, LoginID varchar(50) NOT NULL, ProcessorNo int,
     DateEntered timestamp DEFAULT localtimestamp, AssignedBy int);
-CREATE TABLE smart.sam_Master_Routing (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_Routing (
     RoutingNo serial PRIMARY KEY, RoutingName varchar(100), Description varchar(200),
     Status int DEFAULT 1, DateEntered timestamp DEFAULT localtimestamp);
-CREATE TABLE smart.sam_Master_RoutingLine (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_RoutingLine (
     LineNo serial PRIMARY KEY, RoutingNo int, PreviousAuditStageNo int, CurrentAuditStageNo int,
     NextAuditStageNo int, RuleNo int);
-CREATE TABLE smart.sam_Master_TeamAttribute (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_TeamAttribute (
     AttributeNo serial PRIMARY KEY, SubTeamNo int, AttributeTypeNo int, AttributeTitle varchar(200),
     Status int DEFAULT 1, DateEntered timestamp DEFAULT localtimestamp);
-CREATE TABLE smart.sam_Master_VRTeam (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_VRTeam (
     VRTeamNo serial PRIMARY KEY, VRTeamName varchar(100), Description varchar(200), VRTeamTypeNo int,
     SampleTypeNo int, PlatformNo int, Email varchar(100), OMDTeamNo int, Status int DEFAULT 1,
     DateEntered timestamp DEFAULT localtimestamp);
-CREATE TABLE smart.sam_Master_Unit (
-    UnitNo serial PRIMARY KEY, UnitName varchar(100), Description varchar(200), UnitTypeNo int,
-    Status int DEFAULT 1, DateEntered timestamp DEFAULT localtimestamp);
+CREATE TABLE IF NOT EXISTS smart.sam_Master_Unit (UnitNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS UnitName varchar(100);
+ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS Description varchar(200);
+ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS UnitTypeNo int;
+ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
+ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 -- The tabs of the screens that open a record in tabs; Condition1 NULL: every saved record, -1: a new one.
-CREATE TABLE smart.sam_System_MenuTab (
+CREATE TABLE IF NOT EXISTS smart.sam_System_MenuTab (
     Screen varchar(20), Condition1 int, TabName varchar(50), TabValue int, SortOrder int);
 -- Month-end clean-up (CM1016): claims by month, and the months moved to the report database.
-CREATE TABLE smart.sam_CleanUp_Claim (
+CREATE TABLE IF NOT EXISTS smart.sam_CleanUp_Claim (
     ClaimNo serial PRIMARY KEY, ClaimMonth date, ClaimStatus varchar(20), Moved boolean DEFAULT false);
-CREATE TABLE smart.sam_CleanUp_MovedMonth (
+CREATE TABLE IF NOT EXISTS smart.sam_CleanUp_MovedMonth (
     ClaimMonth date, ClaimCount int, DateMoved timestamp DEFAULT localtimestamp);
 
 -- ---------------------------------------------------------------- helpers
@@ -308,7 +312,7 @@ $$;
 -- ---------------------------------------------------------------- assignments (members, samples, error codes, assessments)
 CREATE OR REPLACE FUNCTION smart.cm_ItemName(ItemType varchar, ItemNo int) RETURNS varchar LANGUAGE sql STABLE AS $$
     SELECT CASE $1 WHEN 'User' THEN smart.cm_UserName($2)
-                   WHEN 'Sample' THEN (SELECT s.SampleName FROM smart.sam_Master_Sample s WHERE s.SampleNo = $2)
+                   WHEN 'Sample' THEN (SELECT COALESCE(s.SampleName, s.SampleTitle) FROM smart.sam_Master_Sample s WHERE s.SampleNo = $2)
                    ELSE smart.cm_Code($1, $2) END
 $$;
 CREATE OR REPLACE FUNCTION smart.cm_Assign_List(OwnerType varchar, OwnerNo int, ItemType varchar, Active boolean DEFAULT true)
@@ -344,7 +348,7 @@ RETURNS TABLE ("ItemNo" int, "ItemName" varchar) LANGUAGE sql AS $$
     SELECT * FROM (
         SELECT u.UserNo, (u.FirstName || ' ' || u.LastName)::varchar AS n FROM smart.sam_Master_UserList u WHERE $1 = 'User' AND u.Status = 1
         UNION ALL
-        SELECT s.SampleNo, s.SampleName FROM smart.sam_Master_Sample s WHERE $1 = 'Sample' AND COALESCE(s.Status, 1) = 1
+        SELECT s.SampleNo, COALESCE(s.SampleName, s.SampleTitle) FROM smart.sam_Master_Sample s WHERE $1 = 'Sample' AND COALESCE(s.Status, 1) = 1
         UNION ALL
         SELECT c.LookupCode::int, c.LookupName FROM smart.sam_System_CodeList c WHERE c.LookUpCategory = $1 AND c.Status = 1) x
      WHERE x.n ILIKE '%' || COALESCE($2, '') || '%' ORDER BY x.n
