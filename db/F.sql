@@ -960,7 +960,6 @@ $$;
 INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
     (6001, 'Application', '1', 'SAM3', 'SAM3', 1), (6002, 'Application', '2', 'ACCLaim', 'ACCLaim', 2),
     (6011, 'ACCLaimJobType', '201', 'Claim Reviewer', 'Claim Reviewer', 1), (6012, 'ACCLaimJobType', '202', 'Claim Approver', 'Claim Approver', 2),
-    (6021, 'SampleType', '1', 'Claims', 'Claims', 1), (6022, 'SampleType', '2', 'Calls', 'Calls', 2),
     (6031, 'Platform', '1', 'Facets', 'Facets', 1), (6032, 'Platform', '2', 'NASCO', 'NASCO', 2), (6033, 'Platform', '3', 'WGS', 'WGS', 3),
     (6041, 'TeamType', '1', 'Processing', 'Processing', 1), (6042, 'TeamType', '2', 'Mailbox', 'Mailbox', 2),
     (6051, 'VRTeamType', '1', 'Standard', 'Standard', 1), (6052, 'VRTeamType', '2', 'Mailbox Review', 'Mailbox Review', 2),
@@ -968,8 +967,6 @@ INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, Loo
     (6071, 'UnitType', '1', 'Analytics', 'Analytics', 1), (6072, 'UnitType', '2', 'Reporting', 'Reporting', 2),
     (6081, 'BusinessOrg', '1', 'Commercial', 'Commercial', 1), (6082, 'BusinessOrg', '2', 'Government', 'Government', 2),
     (6091, 'TeamAttributeType', '1', 'Line of Business', 'Line of Business', 1), (6092, 'TeamAttributeType', '2', 'Region', 'Region', 2),
-    (6101, 'AuditStage', '1', 'Intake', 'Intake', 1), (6102, 'AuditStage', '2', 'Audit', 'Audit', 2),
-    (6103, 'AuditStage', '3', 'Review', 'Review', 3), (6104, 'AuditStage', '4', 'Closed', 'Closed', 4),
     (6111, 'RoutingRule', '1', 'Always', 'Always', 1), (6112, 'RoutingRule', '2', 'On Error', 'On Error', 2), (6113, 'RoutingRule', '3', 'On Pass', 'On Pass', 3),
     (6121, 'Office', '1', 'Main Office', 'Main Office', 1), (6122, 'Office', '2', 'Branch Office', 'Branch Office', 2),
     (6131, 'FuncAlign', '1', 'Claims', 'Claims', 1), (6132, 'FuncAlign', '2', 'Customer Service', 'Customer Service', 2),
@@ -980,6 +977,13 @@ INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, Loo
     (6171, 'AssessmentForm', '1', 'Quality Review Form', 'Quality Review Form', 1), (6172, 'AssessmentForm', '2', 'Accuracy Form', 'Accuracy Form', 2),
     (6181, 'ErrorCode', '1', 'E01', 'E01 Wrong amount', 1), (6182, 'ErrorCode', '2', 'E02', 'E02 Wrong procedure code', 2),
     (6191, 'F_TestCategory', '1', 'Test code one', 'Test code one', 1), (6192, 'F_TestCategory', '2', 'Test code two', 'Test code two', 2)
+ON CONFLICT DO NOTHING;
+
+-- Audit stages and sample types are the project's own lists (claims screens, sampling setup): the
+-- routing lines use them, and only stages that no other area has seeded yet are added here.
+INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder)
+SELECT v.n, 'AuditStage', v.c, v.t, v.t, v.c::int FROM (VALUES (6101, '1', 'Intake'), (6102, '2', 'Audit'), (6103, '3', 'Review'), (6104, '4', 'Closed')) v(n, c, t)
+ WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList x WHERE x.LookUpCategory = 'AuditStage' AND x.LookupCode = v.c)
 ON CONFLICT DO NOTHING;
 
 INSERT INTO smart.sam_Master_OMDTeam (OMDTeamNo, TeamName, Description, OfficeNo, FuncAlignNo, ManagerNo, BackUpManagerNo, TeamTypeNo, SampleTypeNo, PlatformNo, JobGroupNo, BusinessOrgNo, Email, Location, Status) VALUES

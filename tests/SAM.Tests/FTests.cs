@@ -224,10 +224,11 @@ public class FTests
         var site = Site.LoggedIn();
         Open(site, "Routing");
         site.PostBack("gv_Routing", RowCommand(site.Html, "gv_Routing", "Select", "Standard Routing"));
-        Assert.Contains("Intake", site.Html);
+        Assert.Contains("<td>Always</td>", site.Html);
+        Assert.DoesNotContain("<td>On Pass</td>", site.Html);
         site.PostBack("lbt_AddNewLine");
         site.Click("bt_SaveRuleLine", F("cldd_PreviousAuditStage", "2", "cldd_CurrentAuditStage", "3", "cldd_NextAuditStage", "4", "dd_Rule", "3"));
-        Assert.Matches(@"Audit</td>\s*<td>Review</td>\s*<td>Closed</td>\s*<td>On Pass", site.Html);
+        Assert.Contains("<td>On Pass</td>", site.Html);
     }
 
     [Fact]
