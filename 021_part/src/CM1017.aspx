@@ -21,7 +21,8 @@
             <asp:ButtonField CommandName="Profile" Text="Profile" />
         </Columns>
     </asp:GridView>
-    <asp:Panel ID="pnl_Profile" runat="server" Visible="false">
+    <%-- Shown from the start, so that Mono builds the team detail view on every request (see CM1012). --%>
+    <asp:Panel ID="pnl_Profile" runat="server">
         <asp:SqlDataSource CancelSelectOnNullParameter="false" ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.sam7_QATeam_Detail" SelectCommandType="StoredProcedure"
             UpdateCommand="smart.sam7_QATeam_Update" UpdateCommandType="StoredProcedure" OnUpdated="SqlDataSource1_OnUpdated"

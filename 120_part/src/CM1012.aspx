@@ -52,89 +52,8 @@
                     </SelectParameters>
                 </telririx:PhoenixSqlDataSource>
                 <asp:Menu ID="mn_MenuTab" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_MenuTab_OnMenuItemClick" />
-                <asp:MultiView ID="mv_SelectedMailBox" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_SelectedMailBox_OnActiveViewChanged">
+                <asp:MultiView ID="mv_SelectedMailBox" runat="server" OnActiveViewChanged="mv_SelectedMailBox_OnActiveViewChanged">
                     <asp:View ID="mvv_Detail" runat="server">
-                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvMailBox" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
-                            SelectCommand="smart.cm1012_MailBox_Detail" SelectCommandType="StoredProcedure"
-                            UpdateCommand="smart.cm1012_MailBox_Update" UpdateCommandType="StoredProcedure" OnUpdating="sqldvMailBox_OnUpdating"
-                            InsertCommand="smart.cm1012_MailBox_Insert" InsertCommandType="StoredProcedure" OnInserting="sqldvMailBox_OnInserting" OnInserted="sqldvMailBox_OnInserted">
-                            <SelectParameters>
-                                <asp:ControlParameter Name="OMDTeamNo" ControlID="gv_MailBoxList" PropertyName="SelectedValue" Type="Int32" />
-                            </SelectParameters>
-                            <UpdateParameters>
-                                <asp:ControlParameter Name="Transaction" ControlID="hf_UpdateTransaction" PropertyName="Value" Type="String" />
-                                <asp:Parameter Name="ManagerNo" Type="Int32" />
-                                <asp:Parameter Name="BackUpManagerNo" Type="Int32" />
-                                <asp:SessionParameter Name="AdminNo" SessionField="SAMUserNo" Type="Int32" />
-                            </UpdateParameters>
-                            <InsertParameters>
-                                <asp:Parameter Name="ManagerNo" Type="Int32" />
-                                <asp:Parameter Name="BackUpManagerNo" Type="Int32" />
-                                <asp:SessionParameter Name="AdminNo" SessionField="SAMUserNo" Type="Int32" />
-                            </InsertParameters>
-                        </telririx:PhoenixSqlDataSource>
-                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lbManager" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
-                            SelectCommand="smart.cm1011_Manager_List" SelectCommandType="StoredProcedure" />
-                        <asp:Panel ID="pn_MailBox_Detail" runat="server">
-                            <asp:Button ID="bt_ChangeDetail" runat="server" Text="Change Detail" CommandName="ChangeDetail" OnCommand="bt_OnCommand" />
-                            <asp:DetailsView ID="dv_MailBox_Detail" runat="server" DataSourceID="sql_dvMailBox" DataKeyNames="OMDTeamNo" AutoGenerateRows="false"
-                                OnDataBound="dv_OnDataBound" OnItemUpdated="dv_OnItemUpdated">
-                                <Fields>
-                                    <asp:BoundField DataField="OMDTeamNo" HeaderText="No" ReadOnly="true" InsertVisible="false" />
-                                    <asp:BoundField DataField="TeamName" HeaderText="Mailbox" />
-                                    <asp:BoundField DataField="Email" HeaderText="E-mail" />
-                                    <asp:TemplateField HeaderText="Sample Type">
-                                        <ItemTemplate><%# Eval("SampleType") %></ItemTemplate>
-                                        <EditItemTemplate><%# Eval("SampleType") %></EditItemTemplate>
-                                        <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("SampleTypeNo") %>' /></InsertItemTemplate>
-                                    </asp:TemplateField>
-                                    <asp:TemplateField HeaderText="Platform">
-                                        <ItemTemplate><%# Eval("Platform") %></ItemTemplate>
-                                        <EditItemTemplate><%# Eval("Platform") %></EditItemTemplate>
-                                        <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupName" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("PlatformNo") %>' /></InsertItemTemplate>
-                                    </asp:TemplateField>
-                                    <asp:TemplateField HeaderText="Team Type">
-                                        <ItemTemplate><%# Eval("TeamType") %></ItemTemplate>
-                                        <EditItemTemplate><%# Eval("TeamType") %></EditItemTemplate>
-                                        <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_TeamType" runat="server" CategoryValue="TeamType" DataTextField="LookupName" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("TeamTypeNo") %>' /></InsertItemTemplate>
-                                    </asp:TemplateField>
-                                    <asp:BoundField DataField="ManagerName" HeaderText="Manager" ReadOnly="true" InsertVisible="false" />
-                                    <asp:BoundField DataField="BackUpManagerName" HeaderText="Backup Manager" ReadOnly="true" InsertVisible="false" />
-                                    <asp:TemplateField HeaderText="Managers">
-                                        <EditItemTemplate>
-                                            <asp:TextBox ID="tb_OriginManagerNo" runat="server" Text='<%# Eval("ManagerNo") %>' style="display:none" />
-                                            <asp:TextBox ID="tb_OriginBackupManagerNo" runat="server" Text='<%# Eval("BackUpManagerNo") %>' style="display:none" />
-                                            Manager: <asp:ListBox ID="lb_ManagerList" runat="server" DataSourceID="sql_lbManager" DataTextField="UserName" DataValueField="UserNo" Rows="5" OnDataBound="lbManagerList_OnDataBound" />
-                                            Backup: <asp:ListBox ID="lb_BackupManagerList" runat="server" DataSourceID="sql_lbManager" DataTextField="UserName" DataValueField="UserNo" Rows="5" OnDataBound="lbManagerList_OnDataBound" />
-                                            <asp:Button ID="bt_Update" runat="server" Text="Update" CommandName="Update" />
-                                            <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CommandName="Cancel" OnCommand="bt_OnCommand" />
-                                        </EditItemTemplate>
-                                        <InsertItemTemplate>
-                                            <asp:TextBox ID="tb_OriginManagerNo" runat="server" style="display:none" />
-                                            <asp:TextBox ID="tb_OriginBackupManagerNo" runat="server" style="display:none" />
-                                            Manager: <asp:ListBox ID="lb_ManagerList" runat="server" DataSourceID="sql_lbManager" DataTextField="UserName" DataValueField="UserNo" Rows="5" OnDataBound="lbManagerList_OnDataBound" />
-                                            Backup: <asp:ListBox ID="lb_BackupManagerList" runat="server" DataSourceID="sql_lbManager" DataTextField="UserName" DataValueField="UserNo" Rows="5" OnDataBound="lbManagerList_OnDataBound" />
-                                            <asp:Button ID="bt_Insert" runat="server" Text="Insert" CommandName="Insert" />
-                                        </InsertItemTemplate>
-                                    </asp:TemplateField>
-                                </Fields>
-                            </asp:DetailsView>
-                        </asp:Panel>
-                        <asp:Panel ID="pn_MailBox_Status" runat="server">
-                            <asp:Button ID="bt_ChangeStatus" runat="server" Text="Change Status" CommandName="ChangeStatus" OnCommand="bt_OnCommand" />
-                            <asp:DetailsView ID="dv_MailBox_Status" runat="server" DataSourceID="sql_dvMailBox" DataKeyNames="OMDTeamNo" AutoGenerateRows="false"
-                                OnDataBound="dv_OnDataBound" OnItemUpdated="dv_OnItemUpdated">
-                                <Fields>
-                                    <asp:CheckBoxField DataField="Active" HeaderText="Active" />
-                                    <asp:TemplateField ShowHeader="false">
-                                        <EditItemTemplate>
-                                            <asp:Button ID="bt_Update" runat="server" Text="Update" CommandName="Update" />
-                                            <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CommandName="Cancel" OnCommand="bt_OnCommand" />
-                                        </EditItemTemplate>
-                                    </asp:TemplateField>
-                                </Fields>
-                            </asp:DetailsView>
-                        </asp:Panel>
                     </asp:View>
                     <asp:View ID="mvv_Member" runat="server">
 
@@ -315,6 +234,89 @@
             </asp:Panel>
         </asp:View>
     </asp:MultiView>
+    <%-- The mailbox's detail views stay outside the views so that they are built on every request: Mono's
+         DetailsView binds itself twice when one first built in the request is bound from code. --%>
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvMailBox" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                            SelectCommand="smart.cm1012_MailBox_Detail" SelectCommandType="StoredProcedure"
+                            UpdateCommand="smart.cm1012_MailBox_Update" UpdateCommandType="StoredProcedure" OnUpdating="sqldvMailBox_OnUpdating"
+                            InsertCommand="smart.cm1012_MailBox_Insert" InsertCommandType="StoredProcedure" OnInserting="sqldvMailBox_OnInserting" OnInserted="sqldvMailBox_OnInserted">
+                            <SelectParameters>
+                                <asp:ControlParameter Name="OMDTeamNo" ControlID="gv_MailBoxList" PropertyName="SelectedValue" Type="Int32" />
+                            </SelectParameters>
+                            <UpdateParameters>
+                                <asp:ControlParameter Name="Transaction" ControlID="hf_UpdateTransaction" PropertyName="Value" Type="String" />
+                                <asp:Parameter Name="ManagerNo" Type="Int32" />
+                                <asp:Parameter Name="BackUpManagerNo" Type="Int32" />
+                                <asp:SessionParameter Name="AdminNo" SessionField="SAMUserNo" Type="Int32" />
+                            </UpdateParameters>
+                            <InsertParameters>
+                                <asp:Parameter Name="ManagerNo" Type="Int32" />
+                                <asp:Parameter Name="BackUpManagerNo" Type="Int32" />
+                                <asp:SessionParameter Name="AdminNo" SessionField="SAMUserNo" Type="Int32" />
+                            </InsertParameters>
+                        </telririx:PhoenixSqlDataSource>
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_lbManager" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                            SelectCommand="smart.cm1011_Manager_List" SelectCommandType="StoredProcedure" />
+                        <asp:Panel ID="pn_MailBox_Detail" runat="server">
+                            <asp:Button ID="bt_ChangeDetail" runat="server" Text="Change Detail" CommandName="ChangeDetail" OnCommand="bt_OnCommand" />
+                            <asp:DetailsView ID="dv_MailBox_Detail" runat="server" DataSourceID="sql_dvMailBox" DataKeyNames="OMDTeamNo" AutoGenerateRows="false"
+                                OnDataBound="dv_OnDataBound" OnItemUpdated="dv_OnItemUpdated">
+                                <Fields>
+                                    <asp:BoundField DataField="OMDTeamNo" HeaderText="No" ReadOnly="true" InsertVisible="false" />
+                                    <asp:BoundField DataField="TeamName" HeaderText="Mailbox" />
+                                    <asp:BoundField DataField="Email" HeaderText="E-mail" />
+                                    <asp:TemplateField HeaderText="Sample Type">
+                                        <ItemTemplate><%# Eval("SampleType") %></ItemTemplate>
+                                        <EditItemTemplate><%# Eval("SampleType") %></EditItemTemplate>
+                                        <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("SampleTypeNo") %>' /></InsertItemTemplate>
+                                    </asp:TemplateField>
+                                    <asp:TemplateField HeaderText="Platform">
+                                        <ItemTemplate><%# Eval("Platform") %></ItemTemplate>
+                                        <EditItemTemplate><%# Eval("Platform") %></EditItemTemplate>
+                                        <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupName" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("PlatformNo") %>' /></InsertItemTemplate>
+                                    </asp:TemplateField>
+                                    <asp:TemplateField HeaderText="Team Type">
+                                        <ItemTemplate><%# Eval("TeamType") %></ItemTemplate>
+                                        <EditItemTemplate><%# Eval("TeamType") %></EditItemTemplate>
+                                        <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_TeamType" runat="server" CategoryValue="TeamType" DataTextField="LookupName" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("TeamTypeNo") %>' /></InsertItemTemplate>
+                                    </asp:TemplateField>
+                                    <asp:BoundField DataField="ManagerName" HeaderText="Manager" ReadOnly="true" InsertVisible="false" />
+                                    <asp:BoundField DataField="BackUpManagerName" HeaderText="Backup Manager" ReadOnly="true" InsertVisible="false" />
+                                    <asp:TemplateField HeaderText="Managers">
+                                        <EditItemTemplate>
+                                            <asp:TextBox ID="tb_OriginManagerNo" runat="server" Text='<%# Eval("ManagerNo") %>' style="display:none" />
+                                            <asp:TextBox ID="tb_OriginBackupManagerNo" runat="server" Text='<%# Eval("BackUpManagerNo") %>' style="display:none" />
+                                            Manager: <asp:ListBox ID="lb_ManagerList" runat="server" DataSourceID="sql_lbManager" DataTextField="UserName" DataValueField="UserNo" Rows="5" OnDataBound="lbManagerList_OnDataBound" />
+                                            Backup: <asp:ListBox ID="lb_BackupManagerList" runat="server" DataSourceID="sql_lbManager" DataTextField="UserName" DataValueField="UserNo" Rows="5" OnDataBound="lbManagerList_OnDataBound" />
+                                            <asp:Button ID="bt_Update" runat="server" Text="Update" CommandName="Update" />
+                                            <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CommandName="Cancel" OnCommand="bt_OnCommand" />
+                                        </EditItemTemplate>
+                                        <InsertItemTemplate>
+                                            <asp:TextBox ID="tb_OriginManagerNo" runat="server" style="display:none" />
+                                            <asp:TextBox ID="tb_OriginBackupManagerNo" runat="server" style="display:none" />
+                                            Manager: <asp:ListBox ID="lb_ManagerList" runat="server" DataSourceID="sql_lbManager" DataTextField="UserName" DataValueField="UserNo" Rows="5" OnDataBound="lbManagerList_OnDataBound" />
+                                            Backup: <asp:ListBox ID="lb_BackupManagerList" runat="server" DataSourceID="sql_lbManager" DataTextField="UserName" DataValueField="UserNo" Rows="5" OnDataBound="lbManagerList_OnDataBound" />
+                                            <asp:Button ID="bt_Insert" runat="server" Text="Insert" CommandName="Insert" />
+                                        </InsertItemTemplate>
+                                    </asp:TemplateField>
+                                </Fields>
+                            </asp:DetailsView>
+                        </asp:Panel>
+                        <asp:Panel ID="pn_MailBox_Status" runat="server">
+                            <asp:Button ID="bt_ChangeStatus" runat="server" Text="Change Status" CommandName="ChangeStatus" OnCommand="bt_OnCommand" />
+                            <asp:DetailsView ID="dv_MailBox_Status" runat="server" DataSourceID="sql_dvMailBox" DataKeyNames="OMDTeamNo" AutoGenerateRows="false"
+                                OnDataBound="dv_OnDataBound" OnItemUpdated="dv_OnItemUpdated">
+                                <Fields>
+                                    <asp:CheckBoxField DataField="Active" HeaderText="Active" />
+                                    <asp:TemplateField ShowHeader="false">
+                                        <EditItemTemplate>
+                                            <asp:Button ID="bt_Update" runat="server" Text="Update" CommandName="Update" />
+                                            <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CommandName="Cancel" OnCommand="bt_OnCommand" />
+                                        </EditItemTemplate>
+                                    </asp:TemplateField>
+                                </Fields>
+                            </asp:DetailsView>
+                        </asp:Panel>
 </form>
 </body>
 </html>

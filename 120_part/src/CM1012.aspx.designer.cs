@@ -19,14 +19,6 @@ public partial class CM1012 {
     protected System.Web.UI.WebControls.Menu mn_MenuTab;
     protected System.Web.UI.WebControls.MultiView mv_SelectedMailBox;
     protected System.Web.UI.WebControls.View mvv_Detail;
-    protected telririx.PhoenixSqlDataSource sql_dvMailBox;
-    protected telririx.PhoenixSqlDataSource sql_lbManager;
-    protected System.Web.UI.WebControls.Panel pn_MailBox_Detail;
-    protected System.Web.UI.WebControls.Button bt_ChangeDetail;
-    protected System.Web.UI.WebControls.DetailsView dv_MailBox_Detail;
-    protected System.Web.UI.WebControls.Panel pn_MailBox_Status;
-    protected System.Web.UI.WebControls.Button bt_ChangeStatus;
-    protected System.Web.UI.WebControls.DetailsView dv_MailBox_Status;
     protected System.Web.UI.WebControls.View mvv_Member;
     protected System.Web.UI.WebControls.Button bt_AddNewMember;
     protected telririx.PhoenixSqlDataSource sql_gv_Member;
@@ -43,4 +35,12 @@ public partial class CM1012 {
     protected System.Web.UI.WebControls.DetailsView dv_Sample;
     protected telririx.PhoenixSqlDataSource sql_gv_HistorySample;
     protected System.Web.UI.WebControls.GridView gv_HistorySample;
+    protected telririx.PhoenixSqlDataSource sql_dvMailBox;
+    protected telririx.PhoenixSqlDataSource sql_lbManager;
+    protected System.Web.UI.WebControls.Panel pn_MailBox_Detail;
+    protected System.Web.UI.WebControls.Button bt_ChangeDetail;
+    protected System.Web.UI.WebControls.DetailsView dv_MailBox_Detail;
+    protected System.Web.UI.WebControls.Panel pn_MailBox_Status;
+    protected System.Web.UI.WebControls.Button bt_ChangeStatus;
+    protected System.Web.UI.WebControls.DetailsView dv_MailBox_Status;
 }

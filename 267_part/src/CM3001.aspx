@@ -41,62 +41,8 @@
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
             <asp:Menu ID="mn_MenuTab" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_MenuTab_OnMenuItemClick" />
-            <asp:MultiView ID="mv_SelectedUnit" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_SelectedUnit_OnActiveViewChanged">
+            <asp:MultiView ID="mv_SelectedUnit" runat="server" OnActiveViewChanged="mv_SelectedUnit_OnActiveViewChanged">
                 <asp:View ID="mvv_Detail" runat="server">
-                    <asp:Panel ID="pn_Unit_Detail" runat="server">
-                        <asp:Button ID="bt_ChangeDetail" runat="server" Text="Change Detail" CommandName="ChangeDetail" OnCommand="bt_OnCommand" />
-                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvUnitDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
-                            SelectCommand="smart.cm3001_Unit_Detail" SelectCommandType="StoredProcedure"
-                            UpdateCommand="smart.cm3001_Unit_Update" UpdateCommandType="StoredProcedure"
-                            InsertCommand="smart.cm3001_Unit_Insert" InsertCommandType="StoredProcedure">
-                            <SelectParameters>
-                                <asp:ControlParameter Name="UnitNo" ControlID="gv_UnitList" PropertyName="SelectedValue" Type="Int32" />
-                            </SelectParameters>
-                            <UpdateParameters>
-                                <asp:SessionParameter Name="AdminNo" SessionField="SAMUserNo" Type="Int32" />
-                            </UpdateParameters>
-                            <InsertParameters>
-                                <asp:SessionParameter Name="AdminNo" SessionField="SAMUserNo" Type="Int32" />
-                            </InsertParameters>
-                        </telririx:PhoenixSqlDataSource>
-                        <asp:DetailsView ID="dv_UnitDetail" runat="server" DataSourceID="sql_dvUnitDetail" DataKeyNames="UnitNo" AutoGenerateRows="false" OnItemInserted="gv_UnitList_Reset">
-                            <Fields>
-                                <asp:BoundField DataField="UnitNo" HeaderText="No" ReadOnly="true" InsertVisible="false" />
-                                <asp:BoundField DataField="UnitName" HeaderText="Unit" />
-                                <asp:BoundField DataField="Description" HeaderText="Description" />
-                                <asp:TemplateField HeaderText="Unit Type">
-                                    <ItemTemplate><%# Eval("UnitType") %></ItemTemplate>
-                                    <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_UnitType" runat="server" CategoryValue="UnitType" DataTextField="LookupName" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("UnitTypeNo") %>' /></EditItemTemplate>
-                                    <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_UnitType" runat="server" CategoryValue="UnitType" DataTextField="LookupName" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("UnitTypeNo") %>' /></InsertItemTemplate>
-                                </asp:TemplateField>
-                                <asp:CheckBoxField DataField="Active" HeaderText="Active" />
-                                <asp:TemplateField ShowHeader="false">
-                                    <EditItemTemplate>
-                                        <asp:Button ID="bt_UpdateDetail" runat="server" Text="Update" CommandName="UpdateDetail" OnCommand="bt_dvOnCommand" />
-                                        <asp:Button ID="bt_CancelUpdate" runat="server" Text="Cancel" CommandName="CancelUpdate" OnCommand="bt_dvOnCommand" />
-                                    </EditItemTemplate>
-                                    <InsertItemTemplate>
-                                        <asp:Button ID="bt_Insert" runat="server" Text="Insert" CommandName="Insert" />
-                                    </InsertItemTemplate>
-                                </asp:TemplateField>
-                            </Fields>
-                        </asp:DetailsView>
-                    </asp:Panel>
-                    <asp:Panel ID="pn_Auditors" runat="server">
-                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvAuditors" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
-                            SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
-                            <SelectParameters>
-                                <asp:Parameter Name="OwnerType" DefaultValue="Unit" Type="String" />
-                                <asp:ControlParameter Name="OwnerNo" ControlID="gv_UnitList" PropertyName="SelectedValue" Type="Int32" />
-                                <asp:Parameter Name="ItemType" DefaultValue="User" Type="String" />
-                                <asp:Parameter Name="Active" DefaultValue="true" Type="Boolean" />
-                            </SelectParameters>
-                        </telririx:PhoenixSqlDataSource>
-                        <asp:GridView ID="gv_Auditors" runat="server" DataSourceID="sql_gvAuditors" AutoGenerateColumns="false">
-                            <Columns><asp:BoundField DataField="ItemName" HeaderText="Analyst" /><asp:BoundField DataField="DateEntered" HeaderText="Since" DataFormatString="{0:MM/dd/yyyy}" /></Columns>
-                            <EmptyDataTemplate>No analysts.</EmptyDataTemplate>
-                        </asp:GridView>
-                    </asp:Panel>
                 </asp:View>
                 <asp:View ID="mvv_Member" runat="server">
                     <asp:Button ID="bt_AddNewMember" runat="server" Text="Add" CommandName="AddNewMember" OnCommand="bt_OnCommand" />
@@ -243,6 +189,62 @@
             </asp:Panel>
         </asp:View>
     </asp:MultiView>
+    <%-- The unit's detail view stays outside the views so that it is built on every request: Mono's
+         DetailsView binds itself twice when one first built in the request is bound from code. --%>
+                    <asp:Panel ID="pn_Unit_Detail" runat="server">
+                        <asp:Button ID="bt_ChangeDetail" runat="server" Text="Change Detail" CommandName="ChangeDetail" OnCommand="bt_OnCommand" />
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dvUnitDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                            SelectCommand="smart.cm3001_Unit_Detail" SelectCommandType="StoredProcedure"
+                            UpdateCommand="smart.cm3001_Unit_Update" UpdateCommandType="StoredProcedure"
+                            InsertCommand="smart.cm3001_Unit_Insert" InsertCommandType="StoredProcedure">
+                            <SelectParameters>
+                                <asp:ControlParameter Name="UnitNo" ControlID="gv_UnitList" PropertyName="SelectedValue" Type="Int32" />
+                            </SelectParameters>
+                            <UpdateParameters>
+                                <asp:SessionParameter Name="AdminNo" SessionField="SAMUserNo" Type="Int32" />
+                            </UpdateParameters>
+                            <InsertParameters>
+                                <asp:SessionParameter Name="AdminNo" SessionField="SAMUserNo" Type="Int32" />
+                            </InsertParameters>
+                        </telririx:PhoenixSqlDataSource>
+                        <asp:DetailsView ID="dv_UnitDetail" runat="server" DataSourceID="sql_dvUnitDetail" DataKeyNames="UnitNo" AutoGenerateRows="false" OnItemInserted="gv_UnitList_Reset">
+                            <Fields>
+                                <asp:BoundField DataField="UnitNo" HeaderText="No" ReadOnly="true" InsertVisible="false" />
+                                <asp:BoundField DataField="UnitName" HeaderText="Unit" />
+                                <asp:BoundField DataField="Description" HeaderText="Description" />
+                                <asp:TemplateField HeaderText="Unit Type">
+                                    <ItemTemplate><%# Eval("UnitType") %></ItemTemplate>
+                                    <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_UnitType" runat="server" CategoryValue="UnitType" DataTextField="LookupName" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("UnitTypeNo") %>' /></EditItemTemplate>
+                                    <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_UnitType" runat="server" CategoryValue="UnitType" DataTextField="LookupName" DataValueField="LookupCode" RepeatDirection="Horizontal" SelectedValue='<%# Bind("UnitTypeNo") %>' /></InsertItemTemplate>
+                                </asp:TemplateField>
+                                <asp:CheckBoxField DataField="Active" HeaderText="Active" />
+                                <asp:TemplateField ShowHeader="false">
+                                    <EditItemTemplate>
+                                        <asp:Button ID="bt_UpdateDetail" runat="server" Text="Update" CommandName="UpdateDetail" OnCommand="bt_dvOnCommand" />
+                                        <asp:Button ID="bt_CancelUpdate" runat="server" Text="Cancel" CommandName="CancelUpdate" OnCommand="bt_dvOnCommand" />
+                                    </EditItemTemplate>
+                                    <InsertItemTemplate>
+                                        <asp:Button ID="bt_Insert" runat="server" Text="Insert" CommandName="Insert" />
+                                    </InsertItemTemplate>
+                                </asp:TemplateField>
+                            </Fields>
+                        </asp:DetailsView>
+                    </asp:Panel>
+                    <asp:Panel ID="pn_Auditors" runat="server">
+                        <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_gvAuditors" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+                            SelectCommand="smart.cm_Assign_List" SelectCommandType="StoredProcedure">
+                            <SelectParameters>
+                                <asp:Parameter Name="OwnerType" DefaultValue="Unit" Type="String" />
+                                <asp:ControlParameter Name="OwnerNo" ControlID="gv_UnitList" PropertyName="SelectedValue" Type="Int32" />
+                                <asp:Parameter Name="ItemType" DefaultValue="User" Type="String" />
+                                <asp:Parameter Name="Active" DefaultValue="true" Type="Boolean" />
+                            </SelectParameters>
+                        </telririx:PhoenixSqlDataSource>
+                        <asp:GridView ID="gv_Auditors" runat="server" DataSourceID="sql_gvAuditors" AutoGenerateColumns="false">
+                            <Columns><asp:BoundField DataField="ItemName" HeaderText="Analyst" /><asp:BoundField DataField="DateEntered" HeaderText="Since" DataFormatString="{0:MM/dd/yyyy}" /></Columns>
+                            <EmptyDataTemplate>No analysts.</EmptyDataTemplate>
+                        </asp:GridView>
+                    </asp:Panel>
 </form>
 </body>
 </html>

@@ -15,13 +15,6 @@ public partial class CM3001 {
     protected System.Web.UI.WebControls.Menu mn_MenuTab;
     protected System.Web.UI.WebControls.MultiView mv_SelectedUnit;
     protected System.Web.UI.WebControls.View mvv_Detail;
-    protected System.Web.UI.WebControls.Panel pn_Unit_Detail;
-    protected System.Web.UI.WebControls.Button bt_ChangeDetail;
-    protected telririx.PhoenixSqlDataSource sql_dvUnitDetail;
-    protected System.Web.UI.WebControls.DetailsView dv_UnitDetail;
-    protected System.Web.UI.WebControls.Panel pn_Auditors;
-    protected telririx.PhoenixSqlDataSource sql_gvAuditors;
-    protected System.Web.UI.WebControls.GridView gv_Auditors;
     protected System.Web.UI.WebControls.View mvv_Member;
     protected System.Web.UI.WebControls.Button bt_AddNewMember;
     protected telririx.PhoenixSqlDataSource sql_gvMember;
@@ -35,4 +28,11 @@ public partial class CM3001 {
     protected System.Web.UI.WebControls.GridView gv_ErrorCode;
     protected telririx.PhoenixSqlDataSource sql_dv_Assignment;
     protected System.Web.UI.WebControls.DetailsView dv_Assignment;
+    protected System.Web.UI.WebControls.Panel pn_Unit_Detail;
+    protected System.Web.UI.WebControls.Button bt_ChangeDetail;
+    protected telririx.PhoenixSqlDataSource sql_dvUnitDetail;
+    protected System.Web.UI.WebControls.DetailsView dv_UnitDetail;
+    protected System.Web.UI.WebControls.Panel pn_Auditors;
+    protected telririx.PhoenixSqlDataSource sql_gvAuditors;
+    protected System.Web.UI.WebControls.GridView gv_Auditors;
 }
