@@ -70,36 +70,48 @@
                 <asp:TemplateField HeaderText="LAN ID">
                     <ItemTemplate><%# Eval("NTID") %></ItemTemplate>
                     <EditItemTemplate><asp:TextBox ID="tb_NTID" runat="server" Text='<%# Bind("NTID") %>' MaxLength="15" /></EditItemTemplate>
+                    <InsertItemTemplate><asp:TextBox ID="tb_NTID" runat="server" Text='<%# Bind("NTID") %>' MaxLength="15" /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Employee ID">
                     <ItemTemplate><%# Eval("EmployeeID") %></ItemTemplate>
                     <EditItemTemplate><asp:TextBox ID="tb_EmployeeID" runat="server" Text='<%# Bind("EmployeeID") %>' />
                         <asp:CustomValidator ID="cv_tbEmployeeID" runat="server" EnableClientScript="false" Display="Dynamic" Text="Employee ID or LAN ID already exists!" ForeColor="Red" OnServerValidate="cvtbEmployeeID_OnServerValidate" />
                     </EditItemTemplate>
+                    <InsertItemTemplate><asp:TextBox ID="tb_EmployeeID" runat="server" Text='<%# Bind("EmployeeID") %>' />
+                        <asp:CustomValidator ID="cv_tbEmployeeID" runat="server" EnableClientScript="false" Display="Dynamic" Text="Employee ID or LAN ID already exists!" ForeColor="Red" OnServerValidate="cvtbEmployeeID_OnServerValidate" />
+                    </InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="First Name">
                     <ItemTemplate><%# Eval("FirstName") %></ItemTemplate>
                     <EditItemTemplate><asp:TextBox ID="tb_FirstName" runat="server" Text='<%# Bind("FirstName") %>' /></EditItemTemplate>
+                    <InsertItemTemplate><asp:TextBox ID="tb_FirstName" runat="server" Text='<%# Bind("FirstName") %>' /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Last Name">
                     <ItemTemplate><%# Eval("LastName") %></ItemTemplate>
                     <EditItemTemplate><asp:TextBox ID="tb_LastName" runat="server" Text='<%# Bind("LastName") %>' /></EditItemTemplate>
+                    <InsertItemTemplate><asp:TextBox ID="tb_LastName" runat="server" Text='<%# Bind("LastName") %>' /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="E-mail">
                     <ItemTemplate><%# Eval("Email") %></ItemTemplate>
                     <EditItemTemplate><asp:TextBox ID="tb_Email" runat="server" Text='<%# Bind("Email") %>' /></EditItemTemplate>
+                    <InsertItemTemplate><asp:TextBox ID="tb_Email" runat="server" Text='<%# Bind("Email") %>' /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Location">
                     <ItemTemplate><asp:RadioButtonList ID="rbl_Location" runat="server" Enabled="false" RepeatDirection="Horizontal" SelectedValue='<%# Eval("Location") %>'>
                         <asp:ListItem Value="0" Text="" /><asp:ListItem Value="1" Text="Onshore" /><asp:ListItem Value="2" Text="Offshore" /></asp:RadioButtonList></ItemTemplate>
                     <EditItemTemplate><asp:RadioButtonList ID="rbl_Location" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("Location") %>'>
                         <asp:ListItem Value="0" Text="" /><asp:ListItem Value="1" Text="Onshore" /><asp:ListItem Value="2" Text="Offshore" /></asp:RadioButtonList></EditItemTemplate>
+                    <InsertItemTemplate><asp:RadioButtonList ID="rbl_Location" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("Location") %>'>
+                        <asp:ListItem Value="0" Text="" /><asp:ListItem Value="1" Text="Onshore" /><asp:ListItem Value="2" Text="Offshore" /></asp:RadioButtonList></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Team">
                     <ItemTemplate><%# Eval("TeamName") %></ItemTemplate>
                     <EditItemTemplate><asp:DropDownList ID="dd_TeamList" runat="server" DataSourceID="sql_TeamList" DataTextField="TeamName" DataValueField="TeamNo" SelectedValue='<%# Bind("TeamNo") %>' />
                         <asp:CustomValidator ID="cv_dd_TeamList" runat="server" EnableClientScript="false" Display="Dynamic" Text="*" ForeColor="Red" OnServerValidate="cv_dd_TeamList_ServerValidate" />
                     </EditItemTemplate>
+                    <InsertItemTemplate><asp:DropDownList ID="dd_TeamList" runat="server" DataSourceID="sql_TeamList" DataTextField="TeamName" DataValueField="TeamNo" SelectedValue='<%# Bind("TeamNo") %>' />
+                        <asp:CustomValidator ID="cv_dd_TeamList" runat="server" EnableClientScript="false" Display="Dynamic" Text="*" ForeColor="Red" OnServerValidate="cv_dd_TeamList_ServerValidate" />
+                    </InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Applications">
                     <ItemTemplate>
@@ -127,6 +139,24 @@
                             </asp:View>
                         </asp:MultiView>
                     </EditItemTemplate>
+                    <InsertItemTemplate>
+                        <asp:Menu ID="mn_MenuTab" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_MenuTab_OnMenuItemClick_Multiview">
+                            <Items>
+                                <asp:MenuItem Text="SAM3" Value="1" Selected="true" />
+                                <asp:MenuItem Text="ACCLaim" Value="2" />
+                            </Items>
+                        </asp:Menu>
+                        <asp:MultiView ID="mv_JobType" runat="server" ActiveViewIndex="0">
+                            <asp:View ID="v_SAM3" runat="server">
+                                <samctrl:CodeListCheckBoxList ID="clcbl_JobType" runat="server" CategoryValue="JobType" DataTextField="LookupName" DataValueField="LookupCode" ExtraCondition="order by SortOrder" RepeatDirection="Horizontal" OnDataBound="clcblJobType_OnDataBound" />
+                                <samctrl:CodeListCheckBoxList ID="clcbl_JobTypeBackUp" runat="server" CategoryValue="JobType" DataTextField="LookupName" DataValueField="LookupCode" ExtraCondition="order by SortOrder" style="display:none" OnDataBound="clcblJobType_OnDataBound" />
+                            </asp:View>
+                            <asp:View ID="v_ACCLaim" runat="server">
+                                <samctrl:CodeListCheckBoxList ID="clcbl_JobType_ACCLaim" runat="server" CategoryValue="ACCLaimJobType" DataTextField="LookupName" DataValueField="LookupCode" ExtraCondition="order by SortOrder" RepeatDirection="Horizontal" OnDataBound="clcblJobType_ACCLaim_OnDataBound" />
+                                <samctrl:CodeListCheckBoxList ID="clcbl_JobType_ACCLaim_BackUp" runat="server" CategoryValue="ACCLaimJobType" DataTextField="LookupName" DataValueField="LookupCode" ExtraCondition="order by SortOrder" style="display:none" OnDataBound="clcblJobType_ACCLaim_OnDataBound" />
+                            </asp:View>
+                        </asp:MultiView>
+                    </InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Last Update">
                     <ItemTemplate><%# Eval("DateUpdated") %></ItemTemplate>

@@ -133,6 +133,34 @@ public class FTests
     }
 
     [Fact]
+    public void UserSetupAddsAUserWithAJobType()
+    {
+        var site = Site.LoggedIn();
+        Open(site, "User Setup");
+        site.PostBack("lbl_ibtAddNewSample");
+        var h = site.Get("CM1005b.aspx");
+        site.Click("bt_Insert", F("dv_UserDetail$tb_NTID", "fnew01", "dv_UserDetail$tb_EmployeeID", "609999", "dv_UserDetail$tb_FirstName", "Nina",
+            "dv_UserDetail$tb_LastName", "Newcomer", "dv_UserDetail$dd_TeamList", "6005", Tick(h, "Auditor"), "dv_UserStatus$tb_DateStarted", "12/01/2026"));
+        Assert.Contains("User created", site.Html);
+        Open(site, "User Setup");
+        site.Click("bt_Search", F("tb_LastName", "Newcomer"));
+        Assert.Matches(@"fnew01\s+609999\s+Newcomer\s+Nina\s+Auditor\s+Service Desk Team", Site.Text(site.Html));
+    }
+
+    [Fact]
+    public void AuditTeamKeepsAMemberWhoseOnlyTeamItIs()
+    {
+        var site = Site.LoggedIn();
+        Open(site, "Audit Teams");
+        site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Claims Team East"));
+        site.Click("bt_ChangeMemberList");
+        site.Click("dv_MemberList$bt_RemoveMember", F(Tick(site.Html, "Pat Processor")));
+        site.Click("dv_MemberList$bt_UpdateMemberList");
+        Assert.Contains("Pat Processor cannot be removed. Each user needs to be assigned to at least one team.", site.Html);
+        Assert.Contains("Carl Clerk, Pat Processor", site.Html);
+    }
+
+    [Fact]
     public void UserEditRefusesAnEmployeeIdThatAnotherUserHas()
     {
         var site = Site.LoggedIn();
