@@ -209,6 +209,24 @@ public class FTests
     }
 
     [Fact]
+    public void NewClaimProcessorNeedsALoginIdAndGetsIt()
+    {
+        var site = Site.LoggedIn();
+        Open(site, "Claim Managers and Processors");
+        site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Service Desk Team"));
+        site.Click("bt_AssignProcessor");
+        site.Click("bt_AddNewProcessor");
+        var user = F("dv_UserInfo$tb_NTID", "fcp01", "dv_UserInfo$tb_EmployeeID", "608888", Field(site.Html, "First Name"), "Cora",
+            Field(site.Html, "Last Name"), "Processorson", "dv_CPdetail$lb_JobDescription", "1", "dv_CPdetail$lb_TeamDescription", "1");
+        site.Click("bt_InsertUser", user);
+        Assert.Contains("Add at least one login ID.", site.Html);
+        site.Click("dv_CPdetail$bt_AddLoginID", F("dv_CPdetail$tb_LoginID", "CPNEW1"));
+        site.Click("bt_InsertUser", user);
+        Assert.Matches(@"Cora Processorson\s+608888", Site.Text(site.Html));
+        Assert.Contains("CPNEW1", site.Html);
+    }
+
+    [Fact]
     public void LoginIdIsAssignedToAProcessor()
     {
         var site = Site.LoggedIn();
