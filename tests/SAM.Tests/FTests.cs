@@ -312,13 +312,21 @@ public class FTests
         Assert.Contains("facets.box@localhost", site.Html);
         site.PostBack("mn_MenuTab", Tab(site.Html, "Samples"));
         Assert.Contains("Facets Claims 2026", site.Html);
-        Open(site, "Validation Review Teams");
-        site.PostBack("cldd_SampleType", "", F("cldd_SampleType", "0"));
-        Assert.Contains("VR Team One", site.Html);
         Open(site, "Units");
         site.PostBack("gv_UnitList", RowCommand(site.Html, "gv_UnitList", "Select", "Analytics Unit A"));
         site.PostBack("mn_MenuTab", Tab(site.Html, "Error Codes"));
         Assert.Contains("E01 Wrong amount", site.Html);
+    }
+
+    [Fact]
+    public void ValidationReviewTeamOpensWithItsReviewers()
+    {
+        var site = Site.LoggedIn();
+        Open(site, "Validation Review Teams");
+        site.PostBack("gv_VRTeam", RowCommand(site.Html, "gv_VRTeam", "Select", "VR Team One"));
+        Assert.Contains("vr1@localhost", site.Html);
+        site.PostBack("mn_MenuTab", Tab(site.Html, "Reviewers"));
+        Assert.Contains("Quinn Quality", site.Html);
     }
 
     [Fact]
