@@ -98,6 +98,15 @@ namespace Sam3_Controls
             binding = false;
             base.OnDataBound(e);
         }
+
+        // A parameter that changes while the select runs makes Mono bind again inside the bind.
+        protected override void PerformSelect()
+        {
+            bool outer = !binding;
+            binding = true;
+            try { base.PerformSelect(); }
+            finally { if (outer) binding = false; }
+        }
     }
 
     internal static class KeyedDataViews
