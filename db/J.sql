@@ -17,7 +17,9 @@ INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, Looku
   (10011, 'ErrorLevel', 1, 'Error', 'E', NULL), (10012, 'ErrorLevel', 2, 'Non-Error', 'N', NULL),
   (10021, 'QualityTeam', 10021, 'J Quality Team A', 'QTA', NULL), (10022, 'QualityTeam', 10022, 'J Quality Team B', 'QTB', NULL),
   (10031, 'Auditor', 1, 'Placeholder User', '', 10021),
-  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
+  (10051, 'BusinessOwner', 10051, 'J Claims Operations', 'JCO', NULL), (10052, 'BusinessOwner', 10052, 'J Finance', 'JFI', NULL),
+  (10061, 'Team', 10061, 'J Intake Team', 'JIT', 10051), (10062, 'Team', 10062, 'J Posting Team', 'JPT', 10052),
+  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_UserList (UserNo, NTID, FirstName, LastName, JobTypeNo) VALUES (10001, 'j10001', 'Jane', 'Auditor', 1)
 ON CONFLICT DO NOTHING;
@@ -73,9 +75,10 @@ INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, Audi
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, AuditorNo, AuditDate, SOPName, StageNo) VALUES
   (10007, 'J-AUD-7', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0),
-  (10008, 'J-AUD-8', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0)
+  (10008, 'J-AUD-8', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0),
+  (10009, 'J-AUD-9', 'PROC6', 1, date_trunc('month', localtimestamp), 'Payment posting', 0)
 ON CONFLICT DO NOTHING;
-UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE WHEN UniqueInstanceNo = 10005 THEN 10002 ELSE 10001 END,
+UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10009 THEN 10003 ELSE 10001 END,
        BuddyGroupNo = 10021, TeamNo = 10021, EvaluationFormNo = 10001
  WHERE UniqueInstanceNo BETWEEN 10001 AND 10999 AND AccountNo IS NULL;
 
@@ -255,7 +258,8 @@ CREATE OR REPLACE FUNCTION smart.p10_Get_File(UniqueFileNo int DEFAULT NULL)
 RETURNS TABLE ("FileName" varchar, "FileContent" bytea) LANGUAGE sql AS $$
   SELECT f.FileName, f.FileContent FROM smart.sam_p10_File f WHERE f.UniqueFileNo = $1
 $$;
-CREATE OR REPLACE FUNCTION smart.p10_Insert_File(UniqueInstanceNo int, UploadedByNo int, FileName varchar, FileSize int, FileContent bytea, UniqueIssueNo int DEFAULT NULL)
+CREATE OR REPLACE FUNCTION smart.p10_Insert_File(UniqueInstanceNo int, UploadedByNo int, FileName varchar, FileSize int, FileContent bytea, UniqueIssueNo int DEFAULT NULL,
+    QuestionNo varchar DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
   INSERT INTO smart.sam_p10_File (UniqueInstanceNo, UniqueIssueNo, UploadedByNo, FileName, FileSize, FileContent) VALUES ($1, $6, $2, $3, $4, $5);
 $$;
@@ -428,6 +432,11 @@ RETURNS TABLE ("QuestionNo" varchar, "BusinessOwner" varchar, "SubTeam" varchar)
    WHERE $1 = 'Select' AND x.UniqueInstanceNo = $3
 $$;
 
+-- A grid cell's text as a number (blank cells come as '' or &nbsp;).
+CREATE OR REPLACE FUNCTION smart.p10_int(v varchar) RETURNS int LANGUAGE sql IMMUTABLE AS $$
+  SELECT CASE WHEN trim(v) ~ '^-?[0-9]+$' THEN trim(v)::int END
+$$;
+
 -- Issue: records (C) or drops (D) the issue of a question; Activity: logs a reviewer's response to an issue.
 CREATE OR REPLACE FUNCTION smart.p10_Hold_AuditIssue(Option varchar DEFAULT NULL, Selected varchar DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL,
     QuestionNo varchar DEFAULT NULL, BusinessOwnerNo varchar DEFAULT NULL, TeamNo varchar DEFAULT NULL, ErrorLevelNo varchar DEFAULT NULL,
@@ -440,8 +449,8 @@ BEGIN
     DELETE FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = p10_Hold_AuditIssue.UniqueInstanceNo AND x.QuestionNo = p10_Hold_AuditIssue.QuestionNo;
     IF Selected = 'C' THEN
       INSERT INTO smart.sam_p10_Issue (UniqueInstanceNo, QuestionNo, Question, ErrorLevelNo, Comments, BusinessOwnerNo, TeamNo, SOPNo, SOPStep, LostPoints)
-      SELECT p10_Hold_AuditIssue.UniqueInstanceNo, q.QuestionNo, q.Question, NULLIF(ErrorLevelNo, '')::int, Comments, NULLIF(BusinessOwnerNo, '')::int,
-             NULLIF(TeamNo, '')::int, NULLIF(SOPNo, '')::int, SOPStep, q.Points
+      SELECT p10_Hold_AuditIssue.UniqueInstanceNo, q.QuestionNo, q.Question, smart.p10_int(ErrorLevelNo), Comments, smart.p10_int(BusinessOwnerNo),
+             smart.p10_int(TeamNo), smart.p10_int(SOPNo), SOPStep, q.Points
         FROM smart.sam_p10_EvaluationQuestion q JOIN smart.sam_p10_Instance i ON i.EvaluationFormNo = q.EvaluationFormNo
        WHERE i.UniqueInstanceNo = p10_Hold_AuditIssue.UniqueInstanceNo AND q.QuestionNo = p10_Hold_AuditIssue.QuestionNo;
     END IF;
@@ -463,6 +472,18 @@ CREATE OR REPLACE FUNCTION smart.p10_Reset_AttachedFile(UniqueInstanceNo int, St
 RETURNS void LANGUAGE sql AS $$
   DELETE FROM smart.sam_p10_File f WHERE f.UniqueInstanceNo = $1 AND f.Status = 'N' AND (COALESCE($3, 0) = 0 OR f.UniqueIssueNo = $3);
 $$;
+
+-- SOPs (standard operating procedures) that an error is charged against.
+CREATE TABLE IF NOT EXISTS smart.sam_p10_SOP (SOPNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_SOP ADD COLUMN IF NOT EXISTS SOPName varchar(100);
+INSERT INTO smart.sam_p10_SOP (SOPNo, SOPName) VALUES (10001, 'J Member verification'), (10002, 'J Payment posting rules') ON CONFLICT DO NOTHING;
+CREATE OR REPLACE FUNCTION smart.p10_Get_SOPList(Search varchar DEFAULT '')
+RETURNS TABLE ("SOPNo" int, "SOPName" varchar) LANGUAGE sql AS $$
+  SELECT p.SOPNo, p.SOPName FROM smart.sam_p10_SOP p
+   WHERE COALESCE($1, '') = '' OR p.SOPNo::varchar = $1 OR p.SOPName ILIKE '%' || $1 || '%' ORDER BY 1
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_SOPName(SOPNo varchar)
+RETURNS TABLE ("SOPName" varchar) LANGUAGE sql AS $$ SELECT p.SOPName FROM smart.sam_p10_SOP p WHERE p.SOPNo::varchar = trim($1) $$;
 
 -- Close: the case ends without error (stage 12) with its notes; Hold: the reviewer keeps it (stage + 1 of a working stage).
 CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo(Option varchar, UniqueInstanceNo int, StageNo int DEFAULT NULL, CaseNotes text DEFAULT NULL,
@@ -500,7 +521,12 @@ RETURNS TABLE ("ActivityDate" timestamp, "UserName" varchar, "Activity" varchar,
    WHERE a.UniqueInstanceNo = $3 ORDER BY a.ActivityNo
 $$;
 
+-- New rows are numbered after the seed's key range.
 SELECT setval(pg_get_serial_sequence('smart.sam_p10_activity', 'activityno'), GREATEST(10999, (SELECT max(ActivityNo) FROM smart.sam_p10_Activity)));
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_issue', 'uniqueissueno'), GREATEST(10999, (SELECT max(UniqueIssueNo) FROM smart.sam_p10_Issue)));
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_instance', 'uniqueinstanceno'), GREATEST(10999, (SELECT max(UniqueInstanceNo) FROM smart.sam_p10_Instance)));
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_file', 'uniquefileno'), GREATEST(10999, (SELECT max(UniqueFileNo) FROM smart.sam_p10_File)));
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_lookupcode', 'lookupkey'), GREATEST(10999, (SELECT max(LookupKey) FROM smart.sam_p10_LookupCode)));
 
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
   (1000, 0, 'QA Audit Workflow', 1000, ''),

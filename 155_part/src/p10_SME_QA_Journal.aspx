@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10_SME_QA_Journal.aspx.cs" Inherits="p10_SME_QA_Journal" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <%@ Register Src="p10_uc_DetailsView.ascx" TagPrefix="uc" TagName="p10_uc_DetailsView" %>
 <html><head runat="server"><title>SME QA Journal</title></head><body>
 <form id="form1" runat="server">
@@ -67,7 +68,7 @@
 <asp:LinkButton ID="lb_iFramePage" runat="server" />
 <asp:Panel ID="pnl_iFramePage" runat="server">
 <asp:Panel ID="pnl_iframeView" runat="server" Visible="false">
-  <iframe id="ifm_Child" runat="server" width="900" height="500"></iframe>
+  <html:HtmlIframe ID="ifm_Child" runat="server" width="900" height="500" />
   <asp:Button ID="btn_CloseQuestion" runat="server" OnClick="btn_CloseQuestion_Click" Text="Close" Style="display:none" />
 </asp:Panel>
 </asp:Panel>

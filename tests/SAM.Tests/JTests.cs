@@ -161,4 +161,54 @@ public class JTests
         site = FindCase("J-AUD-7");
         Assert.Matches(@"J-AUD-7 .*Closed", T(site));
     }
+
+    /// <summary>The name of the control whose name ends with id (inside a grid row when rowText is given).</summary>
+    static string Name(Site site, string id, string rowText = null)
+    {
+        var html = site.Html;
+        if (rowText != null)
+            html = Regex.Match(WebUtility.HtmlDecode(html), @"<tr\b(?:(?!</tr>).)*" + Regex.Escape(rowText) + @"(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+        var m = Regex.Match(html, @"name=""([^""]*" + Regex.Escape(id) + @")""");
+        Assert.True(m.Success, $"no {id} in {T(site)}");
+        return m.Groups[1].Value;
+    }
+
+    /// <summary>Puts the page that a frame was opened from back as the current page (its form, its address).</summary>
+    static void Restore(Site site, string html, string path)
+    {
+        typeof(Site).GetProperty(nameof(Site.Html))!.SetValue(site, html);
+        typeof(Site).GetProperty(nameof(Site.Path))!.SetValue(site, path);
+    }
+
+    [Fact]
+    public void AuditorChargesAnErrorAndSubmitsTheCaseToTheBusinessOwner()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "QA Review (Auditor)");
+        Inventory(site, "J Posting QA", "0");
+        Assert.Contains("J-AUD-9", site.Html);
+        site.Click(Name(site, "btn_Edit", "Was the amount posted correctly?"));
+        var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"src=""(p10_Audit_Auditor_PopUp\.aspx[^""]*)""");
+        Assert.True(src.Success, T(site));
+        // The popup runs in a frame of the same session: open it, then come back to the page's own form.
+        var (auditorForm, auditorPath) = (site.Html, site.Path);
+        var popup = site;
+        popup.Get(src.Groups[1].Value);
+        popup.Click("btn_Save");
+        Assert.Contains("Please choose the business owner.", popup.Html);
+        popup.PostBack("ddl_BusinessOwner", "", F("ddl_BusinessOwner", "10052"));
+        Assert.Contains("J Posting Team", popup.Html);
+        popup.Click("btn_Search", F("ddl_Team", "10062", "txt_Search", "posting"));
+        Assert.Contains("J Payment posting rules", popup.Html);
+        popup.Click("btn_Save", F("ddl_ErrorLevel", "1", "txt_SOPStep", "3", "txt_Comments", "Posted twice"));
+        Assert.Contains("btn_SaveQuestion", popup.Html);
+        Restore(site, auditorForm, auditorPath);
+        site.Click(Name(site, "btn_SaveQuestion"));
+        site.Click(Name(site, "btn_Submit"));
+        Assert.Contains("No more sample!", site.Html);
+        site = FindCase("J-AUD-9");
+        Assert.Matches(@"J-AUD-9 .*Business Owner", T(site));
+        RowLink(site, "J-AUD-9", "dgv_Primary");
+        Assert.Matches(@"Q2 Was the amount posted correctly\? Error Posted twice", T(site));
+    }
 }
