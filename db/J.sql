@@ -18,6 +18,7 @@ INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, Looku
   (10021, 'QualityTeam', 10021, 'J Quality Team A', 'QTA', NULL), (10022, 'QualityTeam', 10022, 'J Quality Team B', 'QTB', NULL),
   (10031, 'Auditor', 1, 'Placeholder User', '', 10021),
   (10051, 'BusinessOwner', 10051, 'J Claims Operations', 'JCO', NULL), (10052, 'BusinessOwner', 10052, 'J Finance', 'JFI', NULL),
+  (10071, 'BOMember', 1, 'Placeholder User', '', 10052),
   (10061, 'Team', 10061, 'J Intake Team', 'JIT', 10051), (10062, 'Team', 10062, 'J Posting Team', 'JPT', 10052),
   (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
 ON CONFLICT DO NOTHING;
@@ -76,7 +77,8 @@ ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, AuditorNo, AuditDate, SOPName, StageNo) VALUES
   (10007, 'J-AUD-7', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0),
   (10008, 'J-AUD-8', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0),
-  (10009, 'J-AUD-9', 'PROC6', 1, date_trunc('month', localtimestamp), 'Payment posting', 0)
+  (10009, 'J-AUD-9', 'PROC6', 1, date_trunc('month', localtimestamp), 'Payment posting', 0),
+  (10010, 'J-AUD-10', 'PROC7', 1, date_trunc('month', localtimestamp) - interval '1 month', 'Payment posting', 2)
 ON CONFLICT DO NOTHING;
 UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10009 THEN 10003 ELSE 10001 END,
        BuddyGroupNo = 10021, TeamNo = 10021, EvaluationFormNo = 10001
@@ -97,8 +99,10 @@ CREATE TABLE IF NOT EXISTS smart.sam_p10_NotApplicable (UniqueInstanceNo int, Qu
 INSERT INTO smart.sam_p10_Issue (UniqueIssueNo, UniqueInstanceNo, QuestionNo, Question, ErrorLevelNo, Comments) VALUES
   (10001, 10002, 'Q1', 'Was the member verified?', 1, 'Not verified'),
   (10002, 10003, 'Q2', 'Was the amount posted correctly?', 1, 'Wrong amount'),
-  (10003, 10004, 'Q2', 'Was the amount posted correctly?', 1, 'Wrong amount')
+  (10003, 10004, 'Q2', 'Was the amount posted correctly?', 1, 'Wrong amount'),
+  (10004, 10010, 'Q2', 'Was the amount posted correctly?', 1, 'Posted to the wrong account')
 ON CONFLICT DO NOTHING;
+UPDATE smart.sam_p10_Issue SET BusinessOwnerNo = 10052, TeamNo = 10062, SOPNo = 10002, SOPStep = '2', LostPoints = 10 WHERE UniqueIssueNo = 10004 AND BusinessOwnerNo IS NULL;
 INSERT INTO smart.sam_p10_Activity (ActivityNo, UniqueInstanceNo, UniqueIssueNo, StageNo, UserNo, Activity, Comments) VALUES
   (10001, 10003, 10002, 1, 1, 'Audited', 'Issue found'),
   (10002, 10003, 10002, 12, 1, 'Closed', '')
@@ -316,8 +320,9 @@ RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
   SELECT 0, '-- My cases --'::varchar
   UNION ALL
   SELECT * FROM (SELECT t.LookupNo, t.LookupTitle FROM smart.sam_p10_LookupCode t
-   WHERE t.LookupCategory = 'QualityTeam'
-     AND EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode a WHERE a.LookupCategory = 'Auditor' AND a.ParentNo = t.LookupNo AND a.LookupNo = $2)
+   WHERE t.LookupCategory = CASE WHEN $1 = 'MyTeam' THEN 'BusinessOwner' ELSE 'QualityTeam' END
+     AND EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode a WHERE a.LookupCategory = CASE WHEN $1 = 'MyTeam' THEN 'BOMember' ELSE 'Auditor' END
+                  AND a.ParentNo = t.LookupNo AND a.LookupNo = $2)
    ORDER BY 2) x
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_AuditorList(TeamNo int DEFAULT NULL, UserNo int DEFAULT NULL)
@@ -327,19 +332,29 @@ RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
   SELECT * FROM (SELECT a.LookupNo, a.LookupTitle FROM smart.sam_p10_LookupCode a WHERE a.LookupCategory = 'Auditor' AND a.ParentNo = $1 ORDER BY 2) x
 $$;
 
+-- A business owner's case: one of its issues is charged to a business owner that the user belongs to (or to the one chosen).
+CREATE OR REPLACE FUNCTION smart.p10_IsBOCase(UniqueInstanceNo int, UserNo int, BusinessOwnerNo int DEFAULT 0) RETURNS boolean LANGUAGE sql STABLE AS $$
+  SELECT EXISTS (SELECT 1 FROM smart.sam_p10_Issue x JOIN smart.sam_p10_LookupCode m ON m.LookupCategory = 'BOMember' AND m.ParentNo = x.BusinessOwnerNo
+                  WHERE x.UniqueInstanceNo = $1 AND m.LookupNo = $2 AND (COALESCE($3, 0) = 0 OR x.BusinessOwnerNo = $3))
+$$;
+
 -- Inventory: the auditor's (or buddy group's) cases by month and audit type, counted by stage.
 CREATE OR REPLACE FUNCTION smart.p10_Get_Inventory(UserType varchar DEFAULT 'A', AuditorNo int DEFAULT NULL, BuddyGroupNo int DEFAULT 0)
 RETURNS TABLE ("ReportMonth" timestamp, "AuditTypeNo" int, "AuditType" varchar, "Stage0" int, "Stage1" int, "Stage2" int, "Stage3" int, "Stage4" int,
-    "Stage5" int, "Stage6" int, "Stage7" int, "Stage8" int, "Stage9" int, "Stage10" int, "Stage11" int, "Stage12" int, "Total" int) LANGUAGE sql AS $$
+    "Stage5" int, "Stage6" int, "Stage7" int, "Stage8" int, "Stage9" int, "Stage10" int, "Stage11" int, "Stage12" int, "Total" int,
+    "3" int, "6" int, "7" int, "12" int) LANGUAGE sql AS $$
   SELECT date_trunc('month', i.AuditDate), i.AuditTypeNo, t.LookupTitle,
          count(*) FILTER (WHERE i.StageNo = 0)::int, count(*) FILTER (WHERE i.StageNo = 1)::int, count(*) FILTER (WHERE i.StageNo = 2)::int,
          count(*) FILTER (WHERE i.StageNo = 3)::int, count(*) FILTER (WHERE i.StageNo = 4)::int, count(*) FILTER (WHERE i.StageNo = 5)::int,
          count(*) FILTER (WHERE i.StageNo = 6)::int, count(*) FILTER (WHERE i.StageNo = 7)::int, count(*) FILTER (WHERE i.StageNo = 8)::int,
          count(*) FILTER (WHERE i.StageNo = 9)::int, count(*) FILTER (WHERE i.StageNo = 10)::int, count(*) FILTER (WHERE i.StageNo = 11)::int,
-         count(*) FILTER (WHERE i.StageNo = 12)::int, count(*)::int
+         count(*) FILTER (WHERE i.StageNo = 12)::int, count(*)::int,
+         count(*) FILTER (WHERE i.StageNo = 3)::int, count(*) FILTER (WHERE i.StageNo = 6)::int,
+         count(*) FILTER (WHERE i.StageNo = 7)::int, count(*) FILTER (WHERE i.StageNo = 12)::int
     FROM smart.sam_p10_Instance i
     LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'AuditType' AND t.LookupNo = i.AuditTypeNo
-   WHERE i.Deleted = 0 AND (CASE WHEN COALESCE($3, 0) = 0 THEN i.AuditorNo = $2 ELSE i.BuddyGroupNo = $3 END)
+   WHERE i.Deleted = 0 AND CASE WHEN $1 = 'B' THEN i.StageNo >= 2 AND smart.p10_IsBOCase(i.UniqueInstanceNo, $2, $3)
+                                WHEN COALESCE($3, 0) = 0 THEN i.AuditorNo = $2 ELSE i.BuddyGroupNo = $3 END
    GROUP BY 1, 2, 3 ORDER BY 1 DESC, 3
 $$;
 
@@ -378,7 +393,9 @@ RETURNS TABLE ("UniqueInstanceNo" int, "EvaluationFormNo" int, "BuddyGroupNo" in
 BEGIN
   IF Option = 'Random' THEN
     RETURN QUERY SELECT i.UniqueInstanceNo, i.EvaluationFormNo, i.BuddyGroupNo FROM smart.sam_p10_Instance i
-     WHERE i.Deleted = 0 AND i.StageNo = 0 AND i.AuditorNo = p10_Get_Instance.SamUserNo AND i.AuditTypeNo = p10_Get_Instance.AuditTypeNo
+     WHERE i.Deleted = 0 AND i.AuditTypeNo = p10_Get_Instance.AuditTypeNo
+       AND ((COALESCE(p10_Get_Instance.StageNo, 0) = 0 AND i.StageNo = 0 AND i.AuditorNo = p10_Get_Instance.SamUserNo)
+         OR (p10_Get_Instance.StageNo = 2 AND i.StageNo = 2 AND smart.p10_IsBOCase(i.UniqueInstanceNo, p10_Get_Instance.SamUserNo)))
        AND date_trunc('month', i.AuditDate) = date_trunc('month', p10_Get_Instance.ReportMonth)
        AND (COALESCE(p10_Get_Instance.SampleNo, 0) = 0 OR i.SampleNo = p10_Get_Instance.SampleNo)
      ORDER BY i.UniqueInstanceNo LIMIT 1;
@@ -498,6 +515,39 @@ CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo_Auditor(UniqueInstanceNo int
 RETURNS void LANGUAGE sql AS $$
   UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $2 IN (0, 1) THEN 2 ELSE 6 END WHERE i.UniqueInstanceNo = $1;
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity) VALUES ($1, $2, $3, 'Submitted');
+$$;
+
+-- Business owner review: the case's issues, with the business owner's response so far.
+CREATE OR REPLACE FUNCTION smart.p10_Get_ReviewBO(UniqueInstanceNo int, UserNo int)
+RETURNS TABLE ("UniqueIssueNo" int, "QuestionNo" varchar, "Question" text, "Points" int, "LostPoints" int, "SOPName" varchar, "SOPStep" varchar,
+    "ErrorLevel" varchar, "AuditorComments" text, "ResponseCode" varchar, "BusinessOwner" varchar, "TeamName" varchar, "Driver" varchar, "RootCause" varchar,
+    "CPOwned" varchar, "RespondedBy" varchar, "RespondDate" timestamp, "Rebuttal" varchar, "MyTeamName" varchar, "MyTeam" int, "Submitted" int,
+    "Response" varchar, "Comments" text, "ErrorLevelNo" int, "DriverNo" int, "RootCause1No" int, "RootCause2No" int, "RootCause3No" int, "CPOwnedValue" varchar)
+LANGUAGE sql AS $$
+  SELECT x.UniqueIssueNo, x.QuestionNo, x.Question, x.LostPoints, x.LostPoints, p.SOPName, x.SOPStep,
+         CASE x.ErrorLevelNo WHEN 1 THEN 'Error' ELSE 'Non-Error' END::varchar, x.Comments, COALESCE(x.Response, '')::varchar, b.LookupTitle, t.LookupTitle,
+         NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::timestamp, COALESCE(x.Rebuttal, '')::varchar, b.LookupTitle,
+         CASE WHEN EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode m WHERE m.LookupCategory = 'BOMember' AND m.ParentNo = x.BusinessOwnerNo AND m.LookupNo = $2) THEN 1 ELSE 0 END,
+         0, COALESCE(x.Response, '')::varchar, ''::text, x.ErrorLevelNo, NULL::int, NULL::int, NULL::int, NULL::int, ''::varchar
+    FROM smart.sam_p10_Issue x
+    LEFT JOIN smart.sam_p10_SOP p ON p.SOPNo = x.SOPNo
+    LEFT JOIN smart.sam_p10_LookupCode b ON b.LookupCategory = 'BusinessOwner' AND b.LookupNo = x.BusinessOwnerNo
+    LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'Team' AND t.LookupNo = x.TeamNo
+   WHERE x.UniqueInstanceNo = $1 ORDER BY x.UniqueIssueNo
+$$;
+
+-- Business owner submits: first review (2, 3) goes back to the auditor's second review (4), second review (6, 7) to the supervisor (8).
+CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo_BO(UniqueInstanceNo int, StageNo int, UserNo int, OldUserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $2 IN (2, 3) THEN 4 ELSE 8 END WHERE i.UniqueInstanceNo = $1;
+  INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity) VALUES ($1, $2, $3, 'Submitted');
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Get_BOList(TeamNo int DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
+  SELECT 0, '-- Select --'::varchar
+  UNION ALL
+  SELECT * FROM (SELECT m.LookupNo, m.LookupTitle FROM smart.sam_p10_LookupCode m WHERE m.LookupCategory = 'BOMember' AND m.ParentNo = $1 ORDER BY 2) x
 $$;
 
 CREATE OR REPLACE FUNCTION smart.p10_Save_Tranfer(UniqueInstanceNo int, AuditorNo int, Notes text DEFAULT NULL, Option varchar DEFAULT NULL)

@@ -211,4 +211,17 @@ public class JTests
         RowLink(site, "J-AUD-9", "dgv_Primary");
         Assert.Matches(@"Q2 Was the amount posted correctly\? Error Posted twice", T(site));
     }
+
+    [Fact]
+    public void BusinessOwnerOpensNewCaseChargedToTheirBusinessOwner()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Business Owner Review");
+        Inventory(site, "J Claims QA", "2");
+        var text = T(site);
+        Assert.Contains("J-AUD-10", text);
+        Assert.Contains("Posted to the wrong account", text);
+        Assert.Contains("J Payment posting rules", text);
+        Assert.Contains("Business Owner 1st Review:", text);
+    }
 }
