@@ -2,7 +2,9 @@
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Stage (StageNo int PRIMARY KEY);
 ALTER TABLE smart.sam_p10_Stage ADD COLUMN IF NOT EXISTS StageName varchar(50);
 INSERT INTO smart.sam_p10_Stage (StageNo, StageName) VALUES
-  (0, 'New'), (1, 'Auditor'), (2, 'Business Owner'), (3, 'Supervisor'), (4, 'QA Manager'), (12, 'Closed')
+  (0, 'New'), (1, 'Auditor Hold'), (2, 'Business Owner'), (3, 'Business Owner Hold'), (4, 'QA 2nd Review'), (5, 'QA 2nd Review Hold'),
+  (6, 'Business Owner 2nd Review'), (7, 'Business Owner 2nd Review Hold'), (8, 'Supervisor'), (9, 'Supervisor Hold'), (10, 'QA Manager'),
+  (11, 'QA Manager Hold'), (12, 'Closed')
 ON CONFLICT DO NOTHING;
 
 -- Code lists of the p10 screens by category; ParentNo ties a row to the team (or business owner) it belongs to.
@@ -20,7 +22,7 @@ INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, Looku
   (10051, 'BusinessOwner', 10051, 'J Claims Operations', 'JCO', NULL), (10052, 'BusinessOwner', 10052, 'J Finance', 'JFI', NULL),
   (10071, 'BOMember', 1, 'Placeholder User', '', 10052),
   (10061, 'Team', 10061, 'J Intake Team', 'JIT', 10051), (10062, 'Team', 10062, 'J Posting Team', 'JPT', 10052),
-  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
+  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10044, 'AuditType', 10004, 'J Review QA', 'JRQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_UserList (UserNo, NTID, FirstName, LastName, JobTypeNo) VALUES (10001, 'j10001', 'Jane', 'Auditor', 1)
 ON CONFLICT DO NOTHING;
@@ -78,9 +80,10 @@ INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, Audi
   (10007, 'J-AUD-7', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0),
   (10008, 'J-AUD-8', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0),
   (10009, 'J-AUD-9', 'PROC6', 1, date_trunc('month', localtimestamp), 'Payment posting', 0),
-  (10010, 'J-AUD-10', 'PROC7', 1, date_trunc('month', localtimestamp) - interval '1 month', 'Payment posting', 2)
+  (10010, 'J-AUD-10', 'PROC7', 1, date_trunc('month', localtimestamp) - interval '1 month', 'Payment posting', 2),
+  (10011, 'J-AUD-11', 'PROC8', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 8)
 ON CONFLICT DO NOTHING;
-UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10009 THEN 10003 ELSE 10001 END,
+UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10009 THEN 10003 WHEN 10011 THEN 10004 ELSE 10001 END,
        BuddyGroupNo = 10021, TeamNo = 10021, EvaluationFormNo = 10001
  WHERE UniqueInstanceNo BETWEEN 10001 AND 10999 AND AccountNo IS NULL;
 
@@ -100,7 +103,8 @@ INSERT INTO smart.sam_p10_Issue (UniqueIssueNo, UniqueInstanceNo, QuestionNo, Qu
   (10001, 10002, 'Q1', 'Was the member verified?', 1, 'Not verified'),
   (10002, 10003, 'Q2', 'Was the amount posted correctly?', 1, 'Wrong amount'),
   (10003, 10004, 'Q2', 'Was the amount posted correctly?', 1, 'Wrong amount'),
-  (10004, 10010, 'Q2', 'Was the amount posted correctly?', 1, 'Posted to the wrong account')
+  (10004, 10010, 'Q2', 'Was the amount posted correctly?', 1, 'Posted to the wrong account'),
+  (10005, 10011, 'Q1', 'Was the member verified?', 1, 'Member not called back')
 ON CONFLICT DO NOTHING;
 UPDATE smart.sam_p10_Issue SET BusinessOwnerNo = 10052, TeamNo = 10062, SOPNo = 10002, SOPStep = '2', LostPoints = 10 WHERE UniqueIssueNo = 10004 AND BusinessOwnerNo IS NULL;
 INSERT INTO smart.sam_p10_Activity (ActivityNo, UniqueInstanceNo, UniqueIssueNo, StageNo, UserNo, Activity, Comments) VALUES
@@ -339,7 +343,7 @@ CREATE OR REPLACE FUNCTION smart.p10_IsBOCase(UniqueInstanceNo int, UserNo int, 
 $$;
 
 -- Inventory: the auditor's (or buddy group's) cases by month and audit type, counted by stage.
-CREATE OR REPLACE FUNCTION smart.p10_Get_Inventory(UserType varchar DEFAULT 'A', AuditorNo int DEFAULT NULL, BuddyGroupNo int DEFAULT 0)
+CREATE OR REPLACE FUNCTION smart.p10_Get_Inventory(UserType varchar DEFAULT 'A', AuditorNo int DEFAULT NULL, BuddyGroupNo int DEFAULT 0, UserRole varchar DEFAULT NULL)
 RETURNS TABLE ("ReportMonth" timestamp, "AuditTypeNo" int, "AuditType" varchar, "Stage0" int, "Stage1" int, "Stage2" int, "Stage3" int, "Stage4" int,
     "Stage5" int, "Stage6" int, "Stage7" int, "Stage8" int, "Stage9" int, "Stage10" int, "Stage11" int, "Stage12" int, "Total" int,
     "3" int, "6" int, "7" int, "12" int) LANGUAGE sql AS $$
@@ -353,7 +357,8 @@ RETURNS TABLE ("ReportMonth" timestamp, "AuditTypeNo" int, "AuditType" varchar, 
          count(*) FILTER (WHERE i.StageNo = 7)::int, count(*) FILTER (WHERE i.StageNo = 12)::int
     FROM smart.sam_p10_Instance i
     LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'AuditType' AND t.LookupNo = i.AuditTypeNo
-   WHERE i.Deleted = 0 AND CASE WHEN $1 = 'B' THEN i.StageNo >= 2 AND smart.p10_IsBOCase(i.UniqueInstanceNo, $2, $3)
+   WHERE i.Deleted = 0 AND CASE WHEN COALESCE($4, $1) IN ('S', 'SB', 'M') THEN true
+                                WHEN $1 = 'B' THEN i.StageNo >= 2 AND smart.p10_IsBOCase(i.UniqueInstanceNo, $2, $3)
                                 WHEN COALESCE($3, 0) = 0 THEN i.AuditorNo = $2 ELSE i.BuddyGroupNo = $3 END
    GROUP BY 1, 2, 3 ORDER BY 1 DESC, 3
 $$;
@@ -381,6 +386,24 @@ RETURNS TABLE ("ReportMonth" timestamp, "SampleNo" int, "SampleName" varchar, "C
          (SELECT count(*) FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = c.UniqueInstanceNo)::int,
          (SELECT count(*) FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = c.UniqueInstanceNo AND x.ErrorLevelNo = 1)::int
     FROM c WHERE $1 = 'ShowInstance' AND (COALESCE($4, 0) = 0 OR c.SampleNo = $4)
+$$;
+
+-- SampleList: the cases of the month, audit type and stage for the role (B: the user's business owners; S, SB: all);
+-- FindOne: the first of them.
+CREATE OR REPLACE FUNCTION smart.p10_Get_InventoryBySample_BusinessOwner(Option varchar DEFAULT NULL, StageNo int DEFAULT NULL, ReportMonth timestamp DEFAULT NULL,
+    AuditTypeNo int DEFAULT NULL, UserNo int DEFAULT NULL, UserRole varchar DEFAULT NULL, TeamNo int DEFAULT 0)
+RETURNS TABLE ("UniqueInstanceNo" int, "EvaluationFormNo" int, "EvaluationName" varchar, "AuditID" varchar, "ProcessorID" varchar, "SOPName" varchar,
+    "AuditDate" timestamp, "AuditorName" varchar, "Status" varchar, "StageName" varchar) LANGUAGE sql AS $$
+  SELECT * FROM (
+  SELECT i.UniqueInstanceNo, i.EvaluationFormNo, f.EvaluationName, i.AuditID, i.ProcessorID, i.SOPName, i.AuditDate, (u.FirstName || ' ' || u.LastName)::varchar,
+         s.StageName, s.StageName
+    FROM smart.sam_p10_Instance i
+    LEFT JOIN smart.sam_p10_EvaluationForm f ON f.EvaluationFormNo = i.EvaluationFormNo
+    LEFT JOIN smart.sam_p10_Stage s ON s.StageNo = i.StageNo
+    LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = i.AuditorNo
+   WHERE i.Deleted = 0 AND i.StageNo = $2 AND i.AuditTypeNo = $4 AND date_trunc('month', i.AuditDate) = date_trunc('month', $3)
+     AND ($6 <> 'B' OR smart.p10_IsBOCase(i.UniqueInstanceNo, $5, $7))
+   ORDER BY i.UniqueInstanceNo LIMIT CASE WHEN $1 = 'FindOne' THEN 1 END) x
 $$;
 
 -- Random: the next new case of the month and audit type for the auditor (none when all are done);
@@ -442,11 +465,12 @@ CREATE OR REPLACE FUNCTION smart.p10_Update_AuditActivity(Option varchar DEFAULT
     SAMUserNo int DEFAULT NULL, Comments text DEFAULT NULL, Selected varchar DEFAULT NULL, UniqueIssueNo int DEFAULT NULL, Response varchar DEFAULT NULL,
     DriverNo int DEFAULT NULL, RootCause1No int DEFAULT NULL, RootCause2No int DEFAULT NULL, RootCause3No int DEFAULT NULL, CPOwned varchar DEFAULT NULL,
     ErrorLevelNo int DEFAULT NULL, UploadedByNo int DEFAULT NULL)
-RETURNS TABLE ("QuestionNo" varchar, "BusinessOwner" varchar, "SubTeam" varchar) LANGUAGE sql AS $$
-  SELECT x.QuestionNo, b.LookupTitle, t.LookupTitle FROM smart.sam_p10_Issue x
+RETURNS TABLE ("QuestionNo" varchar, "BusinessOwner" varchar, "SubTeam" varchar, "UniqueIssueNo" int) LANGUAGE sql AS $$
+  SELECT x.QuestionNo, b.LookupTitle, t.LookupTitle, x.UniqueIssueNo FROM smart.sam_p10_Issue x
     LEFT JOIN smart.sam_p10_LookupCode b ON b.LookupCategory = 'BusinessOwner' AND b.LookupNo = x.BusinessOwnerNo
     LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'Team' AND t.LookupNo = x.TeamNo
    WHERE $1 = 'Select' AND x.UniqueInstanceNo = $3
+     AND ($2 IN (0, 1) OR EXISTS (SELECT 1 FROM smart.sam_p10_Activity a WHERE a.UniqueIssueNo = x.UniqueIssueNo AND a.StageNo = $2))
 $$;
 
 -- A grid cell's text as a number (blank cells come as '' or &nbsp;).

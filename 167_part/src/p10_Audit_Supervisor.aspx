@@ -2,42 +2,88 @@
 <%@ Register Src="p10_uc_ClosedCase.ascx" TagPrefix="uc" TagName="p10_uc_ClosedCase" %>
 <%@ Register Src="p10_uc_DetailsView.ascx" TagPrefix="uc" TagName="p10_uc_DetailsView" %>
 <%@ Register Src="p10_uc_ViewAllQuestions.ascx" TagPrefix="uc" TagName="p10_uc_ViewAllQuestions" %>
-<html><head runat="server"><title>p10_Audit_Supervisor</title></head><body>
+<html><head runat="server"><title>Supervisor Acknowledgement</title></head><body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server" />
-<asp:Button ID="btn_CloseQuestion" runat="server" OnClick="btn_CloseQuestion_Click" Text="CloseQuestion" />
-<asp:Button ID="btn_Hold" runat="server" OnClick="btn_Hold_Click" Text="Hold" />
-<asp:Button ID="btn_Return" runat="server" OnClick="btn_Return_Click" Text="Return" />
-<asp:Button ID="btn_SaveQuestion" runat="server" OnClick="btn_SaveQuestion_Click" Text="SaveQuestion" />
-<asp:Button ID="btn_Submit" runat="server" OnClick="btn_Submit_Click" Text="Submit" />
-<asp:CheckBox ID="cbx_BackUp_Manager" runat="server" OnCheckedChanged="cbx_BackUp_Manager_CheckedChanged" AutoPostBack="true" />
-<asp:GridView ID="dgv_Primary" runat="server" OnDataBound="dgv_Primary_DataBound" OnRowCommand="dgv_Primary_RowCommand" AutoGenerateColumns="false"></asp:GridView>
-<asp:GridView ID="dgv_Review" runat="server" OnDataBound="dgv_Review_DataBound" OnRowCommand="dgv_Review_RowCommand" AutoGenerateColumns="false"></asp:GridView>
-<asp:GridView ID="dgv_Score" runat="server" OnDataBound="dgv_Score_DataBound" AutoGenerateColumns="false"></asp:GridView>
-<asp:GridView ID="dgv_Tertiary" runat="server" OnRowCommand="dgv_Tertiary_RowCommand" OnDataBound="dgv_Tertiary_DataBound" AutoGenerateColumns="false"></asp:GridView>
-<asp:HiddenField ID="hf_AcknowledgeBy" runat="server"  />
-<asp:HiddenField ID="hf_AuditTypeNo" runat="server"  />
-<asp:HiddenField ID="hf_EvaluationFormNo" runat="server"  />
-<asp:HiddenField ID="hf_MyIndex" runat="server"  />
-<asp:HiddenField ID="hf_QuestionNo" runat="server"  />
-<asp:HiddenField ID="hf_ReportMonth" runat="server"  />
-<asp:HiddenField ID="hf_SamUserNo" runat="server"  />
-<asp:HiddenField ID="hf_StageNo" runat="server"  />
-<asp:HiddenField ID="hf_UniqueInstanceNo" runat="server"  />
-<asp:HiddenField ID="hf_UniqueIssueNo" runat="server"  />
-<asp:Label ID="lbl_EvaluationFormName" runat="server"  />
-<asp:Label ID="lbl_MenuTitle" runat="server"  />
-<asp:Label ID="lbl_Stage" runat="server"  />
-<asp:Label ID="lbl_UserName" runat="server"  />
-<asp:Menu ID="MenuMain" runat="server" OnMenuItemClick="MenuMain_MenuItemClick"></asp:Menu>
-<ajaxToolkit:ModalPopupExtender ID="mpe_iFramePage" runat="server"  />
-<asp:MultiView ID="MultiViewMain" runat="server" ></asp:MultiView>
-<asp:Panel ID="pnl_Submit" runat="server" ></asp:Panel>
-<asp:Panel ID="pnl_Top" runat="server" ></asp:Panel>
-<asp:Panel ID="pnl_iframeView" runat="server" ></asp:Panel>
-<asp:SqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="" />
-<uc:p10_uc_ClosedCase ID="uc_ClosedCase" runat="server" />
-<uc:p10_uc_DetailsView ID="uc_p10_DetailsView" runat="server" />
-<uc:p10_uc_ViewAllQuestions ID="uc_p10_ViewAllQuestions" runat="server" />
+<asp:Label ID="lbl_MenuTitle" runat="server" /> <asp:Label ID="lbl_Stage" runat="server" /> <asp:Label ID="lbl_UserName" runat="server" />
+<asp:HiddenField ID="hf_SamUserNo" runat="server" /><asp:HiddenField ID="hf_AcknowledgeBy" runat="server" /><asp:HiddenField ID="hf_AuditTypeNo" runat="server" />
+<asp:HiddenField ID="hf_EvaluationFormNo" runat="server" /><asp:HiddenField ID="hf_MyIndex" runat="server" /><asp:HiddenField ID="hf_QuestionNo" runat="server" />
+<asp:HiddenField ID="hf_ReportMonth" runat="server" /><asp:HiddenField ID="hf_StageNo" runat="server" Value="0" /><asp:HiddenField ID="hf_UniqueInstanceNo" runat="server" />
+<asp:HiddenField ID="hf_UniqueIssueNo" runat="server" />
+<asp:Panel ID="pnl_Top" runat="server" Visible="false">
+<asp:Menu ID="MenuMain" runat="server" Orientation="Horizontal" OnMenuItemClick="MenuMain_MenuItemClick">
+  <Items><asp:MenuItem Text="Inventory" Value="0" Selected="true" /><asp:MenuItem Text="Review" Value="1" /><asp:MenuItem Text="Closed Case" Value="2" /></Items>
+</asp:Menu>
+<asp:MultiView ID="MultiViewMain" runat="server" ActiveViewIndex="0">
+<asp:View ID="View0" runat="server">
+  <asp:CheckBox ID="cbx_BackUp_Manager" runat="server" Text="Back-up manager" AutoPostBack="true" OnCheckedChanged="cbx_BackUp_Manager_CheckedChanged" />
+  <asp:GridView ID="dgv_Primary" runat="server" AutoGenerateColumns="false" DataSourceID="sql_Primary" DataKeyNames="ReportMonth,AuditTypeNo,AuditType" ShowFooter="true"
+      OnDataBound="dgv_Primary_DataBound" OnRowCommand="dgv_Primary_RowCommand">
+    <Columns>
+      <asp:BoundField DataField="ReportMonth" HeaderText="Month" DataFormatString="{0:MM/yyyy}" />
+      <asp:BoundField DataField="AuditType" HeaderText="Audit Type" />
+      <asp:ButtonField CommandName="8" DataTextField="Stage8" HeaderText="New" />
+      <asp:ButtonField CommandName="9" DataTextField="Stage9" HeaderText="On Hold" />
+      <asp:BoundField DataField="Stage10" HeaderText="S10" /><asp:BoundField DataField="Stage11" HeaderText="S11" />
+      <asp:BoundField DataField="Stage0" HeaderText="S0" /><asp:BoundField DataField="Stage1" HeaderText="S1" /><asp:BoundField DataField="Stage2" HeaderText="S2" />
+      <asp:BoundField DataField="Stage3" HeaderText="S3" /><asp:BoundField DataField="Stage4" HeaderText="S4" /><asp:BoundField DataField="Stage5" HeaderText="S5" />
+      <asp:BoundField DataField="Stage6" HeaderText="S6" /><asp:BoundField DataField="Stage7" HeaderText="S7" />
+      <asp:ButtonField CommandName="12" DataTextField="Stage12" HeaderText="Closed" />
+      <asp:BoundField DataField="Total" HeaderText="Total" />
+    </Columns>
+  </asp:GridView>
+  <asp:SqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Get_Inventory">
+    <SelectParameters><asp:Parameter Name="UserRole" DefaultValue="S" /><asp:ControlParameter Name="AuditorNo" ControlID="hf_SamUserNo" PropertyName="Value" /></SelectParameters>
+  </asp:SqlDataSource>
+  <asp:GridView ID="dgv_Tertiary" runat="server" AutoGenerateColumns="false" DataKeyNames="UniqueInstanceNo,EvaluationName" ShowFooter="true" OnDataBound="dgv_Tertiary_DataBound" OnRowCommand="dgv_Tertiary_RowCommand">
+    <Columns>
+      <asp:ButtonField CommandName="Select" Text="Open" />
+      <asp:BoundField DataField="AuditID" HeaderText="Audit ID" /><asp:BoundField DataField="ProcessorID" HeaderText="Processor" /><asp:BoundField DataField="SOPName" HeaderText="SOP" />
+      <asp:BoundField DataField="AuditDate" HeaderText="Audit Date" DataFormatString="{0:d}" /><asp:BoundField DataField="AuditorName" HeaderText="Auditor" />
+      <asp:BoundField DataField="Status" HeaderText="Status" /><asp:BoundField DataField="UniqueInstanceNo" HeaderText="Case" />
+    </Columns>
+  </asp:GridView>
+</asp:View>
+<asp:View ID="View1" runat="server">
+  <uc:p10_uc_DetailsView ID="uc_p10_DetailsView" runat="server" />
+  <asp:Label ID="lbl_EvaluationFormName" runat="server" />
+  <asp:GridView ID="dgv_Review" runat="server" AutoGenerateColumns="false" DataSourceID="sql_Review" DataKeyNames="UniqueIssueNo,QuestionNo,Question,CPOwned,ErrorLevel" ShowFooter="true"
+      OnDataBound="dgv_Review_DataBound" OnRowCommand="dgv_Review_RowCommand">
+    <Columns>
+      <asp:BoundField DataField="UniqueIssueNo" HeaderText="Issue" /><asp:BoundField DataField="QuestionNo" HeaderText="No" /><asp:BoundField DataField="Question" HeaderText="Question" />
+      <asp:BoundField DataField="LostPoints" HeaderText="Lost" /><asp:BoundField DataField="ErrorLevel" HeaderText="Level" /><asp:BoundField DataField="BusinessOwner" HeaderText="BO" /><asp:BoundField DataField="AuditorComments" HeaderText="Auditor Comments" />
+      <asp:TemplateField>
+        <ItemTemplate>
+          <asp:Label ID="lbl_Rebuttal" runat="server" Text='<%# Eval("Rebuttal") %>' /> <asp:Label ID="lbl_Response" runat="server" Text='<%# Eval("Response") %>' />
+          <asp:Label ID="lbl_ResponseNo" runat="server" Visible="false" /> <asp:Label ID="lbl_Comments" runat="server" Text='<%# Eval("Comments") %>' /> <asp:Label ID="lbl_Selected" runat="server" />
+          <asp:Button ID="btn_Edit" runat="server" Text="Acknowledge" CommandName="iframe" CommandArgument='<%# Container.DataItemIndex %>' />
+          <asp:Button ID="btn_Reset" runat="server" Text="Reset" CommandName="Reset" CommandArgument='<%# Container.DataItemIndex %>' />
+        </ItemTemplate>
+      </asp:TemplateField>
+    </Columns>
+  </asp:GridView>
+  <asp:SqlDataSource ID="sql_Review" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Get_ReviewBO">
+    <SelectParameters><asp:ControlParameter Name="UniqueInstanceNo" ControlID="hf_UniqueInstanceNo" PropertyName="Value" /><asp:ControlParameter Name="UserNo" ControlID="hf_SamUserNo" PropertyName="Value" /></SelectParameters>
+  </asp:SqlDataSource>
+  <asp:GridView ID="dgv_Score" runat="server" OnDataBound="dgv_Score_DataBound" ShowFooter="true" />
+  <asp:Panel ID="pnl_Submit" runat="server">
+    <asp:Button ID="btn_Submit" runat="server" OnClick="btn_Submit_Click" Text="Submit" />
+    <asp:Button ID="btn_Hold" runat="server" OnClick="btn_Hold_Click" Text="Hold" />
+    <asp:Button ID="btn_Return" runat="server" OnClick="btn_Return_Click" Text="Return" />
+  </asp:Panel>
+  <uc:p10_uc_ViewAllQuestions ID="uc_p10_ViewAllQuestions" runat="server" />
+</asp:View>
+<asp:View ID="View2" runat="server">
+  <uc:p10_uc_ClosedCase ID="uc_ClosedCase" runat="server" />
+</asp:View>
+</asp:MultiView>
+</asp:Panel>
+<asp:Button ID="btn_ShowPopup" runat="server" Style="display:none" />
+<asp:Panel ID="pnl_iframeView" runat="server">
+  <iframe id="ifm_Child" runat="server" width="900" height="500"></iframe>
+  <asp:Button ID="btn_SaveQuestion" runat="server" OnClick="btn_SaveQuestion_Click" Style="display:none" />
+  <asp:Button ID="btn_CloseQuestion" runat="server" OnClick="btn_CloseQuestion_Click" Style="display:none" />
+</asp:Panel>
+<ajaxToolkit:ModalPopupExtender ID="mpe_iFramePage" runat="server" TargetControlID="btn_ShowPopup" PopupControlID="pnl_iframeView" />
 </form>
 </body></html>

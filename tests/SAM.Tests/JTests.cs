@@ -104,9 +104,9 @@ public class JTests
         RowLink(site, "J-AUD-6", "dgv_Primary");
         site.Click(Regex.Match(site.Html, @"name=""([^""]*btn_RollBack)""").Groups[1].Value);
         var stages = Regex.Matches(site.Html, @"<option[^>]*value=""(\d+)""").Select(m => m.Groups[1].Value).ToList();
-        Assert.Equal(new[] { "0", "1", "2", "3", "4" }, stages);
+        Assert.Equal(Enumerable.Range(0, 12).Select(n => n.ToString()), stages);
         site.Click(Regex.Match(site.Html, @"name=""([^""]*btn_ConfirmRollBackCase)""").Groups[1].Value,
-            F(Regex.Match(site.Html, @"name=""([^""]*ddl_StageNo)""").Groups[1].Value, "3",
+            F(Regex.Match(site.Html, @"name=""([^""]*ddl_StageNo)""").Groups[1].Value, "8",
               Regex.Match(site.Html, @"name=""([^""]*txt_CommentsRollback)""").Groups[1].Value, "Reopened"));
         Assert.Matches(@"J-AUD-6 .*Supervisor", T(site));
     }
@@ -223,5 +223,18 @@ public class JTests
         Assert.Contains("Posted to the wrong account", text);
         Assert.Contains("J Payment posting rules", text);
         Assert.Contains("Business Owner 1st Review:", text);
+    }
+
+    [Fact]
+    public void SupervisorListsCasesOfAStageAndOpensOneForAcknowledgement()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Supervisor Review");
+        Inventory(site, "J Review QA", "8");
+        Assert.Contains("J-AUD-11", site.Html);
+        RowLink(site, "J-AUD-11", "dgv_Tertiary");
+        var text = T(site);
+        Assert.Contains("J Claims Evaluation", text);
+        Assert.Contains("Member not called back", text);
     }
 }
