@@ -4,7 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
 
-public partial class CR3004 : System.Web.UI.Page
+public partial class _3004_Reopen_Report : System.Web.UI.Page
 {
     /// <summary>
     /// Runs on the first request only, so postbacks keep the filter values the user picked instead

@@ -1,4 +1,4 @@
-public partial class CR3004
+public partial class _3004_Reopen_Report
 {
     protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
     protected global::System.Web.UI.WebControls.Label lbl_MenuTitle;

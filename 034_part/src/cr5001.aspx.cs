@@ -10,7 +10,6 @@ using Sam3_Controls;
 using System.Web.Configuration;
 using System.IO;
 using telririx;
-using Sam3_Security;
 using System.Windows;
 
 public partial class CR5001 : System.Web.UI.Page

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.SessionState;
 using telririx;
-using scclib;
 
 
 

@@ -8,10 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 using System.Web.Profile;
 using System.Web.SessionState;
-using Sam.DAL;
-using Sam.DAL.BLO;
-using Sam.DAL.Code;
-using Sam.DAL.Entities;
 using telririx;
 
 public class CR3013 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
