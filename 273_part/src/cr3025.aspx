@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" Culture="en-GB" CodeFile="cr3025.aspx.cs" Inherits="CR3025" %>
+<%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" Culture="en-GB" CodeBehind="cr3025.aspx.cs" Inherits="CR3025" %>
 <%@ Import Namespace="System.Data" %>
 <%@ Import Namespace="System.Data.SqlClient" %>
 <!DOCTYPE html>
@@ -50,19 +50,19 @@
             </div>
          </div>
       </asp:panel>
-      <asp:PhoenixSqlDataSource ID="sql_dd_FromYear" runat="server"
+      <telririx:PhoenixSqlDataSource ID="sql_dd_FromYear" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>" SelectCommandType="StoredProcedure"
          SelectCommand="SP_COURSEREPORT_UTILS">
          <SelectParameters>
             <asp:Parameter Name="pi_DataSetName" DefaultValue="AUTIDT_YEAR_RECORDED" />
          </SelectParameters>
-      </asp:PhoenixSqlDataSource>
-      <asp:PhoenixSqlDataSource ID="sql_dd_ToYear" runat="server"
+      </telririx:PhoenixSqlDataSource>
+      <telririx:PhoenixSqlDataSource ID="sql_dd_ToYear" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>" SelectCommandType="StoredProcedure"
          SelectCommand="SP_COURSEREPORT_UTILS">
          <SelectParameters>
             <asp:Parameter Name="pi_DataSetName" DefaultValue="AUTIDT_YEAR_RECORDED" />
          </SelectParameters>
-      </asp:PhoenixSqlDataSource>
-      <cl:CodeListDropDown ID="cldd_AuditVendor" DbCodeListDataSourceId="sql_AuditVendor"  style="display:inherit" runat="server" Visible="False"/>
+      </telririx:PhoenixSqlDataSource>
+      <samctrl:CodeListDropDown ID="cldd_AuditVendor"  style="display:inherit" runat="server" Visible="False"/>
       <form id="form1" runat="server" action="cr3025.aspx">
          <div >
             <table class="PageTable CRHeaderThemeBackgroundColor" >
@@ -100,9 +100,13 @@
                <tr >
                   <td />
                   <td >
-                     <asp:PhoenixSqlDataSource ID="sql_gv_RCS_Vendor" runat="server">
-                     </asp:PhoenixSqlDataSource>
-                     <asp:GridView ID="gv_RCS_Vendor" Width="150px" runat="server" OnDataBound="gv_RCS_Vendor_OnDataBound"
+                     <telririx:PhoenixSqlDataSource ID="sql_gv_RCS_Vendor" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>" SelectCommandType="StoredProcedure" SelectCommand="smart.CR3025_gvRCSVendor">
+                        <SelectParameters>
+                           <asp:ControlParameter Name="FromYear" ControlID="dd_FromYear" PropertyName="SelectedValue" />
+                           <asp:ControlParameter Name="ToYear" ControlID="dd_ToYear" PropertyName="SelectedValue" />
+                        </SelectParameters>
+                     </telririx:PhoenixSqlDataSource>
+                     <asp:GridView ID="gv_RCS_Vendor" DataSourceID="sql_gv_RCS_Vendor" Width="150px" runat="server" OnDataBound="gv_RCS_Vendor_OnDataBound"
                         AutoGenerateColumns="True" HeaderStyle-HorizontalAlign="Center">
                         <SelectedRowStyle CssClass="PhoenixGridSelectedRowStyle"></SelectedRowStyle> 
                         <HeaderStyle CssClass="PhoenixGridHeaderStyle"></HeaderStyle> 
