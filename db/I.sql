@@ -131,11 +131,11 @@ WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList l WHERE l.LookUpCatego
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, SampleTypeNo, SampleNo, SampleTitle, SampleGroupNo,
     PlatformNo, AuditorNo, AuditStageNo, FinalError, ClaimErrorTypeNo, OnHold, OnHoldComments, ReopenReasonNo, ReopenComments,
     RemovalReasonNo, EndSessionReasonNo, PaidAmount, DateAudited, Status) VALUES
- (9001, 'I9001', '2026-10-01', 1, 9001, 'I Sample Medical', 1, 1, 1, 9, true, 1, false, NULL, 1, 'Paid twice', NULL, NULL, 1250.50, '2026-10-05', 1),
- (9002, 'I9002', '2026-10-01', 1, 9001, 'I Sample Medical', 1, 1, 1, 2, false, 2, true, 'Waiting for provider', NULL, NULL, 2, NULL, 300.00, '2026-10-06', 1),
- (9003, 'I9003', '2026-10-01', 1, 9001, 'I Sample Medical', 1, 2, 1, 9, false, NULL, false, NULL, 2, 'Wrong procedure code', NULL, 1, 80.00, '2026-10-07', 1),
- (9004, 'I9004', '2026-10-01', 6, 9002, 'I Sample Vendor', 1, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-10-08', 1),
- (9005, 'I9004', '2026-10-01', 6, 9002, 'I Sample Vendor', 1, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-10-09', 1)
+ (9001, 'I9001', '2026-12-01', 1, 9001, 'I Sample Medical', 1, 1, 1, 9, true, 1, false, NULL, 1, 'Paid twice', NULL, NULL, 1250.50, '2026-10-05', 1),
+ (9002, 'I9002', '2026-12-01', 1, 9001, 'I Sample Medical', 1, 1, 1, 2, false, 2, true, 'Waiting for provider', NULL, NULL, 2, NULL, 300.00, '2026-10-06', 1),
+ (9003, 'I9003', '2026-12-01', 1, 9001, 'I Sample Medical', 1, 2, 1, 9, false, NULL, false, NULL, 2, 'Wrong procedure code', NULL, 1, 80.00, '2026-10-07', 1),
+ (9004, 'I9004', '2026-12-01', 6, 9002, 'I Sample Vendor', 1, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-10-08', 1),
+ (9005, 'I9004', '2026-12-01', 6, 9002, 'I Sample Vendor', 1, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-10-09', 1)
 ON CONFLICT (UniqueClaimNo) DO NOTHING;
 
 INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorFlagNo, Internal, OverPaidAmount, UnderPaidAmount, Comments, isSubmit, DateEntered) VALUES
@@ -166,8 +166,8 @@ INSERT INTO smart.sam_Report_CAResult VALUES
 ON CONFLICT (CAResultNo) DO NOTHING;
 
 INSERT INTO smart.sam_Report_PopulationUpdate VALUES
- (9001, 1, '2026-10-01', 'I Sample Medical', 1, '2026-10-15', 5400),
- (9002, 1, '2026-10-01', 'I Sample Monthly', 2, '2026-10-01', 61000)
+ (9001, 1, '2026-12-01', 'I Sample Medical', 1, '2026-10-15', 5400),
+ (9002, 1, '2026-12-01', 'I Sample Monthly', 2, '2026-12-01', 61000)
 ON CONFLICT (PopUpdateNo) DO NOTHING;
 
 INSERT INTO smart.sam_Report_SMEQuestion VALUES

@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <asp:Panel ID="pn_MenuTitle" runat="server"><asp:Label ID="lbl_MenuTitle" runat="server" Font-Bold="true"></asp:Label></asp:Panel>
 <asp:Panel ID="pn_Search" runat="server">
-Job group <samctrl:CodeListDropDown ID="cldd_ScheduleJobGroup" runat="server" CategoryValue="I_ScheduleJobGroup" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="dd_OnSelectedIndexChanged" />
+Job group <samctrl:CodeListDropDown ID="cldd_ScheduleJobGroup" runat="server" HeaderText="" CategoryValue="I_ScheduleJobGroup" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="dd_OnSelectedIndexChanged" />
 <telririx:PhoenixSqlDataSource ID="sql_dd_SSISNo" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>" SelectCommandType="StoredProcedure" SelectCommand="smart.CR5001_ddSSISNo">
   <SelectParameters><asp:ControlParameter Name="JobGroupNo" ControlID="cldd_ScheduleJobGroup" PropertyName="SelectedValue" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>

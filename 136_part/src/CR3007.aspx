@@ -54,7 +54,7 @@ Month <asp:DropDownList ID="ddd_Month" runat="server" DataSourceID="sql_ddMonth"
     <asp:GridView ID="gv_ReportAuditQADetail" runat="server" AutoGenerateColumns="false" DataSourceID="sql_gvReportAuditQADetail" DataKeyNames="QuestionNo" OnSelectedIndexChanged="gvFilelist_OnSelectedIndexChanged" EmptyDataText="No files.">
       <Columns>
         <asp:BoundField DataField="ClaimID" HeaderText="Claim ID" />
-        <asp:ButtonField CommandName="Select" DataTextField="FileName" HeaderText="File" />
+        <asp:TemplateField HeaderText="File"><ItemTemplate><asp:LinkButton ID="lbt_FileName" runat="server" CommandName="Select" Text='<%# Eval("FileName") %>' /></ItemTemplate></asp:TemplateField>
       </Columns>
     </asp:GridView>
     <telririx:PhoenixSqlDataSource ID="sql_FileUpload" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>" SelectCommandType="StoredProcedure" SelectCommand="smart.CR3007_FileUpload"><SelectParameters><asp:ControlParameter Name="QuestionNo" ControlID="gv_ReportAuditQADetail" PropertyName="SelectedValue" /></SelectParameters></telririx:PhoenixSqlDataSource>

@@ -27,7 +27,7 @@ Month <asp:DropDownList ID="ddd_Month" runat="server" DataSourceID="sql_ddMonth"
     <telririx:PhoenixSqlDataSource ID="sql_gvGroupInventory" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>" SelectCommandType="StoredProcedure" SelectCommand="smart.CR3003_gvGroupInventory"><SelectParameters><asp:ControlParameter Name="SampleTypeNo" ControlID="dd_SampleType" PropertyName="SelectedValue" /><asp:ControlParameter Name="ReportMonth" ControlID="ddd_Month" PropertyName="SelectedValue" /></SelectParameters></telririx:PhoenixSqlDataSource>
     <asp:GridView ID="gv_GroupInventory" runat="server" AutoGenerateColumns="false" DataSourceID="sql_gvGroupInventory" DataKeyNames="SampleGroupNo" ShowFooter="true" OnDataBound="gvGroupInventory_OnDataBound" OnSelectedIndexChanged="gvGroupInventory_OnSelectedIndexChanged" EmptyDataText="No claims.">
       <Columns>
-        <asp:ButtonField CommandName="Select" DataTextField="SampleGroup" HeaderText="Sample Group" />
+        <asp:TemplateField HeaderText="Sample Group"><ItemTemplate><asp:LinkButton ID="lbt_SampleGroup" runat="server" CommandName="Select" Text='<%# Eval("SampleGroup") %>' /></ItemTemplate></asp:TemplateField>
         <asp:BoundField DataField="Claims" HeaderText="Claims" />
 <asp:BoundField DataField="Stage2" HeaderText="Stage2" />
 <asp:BoundField DataField="Stage9" HeaderText="Stage9" />

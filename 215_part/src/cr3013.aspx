@@ -10,8 +10,8 @@
 <asp:Panel ID="pn_Search" runat="server">
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>" SelectCommandType="StoredProcedure" SelectCommand="smart.CR3_ddMonth" />
 Month <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="MonthTitle" DataValueField="ReportMonth" AutoPostBack="true" OnSelectedIndexChanged="dd_OnSelectedIndexChanged" />
-Sample type <samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="I_SampleType" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="dd_OnSelectedIndexChanged" />
-Method <samctrl:CodeListDropDown ID="cldd_DuplicateReportMethod" runat="server" CategoryValue="I_DuplicateReportMethod" DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" />
+Sample type <samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" HeaderText="" CategoryValue="I_SampleType" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="dd_OnSelectedIndexChanged" />
+Method <samctrl:CodeListDropDown ID="cldd_DuplicateReportMethod" runat="server" HeaderText="" CategoryValue="I_DuplicateReportMethod" DataTextField="LookupTitle" DataValueField="LookupCode" AutoPostBack="true" />
 <asp:UpdateProgress ID="Ups_Wait" runat="server"><ProgressTemplate>Loading...</ProgressTemplate></asp:UpdateProgress>
 <asp:Label ID="lbl_ViewExcel" runat="server" Text="View Excel"></asp:Label> <asp:ImageButton ID="ibt_Excel" runat="server" AlternateText="View Excel" ImageUrl="Images/excel_icon.jpg" OnClick="ibtExcel_OnClick" />
 </asp:Panel>

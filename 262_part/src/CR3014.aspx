@@ -8,10 +8,10 @@
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>" SelectCommandType="StoredProcedure" SelectCommand="smart.CR3_ddMonth" />
 <asp:Label ID="lbl_Title" runat="server" Font-Bold="true"></asp:Label>
 Search <asp:TextBox ID="tb_SearchBox" runat="server" /> <asp:Button ID="bt_Search" runat="server" Text="Search" OnClick="mvSample_SearchedSample" />
-Sample type <samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="I_SampleType" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
-Level <samctrl:CodeListDropDown ID="cldd_SampleLevel" runat="server" CategoryValue="I_SampleLevel" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
-Class <samctrl:CodeListDropDown ID="cldd_SampleClass" runat="server" CategoryValue="I_SampleClass" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
-Group <samctrl:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryValue="I_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
+Sample type <samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" HeaderText="" CategoryValue="I_SampleType" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
+Level <samctrl:CodeListDropDown ID="cldd_SampleLevel" runat="server" HeaderText="" CategoryValue="I_SampleLevel" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
+Class <samctrl:CodeListDropDown ID="cldd_SampleClass" runat="server" HeaderText="" CategoryValue="I_SampleClass" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
+Group <samctrl:CodeListDropDown ID="cldd_SampleGroup" runat="server" HeaderText="" CategoryValue="I_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
 <asp:LinkButton ID="lbt_BackTotheList" runat="server" Text="Back to the list" Visible="false" OnClick="mvSample_SearchedSample" />
 <asp:MultiView ID="mv_Sample" runat="server" ActiveViewIndex="0">
   <asp:View ID="mvv_SearchedSample" runat="server">
@@ -20,7 +20,7 @@ Group <samctrl:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryVal
     </telririx:PhoenixSqlDataSource>
     <asp:GridView ID="gv_SearchedSample" runat="server" AutoGenerateColumns="false" DataSourceID="sql_gvSearchedSample" DataKeyNames="SampleNo,SampleGroupNo" OnSelectedIndexChanged="gvSearchedSample_OnSelectedIndexChanged" EmptyDataText="No samples.">
       <Columns>
-        <asp:ButtonField CommandName="Select" DataTextField="SampleTitle" HeaderText="Sample" />
+        <asp:TemplateField HeaderText="Sample"><ItemTemplate><asp:LinkButton ID="lbt_SampleTitle" runat="server" CommandName="Select" Text='<%# Eval("SampleTitle") %>' /></ItemTemplate></asp:TemplateField>
         <asp:BoundField DataField="Claims" HeaderText="Claims" />
       </Columns>
     </asp:GridView>
@@ -32,7 +32,7 @@ Group <samctrl:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryVal
     </asp:FormView>
     From <asp:DropDownList ID="dd_FromMonth" runat="server" DataSourceID="sql_ddMonth" DataTextField="MonthTitle" DataValueField="ReportMonth" />
     To <asp:DropDownList ID="dd_ToMonth" runat="server" DataSourceID="sql_ddMonth" DataTextField="MonthTitle" DataValueField="ReportMonth" />
-    Claim type <samctrl:CodeListDropDown ID="cldd_ClaimType" runat="server" CategoryValue="I_ClaimType" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" />
+    Claim type <samctrl:CodeListDropDown ID="cldd_ClaimType" runat="server" HeaderText="" CategoryValue="I_ClaimType" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" />
     <asp:CustomValidator ID="cv_Range" runat="server" ErrorMessage="The months must be in order and in one year." OnServerValidate="cv_CheckRange_OnServerValidate" EnableClientScript="false" Display="Dynamic" />
     <asp:Button ID="bt_subSearch" runat="server" Text="Run" OnClick="bt_subSearch_OnClick" />
     <asp:Label ID="lbl_ViewExcel" runat="server" Text="View Excel"></asp:Label> <asp:ImageButton ID="ibt_Excel" runat="server" AlternateText="View Excel" ImageUrl="Images/excel_icon.jpg" OnClick="ibtExcel_OnClick" />
