@@ -118,7 +118,7 @@ SELECT c, code, title, title, code::int, opt FROM (VALUES
     ('I_RemovalReason', '1', 'Rebuttal accepted', NULL), ('I_RemovalReason', '2', 'Duplicate error', NULL),
     ('I_EndSessionReason', '1', 'Timed out', NULL), ('I_EndSessionReason', '2', 'Claim locked', NULL),
     ('I_ScheduleJobGroup', '1', 'Daily feeds', NULL), ('I_ScheduleJobGroup', '2', 'Monthly feeds', NULL),
-    ('I_SampleGroup', '1', 'Medical', NULL), ('I_SampleLevel', '1', 'Level 1', NULL), ('I_SampleClass', '1', 'Class A', NULL),
+    ('I_SampleGroup', '9001', 'I Medical', NULL), ('I_SampleLevel', '1', 'Level 1', NULL), ('I_SampleClass', '1', 'Class A', NULL),
     ('I_ClaimType', '1', 'Professional', '1'), ('I_ClaimType', '2', 'Institutional', '1'),
     ('I_AuditType', '1', 'Onsite', NULL), ('I_AuditType', '2', 'Desk', NULL),
     ('I_CAMInventoryType', '1', 'Open CA', NULL), ('I_VPService', '1', 'Claims', NULL),
@@ -131,17 +131,17 @@ WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList l WHERE l.LookUpCatego
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, SampleTypeNo, SampleNo, SampleTitle, SampleGroupNo,
     PlatformNo, AuditorNo, AuditStageNo, FinalError, ClaimErrorTypeNo, OnHold, OnHoldComments, ReopenReasonNo, ReopenComments,
     RemovalReasonNo, EndSessionReasonNo, PaidAmount, DateAudited, Status) VALUES
- (9001, 'I9001', '2026-12-01', 1, 9001, 'I Sample Medical', 1, 1, 1, 9, true, 1, false, NULL, 1, 'Paid twice', NULL, NULL, 1250.50, '2026-10-05', 1),
- (9002, 'I9002', '2026-12-01', 1, 9001, 'I Sample Medical', 1, 1, 1, 2, false, 2, true, 'Waiting for provider', NULL, NULL, 2, NULL, 300.00, '2026-10-06', 1),
- (9003, 'I9003', '2026-12-01', 1, 9001, 'I Sample Medical', 1, 2, 1, 9, false, NULL, false, NULL, 2, 'Wrong procedure code', NULL, 1, 80.00, '2026-10-07', 1),
- (9004, 'I9004', '2026-12-01', 6, 9002, 'I Sample Vendor', 1, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-10-08', 1),
- (9005, 'I9004', '2026-12-01', 6, 9002, 'I Sample Vendor', 1, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-10-09', 1)
+ (9001, 'I9001', '2026-12-01', 1, 9001, 'I Sample Medical', 9001, 1, 1, 9, true, 1, false, NULL, 1, 'Paid twice', NULL, NULL, 1250.50, '2026-12-05', 1),
+ (9002, 'I9002', '2026-12-01', 1, 9001, 'I Sample Medical', 9001, 1, 1, 2, false, 2, true, 'Waiting for provider', NULL, NULL, 2, NULL, 300.00, '2026-12-06', 1),
+ (9003, 'I9003', '2026-12-01', 1, 9001, 'I Sample Medical', 9001, 2, 1, 9, false, NULL, false, NULL, 2, 'Wrong procedure code', NULL, 1, 80.00, '2026-12-07', 1),
+ (9004, 'I9004', '2026-12-01', 6, 9002, 'I Sample Vendor', 9001, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-12-08', 1),
+ (9005, 'I9004', '2026-12-01', 6, 9002, 'I Sample Vendor', 9001, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-12-09', 1)
 ON CONFLICT (UniqueClaimNo) DO NOTHING;
 
 INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorFlagNo, Internal, OverPaidAmount, UnderPaidAmount, Comments, isSubmit, DateEntered) VALUES
- (9001, 9001, 1, false, 100.00, 0, 'Overpaid the member', true, '2026-10-05'),
- (9002, 9002, 2, true, 0, 25.00, 'Error removed after rebuttal', false, '2026-10-06'),
- (9003, 9003, 1, false, 0, 10.00, 'Left open', false, '2026-10-07')
+ (9001, 9001, 1, false, 100.00, 0, 'Overpaid the member', true, '2026-12-05'),
+ (9002, 9002, 2, true, 0, 25.00, 'Error removed after rebuttal', false, '2026-12-06'),
+ (9003, 9003, 1, false, 0, 10.00, 'Left open', false, '2026-12-07')
 ON CONFLICT (UniqueErrorNo) DO NOTHING;
 
 INSERT INTO smart.sam_Report_ActionLog (ActionLogNo, UniqueClaimNo, ActionNo, UserNo, ToUserNo, OldValue, NewValue, Comments, DateEntered) VALUES
@@ -152,7 +152,7 @@ ON CONFLICT (ActionLogNo) DO NOTHING;
 
 INSERT INTO smart.sam_Report_SSISJob VALUES
  (9001, 1, 'I Claims feed', '2026-10-20 02:00', 'Succeeded'),
- (9002, 2, 'I Provider feed', '2026-10-01 03:00', 'Failed')
+ (9002, 2, 'I Provider feed', '2026-12-01 03:00', 'Failed')
 ON CONFLICT (SSISNo) DO NOTHING;
 INSERT INTO smart.sam_Report_FileImport VALUES
  (9001, 9001, 'claims_20261020.txt', 1200, 'Loaded'),
@@ -166,7 +166,7 @@ INSERT INTO smart.sam_Report_CAResult VALUES
 ON CONFLICT (CAResultNo) DO NOTHING;
 
 INSERT INTO smart.sam_Report_PopulationUpdate VALUES
- (9001, 1, '2026-12-01', 'I Sample Medical', 1, '2026-10-15', 5400),
+ (9001, 1, '2026-12-01', 'I Sample Medical', 1, '2026-12-15', 5400),
  (9002, 1, '2026-12-01', 'I Sample Monthly', 2, '2026-12-01', 61000)
 ON CONFLICT (PopUpdateNo) DO NOTHING;
 
