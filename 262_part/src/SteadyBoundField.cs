@@ -1,0 +1,18 @@
+using System.Web.UI.WebControls;
+
+namespace Sam3_Controls.AreaI
+{
+    /// <summary>
+    /// A BoundField whose HeaderText setter only reports a change when the text changes, as
+    /// ASP.NET's does. Mono's DataControlField reports every assignment, so a page that sets a
+    /// header in its grid's DataBound event (CR3014) rebinds the grid without end.
+    /// </summary>
+    public class SteadyBoundField : BoundField
+    {
+        public override string HeaderText
+        {
+            get { return base.HeaderText; }
+            set { if (base.HeaderText != value) base.HeaderText = value; }
+        }
+    }
+}
