@@ -106,7 +106,7 @@ public class ITests
         var row = Regex.Match(T(site), @"I9003 .*? Left open (\d+)");
         Assert.True(row.Success, T(site));
         Assert.DoesNotContain("Overpaid the member", T(site)); // I9001's error is submitted
-        var box = Regex.Match(site.Html, @"name=""(gv_Over48HourOverdue\$ctl\d+\$cb_EmailSelection)""").Groups[1].Value;
+        var box = Regex.Match(site.Html, @"name=""(gv_Over48HourOverdue\$ctl\d+\$cb_EmailSelection)""(?:(?!</tr>).)*I9003", RegexOptions.Singleline).Groups[1].Value;
         site.Click("bt_SendEmail", new Dictionary<string, string>(filters) { [box] = "on" });
         Assert.Contains("Email sent successfully", site.Html);
         site.Click("btn_Search", filters);
@@ -147,11 +147,9 @@ public class ITests
         RowLink(site, "lbt_SampleTitle", "I Sample Medical");
         Has(site, "Final");
         RowLink(site, "lbt_Strata", "Final");
-        var text = T(site);
-        Has(site, "I9001");
-        Has(site, "I9003");
-        Assert.DoesNotContain("I9002", text);
-        Has(site, "Final errors only"); // stage 9 offers the final error filter
+        // The final stage lists its final errors only, with the filter checked.
+        Has(site, "Final errors only Claim ID Auditor Stage SME I9001");
+        Assert.DoesNotContain("I9003", T(site));
     }
 
     [Fact]
@@ -175,7 +173,7 @@ public class ITests
         Has(site, "I Sample Medical");
         MenuItem(site, "MnReportType", "Error Inventory");
         RowLink(site, "lbt_FinalError", "Sam Placeholder");
-        Assert.Contains("Final Error I9001", T(site).Replace("Close ", ""));
+        Has(site, "Final Error Claim ID Auditor Paid I9001 ");
     }
 
     [Fact]
@@ -240,7 +238,7 @@ public class ITests
         site.Click("bt_subSearch", F("dd_FromMonth", Month, "dd_ToMonth", Month, "cldd_ClaimType", "0"));
         Has(site, "3 Record(s) Found.");
         Has(site, "I9003");
-        site.Click("bt_subSearch", F("dd_FromMonth", Month, "dd_ToMonth", "2025-12-01", "cldd_ClaimType", "0"));
+        site.Click("bt_subSearch", F("dd_FromMonth", Month, "dd_ToMonth", "2026-01-01", "cldd_ClaimType", "0"));
         Has(site, "The months must be in order and in one year.");
     }
 
