@@ -293,6 +293,15 @@ public class ITests
     }
 
     [Fact]
+    public void ReportGridExportsToExcel()
+    {
+        var site = Open("CA Readiness");
+        site.PostBack("", "", F("ibt_Excel.x", "1", "ibt_Excel.y", "1"));
+        Assert.StartsWith("<table", site.Html.TrimStart());
+        Assert.Contains("<td>I Client South</td><td>2026</td><td>Ready</td>", site.Html);
+    }
+
+    [Fact]
     public void ScheduledJobStatusShowsTheFilesOfAJobRun()
     {
         var site = Open("Scheduled Job Status");
