@@ -34,7 +34,7 @@
                 </asp:TemplateField>
                 <asp:BoundField DataField="ClaimID" HeaderText="Claim ID" />
                 <asp:BoundField DataField="Question" HeaderText="Question" />
-                <asp:BoundField DataField="OtherName" HeaderText="Receiver" />
+                <samctrl:SteadyBoundField DataField="OtherName" HeaderText="Receiver" />
                 <asp:BoundField DataField="Status" HeaderText="Status" />
                 <asp:BoundField DataField="DateEntered" HeaderText="Asked" />
             </Columns>

@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" CodeBehind="CR3014.aspx.cs" Inherits="CR3014" %>
-<%@ Register TagPrefix="i" Namespace="Sam3_Controls.AreaI" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server"><title>Sample Trending</title><script type="text/javascript">function ShowClaimAuditInfo(no) { }</script></head>
@@ -50,8 +49,8 @@ Group <samctrl:CodeListDropDown ID="cldd_SampleGroup" runat="server" HeaderText=
 <asp:BoundField DataField="AuditStage" HeaderText="AuditStage" />
 <asp:BoundField DataField="PaidAmount" HeaderText="PaidAmount" />
 <asp:BoundField DataField="Errors" HeaderText="Errors" />
-<i:SteadyBoundField DataField="UnderPaid" HeaderText="UnderPaid" />
-<i:SteadyBoundField DataField="OverPaid" HeaderText="OverPaid" />
+<samctrl:SteadyBoundField DataField="UnderPaid" HeaderText="UnderPaid" />
+<samctrl:SteadyBoundField DataField="OverPaid" HeaderText="OverPaid" />
 <asp:BoundField DataField="FinalError" HeaderText="FinalError" />
 <asp:BoundField DataField="OnHold" HeaderText="OnHold" />
 <asp:BoundField DataField="Platform" HeaderText="Platform" />

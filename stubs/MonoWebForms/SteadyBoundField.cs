@@ -1,11 +1,12 @@
+// Stand-in for a Mono fault, not part of the program (see KeyedDataViews.cs).
 using System.Web.UI.WebControls;
 
-namespace Sam3_Controls.AreaI
+namespace Sam3_Controls
 {
     /// <summary>
     /// A BoundField whose HeaderText setter only reports a change when the text changes, as
     /// ASP.NET's does. Mono's DataControlField reports every assignment, so a page that sets a
-    /// header in its grid's DataBound event (CR3014) rebinds the grid without end.
+    /// header in its grid's DataBound event (CR3014, AQ1003) rebinds the grid without end.
     /// </summary>
     public class SteadyBoundField : BoundField
     {
