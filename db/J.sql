@@ -406,6 +406,15 @@ RETURNS TABLE ("UniqueInstanceNo" int, "EvaluationFormNo" int, "EvaluationName" 
    ORDER BY i.UniqueInstanceNo LIMIT CASE WHEN $1 = 'FindOne' THEN 1 END) x
 $$;
 
+-- The QA manager's cases of the month, audit type and stage (and sample).
+CREATE OR REPLACE FUNCTION smart.p10_Get_InventoryBySample_QAManager(StageNo int, ReportMonth timestamp, AuditTypeNo int, UserNo int DEFAULT NULL, SampleNo int DEFAULT 0)
+RETURNS TABLE ("UniqueInstanceNo" int, "EvaluationFormNo" int, "EvaluationName" varchar, "AuditID" varchar, "ProcessorID" varchar, "SOPName" varchar,
+    "AuditDate" timestamp, "AuditorName" varchar, "Status" varchar, "StageName" varchar) LANGUAGE sql AS $$
+  SELECT b.* FROM smart.p10_Get_InventoryBySample_BusinessOwner('SampleList', $1, $2, $3, $4, 'M') b
+    JOIN smart.sam_p10_Instance i ON i.UniqueInstanceNo = b."UniqueInstanceNo"
+   WHERE COALESCE($5, 0) = 0 OR i.SampleNo = $5
+$$;
+
 -- Random: the next new case of the month and audit type for the auditor (none when all are done);
 -- Reset (end of session) and Hold log the case's activity.
 CREATE OR REPLACE FUNCTION smart.p10_Get_Instance(Option varchar DEFAULT NULL, ReportMonth timestamp DEFAULT NULL, SampleNo int DEFAULT 0,

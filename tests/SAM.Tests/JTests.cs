@@ -237,4 +237,17 @@ public class JTests
         Assert.Contains("J Claims Evaluation", text);
         Assert.Contains("Member not called back", text);
     }
+
+    [Fact]
+    public void QaManagerOpensACaseOfAStageFromTheInventory()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "QA Manager Review");
+        Inventory(site, "J Review QA", "8");
+        Assert.Contains("J-AUD-11", site.Html);
+        RowLink(site, "J-AUD-11", "dgv_Tertiary");
+        var text = T(site);
+        Assert.Contains("Was the member verified?", text);
+        Assert.Contains("Member not called back", text);
+    }
 }
