@@ -21,6 +21,7 @@ INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, Looku
   (10031, 'Auditor', 1, 'Placeholder User', '', 10021),
   (10051, 'BusinessOwner', 10051, 'J Claims Operations', 'JCO', NULL), (10052, 'BusinessOwner', 10052, 'J Finance', 'JFI', NULL),
   (10071, 'BOMember', 1, 'Placeholder User', '', 10052),
+  (10081, 'SMETeam', 10081, 'J SME Claims', 'JSC', NULL), (10082, 'SME', 1, 'Placeholder User', '', 10081),
   (10061, 'Team', 10061, 'J Intake Team', 'JIT', 10051), (10062, 'Team', 10062, 'J Posting Team', 'JPT', 10052),
   (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10044, 'AuditType', 10004, 'J Review QA', 'JRQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
 ON CONFLICT DO NOTHING;
@@ -112,13 +113,13 @@ INSERT INTO smart.sam_p10_Activity (ActivityNo, UniqueInstanceNo, UniqueIssueNo,
   (10002, 10003, 10002, 12, 1, 'Closed', '')
 ON CONFLICT DO NOTHING;
 
--- LookupWithSelect / LookupWithOutSelect: the category's rows (with a "-- Select --" row first for the former);
+-- LookupWithSelect / LookupWithOutSelect: the category's rows (a "-- Select --" row first, except for the latter);
 -- any other option names the category, narrowed to the team or business owner sent.
 CREATE OR REPLACE FUNCTION smart.p10_List_LookupCode(Option varchar DEFAULT NULL, LookupCategory varchar DEFAULT NULL,
     CurrentStatus varchar DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL, AuditTypeNo int DEFAULT NULL, BuddyGroupNo int DEFAULT NULL,
     TeamNo int DEFAULT NULL, BusinessOwnerNo int DEFAULT NULL, UploadedByNo int DEFAULT NULL)
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar, "LookupCode" varchar) LANGUAGE sql AS $$
-  SELECT 0, '-- Select --'::varchar, ''::varchar WHERE $1 = 'LookupWithSelect'
+  SELECT 0, '-- Select --'::varchar, ''::varchar WHERE $1 <> 'LookupWithOutSelect'
   UNION ALL
   SELECT * FROM (SELECT l.LookupNo, l.LookupTitle, l.LookupCode FROM smart.sam_p10_LookupCode l
    WHERE l.LookupCategory = CASE WHEN $1 LIKE 'LookupWith%' THEN $2 ELSE $1 END
@@ -231,6 +232,21 @@ $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_SMEQuestion_Instance(UniqueInstanceNo int DEFAULT NULL, FileSME varchar DEFAULT NULL)
 RETURNS TABLE ("Question" text, "Answer" text) LANGUAGE sql AS $$
   SELECT q.Question, q.Answer FROM smart.sam_p10_SMEQA q WHERE q.UniqueInstanceNo = $1 ORDER BY q.UniqueQANo
+$$;
+
+-- A case's SME questions (Q) and answers (A), in order.
+CREATE OR REPLACE FUNCTION smart.p10_Get_QAList(UniqueInstanceNo int)
+RETURNS TABLE ("RecordType" varchar, "UniqueQANo" int, "RecordDate" timestamp, "UserName" varchar, "RecordText" text, "TeamName" varchar, "Confirmed" int)
+LANGUAGE sql AS $$
+  SELECT r.* FROM (
+    SELECT 'Q'::varchar, q.UniqueQANo, q.AskedDate, (u.FirstName || ' ' || u.LastName)::varchar, q.Question, t.LookupTitle, 0
+      FROM smart.sam_p10_SMEQA q LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = q.AskedByNo
+      LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'SMETeam' AND t.LookupNo = q.TeamNo WHERE q.UniqueInstanceNo = $1
+    UNION ALL
+    SELECT 'A', q.UniqueQANo, q.AnswerDate, (u.FirstName || ' ' || u.LastName)::varchar, q.Answer, t.LookupTitle, 0
+      FROM smart.sam_p10_SMEQA q LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = q.AnsweredByNo
+      LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'SMETeam' AND t.LookupNo = q.TeamNo WHERE q.UniqueInstanceNo = $1 AND q.Answer IS NOT NULL) r
+   ORDER BY 2, 1 DESC
 $$;
 
 -- Insert: a question put to an SME; InsertMyAnswer: the SME's answer (sent as Question) to question UniqueQANo.

@@ -250,4 +250,24 @@ public class JTests
         Assert.Contains("Was the member verified?", text);
         Assert.Contains("Member not called back", text);
     }
+
+    [Fact]
+    public void QuestionAskedOfAnSmeFromAReviewAppearsInTheJournal()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "QA Manager Review");
+        Inventory(site, "J Review QA", "8");
+        RowLink(site, "J-AUD-11", "dgv_Tertiary");
+        site.Click(Name(site, "btn_SMEQuestion"));
+        var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"src=""(p10_SME_Question\.aspx[^""]*)""");
+        Assert.True(src.Success, T(site));
+        site.Get(src.Groups[1].Value);
+        site.Click("btn_Submit", F("txt_Question", "Is a call-back required for J11?"));
+        Assert.Contains("Please choose the SME team.", site.Html);
+        site.PostBack("ddl_Team", "", F("ddl_Team", "10081"));
+        site.Click("btn_Submit", F("ddl_SME", "1", "txt_Question", "Is a call-back required for J11?"));
+        Assert.Contains("btn_CloseQuestion", site.Html);
+        ATests.OpenFromMenu(site, "SME QA Journal");
+        Assert.Matches(@"J-AUD-11 Sam Placeholder [0-9/]+ Is a call-back required for J11\?", T(site));
+    }
 }
