@@ -23,7 +23,7 @@ INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, Looku
   (10071, 'BOMember', 1, 'Placeholder User', '', 10052),
   (10081, 'SMETeam', 10081, 'J SME Claims', 'JSC', NULL), (10082, 'SME', 1, 'Placeholder User', '', 10081),
   (10061, 'Team', 10061, 'J Intake Team', 'JIT', 10051), (10062, 'Team', 10062, 'J Posting Team', 'JPT', 10052),
-  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10044, 'AuditType', 10004, 'J Review QA', 'JRQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
+  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10044, 'AuditType', 10004, 'J Review QA', 'JRQ', NULL), (10045, 'AuditType', 10005, 'J Ack QA', 'JAQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_UserList (UserNo, NTID, FirstName, LastName, JobTypeNo) VALUES (10001, 'j10001', 'Jane', 'Auditor', 1)
 ON CONFLICT DO NOTHING;
@@ -82,9 +82,10 @@ INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, Audi
   (10008, 'J-AUD-8', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0),
   (10009, 'J-AUD-9', 'PROC6', 1, date_trunc('month', localtimestamp), 'Payment posting', 0),
   (10010, 'J-AUD-10', 'PROC7', 1, date_trunc('month', localtimestamp) - interval '1 month', 'Payment posting', 2),
-  (10011, 'J-AUD-11', 'PROC8', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 8)
+  (10011, 'J-AUD-11', 'PROC8', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 8),
+  (10012, 'J-AUD-12', 'PROC9', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 8)
 ON CONFLICT DO NOTHING;
-UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10009 THEN 10003 WHEN 10011 THEN 10004 ELSE 10001 END,
+UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10009 THEN 10003 WHEN 10011 THEN 10004 WHEN 10012 THEN 10005 ELSE 10001 END,
        BuddyGroupNo = 10021, TeamNo = 10021, EvaluationFormNo = 10001
  WHERE UniqueInstanceNo BETWEEN 10001 AND 10999 AND AccountNo IS NULL;
 
@@ -105,7 +106,8 @@ INSERT INTO smart.sam_p10_Issue (UniqueIssueNo, UniqueInstanceNo, QuestionNo, Qu
   (10002, 10003, 'Q2', 'Was the amount posted correctly?', 1, 'Wrong amount'),
   (10003, 10004, 'Q2', 'Was the amount posted correctly?', 1, 'Wrong amount'),
   (10004, 10010, 'Q2', 'Was the amount posted correctly?', 1, 'Posted to the wrong account'),
-  (10005, 10011, 'Q1', 'Was the member verified?', 1, 'Member not called back')
+  (10005, 10011, 'Q1', 'Was the member verified?', 1, 'Member not called back'),
+  (10006, 10012, 'Q1', 'Was the member verified?', 1, 'No ID check')
 ON CONFLICT DO NOTHING;
 UPDATE smart.sam_p10_Issue SET BusinessOwnerNo = 10052, TeamNo = 10062, SOPNo = 10002, SOPStep = '2', LostPoints = 10 WHERE UniqueIssueNo = 10004 AND BusinessOwnerNo IS NULL;
 INSERT INTO smart.sam_p10_Activity (ActivityNo, UniqueInstanceNo, UniqueIssueNo, StageNo, UserNo, Activity, Comments) VALUES
@@ -551,11 +553,12 @@ $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_SOPName(SOPNo varchar)
 RETURNS TABLE ("SOPName" varchar) LANGUAGE sql AS $$ SELECT p.SOPName FROM smart.sam_p10_SOP p WHERE p.SOPNo::varchar = trim($1) $$;
 
--- Close: the case ends without error (stage 12) with its notes; Hold: the reviewer keeps it (stage + 1 of a working stage).
+-- Close: the case ends without error (stage 12) with its notes; Save: the supervisor's acknowledgement closes it;
+-- Hold: the reviewer keeps it (stage + 1 of a working stage).
 CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo(Option varchar, UniqueInstanceNo int, StageNo int DEFAULT NULL, CaseNotes text DEFAULT NULL,
     EvaluationFormNo int DEFAULT NULL, RoleType varchar DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-  UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $1 = 'Close' THEN 12 WHEN $1 = 'Hold' AND $3 IN (0, 2, 4, 6, 8, 10) THEN $3 + 1 ELSE i.StageNo END,
+  UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $1 = 'Close' OR ($1 = 'Save' AND $3 IN (8, 9)) THEN 12 WHEN $1 = 'Hold' AND $3 IN (0, 2, 4, 6, 8, 10) THEN $3 + 1 ELSE i.StageNo END,
          CaseNotes = CASE WHEN $1 = 'Close' THEN $4 ELSE i.CaseNotes END
    WHERE i.UniqueInstanceNo = $2;
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity, Comments) VALUES ($2, $3, $7, $1, $4);
@@ -574,7 +577,7 @@ RETURNS TABLE ("UniqueIssueNo" int, "QuestionNo" varchar, "Question" text, "Poin
     "Response" varchar, "Comments" text, "ErrorLevelNo" int, "DriverNo" int, "RootCause1No" int, "RootCause2No" int, "RootCause3No" int, "CPOwnedValue" varchar)
 LANGUAGE sql AS $$
   SELECT x.UniqueIssueNo, x.QuestionNo, x.Question, x.LostPoints, x.LostPoints, p.SOPName, x.SOPStep,
-         CASE x.ErrorLevelNo WHEN 1 THEN 'Error' ELSE 'Non-Error' END::varchar, x.Comments, COALESCE(x.Response, '')::varchar, b.LookupTitle, t.LookupTitle,
+         CASE x.ErrorLevelNo WHEN 1 THEN 'Processor' ELSE 'Other' END::varchar, x.Comments, COALESCE(x.Response, '')::varchar, b.LookupTitle, t.LookupTitle,
          NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::timestamp, COALESCE(x.Rebuttal, '')::varchar, b.LookupTitle,
          CASE WHEN EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode m WHERE m.LookupCategory = 'BOMember' AND m.ParentNo = x.BusinessOwnerNo AND m.LookupNo = $2) THEN 1 ELSE 0 END,
          0, COALESCE(x.Response, '')::varchar, ''::text, x.ErrorLevelNo, NULL::int, NULL::int, NULL::int, NULL::int, ''::varchar

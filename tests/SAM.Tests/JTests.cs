@@ -270,4 +270,31 @@ public class JTests
         ATests.OpenFromMenu(site, "SME QA Journal");
         Assert.Matches(@"J-AUD-11 Sam Placeholder [0-9/]+ Is a call-back required for J11\?", T(site));
     }
+
+    [Fact]
+    public void SupervisorAcknowledgesTheIssueAndClosesTheCase()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Supervisor Review");
+        Inventory(site, "J Ack QA", "8");
+        RowLink(site, "J-AUD-12", "dgv_Tertiary");
+        site.Click(Name(site, "btn_Edit", "No ID check"));
+        var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"src=""(p10_Audit_Supervisor_PopUp\.aspx[^""]*)""");
+        Assert.True(src.Success, T(site));
+        Assert.Contains("CorrectionOnly=No", src.Groups[1].Value);
+        var (form, path) = (site.Html, site.Path);
+        site.Get(src.Groups[1].Value);
+        site.Click("btn_Save", F("rbt_Respond", "7", "txt_Comments", ""));
+        Assert.Contains("Please enter the comments.", site.Html);
+        site.Click("btn_Save", F("rbt_Respond", "7", "txt_Comments", "Coached on ID checks"));
+        Assert.Contains("btn_SaveQuestion", site.Html);
+        Restore(site, form, path);
+        site.Click(Name(site, "btn_SaveQuestion"));
+        Assert.Contains("Knowledge Gap", site.Html);
+        site.Click(Name(site, "btn_Submit"));
+        site = FindCase("J-AUD-12");
+        Assert.Matches(@"J-AUD-12 .*Closed", T(site));
+        RowLink(site, "J-AUD-12", "dgv_Primary");
+        Assert.Contains("Coached on ID checks", T(site));
+    }
 }
