@@ -21,6 +21,7 @@ INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, Looku
   (10031, 'Auditor', 1, 'Placeholder User', '', 10021),
   (10051, 'BusinessOwner', 10051, 'J Claims Operations', 'JCO', NULL), (10052, 'BusinessOwner', 10052, 'J Finance', 'JFI', NULL),
   (10071, 'BOMember', 1, 'Placeholder User', '', 10052),
+  (10091, 'Driver', 10091, 'J Training', '', NULL), (10092, 'RootCause', 10092, 'J New hire', '', 10052),
   (10081, 'SMETeam', 10081, 'J SME Claims', 'JSC', NULL), (10082, 'SME', 1, 'Placeholder User', '', 10081),
   (10061, 'Team', 10061, 'J Intake Team', 'JIT', 10051), (10062, 'Team', 10062, 'J Posting Team', 'JPT', 10052),
   (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10044, 'AuditType', 10004, 'J Review QA', 'JRQ', NULL), (10045, 'AuditType', 10005, 'J Ack QA', 'JAQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
@@ -273,8 +274,9 @@ ALTER TABLE smart.sam_p10_File ADD COLUMN IF NOT EXISTS FileContent bytea;
 ALTER TABLE smart.sam_p10_File ADD COLUMN IF NOT EXISTS Status varchar(1) DEFAULT 'N';
 
 CREATE OR REPLACE FUNCTION smart.p10_Get_InstanceFiles(UniqueInstanceNo int)
-RETURNS TABLE ("UniqueFileNo" int, "UploadedByNo" int, "FileName" varchar, "FileSize" int, "UploadDate" timestamp, "Status" varchar) LANGUAGE sql AS $$
-  SELECT f.UniqueFileNo, f.UploadedByNo, f.FileName, f.FileSize, f.UploadDate, f.Status FROM smart.sam_p10_File f WHERE f.UniqueInstanceNo = $1 ORDER BY 1
+RETURNS TABLE ("UniqueFileNo" int, "UploadedByNo" int, "FileName" varchar, "FileSize" int, "UploadDate" timestamp, "Status" varchar, "StageNo" int) LANGUAGE sql AS $$
+  SELECT f.UniqueFileNo, f.UploadedByNo, f.FileName, f.FileSize, f.UploadDate, f.Status, i.StageNo
+    FROM smart.sam_p10_File f JOIN smart.sam_p10_Instance i ON i.UniqueInstanceNo = f.UniqueInstanceNo WHERE f.UniqueInstanceNo = $1 ORDER BY 1
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_FileList(UniqueIssueNo int DEFAULT NULL)
 RETURNS TABLE ("UniqueFileNo" int, "FileName" varchar) LANGUAGE sql AS $$
@@ -509,7 +511,9 @@ $$;
 CREATE OR REPLACE FUNCTION smart.p10_Hold_AuditIssue(Option varchar DEFAULT NULL, Selected varchar DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL,
     QuestionNo varchar DEFAULT NULL, BusinessOwnerNo varchar DEFAULT NULL, TeamNo varchar DEFAULT NULL, ErrorLevelNo varchar DEFAULT NULL,
     SOPNo varchar DEFAULT NULL, SOPStep varchar DEFAULT NULL, Comments text DEFAULT NULL, SAMUserNo int DEFAULT NULL, StageNo int DEFAULT NULL,
-    UniqueIssueNo int DEFAULT NULL, Response varchar DEFAULT NULL, ResponseNo varchar DEFAULT NULL, AcknowledgeBy varchar DEFAULT NULL)
+    UniqueIssueNo int DEFAULT NULL, Response varchar DEFAULT NULL, ResponseNo varchar DEFAULT NULL, AcknowledgeBy varchar DEFAULT NULL,
+    DriverNo varchar DEFAULT NULL, RootCause1No varchar DEFAULT NULL, RootCause2No varchar DEFAULT NULL, RootCause3No varchar DEFAULT NULL,
+    CPOwned varchar DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
@@ -586,6 +590,21 @@ LANGUAGE sql AS $$
     LEFT JOIN smart.sam_p10_LookupCode b ON b.LookupCategory = 'BusinessOwner' AND b.LookupNo = x.BusinessOwnerNo
     LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'Team' AND t.LookupNo = x.TeamNo
    WHERE x.UniqueInstanceNo = $1 ORDER BY x.UniqueIssueNo
+$$;
+
+-- CurrentTeam: the business owner and team an issue is charged to; Driver / RootCause1-3: the choices (root causes of the business owner).
+CREATE OR REPLACE FUNCTION smart.p10_Get_DriverList(Option varchar, BusinessOwnerNo int DEFAULT NULL, UniqueIssueNo int DEFAULT NULL)
+RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar, "BusinessOwner" varchar, "Team" varchar, "BusinessOwnerNo" int) LANGUAGE sql AS $$
+  SELECT NULL::int, NULL::varchar, b.LookupTitle, t.LookupTitle, x.BusinessOwnerNo FROM smart.sam_p10_Issue x
+    LEFT JOIN smart.sam_p10_LookupCode b ON b.LookupCategory = 'BusinessOwner' AND b.LookupNo = x.BusinessOwnerNo
+    LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'Team' AND t.LookupNo = x.TeamNo
+   WHERE $1 = 'CurrentTeam' AND x.UniqueIssueNo = $3
+  UNION ALL
+  SELECT 0, '-- Select --', NULL, NULL, NULL WHERE $1 <> 'CurrentTeam'
+  UNION ALL
+  SELECT * FROM (SELECT l.LookupNo, l.LookupTitle, NULL::varchar, NULL::varchar, NULL::int FROM smart.sam_p10_LookupCode l
+   WHERE ($1 = 'Driver' AND l.LookupCategory = 'Driver') OR ($1 LIKE 'RootCause_' AND l.LookupCategory = 'RootCause' AND l.ParentNo = $2)
+   ORDER BY 2) r
 $$;
 
 -- Business owner submits: first review (2, 3) goes back to the auditor's second review (4), second review (6, 7) to the supervisor (8).

@@ -28,16 +28,16 @@
     <Columns>
       <asp:BoundField DataField="ReportMonth" HeaderText="Month" DataFormatString="{0:MM/yyyy}" />
       <asp:BoundField DataField="AuditType" HeaderText="Audit Type" />
-      <asp:ButtonField CommandName="0" DataTextField="Stage0" HeaderText="New" />
-      <asp:ButtonField CommandName="1" DataTextField="Stage1" HeaderText="On Hold" />
+      <asp:TemplateField HeaderText="New"><ItemTemplate><asp:LinkButton ID="lnk_S0" runat="server" CommandName="0" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage0") %>' /></ItemTemplate></asp:TemplateField>
+      <asp:TemplateField HeaderText="On Hold"><ItemTemplate><asp:LinkButton ID="lnk_S1" runat="server" CommandName="1" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage1") %>' /></ItemTemplate></asp:TemplateField>
       <asp:BoundField DataField="Stage2" HeaderText="BO" />
       <asp:BoundField DataField="Stage3" HeaderText="BO Hold" />
-      <asp:ButtonField CommandName="4" DataTextField="Stage4" HeaderText="2nd Review" />
-      <asp:ButtonField CommandName="5" DataTextField="Stage5" HeaderText="2nd Review Hold" />
+      <asp:TemplateField HeaderText="2nd Review"><ItemTemplate><asp:LinkButton ID="lnk_S4" runat="server" CommandName="4" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage4") %>' /></ItemTemplate></asp:TemplateField>
+      <asp:TemplateField HeaderText="2nd Review Hold"><ItemTemplate><asp:LinkButton ID="lnk_S5" runat="server" CommandName="5" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage5") %>' /></ItemTemplate></asp:TemplateField>
       <asp:BoundField DataField="Stage6" HeaderText="S6" /><asp:BoundField DataField="Stage7" HeaderText="S7" />
       <asp:BoundField DataField="Stage8" HeaderText="S8" /><asp:BoundField DataField="Stage9" HeaderText="S9" />
       <asp:BoundField DataField="Stage10" HeaderText="S10" /><asp:BoundField DataField="Stage11" HeaderText="S11" />
-      <asp:ButtonField CommandName="12" DataTextField="Stage12" HeaderText="Closed" />
+      <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lnk_S12" runat="server" CommandName="12" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage12") %>' /></ItemTemplate></asp:TemplateField>
       <asp:BoundField DataField="Total" HeaderText="Total" />
     </Columns>
   </asp:GridView>

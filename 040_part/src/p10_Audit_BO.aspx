@@ -23,15 +23,15 @@
     <Columns>
       <asp:BoundField DataField="ReportMonth" HeaderText="Month" DataFormatString="{0:MM/yyyy}" />
       <asp:BoundField DataField="AuditType" HeaderText="Audit Type" />
-      <asp:ButtonField CommandName="2" DataTextField="Stage2" HeaderText="New" />
-      <asp:ButtonField CommandName="3" DataTextField="Stage3" HeaderText="On Hold" />
+      <asp:TemplateField HeaderText="New"><ItemTemplate><asp:LinkButton ID="lnk_S2" runat="server" CommandName="2" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage2") %>' /></ItemTemplate></asp:TemplateField>
+      <asp:TemplateField HeaderText="On Hold"><ItemTemplate><asp:LinkButton ID="lnk_S3" runat="server" CommandName="3" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage3") %>' /></ItemTemplate></asp:TemplateField>
       <asp:BoundField DataField="Stage4" HeaderText="QA" /><asp:BoundField DataField="Stage5" HeaderText="QA Hold" />
-      <asp:ButtonField CommandName="6" DataTextField="Stage6" HeaderText="2nd Review" />
-      <asp:ButtonField CommandName="7" DataTextField="Stage7" HeaderText="2nd Review Hold" />
+      <asp:TemplateField HeaderText="2nd Review"><ItemTemplate><asp:LinkButton ID="lnk_S6" runat="server" CommandName="6" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage6") %>' /></ItemTemplate></asp:TemplateField>
+      <asp:TemplateField HeaderText="2nd Review Hold"><ItemTemplate><asp:LinkButton ID="lnk_S7" runat="server" CommandName="7" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage7") %>' /></ItemTemplate></asp:TemplateField>
       <asp:BoundField DataField="Stage8" HeaderText="S8" /><asp:BoundField DataField="Stage9" HeaderText="S9" />
       <asp:BoundField DataField="Stage10" HeaderText="S10" /><asp:BoundField DataField="Stage11" HeaderText="S11" />
       <asp:BoundField DataField="Stage0" HeaderText="S0" /><asp:BoundField DataField="Stage1" HeaderText="S1" />
-      <asp:ButtonField CommandName="12" DataTextField="Stage12" HeaderText="Closed" />
+      <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lnk_S12" runat="server" CommandName="12" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage12") %>' /></ItemTemplate></asp:TemplateField>
       <asp:BoundField DataField="Total" HeaderText="Total" />
     </Columns>
   </asp:GridView>

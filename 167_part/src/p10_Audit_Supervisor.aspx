@@ -22,13 +22,13 @@
     <Columns>
       <asp:BoundField DataField="ReportMonth" HeaderText="Month" DataFormatString="{0:MM/yyyy}" />
       <asp:BoundField DataField="AuditType" HeaderText="Audit Type" />
-      <asp:ButtonField CommandName="8" DataTextField="Stage8" HeaderText="New" />
-      <asp:ButtonField CommandName="9" DataTextField="Stage9" HeaderText="On Hold" />
+      <asp:TemplateField HeaderText="New"><ItemTemplate><asp:LinkButton ID="lnk_S8" runat="server" CommandName="8" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage8") %>' /></ItemTemplate></asp:TemplateField>
+      <asp:TemplateField HeaderText="On Hold"><ItemTemplate><asp:LinkButton ID="lnk_S9" runat="server" CommandName="9" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage9") %>' /></ItemTemplate></asp:TemplateField>
       <asp:BoundField DataField="Stage10" HeaderText="S10" /><asp:BoundField DataField="Stage11" HeaderText="S11" />
       <asp:BoundField DataField="Stage0" HeaderText="S0" /><asp:BoundField DataField="Stage1" HeaderText="S1" /><asp:BoundField DataField="Stage2" HeaderText="S2" />
       <asp:BoundField DataField="Stage3" HeaderText="S3" /><asp:BoundField DataField="Stage4" HeaderText="S4" /><asp:BoundField DataField="Stage5" HeaderText="S5" />
       <asp:BoundField DataField="Stage6" HeaderText="S6" /><asp:BoundField DataField="Stage7" HeaderText="S7" />
-      <asp:ButtonField CommandName="12" DataTextField="Stage12" HeaderText="Closed" />
+      <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lnk_S12" runat="server" CommandName="12" CommandArgument='<%# Container.DataItemIndex %>' Text='<%# Eval("Stage12") %>' /></ItemTemplate></asp:TemplateField>
       <asp:BoundField DataField="Total" HeaderText="Total" />
     </Columns>
   </asp:GridView>

@@ -137,8 +137,8 @@ public class JTests
     {
         foreach (Match row in Regex.Matches(WebUtility.HtmlDecode(site.Html), @"<tr\b(?:(?!</tr>).)*</tr>", RegexOptions.Singleline))
         {
-            var m = Regex.Match(row.Value, @"__doPostBack\('(dgv_Primary)','(" + stage + @"\$\d+)'\)");
-            if (row.Value.Contains(rowText) && m.Success) { site.PostBack(m.Groups[1].Value, m.Groups[2].Value); return; }
+            var m = Regex.Match(row.Value, @"__doPostBack\('(dgv_Primary[^']*lnk_S" + stage + @")',''\)");
+            if (row.Value.Contains(rowText) && m.Success) { site.PostBack(m.Groups[1].Value); return; }
         }
         Assert.Fail($"no stage {stage} link in the row of {rowText}: {T(site)}");
     }
@@ -223,6 +223,24 @@ public class JTests
         Assert.Contains("Posted to the wrong account", text);
         Assert.Contains("J Payment posting rules", text);
         Assert.Contains("Business Owner 1st Review:", text);
+        // The business owner disagrees with the error, and submits: the case goes back to the auditor's second review.
+        site.Click(Name(site, "btn_Edit", "Posted to the wrong account"));
+        var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"src=""(p10_Audit_Respond_PopUp\.aspx[^""]*)""");
+        Assert.True(src.Success, T(site));
+        var (form, path) = (site.Html, site.Path);
+        site.Get(src.Groups[1].Value);
+        Assert.Contains("J Finance", site.Html);
+        site.PostBack("rbt_Respond", "", F("rbt_Respond", "0"));
+        site.Click("btn_Save", F("txt_Comments", "Account was right"));
+        Assert.Contains("btn_SaveQuestion", site.Html);
+        Restore(site, form, path);
+        site.Click(Name(site, "btn_SaveQuestion"));
+        Assert.Contains("Disagree", site.Html);
+        site.Click(Name(site, "btn_Submit"));
+        site = FindCase("J-AUD-10");
+        Assert.Matches(@"J-AUD-10 .*QA 2nd Review", T(site));
+        RowLink(site, "J-AUD-10", "dgv_Primary");
+        Assert.Contains("Account was right", T(site));
     }
 
     [Fact]
