@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="cm2001_pops_weekly.ascx.cc84a875.cs" Inherits="SAM3_Control_CM2001_Pops_Weekly" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <telririx:PhoenixSqlDataSource ID="sql_ddWeek" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -39,7 +40,7 @@
     </UpdateParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_WSummary" runat="server">
-    <asp:GridView ID="gv_WPopulation" runat="server" DataSourceID="sql_gvWPopulation" DataKeyNames="UniqueNo" AutoGenerateColumns="false"
+    <mono:GridView ID="gv_WPopulation" runat="server" DataSourceID="sql_gvWPopulation" DataKeyNames="UniqueNo" AutoGenerateColumns="false"
         OnDataBound="gvWPopulation_OnDataBound" OnRowUpdating="gvWPopulation_OnRowUpdating" EmptyDataText="No population for this week.">
         <Columns>
             <asp:CommandField ShowEditButton="true" />
@@ -54,6 +55,6 @@
                 </EditItemTemplate>
             </asp:TemplateField>
         </Columns>
-    </asp:GridView>
+    </mono:GridView>
 </asp:Panel>
 <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>

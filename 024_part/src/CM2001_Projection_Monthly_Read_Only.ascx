@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Projection_Monthly_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Projection_Monthly_Read_Only" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 
 <%--Page Function : Sample Setup>Sample Size Monthly Projection--%>
 
@@ -53,7 +54,7 @@
         <asp:Label ID="lbl_Monthly" runat="server" Text="Monthly Projection" Font-Bold="True"></asp:Label>
         <asp:Label ID="lbl_Total" runat="server" Font-Bold="True"></asp:Label>
     </p>
-    <asp:GridView runat="server" ID="gv_MonthlyProjection" AutoGenerateColumns="False"
+    <mono:GridView runat="server" ID="gv_MonthlyProjection" AutoGenerateColumns="False"
                     DataSourceID="sql_gvMonthlyProjection" OnDataBound="gvMonthlyProjection_OnDataBound"
                     ShowFooter="True" DataKeyNames="UniqueNo" CssClass="GridViewStyle">
             <Columns>
@@ -155,13 +156,13 @@
                         <%--END--%>
             </EmptyDataTemplate>
             <%--End--%>
-        </asp:GridView>
+        </mono:GridView>
     </div>
     <div class="sxcLeft">
     <p>
         <asp:Label ID="lbl_Platform1" runat="server" Text="" Font-Bold="True"></asp:Label>
     </p>
-    <asp:GridView runat="server" ID="gv_MonthlyPlatform1" AutoGenerateColumns="False"
+    <mono:GridView runat="server" ID="gv_MonthlyPlatform1" AutoGenerateColumns="False"
                     DataSourceID="sql_gvMonthlyProjection" OnDataBound="gv_Footer"
                     ShowFooter="True" DataKeyNames="UniqueNo" CssClass="GridViewStyle">
             <Columns>
@@ -181,13 +182,13 @@
                 Monthly Projection Sample Size Not Found.
             </EmptyDataTemplate>
             <%--End--%>
-        </asp:GridView>
+        </mono:GridView>
     </div>
     <div class="sxcLeft">
     <p>
         <asp:Label ID="lbl_Platform2" runat="server" Text="" Font-Bold="True"></asp:Label>
     </p>
-    <asp:GridView runat="server" ID="gv_MonthlyPlatform2" AutoGenerateColumns="False"
+    <mono:GridView runat="server" ID="gv_MonthlyPlatform2" AutoGenerateColumns="False"
                     DataSourceID="sql_gvMonthlyProjection" OnDataBound="gv_Footer"
                     ShowFooter="True" DataKeyNames="UniqueNo" CssClass="GridViewStyle">
             <Columns>
@@ -207,7 +208,7 @@
                 Monthly Projection Sample Size Not Found.
             </EmptyDataTemplate>
             <%--End--%>
-        </asp:GridView>
+        </mono:GridView>
     </div>
 
     <asp:Panel ID="pn_MonthlyProjection" runat="server" 
@@ -448,7 +449,7 @@
                         </asp:TableRow>
                         </asp:Table>
                     </p>
-                    <asp:GridView runat="server" ID="gv_UpdateWeekPlan" 
+                    <mono:GridView runat="server" ID="gv_UpdateWeekPlan" 
                             AutoGenerateColumns="False"
                             CssClass="GridViewStyle"
                             Width="100%" 
@@ -488,7 +489,7 @@
                         <AlternatingRowStyle CssClass="GridView_AlternatingRowStyle" />
                         <RowStyle CssClass="GridView_RowStyle" />
                         <FooterStyle CssClass="GridView_FooterStyle" />
-                    </asp:GridView>
+                    </mono:GridView>
                 </div>
                 <div style="text-align: center">
                     <asp:Button ID="bt_Update" runat="server" Text="Update" 

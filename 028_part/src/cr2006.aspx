@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="cr2006.aspx.cs" Inherits="CR2006" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
@@ -36,7 +37,7 @@
     <asp:MultiView ID="mv_Sample" runat="server" ActiveViewIndex="0">
         <asp:View ID="vw_SearchedSample" runat="server">
             <asp:Panel ID="pn_SearchedSample" runat="server">
-                <asp:GridView ID="gv_SearchedSample" runat="server" DataSourceID="sql_gvSearchedSample" DataKeyNames="SampleNo,SampleGroup,Offshore,PlatformNo,SampleTypeNo,SamplingMethodNo"
+                <mono:GridView ID="gv_SearchedSample" runat="server" DataSourceID="sql_gvSearchedSample" DataKeyNames="SampleNo,SampleGroup,Offshore,PlatformNo,SampleTypeNo,SamplingMethodNo"
                     AutoGenerateColumns="false" OnSelectedIndexChanged="gvSearchedSample_OnSelectedIndexChanged" EmptyDataText="No samples found.">
                     <Columns>
                         <asp:CommandField ShowSelectButton="true" SelectText="Select" />
@@ -46,7 +47,7 @@
                         <asp:BoundField DataField="SampleLevel" HeaderText="Level" />
                         <asp:BoundField DataField="SampleGroup" HeaderText="Group" />
                     </Columns>
-                </asp:GridView>
+                </mono:GridView>
             </asp:Panel>
         </asp:View>
         <asp:View ID="vw_SelectedSample" runat="server">

@@ -73,7 +73,7 @@ Intake:
     </asp:DropDownList>
     <asp:Button ID="btn_AddTemplate" runat="server" Text="Add Strata Template" CommandName="AddTemplate" OnCommand="bt_OnCommand" />
 </asp:Panel>
-<asp:GridView ID="gv_StrataDetails" runat="server" DataSourceID="sql_gvStrataDetails" DataKeyNames="IS_UniqueNo" AutoGenerateColumns="false"
+<mono:GridView ID="gv_StrataDetails" runat="server" DataSourceID="sql_gvStrataDetails" DataKeyNames="IS_UniqueNo" AutoGenerateColumns="false"
     OnDataBound="gv_StrataDetails_OndataBound" OnRowCommand="gv_StrataDetail_OnRowCommand">
     <Columns>
         <asp:BoundField DataField="StrataNo" HeaderText="Strata" />
@@ -85,7 +85,7 @@ Intake:
             <ItemTemplate><asp:LinkButton ID="btn_DeletePop" runat="server" Text="Delete" CommandName="DeleteRow" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate>
         </asp:TemplateField>
     </Columns>
-</asp:GridView>
+</mono:GridView>
 <asp:GridView ID="gv_StrataDetaisEdit" runat="server" DataSourceID="sql_gvStrataDetails" AutoGenerateColumns="false">
     <Columns>
         <asp:BoundField DataField="IS_UniqueNo" HeaderText="No" />

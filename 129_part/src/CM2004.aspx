@@ -21,7 +21,7 @@
             <asp:ControlParameter Name="RetroMonth" ControlID="dd_Month" PropertyName="SelectedValue" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <asp:GridView ID="gv_Retro" runat="server" DataSourceID="sql_gvRetro" DataKeyNames="RetroNo,RetroPeriodNo" AutoGenerateColumns="false"
+    <mono:GridView ID="gv_Retro" runat="server" DataSourceID="sql_gvRetro" DataKeyNames="RetroNo,RetroPeriodNo" AutoGenerateColumns="false"
         OnDataBound="gvRetro_OnDataBound" OnSelectedIndexChanged="gvRetro_OnSelectedIndexChanged" EmptyDataText="No retro for this month.">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Select" />
@@ -46,7 +46,7 @@
             </asp:TemplateField>
             <asp:BoundField DataField="EnteredBy" HeaderText="Entered By" />
         </Columns>
-    </asp:GridView>
+    </mono:GridView>
     <telririx:PhoenixSqlDataSource ID="sql_dvRetro" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2004_Retro_Detail" SelectCommandType="StoredProcedure"
         InsertCommand="smart.spCM2004_Retro_Insert" InsertCommandType="StoredProcedure"

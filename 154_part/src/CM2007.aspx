@@ -48,7 +48,7 @@
             <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <asp:GridView ID="gv_SOPList" runat="server" DataSourceID="sql_gv_SOPList" DataKeyNames="SOPNo" AutoGenerateColumns="false" AllowSorting="true"
+    <mono:GridView ID="gv_SOPList" runat="server" DataSourceID="sql_gv_SOPList" DataKeyNames="SOPNo" AutoGenerateColumns="false" AllowSorting="true"
         OnSelectedIndexChanged="gv_SOPList_OnSelectedIndexChanged" EmptyDataText="No SOPs found.">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Select" />
@@ -57,7 +57,7 @@
             <asp:BoundField DataField="SOPTitle" HeaderText="Title" SortExpression="SOPTitle" />
             <asp:CheckBoxField DataField="Status" HeaderText="Active" />
         </Columns>
-    </asp:GridView>
+    </mono:GridView>
     <asp:Panel ID="pn_SOPDetail" runat="server" Visible="false">
         <asp:Label ID="lbl_SOPDetail" runat="server" Font-Bold="true" />
         <asp:Button ID="bt_ChangeDetails" runat="server" Text="Change Details" CommandName="ChangeDetails" OnCommand="bt_Command" />

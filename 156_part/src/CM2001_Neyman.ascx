@@ -1,6 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Neyday.ascx.cs" Inherits="SAM3_Control_CM2001_Neyman" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
-<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="DisplayValue" DataValueField="TransactionValue" AutoPostBack="true" />
 <telririx:PhoenixSqlDataSource ID="sql_CalculatingNeyman" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"

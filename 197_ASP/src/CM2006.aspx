@@ -67,7 +67,7 @@
                 <asp:Button ID="bt_RetroPop" runat="server" Text="Retro Pop." CommandName="RetroPop" OnCommand="bt_OnCommand" />
                 <asp:Button ID="bt_Remove" runat="server" Text="Remove" CommandName="Remove" OnCommand="bt_OnCommand" />
                 <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CommandName="Cancel" OnCommand="bt_OnCommand" Visible="false" />
-                <asp:GridView ID="gv_ScheduleList" runat="server" DataSourceID="sql_ScheduleList" DataKeyNames="ReallocationNo,SampleTitle" AutoGenerateColumns="false"
+                <mono:GridView ID="gv_ScheduleList" runat="server" DataSourceID="sql_ScheduleList" DataKeyNames="ReallocationNo,SampleTitle" AutoGenerateColumns="false"
                     OnDataBound="gvScheduleList_OnDataBound" OnRowCommand="gvScheduleList_OnRowCommand" EmptyDataText="No schedule.">
                     <Columns>
                         <asp:BoundField DataField="ReallocationNo" HeaderText="No" />
@@ -93,7 +93,7 @@
                             </ItemTemplate>
                         </asp:TemplateField>
                     </Columns>
-                </asp:GridView>
+                </mono:GridView>
             </asp:Panel>
             <asp:Panel ID="pn_NewSchedule" runat="server" Visible="false">
                 <asp:Label ID="lbl_Title" runat="server" Font-Bold="true" />
@@ -233,7 +233,7 @@
                         <asp:ControlParameter Name="ReportMonth" ControlID="dd_ReportMonth_History" PropertyName="SelectedValue" />
                     </SelectParameters>
                 </telririx:PhoenixSqlDataSource>
-                <asp:GridView ID="gv_ScheduledList_History" runat="server" DataSourceID="sql_ScheduleList_History" DataKeyNames="ReallocationNo" AutoGenerateColumns="false"
+                <mono:GridView ID="gv_ScheduledList_History" runat="server" DataSourceID="sql_ScheduleList_History" DataKeyNames="ReallocationNo" AutoGenerateColumns="false"
                     OnSelectedIndexChanged="gv_ScheduledList_History_OnSelectedIndexChanged" EmptyDataText="No history for this month.">
                     <Columns>
                         <asp:CommandField ShowSelectButton="true" SelectText="Detail" />
@@ -243,7 +243,7 @@
                         <asp:BoundField DataField="ScheduleStatus" HeaderText="Status" />
                         <asp:BoundField DataField="EnteredBy" HeaderText="Entered By" />
                     </Columns>
-                </asp:GridView>
+                </mono:GridView>
             </asp:Panel>
             <asp:Panel ID="pn_ScheduleHistoryDetail" runat="server" Visible="false">
                 <telririx:PhoenixSqlDataSource ID="sql_gv_ScheduleHistoryDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"

@@ -63,7 +63,7 @@
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
     <asp:Panel ID="pn_ErrorCode" runat="server">
-        <asp:GridView ID="gv_ErrorCode" runat="server" DataSourceID="sql_ErrorCodeList" DataKeyNames="ErrorCodeNo" AutoGenerateColumns="false"
+        <mono:GridView ID="gv_ErrorCode" runat="server" DataSourceID="sql_ErrorCodeList" DataKeyNames="ErrorCodeNo" AutoGenerateColumns="false"
             OnSelectedIndexChanged="gvErrorCode_OnSelectedIndexChanged" EmptyDataText="No error codes found.">
             <Columns>
                 <asp:CommandField ShowSelectButton="true" SelectText="Select" />
@@ -73,7 +73,7 @@
                 <asp:BoundField DataField="BusinessOwner" HeaderText="Business Owner" />
                 <asp:CheckBoxField DataField="Status" HeaderText="Active" />
             </Columns>
-        </asp:GridView>
+        </mono:GridView>
     </asp:Panel>
     <asp:Panel ID="pn_ErrorCodeDetail" runat="server" Visible="false">
         <asp:Label ID="lb_ErrorDetail" runat="server" Font-Bold="true" />

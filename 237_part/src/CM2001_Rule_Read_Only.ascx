@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Rule_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Rule_Read_Only" %>
+<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <telririx:PhoenixSqlDataSource ID="sql_gvRuleLineList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_RuleLine_List" SelectCommandType="StoredProcedure">
@@ -8,7 +9,7 @@
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_RuleLineList" runat="server">
     <asp:Label ID="lbl_RuleLineList" runat="server" Text="Sample Rule" Font-Bold="true" />
-    <asp:GridView ID="gv_RuleLineList" runat="server" DataSourceID="sql_gvRuleLineList" DataKeyNames="UniqueNo" AutoGenerateColumns="false"
+    <mono:GridView ID="gv_RuleLineList" runat="server" DataSourceID="sql_gvRuleLineList" DataKeyNames="UniqueNo" AutoGenerateColumns="false"
         OnRowCommand="gvRuleLineList_OnRowCommand" EmptyDataText="No rule lines.">
         <Columns>
             <asp:ButtonField ButtonType="Link" Text="Edit" CommandName="RuleEdit" />
@@ -16,7 +17,7 @@
             <asp:BoundField DataField="Operator" HeaderText="Operator" />
             <asp:BoundField DataField="ValueToCompare" HeaderText="Value" />
         </Columns>
-    </asp:GridView>
+    </mono:GridView>
 </asp:Panel>
 <asp:LinkButton ID="lbt_AddNewSampleLine_Hide" runat="server" Style="display:none" />
 <asp:Panel ID="pn_AddLine" runat="server">

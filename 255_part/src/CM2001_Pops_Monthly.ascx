@@ -1,13 +1,13 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm2001_pops_monthly.ascx.cc84a875.cs" Inherits="SAM3_Control_CM2001_Pops_Monthly" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
-<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <asp:Panel ID="pn_Search" runat="server">
     <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="DisplayValue" DataValueField="TransactionValue"
         AutoPostBack="true" OnSelectedIndexChanged="dd_OnSelectedIndexChanged" />
     <asp:LinkButton ID="lbt_AddNew" runat="server" Text="Add Population" CommandName="AddNew" OnCommand="bt_OnCommand" />
 </asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_dvPlatform" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_dvPlatform" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Pops_Summary" SelectCommandType="StoredProcedure">
     <SelectParameters>
         <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
@@ -46,7 +46,7 @@
     </UpdateParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_MSummary" runat="server">
-    <asp:GridView ID="gv_MPopulation" runat="server" DataSourceID="sql_gvMPopulation" DataKeyNames="UniqueNo" AutoGenerateColumns="false"
+    <mono:GridView ID="gv_MPopulation" runat="server" DataSourceID="sql_gvMPopulation" DataKeyNames="UniqueNo" AutoGenerateColumns="false"
         OnRowUpdating="gvMPopulation_OnRowUpdating" OnRowUpdated="gvMPopulation_OnRowUpdated" EmptyDataText="No population for this month.">
         <Columns>
             <asp:CommandField ShowEditButton="true" />
@@ -61,6 +61,6 @@
                 </EditItemTemplate>
             </asp:TemplateField>
         </Columns>
-    </asp:GridView>
+    </mono:GridView>
 </asp:Panel>
 <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>

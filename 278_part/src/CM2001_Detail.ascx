@@ -257,7 +257,7 @@
                     <asp:TextBox ID="tb_NewID" runat="server" />
                     <asp:Button ID="bt_AddID" runat="server" Text="Add ID" CommandName="AddID" OnCommand="btNewID_OnCommand" CausesValidation="false" />
                     <asp:Button ID="bt_RemoveID" runat="server" Text="Remove Checked" CommandName="RemoveID" OnCommand="btNewID_OnCommand" CausesValidation="false" />
-                    <asp:GridView ID="gv_Platform" runat="server" DataSourceID="sql_gvPlatform" DataKeyNames="PlatformNo" AutoGenerateColumns="false" OnDataBound="gvPlatform_OnDataBound">
+                    <mono:GridView ID="gv_Platform" runat="server" DataSourceID="sql_gvPlatform" DataKeyNames="PlatformNo" AutoGenerateColumns="false" OnDataBound="gvPlatform_OnDataBound">
                         <Columns>
                             <asp:BoundField DataField="Platform" HeaderText="Platform" />
                             <asp:TemplateField HeaderText="IDs">
@@ -274,7 +274,7 @@
                                 </ItemTemplate>
                             </asp:TemplateField>
                         </Columns>
-                    </asp:GridView>
+                    </mono:GridView>
                 </EditItemTemplate>
                 <InsertItemTemplate>
                     <telririx:PhoenixSqlDataSource ID="sql_Platform" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -283,7 +283,7 @@
                     <asp:TextBox ID="tb_NewID" runat="server" />
                     <asp:Button ID="bt_AddID" runat="server" Text="Add ID" CommandName="AddID" OnCommand="btNewID_OnCommand" CausesValidation="false" />
                     <asp:Button ID="bt_RemoveID" runat="server" Text="Remove Checked" CommandName="RemoveID" OnCommand="btNewID_OnCommand" CausesValidation="false" />
-                    <asp:GridView ID="gv_Platform" runat="server" DataSourceID="sql_gvPlatform" DataKeyNames="PlatformNo" AutoGenerateColumns="false" OnDataBound="gvPlatform_OnDataBound">
+                    <mono:GridView ID="gv_Platform" runat="server" DataSourceID="sql_gvPlatform" DataKeyNames="PlatformNo" AutoGenerateColumns="false" OnDataBound="gvPlatform_OnDataBound">
                         <Columns>
                             <asp:BoundField DataField="Platform" HeaderText="Platform" />
                             <asp:TemplateField HeaderText="IDs">
@@ -300,7 +300,7 @@
                                 </ItemTemplate>
                             </asp:TemplateField>
                         </Columns>
-                    </asp:GridView>
+                    </mono:GridView>
                 </InsertItemTemplate>
             </asp:TemplateField>
         </Fields>
