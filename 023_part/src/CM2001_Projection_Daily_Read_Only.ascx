@@ -27,9 +27,9 @@
             <asp:ControlParameter Name="Month" ControlID="dd_Month" PropertyName="SelectedValue" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <mono:GridView ID="gv_DPopulation" runat="server" DataSourceID="sql_gv_DPopulation" DataKeyNames="SampleDate,TotalActualSize,TotalPlanSize" AutoGenerateColumns="false" Visible="false">
+    <asp:GridView ID="gv_DPopulation" runat="server" DataSourceID="sql_gv_DPopulation" DataKeyNames="SampleDate,TotalActualSize,TotalPlanSize" AutoGenerateColumns="false" Visible="false">
         <Columns><asp:BoundField DataField="SampleDate" HeaderText="Date" /></Columns>
-    </mono:GridView>
+    </asp:GridView>
     <asp:Calendar ID="cal_ProjectionDaily" runat="server" OnDayRender="cal_ProjectionDaily_OnDayRender" OnSelectionChanged="cal_Refresh" />
     <telririx:PhoenixSqlDataSource ID="sql_dv_AdjustDaySample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2001_DailyProjection_Day" SelectCommandType="StoredProcedure"
@@ -43,7 +43,7 @@
             <asp:ControlParameter Name="SampleDate" ControlID="cal_ProjectionDaily" PropertyName="SelectedDate" Type="String" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <mono:DetailsView ID="dv_AdjustDaySample" runat="server" DataSourceID="sql_dv_AdjustDaySample" DefaultMode="Edit" AutoGenerateRows="false" OnItemCommand="dv_AdjustDaySample_OnItemCommand">
+    <mono:RebindDetailsView ID="dv_AdjustDaySample" runat="server" DataSourceID="sql_dv_AdjustDaySample" DefaultMode="Edit" AutoGenerateRows="false" OnItemCommand="dv_AdjustDaySample_OnItemCommand">
         <Fields>
             <asp:TemplateField HeaderText="Adjust Day Sample">
                 <EditItemTemplate>
@@ -56,19 +56,19 @@
                             <asp:ControlParameter Name="SampleDate" ControlID="cal_ProjectionDaily" PropertyName="SelectedDate" Type="String" />
                         </SelectParameters>
                     </telririx:PhoenixSqlDataSource>
-                    <mono:GridView ID="gv_AdjustDaySample" runat="server" DataSourceID="sql_gv_AdjustDaySample" DataKeyNames="UniqueNo" AutoGenerateColumns="false">
+                    <mono:ItemTemplateUpdateGridView ID="gv_AdjustDaySample" runat="server" DataSourceID="sql_gv_AdjustDaySample" DataKeyNames="UniqueNo" AutoGenerateColumns="false">
                         <Columns>
                             <asp:BoundField DataField="Platform" HeaderText="Platform" ReadOnly="true" />
                             <asp:TemplateField HeaderText="Plan Size">
                                 <ItemTemplate><asp:TextBox ID="tb_PlanSize" runat="server" Text='<%# Bind("PlanSize") %>' Width="60px" /></ItemTemplate>
                             </asp:TemplateField>
                         </Columns>
-                    </mono:GridView>
+                    </mono:ItemTemplateUpdateGridView>
                     <asp:Button ID="bt_Update" runat="server" Text="Update" CommandName="Update" />
                     <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CommandName="CancelAdjust" />
                 </EditItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
     <asp:Label ID="lbl_Description" runat="server" Text="Each day shows actual / planned sample size." />
 </asp:Panel>

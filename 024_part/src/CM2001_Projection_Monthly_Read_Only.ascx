@@ -1,5 +1,4 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Projection_Monthly_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Projection_Monthly_Read_Only" %>
-<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 
 <%--Page Function : Sample Setup>Sample Size Monthly Projection--%>
 
@@ -54,7 +53,7 @@
         <asp:Label ID="lbl_Monthly" runat="server" Text="Monthly Projection" Font-Bold="True"></asp:Label>
         <asp:Label ID="lbl_Total" runat="server" Font-Bold="True"></asp:Label>
     </p>
-    <mono:GridView runat="server" ID="gv_MonthlyProjection" AutoGenerateColumns="False"
+    <asp:GridView runat="server" ID="gv_MonthlyProjection" AutoGenerateColumns="False"
                     DataSourceID="sql_gvMonthlyProjection" OnDataBound="gvMonthlyProjection_OnDataBound"
                     ShowFooter="True" DataKeyNames="UniqueNo" CssClass="GridViewStyle">
             <Columns>
@@ -156,13 +155,13 @@
                         <%--END--%>
             </EmptyDataTemplate>
             <%--End--%>
-        </mono:GridView>
+        </asp:GridView>
     </div>
     <div class="sxcLeft">
     <p>
         <asp:Label ID="lbl_Platform1" runat="server" Text="" Font-Bold="True"></asp:Label>
     </p>
-    <mono:GridView runat="server" ID="gv_MonthlyPlatform1" AutoGenerateColumns="False"
+    <asp:GridView runat="server" ID="gv_MonthlyPlatform1" AutoGenerateColumns="False"
                     DataSourceID="sql_gvMonthlyProjection" OnDataBound="gv_Footer"
                     ShowFooter="True" DataKeyNames="UniqueNo" CssClass="GridViewStyle">
             <Columns>
@@ -182,13 +181,13 @@
                 Monthly Projection Sample Size Not Found.
             </EmptyDataTemplate>
             <%--End--%>
-        </mono:GridView>
+        </asp:GridView>
     </div>
     <div class="sxcLeft">
     <p>
         <asp:Label ID="lbl_Platform2" runat="server" Text="" Font-Bold="True"></asp:Label>
     </p>
-    <mono:GridView runat="server" ID="gv_MonthlyPlatform2" AutoGenerateColumns="False"
+    <asp:GridView runat="server" ID="gv_MonthlyPlatform2" AutoGenerateColumns="False"
                     DataSourceID="sql_gvMonthlyProjection" OnDataBound="gv_Footer"
                     ShowFooter="True" DataKeyNames="UniqueNo" CssClass="GridViewStyle">
             <Columns>
@@ -208,7 +207,7 @@
                 Monthly Projection Sample Size Not Found.
             </EmptyDataTemplate>
             <%--End--%>
-        </mono:GridView>
+        </asp:GridView>
     </div>
 
     <asp:Panel ID="pn_MonthlyProjection" runat="server" 
@@ -449,7 +448,7 @@
                         </asp:TableRow>
                         </asp:Table>
                     </p>
-                    <mono:GridView runat="server" ID="gv_UpdateWeekPlan" 
+                    <asp:GridView runat="server" ID="gv_UpdateWeekPlan" 
                             AutoGenerateColumns="False"
                             CssClass="GridViewStyle"
                             Width="100%" 
@@ -489,7 +488,7 @@
                         <AlternatingRowStyle CssClass="GridView_AlternatingRowStyle" />
                         <RowStyle CssClass="GridView_RowStyle" />
                         <FooterStyle CssClass="GridView_FooterStyle" />
-                    </mono:GridView>
+                    </asp:GridView>
                 </div>
                 <div style="text-align: center">
                     <asp:Button ID="bt_Update" runat="server" Text="Update" 

@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="cr2006.aspx.cs" Inherits="CR2006" %>
-<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
@@ -37,7 +36,7 @@
     <asp:MultiView ID="mv_Sample" runat="server" ActiveViewIndex="0">
         <asp:View ID="vw_SearchedSample" runat="server">
             <asp:Panel ID="pn_SearchedSample" runat="server">
-                <mono:GridView ID="gv_SearchedSample" runat="server" DataSourceID="sql_gvSearchedSample" DataKeyNames="SampleNo,SampleGroup,Offshore,PlatformNo,SampleTypeNo,SamplingMethodNo"
+                <asp:GridView ID="gv_SearchedSample" runat="server" DataSourceID="sql_gvSearchedSample" DataKeyNames="SampleNo,SampleGroup,Offshore,PlatformNo,SampleTypeNo,SamplingMethodNo"
                     AutoGenerateColumns="false" OnSelectedIndexChanged="gvSearchedSample_OnSelectedIndexChanged" EmptyDataText="No samples found.">
                     <Columns>
                         <asp:CommandField ShowSelectButton="true" SelectText="Select" />
@@ -47,7 +46,7 @@
                         <asp:BoundField DataField="SampleLevel" HeaderText="Level" />
                         <asp:BoundField DataField="SampleGroup" HeaderText="Group" />
                     </Columns>
-                </mono:GridView>
+                </asp:GridView>
             </asp:Panel>
         </asp:View>
         <asp:View ID="vw_SelectedSample" runat="server">

@@ -26,7 +26,7 @@ Intake:
     </InsertParameters>
     <UpdateParameters><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" /></UpdateParameters>
 </telririx:PhoenixSqlDataSource>
-<mono:DetailsView ID="dv_SampleIntake" runat="server" DataSourceID="sql_dv_SampleIntake" DataKeyNames="IntakeNo" AutoGenerateRows="false" OnDataBound="dv_SampleIntake_OnDataBound">
+<mono:RebindDetailsView ID="dv_SampleIntake" runat="server" DataSourceID="sql_dv_SampleIntake" DataKeyNames="IntakeNo" AutoGenerateRows="false" OnDataBound="dv_SampleIntake_OnDataBound">
     <Fields>
         <asp:BoundField DataField="IntakeYear" HeaderText="Year" />
         <asp:BoundField DataField="ConfidenceLevel" HeaderText="Confidence Level" />
@@ -35,7 +35,7 @@ Intake:
         <asp:BoundField DataField="TotalParameter" HeaderText="Total Parameter" />
         <asp:CommandField ShowEditButton="true" ShowCancelButton="true" />
     </Fields>
-</mono:DetailsView>
+</mono:RebindDetailsView>
 <telririx:PhoenixSqlDataSource ID="sql_gvSampleListSharingIntake" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Intake_SharingSamples" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="SampleNo" SessionField="SampleNo" /></SelectParameters>
@@ -73,7 +73,7 @@ Intake:
     </asp:DropDownList>
     <asp:Button ID="btn_AddTemplate" runat="server" Text="Add Strata Template" CommandName="AddTemplate" OnCommand="bt_OnCommand" />
 </asp:Panel>
-<mono:GridView ID="gv_StrataDetails" runat="server" DataSourceID="sql_gvStrataDetails" DataKeyNames="IS_UniqueNo" AutoGenerateColumns="false"
+<asp:GridView ID="gv_StrataDetails" runat="server" DataSourceID="sql_gvStrataDetails" DataKeyNames="IS_UniqueNo" AutoGenerateColumns="false"
     OnDataBound="gv_StrataDetails_OndataBound" OnRowCommand="gv_StrataDetail_OnRowCommand">
     <Columns>
         <asp:BoundField DataField="StrataNo" HeaderText="Strata" />
@@ -85,7 +85,7 @@ Intake:
             <ItemTemplate><asp:LinkButton ID="btn_DeletePop" runat="server" Text="Delete" CommandName="DeleteRow" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate>
         </asp:TemplateField>
     </Columns>
-</mono:GridView>
+</asp:GridView>
 <asp:GridView ID="gv_StrataDetaisEdit" runat="server" DataSourceID="sql_gvStrataDetails" AutoGenerateColumns="false">
     <Columns>
         <asp:BoundField DataField="IS_UniqueNo" HeaderText="No" />

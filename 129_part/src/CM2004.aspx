@@ -21,7 +21,7 @@
             <asp:ControlParameter Name="RetroMonth" ControlID="dd_Month" PropertyName="SelectedValue" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <mono:GridView ID="gv_Retro" runat="server" DataSourceID="sql_gvRetro" DataKeyNames="RetroNo,RetroPeriodNo" AutoGenerateColumns="false"
+    <asp:GridView ID="gv_Retro" runat="server" DataSourceID="sql_gvRetro" DataKeyNames="RetroNo,RetroPeriodNo" AutoGenerateColumns="false"
         OnDataBound="gvRetro_OnDataBound" OnSelectedIndexChanged="gvRetro_OnSelectedIndexChanged" EmptyDataText="No retro for this month.">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Select" />
@@ -46,7 +46,7 @@
             </asp:TemplateField>
             <asp:BoundField DataField="EnteredBy" HeaderText="Entered By" />
         </Columns>
-    </mono:GridView>
+    </asp:GridView>
     <telririx:PhoenixSqlDataSource ID="sql_dvRetro" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2004_Retro_Detail" SelectCommandType="StoredProcedure"
         InsertCommand="smart.spCM2004_Retro_Insert" InsertCommandType="StoredProcedure"
@@ -78,7 +78,7 @@
     <asp:Panel ID="pn_RetroSetup" runat="server" Visible="false">
         <asp:Button ID="bt_ChangeRetro" runat="server" Text="Change Retro" CommandName="ChangeRetro" OnCommand="bt_OnCommand" />
         <asp:Button ID="bt_RetroCancel" runat="server" Text="Cancel Retro" CommandName="RetroCancel" OnCommand="bt_OnCommand" />
-        <mono:DetailsView ID="dv_Retro" runat="server" DataSourceID="sql_dvRetro" DataKeyNames="RetroNo,RetroPeriodNo,Complete,Canceled" AutoGenerateRows="false"
+        <mono:RebindDetailsView ID="dv_Retro" runat="server" DataSourceID="sql_dvRetro" DataKeyNames="RetroNo,RetroPeriodNo,Complete,Canceled" AutoGenerateRows="false"
             OnDataBound="dvRetro_OnDataBound">
             <Fields>
                 <asp:TemplateField HeaderText="Sample">
@@ -236,7 +236,7 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </mono:DetailsView>
+        </mono:RebindDetailsView>
     </asp:Panel>
     <asp:Panel ID="pn_RetroDetail" runat="server" Visible="false">
         <telririx:PhoenixSqlDataSource ID="sql_dvRetroDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -245,14 +245,14 @@
                 <asp:ControlParameter Name="RetroNo" ControlID="gv_Retro" PropertyName="SelectedValue" />
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <mono:DetailsView ID="dv_RetroDetail" runat="server" DataSourceID="sql_dvRetroDetail" AutoGenerateRows="false">
+        <mono:RebindDetailsView ID="dv_RetroDetail" runat="server" DataSourceID="sql_dvRetroDetail" AutoGenerateRows="false">
             <Fields>
                 <asp:BoundField DataField="SampleTitle" HeaderText="Sample" />
                 <asp:BoundField DataField="EnteredBy" HeaderText="Entered By" />
                 <asp:BoundField DataField="DateEntered" HeaderText="Date Entered" />
                 <asp:BoundField DataField="ClaimsPulled" HeaderText="Claims Pulled" />
             </Fields>
-        </mono:DetailsView>
+        </mono:RebindDetailsView>
     </asp:Panel>
     <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" />
 </form>

@@ -1,5 +1,4 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Pops_Weekly_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Pops_Weekly_Read_Only" %>
-<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <telririx:PhoenixSqlDataSource ID="sql_ddWeek" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -37,7 +36,7 @@
     </UpdateParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_WSummary" runat="server">
-    <mono:GridView ID="gv_WPopulation" runat="server" DataSourceID="sql_gvWPopulation" DataKeyNames="UniqueNo" AutoGenerateColumns="false"
+    <asp:GridView ID="gv_WPopulation" runat="server" DataSourceID="sql_gvWPopulation" DataKeyNames="UniqueNo" AutoGenerateColumns="false"
         OnDataBound="gvWPopulation_OnDataBound" OnRowUpdating="gvWPopulation_OnRowUpdating" EmptyDataText="No population for this week.">
         <Columns>
             <asp:BoundField DataField="Platform" HeaderText="Platform" ReadOnly="true" />
@@ -51,6 +50,6 @@
                 </EditItemTemplate>
             </asp:TemplateField>
         </Columns>
-    </mono:GridView>
+    </asp:GridView>
 </asp:Panel>
 <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>

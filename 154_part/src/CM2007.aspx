@@ -48,7 +48,7 @@
             <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <mono:GridView ID="gv_SOPList" runat="server" DataSourceID="sql_gv_SOPList" DataKeyNames="SOPNo" AutoGenerateColumns="false" AllowSorting="true"
+    <asp:GridView ID="gv_SOPList" runat="server" DataSourceID="sql_gv_SOPList" DataKeyNames="SOPNo" AutoGenerateColumns="false" AllowSorting="true"
         OnSelectedIndexChanged="gv_SOPList_OnSelectedIndexChanged" EmptyDataText="No SOPs found.">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Select" />
@@ -57,11 +57,11 @@
             <asp:BoundField DataField="SOPTitle" HeaderText="Title" SortExpression="SOPTitle" />
             <asp:CheckBoxField DataField="Status" HeaderText="Active" />
         </Columns>
-    </mono:GridView>
+    </asp:GridView>
     <asp:Panel ID="pn_SOPDetail" runat="server" Visible="false">
         <asp:Label ID="lbl_SOPDetail" runat="server" Font-Bold="true" />
         <asp:Button ID="bt_ChangeDetails" runat="server" Text="Change Details" CommandName="ChangeDetails" OnCommand="bt_Command" />
-        <mono:DetailsView ID="dv_SOPDetail" runat="server" DataSourceID="sql_dv_SOPDetail" DataKeyNames="SOPNo" AutoGenerateRows="false"
+        <mono:RebindDetailsView ID="dv_SOPDetail" runat="server" DataSourceID="sql_dv_SOPDetail" DataKeyNames="SOPNo" AutoGenerateRows="false"
             OnDataBound="dv_SOPDetail_OnDataBound">
             <Fields>
                 <asp:TemplateField HeaderText="Topic">
@@ -101,7 +101,7 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </mono:DetailsView>
+        </mono:RebindDetailsView>
     </asp:Panel>
 </form>
 </body>

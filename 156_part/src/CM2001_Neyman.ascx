@@ -21,10 +21,10 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_MSummary" runat="server">
-    <mono:DetailsView ID="dv_Title" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
+    <mono:RebindDetailsView ID="dv_Title" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="SampleTitle" HeaderText="Sample" /><asp:BoundField DataField="MonthTitle" HeaderText="Month" /></Fields>
-    </mono:DetailsView>
-    <mono:DetailsView ID="dv_MSummary1" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
+    </mono:RebindDetailsView>
+    <mono:RebindDetailsView ID="dv_MSummary1" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
         <Fields>
             <asp:TemplateField HeaderText="Platform 1 Sample Size">
                 <ItemTemplate><asp:Label ID="lbl_Platform1" runat="server" Text='<%# Eval("Platform1") %>' /></ItemTemplate>
@@ -33,10 +33,10 @@
                 <ItemTemplate><asp:Label ID="lbl_Platform2" runat="server" Text='<%# Eval("Platform2") %>' /></ItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </mono:DetailsView>
-    <mono:DetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
+    </mono:RebindDetailsView>
+    <mono:RebindDetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvMSummary" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="SampleSize" HeaderText="Total Sample Size" /><asp:BoundField DataField="TotalPopulation" HeaderText="Total Population" /></Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
     <telririx:PhoenixSqlDataSource ID="sql_gvMPopulation" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.spCM2001_Neyman_Strata" SelectCommandType="StoredProcedure">
         <SelectParameters>

@@ -67,7 +67,7 @@
                 <asp:Button ID="bt_RetroPop" runat="server" Text="Retro Pop." CommandName="RetroPop" OnCommand="bt_OnCommand" />
                 <asp:Button ID="bt_Remove" runat="server" Text="Remove" CommandName="Remove" OnCommand="bt_OnCommand" />
                 <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CommandName="Cancel" OnCommand="bt_OnCommand" Visible="false" />
-                <mono:GridView ID="gv_ScheduleList" runat="server" DataSourceID="sql_ScheduleList" DataKeyNames="ReallocationNo,SampleTitle" AutoGenerateColumns="false"
+                <asp:GridView ID="gv_ScheduleList" runat="server" DataSourceID="sql_ScheduleList" DataKeyNames="ReallocationNo,SampleTitle" AutoGenerateColumns="false"
                     OnDataBound="gvScheduleList_OnDataBound" OnRowCommand="gvScheduleList_OnRowCommand" EmptyDataText="No schedule.">
                     <Columns>
                         <asp:BoundField DataField="ReallocationNo" HeaderText="No" />
@@ -93,11 +93,11 @@
                             </ItemTemplate>
                         </asp:TemplateField>
                     </Columns>
-                </mono:GridView>
+                </asp:GridView>
             </asp:Panel>
             <asp:Panel ID="pn_NewSchedule" runat="server" Visible="false">
                 <asp:Label ID="lbl_Title" runat="server" Font-Bold="true" />
-                <mono:DetailsView ID="dv_NewSchedule" runat="server" DataSourceID="sql_ScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
+                <mono:RebindDetailsView ID="dv_NewSchedule" runat="server" DataSourceID="sql_ScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
                     <Fields>
                         <asp:TemplateField HeaderText="Sample Type">
                             <InsertItemTemplate>
@@ -138,7 +138,7 @@
                             </InsertItemTemplate>
                         </asp:TemplateField>
                     </Fields>
-                </mono:DetailsView>
+                </mono:RebindDetailsView>
             </asp:Panel>
             <asp:Panel ID="pn_AdjustedDetail" runat="server" Visible="false">
                 <asp:Label ID="lb_AdjustedDetail" runat="server" Font-Bold="true" />
@@ -152,7 +152,7 @@
             </asp:Panel>
             <asp:Panel ID="pn_NewAdjSchedule" runat="server" Visible="false">
                 <asp:Label ID="Label1" runat="server" Text="New Adjustment Schedule" Font-Bold="true" />
-                <mono:DetailsView ID="dv_NewAdjSchedule" runat="server" DataSourceID="sql_AdjScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
+                <mono:RebindDetailsView ID="dv_NewAdjSchedule" runat="server" DataSourceID="sql_AdjScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
                     <Fields>
                         <asp:TemplateField HeaderText="Sample Type">
                             <InsertItemTemplate>
@@ -216,7 +216,7 @@
                             </InsertItemTemplate>
                         </asp:TemplateField>
                     </Fields>
-                </mono:DetailsView>
+                </mono:RebindDetailsView>
             </asp:Panel>
         </asp:View>
         <asp:View ID="mvv_ReallocationHistory" runat="server">
@@ -233,7 +233,7 @@
                         <asp:ControlParameter Name="ReportMonth" ControlID="dd_ReportMonth_History" PropertyName="SelectedValue" />
                     </SelectParameters>
                 </telririx:PhoenixSqlDataSource>
-                <mono:GridView ID="gv_ScheduledList_History" runat="server" DataSourceID="sql_ScheduleList_History" DataKeyNames="ReallocationNo" AutoGenerateColumns="false"
+                <asp:GridView ID="gv_ScheduledList_History" runat="server" DataSourceID="sql_ScheduleList_History" DataKeyNames="ReallocationNo" AutoGenerateColumns="false"
                     OnSelectedIndexChanged="gv_ScheduledList_History_OnSelectedIndexChanged" EmptyDataText="No history for this month.">
                     <Columns>
                         <asp:CommandField ShowSelectButton="true" SelectText="Detail" />
@@ -243,7 +243,7 @@
                         <asp:BoundField DataField="ScheduleStatus" HeaderText="Status" />
                         <asp:BoundField DataField="EnteredBy" HeaderText="Entered By" />
                     </Columns>
-                </mono:GridView>
+                </asp:GridView>
             </asp:Panel>
             <asp:Panel ID="pn_ScheduleHistoryDetail" runat="server" Visible="false">
                 <telririx:PhoenixSqlDataSource ID="sql_gv_ScheduleHistoryDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"

@@ -63,7 +63,7 @@
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
     <asp:Panel ID="pn_ErrorCode" runat="server">
-        <mono:GridView ID="gv_ErrorCode" runat="server" DataSourceID="sql_ErrorCodeList" DataKeyNames="ErrorCodeNo" AutoGenerateColumns="false"
+        <asp:GridView ID="gv_ErrorCode" runat="server" DataSourceID="sql_ErrorCodeList" DataKeyNames="ErrorCodeNo" AutoGenerateColumns="false"
             OnSelectedIndexChanged="gvErrorCode_OnSelectedIndexChanged" EmptyDataText="No error codes found.">
             <Columns>
                 <asp:CommandField ShowSelectButton="true" SelectText="Select" />
@@ -73,12 +73,12 @@
                 <asp:BoundField DataField="BusinessOwner" HeaderText="Business Owner" />
                 <asp:CheckBoxField DataField="Status" HeaderText="Active" />
             </Columns>
-        </mono:GridView>
+        </asp:GridView>
     </asp:Panel>
     <asp:Panel ID="pn_ErrorCodeDetail" runat="server" Visible="false">
         <asp:Label ID="lb_ErrorDetail" runat="server" Font-Bold="true" />
         <asp:Button ID="bt_ChangeDetails" runat="server" Text="Change Details" CommandName="ChangeDetails" OnCommand="bt_Command" CausesValidation="false" />
-        <mono:DetailsView ID="dv_ErrorCode" runat="server" DataSourceID="sql_ErrorCodeDetail" DataKeyNames="ErrorCodeNo" AutoGenerateRows="false">
+        <mono:RebindDetailsView ID="dv_ErrorCode" runat="server" DataSourceID="sql_ErrorCodeDetail" DataKeyNames="ErrorCodeNo" AutoGenerateRows="false">
             <Fields>
                 <asp:TemplateField HeaderText="Error Code">
                     <ItemTemplate><asp:Label ID="lbl_ErrorCodeDisplay" runat="server" Text='<%# Eval("ErrorCode") %>' /></ItemTemplate>
@@ -142,7 +142,7 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </mono:DetailsView>
+        </mono:RebindDetailsView>
     </asp:Panel>
     <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>
 </form>

@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM2001.aspx.cs" Inherits="CM2001" %>
-<%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <%@ Register Src="CM2001_Detail.ascx" TagPrefix="uc" TagName="CM2001_Detail" %>
 <%@ Register Src="CM2001_Neyman.ascx" TagPrefix="uc" TagName="CM2001_Neyman" %>
 <%@ Register Src="CM2001_Projection_Monthly_Read_Only.ascx" TagPrefix="uc" TagName="CM2001_Projection_Monthly_Read_Only" %>
@@ -48,7 +47,7 @@
     </div>
     <asp:MultiView ID="mv_Sample" runat="server" ActiveViewIndex="0">
         <asp:View ID="vw_SearchedSample" runat="server">
-            <mono:GridView ID="gv_SearchedSample" runat="server" DataSourceID="sql_gvSearchedSample" DataKeyNames="SampleNo,SampleTypeNo,SamplingMethodNo"
+            <asp:GridView ID="gv_SearchedSample" runat="server" DataSourceID="sql_gvSearchedSample" DataKeyNames="SampleNo,SampleTypeNo,SamplingMethodNo"
                 AutoGenerateColumns="false" OnSelectedIndexChanged="gvSearchedSample_OnSelectedIndexChanged" EmptyDataText="No samples found.">
                 <Columns>
                     <asp:CommandField ShowSelectButton="true" SelectText="Select" />
@@ -59,7 +58,7 @@
                     <asp:BoundField DataField="SampleGroup" HeaderText="Group" />
                     <asp:BoundField DataField="SamplingMethod" HeaderText="Sampling Method" />
                 </Columns>
-            </mono:GridView>
+            </asp:GridView>
         </asp:View>
         <asp:View ID="vw_SelectedSample" runat="server">
             <asp:FormView ID="fv_SampleHeader" runat="server" DataSourceID="sql_fvSampleHeader">

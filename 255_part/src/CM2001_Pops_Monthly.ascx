@@ -16,12 +16,12 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_Platform" runat="server">
-    <mono:DetailsView ID="dv_MSummary1" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
+    <mono:RebindDetailsView ID="dv_MSummary1" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="Platform1" HeaderText="Platform 1 Claims" /><asp:BoundField DataField="Platform1Paid" HeaderText="Platform 1 Paid" DataFormatString="{0:C}" /></Fields>
-    </mono:DetailsView>
-    <mono:DetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
+    </mono:RebindDetailsView>
+    <mono:RebindDetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="Platform2" HeaderText="Platform 2 Claims" /><asp:BoundField DataField="Platform2Paid" HeaderText="Platform 2 Paid" DataFormatString="{0:C}" /></Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
 </asp:Panel>
 <telririx:PhoenixSqlDataSource ID="sql_gvMPopulation" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Pops_List" SelectCommandType="StoredProcedure"
@@ -46,7 +46,7 @@
     </UpdateParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_MSummary" runat="server">
-    <mono:GridView ID="gv_MPopulation" runat="server" DataSourceID="sql_gvMPopulation" DataKeyNames="UniqueNo" AutoGenerateColumns="false"
+    <asp:GridView ID="gv_MPopulation" runat="server" DataSourceID="sql_gvMPopulation" DataKeyNames="UniqueNo" AutoGenerateColumns="false"
         OnRowUpdating="gvMPopulation_OnRowUpdating" OnRowUpdated="gvMPopulation_OnRowUpdated" EmptyDataText="No population for this month.">
         <Columns>
             <asp:CommandField ShowEditButton="true" />
@@ -61,6 +61,6 @@
                 </EditItemTemplate>
             </asp:TemplateField>
         </Columns>
-    </mono:GridView>
+    </asp:GridView>
 </asp:Panel>
 <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>

@@ -49,7 +49,7 @@
 <asp:Panel ID="pn_SampleInfo" runat="server">
     <b>Sample Information</b>
     <asp:LinkButton ID="lbt_ChangInfo" runat="server" Text="Change" CommandName="ChangInfo" OnCommand="bt_OnCommand" CausesValidation="false" />
-    <mono:DetailsView ID="dv_SampleInfo" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
+    <mono:RebindDetailsView ID="dv_SampleInfo" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
         <Fields>
             <asp:TemplateField HeaderText="Sample Type">
                 <ItemTemplate><asp:Label ID="lbl_SampleType" runat="server" Text='<%# Eval("SampleType") %>' /></ItemTemplate>
@@ -117,13 +117,13 @@
                 <InsertItemTemplate><asp:TextBox ID="tb_Comments" runat="server" TextMode="MultiLine" /></InsertItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
 </asp:Panel>
 
 <asp:Panel ID="pn_SampleDetail" runat="server">
     <b>Sample Detail</b>
     <asp:LinkButton ID="lbt_ChangeSampleDetail" runat="server" Text="Change" CommandName="ChangeSampleDetail" OnCommand="bt_OnCommand" CausesValidation="false" />
-    <mono:DetailsView ID="dv_SampleDetail" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
+    <mono:RebindDetailsView ID="dv_SampleDetail" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
         <Fields>
             <asp:TemplateField HeaderText="Routing">
                 <ItemTemplate><asp:Label ID="lbl_Routing" runat="server" Text='<%# Eval("RoutingTemplate") %>' /></ItemTemplate>
@@ -185,13 +185,13 @@
                 <InsertItemTemplate><samctrl:DataDropDownList ID="ddd_ProcessorChecklist" runat="server" DataTable="[smart].[sam_Master_SampleChecklist]" DataTextField="ChecklistTitle" DataValueField="ChecklistNo" /></InsertItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
 </asp:Panel>
 
 <asp:Panel ID="pn_SamplingMethod" runat="server">
     <b>Sampling Method</b>
     <asp:LinkButton ID="lbt_ChangeSamplingMethod" runat="server" Text="Change" CommandName="ChangeSamplingMethod" OnCommand="bt_OnCommand" CausesValidation="false" />
-    <mono:DetailsView ID="dv_SamplingMethod" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SamplingMethodNo,SampleNo" AutoGenerateRows="false"
+    <mono:RebindDetailsView ID="dv_SamplingMethod" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SamplingMethodNo,SampleNo" AutoGenerateRows="false"
         OnDataBound="dv_SamplingMethod_OnDataBound">
         <Fields>
             <asp:TemplateField HeaderText="Feed Source">
@@ -257,7 +257,7 @@
                     <asp:TextBox ID="tb_NewID" runat="server" />
                     <asp:Button ID="bt_AddID" runat="server" Text="Add ID" CommandName="AddID" OnCommand="btNewID_OnCommand" CausesValidation="false" />
                     <asp:Button ID="bt_RemoveID" runat="server" Text="Remove Checked" CommandName="RemoveID" OnCommand="btNewID_OnCommand" CausesValidation="false" />
-                    <mono:GridView ID="gv_Platform" runat="server" DataSourceID="sql_gvPlatform" DataKeyNames="PlatformNo" AutoGenerateColumns="false" OnDataBound="gvPlatform_OnDataBound">
+                    <asp:GridView ID="gv_Platform" runat="server" DataSourceID="sql_gvPlatform" DataKeyNames="PlatformNo" AutoGenerateColumns="false" OnDataBound="gvPlatform_OnDataBound">
                         <Columns>
                             <asp:BoundField DataField="Platform" HeaderText="Platform" />
                             <asp:TemplateField HeaderText="IDs">
@@ -274,7 +274,7 @@
                                 </ItemTemplate>
                             </asp:TemplateField>
                         </Columns>
-                    </mono:GridView>
+                    </asp:GridView>
                 </EditItemTemplate>
                 <InsertItemTemplate>
                     <telririx:PhoenixSqlDataSource ID="sql_Platform" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -283,7 +283,7 @@
                     <asp:TextBox ID="tb_NewID" runat="server" />
                     <asp:Button ID="bt_AddID" runat="server" Text="Add ID" CommandName="AddID" OnCommand="btNewID_OnCommand" CausesValidation="false" />
                     <asp:Button ID="bt_RemoveID" runat="server" Text="Remove Checked" CommandName="RemoveID" OnCommand="btNewID_OnCommand" CausesValidation="false" />
-                    <mono:GridView ID="gv_Platform" runat="server" DataSourceID="sql_gvPlatform" DataKeyNames="PlatformNo" AutoGenerateColumns="false" OnDataBound="gvPlatform_OnDataBound">
+                    <asp:GridView ID="gv_Platform" runat="server" DataSourceID="sql_gvPlatform" DataKeyNames="PlatformNo" AutoGenerateColumns="false" OnDataBound="gvPlatform_OnDataBound">
                         <Columns>
                             <asp:BoundField DataField="Platform" HeaderText="Platform" />
                             <asp:TemplateField HeaderText="IDs">
@@ -300,11 +300,11 @@
                                 </ItemTemplate>
                             </asp:TemplateField>
                         </Columns>
-                    </mono:GridView>
+                    </asp:GridView>
                 </InsertItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
 </asp:Panel>
 
 <asp:Panel ID="pn_Update" runat="server" Visible="false">
