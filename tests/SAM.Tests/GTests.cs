@@ -115,6 +115,20 @@ public class GTests
     }
 
     [Fact]
+    public void NewIntakeTakesTheNextYearAndAStrataTemplate()
+    {
+        var site = OpenSample("G Sample To Edit");
+        Tab(site, "Intake");
+        var years = Regex.Matches(site.Html, @"<option[^>]*value=""\d+"">(\d{4})</option>").Select(m => int.Parse(m.Groups[1].Value)).ToList();
+        int next = years.Count == 0 ? DateTime.Now.Year : years.Max() + 1;
+        site.PostBack("uc_Intake$lbl_ibtAddNewIntake");
+        Assert.Contains("Intake: " + next + " ", T(site.Html));
+        // A new intake has no strata: the template size adds strata 1 to 3.
+        site.Click("uc_Intake$btn_AddTemplate", F("uc_Intake$dd_StrataSize", "3"));
+        Assert.Contains("Total Paid 1 0.00 0.00 0 0.00 2 0.00 0.00 0 0.00 3 0.00 0.00 0 0.00 Delete", T(site.Html));
+    }
+
+    [Fact]
     public void RuleLineOpensInItsPopupAndIsSavedOnlyWhenTheValueFitsTheField()
     {
         var site = OpenSample("G War Tracker Daily");
