@@ -845,25 +845,26 @@ ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Sample_ReallocationDetail (UniqueNo, ReallocationNo, StrataNo, AdjustedSampleSize) VALUES
     (7001, 7002, 1, 10), (7002, 7002, 2, 20), (7003, 7002, 3, 30) ON CONFLICT DO NOTHING;
 
--- Serial counters past the seed keys.
-SELECT setval(pg_get_serial_sequence('smart.sam_master_sample', 'sampleno'), GREATEST((SELECT max(SampleNo) FROM smart.sam_Master_Sample), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_master_office', 'officeno'), GREATEST((SELECT max(OfficeNo) FROM smart.sam_Master_Office), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_master_routingtemplate', 'routingtemplateno'), GREATEST((SELECT max(RoutingTemplateNo) FROM smart.sam_Master_RoutingTemplate), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_master_samplechecklist', 'checklistno'), GREATEST((SELECT max(ChecklistNo) FROM smart.sam_Master_SampleChecklist), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_master_stratatemplate', 'stratatemplateno'), GREATEST((SELECT max(StrataTemplateNo) FROM smart.sam_Master_StrataTemplate), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_master_sampleaccount', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Master_SampleAccount), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_master_samplerulefield', 'fieldno'), GREATEST((SELECT max(FieldNo) FROM smart.sam_Master_SampleRuleField), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_master_sampleruleline', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Master_SampleRuleLine), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_sample_population', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Sample_Population), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_sample_monthlyprojection', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Sample_MonthlyProjection), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_sample_dailyprojection', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Sample_DailyProjection), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_sample_intake', 'intakeno'), GREATEST((SELECT max(IntakeNo) FROM smart.sam_Sample_Intake), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_sample_intakestrata', 'is_uniqueno'), GREATEST((SELECT max(IS_UniqueNo) FROM smart.sam_Sample_IntakeStrata), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_errorcode', 'errorcodeno'), GREATEST((SELECT max(ErrorCodeNo) FROM smart.sam_ErrorCode), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_master_sop', 'sopno'), GREATEST((SELECT max(SOPNo) FROM smart.sam_Master_SOP), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_sample_retro', 'retrono'), GREATEST((SELECT max(RetroNo) FROM smart.sam_Sample_Retro), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_sample_reallocation', 'reallocationno'), GREATEST((SELECT max(ReallocationNo) FROM smart.sam_Sample_Reallocation), 7999));
-SELECT setval(pg_get_serial_sequence('smart.sam_sample_reallocationdetail', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Sample_ReallocationDetail), 7999));
+-- Serial counters past the seed keys of every area (areas seed explicit keys in their own ranges, some
+-- loaded after this file), so that rows the pages add never take a seeded key.
+SELECT setval(pg_get_serial_sequence('smart.sam_master_sample', 'sampleno'), GREATEST((SELECT max(SampleNo) FROM smart.sam_Master_Sample), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_master_office', 'officeno'), GREATEST((SELECT max(OfficeNo) FROM smart.sam_Master_Office), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_master_routingtemplate', 'routingtemplateno'), GREATEST((SELECT max(RoutingTemplateNo) FROM smart.sam_Master_RoutingTemplate), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_master_samplechecklist', 'checklistno'), GREATEST((SELECT max(ChecklistNo) FROM smart.sam_Master_SampleChecklist), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_master_stratatemplate', 'stratatemplateno'), GREATEST((SELECT max(StrataTemplateNo) FROM smart.sam_Master_StrataTemplate), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_master_sampleaccount', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Master_SampleAccount), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_master_samplerulefield', 'fieldno'), GREATEST((SELECT max(FieldNo) FROM smart.sam_Master_SampleRuleField), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_master_sampleruleline', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Master_SampleRuleLine), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_sample_population', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Sample_Population), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_sample_monthlyprojection', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Sample_MonthlyProjection), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_sample_dailyprojection', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Sample_DailyProjection), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_sample_intake', 'intakeno'), GREATEST((SELECT max(IntakeNo) FROM smart.sam_Sample_Intake), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_sample_intakestrata', 'is_uniqueno'), GREATEST((SELECT max(IS_UniqueNo) FROM smart.sam_Sample_IntakeStrata), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_errorcode', 'errorcodeno'), GREATEST((SELECT max(ErrorCodeNo) FROM smart.sam_ErrorCode), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_master_sop', 'sopno'), GREATEST((SELECT max(SOPNo) FROM smart.sam_Master_SOP), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_sample_retro', 'retrono'), GREATEST((SELECT max(RetroNo) FROM smart.sam_Sample_Retro), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_sample_reallocation', 'reallocationno'), GREATEST((SELECT max(ReallocationNo) FROM smart.sam_Sample_Reallocation), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_sample_reallocationdetail', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Sample_ReallocationDetail), 99999));
 
 -- ---------------------------------------------------------------- menu (700-799)
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES

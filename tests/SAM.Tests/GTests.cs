@@ -129,6 +129,19 @@ public class GTests
     }
 
     [Fact]
+    public void MonthWithoutAPlanIsProjectedWithTheDefaultSampleSizes()
+    {
+        var site = OpenSample("G Sample To Edit");
+        Tab(site, "Monthly Projection");
+        var month = DateTime.Today.AddMonths(-11);
+        site.PostBack("uc_ProjectionMonthly$dd_Month", "", F("uc_ProjectionMonthly$dd_Month", month.ToString("yyyy-MM-01")));
+        if (site.Html.Contains("Project Sample Size for"))
+            site.PostBack("uc_ProjectionMonthly$lbt_ProjectSampleSize");
+        var code = month.ToString("yyyy-MM");
+        Assert.Contains("Sample Plan Size " + code + " PME 700 " + code + " POOH 200", T(site.Html));
+    }
+
+    [Fact]
     public void RuleLineOpensInItsPopupAndIsSavedOnlyWhenTheValueFitsTheField()
     {
         var site = OpenSample("G War Tracker Daily");
