@@ -784,7 +784,7 @@ INSERT INTO smart.sam_Master_Sample (SampleNo, SampleTitle, SampleName, SampleTy
     (7001, 'G Medical Claims Neyman', 'G Medical Claims Neyman', 1, 1, 1, 1, 'GMED', 7001, '2025-01-01', 'N', 7001, 1, 1, 1, 1, 7001, 7002, 1, 'M', 7, 1, 7002, 1, 120, 1, NULL, 'D', 1, 1),
     (7002, 'G Dental Claims Random', 'G Dental Claims Random', 1, 2, 2, 1, 'GDEN', 7001, '2025-01-01', 'N', 7001, 1, 1, 1, 1, 7001, 7002, 1, 'M', 3, 1, 7001, 1, 60, 1, NULL, 'D', 1, 1),
     (7003, 'G War Tracker Daily', 'G War Tracker Daily', 9, 1, 1, 2, 'GWAR', 7002, '2025-01-01', 'N', 7002, 2, 2, 1, 1, 7001, 7002, 2, 'D', 4, 1, 7001, 1, 4, 1, '5,10', 'D', 1, 1),
-    (7004, 'G Offshore Medical', 'G Offshore Medical', 1, 1, 3, 1, 'GMED', 7002, '2025-01-01', 'Y', 7001, 2, 2, 1, 1, 7001, 7002, 1, 'M', 3, 1, 7001, 1, 40, 2, NULL, 'O', 1, 1),
+    (7004, 'G Offshore Medical', 'G Offshore Medical', 1, 1, 3, 1, 'GMED', 7002, '2025-01-01', 'Y', 7001, 2, 2, 1, 1, 7001, 7002, 1, 'M', 2, 1, 7001, 1, 40, 2, NULL, 'O', 1, 1),
     (7005, 'G Sample To Edit', 'G Sample To Edit', 2, 1, 1, 2, 'GEDT', 7001, '2025-01-01', 'N', 7001, 1, 1, 1, 1, 7001, 7002, 1, 'M', 3, 1, 7001, 1, 30, 1, NULL, 'D', 1, 1)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_SampleRuleLine (UniqueNo, SampleNo, FieldNo, Operator, ValueToCompare, UserNo) VALUES

@@ -270,7 +270,7 @@
                                         </SelectParameters>
                                     </telririx:PhoenixSqlDataSource>
                                     <asp:CheckBoxList ID="cbl_Account" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="PlatformNo" RepeatDirection="Horizontal" />
-                                    <asp:CheckBoxList ID="cbl_OriginAccount" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="UniqueNo" Visible="false" />
+                                    <asp:CheckBoxList ID="cbl_OriginAccount" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="UniqueNo" Style="display:none" />
                                 </ItemTemplate>
                             </asp:TemplateField>
                         </Columns>
@@ -296,7 +296,7 @@
                                         </SelectParameters>
                                     </telririx:PhoenixSqlDataSource>
                                     <asp:CheckBoxList ID="cbl_Account" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="PlatformNo" RepeatDirection="Horizontal" />
-                                    <asp:CheckBoxList ID="cbl_OriginAccount" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="UniqueNo" Visible="false" />
+                                    <asp:CheckBoxList ID="cbl_OriginAccount" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="UniqueNo" Style="display:none" />
                                 </ItemTemplate>
                             </asp:TemplateField>
                         </Columns>

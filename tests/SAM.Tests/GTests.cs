@@ -91,6 +91,20 @@ public class GTests
     }
 
     [Fact]
+    public void AccountIdAddedToASampleOfIdsIsSavedWithTheOnesItHad()
+    {
+        var site = OpenSample("G Offshore Medical");
+        site.PostBack("uc_SampleDetail$lbt_ChangeSamplingMethod");
+        var id = Unique("ACC").Replace(" ", "-");
+        site.Click("uc_SampleDetail$dv_SamplingMethod$bt_AddID", F("uc_SampleDetail$dv_SamplingMethod$cldd_Platform", "2",
+            "uc_SampleDetail$dv_SamplingMethod$tb_NewID", id));
+        site.Click("uc_SampleDetail$bt_Update");
+        var ids = Regex.Match(T(site.Html), @"Account IDs Platform B: ([^ ,]+(?:, [^ ,]+)*)").Groups[1].Value.Split(", ");
+        Assert.Contains(id, ids);
+        Assert.Single(ids, "ACC-7004");
+    }
+
+    [Fact]
     public void NeymanAllocatesTheSampleSizeOverTheStrataOfEachPlatform()
     {
         var site = OpenSample("G Medical Claims Neyman");
