@@ -4,8 +4,7 @@
 // request, on a new DataTable, fails with "Column 'X' does not belong to table" when it fills the key
 // again from the row of the first. This is main's KeyedDetailsView (stubs/MonoWebForms) that drops
 // those descriptors on each bind and keeps Mono's own key in step with the row it bound. Markup places
-// it with <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>. Other areas
-// may need it too: it belongs in the shared stand-ins.
+// it with <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
