@@ -40,20 +40,20 @@
         <asp:GridView ID="gv_FeedSource" runat="server" BackColor="White" 
             BorderColor="#CCCCCC" BorderStyle="None" BorderWidth="1px" AutoGenerateColumns="False"
             AllowSorting="True" CellPadding="4" DataKeyNames="Code" DataSourceID="sql_gvFeedSource" 
-            Height="74px" ShowFooter="True" meta:resourcekey="GridView1Resource2" 
+            Height="74px" ShowFooter="True" 
             Width="100%" ForeColor="Black" GridLines="Vertical" onrowdatabound="gvFeedSource_OnDataBound">
             <FooterStyle BackColor="#CCCC99" ForeColor="Black" />
             <EmptyDataTemplate>
                 <asp:Label ID="lbl_NoDataMessage" runat="server" ForeColor="Red" 
-                    meta:resourcekey="lbl_NoDataMessageResource1"></asp:Label>
+                   ></asp:Label>
             </EmptyDataTemplate>                              
             <Columns>
-                <asp:BoundField DataField="FeedSource" HeaderText="供应来源" SortExpression="FeedSource" meta:resourcekey="BoundFieldResource2">
+                <asp:BoundField DataField="FeedSource" HeaderText="供应来源" SortExpression="FeedSource">
                 </asp:BoundField>
-                <asp:BoundField DataField="Code" HeaderText="Code" SortExpression="Code" meta:resourcekey="BoundFieldResource3">
+                <asp:BoundField DataField="Code" HeaderText="Code" SortExpression="Code">
                     <ItemStyle HorizontalAlign="Center" />
                 </asp:BoundField>
-                <asp:BoundField DataField="Desc" HeaderText="描述" SortExpression="Desc" meta:resourcekey="BoundFieldResource4">
+                <asp:BoundField DataField="Desc" HeaderText="描述" SortExpression="Desc">
                     <ItemStyle Width="50%" />
                 </asp:BoundField>
             </Columns>
@@ -69,7 +69,7 @@
             <br />
             <center>
                 <asp:Label ID="lbl_ErrorMessage" runat="server" 
-                    meta:resourcekey="lbl_ErrorMessageResource1"></asp:Label>
+                   ></asp:Label>
             </center>
         </asp:Panel>
     </asp:Panel>

@@ -14,6 +14,14 @@ public class ETests
         return d;
     }
 
+    /// <summary>Opens the screen of a menu row (db/E.sql) as its menu link does, once the user's
+    /// menu lists it.</summary>
+    static string Menu(Site site, string title, string page)
+    {
+        Assert.Contains(">" + title + "<", Regex.Replace(WebUtility.HtmlDecode(site.Get("sam4_Menu.aspx")), @">\s+|\s+<", m => m.Value.Trim()));
+        return site.Get(page + (page.Contains('?') ? "&" : "?") + "MenuTitle=" + Uri.EscapeDataString(title));
+    }
+
     /// <summary>The posted name of the field whose name ends with id (controls inside views and
     /// templates are named after their containers).</summary>
     static string N(string html, string id)
@@ -36,10 +44,10 @@ public class ETests
     }
 
     /// <summary>From the menu screen, the stage's claims of November 2026, then the claim.</summary>
-    static Site OpenClaim(string menu, string stage, string claimId)
+    static Site OpenClaim(string menu, string page, string stage, string claimId)
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, menu);
+        Menu(site, menu, page);
         site.PostBack("gv_WorkInProgress", RowArg(site.Html, "gv_WorkInProgress", "Nov 2026", stage));
         site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", claimId, "Select"));
         Assert.Contains(claimId, site.Html);
@@ -52,7 +60,7 @@ public class ETests
     [Fact]
     public void AuditorClosesANewClaimWithoutErrors()
     {
-        var site = OpenClaim("Auditor Work List", "2", "E-5001");
+        var site = OpenClaim("Auditor Work List", "AQ1001.aspx", "2", "E-5001");
         site.Click("bt_Submit", F(N(site.Html, "clrbl_ClaimErrorType"), "3", N(site.Html, "tb_Comments"), "Nothing wrong."));
         Assert.Contains("New Holding", site.Html);
         Assert.DoesNotContain("E-5001", ClaimList(site));
@@ -61,7 +69,7 @@ public class ETests
     [Fact]
     public void AuditorCannotCallAClaimWithAnErrorErrorFree()
     {
-        var site = OpenClaim("Auditor Work List", "2", "E-5009");
+        var site = OpenClaim("Auditor Work List", "AQ1001.aspx", "2", "E-5009");
         string type = N(site.Html, "clrbl_ClaimErrorType"), comments = N(site.Html, "tb_Comments");
         site.Click("bt_Submit", F(type, "3", comments, "No error."));
         Assert.Contains("The claim error type does not match the errors charged.", site.Html);
@@ -73,7 +81,7 @@ public class ETests
     [Fact]
     public void AuditorChargesAnErrorInTheErrorFrame()
     {
-        var site = OpenClaim("Auditor Work List", "2", "E-5010");
+        var site = OpenClaim("Auditor Work List", "AQ1001.aspx", "2", "E-5010");
         site.PostBack("fv_AuditorAction$lbt_AddNewError");
         var src = Regex.Match(site.Html, @"id=""iframe_CA1001Qa""[^>]*src=""([^""]*)""|src=""([^""]*)""[^>]*id=""iframe_CA1001Qa""");
         Assert.True(src.Success, Site.Text(site.Html));
@@ -83,13 +91,13 @@ public class ETests
         Assert.Contains("E100 - Wrong fee schedule applied", site.Html);
         site.Click("bt_Save", F("lb_ErrorCode", "5001", "clrbt_ErrorLevel", "1", "clrbt_ErrorFlag", "1"));
         Assert.Contains("getElementById('bt_SubmitError').click()", site.Html);
-        Assert.Contains("E100", OpenClaim("Auditor Work List", "2", "E-5010").Html);
+        Assert.Contains("E100", OpenClaim("Auditor Work List", "AQ1001.aspx", "2", "E-5010").Html);
     }
 
     [Fact]
     public void ProcessorRebutsAChargedClaim()
     {
-        var site = OpenClaim("Charged Claims", "3", "E-5003");
+        var site = OpenClaim("Charged Claims", "APM1001.aspx", "3", "E-5003");
         Assert.Contains("E100", site.Html);
         Assert.Contains("Charged for the wrong fee schedule.", site.Html);
         site.Click("bt_Submit", F(N(site.Html, "rbtl_YesNo"), "False", N(site.Html, "tb_Comments"), "The schedule was right."));
@@ -99,7 +107,7 @@ public class ETests
     [Fact]
     public void AppealPanelSeesTheRebuttalResponse()
     {
-        var site = OpenClaim("Appeal Panel", "7", "E-5004");
+        var site = OpenClaim("Appeal Panel", "AA1001.aspx", "7", "E-5004");
         Assert.Contains("The fee schedule was loaded late.", site.Html);
         Assert.Contains("Rebutted: the schedule was correct at the time.", site.Html);
         Assert.Contains("bt_Submit", site.Html);
@@ -108,7 +116,7 @@ public class ETests
     [Fact]
     public void ValidationClosesTheClaimOnlyWithAComment()
     {
-        var site = OpenClaim("Validation", "8", "E-5005");
+        var site = OpenClaim("Validation", "AV1001.aspx", "8", "E-5005");
         var comments = N(site.Html, "tb_Comments");
         site.Click("bt_Submit", F(comments, "  "));
         Assert.Contains("Enter the comments.", site.Html);
@@ -120,7 +128,7 @@ public class ETests
     public void GetANewClaimShowsTheAuditorsNextNewClaim()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Get a New Claim");
+        Menu(site, "Get a New Claim", "AQ1002.aspx");
         Assert.Matches(@"E-50\d\d", Site.Text(site.Html));
         Assert.Contains("Paid Amount", site.Html);
         Assert.DoesNotContain("No new claim exists.", site.Html);
@@ -129,7 +137,7 @@ public class ETests
     [Fact]
     public void AuditorChangesThePaidAmountInTheClaimInformationFrame()
     {
-        var site = OpenClaim("Auditor Work List", "2", "E-5011");
+        var site = OpenClaim("Auditor Work List", "AQ1001.aspx", "2", "E-5011");
         site.PostBack("fv_AuditorAction$lbt_ChangeClaimInfo");
         var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"(AQ1001b\.aspx\?[^""]*)""");
         Assert.True(src.Success, Site.Text(site.Html));
@@ -137,13 +145,13 @@ public class ETests
         Assert.Contains("125.00", site.Html);
         site.Click("bt_Replace", F("tb_NPaidAmount", "99.50", "clrbtl_ClaimActionReason", "1", "tb_ReplaceComment", "Bill corrected."));
         Assert.Contains("getElementById('bt_SubmitChangInfo').click()", site.Html);
-        Assert.Contains("99.50", OpenClaim("Auditor Work List", "2", "E-5011").Html);
+        Assert.Contains("99.50", OpenClaim("Auditor Work List", "AQ1001.aspx", "2", "E-5011").Html);
     }
 
     [Fact]
     public void AuditorAsksTheSmeAQuestionOnTheClaim()
     {
-        var site = OpenClaim("Auditor Work List", "2", "E-5012");
+        var site = OpenClaim("Auditor Work List", "AQ1001.aspx", "2", "E-5012");
         site.Get("AQ1001c.aspx");
         Assert.Contains("No question on this claim.", site.Html);
         site.PostBack("lbt_AddQuestion");
@@ -157,7 +165,7 @@ public class ETests
     public void SmeAnswersAReceivedQuestionInTheJournal()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "SME Q&A Journal");
+        Menu(site, "SME Q&A Journal", "AQ1003.aspx");
         // The seed's questions are of November 2026; questions that other tests ask are of today.
         var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
         Assert.True(nov.Success, Site.Text(site.Html));
@@ -174,7 +182,7 @@ public class ETests
     public void AnalystTakesANewClaimAndSubmitsIt()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Analytics");
+        Menu(site, "Analytics", "AZ1001.aspx");
         site.PostBack("gv_ClaimBucket", RowArg(site.Html, "gv_ClaimBucket", "Nov 2026", "6"));
         site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "Z-5101", "Select"));
         Assert.Contains("New Working", site.Html);
@@ -188,7 +196,7 @@ public class ETests
     public void AnalystCannotSubmitAClaimWithAnUnsavedError()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Analytics");
+        Menu(site, "Analytics", "AZ1001.aspx");
         site.PostBack("gv_ClaimBucket", RowArg(site.Html, "gv_ClaimBucket", "Nov 2026", "7"));
         site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "Z-5102", "Select"));
         Assert.Contains("E200", site.Html);
@@ -209,7 +217,7 @@ public class ETests
     public void InventoryReportCountsTheUnitsClaims()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Analytics Inventory Report");
+        Menu(site, "Analytics Inventory Report", "AR3001.aspx");
         Assert.Matches(@"Analytics Unit E1\s+\d+\s+\d+\s+\d+\s+4\b", Site.Text(site.Html));
     }
 
@@ -217,11 +225,11 @@ public class ETests
     public void ErrorCodeScreensSearchAndFilterByPlatform()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Error Codes");
+        Menu(site, "Error Codes", "CD1001.aspx");
         site.Click("bt_Search", F("tb_search", "fee"));
         Assert.Contains("E100", site.Html);
         Assert.DoesNotContain("E300", site.Html);
-        var ata = ATests.OpenFromMenu(site, "Error Codes (ATA)");
+        var ata = Menu(site, "Error Codes (ATA)", "CD1002.aspx");
         Assert.Contains("E300", ata);
         Assert.DoesNotContain("E200", ata);
     }
@@ -230,7 +238,7 @@ public class ETests
     public void FeedSourcesHideTheHiddenOnes()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Feed Sources");
+        Menu(site, "Feed Sources", "CD1003.aspx");
         Assert.Contains("UB04", site.Html);
         Assert.Matches(@"<td[^>]*color:Red[^>]*>blank</td>", site.Html);
         site.PostBack("cb_Hide", "", F("cb_Hide", "on"));
@@ -242,7 +250,7 @@ public class ETests
     public void AccountLocationAddsANewAccountButNotAnExistingOne()
     {
         var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "Account Locations");
+        Menu(site, "Account Locations", "AccountLocation.aspx");
         site.PostBack("lbt_NewAccount");
         var insert = Regex.Match(site.Html, @"<input[^>]*name=""(dv_NewAccount[^""]*)""[^>]*value=""Insert""|<input[^>]*value=""Insert""[^>]*name=""(dv_NewAccount[^""]*)""");
         Assert.True(insert.Success, Site.Text(site.Html));
