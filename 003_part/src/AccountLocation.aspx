@@ -41,7 +41,7 @@
     <asp:Panel ID="pn_NewAccount" runat="server" Visible="false">
         <asp:Label ID="lbl_Entity" runat="server" Text="New account"></asp:Label>
         <asp:DetailsView ID="dv_NewAccount" runat="server" DataSourceID="sql_gv_AccountLocation" DefaultMode="Insert"
-            AutoGenerateRows="False" DataKeyNames="AccountLocationNo">
+            AutoGenerateRows="False">
             <Fields>
                 <asp:BoundField DataField="AccountNumber" HeaderText="Account Number" />
                 <asp:BoundField DataField="Entity" HeaderText="Entity" />

@@ -43,7 +43,7 @@
                 <asp:Parameter Name="Question" Type="String" />
             </InsertParameters>
         </telririx:PhoenixSqlDataSource>
-        <asp:DetailsView ID="dv_Detail" runat="server" DataSourceID="sql_dvDetail" AutoGenerateRows="False" DataKeyNames="QANo"
+        <asp:DetailsView ID="dv_Detail" runat="server" DataSourceID="sql_dvDetail" AutoGenerateRows="False"
             OnDataBound="dvDetail_OnDataBound" OnItemInserted="dvDetail_OnItemInserted">
             <Fields>
                 <asp:TemplateField HeaderText="Question">

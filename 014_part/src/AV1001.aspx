@@ -76,7 +76,7 @@
     </InsertParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:LinkButton ID="lbt_CloseClaim" runat="server" Text="Back to the list" CommandName="CloseClaim" OnCommand="bt_OnCommand" CausesValidation="false" />
-<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="UniqueClaimNo">
+<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim">
     <ItemTemplate>
         <table>
             <tr><td>Claim ID</td><td><asp:Label ID="lbl_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>'></asp:Label></td>
@@ -93,7 +93,7 @@
     </ItemTemplate>
 </asp:FormView>
 <telririx:PhoenixSqlDataSource ID="sql_ddClaimType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_ddClaimType" SelectCommandType="StoredProcedure" />
-<asp:DetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_fvSingleClaim" AutoGenerateRows="False" DataKeyNames="ClaimErrorTypeNo">
+<asp:DetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_fvSingleClaim" AutoGenerateRows="False">
     <Fields>
         <asp:TemplateField>
             <ItemTemplate>

@@ -4,7 +4,7 @@
     SelectCommand="smart.sam3_E_AZ_fvSingleClaim" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:ControlParameter Name="UniqueClaimNo" ControlID="hf_UniqueClaimNo" PropertyName="Value" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="UniqueClaimNo" OnDataBound="fv_SingleClaim_OnDataBound">
+<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" OnDataBound="fv_SingleClaim_OnDataBound">
     <ItemTemplate>
         <table>
             <tr><td>Claim ID</td><td><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></td>
@@ -17,7 +17,7 @@
     </ItemTemplate>
 </asp:FormView>
 <asp:Label ID="lbl_CLTitle" runat="server" Text="Claim level input" Font-Bold="true"></asp:Label>
-<asp:FormView ID="fv_ClaimLevelInput" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="UniqueClaimNo">
+<asp:FormView ID="fv_ClaimLevelInput" runat="server" DataSourceID="sql_fvSingleClaim">
     <ItemTemplate>
         <table>
                 <tr><td>Account Number</td><td><asp:Label ID="lbl_AccountNumber" runat="server" Text='<%# Eval("AccountNumber") %>'></asp:Label></td></tr>

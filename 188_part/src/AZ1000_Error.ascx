@@ -22,7 +22,7 @@
     <SelectParameters><asp:Parameter Name="SOPTopicNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_Screen" runat="server">
-<asp:FormView ID="fv_SingleError" runat="server" DataSourceID="sql_fv_SingleError" DataKeyNames="UniqueErrorNo" OnDataBound="fv_SingleError_OnDataBound">
+<asp:FormView ID="fv_SingleError" runat="server" DataSourceID="sql_fv_SingleError" OnDataBound="fv_SingleError_OnDataBound">
     <EmptyDataTemplate>No error on this claim.</EmptyDataTemplate>
     <ItemTemplate>
         <table>
