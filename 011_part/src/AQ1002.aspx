@@ -57,7 +57,7 @@
         </table>
     </ItemTemplate>
 </asp:FormView>
-<telririx:PhoenixSqlDataSource ID="sql_ddClaimType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_ddClaimType" SelectCommandType="StoredProcedure" />
+<telririx:PhoenixSqlDataSource ID="sql_ddClaimType" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_ddClaimType" SelectCommandType="StoredProcedure" />
 <asp:DetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_fvSingleClaim" AutoGenerateRows="False">
     <Fields>
         <asp:TemplateField>
@@ -91,7 +91,7 @@
     </Fields>
 </asp:DetailsView>
 <asp:Panel ID="pn_AuditorAction" runat="server">
-    <telririx:PhoenixSqlDataSource ID="sql_fvAuditorAction" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_fvAuditorAction" SelectCommandType="StoredProcedure">
+    <telririx:PhoenixSqlDataSource ID="sql_fvAuditorAction" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_fvAuditorAction" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
     <asp:FormView ID="fv_AuditorAction" runat="server" DataSourceID="sql_fvAuditorAction">
@@ -107,7 +107,7 @@
         </ItemTemplate>
     </asp:FormView>
 </asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_gvErrorList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_gvErrorList" SelectCommandType="StoredProcedure">
+<telririx:PhoenixSqlDataSource ID="sql_gvErrorList" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_gvErrorList" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_ErrorStatus" runat="server" Text="Errors" Font-Bold="true"></asp:Label>
@@ -139,7 +139,7 @@
 <asp:Label ID="lbl_Comments" runat="server" Text="Comments" Font-Bold="true"></asp:Label>
 <asp:TextBox ID="tb_CheckComments" runat="server" Visible="false"></asp:TextBox>
 <asp:CustomValidator ID="cv_tbComments" runat="server" ValidationGroup="Submit" OnServerValidate="cvtbComments_OnServerValidate" ErrorMessage="Enter the comments." Display="Dynamic" />
-<telririx:PhoenixSqlDataSource ID="sql_fvComments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_fvComments" SelectCommandType="StoredProcedure">
+<telririx:PhoenixSqlDataSource ID="sql_fvComments" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_fvComments" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /><asp:SessionParameter Name="AuditStageNo" SessionField="AuditStageNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:FormView ID="fv_CurrentComments" runat="server" DataSourceID="sql_fvComments">
@@ -159,7 +159,7 @@
         <asp:Parameter Name="FileContent" Type="Object" />
     </InsertParameters>
 </telririx:PhoenixSqlDataSource>
-<telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.sam3_E_File_List" SelectCommandType="StoredProcedure" DeleteCommand="smart.sam3_E_File_Delete" DeleteCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
     <DeleteParameters><asp:Parameter Name="FileNo" Type="Int32" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></DeleteParameters>

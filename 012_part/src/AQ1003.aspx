@@ -8,12 +8,12 @@
 <form id="form1" runat="server">
     <asp:Panel ID="pn_MenuTitle" runat="server"><asp:Label ID="lbl_MenuTitle" runat="server" Font-Bold="true"></asp:Label></asp:Panel>
     <asp:Panel ID="pn_Search" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_MonthList" SelectCommandType="StoredProcedure" />
+        <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_MonthList" SelectCommandType="StoredProcedure" />
         <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="MonthText" DataValueField="ReportMonth" AutoPostBack="True" OnSelectedIndexChanged="Cookies" />
         <samctrl:CodeListRadioButtonList ID="clrbl_QAType" runat="server" CategoryValue="E_QAType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" AutoPostBack="True" />
     </asp:Panel>
     <asp:Panel ID="pn_List" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_gvList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_Journal" SelectCommandType="StoredProcedure">
+        <telririx:PhoenixSqlDataSource ID="sql_gvList" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_Journal" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:ControlParameter Name="ReportMonth" ControlID="dd_Month" PropertyName="SelectedValue" Type="DateTime" />
                 <asp:ControlParameter Name="QATypeNo" ControlID="clrbl_QAType" PropertyName="SelectedValue" Type="Int32" />
@@ -44,7 +44,7 @@
     <asp:Panel ID="pn_DetailPop" runat="server" Visible="false" CssClass="popup">
         <asp:Panel ID="pn_QADetail" runat="server">
             <asp:Label ID="lbl_Detail" runat="server" Text="Question" Font-Bold="true"></asp:Label>
-            <telririx:PhoenixSqlDataSource ID="sql_dvDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource ID="sql_dvDetail" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.sam3_E_SME_Get" SelectCommandType="StoredProcedure" UpdateCommand="smart.sam3_E_SME_Update" UpdateCommandType="StoredProcedure">
                 <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
                 <UpdateParameters>
@@ -65,7 +65,7 @@
                 </Fields>
             </asp:DetailsView>
             <asp:Label ID="lbl_Comments" runat="server" Text="Answers" Font-Bold="true"></asp:Label>
-            <telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_CommentList" SelectCommandType="StoredProcedure">
+            <telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_CommentList" SelectCommandType="StoredProcedure">
                 <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
             </telririx:PhoenixSqlDataSource>
             <asp:GridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
@@ -94,7 +94,7 @@
                     <asp:Parameter Name="FileContent" Type="Object" />
                 </InsertParameters>
             </telririx:PhoenixSqlDataSource>
-            <telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.sam3_E_SMEFile_List" SelectCommandType="StoredProcedure" DeleteCommand="smart.sam3_E_SMEFile_Delete" DeleteCommandType="StoredProcedure">
                 <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
                 <DeleteParameters><asp:Parameter Name="FileNo" Type="Int32" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></DeleteParameters>

@@ -1,10 +1,10 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="AZ1000_header.ascx.cs" Inherits="AZ1000_Header" %>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
-<telririx:PhoenixSqlDataSource ID="sql_fvSingleClaim" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_fvSingleClaim" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.sam3_E_AZ_fvSingleClaim" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:ControlParameter Name="UniqueClaimNo" ControlID="hf_UniqueClaimNo" PropertyName="Value" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" OnDataBound="fv_SingleClaim_OnDataBound">
+<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="UniqueClaimNo" OnDataBound="fv_SingleClaim_OnDataBound">
     <ItemTemplate>
         <table>
             <tr><td>Claim ID</td><td><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></td>

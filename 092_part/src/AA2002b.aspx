@@ -34,7 +34,7 @@
     <asp:TextBox ID="tb_ErrorCodeSearch" runat="server"></asp:TextBox>
     <asp:Button ID="bt_ErrorCodeSearch" runat="server" Text="Search" OnCommand="bt_OnSearch" CausesValidation="false" />
     <asp:Label ID="lbl_ErrorCodeFound" runat="server" Text="No error code found." ForeColor="Red" Visible="false"></asp:Label>
-    <telririx:PhoenixSqlDataSource ID="sql_ErrorCode" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" CancelSelectOnNullParameter="false"
+    <telririx:PhoenixSqlDataSource ID="sql_ErrorCode" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" CancelSelectOnNullParameter="false"
         SelectCommand="smart.sam3_E_ErrorCode_List" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:Parameter Name="Transaction" Type="String" DefaultValue="T" />
@@ -42,7 +42,7 @@
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
     <asp:ListBox ID="lb_ErrorCode" runat="server" DataSourceID="sql_ErrorCode" DataTextField="ErrorCodeText" DataValueField="ErrorCodeNo" Rows="6" AutoPostBack="True" OnDataBound="lbErrorCode_OnDataBound" />
-    <telririx:PhoenixSqlDataSource ID="sql_fvErrorDescription" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_fvErrorDescription" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.sam3_E_ErrorCode_Get" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:ControlParameter Name="ErrorCodeNo" ControlID="lb_ErrorCode" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>

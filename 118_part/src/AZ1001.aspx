@@ -34,11 +34,11 @@
 <asp:MultiView ID="mv_AnalyticsScreen" runat="server" ActiveViewIndex="0">
 <asp:View ID="mvv_ClaimListByUnit" runat="server">
     <asp:Panel ID="pn_SearchArea" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_ddUnit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_UnitList" SelectCommandType="StoredProcedure" />
+        <telririx:PhoenixSqlDataSource ID="sql_ddUnit" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_UnitList" SelectCommandType="StoredProcedure" />
         Unit <asp:DropDownList ID="dd_Unit" runat="server" DataSourceID="sql_ddUnit" DataTextField="UnitName" DataValueField="UnitNo" AutoPostBack="True" OnSelectedIndexChanged="gv_Reset" />
     </asp:Panel>
     <asp:Panel ID="pn_ClaimBucket" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_gvClaimBucket" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_gvClaimBucket" SelectCommandType="StoredProcedure">
+        <telririx:PhoenixSqlDataSource ID="sql_gvClaimBucket" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_gvClaimBucket" SelectCommandType="StoredProcedure">
             <SelectParameters><asp:ControlParameter Name="UnitNo" ControlID="dd_Unit" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
         </telririx:PhoenixSqlDataSource>
         <asp:GridView ID="gv_ClaimBucket" runat="server" DataSourceID="sql_gvClaimBucket" AutoGenerateColumns="False" DataKeyNames="ReportMonth" ShowFooter="True"
@@ -46,9 +46,9 @@
             <EmptyDataTemplate>No claim for this unit.</EmptyDataTemplate>
             <Columns>
                 <asp:BoundField DataField="ReportMonth" HeaderText="Month" DataFormatString="{0:MMM yyyy}" FooterText="Total" />
-                <asp:TemplateField HeaderText="New"><ItemTemplate><asp:LinkButton ID="lbt_S6" runat="server" Text='<%# Eval("S6") %>' CommandName="6" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
-                <asp:TemplateField HeaderText="New Working"><ItemTemplate><asp:LinkButton ID="lbt_S7" runat="server" Text='<%# Eval("S7") %>' CommandName="7" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
-                <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lbt_S9" runat="server" Text='<%# Eval("S9") %>' CommandName="9" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                <asp:ButtonField DataTextField="S6" HeaderText="New" CommandName="6" ButtonType="Link" />
+                <asp:ButtonField DataTextField="S7" HeaderText="New Working" CommandName="7" ButtonType="Link" />
+                <asp:ButtonField DataTextField="S9" HeaderText="Closed" CommandName="9" ButtonType="Link" />
             </Columns>
         </asp:GridView>
     </asp:Panel>
@@ -58,7 +58,7 @@
         <telririx:PhoenixSqlDataSource ID="sql_GetNewClaim" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" UpdateCommand="smart.sam3_E_AZ_GetClaim" UpdateCommandType="StoredProcedure">
             <UpdateParameters><asp:ControlParameter Name="UniqueClaimNo" ControlID="gv_ClaimList" PropertyName="SelectedValue" Type="Int32" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></UpdateParameters>
         </telririx:PhoenixSqlDataSource>
-        <telririx:PhoenixSqlDataSource ID="sql_gvClaimList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_gvClaimList" SelectCommandType="StoredProcedure">
+        <telririx:PhoenixSqlDataSource ID="sql_gvClaimList" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_gvClaimList" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:Parameter Name="ReportMonth" Type="DateTime" DefaultValue="1900-01-01" />
                 <asp:Parameter Name="AnalyticStageNo" Type="Int32" DefaultValue="0" />

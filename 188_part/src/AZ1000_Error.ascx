@@ -6,7 +6,7 @@
 </telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_CLTitle" runat="server" Text="Errors" Font-Bold="true"></asp:Label>
 <asp:Menu ID="mn_Tab_ErrorCode" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_Tab_ErrorCode_OnMenuItemClick"></asp:Menu>
-<telririx:PhoenixSqlDataSource ID="sql_fv_SingleError" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_fv_SingleError" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.sam3_E_AZ_SingleError" SelectCommandType="StoredProcedure"
     UpdateCommand="smart.sam3_E_AZ_SingleError_Update" UpdateCommandType="StoredProcedure" OnUpdating="sql_fv_SingleError_OnUpdating">
     <SelectParameters><asp:ControlParameter Name="UniqueErrorNo" ControlID="mn_Tab_ErrorCode" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
@@ -17,7 +17,7 @@
         <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" />
     </UpdateParameters>
 </telririx:PhoenixSqlDataSource>
-<telririx:PhoenixSqlDataSource ID="sql_SOPName" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" CancelSelectOnNullParameter="false"
+<telririx:PhoenixSqlDataSource ID="sql_SOPName" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" CancelSelectOnNullParameter="false"
     SelectCommand="smart.sam3_E_AZ_SOPName" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:Parameter Name="SOPTopicNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>

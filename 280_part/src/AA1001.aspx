@@ -13,7 +13,7 @@
 <asp:View ID="mvv_List" runat="server">
 <asp:Panel ID="pn_WorkInProgress" runat="server">
     <asp:Label ID="lbl_WorkInProgress" runat="server" Text="Work in progress"></asp:Label>
-    <telririx:PhoenixSqlDataSource ID="sql_gvWorkInProgress" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_gvWorkInProgress" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.sam3_E_gvWorkInProgress" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /><asp:SessionParameter Name="JobTypeNo" SessionField="SAMUserJobTypeNo" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
@@ -35,7 +35,7 @@
     <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="true"></asp:Label>
     <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="Close_ClaimList" OnCommand="bt_OnCommand" CausesValidation="false" />
     <asp:TextBox ID="tb_AuditStarted" runat="server" ReadOnly="true"></asp:TextBox>
-    <telririx:PhoenixSqlDataSource ID="sql_gvClaimList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_gvClaimList" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.sam3_E_gvClaimList" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:Parameter Name="ReportMonth" Type="DateTime" DefaultValue="1900-01-01" />
@@ -97,7 +97,7 @@
         </table>
     </ItemTemplate>
 </asp:FormView>
-<telririx:PhoenixSqlDataSource ID="sql_ddClaimType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_ddClaimType" SelectCommandType="StoredProcedure" />
+<telririx:PhoenixSqlDataSource ID="sql_ddClaimType" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_ddClaimType" SelectCommandType="StoredProcedure" />
 <asp:DetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_fvSingleClaim" AutoGenerateRows="False">
     <Fields>
         <asp:TemplateField>
@@ -131,7 +131,7 @@
     </Fields>
 </asp:DetailsView>
 <asp:Panel ID="pn_AuditorAction" runat="server">
-    <telririx:PhoenixSqlDataSource ID="sql_fvAuditorAction" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_fvAuditorAction" SelectCommandType="StoredProcedure">
+    <telririx:PhoenixSqlDataSource ID="sql_fvAuditorAction" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_fvAuditorAction" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
     <asp:FormView ID="fv_AuditorAction" runat="server" DataSourceID="sql_fvAuditorAction">
@@ -141,7 +141,7 @@
         </ItemTemplate>
     </asp:FormView>
 </asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_gvErrorList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_gvErrorList" SelectCommandType="StoredProcedure">
+<telririx:PhoenixSqlDataSource ID="sql_gvErrorList" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_gvErrorList" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_ErrorStatus" runat="server" Text="Errors" Font-Bold="true"></asp:Label>
@@ -169,7 +169,7 @@
 <asp:Label ID="lbl_Comments" runat="server" Text="Comments" Font-Bold="true"></asp:Label>
 <asp:TextBox ID="tb_CheckComments" runat="server" Visible="false"></asp:TextBox>
 <asp:CustomValidator ID="cv_tbComments" runat="server" ValidationGroup="Submit" OnServerValidate="cvtbComments_OnServerValidate" ErrorMessage="Enter the comments." Display="Dynamic" />
-<telririx:PhoenixSqlDataSource ID="sql_fvComments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_fvComments" SelectCommandType="StoredProcedure">
+<telririx:PhoenixSqlDataSource ID="sql_fvComments" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_fvComments" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /><asp:SessionParameter Name="AuditStageNo" SessionField="AuditStageNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:FormView ID="fv_CurrentComments" runat="server" DataSourceID="sql_fvComments">
@@ -177,7 +177,7 @@
     <EditItemTemplate><asp:TextBox ID="tb_Comments" runat="server" TextMode="MultiLine" Rows="4" Columns="80" Text='<%# Eval("Comments") %>'></asp:TextBox></EditItemTemplate>
     <InsertItemTemplate><asp:TextBox ID="tb_Comments" runat="server" TextMode="MultiLine" Rows="4" Columns="80"></asp:TextBox></InsertItemTemplate>
 </asp:FormView>
-<telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_gvComments" SelectCommandType="StoredProcedure">
+<telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_gvComments" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:GridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
@@ -200,7 +200,7 @@
         <asp:Parameter Name="FileContent" Type="Object" />
     </InsertParameters>
 </telririx:PhoenixSqlDataSource>
-<telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.sam3_E_File_List" SelectCommandType="StoredProcedure" DeleteCommand="smart.sam3_E_File_Delete" DeleteCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
     <DeleteParameters><asp:Parameter Name="FileNo" Type="Int32" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></DeleteParameters>
