@@ -7,7 +7,7 @@ SET search_path = smart, public;
 -- ---------------------------------------------------------------- tables
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_Open (UniqueClaimNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimID varchar(50);
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ReportMonth date;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ReportMonth timestamp;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AuditStageNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AnalyticStageNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AuditorNo int;
@@ -16,15 +16,15 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS UnitNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SampleTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS PlatformNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SampleTitle varchar(100);
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ProcessorID varchar(20);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ProcessorID varchar(50);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ErrorReceiverNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS OfficeNo int;
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS PaidAmount numeric(19,4);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS PaidAmount numeric(19,2);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AdjudicationTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimErrorTypeNo int;
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SHPaidAmount numeric(19,4);
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FERequested boolean;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SHPaidAmount numeric(19,2);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FERequested varchar(10);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FinalError boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS OnHold boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AccountNumber varchar(50);
@@ -63,10 +63,10 @@ ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS AuditStageNo int;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS EnteredBy int;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 
-CREATE TABLE IF NOT EXISTS smart.sam_Audit_Comment (CommentNo serial PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_Comment (UniqueCommentNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
 ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS AuditStageNo int;
-ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS UserNo int;
+ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS CommentByNo int;
 ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS Comments text;
 ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 
@@ -102,10 +102,9 @@ ALTER TABLE smart.sam_Master_ErrorCode ADD COLUMN IF NOT EXISTS Status int DEFAU
 CREATE TABLE IF NOT EXISTS smart.sam_Master_Office (OfficeNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_Office ADD COLUMN IF NOT EXISTS OfficeName varchar(100);
 
-CREATE TABLE IF NOT EXISTS smart.sam_Master_Unit (UnitNo serial PRIMARY KEY);
-ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS UnitName varchar(100);
-
-CREATE TABLE IF NOT EXISTS smart.sam_Master_UnitMember (UnitNo int, UserNo int, PRIMARY KEY (UnitNo, UserNo));
+-- Analytics units and their analysts.
+CREATE TABLE IF NOT EXISTS smart.sam_E_AnalyticsUnit (UnitNo int PRIMARY KEY, UnitName varchar(100));
+CREATE TABLE IF NOT EXISTS smart.sam_E_AnalyticsUnitMember (UnitNo int, UserNo int, PRIMARY KEY (UnitNo, UserNo));
 
 CREATE TABLE IF NOT EXISTS smart.sam_Master_SOP (SOPNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_SOP ADD COLUMN IF NOT EXISTS SOPTopicNo int;
@@ -198,13 +197,13 @@ CREATE OR REPLACE FUNCTION smart.sam3_E_fvSingleClaim(UniqueClaimNo int)
 RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "AuditStage" varchar, "ProcessorID" varchar, "ErrorReceiverNo" int,
                "OfficeName" varchar, "OfficeNo" int, "PaidAmount" numeric, "AdjudicationType" varchar, "AdjudicationTypeNo" int,
                "ClaimType" varchar, "ClaimTypeNo" int, "ClaimErrorType" varchar, "ClaimErrorTypeNo" int, "SHPaidAmount" numeric,
-               "FERequested" boolean, "DeleteButton" boolean)
+               "FERequested" varchar, "DeleteButton" boolean)
 LANGUAGE sql AS $$
     SELECT o.UniqueClaimNo, o.ClaimID, smart.sam3_E_StageName(o.AuditStageNo), o.ProcessorID, o.ErrorReceiverNo,
            f.OfficeName, o.OfficeNo, round(o.PaidAmount, 2), CASE o.AdjudicationTypeNo WHEN 2 THEN 'A' WHEN 3 THEN 'M' ELSE '' END::varchar,
            o.AdjudicationTypeNo, smart.sam3_E_Code('E_ClaimType', o.ClaimTypeNo::varchar), o.ClaimTypeNo,
            smart.sam3_E_Code('E_ClaimErrorType', o.ClaimErrorTypeNo::varchar), o.ClaimErrorTypeNo, round(o.SHPaidAmount, 2),
-           COALESCE(o.FERequested, false), o.AuditStageNo = 2 AND NOT EXISTS (SELECT 1 FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = o.UniqueClaimNo)
+           COALESCE(o.FERequested, 'False')::varchar, o.AuditStageNo = 2 AND NOT EXISTS (SELECT 1 FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = o.UniqueClaimNo)
       FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_Office f ON f.OfficeNo = o.OfficeNo
      WHERE o.UniqueClaimNo = $1
 $$;
@@ -232,7 +231,7 @@ BEGIN
     END IF;
     UPDATE smart.sam_Audit_Open o SET
         ClaimTypeNo = COALESCE($4, o.ClaimTypeNo), ClaimErrorTypeNo = COALESCE($5, o.ClaimErrorTypeNo),
-        SHPaidAmount = CASE WHEN $5 IS NULL THEN o.SHPaidAmount ELSE $6 END, FERequested = COALESCE($7, o.FERequested),
+        SHPaidAmount = CASE WHEN $5 IS NULL THEN o.SHPaidAmount ELSE $6 END, FERequested = COALESCE(CASE WHEN $7 THEN 'True' WHEN NOT $7 THEN 'False' END, o.FERequested),
         OnHold = COALESCE($9, false), DateUpdated = localtimestamp,
         FinalError = CASE WHEN NOT COALESCE($9, false) AND stage = 8 THEN COALESCE(o.ClaimErrorTypeNo, $5, 3) <> 3 ELSE o.FinalError END,
         AuditStageNo = CASE WHEN COALESCE($9, false) THEN o.AuditStageNo
@@ -240,9 +239,9 @@ BEGIN
                                             WHEN 3 THEN 4 WHEN 5 THEN 4 WHEN 4 THEN 7 WHEN 6 THEN 7 WHEN 7 THEN 8 WHEN 8 THEN 9 ELSE stage END END
      WHERE o.UniqueClaimNo = $1;
     IF $8 IS NOT NULL THEN
-        UPDATE smart.sam_Audit_Comment c SET Comments = $8, UserNo = $3, DateEntered = localtimestamp WHERE c.UniqueClaimNo = $1 AND c.AuditStageNo = stage;
+        UPDATE smart.sam_Audit_Comment c SET Comments = $8, CommentByNo = $3, DateEntered = localtimestamp WHERE c.UniqueClaimNo = $1 AND c.AuditStageNo = stage;
         IF NOT FOUND THEN
-            INSERT INTO smart.sam_Audit_Comment (UniqueClaimNo, AuditStageNo, UserNo, Comments) VALUES ($1, stage, $3, $8);
+            INSERT INTO smart.sam_Audit_Comment (UniqueClaimNo, AuditStageNo, CommentByNo, Comments) VALUES ($1, stage, $3, $8);
         END IF;
     END IF;
     "ReturnMessage" := '';
@@ -270,7 +269,7 @@ $$;
 
 CREATE OR REPLACE FUNCTION smart.sam3_E_gvComments(UniqueClaimNo int)
 RETURNS TABLE ("AuditStage" varchar, "UserName" varchar, "Comments" text, "DateEntered" timestamp) LANGUAGE sql AS $$
-    SELECT smart.sam3_E_StageName(c.AuditStageNo), smart.sam3_E_UserName(c.UserNo), c.Comments, c.DateEntered
+    SELECT smart.sam3_E_StageName(c.AuditStageNo), smart.sam3_E_UserName(c.CommentByNo), c.Comments, c.DateEntered
       FROM smart.sam_Audit_Comment c WHERE c.UniqueClaimNo = $1 ORDER BY c.DateEntered
 $$;
 
@@ -465,7 +464,7 @@ $$;
 -- ---------------------------------------------------------------- analytics (AZ1001, AZ1002, AZ1000 controls)
 CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_UnitList()
 RETURNS TABLE ("UnitNo" int, "UnitName" varchar) LANGUAGE sql AS $$
-    SELECT u.UnitNo, u.UnitName FROM smart.sam_Master_Unit u WHERE EXISTS (SELECT 1 FROM smart.sam_Audit_Open o WHERE o.UnitNo = u.UnitNo AND o.AnalyticStageNo IS NOT NULL) ORDER BY u.UnitName
+    SELECT u.UnitNo, u.UnitName FROM smart.sam_E_AnalyticsUnit u WHERE EXISTS (SELECT 1 FROM smart.sam_Audit_Open o WHERE o.UnitNo = u.UnitNo AND o.AnalyticStageNo IS NOT NULL) ORDER BY u.UnitName
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_gvClaimBucket(UnitNo int)
 RETURNS TABLE ("ReportMonth" timestamp, "S6" int, "S7" int, "S9" int) LANGUAGE sql AS $$
@@ -502,7 +501,7 @@ LANGUAGE sql AS $$
            COALESCE(o.ClaimComplexityNo, 0), smart.sam3_E_Code('E_ClaimComplexity', o.ClaimComplexityNo::varchar),
            COALESCE(o.FinalizedCategoryNo, 0), smart.sam3_E_Code('E_FinalizedCategory', o.FinalizedCategoryNo::varchar),
            COALESCE(o.ACANetworkTypeNo, 0), smart.sam3_E_Code('E_NetworkType', o.ACANetworkTypeNo::varchar)
-      FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_Unit u ON u.UnitNo = o.UnitNo WHERE o.UniqueClaimNo = $1
+      FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_E_AnalyticsUnit u ON u.UnitNo = o.UnitNo WHERE o.UniqueClaimNo = $1
 $$;
 -- Saves the claim-level input; a submit (not a hold) needs every error saved and closes the claim.
 CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_SubmitClaim(UniqueClaimNo int, AccountNumber varchar, SubmitterID varchar, ACAProviderType varchar,
@@ -558,7 +557,7 @@ CREATE OR REPLACE FUNCTION smart.sam3_E_AR_UnitMemberList(UnitNo int)
 RETURNS TABLE ("UserNo" int, "UserName" varchar) LANGUAGE sql AS $$
     SELECT 0, '-- ALL --'::varchar
     UNION ALL
-    SELECT * FROM (SELECT m.UserNo, smart.sam3_E_UserName(m.UserNo) FROM smart.sam_Master_UnitMember m WHERE COALESCE($1, 0) = 0 OR m.UnitNo = $1 ORDER BY 2) a
+    SELECT * FROM (SELECT m.UserNo, smart.sam3_E_UserName(m.UserNo) FROM smart.sam_E_AnalyticsUnitMember m WHERE COALESCE($1, 0) = 0 OR m.UnitNo = $1 ORDER BY 2) a
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AR_SampleTitleList(SampleTypeNo int)
 RETURNS TABLE ("SampleTitle" varchar) LANGUAGE sql AS $$
@@ -580,7 +579,7 @@ CREATE OR REPLACE FUNCTION smart.sam3_E_AR_ByGroup(UnitNo int, FromMonth timesta
 RETURNS TABLE ("UnitName" varchar, "New" int, "Working" int, "Closed" int, "Total" int) LANGUAGE sql AS $$
     SELECT u.UnitName, count(*) FILTER (WHERE c.AnalyticStageNo = 6)::int, count(*) FILTER (WHERE c.AnalyticStageNo = 7)::int,
            count(*) FILTER (WHERE c.AnalyticStageNo = 9)::int, count(*)::int
-      FROM smart.sam3_E_AR_Claims($1, 0, $2, $3, $4, $5, $6) c LEFT JOIN smart.sam_Master_Unit u ON u.UnitNo = c.UnitNo
+      FROM smart.sam3_E_AR_Claims($1, 0, $2, $3, $4, $5, $6) c LEFT JOIN smart.sam_E_AnalyticsUnit u ON u.UnitNo = c.UnitNo
      GROUP BY u.UnitName ORDER BY u.UnitName
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AR_ByAnalyst(UnitNo int, UserNo int, FromMonth timestamp, ToMonth timestamp, SampleTypeNo int, PlatformNo int, SampleTitle varchar)
@@ -662,7 +661,7 @@ $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AA_Reopen(UniqueClaimNo int, AuditStageNo int, Comments text DEFAULT NULL, UserNo int DEFAULT NULL,
     PaidAmount numeric DEFAULT NULL, ClaimErrorTypeNo int DEFAULT NULL) RETURNS void LANGUAGE sql AS $$
     UPDATE smart.sam_Audit_Open SET AuditStageNo = $2, DateUpdated = localtimestamp WHERE UniqueClaimNo = $1;
-    INSERT INTO smart.sam_Audit_Comment (UniqueClaimNo, AuditStageNo, UserNo, Comments) SELECT $1, $2, $4, $3 WHERE COALESCE($3, '') <> '';
+    INSERT INTO smart.sam_Audit_Comment (UniqueClaimNo, AuditStageNo, CommentByNo, Comments) SELECT $1, $2, $4, $3 WHERE COALESCE($3, '') <> '';
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AA_UpdateClaim(UniqueClaimNo int, ClaimTypeNo int, ClaimErrorTypeNo int, SHPaidAmount numeric, Comments text DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
@@ -711,8 +710,8 @@ INSERT INTO smart.sam_Master_UserList (UserNo, NTID, EmployeeID, FirstName, Last
     (5001, 'x05001', '005001', 'Sue', 'Expert', 'x05001@localhost', 2),
     (5002, 'x05002', '005002', 'Ana', 'Lyst', 'x05002@localhost', 2);
 INSERT INTO smart.sam_Master_Office (OfficeNo, OfficeName) VALUES (5001, 'North Office'), (5002, 'South Office');
-INSERT INTO smart.sam_Master_Unit (UnitNo, UnitName) VALUES (5001, 'Analytics Unit E1'), (5002, 'Analytics Unit E2');
-INSERT INTO smart.sam_Master_UnitMember (UnitNo, UserNo) VALUES (5001, 1), (5001, 5002);
+INSERT INTO smart.sam_E_AnalyticsUnit (UnitNo, UnitName) VALUES (5001, 'Analytics Unit E1'), (5002, 'Analytics Unit E2');
+INSERT INTO smart.sam_E_AnalyticsUnitMember (UnitNo, UserNo) VALUES (5001, 1), (5001, 5002);
 INSERT INTO smart.sam_Master_SOP (SOPNo, SOPTopicNo, SOPName) VALUES (5001, 1, 'Fee schedule pricing'), (5002, 1, 'Bundling'), (5003, 2, 'Member eligibility');
 INSERT INTO smart.sam_Master_ErrorCode (ErrorCodeNo, ErrorCode, ErrorDescription, CategoryNo, ErrorTypeNo, PlatformNo) VALUES
     (5001, 'E100', 'Wrong fee schedule applied', 1, 1, 1),
@@ -756,7 +755,7 @@ INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorCodeNo, Er
     (5004, 5102, 5002, 1, 3, 'C', 0, NULL, false, NULL),
     (5005, 5103, 5003, 1, 1, 'C', 0, NULL, true, 5003),
     (5006, 5009, 5003, 1, 1, 'N', 0, NULL, false, NULL);
-INSERT INTO smart.sam_Audit_Comment (CommentNo, UniqueClaimNo, AuditStageNo, UserNo, Comments) VALUES
+INSERT INTO smart.sam_Audit_Comment (UniqueCommentNo, UniqueClaimNo, AuditStageNo, CommentByNo, Comments) VALUES
     (5001, 5003, 2, 1, 'Charged for the wrong fee schedule.'),
     (5002, 5004, 4, 5001, 'Rebutted: the schedule was correct at the time.');
 -- SME questions: sent by the placeholder account (5001, open) and received by it (5002).
@@ -765,7 +764,7 @@ INSERT INTO smart.sam_E_SME (QANo, UniqueClaimNo, AuditStageNo, JobGroupNo, Send
     (5002, 5003, 3, 2, 5001, 1, 5002, 'Is the tool showing the right paid amount?', '2026-11-12 10:00');
 SELECT setval(pg_get_serial_sequence('smart.sam_e_sme', 'qano'), 5100);
 SELECT setval(pg_get_serial_sequence('smart.sam_e_smecomment', 'commentno'), 5100);
-SELECT setval(pg_get_serial_sequence('smart.sam_audit_comment', 'commentno'), GREATEST(5100, (SELECT max(CommentNo) FROM smart.sam_Audit_Comment)));
+SELECT setval(pg_get_serial_sequence('smart.sam_audit_comment', 'uniquecommentno'), GREATEST(5100, (SELECT max(UniqueCommentNo) FROM smart.sam_Audit_Comment)));
 SELECT setval(pg_get_serial_sequence('smart.sam_audit_error', 'uniqueerrorno'), GREATEST(5100, (SELECT max(UniqueErrorNo) FROM smart.sam_Audit_Error)));
 SELECT setval(pg_get_serial_sequence('smart.sam_master_accountlocation', 'accountlocationno'), 5100);
 

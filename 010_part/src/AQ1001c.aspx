@@ -6,11 +6,11 @@
 <form id="form1" runat="server">
     <asp:LinkButton ID="lbt_AddQuestion" runat="server" Text="Ask a new question" CommandName="NewQuestion" OnCommand="bt_OnCommand" Visible="false" CausesValidation="false" />
     <asp:TextBox ID="tb_SMEList" runat="server" Visible="false"></asp:TextBox>
-    <telririx:PhoenixSqlDataSource ID="sql_gvQAList" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_gvQAList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.sam3_E_SME_List" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <asp:GridView ID="gv_QAList" runat="server" DataSourceID="sql_gvQAList" AutoGenerateColumns="False" DataKeyNames="QANo"
+    <samctrl:RebindSafeGridView ID="gv_QAList" runat="server" DataSourceID="sql_gvQAList" AutoGenerateColumns="False" DataKeyNames="QANo"
         OnDataBound="gvQAList_OnDataBound" OnSelectedIndexChanged="gvQAList_OnSelectedIndexChanged">
         <EmptyDataTemplate>No question on this claim.</EmptyDataTemplate>
         <Columns>
@@ -26,10 +26,10 @@
             <asp:BoundField DataField="SMEName" HeaderText="SME" />
             <asp:BoundField DataField="DateEntered" HeaderText="Asked" />
         </Columns>
-    </asp:GridView>
+    </samctrl:RebindSafeGridView>
     <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="Close_QADetail" OnCommand="bt_OnCommand" Visible="false" CausesValidation="false" />
     <asp:Panel ID="pn_QADetail" runat="server" Visible="false">
-        <telririx:PhoenixSqlDataSource ID="sql_dvDetail" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+        <telririx:PhoenixSqlDataSource ID="sql_dvDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
             SelectCommand="smart.sam3_E_SME_Get" SelectCommandType="StoredProcedure"
             InsertCommand="smart.sam3_E_SME_Insert" InsertCommandType="StoredProcedure" OnInserting="sqldvDetail_OnInserting">
             <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
@@ -43,7 +43,7 @@
                 <asp:Parameter Name="Question" Type="String" />
             </InsertParameters>
         </telririx:PhoenixSqlDataSource>
-        <asp:DetailsView ID="dv_Detail" runat="server" DataSourceID="sql_dvDetail" AutoGenerateRows="False"
+        <samctrl:RebindSafeDetailsView ID="dv_Detail" runat="server" DataSourceID="sql_dvDetail" AutoGenerateRows="False"
             OnDataBound="dvDetail_OnDataBound" OnItemInserted="dvDetail_OnItemInserted">
             <Fields>
                 <asp:TemplateField HeaderText="Question">
@@ -54,11 +54,11 @@
                 <asp:TemplateField HeaderText="SME">
                     <ItemTemplate><asp:Label ID="lbl_SME" runat="server" Text='<%# Eval("SMETeam") + " / " + Eval("SMEName") %>'></asp:Label></ItemTemplate>
                     <InsertItemTemplate>
-                        <telririx:PhoenixSqlDataSource ID="sql_ddTeam" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_TeamList" SelectCommandType="StoredProcedure">
+                        <telririx:PhoenixSqlDataSource ID="sql_ddTeam" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_TeamList" SelectCommandType="StoredProcedure">
                             <SelectParameters><asp:SessionParameter Name="JobGroupNo" SessionField="JobGroupNo" Type="Int32" /></SelectParameters>
                         </telririx:PhoenixSqlDataSource>
                         <asp:DropDownList ID="dd_Team" runat="server" DataSourceID="sql_ddTeam" DataTextField="TeamName" DataValueField="TeamNo" AutoPostBack="True" />
-                        <telririx:PhoenixSqlDataSource ID="sql_ddTeamMember" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_TeamMemberList" SelectCommandType="StoredProcedure">
+                        <telririx:PhoenixSqlDataSource ID="sql_ddTeamMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_TeamMemberList" SelectCommandType="StoredProcedure">
                             <SelectParameters><asp:ControlParameter Name="TeamNo" ControlID="dd_Team" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
                         </telririx:PhoenixSqlDataSource>
                         <asp:DropDownList ID="dd_TeamMember" runat="server" DataSourceID="sql_ddTeamMember" DataTextField="UserName" DataValueField="UserNo" />
@@ -72,20 +72,20 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </asp:DetailsView>
+        </samctrl:RebindSafeDetailsView>
     </asp:Panel>
     <asp:Panel ID="pn_Comments" runat="server" Visible="false">
-        <telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_CommentList" SelectCommandType="StoredProcedure">
+        <telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_CommentList" SelectCommandType="StoredProcedure">
             <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <asp:GridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
+        <samctrl:RebindSafeGridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
             <EmptyDataTemplate>No answer yet.</EmptyDataTemplate>
             <Columns>
                 <asp:BoundField DataField="UserName" HeaderText="By" />
                 <asp:BoundField DataField="Comments" HeaderText="Comments" />
                 <asp:BoundField DataField="DateEntered" HeaderText="Date" />
             </Columns>
-        </asp:GridView>
+        </samctrl:RebindSafeGridView>
     </asp:Panel>
 </form>
 </body>

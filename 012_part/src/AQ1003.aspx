@@ -8,19 +8,19 @@
 <form id="form1" runat="server">
     <asp:Panel ID="pn_MenuTitle" runat="server"><asp:Label ID="lbl_MenuTitle" runat="server" Font-Bold="true"></asp:Label></asp:Panel>
     <asp:Panel ID="pn_Search" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_MonthList" SelectCommandType="StoredProcedure" />
+        <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_MonthList" SelectCommandType="StoredProcedure" />
         <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="MonthText" DataValueField="ReportMonth" AutoPostBack="True" OnSelectedIndexChanged="Cookies" />
         <samctrl:CodeListRadioButtonList ID="clrbl_QAType" runat="server" CategoryValue="E_QAType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" AutoPostBack="True" />
     </asp:Panel>
     <asp:Panel ID="pn_List" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_gvList" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_Journal" SelectCommandType="StoredProcedure">
+        <telririx:PhoenixSqlDataSource ID="sql_gvList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_Journal" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:ControlParameter Name="ReportMonth" ControlID="dd_Month" PropertyName="SelectedValue" Type="DateTime" />
                 <asp:ControlParameter Name="QATypeNo" ControlID="clrbl_QAType" PropertyName="SelectedValue" Type="Int32" />
                 <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" />
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <asp:GridView ID="gv_QAList" runat="server" DataSourceID="sql_gvList" AutoGenerateColumns="False" DataKeyNames="QANo,Closed"
+        <samctrl:RebindSafeGridView ID="gv_QAList" runat="server" DataSourceID="sql_gvList" AutoGenerateColumns="False" DataKeyNames="QANo,Closed"
             OnDataBound="gvList_OnDataBound" OnSelectedIndexChanged="gvQAList_OnSelectedIndexChanged">
             <EmptyDataTemplate>No question in this month.</EmptyDataTemplate>
             <Columns>
@@ -38,13 +38,13 @@
                 <asp:BoundField DataField="Status" HeaderText="Status" />
                 <asp:BoundField DataField="DateEntered" HeaderText="Asked" />
             </Columns>
-        </asp:GridView>
+        </samctrl:RebindSafeGridView>
     </asp:Panel>
     <asp:Panel ID="pn_filter" runat="server" Visible="false" CssClass="filter"><asp:Button ID="bt_ClosePanel" runat="server" Text="Close" CommandName="ClosePanel" OnCommand="bt_OnCommand" CausesValidation="false" /></asp:Panel>
     <asp:Panel ID="pn_DetailPop" runat="server" Visible="false" CssClass="popup">
         <asp:Panel ID="pn_QADetail" runat="server">
             <asp:Label ID="lbl_Detail" runat="server" Text="Question" Font-Bold="true"></asp:Label>
-            <telririx:PhoenixSqlDataSource ID="sql_dvDetail" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource ID="sql_dvDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.sam3_E_SME_Get" SelectCommandType="StoredProcedure" UpdateCommand="smart.sam3_E_SME_Update" UpdateCommandType="StoredProcedure">
                 <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
                 <UpdateParameters>
@@ -55,7 +55,7 @@
                     <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" />
                 </UpdateParameters>
             </telririx:PhoenixSqlDataSource>
-            <asp:DetailsView ID="dv_Detail" runat="server" DataSourceID="sql_dvDetail" AutoGenerateRows="False" DataKeyNames="QANo,UniqueClaimNo" OnDataBound="dvDetail_OnDataBound">
+            <samctrl:RebindSafeDetailsView ID="dv_Detail" runat="server" DataSourceID="sql_dvDetail" AutoGenerateRows="False" DataKeyNames="QANo,UniqueClaimNo" OnDataBound="dvDetail_OnDataBound">
                 <EmptyDataTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text="" /></EmptyDataTemplate>
                 <Fields>
                     <asp:TemplateField HeaderText="Claim ID"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
@@ -63,18 +63,18 @@
                     <asp:BoundField DataField="SMEName" HeaderText="SME" />
                     <asp:BoundField DataField="Question" HeaderText="Question" />
                 </Fields>
-            </asp:DetailsView>
+            </samctrl:RebindSafeDetailsView>
             <asp:Label ID="lbl_Comments" runat="server" Text="Answers" Font-Bold="true"></asp:Label>
-            <telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_CommentList" SelectCommandType="StoredProcedure">
+            <telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_CommentList" SelectCommandType="StoredProcedure">
                 <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <asp:GridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
+            <samctrl:RebindSafeGridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
                 <Columns>
                     <asp:BoundField DataField="UserName" HeaderText="By" />
                     <asp:TemplateField HeaderText="Comments"><ItemTemplate><asp:Label ID="lbl_Comments" runat="server" Text='<%# Eval("Comments") %>'></asp:Label></ItemTemplate></asp:TemplateField>
                     <asp:BoundField DataField="DateEntered" HeaderText="Date" />
                 </Columns>
-            </asp:GridView>
+            </samctrl:RebindSafeGridView>
         </asp:Panel>
         <asp:Panel ID="pn_Answer" runat="server">
             <asp:Label ID="lbl_Answer" runat="server" Text="Answer"></asp:Label>
@@ -94,12 +94,12 @@
                     <asp:Parameter Name="FileContent" Type="Object" />
                 </InsertParameters>
             </telririx:PhoenixSqlDataSource>
-            <telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+            <telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                 SelectCommand="smart.sam3_E_SMEFile_List" SelectCommandType="StoredProcedure" DeleteCommand="smart.sam3_E_SMEFile_Delete" DeleteCommandType="StoredProcedure">
                 <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
                 <DeleteParameters><asp:Parameter Name="FileNo" Type="Int32" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></DeleteParameters>
             </telririx:PhoenixSqlDataSource>
-            <asp:GridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" AutoGenerateColumns="False" DataKeyNames="FileNo"
+            <samctrl:RebindSafeGridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" AutoGenerateColumns="False" DataKeyNames="FileNo"
                 OnSelectedIndexChanged="gvFilelist_OnSelectedIndexChanged" OnDataBound="gvFilelist_OnDataBound">
                 <Columns>
                     <asp:CommandField ShowSelectButton="True" SelectText="Open" />
@@ -114,7 +114,7 @@
                     <asp:BoundField DataField="DateEntered" HeaderText="Date" />
                     <asp:TemplateField><ItemTemplate><asp:Button ID="bt_Delete" runat="server" Text="Delete" CommandName="Delete" Visible="false" CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                 </Columns>
-            </asp:GridView>
+            </samctrl:RebindSafeGridView>
             <asp:Panel ID="pn_FileUpload" runat="server" Visible="false">
                 <asp:Label ID="lbl_AttachFile" runat="server" Text="Attach a file"></asp:Label>
                 <asp:FileUpload ID="fu_FileUpload" runat="server" />

@@ -11,9 +11,9 @@
 <ContentTemplate>
 <asp:Panel ID="pn_Search" runat="server">
     <table>
-        <tr><td>Unit</td><td><samctrl:DataDropDownList ID="ddd_Unit" runat="server" DataTable="smart.sam_Master_Unit" DataTextField="UnitName" DataValueField="UnitNo" ShowAllSelectionEnabled="True" AutoPostBack="True" /></td>
+        <tr><td>Unit</td><td><samctrl:DataDropDownList ID="ddd_Unit" runat="server" DataTable="smart.sam_E_AnalyticsUnit" DataTextField="UnitName" DataValueField="UnitNo" ShowAllSelectionEnabled="True" AutoPostBack="True" /></td>
             <td>Analyst</td><td>
-                <telririx:PhoenixSqlDataSource ID="sql_dd_UnitMember" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_UnitMemberList" SelectCommandType="StoredProcedure">
+                <telririx:PhoenixSqlDataSource ID="sql_dd_UnitMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_UnitMemberList" SelectCommandType="StoredProcedure">
                     <SelectParameters><asp:ControlParameter Name="UnitNo" ControlID="ddd_Unit" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
                 </telririx:PhoenixSqlDataSource>
                 <asp:DropDownList ID="dd_UnitMember" runat="server" DataSourceID="sql_dd_UnitMember" DataTextField="UserName" DataValueField="UserNo" /></td></tr>
@@ -22,7 +22,7 @@
         <tr><td>Sample Type</td><td><samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="E_SampleType" DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" ShowAllSelectionEnabled="True" /></td>
             <td>Platform</td><td><samctrl:CodeListDropDown ID="cldd_Platform" runat="server" CategoryValue="E_Platform" DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" ShowAllSelectionEnabled="True" /></td></tr>
         <tr><td>Sample</td><td colspan="3">
-                <telririx:PhoenixSqlDataSource ID="sql_dd_SampleTitle" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_SampleTitleList" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
+                <telririx:PhoenixSqlDataSource ID="sql_dd_SampleTitle" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_SampleTitleList" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
                     <SelectParameters><asp:ControlParameter Name="SampleTypeNo" ControlID="cldd_SampleType" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
                 </telririx:PhoenixSqlDataSource>
                 <asp:DropDownList ID="dd_SampleTitle" runat="server" DataSourceID="sql_dd_SampleTitle" DataTextField="SampleTitle" DataValueField="SampleTitle" /></td></tr>
@@ -38,7 +38,7 @@
     </asp:Menu>
     <asp:MultiView ID="Mv_InvReportType" runat="server" ActiveViewIndex="0">
         <asp:View ID="mvv_ByUnit" runat="server">
-            <telririx:PhoenixSqlDataSource ID="sql_gv_ByGroup" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_ByGroup" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
+            <telririx:PhoenixSqlDataSource ID="sql_gv_ByGroup" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_ByGroup" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
                 <SelectParameters>
                     <asp:ControlParameter Name="UnitNo" ControlID="ddd_Unit" PropertyName="SelectedValue" Type="Int32" />
                     <asp:ControlParameter Name="FromMonth" ControlID="ddd_FromMonth" PropertyName="SelectedValue" Type="DateTime" />
@@ -48,7 +48,7 @@
                     <asp:ControlParameter Name="SampleTitle" ControlID="dd_SampleTitle" PropertyName="SelectedValue" Type="String" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <asp:GridView ID="gv_ByGroup" runat="server" DataSourceID="sql_gv_ByGroup" AutoGenerateColumns="False">
+            <samctrl:RebindSafeGridView ID="gv_ByGroup" runat="server" DataSourceID="sql_gv_ByGroup" AutoGenerateColumns="False">
                 <EmptyDataTemplate>No claim in this range.</EmptyDataTemplate>
                 <Columns>
                     <asp:BoundField DataField="UnitName" HeaderText="Unit" />
@@ -57,10 +57,10 @@
                     <asp:BoundField DataField="Closed" HeaderText="Closed" />
                     <asp:BoundField DataField="Total" HeaderText="Total" />
                 </Columns>
-            </asp:GridView>
+            </samctrl:RebindSafeGridView>
         </asp:View>
         <asp:View ID="mvv_ByAnalyst" runat="server">
-            <telririx:PhoenixSqlDataSource ID="sql_gv_ByAnalyst" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_ByAnalyst" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
+            <telririx:PhoenixSqlDataSource ID="sql_gv_ByAnalyst" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_ByAnalyst" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
                 <SelectParameters>
                     <asp:ControlParameter Name="UnitNo" ControlID="ddd_Unit" PropertyName="SelectedValue" Type="Int32" />
                     <asp:ControlParameter Name="UserNo" ControlID="dd_UnitMember" PropertyName="SelectedValue" Type="Int32" />
@@ -71,7 +71,7 @@
                     <asp:ControlParameter Name="SampleTitle" ControlID="dd_SampleTitle" PropertyName="SelectedValue" Type="String" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <asp:GridView ID="gv_ByAnalyst" runat="server" DataSourceID="sql_gv_ByAnalyst" AutoGenerateColumns="False">
+            <samctrl:RebindSafeGridView ID="gv_ByAnalyst" runat="server" DataSourceID="sql_gv_ByAnalyst" AutoGenerateColumns="False">
                 <EmptyDataTemplate>No claim in this range.</EmptyDataTemplate>
                 <Columns>
                     <asp:BoundField DataField="AnalystName" HeaderText="Analyst" />
@@ -80,7 +80,7 @@
                     <asp:BoundField DataField="Closed" HeaderText="Closed" />
                     <asp:BoundField DataField="Total" HeaderText="Total" />
                 </Columns>
-            </asp:GridView>
+            </samctrl:RebindSafeGridView>
         </asp:View>
     </asp:MultiView>
     <asp:PlaceHolder ID="ph_ExcelPart" runat="server"></asp:PlaceHolder>

@@ -30,7 +30,7 @@
         </table>
     </asp:Panel>
     <asp:Panel ID="pn_Searchbox" runat="server" Width="100%" Height="600px" Wrap="true" ScrollBars="Both" BackColor="White">
-        <telririx:PhoenixSqlDataSource ID="sql_gvFeedSource" runat="server" DataSourceMode="DataReader" SelectCommand="Q2103_gvList2" SelectCommandType="StoredProcedure"
+        <telririx:PhoenixSqlDataSource ID="sql_gvFeedSource" runat="server" SelectCommand="Q2103_gvList2" SelectCommandType="StoredProcedure"
             ConnectionString='<%$ ConnectionStrings:Minera %>'>
                     <SelectParameters>
                        <asp:ControlParameter ControlID="cldd_FeedSource" Name="FeedSource" PropertyName="SelectedValue" DefaultValue="" Type="String" />

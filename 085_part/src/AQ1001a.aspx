@@ -49,7 +49,7 @@
     <asp:Label ID="lbl_ErrorCode" runat="server" Text="Error Code"></asp:Label>
     <asp:RequiredFieldValidator ID="rfv_lbErrorCode" runat="server" ControlToValidate="lb_ErrorCode" ErrorMessage="Select the error code." ValidationGroup="Error" Display="Dynamic" />
     <asp:Label ID="lbl_ErrorCodeFound" runat="server" Text="No error code found." ForeColor="Red" Visible="false"></asp:Label>
-    <telririx:PhoenixSqlDataSource ID="sql_ErrorCode" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" CancelSelectOnNullParameter="false"
+    <telririx:PhoenixSqlDataSource ID="sql_ErrorCode" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" CancelSelectOnNullParameter="false"
         SelectCommand="smart.sam3_E_ErrorCode_List" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:Parameter Name="Transaction" Type="String" DefaultValue="S" />
@@ -59,13 +59,13 @@
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
     <asp:ListBox ID="lb_ErrorCode" runat="server" DataSourceID="sql_ErrorCode" DataTextField="ErrorCodeText" DataValueField="ErrorCodeNo" Rows="8" AutoPostBack="True" OnDataBound="lbErrorCode_OnDataBound" />
-    <telririx:PhoenixSqlDataSource ID="sql_fvErrorDescription" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    <telririx:PhoenixSqlDataSource ID="sql_fvErrorDescription" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.sam3_E_ErrorCode_Get" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:ControlParameter Name="ErrorCodeNo" ControlID="lb_ErrorCode" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <asp:FormView ID="fv_ErrorDescription" runat="server" DataSourceID="sql_fvErrorDescription">
+    <samctrl:RebindSafeFormView ID="fv_ErrorDescription" runat="server" DataSourceID="sql_fvErrorDescription">
         <ItemTemplate><asp:Label ID="lbl_ErrorDescription" runat="server" Text='<%# Eval("ErrorDescription") %>'></asp:Label></ItemTemplate>
-    </asp:FormView>
+    </samctrl:RebindSafeFormView>
     <asp:Button ID="bt_Save" runat="server" Text="Save" CommandName="Save" OnCommand="bt_OnCommand" ValidationGroup="Error" Visible="false" />
     <asp:Button ID="bt_Update" runat="server" Text="Update" CommandName="Update" OnCommand="bt_OnCommand" ValidationGroup="Error" Visible="false" />
     <asp:Button ID="bt_Close" runat="server" Text="Close" OnClientClick="parent.document.getElementById('bt_ClosePanel').click(); return false;" CausesValidation="false" />

@@ -34,14 +34,14 @@
 <asp:MultiView ID="mv_AnalyticsScreen" runat="server" ActiveViewIndex="0">
 <asp:View ID="mvv_ClaimListByUnit" runat="server">
     <asp:Panel ID="pn_SearchArea" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_ddUnit" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_UnitList" SelectCommandType="StoredProcedure" />
+        <telririx:PhoenixSqlDataSource ID="sql_ddUnit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_UnitList" SelectCommandType="StoredProcedure" />
         Unit <asp:DropDownList ID="dd_Unit" runat="server" DataSourceID="sql_ddUnit" DataTextField="UnitName" DataValueField="UnitNo" AutoPostBack="True" OnSelectedIndexChanged="gv_Reset" />
     </asp:Panel>
     <asp:Panel ID="pn_ClaimBucket" runat="server">
-        <telririx:PhoenixSqlDataSource ID="sql_gvClaimBucket" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_gvClaimBucket" SelectCommandType="StoredProcedure">
+        <telririx:PhoenixSqlDataSource ID="sql_gvClaimBucket" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_gvClaimBucket" SelectCommandType="StoredProcedure">
             <SelectParameters><asp:ControlParameter Name="UnitNo" ControlID="dd_Unit" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <asp:GridView ID="gv_ClaimBucket" runat="server" DataSourceID="sql_gvClaimBucket" AutoGenerateColumns="False" DataKeyNames="ReportMonth" ShowFooter="True"
+        <samctrl:RebindSafeGridView ID="gv_ClaimBucket" runat="server" DataSourceID="sql_gvClaimBucket" AutoGenerateColumns="False" DataKeyNames="ReportMonth" ShowFooter="True"
             OnDataBound="gvClaimBucket_OnDataBound" OnRowCommand="gvClaimBucket_OnRowCommand">
             <EmptyDataTemplate>No claim for this unit.</EmptyDataTemplate>
             <Columns>
@@ -50,7 +50,7 @@
                 <asp:ButtonField DataTextField="S7" HeaderText="New Working" CommandName="7" ButtonType="Link" />
                 <asp:ButtonField DataTextField="S9" HeaderText="Closed" CommandName="9" ButtonType="Link" />
             </Columns>
-        </asp:GridView>
+        </samctrl:RebindSafeGridView>
     </asp:Panel>
     <asp:Panel ID="pn_ClaimList" runat="server" Visible="false">
         <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="true"></asp:Label>
@@ -58,14 +58,14 @@
         <telririx:PhoenixSqlDataSource ID="sql_GetNewClaim" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" UpdateCommand="smart.sam3_E_AZ_GetClaim" UpdateCommandType="StoredProcedure">
             <UpdateParameters><asp:ControlParameter Name="UniqueClaimNo" ControlID="gv_ClaimList" PropertyName="SelectedValue" Type="Int32" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></UpdateParameters>
         </telririx:PhoenixSqlDataSource>
-        <telririx:PhoenixSqlDataSource ID="sql_gvClaimList" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_gvClaimList" SelectCommandType="StoredProcedure">
+        <telririx:PhoenixSqlDataSource ID="sql_gvClaimList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_gvClaimList" SelectCommandType="StoredProcedure">
             <SelectParameters>
                 <asp:Parameter Name="ReportMonth" Type="DateTime" DefaultValue="1900-01-01" />
                 <asp:Parameter Name="AnalyticStageNo" Type="Int32" DefaultValue="0" />
                 <asp:ControlParameter Name="UnitNo" ControlID="dd_Unit" PropertyName="SelectedValue" Type="Int32" />
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <asp:GridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False" DataKeyNames="UniqueClaimNo,AnalyticStageNo"
+        <samctrl:RebindSafeGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False" DataKeyNames="UniqueClaimNo,AnalyticStageNo"
             OnSelectedIndexChanged="gv_ClaimList_OnSelectedIndexChanged">
             <EmptyDataTemplate>No claim found.</EmptyDataTemplate>
             <Columns>
@@ -75,7 +75,7 @@
                 <asp:BoundField DataField="PaidAmount" HeaderText="Paid Amount" DataFormatString="{0:c}" />
                 <asp:BoundField DataField="AnalystName" HeaderText="Analyst" />
             </Columns>
-        </asp:GridView>
+        </samctrl:RebindSafeGridView>
     </asp:Panel>
 </asp:View>
 <asp:View ID="mvv_InputScreen" runat="server">

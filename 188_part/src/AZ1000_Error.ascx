@@ -6,7 +6,7 @@
 </telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_CLTitle" runat="server" Text="Errors" Font-Bold="true"></asp:Label>
 <asp:Menu ID="mn_Tab_ErrorCode" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_Tab_ErrorCode_OnMenuItemClick"></asp:Menu>
-<telririx:PhoenixSqlDataSource ID="sql_fv_SingleError" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_fv_SingleError" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.sam3_E_AZ_SingleError" SelectCommandType="StoredProcedure"
     UpdateCommand="smart.sam3_E_AZ_SingleError_Update" UpdateCommandType="StoredProcedure" OnUpdating="sql_fv_SingleError_OnUpdating">
     <SelectParameters><asp:ControlParameter Name="UniqueErrorNo" ControlID="mn_Tab_ErrorCode" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
@@ -17,12 +17,12 @@
         <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" />
     </UpdateParameters>
 </telririx:PhoenixSqlDataSource>
-<telririx:PhoenixSqlDataSource ID="sql_SOPName" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" CancelSelectOnNullParameter="false"
+<telririx:PhoenixSqlDataSource ID="sql_SOPName" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" CancelSelectOnNullParameter="false"
     SelectCommand="smart.sam3_E_AZ_SOPName" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:Parameter Name="SOPTopicNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_Screen" runat="server">
-<asp:FormView ID="fv_SingleError" runat="server" DataSourceID="sql_fv_SingleError" OnDataBound="fv_SingleError_OnDataBound">
+<samctrl:RebindSafeFormView ID="fv_SingleError" runat="server" DataSourceID="sql_fv_SingleError" OnDataBound="fv_SingleError_OnDataBound">
     <EmptyDataTemplate>No error on this claim.</EmptyDataTemplate>
     <ItemTemplate>
         <table>
@@ -42,5 +42,5 @@
         </table>
         <asp:Button ID="bt_SaveErrorInput" runat="server" Text="Save error" CommandName="SaveErrorInput" OnCommand="bt_OnCommand" CausesValidation="false" />
     </EditItemTemplate>
-</asp:FormView>
+</samctrl:RebindSafeFormView>
 </asp:Panel>
