@@ -11,7 +11,7 @@
 <ContentTemplate>
 <asp:Panel ID="pn_Search" runat="server">
     <table>
-        <tr><td>Unit</td><td><samctrl:DataDropDownList ID="ddd_Unit" runat="server" DataTable="smart.sam_E_AnalyticsUnit" DataTextField="UnitName" DataValueField="UnitNo" ShowAllSelectionEnabled="True" AutoPostBack="True" /></td>
+        <tr><td>Unit</td><td><samctrl:DataDropDownList ID="ddd_Unit" runat="server" DataTable="smart.sam_E_AnalyticsUnit" DataTextField="UnitName" DataValueField="UnitNo" ShowAllSelectionEnabled="True" ExtraCondition="order by 1" AutoPostBack="True" /></td>
             <td>Analyst</td><td>
                 <telririx:PhoenixSqlDataSource ID="sql_dd_UnitMember" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_UnitMemberList" SelectCommandType="StoredProcedure">
                     <SelectParameters><asp:ControlParameter Name="UnitNo" ControlID="ddd_Unit" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
@@ -19,8 +19,8 @@
                 <asp:DropDownList ID="dd_UnitMember" runat="server" DataSourceID="sql_dd_UnitMember" DataTextField="UserName" DataValueField="UserNo" /></td></tr>
         <tr><td>From</td><td><samctrl:DataDropDownList ID="ddd_FromMonth" runat="server" DataTable="smart.sam3_E_AR_ReportMonth" DataTextField="MonthText" DataValueField="ReportMonth" ExtraCondition="ORDER BY ReportMonth" /></td>
             <td><asp:Label ID="lbl_Between" runat="server" Text="To"></asp:Label></td><td><samctrl:DataDropDownList ID="ddd_ToMonth" runat="server" DataTable="smart.sam3_E_AR_ReportMonth" DataTextField="MonthText" DataValueField="ReportMonth" ExtraCondition="ORDER BY ReportMonth DESC" /></td></tr>
-        <tr><td>Sample Type</td><td><samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="E_SampleType" DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" ShowAllSelectionEnabled="True" /></td>
-            <td>Platform</td><td><samctrl:CodeListDropDown ID="cldd_Platform" runat="server" CategoryValue="E_Platform" DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" ShowAllSelectionEnabled="True" /></td></tr>
+        <tr><td>Sample Type</td><td><samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="E_SampleType" DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" ShowAllSelectionEnabled="True" ExtraCondition="order by 1" /></td>
+            <td>Platform</td><td><samctrl:CodeListDropDown ID="cldd_Platform" runat="server" CategoryValue="E_Platform" DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" ShowAllSelectionEnabled="True" ExtraCondition="order by 1" /></td></tr>
         <tr><td>Sample</td><td colspan="3">
                 <telririx:PhoenixSqlDataSource ID="sql_dd_SampleTitle" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_SampleTitleList" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
                     <SelectParameters><asp:ControlParameter Name="SampleTypeNo" ControlID="cldd_SampleType" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>

@@ -46,9 +46,9 @@
             <EmptyDataTemplate>No claim for this unit.</EmptyDataTemplate>
             <Columns>
                 <asp:BoundField DataField="ReportMonth" HeaderText="Month" DataFormatString="{0:MMM yyyy}" FooterText="Total" />
-                <asp:ButtonField DataTextField="S6" HeaderText="New" CommandName="6" ButtonType="Link" />
-                <asp:ButtonField DataTextField="S7" HeaderText="New Working" CommandName="7" ButtonType="Link" />
-                <asp:ButtonField DataTextField="S9" HeaderText="Closed" CommandName="9" ButtonType="Link" />
+                <asp:TemplateField HeaderText="New"><ItemTemplate><asp:LinkButton ID="lbt_S6" runat="server" Text='<%# Eval("S6") %>' CommandName="6" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="New Working"><ItemTemplate><asp:LinkButton ID="lbt_S7" runat="server" Text='<%# Eval("S7") %>' CommandName="7" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lbt_S9" runat="server" Text='<%# Eval("S9") %>' CommandName="9" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
             </Columns>
         </samctrl:RebindSafeGridView>
     </asp:Panel>

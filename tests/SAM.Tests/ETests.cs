@@ -43,6 +43,18 @@ public class ETests
         throw new Xunit.Sdk.XunitException($"no {cmd} of {text} in {grid}: {Site.Text(html)}");
     }
 
+    /// <summary>The postback target of the link whose ID ends with id in the grid's row that holds
+    /// text.</summary>
+    static string RowLink(string html, string text, string id)
+    {
+        foreach (Match row in Regex.Matches(WebUtility.HtmlDecode(html), @"<tr\b.*?</tr>", RegexOptions.Singleline))
+        {
+            var m = Regex.Match(row.Value, @"__doPostBack\('([^']*" + Regex.Escape(id) + @")',");
+            if (row.Value.Contains(text) && m.Success) return m.Groups[1].Value;
+        }
+        throw new Xunit.Sdk.XunitException($"no {id} of {text}: {Site.Text(html)}");
+    }
+
     /// <summary>From the menu screen, the stage's claims of November 2026, then the claim.</summary>
     static Site OpenClaim(string menu, string page, string stage, string claimId)
     {
@@ -129,8 +141,8 @@ public class ETests
     {
         var site = Site.LoggedIn();
         Menu(site, "Get a New Claim", "AQ1002.aspx");
-        Assert.Matches(@"E-50\d\d", Site.Text(site.Html));
-        Assert.Contains("Paid Amount", site.Html);
+        // Whose claim comes first depends on every area's seed: any New claim will do.
+        Assert.Matches(@"Claim ID\s+\S+\s+Stage\s+New", Site.Text(site.Html));
         Assert.DoesNotContain("No new claim exists.", site.Html);
     }
 
@@ -183,12 +195,12 @@ public class ETests
     {
         var site = Site.LoggedIn();
         Menu(site, "Analytics", "AZ1001.aspx");
-        site.PostBack("gv_ClaimBucket", RowArg(site.Html, "gv_ClaimBucket", "Nov 2026", "6"));
+        site.PostBack(RowLink(site.Html, "Nov 2026", "lbt_S6"));
         site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "Z-5101", "Select"));
         Assert.Contains("New Working", site.Html);
         site.Click("bt_Submit", F(N(site.Html, "tb_AccountNumber"), "AC-5001"));
         Assert.Contains("gv_ClaimBucket", site.Html);
-        site.PostBack("gv_ClaimBucket", RowArg(site.Html, "gv_ClaimBucket", "Nov 2026", "9"));
+        site.PostBack(RowLink(site.Html, "Nov 2026", "lbt_S9"));
         Assert.Contains("Z-5101", ClaimList(site));
     }
 
@@ -197,7 +209,7 @@ public class ETests
     {
         var site = Site.LoggedIn();
         Menu(site, "Analytics", "AZ1001.aspx");
-        site.PostBack("gv_ClaimBucket", RowArg(site.Html, "gv_ClaimBucket", "Nov 2026", "7"));
+        site.PostBack(RowLink(site.Html, "Nov 2026", "lbt_S7"));
         site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "Z-5102", "Select"));
         Assert.Contains("E200", site.Html);
         site.Click("bt_Submit");
@@ -239,6 +251,7 @@ public class ETests
     {
         var site = Site.LoggedIn();
         Menu(site, "Feed Sources", "CD1003.aspx");
+        site.PostBack("cldd_FeedSource", "", F("cldd_FeedSource", "0"));
         Assert.Contains("UB04", site.Html);
         Assert.Matches(@"<td[^>]*color:Red[^>]*>blank</td>", site.Html);
         site.PostBack("cb_Hide", "", F("cb_Hide", "on"));
