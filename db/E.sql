@@ -703,7 +703,6 @@ SELECT v.cat, v.code, v.title, v.title, v.sort FROM (VALUES
     ('AuditStage', '8', 'Validation', 8), ('AuditStage', '9', 'Closed', 9), ('AuditStage', '99', 'Deleted', 99)
 ) v(cat, code, title, sort)
 WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList c WHERE c.LookUpCategory = v.cat AND c.LookupCode = v.code);
-UPDATE smart.sam_System_CodeList SET Option2 = 'Q', Option3 = 'E', Option4 = 'R' WHERE LookUpCategory = 'AuditStage' AND LookupCode IN ('2', '3', '4', '7', '8', '9') AND Option2 IS NULL;
 UPDATE smart.sam_System_CodeList SET Option1 = '1' WHERE LookUpCategory = 'E_ClaimType' AND Option1 IS NULL;
 
 INSERT INTO smart.sam_Master_UserList (UserNo, NTID, EmployeeID, FirstName, LastName, Email, JobTypeNo) VALUES
