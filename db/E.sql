@@ -781,4 +781,5 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (509, 500, 'Error Codes', 9, 'CD1001.aspx'),
     (510, 500, 'Error Codes (ATA)', 10, 'CD1002.aspx'),
     (511, 500, 'Feed Sources', 11, 'CD1003.aspx'),
-    (512, 500, 'Account Locations', 12, 'AccountLocation.aspx');
+    (512, 500, 'Account Locations', 12, 'AccountLocation.aspx'),
+    (513, 500, 'Find a Claim', 13, 'AA2002.aspx');

@@ -276,4 +276,17 @@ public class ETests
         site.Click(button, F(boxes[0], "AC-5001", boxes[1], "Again"));
         Assert.Contains("The account number already exists!", site.Html);
     }
+
+    [Fact]
+    public void FindAClaimOpensTheClaimWithItsErrors()
+    {
+        var site = Site.LoggedIn();
+        Menu(site, "Find a Claim", "AA2002.aspx");
+        var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
+        Assert.True(nov.Success, Site.Text(site.Html));
+        site.Click("bt_Search", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value), "tb_ClaimID", "E-5004"));
+        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "E-5004", "Select"));
+        Assert.Contains("Appeal Panel", site.Html);
+        Assert.Contains("E100", site.Html);
+    }
 }
