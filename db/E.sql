@@ -533,12 +533,14 @@ RETURNS TABLE ("UniqueErrorNo" int, "ErrorCode" varchar, "isSubmit" boolean) LAN
     SELECT e.UniqueErrorNo, c.ErrorCode, COALESCE(e.isSubmit, false) FROM smart.sam_Audit_Error e LEFT JOIN smart.sam_Master_ErrorCode c ON c.ErrorCodeNo = e.ErrorCodeNo
      WHERE e.UniqueClaimNo = $1 ORDER BY e.UniqueErrorNo
 $$;
-CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_SingleError(UniqueErrorNo int)
+-- The error of the chosen tab, or (no tab chosen: Mono's menu does not keep its selection across
+-- a postback) the claim's first error, the tab that the control selects when it fills the tabs.
+CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_SingleError(UniqueErrorNo int, UniqueClaimNo int DEFAULT NULL)
 RETURNS TABLE ("UniqueErrorNo" int, "ErrorCode" varchar, "ErrorDescription" varchar, "SOPTopic" varchar, "SOPTopicNo" int, "SOPName" varchar, "SOPNo" int, "RootCause" text)
 LANGUAGE sql AS $$
     SELECT e.UniqueErrorNo, c.ErrorCode, c.ErrorDescription, smart.sam3_E_Code('E_SOPTopic', s.SOPTopicNo::varchar), COALESCE(s.SOPTopicNo, 1), s.SOPName, e.SOPNo, e.RootCause
       FROM smart.sam_Audit_Error e LEFT JOIN smart.sam_Master_ErrorCode c ON c.ErrorCodeNo = e.ErrorCodeNo LEFT JOIN smart.sam_Master_SOP s ON s.SOPNo = e.SOPNo
-     WHERE e.UniqueErrorNo = $1
+     WHERE e.UniqueErrorNo = COALESCE($1, (SELECT min(f.UniqueErrorNo) FROM smart.sam_Audit_Error f WHERE f.UniqueClaimNo = $2))
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_SingleError_Update(UniqueErrorNo int, SOPNo int, RootCause text, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$

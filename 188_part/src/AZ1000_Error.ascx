@@ -6,12 +6,12 @@
 </telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_CLTitle" runat="server" Text="Errors" Font-Bold="true"></asp:Label>
 <asp:Menu ID="mn_Tab_ErrorCode" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_Tab_ErrorCode_OnMenuItemClick"></asp:Menu>
-<telririx:PhoenixSqlDataSource ID="sql_fv_SingleError" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_fv_SingleError" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.sam3_E_AZ_SingleError" SelectCommandType="StoredProcedure"
     UpdateCommand="smart.sam3_E_AZ_SingleError_Update" UpdateCommandType="StoredProcedure" OnUpdating="sql_fv_SingleError_OnUpdating">
-    <SelectParameters><asp:ControlParameter Name="UniqueErrorNo" ControlID="mn_Tab_ErrorCode" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
+    <SelectParameters><asp:ControlParameter Name="UniqueErrorNo" ControlID="mn_Tab_ErrorCode" PropertyName="SelectedValue" Type="Int32" />
+        <asp:ControlParameter Name="UniqueClaimNo" ControlID="hf_UniqueClaimNo" PropertyName="Value" Type="Int32" /></SelectParameters>
     <UpdateParameters>
-        <asp:ControlParameter Name="UniqueErrorNo" ControlID="mn_Tab_ErrorCode" PropertyName="SelectedValue" Type="Int32" />
         <asp:Parameter Name="SOPNo" Type="Int32" />
         <asp:Parameter Name="RootCause" Type="String" />
         <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" />
@@ -22,7 +22,7 @@
     <SelectParameters><asp:Parameter Name="SOPTopicNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_Screen" runat="server">
-<samctrl:RebindSafeFormView ID="fv_SingleError" runat="server" DataSourceID="sql_fv_SingleError" OnDataBound="fv_SingleError_OnDataBound">
+<samctrl:RebindSafeFormView ID="fv_SingleError" runat="server" DataSourceID="sql_fv_SingleError" DataKeyNames="UniqueErrorNo" OnDataBound="fv_SingleError_OnDataBound">
     <EmptyDataTemplate>No error on this claim.</EmptyDataTemplate>
     <ItemTemplate>
         <table>
@@ -40,7 +40,7 @@
                 <asp:Label ID="lbl_SOPNo" runat="server" Text='<%# Eval("SOPNo") %>' Visible="false"></asp:Label></td></tr>
             <tr><td>Root cause</td><td><asp:TextBox ID="tb_RootCause" runat="server" TextMode="MultiLine" Rows="3" Columns="60" Text='<%# Bind("RootCause") %>'></asp:TextBox></td></tr>
         </table>
-        <asp:Button ID="bt_SaveErrorInput" runat="server" Text="Save error" CommandName="SaveErrorInput" OnCommand="bt_OnCommand" CausesValidation="false" />
+        <asp:Button ID="bt_SaveErrorInput" runat="server" Text="Save error" CommandName="SaveErrorInput" OnCommand="bt_OnCommand" />
     </EditItemTemplate>
 </samctrl:RebindSafeFormView>
 </asp:Panel>

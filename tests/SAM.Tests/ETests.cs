@@ -205,7 +205,7 @@ public class ETests
     }
 
     [Fact]
-    public void AnalystCannotSubmitAClaimWithAnUnsavedError()
+    public void AnalystSubmitsAClaimOnlyOnceItsErrorIsSaved()
     {
         var site = Site.LoggedIn();
         Menu(site, "Analytics", "AZ1001.aspx");
@@ -214,6 +214,10 @@ public class ETests
         Assert.Contains("E200", site.Html);
         site.Click("bt_Submit");
         Assert.Contains("Save every error before submitting the claim.", site.Html);
+        site.Click(N(site.Html, "bt_SaveErrorInput"), F(N(site.Html, "lb_SOPName"), "5001", N(site.Html, "tb_RootCause"), "Wrong schedule."));
+        site.Click("bt_Submit");
+        site.PostBack(RowLink(site.Html, "Nov 2026", "lbt_S9"));
+        Assert.Contains("Z-5102", ClaimList(site));
     }
 
     [Fact]
