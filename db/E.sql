@@ -24,7 +24,7 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AdjudicationTypeNo int
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimErrorTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SHPaidAmount numeric(19,2);
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FERequested varchar(10);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FERequested boolean;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FinalError boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS OnHold boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AccountNumber varchar(50);
@@ -203,7 +203,7 @@ LANGUAGE sql AS $$
            f.OfficeName, o.OfficeNo, round(o.PaidAmount, 2), CASE o.AdjudicationTypeNo WHEN 2 THEN 'A' WHEN 3 THEN 'M' ELSE '' END::varchar,
            o.AdjudicationTypeNo, smart.sam3_E_Code('E_ClaimType', o.ClaimTypeNo::varchar), o.ClaimTypeNo,
            smart.sam3_E_Code('E_ClaimErrorType', o.ClaimErrorTypeNo::varchar), o.ClaimErrorTypeNo, round(o.SHPaidAmount, 2),
-           COALESCE(o.FERequested, 'False')::varchar, o.AuditStageNo = 2 AND NOT EXISTS (SELECT 1 FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = o.UniqueClaimNo)
+           (CASE WHEN COALESCE(o.FERequested, false) THEN 'True' ELSE 'False' END)::varchar, o.AuditStageNo = 2 AND NOT EXISTS (SELECT 1 FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = o.UniqueClaimNo)
       FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_Office f ON f.OfficeNo = o.OfficeNo
      WHERE o.UniqueClaimNo = $1
 $$;
@@ -231,7 +231,7 @@ BEGIN
     END IF;
     UPDATE smart.sam_Audit_Open o SET
         ClaimTypeNo = COALESCE($4, o.ClaimTypeNo), ClaimErrorTypeNo = COALESCE($5, o.ClaimErrorTypeNo),
-        SHPaidAmount = CASE WHEN $5 IS NULL THEN o.SHPaidAmount ELSE $6 END, FERequested = COALESCE(CASE WHEN $7 THEN 'True' WHEN NOT $7 THEN 'False' END, o.FERequested),
+        SHPaidAmount = CASE WHEN $5 IS NULL THEN o.SHPaidAmount ELSE $6 END, FERequested = COALESCE($7, o.FERequested),
         OnHold = COALESCE($9, false), DateUpdated = localtimestamp,
         FinalError = CASE WHEN NOT COALESCE($9, false) AND stage = 8 THEN COALESCE(o.ClaimErrorTypeNo, $5, 3) <> 3 ELSE o.FinalError END,
         AuditStageNo = CASE WHEN COALESCE($9, false) THEN o.AuditStageNo

@@ -69,8 +69,8 @@
             <EditItemTemplate>
                 <table>
                 <tr><td>Claim Type</td><td><asp:DropDownList ID="dd_ClaimType" runat="server" DataSourceID="sql_ddClaimType" DataTextField="ClaimType" DataValueField="ClaimTypeNo" SelectedValue='<%# Bind("ClaimTypeNo") %>' AppendDataBoundItems="true"><asp:ListItem Value="">--</asp:ListItem></asp:DropDownList></td></tr>
-                <tr><td>Claim Error Type</td><td><samctrl:CodeListRadioButtonList ID="clrbl_ClaimErrorType" runat="server" CategoryValue="E_ClaimErrorType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" />
-                    <asp:Label ID="lbl_ClaimErroTypeNo" runat="server" Text='<%# Eval("ClaimErrorTypeNo") %>' Visible="false"></asp:Label></td></tr>
+                <tr><td>Claim Error Type</td><td><asp:Label ID="lbl_ClaimErroTypeNo" runat="server" Text='<%# Eval("ClaimErrorTypeNo") %>' Visible="false"></asp:Label>
+                    <samctrl:CodeListRadioButtonList ID="clrbl_ClaimErrorType" runat="server" CategoryValue="E_ClaimErrorType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" /></td></tr>
                 <tr><td>Should-have paid</td><td><asp:TextBox ID="tb_SHPaidAmount" runat="server" Text='<%# Eval("SHPaidAmount") %>'></asp:TextBox></td></tr>
                 </table>
                 <asp:CustomValidator ID="cv_tbSHPaidAmount" runat="server" ValidationGroup="Submit" OnServerValidate="cvtbSHPaidAmount_OnServerValidate" ErrorMessage="A financial error needs the should-have-paid amount, different from the paid amount; other types take none." Display="Dynamic" />

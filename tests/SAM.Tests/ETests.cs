@@ -117,12 +117,13 @@ public class ETests
     }
 
     [Fact]
-    public void AppealPanelSeesTheRebuttalResponse()
+    public void AppealPanelDecidesARebuttedClaimOnItsResponse()
     {
         var site = OpenClaim("Appeal Panel", "AA1001.aspx", "7", "E-5004");
         Assert.Contains("The fee schedule was loaded late.", site.Html);
         Assert.Contains("Rebutted: the schedule was correct at the time.", site.Html);
-        Assert.Contains("bt_Submit", site.Html);
+        site.Click("bt_Submit", F(N(site.Html, "tb_Comments"), "Upheld."));
+        Assert.DoesNotContain("E-5004", ClaimList(site));
     }
 
     [Fact]
