@@ -689,7 +689,7 @@ SELECT v.cat, v.code, v.title, v.title, v.sort FROM (VALUES
     ('E_ClaimActionReason', '1', 'Bill correction', 1), ('E_ClaimActionReason', '2', 'Adjustment', 2),
     ('E_AdjudicationType', '2', 'Auto', 1), ('E_AdjudicationType', '3', 'Manual', 2),
     ('E_QAType', '1', 'Questions I sent', 1), ('E_QAType', '2', 'Questions I received', 2),
-    ('E_SampleType', '1', 'Random', 1), ('E_SampleType', '2', 'Targeted', 2),
+    ('E_SampleType', '1', 'Random', 1), ('E_SampleType', '2', 'Targeted', 2), ('E_SampleType', '3', 'End to end', 3),
     ('E_Platform', '1', 'ATA', 1), ('E_Platform', '2', 'Facets', 2),
     ('E_SOPTopic', '1', 'Pricing', 1), ('E_SOPTopic', '2', 'Eligibility', 2),
     ('E_ACAPOSCode', '0', 'EmptyData', 0), ('E_ACAPOSCode', '11', 'Office', 1), ('E_ACAPOSCode', '21', 'Inpatient', 2),
@@ -741,6 +741,10 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStag
     (5010, 'E-5010', '2026-11-01', 2, 1, 'P109', 5001, 5001, 70.00, 2, 1, NULL, NULL),
     (5011, 'E-5011', '2026-11-01', 2, 1, 'P110', 5001, 5001, 125.00, 2, 1, NULL, NULL),
     (5012, 'E-5012', '2026-11-01', 2, 1, 'P111', 5001, 5001, 35.00, 2, 1, NULL, NULL);
+-- An end-to-end claim (sample type 3), closed, whose rebutted error Find a Claim modifies.
+INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStageNo, AuditorNo, SampleTypeNo, ProcessorID, OfficeNo, PaidAmount,
+    AdjudicationTypeNo, ClaimTypeNo, ClaimErrorTypeNo) VALUES
+    (5013, 'E-5013', '2026-11-01', 9, 1, 3, 'P112', 5001, 140.00, 2, 1, 1);
 -- Analytics claims of unit 5001 (2026-11): New (5101, 5104), New Working with an unsaved error (5102), Closed (5103).
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AnalyticStageNo, AnalystNo, UnitNo, SampleTypeNo, PlatformNo, SampleTitle,
     ProcessorID, PaidAmount, AccountNumber, ACAPOSCodeNo, SiteNo) VALUES
@@ -755,7 +759,8 @@ INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorCodeNo, Er
     (5003, 5005, 5003, 1, 1, 'C', 0, 'No action required.', false, NULL),
     (5004, 5102, 5002, 1, 3, 'C', 0, NULL, false, NULL),
     (5005, 5103, 5003, 1, 1, 'C', 0, NULL, true, 5003),
-    (5006, 5009, 5003, 1, 1, 'N', 0, NULL, false, NULL);
+    (5006, 5009, 5003, 1, 1, 'N', 0, NULL, false, NULL),
+    (5007, 5013, 5001, 1, 1, 'E', 20.00, NULL, false, NULL);
 INSERT INTO smart.sam_Audit_Comment (UniqueCommentNo, UniqueClaimNo, AuditStageNo, CommentByNo, Comments) VALUES
     (5001, 5003, 2, 1, 'Charged for the wrong fee schedule.'),
     (5002, 5004, 4, 5001, 'Rebutted: the schedule was correct at the time.');

@@ -294,4 +294,25 @@ public class ETests
         Assert.Contains("Appeal Panel", site.Html);
         Assert.Contains("E100", site.Html);
     }
+
+    [Fact]
+    public void FindAClaimModifiesAnEndToEndErrorButNoAmountOnAnInternalOne()
+    {
+        var site = Site.LoggedIn();
+        Menu(site, "Find a Claim", "AA2002.aspx");
+        var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
+        site.Click("bt_Search", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value), "cldd_SampleType", "3", "tb_ClaimID", "E-5013"));
+        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "E-5013", "Select"));
+        var modify = N(site.Html, "ibt_Modify");
+        site.PostBack("", "", F(modify + ".x", "1", modify + ".y", "1"));
+        Assert.Contains("AA2002b.aspx?Mode=U", site.Html);
+        site.Get("AA2002b.aspx?Mode=U");
+        Assert.Contains("20.00", site.Html);
+        site.Click("bt_Update", F("tb_OverPaid", "25"));
+        Assert.Contains("getElementById('bt_SubmitE2EError').click()", site.Html);
+        Assert.Contains("25.00", site.Get("AA2002b.aspx?Mode=U"));
+        site.Click("bt_Update", F("tb_OverPaid", "30", "cb_Internal", "on"));
+        Assert.Contains("An internal error takes no over or under paid amount.", site.Html);
+        Assert.Contains("25.00", site.Get("AA2002b.aspx?Mode=U"));
+    }
 }
