@@ -34,50 +34,54 @@ ALTER TABLE smart.sam_Master_OMDTeam ADD COLUMN IF NOT EXISTS DateEntered timest
 -- Samples (shared with the sampling screens).
 CREATE TABLE IF NOT EXISTS smart.sam_Master_Sample (SampleNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleName varchar(200);
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleTitle varchar(200);
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
 
 -- A user's job types in each application (SAM3 job types are code list JobType, ACCLaim's ACCLaimJobType).
-CREATE TABLE smart.sam_Master_UserJobType (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_UserJobType (
     UserNo int NOT NULL, JobTypeNo int NOT NULL, ApplicationNo int NOT NULL DEFAULT 1,
     PRIMARY KEY (UserNo, JobTypeNo));
-CREATE TABLE smart.sam_Journal_UserHistory (
+CREATE TABLE IF NOT EXISTS smart.sam_Journal_UserHistory (
     UserNo int, Action varchar(100), AdminNo int, DateEntered timestamp DEFAULT localtimestamp);
 
 -- Who or what is assigned to a group, mailbox, VR team, unit, audit team or QA team, and since when.
-CREATE TABLE smart.sam_Master_Assignment (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_Assignment (
     AssignNo serial PRIMARY KEY, OwnerType varchar(20) NOT NULL, OwnerNo int NOT NULL,
     ItemType varchar(20) NOT NULL, ItemNo int NOT NULL, SubNo int,
     DateEntered timestamp DEFAULT localtimestamp, DateRemoved timestamp, AdminNo int);
 
-CREATE TABLE smart.sam_Master_Group (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_Group (
     GroupNo serial PRIMARY KEY, GroupName varchar(100), Description varchar(200),
     Status int DEFAULT 1, DateEntered timestamp DEFAULT localtimestamp);
-CREATE TABLE smart.sam_Report_LoginID (
+CREATE TABLE IF NOT EXISTS smart.sam_Report_LoginID (
     UniqueNo serial PRIMARY KEY, LoginID varchar(50) NOT NULL, ProcessorNo int,
     DateEntered timestamp DEFAULT localtimestamp, AssignedBy int);
-CREATE TABLE smart.sam_Master_Routing (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_Routing (
     RoutingNo serial PRIMARY KEY, RoutingName varchar(100), Description varchar(200),
     Status int DEFAULT 1, DateEntered timestamp DEFAULT localtimestamp);
-CREATE TABLE smart.sam_Master_RoutingLine (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_RoutingLine (
     LineNo serial PRIMARY KEY, RoutingNo int, PreviousAuditStageNo int, CurrentAuditStageNo int,
     NextAuditStageNo int, RuleNo int);
-CREATE TABLE smart.sam_Master_TeamAttribute (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_TeamAttribute (
     AttributeNo serial PRIMARY KEY, SubTeamNo int, AttributeTypeNo int, AttributeTitle varchar(200),
     Status int DEFAULT 1, DateEntered timestamp DEFAULT localtimestamp);
-CREATE TABLE smart.sam_Master_VRTeam (
+CREATE TABLE IF NOT EXISTS smart.sam_Master_VRTeam (
     VRTeamNo serial PRIMARY KEY, VRTeamName varchar(100), Description varchar(200), VRTeamTypeNo int,
     SampleTypeNo int, PlatformNo int, Email varchar(100), OMDTeamNo int, Status int DEFAULT 1,
     DateEntered timestamp DEFAULT localtimestamp);
-CREATE TABLE smart.sam_Master_Unit (
-    UnitNo serial PRIMARY KEY, UnitName varchar(100), Description varchar(200), UnitTypeNo int,
-    Status int DEFAULT 1, DateEntered timestamp DEFAULT localtimestamp);
+CREATE TABLE IF NOT EXISTS smart.sam_Master_Unit (UnitNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS UnitName varchar(100);
+ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS Description varchar(200);
+ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS UnitTypeNo int;
+ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
+ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 -- The tabs of the screens that open a record in tabs; Condition1 NULL: every saved record, -1: a new one.
-CREATE TABLE smart.sam_System_MenuTab (
+CREATE TABLE IF NOT EXISTS smart.sam_System_MenuTab (
     Screen varchar(20), Condition1 int, TabName varchar(50), TabValue int, SortOrder int);
 -- Month-end clean-up (CM1016): claims by month, and the months moved to the report database.
-CREATE TABLE smart.sam_CleanUp_Claim (
+CREATE TABLE IF NOT EXISTS smart.sam_CleanUp_Claim (
     ClaimNo serial PRIMARY KEY, ClaimMonth date, ClaimStatus varchar(20), Moved boolean DEFAULT false);
-CREATE TABLE smart.sam_CleanUp_MovedMonth (
+CREATE TABLE IF NOT EXISTS smart.sam_CleanUp_MovedMonth (
     ClaimMonth date, ClaimCount int, DateMoved timestamp DEFAULT localtimestamp);
 
 -- ---------------------------------------------------------------- helpers
@@ -308,7 +312,7 @@ $$;
 -- ---------------------------------------------------------------- assignments (members, samples, error codes, assessments)
 CREATE OR REPLACE FUNCTION smart.cm_ItemName(ItemType varchar, ItemNo int) RETURNS varchar LANGUAGE sql STABLE AS $$
     SELECT CASE $1 WHEN 'User' THEN smart.cm_UserName($2)
-                   WHEN 'Sample' THEN (SELECT s.SampleName FROM smart.sam_Master_Sample s WHERE s.SampleNo = $2)
+                   WHEN 'Sample' THEN (SELECT COALESCE(s.SampleName, s.SampleTitle) FROM smart.sam_Master_Sample s WHERE s.SampleNo = $2)
                    ELSE smart.cm_Code($1, $2) END
 $$;
 CREATE OR REPLACE FUNCTION smart.cm_Assign_List(OwnerType varchar, OwnerNo int, ItemType varchar, Active boolean DEFAULT true)
@@ -344,7 +348,7 @@ RETURNS TABLE ("ItemNo" int, "ItemName" varchar) LANGUAGE sql AS $$
     SELECT * FROM (
         SELECT u.UserNo, (u.FirstName || ' ' || u.LastName)::varchar AS n FROM smart.sam_Master_UserList u WHERE $1 = 'User' AND u.Status = 1
         UNION ALL
-        SELECT s.SampleNo, s.SampleName FROM smart.sam_Master_Sample s WHERE $1 = 'Sample' AND COALESCE(s.Status, 1) = 1
+        SELECT s.SampleNo, COALESCE(s.SampleName, s.SampleTitle) FROM smart.sam_Master_Sample s WHERE $1 = 'Sample' AND COALESCE(s.Status, 1) = 1
         UNION ALL
         SELECT c.LookupCode::int, c.LookupName FROM smart.sam_System_CodeList c WHERE c.LookUpCategory = $1 AND c.Status = 1) x
      WHERE x.n ILIKE '%' || COALESCE($2, '') || '%' ORDER BY x.n
@@ -698,13 +702,14 @@ RETURNS TABLE ("UserNo" int, "UserName" varchar) LANGUAGE sql AS $$
 $$;
 
 -- ---------------------------------------------------------------- validation review teams (CM1014)
+-- 0 in a filter is "all"; an empty filter (the drop-downs not filled yet) lists nothing.
 CREATE OR REPLACE FUNCTION smart.cm1014_VRTeam_List(SampleTypeNo int, VRTeamTypeNo int, PlatformNo int)
 RETURNS TABLE ("VRTeamNo" int, "VRTeamTypeNo" int, "VRTeamName" varchar, "VRTeamType" varchar, "SampleType" varchar, "Platform" varchar, "StatusText" varchar)
 LANGUAGE sql AS $$
     SELECT v.VRTeamNo, v.VRTeamTypeNo, v.VRTeamName, smart.cm_Code('VRTeamType', v.VRTeamTypeNo), smart.cm_Code('SampleType', v.SampleTypeNo),
            smart.cm_Code('Platform', v.PlatformNo), CASE WHEN v.Status = 1 THEN 'Active' ELSE 'Inactive' END::varchar
       FROM smart.sam_Master_VRTeam v
-     WHERE (COALESCE($1, 0) <= 0 OR v.SampleTypeNo = $1) AND (COALESCE($2, 0) <= 0 OR v.VRTeamTypeNo = $2) AND (COALESCE($3, 0) <= 0 OR v.PlatformNo = $3)
+     WHERE ($1 <= 0 OR v.SampleTypeNo = $1) AND ($2 <= 0 OR v.VRTeamTypeNo = $2) AND ($3 <= 0 OR v.PlatformNo = $3)
      ORDER BY v.VRTeamNo
 $$;
 CREATE OR REPLACE FUNCTION smart.cm1014_VRTeam_Detail(VRTeamNo int)
@@ -955,7 +960,6 @@ $$;
 INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
     (6001, 'Application', '1', 'SAM3', 'SAM3', 1), (6002, 'Application', '2', 'ACCLaim', 'ACCLaim', 2),
     (6011, 'ACCLaimJobType', '201', 'Claim Reviewer', 'Claim Reviewer', 1), (6012, 'ACCLaimJobType', '202', 'Claim Approver', 'Claim Approver', 2),
-    (6021, 'SampleType', '1', 'Claims', 'Claims', 1), (6022, 'SampleType', '2', 'Calls', 'Calls', 2),
     (6031, 'Platform', '1', 'Facets', 'Facets', 1), (6032, 'Platform', '2', 'NASCO', 'NASCO', 2), (6033, 'Platform', '3', 'WGS', 'WGS', 3),
     (6041, 'TeamType', '1', 'Processing', 'Processing', 1), (6042, 'TeamType', '2', 'Mailbox', 'Mailbox', 2),
     (6051, 'VRTeamType', '1', 'Standard', 'Standard', 1), (6052, 'VRTeamType', '2', 'Mailbox Review', 'Mailbox Review', 2),
@@ -963,8 +967,6 @@ INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, Loo
     (6071, 'UnitType', '1', 'Analytics', 'Analytics', 1), (6072, 'UnitType', '2', 'Reporting', 'Reporting', 2),
     (6081, 'BusinessOrg', '1', 'Commercial', 'Commercial', 1), (6082, 'BusinessOrg', '2', 'Government', 'Government', 2),
     (6091, 'TeamAttributeType', '1', 'Line of Business', 'Line of Business', 1), (6092, 'TeamAttributeType', '2', 'Region', 'Region', 2),
-    (6101, 'AuditStage', '1', 'Intake', 'Intake', 1), (6102, 'AuditStage', '2', 'Audit', 'Audit', 2),
-    (6103, 'AuditStage', '3', 'Review', 'Review', 3), (6104, 'AuditStage', '4', 'Closed', 'Closed', 4),
     (6111, 'RoutingRule', '1', 'Always', 'Always', 1), (6112, 'RoutingRule', '2', 'On Error', 'On Error', 2), (6113, 'RoutingRule', '3', 'On Pass', 'On Pass', 3),
     (6121, 'Office', '1', 'Main Office', 'Main Office', 1), (6122, 'Office', '2', 'Branch Office', 'Branch Office', 2),
     (6131, 'FuncAlign', '1', 'Claims', 'Claims', 1), (6132, 'FuncAlign', '2', 'Customer Service', 'Customer Service', 2),
@@ -975,6 +977,13 @@ INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, Loo
     (6171, 'AssessmentForm', '1', 'Quality Review Form', 'Quality Review Form', 1), (6172, 'AssessmentForm', '2', 'Accuracy Form', 'Accuracy Form', 2),
     (6181, 'ErrorCode', '1', 'E01', 'E01 Wrong amount', 1), (6182, 'ErrorCode', '2', 'E02', 'E02 Wrong procedure code', 2),
     (6191, 'F_TestCategory', '1', 'Test code one', 'Test code one', 1), (6192, 'F_TestCategory', '2', 'Test code two', 'Test code two', 2)
+ON CONFLICT DO NOTHING;
+
+-- Audit stages and sample types are the project's own lists (claims screens, sampling setup): the
+-- routing lines use them, and only stages that no other area has seeded yet are added here.
+INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder)
+SELECT v.n, 'AuditStage', v.c, v.t, v.t, v.c::int FROM (VALUES (6101, '1', 'Intake'), (6102, '2', 'Audit'), (6103, '3', 'Review'), (6104, '4', 'Closed')) v(n, c, t)
+ WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList x WHERE x.LookUpCategory = 'AuditStage' AND x.LookupCode = v.c)
 ON CONFLICT DO NOTHING;
 
 INSERT INTO smart.sam_Master_OMDTeam (OMDTeamNo, TeamName, Description, OfficeNo, FuncAlignNo, ManagerNo, BackUpManagerNo, TeamTypeNo, SampleTypeNo, PlatformNo, JobGroupNo, BusinessOrgNo, Email, Location, Status) VALUES
