@@ -63,10 +63,10 @@ ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS AuditStageNo int;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS EnteredBy int;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 
-CREATE TABLE IF NOT EXISTS smart.sam_Audit_Comment (UniqueCommentNo serial PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_Comment (CommentNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
 ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS AuditStageNo int;
-ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS CommentByNo int;
+ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS UserNo int;
 ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS Comments text;
 ALTER TABLE smart.sam_Audit_Comment ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 
@@ -239,9 +239,9 @@ BEGIN
                                             WHEN 3 THEN 4 WHEN 5 THEN 4 WHEN 4 THEN 7 WHEN 6 THEN 7 WHEN 7 THEN 8 WHEN 8 THEN 9 ELSE stage END END
      WHERE o.UniqueClaimNo = $1;
     IF $8 IS NOT NULL THEN
-        UPDATE smart.sam_Audit_Comment c SET Comments = $8, CommentByNo = $3, DateEntered = localtimestamp WHERE c.UniqueClaimNo = $1 AND c.AuditStageNo = stage;
+        UPDATE smart.sam_Audit_Comment c SET Comments = $8, UserNo = $3, DateEntered = localtimestamp WHERE c.UniqueClaimNo = $1 AND c.AuditStageNo = stage;
         IF NOT FOUND THEN
-            INSERT INTO smart.sam_Audit_Comment (UniqueClaimNo, AuditStageNo, CommentByNo, Comments) VALUES ($1, stage, $3, $8);
+            INSERT INTO smart.sam_Audit_Comment (UniqueClaimNo, AuditStageNo, UserNo, Comments) VALUES ($1, stage, $3, $8);
         END IF;
     END IF;
     "ReturnMessage" := '';
@@ -269,7 +269,7 @@ $$;
 
 CREATE OR REPLACE FUNCTION smart.sam3_E_gvComments(UniqueClaimNo int)
 RETURNS TABLE ("AuditStage" varchar, "UserName" varchar, "Comments" text, "DateEntered" timestamp) LANGUAGE sql AS $$
-    SELECT smart.sam3_E_StageName(c.AuditStageNo), smart.sam3_E_UserName(c.CommentByNo), c.Comments, c.DateEntered
+    SELECT smart.sam3_E_StageName(c.AuditStageNo), smart.sam3_E_UserName(c.UserNo), c.Comments, c.DateEntered
       FROM smart.sam_Audit_Comment c WHERE c.UniqueClaimNo = $1 ORDER BY c.DateEntered
 $$;
 
@@ -643,13 +643,15 @@ RETURNS TABLE ("ReportMonth" timestamp, "MonthText" varchar) LANGUAGE sql AS $$
     SELECT m, to_char(m, 'Mon YYYY')::varchar FROM (SELECT DISTINCT o.ReportMonth::timestamp m FROM smart.sam_Audit_Open o WHERE o.AuditStageNo IS NOT NULL) a ORDER BY m DESC
 $$;
 -- Claims of a sample type and month (or by claim ID); ReturnMessage 100 when more than 100 match.
+-- Targeted claims (sample type 2) are audited on the new (UN2000) screens, the others on the old ones.
 CREATE OR REPLACE FUNCTION smart.sam3_E_AA_gvClaimList(SampleTypeNo int, ReportMonth timestamp, ClaimID varchar DEFAULT NULL, OUT "ReturnMessage" varchar,
     OUT "UniqueClaimNo" int, OUT "OldorNew" varchar, OUT "ERTeamTypeNo" int, OUT "SampleGroupNo" int, OUT "ShowDetail" varchar, OUT "ClaimID" varchar,
     OUT "ReportMonth" timestamp, OUT "AuditStage" varchar, OUT "AuditorName" varchar, OUT "ProcessorID" varchar, OUT "PaidAmount" numeric)
 RETURNS SETOF record LANGUAGE sql AS $$
     WITH c AS (SELECT o.* FROM smart.sam_Audit_Open o WHERE o.AuditStageNo IS NOT NULL AND o.Status = 1
                 AND (COALESCE($3, '') <> '' AND o.ClaimID ILIKE '%' || trim($3) || '%' OR COALESCE($3, '') = '' AND o.ReportMonth = $2::date AND COALESCE(o.SampleTypeNo, 1) = $1))
-    SELECT CASE WHEN (SELECT count(*) FROM c) > 100 THEN '100' ELSE '' END::varchar, c.UniqueClaimNo, 'Old'::varchar, 1, 1, 'True'::varchar, c.ClaimID,
+    SELECT CASE WHEN (SELECT count(*) FROM c) > 100 THEN '100' ELSE '' END::varchar, c.UniqueClaimNo,
+           (CASE WHEN c.SampleTypeNo = 2 THEN 'New' ELSE 'Old' END)::varchar, 1, 1, 'True'::varchar, c.ClaimID,
            c.ReportMonth::timestamp, smart.sam3_E_StageName(c.AuditStageNo), smart.sam3_E_UserName(c.AuditorNo), c.ProcessorID, c.PaidAmount
       FROM c ORDER BY c.UniqueClaimNo LIMIT 100
 $$;
@@ -663,7 +665,7 @@ $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AA_Reopen(UniqueClaimNo int, AuditStageNo int, Comments text DEFAULT NULL, UserNo int DEFAULT NULL,
     PaidAmount numeric DEFAULT NULL, ClaimErrorTypeNo int DEFAULT NULL) RETURNS void LANGUAGE sql AS $$
     UPDATE smart.sam_Audit_Open SET AuditStageNo = $2, DateUpdated = localtimestamp WHERE UniqueClaimNo = $1;
-    INSERT INTO smart.sam_Audit_Comment (UniqueClaimNo, AuditStageNo, CommentByNo, Comments) SELECT $1, $2, $4, $3 WHERE COALESCE($3, '') <> '';
+    INSERT INTO smart.sam_Audit_Comment (UniqueClaimNo, AuditStageNo, UserNo, Comments) SELECT $1, $2, $4, $3 WHERE COALESCE($3, '') <> '';
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AA_UpdateClaim(UniqueClaimNo int, ClaimTypeNo int, ClaimErrorTypeNo int, SHPaidAmount numeric, Comments text DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
@@ -741,10 +743,12 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStag
     (5010, 'E-5010', '2026-11-01', 2, 1, 'P109', 5001, 5001, 70.00, 2, 1, NULL, NULL),
     (5011, 'E-5011', '2026-11-01', 2, 1, 'P110', 5001, 5001, 125.00, 2, 1, NULL, NULL),
     (5012, 'E-5012', '2026-11-01', 2, 1, 'P111', 5001, 5001, 35.00, 2, 1, NULL, NULL);
--- An end-to-end claim (sample type 3), closed, whose rebutted error Find a Claim modifies.
+-- An end-to-end claim (sample type 3) and a targeted one (2), closed, whose rebutted errors Find a
+-- Claim modifies.
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStageNo, AuditorNo, SampleTypeNo, ProcessorID, OfficeNo, PaidAmount,
     AdjudicationTypeNo, ClaimTypeNo, ClaimErrorTypeNo) VALUES
-    (5013, 'E-5013', '2026-11-01', 9, 1, 3, 'P112', 5001, 140.00, 2, 1, 1);
+    (5013, 'E-5013', '2026-11-01', 9, 1, 3, 'P112', 5001, 140.00, 2, 1, 1),
+    (5014, 'E-5014', '2026-11-01', 9, 1, 2, 'P113', 5001, 160.00, 2, 1, 1);
 -- Analytics claims of unit 5001 (2026-11): New (5101, 5104), New Working with an unsaved error (5102), Closed (5103).
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AnalyticStageNo, AnalystNo, UnitNo, SampleTypeNo, PlatformNo, SampleTitle,
     ProcessorID, PaidAmount, AccountNumber, ACAPOSCodeNo, SiteNo) VALUES
@@ -760,8 +764,9 @@ INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorCodeNo, Er
     (5004, 5102, 5002, 1, 3, 'C', 0, NULL, false, NULL),
     (5005, 5103, 5003, 1, 1, 'C', 0, NULL, true, 5003),
     (5006, 5009, 5003, 1, 1, 'N', 0, NULL, false, NULL),
-    (5007, 5013, 5001, 1, 1, 'E', 20.00, NULL, false, NULL);
-INSERT INTO smart.sam_Audit_Comment (UniqueCommentNo, UniqueClaimNo, AuditStageNo, CommentByNo, Comments) VALUES
+    (5007, 5013, 5001, 1, 1, 'E', 20.00, NULL, false, NULL),
+    (5008, 5014, 5001, 1, 1, 'E', 15.00, NULL, false, NULL);
+INSERT INTO smart.sam_Audit_Comment (CommentNo, UniqueClaimNo, AuditStageNo, UserNo, Comments) VALUES
     (5001, 5003, 2, 1, 'Charged for the wrong fee schedule.'),
     (5002, 5004, 4, 5001, 'Rebutted: the schedule was correct at the time.');
 -- SME questions: sent by the placeholder account (5001, open) and received by it (5002).
@@ -770,7 +775,7 @@ INSERT INTO smart.sam_E_SME (QANo, UniqueClaimNo, AuditStageNo, JobGroupNo, Send
     (5002, 5003, 3, 2, 5001, 1, 5002, 'Is the tool showing the right paid amount?', '2026-11-12 10:00');
 SELECT setval(pg_get_serial_sequence('smart.sam_e_sme', 'qano'), 5100);
 SELECT setval(pg_get_serial_sequence('smart.sam_e_smecomment', 'commentno'), 5100);
-SELECT setval(pg_get_serial_sequence('smart.sam_audit_comment', 'uniquecommentno'), GREATEST(5100, (SELECT max(UniqueCommentNo) FROM smart.sam_Audit_Comment)));
+SELECT setval(pg_get_serial_sequence('smart.sam_audit_comment', 'commentno'), GREATEST(5100, (SELECT max(CommentNo) FROM smart.sam_Audit_Comment)));
 SELECT setval(pg_get_serial_sequence('smart.sam_audit_error', 'uniqueerrorno'), GREATEST(5100, (SELECT max(UniqueErrorNo) FROM smart.sam_Audit_Error)));
 SELECT setval(pg_get_serial_sequence('smart.sam_master_accountlocation', 'accountlocationno'), 5100);
 

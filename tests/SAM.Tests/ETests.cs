@@ -315,4 +315,21 @@ public class ETests
         Assert.Contains("An internal error takes no over or under paid amount.", site.Html);
         Assert.Contains("25.00", site.Get("AA2002b.aspx?Mode=U"));
     }
+
+    [Fact]
+    public void FindAClaimRecordsWhetherTheCpOwnsAnErrorOfANewClaim()
+    {
+        var site = Site.LoggedIn();
+        Menu(site, "Find a Claim", "AA2002.aspx");
+        var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
+        site.Click("bt_Search", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value), "cldd_SampleType", "2", "tb_ClaimID", "E-5014"));
+        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "E-5014", "Select"));
+        var modify = N(site.Html, "ibt_Modify");
+        site.PostBack("", "", F(modify + ".x", "1", modify + ".y", "1"));
+        Assert.Contains("AA2002n.aspx?Mode=U", site.Html);
+        site.Get("AA2002n.aspx?Mode=U");
+        site.Click("bt_Update", F("clrbl_CPOwned", "1", "tb_Comment", "Owned by the CP."));
+        Assert.Contains("getElementById('bt_SubmitNewError').click()", site.Html);
+        Assert.Matches(@"value=""1""[^>]*checked|checked[^>]*value=""1""", Regex.Match(site.Get("AA2002n.aspx?Mode=U"), @"<table[^>]*clrbl_CPOwned.*?</table>", RegexOptions.Singleline).Value);
+    }
 }
