@@ -691,7 +691,7 @@ SELECT v.cat, v.code, v.title, v.title, v.sort FROM (VALUES
     ('E_ClaimActionReason', '1', 'Bill correction', 1), ('E_ClaimActionReason', '2', 'Adjustment', 2),
     ('E_AdjudicationType', '2', 'Auto', 1), ('E_AdjudicationType', '3', 'Manual', 2),
     ('E_QAType', '1', 'Questions I sent', 1), ('E_QAType', '2', 'Questions I received', 2),
-    ('E_SampleType', '1', 'Random', 1), ('E_SampleType', '2', 'Targeted', 2), ('E_SampleType', '3', 'End to end', 3),
+    ('E_SampleType', '1', 'Random', 1), ('E_SampleType', '2', 'Targeted', 2), ('E_SampleType', '7', 'End to end', 3),
     ('E_Platform', '1', 'ATA', 1), ('E_Platform', '2', 'Facets', 2),
     ('E_SOPTopic', '1', 'Pricing', 1), ('E_SOPTopic', '2', 'Eligibility', 2),
     ('E_ACAPOSCode', '0', 'EmptyData', 0), ('E_ACAPOSCode', '11', 'Office', 1), ('E_ACAPOSCode', '21', 'Inpatient', 2),
@@ -743,11 +743,11 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStag
     (5010, 'E-5010', '2026-11-01', 2, 1, 'P109', 5001, 5001, 70.00, 2, 1, NULL, NULL),
     (5011, 'E-5011', '2026-11-01', 2, 1, 'P110', 5001, 5001, 125.00, 2, 1, NULL, NULL),
     (5012, 'E-5012', '2026-11-01', 2, 1, 'P111', 5001, 5001, 35.00, 2, 1, NULL, NULL);
--- An end-to-end claim (sample type 3) and a targeted one (2), closed, whose rebutted errors Find a
+-- An end-to-end claim (sample type 7) and a targeted one (2), closed, whose rebutted errors Find a
 -- Claim modifies.
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStageNo, AuditorNo, SampleTypeNo, ProcessorID, OfficeNo, PaidAmount,
     AdjudicationTypeNo, ClaimTypeNo, ClaimErrorTypeNo) VALUES
-    (5013, 'E-5013', '2026-11-01', 9, 1, 3, 'P112', 5001, 140.00, 2, 1, 1),
+    (5013, 'E-5013', '2026-11-01', 9, 1, 7, 'P112', 5001, 140.00, 2, 1, 1),
     (5014, 'E-5014', '2026-11-01', 9, 1, 2, 'P113', 5001, 160.00, 2, 1, 1);
 -- Analytics claims of unit 5001 (2026-11): New (5101, 5104), New Working with an unsaved error (5102), Closed (5103).
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AnalyticStageNo, AnalystNo, UnitNo, SampleTypeNo, PlatformNo, SampleTitle,

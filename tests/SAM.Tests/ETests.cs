@@ -301,7 +301,7 @@ public class ETests
         var site = Site.LoggedIn();
         Menu(site, "Find a Claim", "AA2002.aspx");
         var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
-        site.Click("bt_Search", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value), "cldd_SampleType", "3", "tb_ClaimID", "E-5013"));
+        site.Click("bt_Search", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value), "cldd_SampleType", "7", "tb_ClaimID", "E-5013"));
         site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "E-5013", "Select"));
         var modify = N(site.Html, "ibt_Modify");
         site.PostBack("", "", F(modify + ".x", "1", modify + ".y", "1"));
