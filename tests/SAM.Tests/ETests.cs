@@ -236,6 +236,8 @@ public class ETests
         var site = Site.LoggedIn();
         Menu(site, "Analytics Inventory Report", "AR3001.aspx");
         Assert.Matches(@"Analytics Unit E1\s+\d+\s+\d+\s+\d+\s+4\b", Site.Text(site.Html));
+        site.PostBack("Mn_InvReportType", "1");
+        Assert.Matches(@"Ana Lyst\s+\d+\s+\d+\s+\d+\s+\d+", Site.Text(site.Html));
     }
 
     [Fact]
@@ -331,5 +333,14 @@ public class ETests
         site.Click("bt_Update", F("clrbl_CPOwned", "1", "tb_Comment", "Owned by the CP."));
         Assert.Contains("getElementById('bt_SubmitNewError').click()", site.Html);
         Assert.Matches(@"value=""1""[^>]*checked|checked[^>]*value=""1""", Regex.Match(site.Get("AA2002n.aspx?Mode=U"), @"<table[^>]*clrbl_CPOwned.*?</table>", RegexOptions.Singleline).Value);
+    }
+
+    [Fact]
+    public void AuditorDeletesANewClaimThatHasNoErrors()
+    {
+        var site = OpenClaim("Auditor Work List", "AQ1001.aspx", "2", "E-5002");
+        site.Click("bt_Delete");
+        site.PostBack("gv_WorkInProgress", RowArg(site.Html, "gv_WorkInProgress", "Nov 2026", "2"));
+        Assert.DoesNotContain("E-5002", ClaimList(site));
     }
 }
