@@ -7,7 +7,7 @@ SET search_path = smart, public;
 -- ---------------------------------------------------------------- tables
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_Open (UniqueClaimNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimID varchar(50);
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ReportMonth date;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ReportMonth timestamp;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AuditStageNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AnalyticStageNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AuditorNo int;
@@ -16,14 +16,14 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS UnitNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SampleTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS PlatformNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SampleTitle varchar(100);
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ProcessorID varchar(20);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ProcessorID varchar(50);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ErrorReceiverNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS OfficeNo int;
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS PaidAmount numeric(19,4);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS PaidAmount numeric(19,2);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AdjudicationTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimErrorTypeNo int;
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SHPaidAmount numeric(19,4);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SHPaidAmount numeric(19,2);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FERequested boolean;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS FinalError boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS OnHold boolean DEFAULT false;
@@ -102,10 +102,9 @@ ALTER TABLE smart.sam_Master_ErrorCode ADD COLUMN IF NOT EXISTS Status int DEFAU
 CREATE TABLE IF NOT EXISTS smart.sam_Master_Office (OfficeNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_Office ADD COLUMN IF NOT EXISTS OfficeName varchar(100);
 
-CREATE TABLE IF NOT EXISTS smart.sam_Master_Unit (UnitNo serial PRIMARY KEY);
-ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS UnitName varchar(100);
-
-CREATE TABLE IF NOT EXISTS smart.sam_Master_UnitMember (UnitNo int, UserNo int, PRIMARY KEY (UnitNo, UserNo));
+-- Analytics units and their analysts.
+CREATE TABLE IF NOT EXISTS smart.sam_E_AnalyticsUnit (UnitNo int PRIMARY KEY, UnitName varchar(100));
+CREATE TABLE IF NOT EXISTS smart.sam_E_AnalyticsUnitMember (UnitNo int, UserNo int, PRIMARY KEY (UnitNo, UserNo));
 
 CREATE TABLE IF NOT EXISTS smart.sam_Master_SOP (SOPNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_SOP ADD COLUMN IF NOT EXISTS SOPTopicNo int;
@@ -198,13 +197,13 @@ CREATE OR REPLACE FUNCTION smart.sam3_E_fvSingleClaim(UniqueClaimNo int)
 RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "AuditStage" varchar, "ProcessorID" varchar, "ErrorReceiverNo" int,
                "OfficeName" varchar, "OfficeNo" int, "PaidAmount" numeric, "AdjudicationType" varchar, "AdjudicationTypeNo" int,
                "ClaimType" varchar, "ClaimTypeNo" int, "ClaimErrorType" varchar, "ClaimErrorTypeNo" int, "SHPaidAmount" numeric,
-               "FERequested" boolean, "DeleteButton" boolean)
+               "FERequested" varchar, "DeleteButton" boolean)
 LANGUAGE sql AS $$
     SELECT o.UniqueClaimNo, o.ClaimID, smart.sam3_E_StageName(o.AuditStageNo), o.ProcessorID, o.ErrorReceiverNo,
            f.OfficeName, o.OfficeNo, round(o.PaidAmount, 2), CASE o.AdjudicationTypeNo WHEN 2 THEN 'A' WHEN 3 THEN 'M' ELSE '' END::varchar,
            o.AdjudicationTypeNo, smart.sam3_E_Code('E_ClaimType', o.ClaimTypeNo::varchar), o.ClaimTypeNo,
            smart.sam3_E_Code('E_ClaimErrorType', o.ClaimErrorTypeNo::varchar), o.ClaimErrorTypeNo, round(o.SHPaidAmount, 2),
-           COALESCE(o.FERequested, false), o.AuditStageNo = 2 AND NOT EXISTS (SELECT 1 FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = o.UniqueClaimNo)
+           (CASE WHEN COALESCE(o.FERequested, false) THEN 'True' ELSE 'False' END)::varchar, o.AuditStageNo = 2 AND NOT EXISTS (SELECT 1 FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = o.UniqueClaimNo)
       FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_Office f ON f.OfficeNo = o.OfficeNo
      WHERE o.UniqueClaimNo = $1
 $$;
@@ -465,7 +464,7 @@ $$;
 -- ---------------------------------------------------------------- analytics (AZ1001, AZ1002, AZ1000 controls)
 CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_UnitList()
 RETURNS TABLE ("UnitNo" int, "UnitName" varchar) LANGUAGE sql AS $$
-    SELECT u.UnitNo, u.UnitName FROM smart.sam_Master_Unit u WHERE EXISTS (SELECT 1 FROM smart.sam_Audit_Open o WHERE o.UnitNo = u.UnitNo AND o.AnalyticStageNo IS NOT NULL) ORDER BY u.UnitName
+    SELECT u.UnitNo, u.UnitName FROM smart.sam_E_AnalyticsUnit u WHERE EXISTS (SELECT 1 FROM smart.sam_Audit_Open o WHERE o.UnitNo = u.UnitNo AND o.AnalyticStageNo IS NOT NULL) ORDER BY u.UnitName
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_gvClaimBucket(UnitNo int)
 RETURNS TABLE ("ReportMonth" timestamp, "S6" int, "S7" int, "S9" int) LANGUAGE sql AS $$
@@ -502,7 +501,7 @@ LANGUAGE sql AS $$
            COALESCE(o.ClaimComplexityNo, 0), smart.sam3_E_Code('E_ClaimComplexity', o.ClaimComplexityNo::varchar),
            COALESCE(o.FinalizedCategoryNo, 0), smart.sam3_E_Code('E_FinalizedCategory', o.FinalizedCategoryNo::varchar),
            COALESCE(o.ACANetworkTypeNo, 0), smart.sam3_E_Code('E_NetworkType', o.ACANetworkTypeNo::varchar)
-      FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_Unit u ON u.UnitNo = o.UnitNo WHERE o.UniqueClaimNo = $1
+      FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_E_AnalyticsUnit u ON u.UnitNo = o.UnitNo WHERE o.UniqueClaimNo = $1
 $$;
 -- Saves the claim-level input; a submit (not a hold) needs every error saved and closes the claim.
 CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_SubmitClaim(UniqueClaimNo int, AccountNumber varchar, SubmitterID varchar, ACAProviderType varchar,
@@ -534,12 +533,14 @@ RETURNS TABLE ("UniqueErrorNo" int, "ErrorCode" varchar, "isSubmit" boolean) LAN
     SELECT e.UniqueErrorNo, c.ErrorCode, COALESCE(e.isSubmit, false) FROM smart.sam_Audit_Error e LEFT JOIN smart.sam_Master_ErrorCode c ON c.ErrorCodeNo = e.ErrorCodeNo
      WHERE e.UniqueClaimNo = $1 ORDER BY e.UniqueErrorNo
 $$;
-CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_SingleError(UniqueErrorNo int)
+-- The error of the chosen tab, or (no tab chosen: Mono's menu does not keep its selection across
+-- a postback) the claim's first error, the tab that the control selects when it fills the tabs.
+CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_SingleError(UniqueErrorNo int, UniqueClaimNo int DEFAULT NULL)
 RETURNS TABLE ("UniqueErrorNo" int, "ErrorCode" varchar, "ErrorDescription" varchar, "SOPTopic" varchar, "SOPTopicNo" int, "SOPName" varchar, "SOPNo" int, "RootCause" text)
 LANGUAGE sql AS $$
     SELECT e.UniqueErrorNo, c.ErrorCode, c.ErrorDescription, smart.sam3_E_Code('E_SOPTopic', s.SOPTopicNo::varchar), COALESCE(s.SOPTopicNo, 1), s.SOPName, e.SOPNo, e.RootCause
       FROM smart.sam_Audit_Error e LEFT JOIN smart.sam_Master_ErrorCode c ON c.ErrorCodeNo = e.ErrorCodeNo LEFT JOIN smart.sam_Master_SOP s ON s.SOPNo = e.SOPNo
-     WHERE e.UniqueErrorNo = $1
+     WHERE e.UniqueErrorNo = COALESCE($1, (SELECT min(f.UniqueErrorNo) FROM smart.sam_Audit_Error f WHERE f.UniqueClaimNo = $2))
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AZ_SingleError_Update(UniqueErrorNo int, SOPNo int, RootCause text, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
@@ -558,7 +559,7 @@ CREATE OR REPLACE FUNCTION smart.sam3_E_AR_UnitMemberList(UnitNo int)
 RETURNS TABLE ("UserNo" int, "UserName" varchar) LANGUAGE sql AS $$
     SELECT 0, '-- ALL --'::varchar
     UNION ALL
-    SELECT * FROM (SELECT m.UserNo, smart.sam3_E_UserName(m.UserNo) FROM smart.sam_Master_UnitMember m WHERE COALESCE($1, 0) = 0 OR m.UnitNo = $1 ORDER BY 2) a
+    SELECT * FROM (SELECT m.UserNo, smart.sam3_E_UserName(m.UserNo) FROM smart.sam_E_AnalyticsUnitMember m WHERE COALESCE($1, 0) = 0 OR m.UnitNo = $1 ORDER BY 2) a
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AR_SampleTitleList(SampleTypeNo int)
 RETURNS TABLE ("SampleTitle" varchar) LANGUAGE sql AS $$
@@ -580,7 +581,7 @@ CREATE OR REPLACE FUNCTION smart.sam3_E_AR_ByGroup(UnitNo int, FromMonth timesta
 RETURNS TABLE ("UnitName" varchar, "New" int, "Working" int, "Closed" int, "Total" int) LANGUAGE sql AS $$
     SELECT u.UnitName, count(*) FILTER (WHERE c.AnalyticStageNo = 6)::int, count(*) FILTER (WHERE c.AnalyticStageNo = 7)::int,
            count(*) FILTER (WHERE c.AnalyticStageNo = 9)::int, count(*)::int
-      FROM smart.sam3_E_AR_Claims($1, 0, $2, $3, $4, $5, $6) c LEFT JOIN smart.sam_Master_Unit u ON u.UnitNo = c.UnitNo
+      FROM smart.sam3_E_AR_Claims($1, 0, $2, $3, $4, $5, $6) c LEFT JOIN smart.sam_E_AnalyticsUnit u ON u.UnitNo = c.UnitNo
      GROUP BY u.UnitName ORDER BY u.UnitName
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_E_AR_ByAnalyst(UnitNo int, UserNo int, FromMonth timestamp, ToMonth timestamp, SampleTypeNo int, PlatformNo int, SampleTitle varchar)
@@ -642,13 +643,15 @@ RETURNS TABLE ("ReportMonth" timestamp, "MonthText" varchar) LANGUAGE sql AS $$
     SELECT m, to_char(m, 'Mon YYYY')::varchar FROM (SELECT DISTINCT o.ReportMonth::timestamp m FROM smart.sam_Audit_Open o WHERE o.AuditStageNo IS NOT NULL) a ORDER BY m DESC
 $$;
 -- Claims of a sample type and month (or by claim ID); ReturnMessage 100 when more than 100 match.
+-- Targeted claims (sample type 2) are audited on the new (UN2000) screens, the others on the old ones.
 CREATE OR REPLACE FUNCTION smart.sam3_E_AA_gvClaimList(SampleTypeNo int, ReportMonth timestamp, ClaimID varchar DEFAULT NULL, OUT "ReturnMessage" varchar,
     OUT "UniqueClaimNo" int, OUT "OldorNew" varchar, OUT "ERTeamTypeNo" int, OUT "SampleGroupNo" int, OUT "ShowDetail" varchar, OUT "ClaimID" varchar,
     OUT "ReportMonth" timestamp, OUT "AuditStage" varchar, OUT "AuditorName" varchar, OUT "ProcessorID" varchar, OUT "PaidAmount" numeric)
 RETURNS SETOF record LANGUAGE sql AS $$
     WITH c AS (SELECT o.* FROM smart.sam_Audit_Open o WHERE o.AuditStageNo IS NOT NULL AND o.Status = 1
                 AND (COALESCE($3, '') <> '' AND o.ClaimID ILIKE '%' || trim($3) || '%' OR COALESCE($3, '') = '' AND o.ReportMonth = $2::date AND COALESCE(o.SampleTypeNo, 1) = $1))
-    SELECT CASE WHEN (SELECT count(*) FROM c) > 100 THEN '100' ELSE '' END::varchar, c.UniqueClaimNo, 'Old'::varchar, 1, 1, 'True'::varchar, c.ClaimID,
+    SELECT CASE WHEN (SELECT count(*) FROM c) > 100 THEN '100' ELSE '' END::varchar, c.UniqueClaimNo,
+           (CASE WHEN c.SampleTypeNo = 2 THEN 'New' ELSE 'Old' END)::varchar, 1, 1, 'True'::varchar, c.ClaimID,
            c.ReportMonth::timestamp, smart.sam3_E_StageName(c.AuditStageNo), smart.sam3_E_UserName(c.AuditorNo), c.ProcessorID, c.PaidAmount
       FROM c ORDER BY c.UniqueClaimNo LIMIT 100
 $$;
@@ -688,7 +691,7 @@ SELECT v.cat, v.code, v.title, v.title, v.sort FROM (VALUES
     ('E_ClaimActionReason', '1', 'Bill correction', 1), ('E_ClaimActionReason', '2', 'Adjustment', 2),
     ('E_AdjudicationType', '2', 'Auto', 1), ('E_AdjudicationType', '3', 'Manual', 2),
     ('E_QAType', '1', 'Questions I sent', 1), ('E_QAType', '2', 'Questions I received', 2),
-    ('E_SampleType', '1', 'Random', 1), ('E_SampleType', '2', 'Targeted', 2),
+    ('E_SampleType', '1', 'Random', 1), ('E_SampleType', '2', 'Targeted', 2), ('E_SampleType', '7', 'End to end', 3),
     ('E_Platform', '1', 'ATA', 1), ('E_Platform', '2', 'Facets', 2),
     ('E_SOPTopic', '1', 'Pricing', 1), ('E_SOPTopic', '2', 'Eligibility', 2),
     ('E_ACAPOSCode', '0', 'EmptyData', 0), ('E_ACAPOSCode', '11', 'Office', 1), ('E_ACAPOSCode', '21', 'Inpatient', 2),
@@ -704,15 +707,14 @@ SELECT v.cat, v.code, v.title, v.title, v.sort FROM (VALUES
     ('AuditStage', '8', 'Validation', 8), ('AuditStage', '9', 'Closed', 9), ('AuditStage', '99', 'Deleted', 99)
 ) v(cat, code, title, sort)
 WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList c WHERE c.LookUpCategory = v.cat AND c.LookupCode = v.code);
-UPDATE smart.sam_System_CodeList SET Option2 = 'Q', Option3 = 'E', Option4 = 'R' WHERE LookUpCategory = 'AuditStage' AND LookupCode IN ('2', '3', '4', '7', '8', '9') AND Option2 IS NULL;
 UPDATE smart.sam_System_CodeList SET Option1 = '1' WHERE LookUpCategory = 'E_ClaimType' AND Option1 IS NULL;
 
 INSERT INTO smart.sam_Master_UserList (UserNo, NTID, EmployeeID, FirstName, LastName, Email, JobTypeNo) VALUES
     (5001, 'x05001', '005001', 'Sue', 'Expert', 'x05001@localhost', 2),
     (5002, 'x05002', '005002', 'Ana', 'Lyst', 'x05002@localhost', 2);
 INSERT INTO smart.sam_Master_Office (OfficeNo, OfficeName) VALUES (5001, 'North Office'), (5002, 'South Office');
-INSERT INTO smart.sam_Master_Unit (UnitNo, UnitName) VALUES (5001, 'Analytics Unit E1'), (5002, 'Analytics Unit E2');
-INSERT INTO smart.sam_Master_UnitMember (UnitNo, UserNo) VALUES (5001, 1), (5001, 5002);
+INSERT INTO smart.sam_E_AnalyticsUnit (UnitNo, UnitName) VALUES (5001, 'Analytics Unit E1'), (5002, 'Analytics Unit E2');
+INSERT INTO smart.sam_E_AnalyticsUnitMember (UnitNo, UserNo) VALUES (5001, 1), (5001, 5002);
 INSERT INTO smart.sam_Master_SOP (SOPNo, SOPTopicNo, SOPName) VALUES (5001, 1, 'Fee schedule pricing'), (5002, 1, 'Bundling'), (5003, 2, 'Member eligibility');
 INSERT INTO smart.sam_Master_ErrorCode (ErrorCodeNo, ErrorCode, ErrorDescription, CategoryNo, ErrorTypeNo, PlatformNo) VALUES
     (5001, 'E100', 'Wrong fee schedule applied', 1, 1, 1),
@@ -741,6 +743,12 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStag
     (5010, 'E-5010', '2026-11-01', 2, 1, 'P109', 5001, 5001, 70.00, 2, 1, NULL, NULL),
     (5011, 'E-5011', '2026-11-01', 2, 1, 'P110', 5001, 5001, 125.00, 2, 1, NULL, NULL),
     (5012, 'E-5012', '2026-11-01', 2, 1, 'P111', 5001, 5001, 35.00, 2, 1, NULL, NULL);
+-- An end-to-end claim (sample type 7) and a targeted one (2), closed, whose rebutted errors Find a
+-- Claim modifies.
+INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStageNo, AuditorNo, SampleTypeNo, ProcessorID, OfficeNo, PaidAmount,
+    AdjudicationTypeNo, ClaimTypeNo, ClaimErrorTypeNo) VALUES
+    (5013, 'E-5013', '2026-11-01', 9, 1, 7, 'P112', 5001, 140.00, 2, 1, 1),
+    (5014, 'E-5014', '2026-11-01', 9, 1, 2, 'P113', 5001, 160.00, 2, 1, 1);
 -- Analytics claims of unit 5001 (2026-11): New (5101, 5104), New Working with an unsaved error (5102), Closed (5103).
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AnalyticStageNo, AnalystNo, UnitNo, SampleTypeNo, PlatformNo, SampleTitle,
     ProcessorID, PaidAmount, AccountNumber, ACAPOSCodeNo, SiteNo) VALUES
@@ -755,7 +763,9 @@ INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorCodeNo, Er
     (5003, 5005, 5003, 1, 1, 'C', 0, 'No action required.', false, NULL),
     (5004, 5102, 5002, 1, 3, 'C', 0, NULL, false, NULL),
     (5005, 5103, 5003, 1, 1, 'C', 0, NULL, true, 5003),
-    (5006, 5009, 5003, 1, 1, 'N', 0, NULL, false, NULL);
+    (5006, 5009, 5003, 1, 1, 'N', 0, NULL, false, NULL),
+    (5007, 5013, 5001, 1, 1, 'E', 20.00, NULL, false, NULL),
+    (5008, 5014, 5001, 1, 1, 'E', 15.00, NULL, false, NULL);
 INSERT INTO smart.sam_Audit_Comment (CommentNo, UniqueClaimNo, AuditStageNo, UserNo, Comments) VALUES
     (5001, 5003, 2, 1, 'Charged for the wrong fee schedule.'),
     (5002, 5004, 4, 5001, 'Rebutted: the schedule was correct at the time.');
@@ -772,15 +782,16 @@ SELECT setval(pg_get_serial_sequence('smart.sam_master_accountlocation', 'accoun
 -- Menu: folder 500 and its screens.
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
     (500, 0, 'Claim Audit and Analytics', 50, ''),
-    (501, 500, 'Auditor Work List', 1, 'AQ1001.aspx?MenuTitle=Auditor Work List'),
-    (502, 500, 'Get a New Claim', 2, 'AQ1002.aspx?MenuTitle=Get a New Claim'),
-    (503, 500, 'Charged Claims', 3, 'APM1001.aspx?MenuTitle=Charged Claims'),
-    (504, 500, 'Appeal Panel', 4, 'AA1001.aspx?MenuTitle=Appeal Panel'),
-    (505, 500, 'Validation', 5, 'AV1001.aspx?MenuTitle=Validation'),
-    (506, 500, 'SME Q&A Journal', 6, 'AQ1003.aspx?MenuTitle=SME Q%26A Journal'),
-    (507, 500, 'Analytics', 7, 'AZ1001.aspx?MenuTitle=Analytics'),
-    (508, 500, 'Analytics Inventory Report', 8, 'AR3001.aspx?MenuTitle=Analytics Inventory Report'),
-    (509, 500, 'Error Codes', 9, 'CD1001.aspx?MenuTitle=Error Codes'),
-    (510, 500, 'Error Codes (ATA)', 10, 'CD1002.aspx?MenuTitle=Error Codes (ATA)'),
-    (511, 500, 'Feed Sources', 11, 'CD1003.aspx?MenuTitle=Feed Sources'),
-    (512, 500, 'Account Locations', 12, 'AccountLocation.aspx');
+    (501, 500, 'Auditor Work List', 1, 'AQ1001.aspx'),
+    (502, 500, 'Get a New Claim', 2, 'AQ1002.aspx'),
+    (503, 500, 'Charged Claims', 3, 'APM1001.aspx'),
+    (504, 500, 'Appeal Panel', 4, 'AA1001.aspx'),
+    (505, 500, 'Validation', 5, 'AV1001.aspx'),
+    (506, 500, 'SME Q&A Journal', 6, 'AQ1003.aspx'),
+    (507, 500, 'Analytics', 7, 'AZ1001.aspx'),
+    (508, 500, 'Analytics Inventory Report', 8, 'AR3001.aspx'),
+    (509, 500, 'Error Codes', 9, 'CD1001.aspx'),
+    (510, 500, 'Error Codes (ATA)', 10, 'CD1002.aspx'),
+    (511, 500, 'Feed Sources', 11, 'CD1003.aspx'),
+    (512, 500, 'Account Locations', 12, 'AccountLocation.aspx'),
+    (513, 500, 'Find a Claim', 13, 'AA2002.aspx');

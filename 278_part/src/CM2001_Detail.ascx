@@ -49,7 +49,7 @@
 <asp:Panel ID="pn_SampleInfo" runat="server">
     <b>Sample Information</b>
     <asp:LinkButton ID="lbt_ChangInfo" runat="server" Text="Change" CommandName="ChangInfo" OnCommand="bt_OnCommand" CausesValidation="false" />
-    <mono:DetailsView ID="dv_SampleInfo" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
+    <mono:RebindDetailsView ID="dv_SampleInfo" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
         <Fields>
             <asp:TemplateField HeaderText="Sample Type">
                 <ItemTemplate><asp:Label ID="lbl_SampleType" runat="server" Text='<%# Eval("SampleType") %>' /></ItemTemplate>
@@ -117,13 +117,13 @@
                 <InsertItemTemplate><asp:TextBox ID="tb_Comments" runat="server" TextMode="MultiLine" /></InsertItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
 </asp:Panel>
 
 <asp:Panel ID="pn_SampleDetail" runat="server">
     <b>Sample Detail</b>
     <asp:LinkButton ID="lbt_ChangeSampleDetail" runat="server" Text="Change" CommandName="ChangeSampleDetail" OnCommand="bt_OnCommand" CausesValidation="false" />
-    <mono:DetailsView ID="dv_SampleDetail" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
+    <mono:RebindDetailsView ID="dv_SampleDetail" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SampleNo" AutoGenerateRows="false">
         <Fields>
             <asp:TemplateField HeaderText="Routing">
                 <ItemTemplate><asp:Label ID="lbl_Routing" runat="server" Text='<%# Eval("RoutingTemplate") %>' /></ItemTemplate>
@@ -185,13 +185,13 @@
                 <InsertItemTemplate><samctrl:DataDropDownList ID="ddd_ProcessorChecklist" runat="server" DataTable="[smart].[sam_Master_SampleChecklist]" DataTextField="ChecklistTitle" DataValueField="ChecklistNo" /></InsertItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
 </asp:Panel>
 
 <asp:Panel ID="pn_SamplingMethod" runat="server">
     <b>Sampling Method</b>
     <asp:LinkButton ID="lbt_ChangeSamplingMethod" runat="server" Text="Change" CommandName="ChangeSamplingMethod" OnCommand="bt_OnCommand" CausesValidation="false" />
-    <mono:DetailsView ID="dv_SamplingMethod" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SamplingMethodNo,SampleNo" AutoGenerateRows="false"
+    <mono:RebindDetailsView ID="dv_SamplingMethod" runat="server" DataSourceID="sql_dvSample" DataKeyNames="SamplingMethodNo,SampleNo" AutoGenerateRows="false"
         OnDataBound="dv_SamplingMethod_OnDataBound">
         <Fields>
             <asp:TemplateField HeaderText="Feed Source">
@@ -270,7 +270,7 @@
                                         </SelectParameters>
                                     </telririx:PhoenixSqlDataSource>
                                     <asp:CheckBoxList ID="cbl_Account" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="PlatformNo" RepeatDirection="Horizontal" />
-                                    <asp:CheckBoxList ID="cbl_OriginAccount" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="UniqueNo" Visible="false" />
+                                    <asp:CheckBoxList ID="cbl_OriginAccount" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="UniqueNo" Style="display:none" />
                                 </ItemTemplate>
                             </asp:TemplateField>
                         </Columns>
@@ -296,7 +296,7 @@
                                         </SelectParameters>
                                     </telririx:PhoenixSqlDataSource>
                                     <asp:CheckBoxList ID="cbl_Account" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="PlatformNo" RepeatDirection="Horizontal" />
-                                    <asp:CheckBoxList ID="cbl_OriginAccount" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="UniqueNo" Visible="false" />
+                                    <asp:CheckBoxList ID="cbl_OriginAccount" runat="server" DataSourceID="sql_rptAccount" DataTextField="ID" DataValueField="UniqueNo" Style="display:none" />
                                 </ItemTemplate>
                             </asp:TemplateField>
                         </Columns>
@@ -304,7 +304,7 @@
                 </InsertItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
 </asp:Panel>
 
 <asp:Panel ID="pn_Update" runat="server" Visible="false">

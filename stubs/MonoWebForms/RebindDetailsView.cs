@@ -1,14 +1,10 @@
-// Stand-in for two Mono faults, not part of the product:
-// - Mono's DetailsView keeps the property descriptors of its DataKeyNames from the first row it
-//   binds (cachedKeyProperties), so a second bind in the same request, on a new DataTable, fails
-//   with "Column 'X' does not belong to table". The pages' code binds its DetailsViews more than
-//   once a request (DataBind after ChangeMode).
-// - Mono raises DataBound before it sets DataKey to the bound row, so handlers that read DataKey
-//   (as the pages' do) see the previous row's key; .NET sets it first.
-// Markup places this DetailsView with
-// <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>; the code's fields
-// stay System.Web.UI.WebControls.DetailsView. Under .NET the private members do not exist and this
-// is a plain DetailsView. Other areas need it too: it belongs in shared code.
+// Stand-in for a Mono fault, not part of the product: Mono's DetailsView keeps the property
+// descriptors of its DataKeyNames (cachedKeyProperties) from one bind to the next, and after a
+// DataBind that the page's code calls (as CM2007 does after an insert) a second bind in the same
+// request, on a new DataTable, fails with "Column 'X' does not belong to table" when it fills the key
+// again from the row of the first. This is main's KeyedDetailsView (stubs/MonoWebForms) that drops
+// those descriptors on each bind and keeps Mono's own key in step with the row it bound. Markup places
+// it with <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -17,10 +13,10 @@ using System.Web.UI.WebControls;
 
 namespace MonoFix
 {
-    public class DetailsView : System.Web.UI.WebControls.DetailsView
+    public class RebindDetailsView : Sam3_Controls.KeyedDetailsView
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        static readonly Type Base = typeof(System.Web.UI.WebControls.DetailsView);
+        static readonly Type Base = typeof(DetailsView);
         static readonly FieldInfo cachedKeyProperties = Base.GetField("cachedKeyProperties", Private);
         static readonly FieldInfo dataItem = Base.GetField("dataItem", Private);
         static readonly FieldInfo key = Base.GetField("key", Private);
