@@ -16,7 +16,7 @@ ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupCode varchar
 ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS ParentNo int;
 INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
   (10001, 'EndSession', 10001, 'End of day', 'EOD', NULL), (10002, 'EndSession', 10002, 'Break', 'BRK', NULL),
-  (10011, 'ErrorLevel', 1, 'Error', 'E', NULL), (10012, 'ErrorLevel', 2, 'Non-Error', 'N', NULL),
+  (10011, 'ErrorLevel', 1, 'Processor', 'P', NULL), (10012, 'ErrorLevel', 2, 'Non-Processor', 'N', NULL),
   (10021, 'QualityTeam', 10021, 'J Quality Team A', 'QTA', NULL), (10022, 'QualityTeam', 10022, 'J Quality Team B', 'QTB', NULL),
   (10031, 'Auditor', 1, 'Placeholder User', '', 10021),
   (10051, 'BusinessOwner', 10051, 'J Claims Operations', 'JCO', NULL), (10052, 'BusinessOwner', 10052, 'J Finance', 'JFI', NULL),
@@ -24,7 +24,7 @@ INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, Looku
   (10091, 'Driver', 10091, 'J Training', '', NULL), (10092, 'RootCause', 10092, 'J New hire', '', 10052),
   (10081, 'SMETeam', 10081, 'J SME Claims', 'JSC', NULL), (10082, 'SME', 1, 'Placeholder User', '', 10081),
   (10061, 'Team', 10061, 'J Intake Team', 'JIT', 10051), (10062, 'Team', 10062, 'J Posting Team', 'JPT', 10052),
-  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10044, 'AuditType', 10004, 'J Review QA', 'JRQ', NULL), (10045, 'AuditType', 10005, 'J Ack QA', 'JAQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
+  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10044, 'AuditType', 10004, 'J Review QA', 'JRQ', NULL), (10045, 'AuditType', 10005, 'J Ack QA', 'JAQ', NULL), (10046, 'AuditType', 10006, 'J Second QA', 'JTQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_UserList (UserNo, NTID, FirstName, LastName, JobTypeNo) VALUES (10001, 'j10001', 'Jane', 'Auditor', 1)
 ON CONFLICT DO NOTHING;
@@ -84,9 +84,10 @@ INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, Audi
   (10009, 'J-AUD-9', 'PROC6', 1, date_trunc('month', localtimestamp), 'Payment posting', 0),
   (10010, 'J-AUD-10', 'PROC7', 1, date_trunc('month', localtimestamp) - interval '1 month', 'Payment posting', 2),
   (10011, 'J-AUD-11', 'PROC8', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 8),
-  (10012, 'J-AUD-12', 'PROC9', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 8)
+  (10012, 'J-AUD-12', 'PROC9', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 8),
+  (10013, 'J-AUD-13', 'PROC9', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 4)
 ON CONFLICT DO NOTHING;
-UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10009 THEN 10003 WHEN 10011 THEN 10004 WHEN 10012 THEN 10005 ELSE 10001 END,
+UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10009 THEN 10003 WHEN 10011 THEN 10004 WHEN 10012 THEN 10005 WHEN 10013 THEN 10006 ELSE 10001 END,
        BuddyGroupNo = 10021, TeamNo = 10021, EvaluationFormNo = 10001
  WHERE UniqueInstanceNo BETWEEN 10001 AND 10999 AND AccountNo IS NULL;
 
@@ -108,9 +109,11 @@ INSERT INTO smart.sam_p10_Issue (UniqueIssueNo, UniqueInstanceNo, QuestionNo, Qu
   (10003, 10004, 'Q2', 'Was the amount posted correctly?', 1, 'Wrong amount'),
   (10004, 10010, 'Q2', 'Was the amount posted correctly?', 1, 'Posted to the wrong account'),
   (10005, 10011, 'Q1', 'Was the member verified?', 1, 'Member not called back'),
-  (10006, 10012, 'Q1', 'Was the member verified?', 1, 'No ID check')
+  (10006, 10012, 'Q1', 'Was the member verified?', 1, 'No ID check'),
+  (10007, 10013, 'Q2', 'Was the amount posted correctly?', 1, 'Amount keyed twice')
 ON CONFLICT DO NOTHING;
-UPDATE smart.sam_p10_Issue SET BusinessOwnerNo = 10052, TeamNo = 10062, SOPNo = 10002, SOPStep = '2', LostPoints = 10 WHERE UniqueIssueNo = 10004 AND BusinessOwnerNo IS NULL;
+UPDATE smart.sam_p10_Issue SET BusinessOwnerNo = 10052, TeamNo = 10062, SOPNo = 10002, SOPStep = '2', LostPoints = 10 WHERE UniqueIssueNo IN (10004, 10007) AND BusinessOwnerNo IS NULL;
+UPDATE smart.sam_p10_Issue SET Response = 'Disagree' WHERE UniqueIssueNo = 10007 AND Response IS NULL;
 INSERT INTO smart.sam_p10_Activity (ActivityNo, UniqueInstanceNo, UniqueIssueNo, StageNo, UserNo, Activity, Comments) VALUES
   (10001, 10003, 10002, 1, 1, 'Audited', 'Issue found'),
   (10002, 10003, 10002, 12, 1, 'Closed', '')
@@ -287,7 +290,7 @@ RETURNS TABLE ("FileName" varchar, "FileContent" bytea) LANGUAGE sql AS $$
   SELECT f.FileName, f.FileContent FROM smart.sam_p10_File f WHERE f.UniqueFileNo = $1
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Insert_File(UniqueInstanceNo int, UploadedByNo int, FileName varchar, FileSize int, FileContent bytea, UniqueIssueNo int DEFAULT NULL,
-    QuestionNo varchar DEFAULT NULL)
+    QuestionNo varchar DEFAULT NULL, SourceID varchar DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
   INSERT INTO smart.sam_p10_File (UniqueInstanceNo, UniqueIssueNo, UploadedByNo, FileName, FileSize, FileContent) VALUES ($1, $6, $2, $3, $4, $5);
 $$;
@@ -475,7 +478,7 @@ CREATE OR REPLACE FUNCTION smart.p10_Get_Review(UniqueInstanceNo int, StageNo in
 RETURNS TABLE ("UniqueIssueNo" int, "QuestionNo" varchar, "Question" text, "LostPoints" int, "Points" int, "Rebuttal" varchar, "Response" varchar,
     "Comments" text, "ErrorLevel" varchar) LANGUAGE sql AS $$
   SELECT x.UniqueIssueNo, x.QuestionNo, x.Question, x.LostPoints, x.LostPoints, COALESCE(x.Rebuttal, ''), COALESCE(x.Response, ''), x.Comments,
-         CASE x.ErrorLevelNo WHEN 1 THEN 'Processor' ELSE 'Other' END::varchar
+         CASE x.ErrorLevelNo WHEN 1 THEN 'Processor' ELSE 'Non-Processor' END::varchar
     FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = $1 ORDER BY x.UniqueIssueNo
 $$;
 
@@ -581,7 +584,7 @@ RETURNS TABLE ("UniqueIssueNo" int, "QuestionNo" varchar, "Question" text, "Poin
     "Response" varchar, "Comments" text, "ErrorLevelNo" int, "DriverNo" int, "RootCause1No" int, "RootCause2No" int, "RootCause3No" int, "CPOwnedValue" varchar)
 LANGUAGE sql AS $$
   SELECT x.UniqueIssueNo, x.QuestionNo, x.Question, x.LostPoints, x.LostPoints, p.SOPName, x.SOPStep,
-         CASE x.ErrorLevelNo WHEN 1 THEN 'Processor' ELSE 'Other' END::varchar, x.Comments, COALESCE(x.Response, '')::varchar, b.LookupTitle, t.LookupTitle,
+         CASE x.ErrorLevelNo WHEN 1 THEN 'Processor' ELSE 'Non-Processor' END::varchar, x.Comments, COALESCE(x.Response, '')::varchar, b.LookupTitle, t.LookupTitle,
          NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::timestamp, COALESCE(x.Rebuttal, '')::varchar, b.LookupTitle,
          CASE WHEN EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode m WHERE m.LookupCategory = 'BOMember' AND m.ParentNo = x.BusinessOwnerNo AND m.LookupNo = $2) THEN 1 ELSE 0 END,
          0, COALESCE(x.Response, '')::varchar, ''::text, x.ErrorLevelNo, NULL::int, NULL::int, NULL::int, NULL::int, ''::varchar

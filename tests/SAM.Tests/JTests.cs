@@ -315,4 +315,29 @@ public class JTests
         RowLink(site, "J-AUD-12", "dgv_Primary");
         Assert.Contains("Coached on ID checks", T(site));
     }
+
+    [Fact]
+    public void AuditorUpholdsTheErrorInTheSecondReviewAndSendsItBackToTheBusinessOwner()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "QA Review (Auditor)");
+        Inventory(site, "J Second QA", "4");
+        RowLink(site, "J-AUD-13", "dgv_Tertiary");
+        Assert.Contains("Disagree", T(site));
+        site.Click(Name(site, "btn_Edit", "Amount keyed twice"));
+        var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"src=""(p10_Audit_Review_PopUp\.aspx[^""]*)""");
+        Assert.True(src.Success, T(site));
+        var (form, path) = (site.Html, site.Path);
+        site.Get(src.Groups[1].Value);
+        site.PostBack("rbt_Respond", "", F("rbt_Respond", "1"));
+        site.Click("btn_Save", F("txt_Comments", "Keyed twice per the log"));
+        Assert.Contains("btn_SaveQuestion", site.Html);
+        Restore(site, form, path);
+        site.Click(Name(site, "btn_SaveQuestion"));
+        site.Click(Name(site, "btn_Submit"));
+        site = FindCase("J-AUD-13");
+        Assert.Matches(@"J-AUD-13 .*Business Owner 2nd Review", T(site));
+        RowLink(site, "J-AUD-13", "dgv_Primary");
+        Assert.Contains("Keyed twice per the log", T(site));
+    }
 }
