@@ -5,12 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using DataSetSam3TableAdapters;
-using Sam3_Security;
-using SamLogTableAdapters;
-using IFSData;
 using System.Data.SqlClient;
-using Sam3_WorkFlow;
 using Sam3_Controls;
 
 public class SAM3_Control_Search_GroupSample : System.Web.UI.UserControl
