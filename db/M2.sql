@@ -239,23 +239,25 @@ $$;
 -- ---------------------------------------------------------------- update audits (182)
 CREATE TABLE IF NOT EXISTS smart.sam_UpdateAudits_History (HistoryNo serial PRIMARY KEY, UniqueClaimNo int, Comments varchar(500),
     UserNo int, ChangedField varchar(100), OldValue varchar(2000), NewValue varchar(2000), DateChanged timestamp DEFAULT localtimestamp);
--- The editable fields of a claim, in SQL Server's type names as the page checks them.
+-- The claim as the page shows and edits it.
+CREATE OR REPLACE FUNCTION smart.sam_UpdateAudits_Claim(UniqueClaimNo int)
+RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "MemberID" varchar, "PaidAmount" numeric, "AuditDate" varchar) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.ClaimID, o.MemberID, o.PaidAmount, to_char(o.AuditDate, 'FMMM/FMDD/YYYY')::varchar
+      FROM smart.sam_Audit_Open o WHERE o.UniqueClaimNo = $1
+$$;
+-- GetFields: the editable fields of a claim, in SQL Server's type names as the page checks them;
+-- GetValue: a field's value as text; AddToHistory: logs a change.
 CREATE OR REPLACE FUNCTION smart.sam_UpdateAudits(Option varchar, UniqueClaimNo int DEFAULT NULL, Field varchar DEFAULT NULL,
     Comments varchar DEFAULT NULL, UserNo int DEFAULT NULL, ChangedField varchar DEFAULT NULL, OldValue varchar DEFAULT NULL, NewValue varchar DEFAULT NULL)
-RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "MemberID" varchar, "PaidAmount" numeric, "AuditDate" varchar,
-    "column_name" varchar, "data_type" varchar, "character_maximum_length" int, "is_pk" int, "Value" varchar) LANGUAGE plpgsql AS $$
+RETURNS TABLE ("column_name" varchar, "data_type" varchar, "character_maximum_length" int, "is_pk" int) LANGUAGE plpgsql AS $$
 BEGIN
-    IF $1 = 'Search' THEN
-        RETURN QUERY SELECT o.UniqueClaimNo, o.ClaimID, o.MemberID, o.PaidAmount, to_char(o.AuditDate, 'FMMM/FMDD/YYYY')::varchar,
-            NULL::varchar, NULL::varchar, NULL::int, NULL::int, NULL::varchar FROM smart.sam_Audit_Open o WHERE o.UniqueClaimNo = $2;
-    ELSIF $1 = 'GetFields' THEN
-        RETURN QUERY SELECT NULL::int, NULL::varchar, NULL::varchar, NULL::numeric, NULL::varchar, f.c::varchar, f.t::varchar, f.l, f.pk, NULL::varchar
+    IF $1 = 'GetFields' THEN
+        RETURN QUERY SELECT f.c::varchar, f.t::varchar, f.l, f.pk
             FROM (VALUES ('UniqueClaimNo', 'int', NULL::int, 1), ('ClaimID', 'varchar', 50, NULL::int), ('MemberID', 'varchar', 50, NULL::int),
                          ('PaidAmount', 'money', NULL::int, NULL::int), ('AuditDate', 'datetime', NULL::int, NULL::int)) f(c, t, l, pk);
     ELSIF $1 = 'GetValue' THEN
-        RETURN QUERY SELECT NULL::int, NULL::varchar, NULL::varchar, NULL::numeric, NULL::varchar, NULL::varchar, NULL::varchar, NULL::int, NULL::int,
-            (CASE lower($3) WHEN 'claimid' THEN o.ClaimID WHEN 'memberid' THEN o.MemberID WHEN 'paidamount' THEN o.PaidAmount::varchar
-                 WHEN 'auditdate' THEN to_char(o.AuditDate, 'FMMM/FMDD/YYYY') END)::varchar
+        RETURN QUERY SELECT (CASE lower($3) WHEN 'claimid' THEN o.ClaimID WHEN 'memberid' THEN o.MemberID WHEN 'paidamount' THEN o.PaidAmount::varchar
+                 WHEN 'auditdate' THEN to_char(o.AuditDate, 'FMMM/FMDD/YYYY') END)::varchar, NULL::varchar, NULL::int, NULL::int
             FROM smart.sam_Audit_Open o WHERE o.UniqueClaimNo = $2;
     ELSIF $1 = 'AddToHistory' THEN
         INSERT INTO smart.sam_UpdateAudits_History (UniqueClaimNo, Comments, UserNo, ChangedField, OldValue, NewValue) VALUES ($2, $4, $5, $6, $7, $8);

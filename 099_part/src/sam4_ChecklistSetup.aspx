@@ -45,11 +45,11 @@
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Audit Type">
                     <ItemTemplate><%# Eval("AuditType") %></ItemTemplate>
-                    <InsertItemTemplate><samctrl:CodeListDropDown ID="ddl_dvAuditType" runat="server" CategoryValue="M2_AuditType" DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("AuditTypeNo") %>' /></InsertItemTemplate>
+                    <InsertItemTemplate><samctrl:CodeListDropDown ID="ddl_dvAuditType" runat="server" CategoryValue="M2_AuditType" DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" SelectedValue='<%# Bind("AuditTypeNo") %>' /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Checklist Type">
                     <ItemTemplate><%# Eval("ChecklistType") %></ItemTemplate>
-                    <InsertItemTemplate><samctrl:CodeListDropDown ID="ddl_dvChecklistType" runat="server" CategoryValue="M2_ChecklistType" DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("ChecklistTypeNo") %>' /></InsertItemTemplate>
+                    <InsertItemTemplate><samctrl:CodeListDropDown ID="ddl_dvChecklistType" runat="server" CategoryValue="M2_ChecklistType" DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" SelectedValue='<%# Bind("ChecklistTypeNo") %>' /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Active">
                     <ItemTemplate><asp:CheckBox ID="cb_StatusView" runat="server" Checked='<%# Eval("Status") %>' Enabled="false" /></ItemTemplate>

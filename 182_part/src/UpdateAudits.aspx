@@ -19,16 +19,15 @@
                 <EditItemTemplate><asp:TextBox ID="txt_DefectNumber" runat="server" /></EditItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField>
-                <ItemTemplate><asp:Button ID="btn_Edit" runat="server" Text="Edit" CommandName="Edit" CausesValidation="false" OnClick="btn_Edit_Click" /></ItemTemplate>
-                <EditItemTemplate><asp:Button ID="btn_Update" runat="server" Text="Update" CommandName="Update" CausesValidation="false" />
-                    <asp:Button ID="btn_Cancel" runat="server" Text="Cancel" CommandName="Cancel" CausesValidation="false" OnClick="btn_Cancel_Click" /></EditItemTemplate>
+                <ItemTemplate><asp:Button ID="btn_Edit" runat="server" Text="Edit" CommandName="Edit" CausesValidation="false" OnClick="btn_Edit_Click" />
+                    <asp:Button ID="btn_Update" runat="server" Text="Update" CommandName="Update" CausesValidation="false" />
+                    <asp:Button ID="btn_Cancel" runat="server" Text="Cancel" CommandName="Cancel" CausesValidation="false" OnClick="btn_Cancel_Click" /></ItemTemplate>
             </asp:TemplateField>
         </Fields>
     </asp:DetailsView>
     <asp:SqlDataSource ID="sql_SearchResults" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
-        SelectCommand="sam_UpdateAudits" SelectCommandType="StoredProcedure" UpdateCommand="" UpdateCommandType="Text">
+        SelectCommand="sam_UpdateAudits_Claim" SelectCommandType="StoredProcedure" UpdateCommand="" UpdateCommandType="Text">
         <SelectParameters>
-            <asp:Parameter Name="Option" DefaultValue="Search" />
             <asp:ControlParameter Name="UniqueClaimNo" ControlID="hf_UniqueClaimNo" PropertyName="Value" />
         </SelectParameters>
     </asp:SqlDataSource>

@@ -54,7 +54,7 @@
                         <asp:TemplateField HeaderText="Audit Stage">
                             <ItemTemplate><asp:Label ID="lbl_AuditStage" runat="server" Text='<%# Eval("AuditStage") %>' /></ItemTemplate>
                             <EditItemTemplate><asp:Label ID="lbl_AuditStage" runat="server" Text='<%# Eval("AuditStage") %>' />
-                                <samctrl:CodeListDropDown ID="cldd_NewStage" runat="server" CategoryValue="M2_ReopenStage" DataTextField="LookupTitle" DataValueField="LookupCode" SelectedValue='<%# Bind("AuditStageNo") %>' /></EditItemTemplate>
+                                <samctrl:CodeListDropDown ID="cldd_NewStage" runat="server" CategoryValue="M2_ReopenStage" DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" SelectedValue='<%# Bind("AuditStageNo") %>' /></EditItemTemplate>
                         </asp:TemplateField>
                         <asp:TemplateField>
                             <EditItemTemplate><asp:Button ID="bt_Update" runat="server" Text="Save" CommandName="Update" />

@@ -101,7 +101,8 @@ public class M2Tests
         s.Click("bt_Submit", F("tb_Overpaid", "3.50", "tb_ErrorComments", "M2 new error"));
         Assert.Contains("bt_SubmitExtAError", s.Html);
         var a = Open("CA External Auditor");
-        a.PostBack("gv_ClaimListBySample", RowArg(a, "gv_ClaimListBySample", "Select", "CA-14003"), F("cldd_Client", "2"));
+        a.PostBack("cldd_Client", "", F("cldd_Client", "2"));
+        a.PostBack("gv_ClaimListBySample", RowArg(a, "gv_ClaimListBySample", "Select", "CA-14003"));
         Assert.Contains("M2 new error", T(a));
     }
 
@@ -131,8 +132,8 @@ public class M2Tests
         Assert.Contains("UA-14004", T(s));
         s.Click("ddv_SearchResults$btn_Edit");
         var f = Site.Fields(s.Html);
-        var member = f.Keys.First(k => f[k] == "M14004");
-        var date = f.Keys.First(k => f[k] == "3/2/2026");
+        var member = f.Keys.First(k => f[k].Trim() == "M14004");
+        var date = f.Keys.First(k => f[k].Trim() == "3/2/2026");
         s.Click("ddv_SearchResults$btn_Update", F(date, "13/45/2026"));
         Assert.Contains("Errors were found in the following fields: AuditDate", T(s));
         s.Click("ddv_SearchResults$btn_Update", F(date, "3/2/2026", member, "M2-CHANGED", "ddv_SearchResults$txt_DefectNumber", "fix"));
@@ -168,6 +169,8 @@ public class M2Tests
         var s = Open("Time Stamp Report");
         s.PostBack("cldd_ToMinutes", "", F("dd_AuditorList", "1", "dd_Month", "202603", "cldd_FromMinutes", "48", "cldd_ToMinutes", "24"));
         Assert.Matches(@"<select[^>]*cldd_ToMinutes.*?selected=""selected"" value=""48""|<select[^>]*cldd_ToMinutes.*?value=""48"" selected", s.Html.Replace("\n", " "));
+        s.PostBack("cldd_ToMinutes", "", F("cldd_ToMinutes", "72"));
         Assert.Contains("CA-14001", T(s));
+        Assert.DoesNotContain("CA-14003", T(s));
     }
 }
