@@ -44,7 +44,7 @@ public class M2Tests
         s.Click("btn_Go", F("cldd_SampleType", "2", "cldd_Platform", "2"));
         Assert.Contains("Dallas", T(s));
         Assert.Contains("Vendor B", T(s));
-        s.Click("btn_Save", F("cbx_0$1", "on"));
+        s.Click("btn_Save", F("cbx_0$1", "2"));
         Assert.Contains("Saved.", T(s));
         s.PostBack("MenuMain", "1");
         Assert.Matches(@"Dallas\s+Vendor B\s+0\s+Sam Placeholder", T(s));
