@@ -345,6 +345,35 @@ BEGIN
     END IF;
 END $$;
 
+-- ---------------------------------------------------------------- CA aging write up (203)
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS CategoryNo int;
+-- Open CA claims (not closed, stage 9) of the platform and lead coordinator, oldest first.
+CREATE OR REPLACE FUNCTION smart.report_CA_AgingWriteUp(PlatformNo int DEFAULT NULL, LeadCoordinatorNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "AuditStage" varchar, "AuditorName" varchar, "DaysOpen" int,
+    "AuditStageNo" int, "PlatformNo" int, "SampleTypeNo" int, "Outlier" varchar) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.ClaimID, s.LookupTitle, (u.FirstName || ' ' || u.LastName)::varchar,
+           (localtimestamp::date - o.DateEntered::date)::int, o.AuditStageNo, o.PlatformNo, o.SampleTypeNo, '0'::varchar
+      FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = o.AuditorNo
+      LEFT JOIN smart.sam_System_CodeList s ON s.LookUpCategory = 'M2_ReopenStage' AND s.LookupCode = o.AuditStageNo::varchar
+     WHERE o.SampleTypeNo = 8 AND COALESCE(o.AuditStageNo, 0) <> 9 AND o.PlatformNo = $1 AND o.AuditorNo = $2
+     ORDER BY o.DateEntered
+$$;
+-- A new (stage 1) claim opened from the list becomes the user's claim in audit (stage 2).
+CREATE OR REPLACE FUNCTION smart.report_CA_AgingWriteUp_GetNewClaim(UniqueClaimNo int, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Open o SET AuditStageNo = 2, AuditorNo = COALESCE($2, o.AuditorNo), DateModified = localtimestamp
+     WHERE o.UniqueClaimNo = $1 AND o.AuditStageNo = 1
+$$;
+-- Submits the claim as the UN audit screens do, keeping the header's category.
+CREATE OR REPLACE FUNCTION smart.report_CA_AgingWriteUp_Submit(UniqueClaimNo int, AuditStageNo int DEFAULT NULL, ClaimErrorTypeNo varchar DEFAULT NULL,
+    ClaimTypeNo varchar DEFAULT NULL, NetworkType varchar DEFAULT NULL, CategoryNo varchar DEFAULT NULL, OnHold boolean DEFAULT false, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    PERFORM smart.sam3_Audit_Open_UN_Submit(UniqueClaimNo => $1, AuditStageNo => $2, ClaimErrorTypeNo => $3, ClaimTypeNo => $4,
+        NetworkType => $5, OnHold => $7, UserNo => $8);
+    UPDATE smart.sam_Audit_Open o SET CategoryNo = COALESCE(NULLIF($6, '')::int, o.CategoryNo) WHERE o.UniqueClaimNo = $1;
+END $$;
+
 -- ---------------------------------------------------------------- menu
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
     (1400, 0, 'CA and Setup', 1400, ''),
@@ -357,4 +386,5 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (1407, 1400, 'Update Audits', 7, 'UpdateAudits.aspx'),
     (1408, 1400, 'Move a Claim', 8, 'Admin_Move_A_Claim.aspx'),
     (1409, 1400, 'Over 48 Hours Tasks', 9, 'Over_48_Hrs_Task.aspx'),
-    (1410, 1400, 'Time Stamp Report', 10, 'Report_TimeStamp.aspx');
+    (1410, 1400, 'Time Stamp Report', 10, 'Report_TimeStamp.aspx'),
+    (1411, 1400, 'CA Aging Write Up', 11, 'Report_CA_AgingWriteUp.aspx');

@@ -173,4 +173,17 @@ public class M2Tests
         Assert.Contains("CA-14001", T(s));
         Assert.DoesNotContain("CA-14003", T(s));
     }
+
+    [Fact]
+    public void AgingWriteUpOpensANewClaimIntoAuditWithItsHeader()
+    {
+        var s = Open("CA Aging Write Up");
+        Assert.Matches(@"CA-14001\s+New", T(s));
+        s.PostBack("gv_AgingWriteUp", RowArg(s, "gv_AgingWriteUp", "Select", "CA-14001"));
+        Assert.Contains("( Sam Placeholder )", T(s));
+        Assert.Contains("CA-14001", T(s));
+        Assert.Contains("bt_Submit", s.Html);
+        s.PostBack("lbt_BackToSearch");
+        Assert.Matches(@"CA-14001\s+Audit", T(s));
+    }
 }
