@@ -374,6 +374,34 @@ BEGIN
     UPDATE smart.sam_Audit_Open o SET CategoryNo = COALESCE(NULLIF($6, '')::int, o.CategoryNo) WHERE o.UniqueClaimNo = $1;
 END $$;
 
+-- ---------------------------------------------------------------- group sample search control (147)
+INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
+    ('M2_QualityArea', '0', 'Claims', 'Claims', 1), ('M2_QualityArea', '2', 'E2E', 'E2E', 2), ('M2_QualityArea', '3', 'Encounter', 'Encounter', 3);
+CREATE TABLE IF NOT EXISTS smart.sam_Master_GroupSample (GroupSampleNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS GroupSampleTitle varchar(200);
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS QualityAreaNo int;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS SampleTypeNo int;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS SampleGroupNo int;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS Status boolean DEFAULT true;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS InactivateView1 boolean DEFAULT false;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS InactivateView2 boolean DEFAULT false;
+INSERT INTO smart.sam_Master_GroupSample (GroupSampleNo, GroupSampleTitle, QualityAreaNo, SampleTypeNo, SampleGroupNo, Status, InactivateView1, InactivateView2) VALUES
+    (14001, 'Claims 2026 Q1 Medical', 0, 1, 1, true, false, false), (14002, 'E2E 2026 Q1', 2, 3, 1, true, false, true),
+    (14003, 'Encounter 2026 Q1', 3, 4, 2, true, false, false), (14004, 'Claims 2025 Medical', 0, 1, 1, false, false, false)
+ON CONFLICT DO NOTHING;
+-- The group samples of the quality area, sample type and group (0: all groups), active or not.
+CREATE OR REPLACE FUNCTION smart.sam3_GroupSample_List(QualityAreaNo int DEFAULT 0, SampleTypeNo int DEFAULT NULL, SampleGroupNo int DEFAULT 0, Status boolean DEFAULT true)
+RETURNS TABLE ("GroupSampleNo" int, "GroupSampleTitle" varchar, "SampleType" varchar, "SampleGroup" varchar, "InactivateView1" boolean, "InactivateView2" boolean)
+LANGUAGE sql AS $$
+    SELECT g.GroupSampleNo, g.GroupSampleTitle, t.LookupTitle, sg.LookupTitle, g.InactivateView1, g.InactivateView2
+      FROM smart.sam_Master_GroupSample g
+      LEFT JOIN smart.sam_System_CodeList t ON t.LookUpCategory = 'SampleType' AND t.LookupCode = g.SampleTypeNo::varchar
+      LEFT JOIN smart.sam_System_CodeList sg ON sg.LookUpCategory = 'SampleGroup' AND sg.LookupCode = g.SampleGroupNo::varchar
+     WHERE g.QualityAreaNo = COALESCE($1, 0) AND g.SampleTypeNo = $2 AND (COALESCE($3, 0) = 0 OR g.SampleGroupNo = $3)
+       AND g.Status = COALESCE($4, true)
+     ORDER BY g.GroupSampleTitle
+$$;
+
 -- ---------------------------------------------------------------- menu
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
     (1400, 0, 'CA and Setup', 1400, ''),
