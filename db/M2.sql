@@ -402,6 +402,221 @@ LANGUAGE sql AS $$
      ORDER BY g.GroupSampleTitle
 $$;
 
+-- ---------------------------------------------------------------- CA sample setup (202) and its intake control (274)
+INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
+    ('M2_CASampleType', '8', 'Client Audit', 'Client Audit', 1),
+    ('M2_CASampleGroup', '1', 'Stage 1', 'Stage 1', 1),
+    ('M2_CASampleGroup', '5', 'Stage 2', 'Stage 2', 2),
+    ('M2_CAFeedSource', '1', 'Client file', 'Client file', 1),
+    ('M2_CAFeedSource', '2', 'Claims system', 'Claims system', 2),
+    ('M2_CAScopeType', '1', 'Paid date', 'Paid date', 1),
+    ('M2_CAScopeType', '2', 'Service date', 'Service date', 2),
+    ('M2_CAAuditBroker', '1', 'Broker One', 'Broker One', 1),
+    ('M2_CAAuditBroker', '2', 'Broker Two', 'Broker Two', 2),
+    ('M2_CAMarket', '1', 'East', 'East', 1),
+    ('M2_CAMarket', '2', 'West', 'West', 2),
+    ('M2_CAMarketName', '1', 'Metro', 'Metro', 1),
+    ('M2_CAMarketName', '2', 'Rural', 'Rural', 2),
+    ('M2_CAFunding', '1', 'Fully insured', 'Fully insured', 1),
+    ('M2_CAFunding', '2', 'Self funded', 'Self funded', 2),
+    ('M2_CAPerson', '1', 'Pat Lead', 'Pat Lead', 1),
+    ('M2_CAPerson', '2', 'Kim Director', 'Kim Director', 2),
+    ('M2_CAOffice', '1', 'Dallas', 'Dallas', 1),
+    ('M2_CAOffice', '2', 'Phoenix', 'Phoenix', 2),
+    ('M2_CAEXPMethod', '1', 'Stratified', 'Stratified', 1),
+    ('M2_CAEXPMethod', '2', 'Simple', 'Simple', 2),
+    ('M2_CATypeOfClientAudit', '1', 'Claims audit', 'Claims audit', 1),
+    ('M2_CATypeOfClientAudit', '2', 'Operational review', 'Operational review', 2),
+    ('M2_CAAuditRouting', '1', 'Standard', 'Standard', 1),
+    ('M2_CAAuditRouting', '4', 'Early mediation', 'Early mediation', 2),
+    ('M2_CAStrataSize', '0', '-- Select --', '-- Select --', 1),
+    ('M2_CAStrataSize', '2', '2', '2', 2),
+    ('M2_CAStrataSize', '3', '3', '3', 3);
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleTitle varchar(200);
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleTypeNo int;
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleGroupNo int;
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS S_PlatformNo int;
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS FeedSourceNo int;
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS DateEffective timestamp;
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
+CREATE TABLE IF NOT EXISTS smart.ca_SampleIntake (IntakeNo serial PRIMARY KEY, SampleNo int, IntakeYear int, Status1 int DEFAULT 1,
+    OnSiteDate varchar(30), ClientAuditEndDate varchar(30), AuditBrokerNo int, SecondaryAuditFirmNo int, TypeOfClientAudit int, AuditRoutingNo int,
+    MarketNo int, ClientNo int, CAFundingNo int, ClientName varchar(200), ScopeDates varchar(100), ScopePeriodTypeNo int, AccountNo varchar(50),
+    ClientPMNo int, DirectorServiceNo int, VPServiceNo int, RVPRegionalNo int, GMRegionalNo int, LeadOfficeNo int, CSEName varchar(100),
+    SalesLeadName varchar(100), ClinicalAccountManager varchar(100), MarketNameNo int, EXPMethodNo int, UserNo int);
+CREATE TABLE IF NOT EXISTS smart.ca_SampleStrata (IS_UniqueNo serial PRIMARY KEY, IntakeNo int, StrataNo int, StartAmount numeric(19,2),
+    EndAmount numeric(19,2), TotalClaim int, TotalPaid numeric(19,2));
+INSERT INTO smart.sam_Master_Sample (SampleNo, SampleTitle, SampleName, SampleTypeNo, SampleGroupNo, S_PlatformNo, FeedSourceNo, DateEffective, Status) VALUES
+    (14001, 'CA Client One 2026', 'CA Client One 2026', 8, 1, 1, 1, '2026-01-01', 1),
+    (14002, 'CA Client Two 2026', 'CA Client Two 2026', 8, 5, 2, 2, '2026-02-01', 1)
+ON CONFLICT DO NOTHING;
+INSERT INTO smart.ca_SampleIntake (IntakeNo, SampleNo, IntakeYear, ClientNo, OnSiteDate, AuditBrokerNo, TypeOfClientAudit, AuditRoutingNo, ClinicalAccountManager) VALUES
+    (14001, 14001, 2025, 1, '3/1/2025', 1, 1, 1, ''), (14002, 14001, 2026, 1, '3/2/2026', 1, 1, 1, ''),
+    (14003, 14002, 2026, 2, '4/1/2026', 2, 2, 4, 'Dr. Lee') ON CONFLICT DO NOTHING;
+INSERT INTO smart.ca_SampleStrata (IS_UniqueNo, IntakeNo, StrataNo, StartAmount, EndAmount, TotalClaim, TotalPaid) VALUES
+    (14001, 14002, 1, 0, 999.99, 400, 120000), (14002, 14002, 2, 1000, 99999, 100, 350000) ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.ca_SampleIntake', 'intakeno'), 14500);
+SELECT setval(pg_get_serial_sequence('smart.ca_SampleStrata', 'is_uniqueno'), 14500);
+
+CREATE OR REPLACE FUNCTION smart.ca_Sample_CodeList(Category varchar)
+RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql AS $$
+    SELECT c.LookupCode, c.LookupTitle FROM smart.sam_System_CodeList c WHERE c.LookUpCategory = $1 AND c.Status = 1 ORDER BY c.SortOrder
+$$;
+CREATE OR REPLACE FUNCTION smart.ca_Sample_Search(SampleTypeNo int DEFAULT 8, SampleGroupNo int DEFAULT 0, SearchBox varchar DEFAULT '', Active boolean DEFAULT true)
+RETURNS TABLE ("SampleNo" int, "SampleTypeNo" int, "SampleTitle" varchar, "SampleGroup" varchar, "ClientName" varchar, "DateEffective" varchar)
+LANGUAGE sql AS $$
+    SELECT s.SampleNo, s.SampleTypeNo, s.SampleTitle, g.LookupTitle,
+           (SELECT COALESCE(NULLIF(i.ClientName, ''), c.LookupTitle) FROM smart.ca_SampleIntake i
+              LEFT JOIN smart.sam_System_CodeList c ON c.LookUpCategory = 'M2_CAClient' AND c.LookupCode = i.ClientNo::varchar
+             WHERE i.SampleNo = s.SampleNo ORDER BY i.IntakeYear DESC LIMIT 1)::varchar,
+           to_char(s.DateEffective, 'FMMM/FMDD/YYYY')::varchar
+      FROM smart.sam_Master_Sample s LEFT JOIN smart.sam_System_CodeList g ON g.LookUpCategory = 'M2_CASampleGroup' AND g.LookupCode = s.SampleGroupNo::varchar
+     WHERE s.SampleTypeNo = $1 AND (COALESCE($2, 0) = 0 OR s.SampleGroupNo = $2) AND s.SampleTitle ILIKE '%' || COALESCE($3, '') || '%'
+       AND (s.Status = 1) = COALESCE($4, true)
+     ORDER BY s.SampleTitle
+$$;
+CREATE OR REPLACE FUNCTION smart.ca_Sample_Header(SampleNo int)
+RETURNS TABLE ("SampleTitle" varchar, "SampleType" varchar, "SampleGroup" varchar) LANGUAGE sql AS $$
+    SELECT s.SampleTitle, t.LookupTitle, g.LookupTitle FROM smart.sam_Master_Sample s
+      LEFT JOIN smart.sam_System_CodeList t ON t.LookUpCategory = 'M2_CASampleType' AND t.LookupCode = s.SampleTypeNo::varchar
+      LEFT JOIN smart.sam_System_CodeList g ON g.LookUpCategory = 'M2_CASampleGroup' AND g.LookupCode = s.SampleGroupNo::varchar
+     WHERE s.SampleNo = $1
+$$;
+-- The sample's tabs: its detail (view 0) and, for a saved sample, its intakes (view 1).
+CREATE OR REPLACE FUNCTION smart.ca_Sample_MenuTab(Condition1 varchar DEFAULT NULL, Condition2 varchar DEFAULT NULL)
+RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql AS $$
+    SELECT * FROM (VALUES ('Sample Detail'::varchar, '0'::varchar), ('Intake', '1')) t(n, v) WHERE t.v = '0' OR COALESCE($1, '-1') <> '-1'
+$$;
+CREATE OR REPLACE FUNCTION smart.ca_Sample_Detail(SampleNo int)
+RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar, "DateEffective" varchar, "FeedSourceNo" varchar, "FeedSource" varchar, "S_PlatformNo" varchar,
+    "Platform" varchar, "SampleGroupNo" varchar, "SampleGroup" varchar) LANGUAGE sql AS $$
+    SELECT s.SampleNo, s.SampleTitle, to_char(s.DateEffective, 'FMMM/FMDD/YYYY')::varchar, s.FeedSourceNo::varchar, f.LookupTitle,
+           s.S_PlatformNo::varchar, p.LookupTitle, s.SampleGroupNo::varchar, g.LookupTitle
+      FROM smart.sam_Master_Sample s
+      LEFT JOIN smart.sam_System_CodeList f ON f.LookUpCategory = 'M2_CAFeedSource' AND f.LookupCode = s.FeedSourceNo::varchar
+      LEFT JOIN smart.sam_System_CodeList p ON p.LookUpCategory = 'E_Platform' AND p.LookupCode = s.S_PlatformNo::varchar
+      LEFT JOIN smart.sam_System_CodeList g ON g.LookUpCategory = 'M2_CASampleGroup' AND g.LookupCode = s.SampleGroupNo::varchar
+     WHERE s.SampleNo = $1
+$$;
+-- U1 changes the sample's information, U2 its sampling method.
+CREATE OR REPLACE FUNCTION smart.ca_Sample_Update(Transaction varchar, SampleNo int, SampleTitle varchar DEFAULT NULL, DateEffective varchar DEFAULT NULL,
+    FeedSourceNo int DEFAULT NULL, S_PlatformNo int DEFAULT NULL, SampleGroupNo int DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Master_Sample s SET
+        SampleTitle = CASE WHEN $1 = 'U1' THEN $3 ELSE s.SampleTitle END,
+        SampleName = CASE WHEN $1 = 'U1' THEN $3 ELSE s.SampleName END,
+        DateEffective = CASE WHEN $1 = 'U1' THEN NULLIF($4, '')::timestamp ELSE s.DateEffective END,
+        FeedSourceNo = CASE WHEN $1 = 'U2' THEN $5 ELSE s.FeedSourceNo END,
+        S_PlatformNo = CASE WHEN $1 = 'U2' THEN $6 ELSE s.S_PlatformNo END,
+        SampleGroupNo = CASE WHEN $1 = 'U2' THEN $7 ELSE s.SampleGroupNo END
+     WHERE s.SampleNo = $2
+$$;
+CREATE OR REPLACE FUNCTION smart.ca_Sample_IntakeBlank()
+RETURNS TABLE ("IntakeNo" int) LANGUAGE sql AS $$ SELECT NULL::int WHERE false $$;
+-- A new CA sample with its first intake; ReturnMessage is the new SampleNo, or why it was refused.
+CREATE OR REPLACE FUNCTION smart.ca_Sample_Insert(SampleTitle varchar, DateEffective varchar DEFAULT NULL, FeedSourceNo int DEFAULT NULL, S_PlatformNo int DEFAULT NULL,
+    SampleGroupNo int DEFAULT NULL, Status1 int DEFAULT 1, OnSiteDate varchar DEFAULT NULL, ClientAuditEndDate varchar DEFAULT NULL, AuditBrokerNo int DEFAULT NULL,
+    SecondaryAuditFirmNo int DEFAULT NULL, TypeOfClientAudit int DEFAULT NULL, AuditRoutingNo int DEFAULT NULL, MarketNo int DEFAULT NULL, ClientNo int DEFAULT NULL,
+    CAFundingNo int DEFAULT NULL, ClientName varchar DEFAULT NULL, ScopeDates varchar DEFAULT NULL, ScopePeriodTypeNo int DEFAULT NULL, AccountNo varchar DEFAULT NULL,
+    ClientPMNo int DEFAULT NULL, DirectorServiceNo int DEFAULT NULL, VPServiceNo int DEFAULT NULL, RVPRegionalNo int DEFAULT NULL, GMRegionalNo int DEFAULT NULL,
+    LeadOfficeNo int DEFAULT NULL, CSEName varchar DEFAULT NULL, SalesLeadName varchar DEFAULT NULL, ClinicalAccountManager varchar DEFAULT NULL,
+    MarketNameNo int DEFAULT NULL, EXPMethodNo int DEFAULT NULL, UserNo int DEFAULT NULL, ReturnMessage varchar DEFAULT NULL)
+RETURNS TABLE ("ReturnMessage" varchar) LANGUAGE plpgsql AS $$
+DECLARE n int;
+BEGIN
+    IF COALESCE(trim($1), '') = '' THEN
+        RETURN QUERY SELECT 'Enter the sample title.'::varchar; RETURN;
+    END IF;
+    SELECT s.SampleNo INTO n FROM smart.sam_Master_Sample s WHERE s.SampleTypeNo = 8 AND s.SampleTitle = trim($1);
+    IF n IS NULL THEN
+        INSERT INTO smart.sam_Master_Sample (SampleTitle, SampleName, SampleTypeNo, SampleGroupNo, S_PlatformNo, FeedSourceNo, DateEffective, Status)
+        VALUES (trim($1), trim($1), 8, $5, $4, $3, NULLIF($2, '')::timestamp, 1) RETURNING smart.sam_Master_Sample.SampleNo INTO n;
+    END IF;
+    INSERT INTO smart.ca_SampleIntake (SampleNo, IntakeYear, Status1, OnSiteDate, ClientAuditEndDate, AuditBrokerNo, SecondaryAuditFirmNo, TypeOfClientAudit,
+        AuditRoutingNo, MarketNo, ClientNo, CAFundingNo, ClientName, ScopeDates, ScopePeriodTypeNo, AccountNo, ClientPMNo, DirectorServiceNo, VPServiceNo,
+        RVPRegionalNo, GMRegionalNo, LeadOfficeNo, CSEName, SalesLeadName, ClinicalAccountManager, MarketNameNo, EXPMethodNo, UserNo)
+    VALUES (n, extract(year FROM COALESCE(NULLIF($2, '')::timestamp, localtimestamp))::int, $6, $7, $8, $9, NULLIF($10, -1), $11, $12, $13, NULLIF($14, -1), $15,
+        $16, $17, $18, $19, $20, $21, $22, $23, $24, $25, $26, $27, $28, $29, $30, $31);
+    RETURN QUERY SELECT n::varchar;
+END $$;
+
+CREATE OR REPLACE FUNCTION smart.ca_Intake_Years(SampleNo int)
+RETURNS TABLE ("IntakeNo" int, "IntakeYear" varchar) LANGUAGE sql AS $$
+    SELECT i.IntakeNo, (i.IntakeYear || ' - ' || COALESCE(t.LookupTitle, ''))::varchar FROM smart.ca_SampleIntake i
+      LEFT JOIN smart.sam_System_CodeList t ON t.LookUpCategory = 'M2_CATypeOfClientAudit' AND t.LookupCode = i.TypeOfClientAudit::varchar
+     WHERE i.SampleNo = $1 ORDER BY i.IntakeYear DESC, i.IntakeNo DESC
+$$;
+CREATE OR REPLACE FUNCTION smart.ca_Intake_Detail(IntakeNo int)
+RETURNS TABLE ("IntakeNo" int, "IntakeYear" int, "Client" varchar, "TypeOfClientAudit" varchar, "OnSiteDate" varchar, "SecondaryAuditFirmNo" varchar,
+    "SecondaryAuditFirm" varchar, "ClinicalAccountManager" varchar) LANGUAGE sql AS $$
+    SELECT i.IntakeNo, i.IntakeYear, COALESCE(NULLIF(i.ClientName, ''), c.LookupTitle)::varchar, t.LookupTitle, i.OnSiteDate,
+           COALESCE(i.SecondaryAuditFirmNo, -1)::varchar, b.LookupTitle, i.ClinicalAccountManager
+      FROM smart.ca_SampleIntake i
+      LEFT JOIN smart.sam_System_CodeList c ON c.LookUpCategory = 'M2_CAClient' AND c.LookupCode = i.ClientNo::varchar
+      LEFT JOIN smart.sam_System_CodeList t ON t.LookUpCategory = 'M2_CATypeOfClientAudit' AND t.LookupCode = i.TypeOfClientAudit::varchar
+      LEFT JOIN smart.sam_System_CodeList b ON b.LookUpCategory = 'M2_CAAuditBroker' AND b.LookupCode = i.SecondaryAuditFirmNo::varchar
+     WHERE i.IntakeNo = $1
+$$;
+-- A new intake for the next year, copied from the sample's latest one.
+CREATE OR REPLACE FUNCTION smart.ca_Intake_AddNew(SampleNo int, UserNo int DEFAULT NULL, NewIntakeNo int DEFAULT NULL)
+RETURNS TABLE ("NewIntakeNo" int) LANGUAGE sql AS $$
+    INSERT INTO smart.ca_SampleIntake (SampleNo, IntakeYear, Status1, AuditBrokerNo, TypeOfClientAudit, AuditRoutingNo, MarketNo, ClientNo, CAFundingNo, ClientName,
+        AccountNo, LeadOfficeNo, MarketNameNo, EXPMethodNo, UserNo)
+    SELECT i.SampleNo, i.IntakeYear + 1, 1, i.AuditBrokerNo, i.TypeOfClientAudit, i.AuditRoutingNo, i.MarketNo, i.ClientNo, i.CAFundingNo, i.ClientName,
+           i.AccountNo, i.LeadOfficeNo, i.MarketNameNo, i.EXPMethodNo, $2
+      FROM smart.ca_SampleIntake i WHERE i.SampleNo = $1 ORDER BY i.IntakeYear DESC, i.IntakeNo DESC LIMIT 1
+    RETURNING IntakeNo
+$$;
+CREATE OR REPLACE FUNCTION smart.ca_Intake_Update(IntakeNo int, OnSiteDate varchar DEFAULT NULL, SecondaryAuditFirmNo int DEFAULT NULL,
+    ClinicalAccountManager varchar DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.ca_SampleIntake i SET OnSiteDate = $2, SecondaryAuditFirmNo = NULLIF($3, -1), ClinicalAccountManager = $4, UserNo = $5 WHERE i.IntakeNo = $1
+$$;
+CREATE OR REPLACE FUNCTION smart.ca_Intake_SharingSamples(SampleNo int)
+RETURNS TABLE ("Sample" varchar, "Client" varchar) LANGUAGE sql AS $$
+    SELECT DISTINCT s.SampleTitle, c.LookupTitle FROM smart.ca_SampleIntake mine
+      JOIN smart.ca_SampleIntake i ON i.ClientNo = mine.ClientNo AND i.SampleNo <> mine.SampleNo
+      JOIN smart.sam_Master_Sample s ON s.SampleNo = i.SampleNo
+      LEFT JOIN smart.sam_System_CodeList c ON c.LookUpCategory = 'M2_CAClient' AND c.LookupCode = i.ClientNo::varchar
+     WHERE mine.SampleNo = $1
+$$;
+-- EM: the intake's audit routing (4 is early mediation); SG: its sample's group (5 is stage 2).
+CREATE OR REPLACE FUNCTION smart.sam3_CASample_Transaction(IntakeNo int, Transaction varchar)
+RETURNS TABLE ("Result" varchar) LANGUAGE sql AS $$
+    SELECT CASE WHEN $2 = 'EM' THEN i.AuditRoutingNo::varchar WHEN $2 = 'SG' THEN s.SampleGroupNo::varchar END
+      FROM smart.ca_SampleIntake i LEFT JOIN smart.sam_Master_Sample s ON s.SampleNo = i.SampleNo WHERE i.IntakeNo = $1
+$$;
+CREATE OR REPLACE FUNCTION smart.ca_Strata_List(IntakeNo int)
+RETURNS TABLE ("IS_UniqueNo" int, "IntakeNo" int, "StrataNo" int, "StartAmount" numeric, "EndAmount" numeric, "TotalClaim" int, "TotalPaid" numeric)
+LANGUAGE sql AS $$
+    SELECT t.IS_UniqueNo, t.IntakeNo, t.StrataNo, t.StartAmount, t.EndAmount, t.TotalClaim, t.TotalPaid FROM smart.ca_SampleStrata t
+     WHERE t.IntakeNo = $1 ORDER BY t.StrataNo
+$$;
+-- StrataNo 0 adds the next stratum; N > 0 lays out strata 1..N for an intake without any.
+CREATE OR REPLACE FUNCTION smart.ca_Strata_Insert(IntakeNo int, StrataNo int DEFAULT 0)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO smart.ca_SampleStrata (IntakeNo, StrataNo, StartAmount, EndAmount, TotalClaim, TotalPaid)
+    SELECT $1, g, 0, 0, 0, 0 FROM generate_series(
+        CASE WHEN COALESCE($2, 0) = 0 THEN (SELECT COALESCE(MAX(t.StrataNo), 0) + 1 FROM smart.ca_SampleStrata t WHERE t.IntakeNo = $1) ELSE 1 END,
+        CASE WHEN COALESCE($2, 0) = 0 THEN (SELECT COALESCE(MAX(t.StrataNo), 0) + 1 FROM smart.ca_SampleStrata t WHERE t.IntakeNo = $1) ELSE $2 END) g
+$$;
+CREATE OR REPLACE FUNCTION smart.ca_Strata_Update(IS_UniqueNo int, StrataNo int DEFAULT NULL, StartAmount numeric DEFAULT NULL, EndAmount numeric DEFAULT NULL,
+    TotalClaim int DEFAULT NULL, TotalPaid numeric DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.ca_SampleStrata t SET StrataNo = COALESCE($2, t.StrataNo), StartAmount = $3, EndAmount = $4, TotalClaim = $5, TotalPaid = $6 WHERE t.IS_UniqueNo = $1
+$$;
+CREATE OR REPLACE FUNCTION smart.ca_Strata_Delete(IS_UniqueNo int)
+RETURNS void LANGUAGE sql AS $$ DELETE FROM smart.ca_SampleStrata t WHERE t.IS_UniqueNo = $1 $$;
+-- Population by stratum with a total row last.
+CREATE OR REPLACE FUNCTION smart.ca_Intake_Accuracy(IntakeNo int)
+RETURNS TABLE ("Strata" varchar, "Population" int, "TotalPaid" numeric) LANGUAGE sql AS $$
+    SELECT x.s, x.c, x.p FROM (
+        SELECT t.StrataNo AS o, t.StrataNo::varchar AS s, t.TotalClaim AS c, t.TotalPaid AS p FROM smart.ca_SampleStrata t WHERE t.IntakeNo = $1
+        UNION ALL
+        SELECT 2147483647, 'Total', SUM(t.TotalClaim)::int, SUM(t.TotalPaid) FROM smart.ca_SampleStrata t WHERE t.IntakeNo = $1 HAVING COUNT(*) > 0) x
+     ORDER BY x.o
+$$;
+
 -- ---------------------------------------------------------------- menu
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
     (1400, 0, 'CA and Setup', 1400, ''),
@@ -415,4 +630,5 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (1408, 1400, 'Move a Claim', 8, 'Admin_Move_A_Claim.aspx'),
     (1409, 1400, 'Over 48 Hours Tasks', 9, 'Over_48_Hrs_Task.aspx'),
     (1410, 1400, 'Time Stamp Report', 10, 'Report_TimeStamp.aspx'),
-    (1411, 1400, 'CA Aging Write Up', 11, 'Report_CA_AgingWriteUp.aspx');
+    (1411, 1400, 'CA Aging Write Up', 11, 'Report_CA_AgingWriteUp.aspx'),
+    (1412, 1400, 'CA Sample Setup', 12, 'CA_SampleSetup.aspx');
