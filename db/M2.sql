@@ -511,6 +511,13 @@ RETURNS void LANGUAGE sql AS $$
         SampleGroupNo = CASE WHEN $1 = 'U2' THEN $7 ELSE s.SampleGroupNo END
      WHERE s.SampleNo = $2
 $$;
+-- The strata of the sample's latest intake.
+CREATE OR REPLACE FUNCTION smart.ca_Sample_Strata(SampleNo int)
+RETURNS TABLE ("Strata" int, "Start Amount" numeric, "End Amount" numeric, "Total Claims" int, "Total Paid" numeric) LANGUAGE sql AS $$
+    SELECT t.StrataNo, t.StartAmount, t.EndAmount, t.TotalClaim, t.TotalPaid FROM smart.ca_SampleStrata t
+     WHERE t.IntakeNo = (SELECT i.IntakeNo FROM smart.ca_SampleIntake i WHERE i.SampleNo = $1 ORDER BY i.IntakeYear DESC, i.IntakeNo DESC LIMIT 1)
+     ORDER BY t.StrataNo
+$$;
 CREATE OR REPLACE FUNCTION smart.ca_Sample_IntakeBlank()
 RETURNS TABLE ("IntakeNo" int) LANGUAGE sql AS $$ SELECT NULL::int WHERE false $$;
 -- A new CA sample with its first intake; ReturnMessage is the new SampleNo, or why it was refused.

@@ -186,4 +186,43 @@ public class M2Tests
         s.PostBack("lbt_BackToSearch");
         Assert.Matches(@"CA-14001\s+Audit", T(s));
     }
+
+    [Fact]
+    public void SampleSetupChangesTheSelectedSamplesInformation()
+    {
+        var s = Open("CA Sample Setup");
+        s.PostBack("gv_SearchedSample", RowArg(s, "gv_SearchedSample", "Select", "CA Client Two 2026"));
+        Assert.Contains("Facets", T(s));
+        s.Click("bt_ChangeInfo");
+        s.Click("bt_Update", F("dv_SampleInfo$tb_SampleTitle", "CA Client Two 2026 renamed", "dv_SampleInfo$tb_DateEffective", "2/15/2026"));
+        Assert.Contains("CA Client Two 2026 renamed", T(s));
+        Assert.Contains("2/15/2026", T(s));
+    }
+
+    [Fact]
+    public void SampleSetupAddsANewSampleWithItsIntake()
+    {
+        var s = Open("CA Sample Setup");
+        s.PostBack("lbl_ibtAddNewSample");
+        var f = Site.Fields(s.Html);
+        var routing = f.Keys.First(k => k.EndsWith("cldd_AuditRouting"));
+        var check = routing.Replace("cldd_AuditRouting", "clcbl_TypeOfClientAudit");
+        s.Click("bt_Insert", F("dv_SampleInfo$tb_SampleTitle", "M2 new CA sample", "dv_SampleInfo$tb_DateEffective", "5/1/2026",
+            check, "on", routing, "1", "dv_SampleIntake$tb_OnSiteDate", "5/20/2026"));
+        Assert.Contains("M2 new CA sample", T(s));
+        s.PostBack("mn_MenuTab", "1");
+        Assert.Contains("2026 - Claims audit", T(s));
+    }
+
+    [Fact]
+    public void SampleIntakeLaysOutStrataForAnIntakeWithoutAny()
+    {
+        var s = Open("CA Sample Setup");
+        s.PostBack("gv_SearchedSample", RowArg(s, "gv_SearchedSample", "Select", "CA Client One 2026"));
+        s.PostBack("mn_MenuTab", "1");
+        Assert.Contains("400", T(s));
+        s.PostBack("uc_Intake$dd_Year", "", F("uc_Intake$dd_Year", "14001"));
+        s.PostBack("uc_Intake$lb_AddPopulation", "", F("uc_Intake$dd_StrataSize", "3"));
+        Assert.Matches(@"Total Paid\s+(&nbsp;\s+)?1\s+0\.00\s+0\.00\s+0\s+0\.00\s+2\s+0\.00\s+0\.00\s+0\s+0\.00\s+3\s+0\.00", T(s));
+    }
 }
