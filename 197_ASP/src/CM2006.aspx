@@ -97,7 +97,7 @@
             </asp:Panel>
             <asp:Panel ID="pn_NewSchedule" runat="server" Visible="false">
                 <asp:Label ID="lbl_Title" runat="server" Font-Bold="true" />
-                <mono:DetailsView ID="dv_NewSchedule" runat="server" DataSourceID="sql_ScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
+                <mono:RebindDetailsView ID="dv_NewSchedule" runat="server" DataSourceID="sql_ScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
                     <Fields>
                         <asp:TemplateField HeaderText="Sample Type">
                             <InsertItemTemplate>
@@ -138,7 +138,7 @@
                             </InsertItemTemplate>
                         </asp:TemplateField>
                     </Fields>
-                </mono:DetailsView>
+                </mono:RebindDetailsView>
             </asp:Panel>
             <asp:Panel ID="pn_AdjustedDetail" runat="server" Visible="false">
                 <asp:Label ID="lb_AdjustedDetail" runat="server" Font-Bold="true" />
@@ -152,7 +152,7 @@
             </asp:Panel>
             <asp:Panel ID="pn_NewAdjSchedule" runat="server" Visible="false">
                 <asp:Label ID="Label1" runat="server" Text="New Adjustment Schedule" Font-Bold="true" />
-                <mono:DetailsView ID="dv_NewAdjSchedule" runat="server" DataSourceID="sql_AdjScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
+                <mono:RebindDetailsView ID="dv_NewAdjSchedule" runat="server" DataSourceID="sql_AdjScheduleList" DefaultMode="Insert" AutoGenerateRows="false">
                     <Fields>
                         <asp:TemplateField HeaderText="Sample Type">
                             <InsertItemTemplate>
@@ -216,7 +216,7 @@
                             </InsertItemTemplate>
                         </asp:TemplateField>
                     </Fields>
-                </mono:DetailsView>
+                </mono:RebindDetailsView>
             </asp:Panel>
         </asp:View>
         <asp:View ID="mvv_ReallocationHistory" runat="server">
