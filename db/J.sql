@@ -85,9 +85,10 @@ INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, Audi
   (10010, 'J-AUD-10', 'PROC7', 1, date_trunc('month', localtimestamp) - interval '1 month', 'Payment posting', 2),
   (10011, 'J-AUD-11', 'PROC8', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 8),
   (10012, 'J-AUD-12', 'PROC9', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 8),
-  (10013, 'J-AUD-13', 'PROC9', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 4)
+  (10013, 'J-AUD-13', 'PROC9', 1, date_trunc('month', localtimestamp) - interval '2 months', 'Claims intake', 4),
+  (10014, 'J-AUD-14', 'PROC4', 1, localtimestamp - interval '1 day', 'Payment posting', 0)
 ON CONFLICT DO NOTHING;
-UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10009 THEN 10003 WHEN 10011 THEN 10004 WHEN 10012 THEN 10005 WHEN 10013 THEN 10006 ELSE 10001 END,
+UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10014 THEN 10002 WHEN 10009 THEN 10003 WHEN 10011 THEN 10004 WHEN 10012 THEN 10005 WHEN 10013 THEN 10006 ELSE 10001 END,
        BuddyGroupNo = 10021, TeamNo = 10021, EvaluationFormNo = 10001
  WHERE UniqueInstanceNo BETWEEN 10001 AND 10999 AND AccountNo IS NULL;
 
@@ -186,7 +187,7 @@ RETURNS TABLE ("ActivityDate" timestamp, "StageName" varchar, "UserName" varchar
     FROM smart.sam_p10_Activity a
     LEFT JOIN smart.sam_p10_Stage s ON s.StageNo = a.StageNo
     LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = a.UserNo
-   WHERE a.UniqueInstanceNo = $1 ORDER BY a.ActivityNo
+   WHERE a.UniqueInstanceNo = $1 AND (COALESCE($2, 0) = 0 OR a.UniqueIssueNo = $2) ORDER BY a.ActivityNo
 $$;
 
 CREATE OR REPLACE FUNCTION smart.p10_Get_ErrorReason(UniqueIssueNo int DEFAULT NULL)

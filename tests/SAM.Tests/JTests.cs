@@ -98,6 +98,19 @@ public class JTests
     }
 
     [Fact]
+    public void UpdateInstanceChangesTheAuditorOfANewCase()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Update Instance");
+        site.Click("btn_AuditID", F("txt_AuditID", "J-AUD-14"));
+        RowLink(site, "J-AUD-14", "dgv_Primary");
+        site.PostBack("ddl_QualityTeam", "", F("ddl_QualityTeam", "10022"));
+        site.Click("btn_ConfirmAuditor", F("ddl_Auditor", "10001"));
+        Assert.Matches(@"J-AUD-14 .*Jane Auditor", T(site));
+        Assert.Matches(@"J-AUD-14 .*Jane Auditor", T(FindCase("J-AUD-14")));
+    }
+
+    [Fact]
     public void FindFilesRollsClosedCaseBackToAnEarlierStage()
     {
         var site = FindCase("J-AUD-6");
