@@ -8,8 +8,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.Profile;
 
-using telririx = DalvavikWeb;
-using teltavik.phoenix2.Authentication;
 
 public class p10_SetupEvaluation : p10_BasePage, System.Web.SessionState.IRequiresSessionState // Page
 {

@@ -1,0 +1,22 @@
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+public partial class p10_Report_48hours
+{
+    protected global::System.Web.UI.WebControls.Menu MenuMain;
+    protected global::System.Web.UI.WebControls.MultiView MultiViewMain;
+    protected global::System.Web.UI.WebControls.DropDownList ddl_BusinessArea;
+    protected global::System.Web.UI.WebControls.DropDownList ddl_BusinessOwner;
+    protected global::System.Web.UI.WebControls.DropDownList ddl_Stage;
+    protected global::System.Web.UI.WebControls.DropDownList ddl_Team;
+    protected global::System.Web.UI.WebControls.GridView dgv_Primary;
+    protected global::System.Web.UI.WebControls.HiddenField hf_BusinessAreaNo;
+    protected global::System.Web.UI.WebControls.HiddenField hf_BusinessOwnerNo;
+    protected global::System.Web.UI.WebControls.HiddenField hf_Stage;
+    protected global::System.Web.UI.WebControls.HiddenField hf_TeamNo;
+    protected global::System.Web.UI.WebControls.HiddenField hf_UniqueInstanceNo;
+    protected global::System.Web.UI.WebControls.ImageButton ibt_Excel;
+    protected global::System.Web.UI.WebControls.Label lbl_Heading;
+    protected global::System.Web.UI.WebControls.Label lbl_MenuTitle;
+    protected global::p10_uc_DetailsView uc_p10_DetailsView;
+}
