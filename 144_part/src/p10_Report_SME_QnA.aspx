@@ -1,15 +1,9 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10_report_sme_qna.aspx.cs" Inherits="p10_Report_SME_QnA" %>
-<html><head runat="server"><title>p10_Report_SME_QnA</title></head><body>
+<html><head runat="server"><title>SME QnA</title></head><body>
 <form id="form1" runat="server">
-<asp:DropDownList ID="ddl_AuditType" runat="server"></asp:DropDownList>
-<asp:DropDownList ID="ddl_BusinessArea" runat="server"></asp:DropDownList>
-<asp:DropDownList ID="ddl_EndMonth" runat="server" OnSelectedIndexChanged="ddl_EndMonth_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
-<asp:DropDownList ID="ddl_StartMonth" runat="server"></asp:DropDownList>
-<asp:DropDownList ID="ddl_TeamClassification" runat="server"></asp:DropDownList>
-<asp:GridView ID="dgv_Primary" runat="server" OnDataBound="dgv_Primary_DataBound" AutoGenerateColumns="false"></asp:GridView>
-<asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
-<asp:Panel ID="pnl_Excel_SMEQuestion" runat="server"></asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure"></telririx:PhoenixSqlDataSource>
-<asp:Button ID="btn_Go" runat="server" OnClick="btn_Go_Click" Text="Go"></asp:Button>
-<asp:ImageButton ID="ibt_ExcelSMEQuestion" runat="server" OnClick="ibt_ExcelSMEQuestion_Click"></asp:ImageButton>
+<asp:Label ID="lbl_MenuTitle" runat="server" />
+Business Area: <asp:DropDownList ID="ddl_BusinessArea" runat="server"></asp:DropDownList> Audit Type: <asp:DropDownList ID="ddl_AuditType" runat="server"></asp:DropDownList> From: <asp:DropDownList ID="ddl_StartMonth" runat="server"></asp:DropDownList> To: <asp:DropDownList ID="ddl_EndMonth" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_EndMonth_SelectedIndexChanged"></asp:DropDownList> Team Classification: <asp:DropDownList ID="ddl_TeamClassification" runat="server"></asp:DropDownList> <asp:Button ID="btn_Go" runat="server" Text="Go" OnClick="btn_Go_Click" />
+<asp:Panel ID="pnl_Excel_SMEQuestion" runat="server" Visible="false"><asp:ImageButton ID="ibt_ExcelSMEQuestion" runat="server" ImageUrl="~/images/excel.gif" AlternateText="Excel" CausesValidation="false" OnClick="ibt_ExcelSMEQuestion_Click" /></asp:Panel>
+<asp:GridView ID="dgv_Primary" runat="server" DataSourceID="sql_Primary" AutoGenerateColumns="false" ShowFooter="true" Visible="false" OnDataBound="dgv_Primary_DataBound"><Columns><asp:BoundField DataField="ReportMonth" HeaderText="Month" DataFormatString="{0:MM/yyyy}" /><asp:BoundField DataField="AuditID" HeaderText="Audit ID" /><asp:BoundField DataField="AskedBy" HeaderText="Asked By" /><asp:BoundField DataField="Question" HeaderText="Question" /><asp:BoundField DataField="AnsweredBy" HeaderText="Answered By" /><asp:BoundField DataField="Answer" HeaderText="Answer" /></Columns><EmptyDataTemplate>No records found.</EmptyDataTemplate></asp:GridView>
+<telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Report_SME_QnA"><SelectParameters><asp:Parameter Name="BusinessAreaNo" /><asp:Parameter Name="AuditTypeNo" /><asp:Parameter Name="ReportMonthFrom" /><asp:Parameter Name="ReportMonthTo" /><asp:Parameter Name="TeamClassificationNo" /></SelectParameters></telririx:PhoenixSqlDataSource>
 </form></body></html>

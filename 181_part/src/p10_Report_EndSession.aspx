@@ -1,26 +1,18 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10_report_endsession.aspx.cs" Inherits="p10_Report_EndSession" %>
-<html><head runat="server"><title>p10_Report_EndSession</title></head><body>
+<html><head runat="server"><title>End Session</title></head><body>
 <form id="form1" runat="server">
-<asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
-<asp:Panel ID="pn_MenuTitle" runat="server"></asp:Panel>
 <asp:ScriptManager ID="SM_Report" runat="server" />
-<asp:Label ID="lbl_Warning" runat="server"></asp:Label>
-<asp:DropDownList ID="ddl_BusinessArea" runat="server" OnSelectedIndexChanged="ddl_BusinessArea_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
-<asp:DropDownList ID="ddl_Auditor" runat="server"></asp:DropDownList>
-<asp:ImageButton ID="ibt_StartDate" runat="server"></asp:ImageButton>
-<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server"></ajaxToolkit:CalendarExtender>
-<asp:TextBox ID="txt_StartDate" runat="server"></asp:TextBox>
-<asp:CustomValidator ID="cv_StartDate" runat="server"></asp:CustomValidator>
-<asp:ImageButton ID="ibt_EndDate" runat="server"></asp:ImageButton>
-<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server"></ajaxToolkit:CalendarExtender>
-<asp:TextBox ID="txt_EndDate" runat="server"></asp:TextBox>
-<asp:CustomValidator ID="cv_EndDate" runat="server"></asp:CustomValidator>
-<asp:ImageButton ID="ibt_Excel" runat="server" OnClick="ibt_Excel_Click"></asp:ImageButton>
-<asp:Button ID="btn_Go" runat="server" OnClick="btn_Go_Click" Text="Go"></asp:Button>
-<asp:GridView ID="dgv_Primary" runat="server" OnDataBound="dgv_Primary_DataBound" AutoGenerateColumns="false"></asp:GridView>
-<telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure"></telririx:PhoenixSqlDataSource>
-<asp:HiddenField ID="hf_StartDate" runat="server"></asp:HiddenField>
-<asp:HiddenField ID="hf_EndDate" runat="server"></asp:HiddenField>
-<asp:HiddenField ID="hf_BusinessAreaNo" runat="server"></asp:HiddenField>
-<asp:HiddenField ID="hf_AuditorNo" runat="server"></asp:HiddenField>
+<asp:Panel ID="pn_MenuTitle" runat="server"><h2><asp:Label ID="lbl_MenuTitle" runat="server" /></h2></asp:Panel>
+<asp:Label ID="lbl_Warning" runat="server" />
+Business Area: <asp:DropDownList ID="ddl_BusinessArea" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_BusinessArea_SelectedIndexChanged"></asp:DropDownList> Auditor: <asp:DropDownList ID="ddl_Auditor" runat="server"></asp:DropDownList> Start: <asp:TextBox ID="txt_StartDate" runat="server" Width="80" /><asp:ImageButton ID="ibt_StartDate" runat="server" ImageUrl="~/images/calendar.gif" CausesValidation="false" OnClientClick="return false;" />
+<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="txt_StartDate" PopupButtonID="ibt_StartDate" Format="MM/dd/yyyy" />
+<asp:CustomValidator ID="cv_StartDate" runat="server" ControlToValidate="txt_StartDate" OnServerValidate="ValidateDate" ValidateEmptyText="true" EnableClientScript="false" ErrorMessage="Start date must be MM/dd/yyyy" /> End: <asp:TextBox ID="txt_EndDate" runat="server" Width="80" /><asp:ImageButton ID="ibt_EndDate" runat="server" ImageUrl="~/images/calendar.gif" CausesValidation="false" OnClientClick="return false;" />
+<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="txt_EndDate" PopupButtonID="ibt_EndDate" Format="MM/dd/yyyy" />
+<asp:CustomValidator ID="cv_EndDate" runat="server" ControlToValidate="txt_EndDate" OnServerValidate="ValidateDate" ValidateEmptyText="true" EnableClientScript="false" ErrorMessage="End date must be MM/dd/yyyy" /> <asp:Button ID="btn_Go" runat="server" Text="Go" OnClick="btn_Go_Click" /> <asp:ImageButton ID="ibt_Excel" runat="server" ImageUrl="~/images/excel.gif" AlternateText="Excel" CausesValidation="false" OnClick="ibt_Excel_Click" CssClass="hidden" />
+<asp:GridView ID="dgv_Primary" runat="server" DataSourceID="sql_Primary" AutoGenerateColumns="false" ShowFooter="true" OnDataBound="dgv_Primary_DataBound"><Columns><asp:BoundField DataField="SessionDate" HeaderText="Date" DataFormatString="{0:MM/dd/yyyy}" /><asp:BoundField DataField="UserName" HeaderText="Auditor" /><asp:BoundField DataField="BusinessArea" HeaderText="Business Area" /><asp:BoundField DataField="EndSession" HeaderText="End Session" /><asp:BoundField DataField="Cases" HeaderText="Cases" /><asp:BoundField DataField="Comments" HeaderText="Comments" /></Columns><EmptyDataTemplate>No records found.</EmptyDataTemplate></asp:GridView>
+<telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Report_EndSession"><SelectParameters><asp:ControlParameter Name="BusinessAreaNo" ControlID="hf_BusinessAreaNo" PropertyName="Value" /><asp:ControlParameter Name="AuditorNo" ControlID="hf_AuditorNo" PropertyName="Value" /><asp:ControlParameter Name="StartDate" ControlID="hf_StartDate" PropertyName="Value" /><asp:ControlParameter Name="EndDate" ControlID="hf_EndDate" PropertyName="Value" /></SelectParameters></telririx:PhoenixSqlDataSource>
+<asp:HiddenField ID="hf_BusinessAreaNo" runat="server" />
+<asp:HiddenField ID="hf_AuditorNo" runat="server" />
+<asp:HiddenField ID="hf_StartDate" runat="server" />
+<asp:HiddenField ID="hf_EndDate" runat="server" />
 </form></body></html>

@@ -1,0 +1,234 @@
+-- Area K: p10 setup screens and reports. Keys 11000-11999, menu 1100-1199.
+-- The p10 case tables are area J's (sam_p10_Instance, sam_p10_Issue, sam_p10_LookupCode, sam_p10_Stage,
+-- sam_p10_SMEQA); they are declared here too (IF NOT EXISTS, same columns) with the columns the reports add.
+CREATE TABLE IF NOT EXISTS smart.sam_p10_Stage (StageNo int PRIMARY KEY);
+ALTER TABLE smart.sam_p10_Stage ADD COLUMN IF NOT EXISTS StageName varchar(50);
+INSERT INTO smart.sam_p10_Stage (StageNo, StageName) VALUES
+  (6, '1st Business Owner Review'), (7, '2nd Business Owner Review'), (10, 'Processor Review'), (11, 'Processor Rebuttal')
+ON CONFLICT DO NOTHING;
+
+CREATE TABLE IF NOT EXISTS smart.sam_p10_LookupCode (LookupKey serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupCategory varchar(50);
+ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupNo int;
+ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupTitle varchar(100);
+ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupCode varchar(20);
+ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS ParentNo int;
+INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
+  (11001, 'BusinessArea', 11001, 'K Claims', 'KCL', NULL), (11002, 'BusinessArea', 11002, 'K Payments', 'KPA', NULL),
+  (11011, 'BusinessOwner', 11011, 'K Owner Operations', 'KOO', NULL),
+  (11021, 'Team', 11021, 'K Team North', 'KTN', 11011), (11022, 'Team', 11022, 'K Team South', 'KTS', 11011),
+  (11031, 'BO', 11101, 'Kim Owner', '', 11021),
+  (11041, 'AuditType', 11041, 'K Regular', 'KRG', NULL), (11042, 'AuditType', 11042, 'K Targeted', 'KTG', NULL),
+  (11051, 'ReportMonth', 11051, '2026-11-01', '', NULL), (11052, 'ReportMonth', 11052, '2026-12-01', '', NULL),
+  (11061, 'TeamClassification', 11061, 'K Onshore', 'KON', NULL), (11062, 'TeamClassification', 11062, 'K Offshore', 'KOF', NULL),
+  (11063, 'TeamClassification', 11063, 'K Vendor', 'KVE', NULL), (11064, 'TeamClassification', 11064, 'K Retired', 'KRE', NULL)
+ON CONFLICT DO NOTHING;
+
+INSERT INTO smart.sam_Master_UserList (UserNo, NTID, FirstName, LastName, JobTypeNo, Email) VALUES
+  (11101, 'k11101', 'Kim', 'Owner', 1, 'kim.owner@example.com'),
+  (11102, 'k11102', 'Kai', 'Auditor', 1, 'kai.auditor@example.com'),
+  (11103, 'k11103', 'Kit', 'Processor', 1, 'kit.processor@example.com')
+ON CONFLICT DO NOTHING;
+
+-- Auditors of a business area (the area a user audits in).
+CREATE TABLE IF NOT EXISTS smart.sam_p10_AuditorArea (UserNo int, BusinessAreaNo int, PRIMARY KEY (UserNo, BusinessAreaNo));
+INSERT INTO smart.sam_p10_AuditorArea VALUES (11102, 11001), (1, 11001), (1, 11002) ON CONFLICT DO NOTHING;
+
+CREATE TABLE IF NOT EXISTS smart.sam_p10_Instance (UniqueInstanceNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AuditID varchar(30);
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS ProcessorID varchar(30);
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AuditorNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AuditDate timestamp;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS SOPName varchar(100);
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS StageNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS Deleted int DEFAULT 0;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AccountNo varchar(30);
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AuditTypeNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BuddyGroupNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS TeamNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BusinessAreaNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BusinessOwnerNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS ProcessorUserNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BusinessOwnerUserNo int;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS StageDate timestamp;
+INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, AuditorNo, AuditDate, SOPName, StageNo, AccountNo, AuditTypeNo,
+    TeamNo, BusinessAreaNo, BusinessOwnerNo, ProcessorUserNo, BusinessOwnerUserNo, StageDate) VALUES
+  (11001, 'K-AUD-1', 'k11103', 11102, localtimestamp - interval '5 days', 'K Claims intake', 6, 'KACC1', 11041, 11021, 11001, 11011, 11103, 11101, localtimestamp - interval '3 days'),
+  (11002, 'K-AUD-2', 'k11103', 11102, localtimestamp - interval '4 days', 'K Claims intake', 10, 'KACC2', 11041, 11021, 11001, 11011, 11103, 11101, localtimestamp - interval '60 hours'),
+  (11003, 'K-AUD-3', 'NOBODY9', 11102, localtimestamp - interval '2 days', 'K Payment posting', 12, 'KACC3', 11042, 11022, 11001, 11011, NULL, 11101, localtimestamp - interval '1 day'),
+  (11004, 'K-AUD-4', 'k11103', 1, localtimestamp - interval '1 day', 'K Payment posting', 7, 'KACC4', 11042, 11022, 11002, 11011, 11103, 11101, localtimestamp - interval '2 hours')
+ON CONFLICT DO NOTHING;
+
+CREATE TABLE IF NOT EXISTS smart.sam_p10_Issue (UniqueIssueNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS UniqueInstanceNo int;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS QuestionNo varchar(20);
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS Question text;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS ErrorLevelNo int;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS Comments text;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS OverturnDate timestamp;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS OverturnedByNo int;
+INSERT INTO smart.sam_p10_Issue (UniqueIssueNo, UniqueInstanceNo, QuestionNo, Question, ErrorLevelNo, Comments, OverturnDate, OverturnedByNo) VALUES
+  (11001, 11001, 'KQ1', 'K: Was the member verified?', 1, 'Not verified', NULL, NULL),
+  (11002, 11003, 'KQ2', 'K: Was the amount posted correctly?', 2, 'Owner showed the posting rule', localtimestamp - interval '1 day', 11101)
+ON CONFLICT DO NOTHING;
+
+-- Changes made to a case's audit information (the Audit Information Change report).
+CREATE TABLE IF NOT EXISTS smart.sam_p10_InstanceChange (ChangeNo serial PRIMARY KEY, UniqueInstanceNo int, ChangeDate timestamp DEFAULT localtimestamp,
+  FieldName varchar(50), OldValue varchar(200), NewValue varchar(200), ChangedByNo int);
+INSERT INTO smart.sam_p10_InstanceChange VALUES
+  (11001, 11001, localtimestamp - interval '2 days', 'ProcessorID', 'k99999', 'k11103', 11102)
+ON CONFLICT DO NOTHING;
+
+-- End of session entries (auditors and business owners), for the End Session reports.
+CREATE TABLE IF NOT EXISTS smart.sam_p10_EndSession (EndSessionNo serial PRIMARY KEY, UserNo int, SessionDate timestamp,
+  EndSessionTypeNo int, Cases int, Comments varchar(500));
+INSERT INTO smart.sam_p10_EndSession VALUES
+  (11001, 11102, localtimestamp - interval '1 day', 10001, 7, 'K auditor day end'),
+  (11002, 11101, localtimestamp - interval '2 days', 10001, 4, 'K owner day end')
+ON CONFLICT DO NOTHING;
+
+-- Calibration of an audit: a second look by QA at the auditor's result.
+CREATE TABLE IF NOT EXISTS smart.sam_p10_Calibration (CalibrationNo serial PRIMARY KEY, UniqueInstanceNo int, CalibrationDate timestamp,
+  AuditorResult varchar(20), CalibratedResult varchar(20));
+INSERT INTO smart.sam_p10_Calibration VALUES
+  (11001, 11001, localtimestamp - interval '1 day', 'Error', 'Error'),
+  (11002, 11002, localtimestamp - interval '2 days', 'Error', 'No Error')
+ON CONFLICT DO NOTHING;
+
+-- Reminders sent from the 48 hour report.
+CREATE TABLE IF NOT EXISTS smart.sam_p10_Notification (NotificationNo serial PRIMARY KEY, UniqueInstanceNo int, UserNo int,
+  SentDate timestamp DEFAULT localtimestamp);
+
+CREATE TABLE IF NOT EXISTS smart.sam_p10_SMEQA (UniqueQANo serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS UniqueInstanceNo int;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS AskedByNo int;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS AskedDate timestamp DEFAULT localtimestamp;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS Question text;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS AnsweredByNo int;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS AnswerDate timestamp;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS Answer text;
+ALTER TABLE smart.sam_p10_SMEQA ADD COLUMN IF NOT EXISTS TeamClassificationNo int;
+INSERT INTO smart.sam_p10_SMEQA (UniqueQANo, UniqueInstanceNo, AskedByNo, AskedDate, Question, AnsweredByNo, AnswerDate, Answer, TeamClassificationNo) VALUES
+  (11001, 11001, 11102, '2026-11-15', 'K: Does intake need a second signature?', 11101, '2026-11-16', 'K: Only above the limit', 11061)
+ON CONFLICT DO NOTHING;
+
+CREATE OR REPLACE FUNCTION smart.p10_AuditorByBusinessArea(BusinessAreaNo int DEFAULT NULL)
+RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
+  SELECT 0, '-- All Auditors --'::varchar
+  UNION ALL
+  SELECT * FROM (SELECT u.UserNo, (u.FirstName || ' ' || u.LastName)::varchar FROM smart.sam_Master_UserList u
+    JOIN smart.sam_p10_AuditorArea a ON a.UserNo = u.UserNo WHERE a.BusinessAreaNo = $1 ORDER BY 2) x
+$$;
+
+-- Stage 1/2/3: 1st, 2nd business owner review, processor review; 0: all three. Cases in the stage over 48 hours.
+CREATE OR REPLACE FUNCTION smart.p10_Report_48hours(BusinessAreaNo int, BusinessOwnerNo int, TeamNo int, Stage int)
+RETURNS TABLE ("UniqueInstanceNo" int, "AuditID" varchar, "ProcessorID" varchar, "StageName" varchar, "StageDate" timestamp,
+  "HoursWaiting" int, "StageNo" int, "ProcessorUserNo" int, "BusinessOwnerUserNo" int) LANGUAGE sql AS $$
+  SELECT i.UniqueInstanceNo, i.AuditID, i.ProcessorID, s.StageName, i.StageDate,
+         (extract(epoch FROM localtimestamp - i.StageDate) / 3600)::int, i.StageNo, i.ProcessorUserNo, i.BusinessOwnerUserNo
+    FROM smart.sam_p10_Instance i LEFT JOIN smart.sam_p10_Stage s ON s.StageNo = i.StageNo
+   WHERE i.StageDate < localtimestamp - interval '48 hours'
+     AND i.StageNo = ANY (CASE $4 WHEN 1 THEN ARRAY[6] WHEN 2 THEN ARRAY[7] WHEN 3 THEN ARRAY[10, 11] ELSE ARRAY[6, 7, 10, 11] END)
+     AND ($1 = 0 OR i.BusinessAreaNo = $1) AND ($2 = 0 OR i.BusinessOwnerNo = $2) AND ($3 = 0 OR i.TeamNo = $3)
+   ORDER BY i.StageDate
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Reminder_Notification(UniqueInstanceNo int, UserNo int)
+RETURNS void LANGUAGE sql AS $$
+  INSERT INTO smart.sam_p10_Notification (UniqueInstanceNo, UserNo) VALUES ($1, $2)
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Report_AuditInformationChange(BusinessAreaNo int, StartDate timestamp, EndDate timestamp)
+RETURNS TABLE ("UniqueInstanceNo" int, "AuditID" varchar, "ChangeDate" timestamp, "FieldName" varchar, "OldValue" varchar,
+  "NewValue" varchar, "ChangedBy" varchar) LANGUAGE sql AS $$
+  SELECT c.UniqueInstanceNo, i.AuditID, c.ChangeDate, c.FieldName, c.OldValue, c.NewValue, (u.FirstName || ' ' || u.LastName)::varchar
+    FROM smart.sam_p10_InstanceChange c JOIN smart.sam_p10_Instance i ON i.UniqueInstanceNo = c.UniqueInstanceNo
+    LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = c.ChangedByNo
+   WHERE ($1 = 0 OR i.BusinessAreaNo = $1) AND c.ChangeDate >= $2 AND c.ChangeDate < $3 + interval '1 day'
+   ORDER BY c.ChangeDate
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Report_DailyProduction(BusinessAreaNo int, AuditorNo int, StartDate timestamp, EndDate timestamp)
+RETURNS TABLE ("AuditDate" timestamp, "AuditorName" varchar, "BusinessArea" varchar, "AuditType" varchar, "Audits" int, "Issues" int, "Errors" int)
+LANGUAGE sql AS $$
+  SELECT date_trunc('day', i.AuditDate), (u.FirstName || ' ' || u.LastName)::varchar, ba.LookupTitle, at.LookupTitle, count(*)::int,
+         sum((SELECT count(*) FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = i.UniqueInstanceNo))::int,
+         sum((SELECT count(*) FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = i.UniqueInstanceNo AND x.ErrorLevelNo = 1))::int
+    FROM smart.sam_p10_Instance i LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = i.AuditorNo
+    LEFT JOIN smart.sam_p10_LookupCode ba ON ba.LookupCategory = 'BusinessArea' AND ba.LookupNo = i.BusinessAreaNo
+    LEFT JOIN smart.sam_p10_LookupCode at ON at.LookupCategory = 'AuditType' AND at.LookupNo = i.AuditTypeNo
+   WHERE ($1 = 0 OR i.BusinessAreaNo = $1) AND ($2 = 0 OR i.AuditorNo = $2) AND i.AuditDate >= $3 AND i.AuditDate < $4 + interval '1 day'
+   GROUP BY 1, 2, 3, 4 ORDER BY 1, 2
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Report_EndSession(BusinessAreaNo int, AuditorNo int, StartDate timestamp, EndDate timestamp)
+RETURNS TABLE ("SessionDate" timestamp, "UserName" varchar, "BusinessArea" varchar, "EndSession" varchar, "Cases" int, "Comments" varchar)
+LANGUAGE sql AS $$
+  SELECT e.SessionDate, (u.FirstName || ' ' || u.LastName)::varchar, ba.LookupTitle, t.LookupTitle, e.Cases, e.Comments
+    FROM smart.sam_p10_EndSession e JOIN smart.sam_Master_UserList u ON u.UserNo = e.UserNo
+    JOIN smart.sam_p10_AuditorArea a ON a.UserNo = e.UserNo
+    LEFT JOIN smart.sam_p10_LookupCode ba ON ba.LookupCategory = 'BusinessArea' AND ba.LookupNo = a.BusinessAreaNo
+    LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'EndSession' AND t.LookupNo = e.EndSessionTypeNo
+   WHERE ($1 = 0 OR a.BusinessAreaNo = $1) AND ($2 = 0 OR e.UserNo = $2) AND e.SessionDate >= $3 AND e.SessionDate < $4 + interval '1 day'
+   ORDER BY e.SessionDate
+$$;
+
+-- Business owners' end of session entries; AuditorNo is the business owner user picked in the BO list.
+CREATE OR REPLACE FUNCTION smart.p10_Report_EndSession_BO(BusinessOwnerNo int, TeamNo int, AuditorNo int, StartDate timestamp, EndDate timestamp)
+RETURNS TABLE ("SessionDate" timestamp, "UserName" varchar, "TeamName" varchar, "EndSession" varchar, "Cases" int, "Comments" varchar)
+LANGUAGE sql AS $$
+  SELECT e.SessionDate, (u.FirstName || ' ' || u.LastName)::varchar, tm.LookupTitle, t.LookupTitle, e.Cases, e.Comments
+    FROM smart.sam_p10_EndSession e JOIN smart.sam_Master_UserList u ON u.UserNo = e.UserNo
+    JOIN smart.sam_p10_LookupCode bo ON bo.LookupCategory = 'BO' AND bo.LookupNo = e.UserNo
+    JOIN smart.sam_p10_LookupCode tm ON tm.LookupCategory = 'Team' AND tm.LookupNo = bo.ParentNo
+    LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'EndSession' AND t.LookupNo = e.EndSessionTypeNo
+   WHERE (COALESCE($1, 0) = 0 OR tm.ParentNo = $1) AND (COALESCE($2, 0) = 0 OR tm.LookupNo = $2) AND (COALESCE($3, 0) = 0 OR e.UserNo = $3)
+     AND e.SessionDate >= $4 AND e.SessionDate < $5 + interval '1 day'
+   ORDER BY e.SessionDate
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Report_AuditCalibration(StartDate timestamp, EndDate timestamp)
+RETURNS TABLE ("CalibrationDate" timestamp, "AuditID" varchar, "AuditorName" varchar, "AuditorResult" varchar, "CalibratedResult" varchar, "Match" varchar)
+LANGUAGE sql AS $$
+  SELECT c.CalibrationDate, i.AuditID, (u.FirstName || ' ' || u.LastName)::varchar, c.AuditorResult, c.CalibratedResult,
+         (CASE WHEN c.AuditorResult = c.CalibratedResult THEN 'Yes' ELSE 'No' END)::varchar
+    FROM smart.sam_p10_Calibration c JOIN smart.sam_p10_Instance i ON i.UniqueInstanceNo = c.UniqueInstanceNo
+    LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = i.AuditorNo
+   WHERE c.CalibrationDate >= $1 AND c.CalibrationDate < $2 + interval '1 day'
+   ORDER BY c.CalibrationDate
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p10_Report_ErrorOverturn(BusinessAreaNo int, AuditorNo int, StartDate timestamp, EndDate timestamp)
+RETURNS TABLE ("UniqueInstanceNo" int, "AuditID" varchar, "AuditorName" varchar, "Question" text, "OverturnDate" timestamp, "OverturnedBy" varchar, "Comments" text)
+LANGUAGE sql AS $$
+  SELECT i.UniqueInstanceNo, i.AuditID, (a.FirstName || ' ' || a.LastName)::varchar, x.Question, x.OverturnDate,
+         (o.FirstName || ' ' || o.LastName)::varchar, x.Comments
+    FROM smart.sam_p10_Issue x JOIN smart.sam_p10_Instance i ON i.UniqueInstanceNo = x.UniqueInstanceNo
+    LEFT JOIN smart.sam_Master_UserList a ON a.UserNo = i.AuditorNo LEFT JOIN smart.sam_Master_UserList o ON o.UserNo = x.OverturnedByNo
+   WHERE x.OverturnDate IS NOT NULL AND ($1 = 0 OR i.BusinessAreaNo = $1) AND ($2 = 0 OR i.AuditorNo = $2)
+     AND x.OverturnDate >= $3 AND x.OverturnDate < $4 + interval '1 day'
+   ORDER BY x.OverturnDate
+$$;
+
+-- Months come as the ReportMonth list's values (dates); 0 leaves that end open.
+CREATE OR REPLACE FUNCTION smart.p10_Report_SME_QnA(BusinessAreaNo int, AuditTypeNo int, ReportMonthFrom varchar, ReportMonthTo varchar, TeamClassificationNo int)
+RETURNS TABLE ("ReportMonth" timestamp, "AuditID" varchar, "AskedBy" varchar, "Question" text, "AnsweredBy" varchar, "Answer" text)
+LANGUAGE sql AS $$
+  SELECT date_trunc('month', q.AskedDate), i.AuditID, (a.FirstName || ' ' || a.LastName)::varchar, q.Question,
+         (b.FirstName || ' ' || b.LastName)::varchar, q.Answer
+    FROM smart.sam_p10_SMEQA q JOIN smart.sam_p10_Instance i ON i.UniqueInstanceNo = q.UniqueInstanceNo
+    LEFT JOIN smart.sam_Master_UserList a ON a.UserNo = q.AskedByNo LEFT JOIN smart.sam_Master_UserList b ON b.UserNo = q.AnsweredByNo
+   WHERE ($1 = 0 OR i.BusinessAreaNo = $1) AND ($2 = 0 OR i.AuditTypeNo = $2) AND ($5 = 0 OR q.TeamClassificationNo = $5)
+     AND ($3 = '0' OR q.AskedDate >= $3::timestamp) AND ($4 = '0' OR q.AskedDate < $4::timestamp + interval '1 month')
+   ORDER BY q.AskedDate
+$$;
+
+-- Cases whose processor ID is no user's NTID.
+CREATE OR REPLACE FUNCTION smart.p10_Report_UnknownProcessor()
+RETURNS TABLE ("AuditID" varchar, "AuditDate" timestamp, "ProcessorID" varchar, "AuditorName" varchar, "SOPName" varchar)
+LANGUAGE sql AS $$
+  SELECT i.AuditID, i.AuditDate, i.ProcessorID, (u.FirstName || ' ' || u.LastName)::varchar, i.SOPName
+    FROM smart.sam_p10_Instance i LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = i.AuditorNo
+   WHERE COALESCE(i.Deleted, 0) = 0 AND NOT EXISTS (SELECT 1 FROM smart.sam_Master_UserList p WHERE lower(p.NTID) = lower(i.ProcessorID))
+   ORDER BY i.AuditDate
+$$;
