@@ -232,3 +232,62 @@ LANGUAGE sql AS $$
    WHERE COALESCE(i.Deleted, 0) = 0 AND NOT EXISTS (SELECT 1 FROM smart.sam_Master_UserList p WHERE lower(p.NTID) = lower(i.ProcessorID))
    ORDER BY i.AuditDate
 $$;
+
+-- ---------------------------------------------------------------- Driver & Root Cause setup (045)
+CREATE TABLE IF NOT EXISTS smart.sam_p10_DriverRootCause (DriverRootCauseNo serial PRIMARY KEY, Indicator varchar(20), Title varchar(100),
+  Description varchar(500), Active boolean DEFAULT true, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
+INSERT INTO smart.sam_p10_DriverRootCause (DriverRootCauseNo, Indicator, Title, Description, Active) VALUES
+  (11001, 'Driver', 'K Volume spike', 'Sudden rise in work', true), (11002, 'Root Cause', 'K Training gap', 'Procedure not taught', true),
+  (11003, 'Driver', 'K Old system', 'Retired tool', false)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_driverrootcause', 'driverrootcauseno'), GREATEST(11999, (SELECT max(DriverRootCauseNo) FROM smart.sam_p10_DriverRootCause)));
+
+CREATE OR REPLACE FUNCTION smart.p10_Search_DriverRootCause(Indicator varchar, Search varchar DEFAULT NULL, CurrentStatus int DEFAULT 1)
+RETURNS TABLE ("DriverRootCauseNo" int, "Indicator" varchar, "Title" varchar, "Description" varchar) LANGUAGE sql AS $$
+  SELECT d.DriverRootCauseNo, d.Indicator, d.Title, d.Description FROM smart.sam_p10_DriverRootCause d
+   WHERE d.Indicator = $1 AND d.Active = (COALESCE($3, 1) = 1) AND ($2 IS NULL OR d.Title ILIKE '%' || $2 || '%' OR d.Description ILIKE '%' || $2 || '%')
+   ORDER BY d.Title
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_DriverRootCause(DriverRootCauseNo int)
+RETURNS TABLE ("DriverRootCauseNo" int, "Indicator" varchar, "Title" varchar, "Description" varchar, "Active" boolean) LANGUAGE sql AS $$
+  SELECT d.DriverRootCauseNo, d.Indicator, d.Title, d.Description, d.Active FROM smart.sam_p10_DriverRootCause d WHERE d.DriverRootCauseNo = $1
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Update_DriverRootCause(Option varchar, DriverRootCauseNo int DEFAULT NULL, Indicator varchar DEFAULT NULL,
+  Title varchar DEFAULT NULL, Description varchar DEFAULT NULL, Active boolean DEFAULT NULL, SamUserNo int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'Insert' THEN
+    INSERT INTO smart.sam_p10_DriverRootCause (Indicator, Title, Description, Active, UpdatedByNo) VALUES (Indicator, Title, Description, COALESCE(Active, true), SamUserNo);
+  ELSIF Option = 'Update' THEN
+    UPDATE smart.sam_p10_DriverRootCause d SET Indicator = p10_Update_DriverRootCause.Indicator, Title = p10_Update_DriverRootCause.Title,
+      Description = p10_Update_DriverRootCause.Description, Active = COALESCE(p10_Update_DriverRootCause.Active, false),
+      UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE d.DriverRootCauseNo = p10_Update_DriverRootCause.DriverRootCauseNo;
+  ELSIF Option = 'Delete' THEN
+    UPDATE smart.sam_p10_DriverRootCause d SET Active = false WHERE d.DriverRootCauseNo = p10_Update_DriverRootCause.DriverRootCauseNo;
+  END IF;
+END $$;
+
+-- ---------------------------------------------------------------- menu (1100-1199)
+INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
+  (1100, 0, 'p10 Setup', 1100, ''),
+  (1101, 1100, 'Driver & Root Cause Setup', 1, 'p10_SetupDriverRootCause.aspx?MenuTitle=Driver%20%26%20Root%20Cause%20Setup'),
+  (1102, 1100, 'BO Driver & Root Cause Setup', 2, 'p10_SetupBODriverRootCause.aspx?MenuTitle=BO%20Driver%20%26%20Root%20Cause%20Setup'),
+  (1103, 1100, 'Question Setup', 3, 'p10_SetupQuestion.aspx?MenuTitle=Question%20Setup'),
+  (1104, 1100, 'Evaluation Setup', 4, 'p10_SetupEvaluation.aspx?MenuTitle=Evaluation%20Setup'),
+  (1105, 1100, 'Routing Setup', 5, 'p10_SetupRouting.aspx?MenuTitle=Routing%20Setup'),
+  (1106, 1100, 'SOP Setup', 6, 'p10_SetupSOP.aspx?MenuTitle=SOP%20Setup'),
+  (1107, 1100, 'Team Setup', 7, 'p10_SetupTeam.aspx?MenuTitle=Team%20Setup'),
+  (1108, 1100, 'Sample Setup', 8, 'p10_SetupSample.aspx?MenuTitle=Sample%20Setup'),
+  (1109, 1100, 'Code List Setup', 9, 'p10_SetupCodeList.aspx?MenuTitle=Code%20List%20Setup'),
+  (1120, 0, 'p10 Reports', 1120, ''),
+  (1121, 1120, '48 Hour Report', 1, 'p10_Report_48hours.aspx?MenuTitle=48%20Hour%20Report'),
+  (1122, 1120, 'Audit Information Change', 2, 'p10_Report_AuditInformationChange.aspx?MenuTitle=Audit%20Information%20Change%20Report'),
+  (1123, 1120, 'Daily Production', 3, 'p10_Report_DailyProduction.aspx?MenuTitle=Daily%20Production%20Report'),
+  (1124, 1120, 'End Session', 4, 'p10_Report_EndSession.aspx?MenuTitle=End%20Session%20Report'),
+  (1125, 1120, 'End Session Business Owner', 5, 'p10_Report_EndSession_BO.aspx?MenuTitle=End%20Session%20Report%20Business%20Owner'),
+  (1126, 1120, 'Audit Calibration', 6, 'p10_Report_AuditCalibration.aspx?MenuTitle=Audit%20Calibration%20Report'),
+  (1127, 1120, 'Error Overturn', 7, 'p10_Report_ErrorOverturn.aspx?MenuTitle=Error%20Overturn%20Report'),
+  (1128, 1120, 'SME QnA', 8, 'p10_Report_SME_QnA.aspx?MenuTitle=SME%20QnA%20Report'),
+  (1129, 1120, 'Unknown Processor', 9, 'p10_Report_UnknownProcessor.aspx?MenuTitle=Unknown%20Processor%20Report')
+ON CONFLICT DO NOTHING;
