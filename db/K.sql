@@ -291,3 +291,67 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
   (1128, 1120, 'SME QnA', 8, 'p10_Report_SME_QnA.aspx?MenuTitle=SME%20QnA%20Report'),
   (1129, 1120, 'Unknown Processor', 9, 'p10_Report_UnknownProcessor.aspx?MenuTitle=Unknown%20Processor%20Report')
 ON CONFLICT DO NOTHING;
+
+-- ---------------------------------------------------------------- BO Driver & Root Cause setup (250)
+-- CauseLevelNo 0 = Driver (lookup category Driver), 1 = Root Cause (category RootCause); one row per business owner.
+INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
+  (11071, 'Driver', 11071, 'K Staffing', 'KST', NULL), (11072, 'Driver', 11072, 'K System outage', 'KSO', NULL),
+  (11081, 'RootCause', 11081, 'K Missed step', 'KMS', NULL), (11082, 'RootCause', 11082, 'K Wrong rule', 'KWR', NULL),
+  (11012, 'BusinessOwner', 11012, 'K Owner Finance', 'KOF', NULL)
+ON CONFLICT DO NOTHING;
+CREATE TABLE IF NOT EXISTS smart.sam_p10_BODriverRootCause (BODriverRootCauseNo serial PRIMARY KEY, BusinessOwnerNo int, CauseLevelNo int,
+  LookupNo int, Deleted boolean DEFAULT false, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
+INSERT INTO smart.sam_p10_BODriverRootCause (BODriverRootCauseNo, BusinessOwnerNo, CauseLevelNo, LookupNo) VALUES
+  (11001, 11011, 0, 11071), (11002, 11011, 1, 11081)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_bodriverrootcause', 'bodriverrootcauseno'), GREATEST(11999, (SELECT max(BODriverRootCauseNo) FROM smart.sam_p10_BODriverRootCause)));
+
+-- List: the drivers (level 0) or root causes (level 1); Existing: the business owners that already have the indicator at that level.
+CREATE OR REPLACE FUNCTION smart.p10_List_Indicator(Option varchar, CauseLevelNo int DEFAULT 0, LookupNo int DEFAULT NULL)
+RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
+  SELECT l.LookupNo, l.LookupTitle FROM smart.sam_p10_LookupCode l
+   WHERE $1 = 'List' AND l.LookupCategory = CASE WHEN $2 = 0 THEN 'Driver' ELSE 'RootCause' END
+  UNION ALL
+  SELECT b.BusinessOwnerNo, NULL FROM smart.sam_p10_BODriverRootCause b
+   WHERE $1 = 'Existing' AND b.LookupNo = $3 AND b.CauseLevelNo = $2 AND NOT b.Deleted
+  ORDER BY 2
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Search_BODriverRootCause(BusinessOwnerNo int, CauseLevelNo int, Search varchar DEFAULT NULL, Deleted boolean DEFAULT false)
+RETURNS TABLE ("BODriverRootCauseNo" int, "IndicatorTitle" varchar, "CauseLevel" varchar, "BusinessOwner" varchar) LANGUAGE sql AS $$
+  SELECT b.BODriverRootCauseNo, l.LookupTitle, (CASE b.CauseLevelNo WHEN 0 THEN 'Driver' ELSE 'Root Cause' END)::varchar, o.LookupTitle
+    FROM smart.sam_p10_BODriverRootCause b JOIN smart.sam_p10_LookupCode l ON l.LookupNo = b.LookupNo AND l.LookupCategory IN ('Driver', 'RootCause')
+    LEFT JOIN smart.sam_p10_LookupCode o ON o.LookupCategory = 'BusinessOwner' AND o.LookupNo = b.BusinessOwnerNo
+   WHERE (COALESCE($1, 0) = 0 OR b.BusinessOwnerNo = $1) AND b.CauseLevelNo = $2 AND b.Deleted = COALESCE($4, false)
+     AND ($3 IS NULL OR l.LookupTitle ILIKE '%' || $3 || '%')
+   ORDER BY 2, 4
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_BODriverRootCause(BODriverRootCauseNo int)
+RETURNS TABLE ("BODriverRootCauseNo" int, "CauseLevelNo" int, "CauseLevel" varchar, "LookupNo" int, "IndicatorTitle" varchar,
+  "BusinessOwners" varchar, "BusinessOwner" varchar, "Deleted" boolean) LANGUAGE sql AS $$
+  SELECT b.BODriverRootCauseNo, b.CauseLevelNo, (CASE b.CauseLevelNo WHEN 0 THEN 'Driver' ELSE 'Root Cause' END)::varchar, b.LookupNo, l.LookupTitle,
+         (b.BusinessOwnerNo || ',')::varchar, o.LookupTitle, b.Deleted
+    FROM smart.sam_p10_BODriverRootCause b LEFT JOIN smart.sam_p10_LookupCode l ON l.LookupNo = b.LookupNo AND l.LookupCategory IN ('Driver', 'RootCause')
+    LEFT JOIN smart.sam_p10_LookupCode o ON o.LookupCategory = 'BusinessOwner' AND o.LookupNo = b.BusinessOwnerNo
+   WHERE b.BODriverRootCauseNo = $1
+$$;
+-- BusinessOwners: "11011,11012," - each ticked owner gets a row (Insert), or is added beside the edited row (Update).
+CREATE OR REPLACE FUNCTION smart.p10_Update_BODriverRootCause(Option varchar, BODriverRootCauseNo int DEFAULT NULL, CauseLevelNo int DEFAULT NULL,
+  LookupNo int DEFAULT NULL, BusinessOwners varchar DEFAULT NULL, Deleted boolean DEFAULT NULL, SamUserNo int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE k int := BODriverRootCauseNo;
+BEGIN
+  IF Option = 'Delete' THEN
+    UPDATE smart.sam_p10_BODriverRootCause b SET Deleted = true, UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE b.BODriverRootCauseNo = k;
+    RETURN;
+  END IF;
+  IF Option = 'Update' THEN
+    UPDATE smart.sam_p10_BODriverRootCause b SET CauseLevelNo = COALESCE(p10_Update_BODriverRootCause.CauseLevelNo, b.CauseLevelNo),
+      LookupNo = COALESCE(p10_Update_BODriverRootCause.LookupNo, b.LookupNo), Deleted = COALESCE(p10_Update_BODriverRootCause.Deleted, false),
+      UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE b.BODriverRootCauseNo = k;
+  END IF;
+  INSERT INTO smart.sam_p10_BODriverRootCause (BusinessOwnerNo, CauseLevelNo, LookupNo, UpdatedByNo)
+  SELECT o::int, CauseLevelNo, LookupNo, SamUserNo FROM unnest(string_to_array(trim(BOTH ',' FROM COALESCE(BusinessOwners, '')), ',')) o
+   WHERE o <> '' AND NOT EXISTS (SELECT 1 FROM smart.sam_p10_BODriverRootCause x WHERE x.BusinessOwnerNo = o::int AND x.CauseLevelNo = p10_Update_BODriverRootCause.CauseLevelNo
+     AND x.LookupNo = p10_Update_BODriverRootCause.LookupNo AND NOT x.Deleted);
+END $$;

@@ -11,7 +11,7 @@ Type: <asp:DropDownList ID="ddl_Indicator" runat="server" AutoPostBack="true" On
 <asp:Button ID="btn_Add" runat="server" Text="Add" OnClick="btn_Add_OnClick" />
 <asp:GridView ID="dgv_Primary" runat="server" DataSourceID="sql_Primary" AutoGenerateColumns="false" ShowFooter="true" DataKeyNames="DriverRootCauseNo"
   OnDataBound="dgv_Primary_DataBound" OnSelectedIndexChanged="dgv_Primary_OnSelectedIndexChanged"><Columns>
-  <asp:ButtonField CommandName="Select" DataTextField="Title" HeaderText="Title" />
+  <asp:TemplateField HeaderText="Title"><ItemTemplate><asp:LinkButton ID="lbt_Select" runat="server" CommandName="Select" CausesValidation="false" Text='<%# Eval("Title") %>' /></ItemTemplate></asp:TemplateField>
   <asp:BoundField DataField="Indicator" HeaderText="Type" /><asp:BoundField DataField="Description" HeaderText="Description" />
 </Columns><EmptyDataTemplate>No records found.</EmptyDataTemplate></asp:GridView>
 <asp:DetailsView ID="ddv_Primary" runat="server" DataSourceID="sql_PrimaryDV" AutoGenerateRows="false" DataKeyNames="DriverRootCauseNo" Visible="false"

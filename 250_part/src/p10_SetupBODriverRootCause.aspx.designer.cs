@@ -1,17 +1,14 @@
-using System.Web.UI;
-using System.Web.UI.WebControls;
-
 public partial class p10_SetupBODriverRootCause
 {
-    protected global::System.Web.UI.WebControls.Button btn_Add;
-    protected global::System.Web.UI.WebControls.Button btn_Search;
-    protected global::System.Web.UI.WebControls.CheckBox cbx_Deleted;
+    protected global::System.Web.UI.WebControls.Label lbl_MenuTitle;
+    protected global::System.Web.UI.WebControls.HiddenField hf_SamUserNo;
     protected global::System.Web.UI.WebControls.DropDownList ddl_BusinessOwner;
     protected global::System.Web.UI.WebControls.DropDownList ddl_CauseLevel;
-    protected global::System.Web.UI.WebControls.DetailsView ddv_Primary;
-    protected global::System.Web.UI.WebControls.GridView dgv_Primary;
-    protected global::System.Web.UI.WebControls.HiddenField hf_SamUserNo;
-    protected global::System.Web.UI.WebControls.Label lbl_MenuTitle;
-    protected global::telririx.PhoenixSqlDataSource sql_Primary;
     protected global::System.Web.UI.WebControls.TextBox txt_Search;
+    protected global::System.Web.UI.WebControls.Button btn_Search;
+    protected global::System.Web.UI.WebControls.CheckBox cbx_Deleted;
+    protected global::System.Web.UI.WebControls.Button btn_Add;
+    protected global::System.Web.UI.WebControls.GridView dgv_Primary;
+    protected global::System.Web.UI.WebControls.DetailsView ddv_Primary;
+    protected global::telririx.PhoenixSqlDataSource sql_Primary;
 }
