@@ -355,3 +355,47 @@ BEGIN
    WHERE o <> '' AND NOT EXISTS (SELECT 1 FROM smart.sam_p10_BODriverRootCause x WHERE x.BusinessOwnerNo = o::int AND x.CauseLevelNo = p10_Update_BODriverRootCause.CauseLevelNo
      AND x.LookupNo = p10_Update_BODriverRootCause.LookupNo AND NOT x.Deleted);
 END $$;
+
+-- ---------------------------------------------------------------- p10 code list (read by telririx.p10_RadioButton and the Code List setup)
+CREATE TABLE IF NOT EXISTS smart.sam_p10_CodeList (CodeListNo serial PRIMARY KEY, LookUpCategory varchar(50), LookupNo int, LookupTitle varchar(100),
+  LookupCode varchar(20), SortOrder int DEFAULT 0, CurrentStatus int DEFAULT 1, SystemCode int DEFAULT 0, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
+INSERT INTO smart.sam_p10_CodeList (CodeListNo, LookUpCategory, LookupNo, LookupTitle, LookupCode, SortOrder, CurrentStatus, SystemCode) VALUES
+  (11001, 'CurrentStatus', 1, 'Active', 'A', 1, 1, 1), (11002, 'CurrentStatus', 0, 'Inactive', 'I', 2, 1, 1)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_codelist', 'codelistno'), GREATEST(11999, (SELECT max(CodeListNo) FROM smart.sam_p10_CodeList)));
+
+-- ---------------------------------------------------------------- SOP setup (119)
+CREATE TABLE IF NOT EXISTS smart.sam_p10_SOP (SOPKey serial PRIMARY KEY, SOPNo int, SOPName varchar(200), CurrentStatus int DEFAULT 1,
+  Deleted boolean DEFAULT false, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
+INSERT INTO smart.sam_p10_SOP (SOPKey, SOPNo, SOPName, CurrentStatus, Deleted) VALUES
+  (11001, 1101, 'K Claims intake', 1, false), (11002, 1102, 'K Payment posting', 1, false), (11003, 1103, 'K Old refunds', 0, false),
+  (11004, 1104, 'K Removed SOP', 1, true)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_sop', 'sopkey'), GREATEST(11999, (SELECT max(SOPKey) FROM smart.sam_p10_SOP)));
+
+-- Search: SOPs of the status (or the deleted ones); DeletedCount: how many are deleted.
+CREATE OR REPLACE FUNCTION smart.p10_Search_SOP(Option varchar, Search varchar DEFAULT NULL, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false)
+RETURNS TABLE ("SOPNo" int, "SOPName" varchar) LANGUAGE sql AS $$
+  SELECT (SELECT count(*) FROM smart.sam_p10_SOP s WHERE s.Deleted)::int, NULL::varchar WHERE $1 = 'DeletedCount'
+  UNION ALL
+  SELECT * FROM (SELECT s.SOPNo, s.SOPName FROM smart.sam_p10_SOP s
+   WHERE $1 = 'Search' AND s.Deleted = COALESCE($4, false) AND (COALESCE($4, false) OR s.CurrentStatus = COALESCE($3, 1))
+     AND ($2 IS NULL OR s.SOPName ILIKE '%' || $2 || '%' OR s.SOPNo::text = $2) ORDER BY s.SOPNo) x
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_SOP(SOPNo int)
+RETURNS TABLE ("SOPKey" int, "SOPNo" int, "SOPName" varchar, "CurrentStatus" int, "CurrentStatusTitle" varchar, "Deleted" boolean) LANGUAGE sql AS $$
+  SELECT s.SOPKey, s.SOPNo, s.SOPName, s.CurrentStatus, (CASE s.CurrentStatus WHEN 1 THEN 'Active' ELSE 'Inactive' END)::varchar, s.Deleted
+    FROM smart.sam_p10_SOP s WHERE s.SOPNo = $1 ORDER BY s.SOPKey LIMIT 1
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Update_SOP(Option varchar, SOPKey int DEFAULT NULL, SOPNo int DEFAULT NULL, SOPName varchar DEFAULT NULL,
+  CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL, SamUserNo int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'Insert' THEN
+    INSERT INTO smart.sam_p10_SOP (SOPNo, SOPName, CurrentStatus, UpdatedByNo) VALUES (SOPNo, SOPName, COALESCE(CurrentStatus, 1), SamUserNo);
+  ELSE
+    UPDATE smart.sam_p10_SOP s SET SOPNo = p10_Update_SOP.SOPNo, SOPName = p10_Update_SOP.SOPName, CurrentStatus = COALESCE(p10_Update_SOP.CurrentStatus, s.CurrentStatus),
+      Deleted = COALESCE(p10_Update_SOP.Deleted, s.Deleted), UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE s.SOPKey = p10_Update_SOP.SOPKey;
+  END IF;
+END $$;
