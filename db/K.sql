@@ -365,13 +365,15 @@ ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('smart.sam_p10_codelist', 'codelistno'), GREATEST(11999, (SELECT max(CodeListNo) FROM smart.sam_p10_CodeList)));
 
 -- ---------------------------------------------------------------- SOP setup (119)
-CREATE TABLE IF NOT EXISTS smart.sam_p10_SOP (SOPKey serial PRIMARY KEY, SOPNo int, SOPName varchar(200), CurrentStatus int DEFAULT 1,
-  Deleted boolean DEFAULT false, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
-INSERT INTO smart.sam_p10_SOP (SOPKey, SOPNo, SOPName, CurrentStatus, Deleted) VALUES
-  (11001, 1101, 'K Claims intake', 1, false), (11002, 1102, 'K Payment posting', 1, false), (11003, 1103, 'K Old refunds', 0, false),
-  (11004, 1104, 'K Removed SOP', 1, true)
+CREATE TABLE IF NOT EXISTS smart.sam_p10_SOP (SOPNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_SOP ADD COLUMN IF NOT EXISTS SOPName varchar(100);
+ALTER TABLE smart.sam_p10_SOP ADD COLUMN IF NOT EXISTS CurrentStatus int DEFAULT 1;
+ALTER TABLE smart.sam_p10_SOP ADD COLUMN IF NOT EXISTS Deleted boolean DEFAULT false;
+ALTER TABLE smart.sam_p10_SOP ADD COLUMN IF NOT EXISTS UpdatedByNo int;
+ALTER TABLE smart.sam_p10_SOP ADD COLUMN IF NOT EXISTS UpdatedDate timestamp DEFAULT localtimestamp;
+INSERT INTO smart.sam_p10_SOP (SOPNo, SOPName, CurrentStatus, Deleted) VALUES
+  (11001, 'K Claims intake', 1, false), (11002, 'K Payment posting', 1, false), (11003, 'K Old refunds', 0, false), (11004, 'K Removed SOP', 1, true)
 ON CONFLICT DO NOTHING;
-SELECT setval(pg_get_serial_sequence('smart.sam_p10_sop', 'sopkey'), GREATEST(11999, (SELECT max(SOPKey) FROM smart.sam_p10_SOP)));
 
 -- Search: SOPs of the status (or the deleted ones); DeletedCount: how many are deleted.
 CREATE OR REPLACE FUNCTION smart.p10_Search_SOP(Option varchar, Search varchar DEFAULT NULL, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false)
@@ -383,11 +385,12 @@ RETURNS TABLE ("SOPNo" int, "SOPName" varchar) LANGUAGE sql AS $$
      AND ($2 IS NULL OR s.SOPName ILIKE '%' || $2 || '%' OR s.SOPNo::text = $2) ORDER BY s.SOPNo) x
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_SOP(SOPNo int)
-RETURNS TABLE ("SOPKey" int, "SOPNo" int, "SOPName" varchar, "CurrentStatus" int, "CurrentStatusTitle" varchar, "Deleted" boolean) LANGUAGE sql AS $$
-  SELECT s.SOPKey, s.SOPNo, s.SOPName, s.CurrentStatus, (CASE s.CurrentStatus WHEN 1 THEN 'Active' ELSE 'Inactive' END)::varchar, s.Deleted
-    FROM smart.sam_p10_SOP s WHERE s.SOPNo = $1 ORDER BY s.SOPKey LIMIT 1
+RETURNS TABLE ("SOPNo" int, "SOPName" varchar, "CurrentStatus" int, "CurrentStatusTitle" varchar, "Deleted" boolean) LANGUAGE sql AS $$
+  SELECT s.SOPNo, s.SOPName, s.CurrentStatus, (CASE s.CurrentStatus WHEN 1 THEN 'Active' ELSE 'Inactive' END)::varchar, s.Deleted
+    FROM smart.sam_p10_SOP s WHERE s.SOPNo = $1
 $$;
-CREATE OR REPLACE FUNCTION smart.p10_Update_SOP(Option varchar, SOPKey int DEFAULT NULL, SOPNo int DEFAULT NULL, SOPName varchar DEFAULT NULL,
+-- OldSOPNo: the number the SOP had when it was opened (the number itself can be changed).
+CREATE OR REPLACE FUNCTION smart.p10_Update_SOP(Option varchar, OldSOPNo int DEFAULT NULL, SOPNo int DEFAULT NULL, SOPName varchar DEFAULT NULL,
   CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL, SamUserNo int DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
@@ -396,6 +399,113 @@ BEGIN
     INSERT INTO smart.sam_p10_SOP (SOPNo, SOPName, CurrentStatus, UpdatedByNo) VALUES (SOPNo, SOPName, COALESCE(CurrentStatus, 1), SamUserNo);
   ELSE
     UPDATE smart.sam_p10_SOP s SET SOPNo = p10_Update_SOP.SOPNo, SOPName = p10_Update_SOP.SOPName, CurrentStatus = COALESCE(p10_Update_SOP.CurrentStatus, s.CurrentStatus),
-      Deleted = COALESCE(p10_Update_SOP.Deleted, s.Deleted), UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE s.SOPKey = p10_Update_SOP.SOPKey;
+      Deleted = COALESCE(p10_Update_SOP.Deleted, s.Deleted), UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE s.SOPNo = OldSOPNo;
+  END IF;
+END $$;
+
+-- ---------------------------------------------------------------- Question setup (046) and evaluation forms (117)
+INSERT INTO smart.sam_p10_CodeList (CodeListNo, LookUpCategory, LookupNo, LookupTitle, LookupCode, SortOrder, CurrentStatus, SystemCode) VALUES
+  (11011, 'Point', 1, '1', '', 1, 1, 0), (11012, 'Point', 2, '2', '', 2, 1, 0), (11013, 'Point', 5, '5', '', 3, 1, 0),
+  (11021, 'QualityArea', 11021, 'K Accuracy', 'KAC', 1, 1, 0), (11022, 'QualityArea', 11022, 'K Timeliness', 'KTI', 2, 1, 0),
+  (11023, 'QualityArea', 11023, 'K Compliance', 'KCO', 3, 1, 0)
+ON CONFLICT DO NOTHING;
+CREATE OR REPLACE FUNCTION smart.p10_List_CodeList(LookUpCategory varchar)
+RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
+  SELECT c.LookupNo, c.LookupTitle FROM smart.sam_p10_CodeList c WHERE c.LookUpCategory = $1 AND c.CurrentStatus = 1 ORDER BY c.SortOrder, c.LookupTitle
+$$;
+
+CREATE TABLE IF NOT EXISTS smart.sam_p10_Question (QuestionNo serial PRIMARY KEY, Question text, Point int, QualityAreaNo int, QualityAreas varchar(200),
+  Comments varchar(500), DateEffective timestamp, DateExpired timestamp, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false,
+  UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
+INSERT INTO smart.sam_p10_Question (QuestionNo, Question, Point, QualityAreaNo, QualityAreas, Comments, DateEffective, CurrentStatus, Deleted) VALUES
+  (11001, 'K: Was the member verified?', 5, 11021, '11021,11023', 'Identity check', '2026-01-01', 1, false),
+  (11002, 'K: Was the claim keyed on time?', 2, 11022, '11022', '', '2026-01-01', 1, false),
+  (11003, 'K: Was the old form used?', 1, 11023, '11023', '', '2025-01-01', 0, false),
+  (11004, 'K: Removed question', 1, 11021, '', '', '2025-01-01', 1, true),
+  (11005, 'K: Was the letter sent?', 2, 11021, '11021', '', '2026-01-01', 1, false)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_question', 'questionno'), GREATEST(11999, (SELECT max(QuestionNo) FROM smart.sam_p10_Question)));
+
+CREATE TABLE IF NOT EXISTS smart.sam_p10_EvaluationForm (EvaluationFormNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_EvaluationForm ADD COLUMN IF NOT EXISTS EvaluationName varchar(100);
+ALTER TABLE smart.sam_p10_EvaluationForm ADD COLUMN IF NOT EXISTS CurrentStatus int DEFAULT 1;
+ALTER TABLE smart.sam_p10_EvaluationForm ADD COLUMN IF NOT EXISTS Deleted boolean DEFAULT false;
+ALTER TABLE smart.sam_p10_EvaluationForm ADD COLUMN IF NOT EXISTS UpdatedByNo int;
+ALTER TABLE smart.sam_p10_EvaluationForm ADD COLUMN IF NOT EXISTS UpdatedDate timestamp DEFAULT localtimestamp;
+INSERT INTO smart.sam_p10_EvaluationForm (EvaluationFormNo, EvaluationName, CurrentStatus, Deleted) VALUES
+  (11001, 'K Claims evaluation', 1, false), (11002, 'K Legacy evaluation', 0, false), (11003, 'K Dropped evaluation', 1, true)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_evaluationform', 'evaluationformno'), GREATEST(11999, (SELECT max(EvaluationFormNo) FROM smart.sam_p10_EvaluationForm)));
+-- An evaluation form's questions (area J's table): QuestionNo holds the question's number as text.
+CREATE TABLE IF NOT EXISTS smart.sam_p10_EvaluationQuestion (QuestionKey serial PRIMARY KEY);
+ALTER TABLE smart.sam_p10_EvaluationQuestion ADD COLUMN IF NOT EXISTS EvaluationFormNo int;
+ALTER TABLE smart.sam_p10_EvaluationQuestion ADD COLUMN IF NOT EXISTS QuestionNo varchar(20);
+ALTER TABLE smart.sam_p10_EvaluationQuestion ADD COLUMN IF NOT EXISTS Question text;
+ALTER TABLE smart.sam_p10_EvaluationQuestion ADD COLUMN IF NOT EXISTS Points int;
+ALTER TABLE smart.sam_p10_EvaluationQuestion ADD COLUMN IF NOT EXISTS SortOrder int;
+INSERT INTO smart.sam_p10_EvaluationQuestion (QuestionKey, EvaluationFormNo, QuestionNo, Question, Points, SortOrder) VALUES
+  (11001, 11001, '11001', 'K: Was the member verified?', 5, 1), (11002, 11001, '11002', 'K: Was the claim keyed on time?', 2, 2),
+  (11003, 11002, '11003', 'K: Was the old form used?', 1, 1)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_evaluationquestion', 'questionkey'), GREATEST(11999, (SELECT max(QuestionKey) FROM smart.sam_p10_EvaluationQuestion)));
+
+-- Changes waiting for their effective date.
+CREATE TABLE IF NOT EXISTS smart.sam_p10_StagedChange (StagedChangeNo serial PRIMARY KEY, TableName varchar(50), PrimaryKeyNo int, FieldName varchar(50),
+  NewValue varchar(500), DateEffective timestamp, UpdatedByNo int);
+CREATE OR REPLACE FUNCTION smart.p10_Get_StagedChanges(TableName varchar, PrimaryKeyNo int)
+RETURNS TABLE ("DateEffective" timestamp, "FieldName" varchar, "NewValue" varchar) LANGUAGE sql AS $$
+  SELECT s.DateEffective, s.FieldName, s.NewValue FROM smart.sam_p10_StagedChange s
+   WHERE s.TableName = $1 AND s.PrimaryKeyNo = $2 AND s.DateEffective > localtimestamp ORDER BY s.DateEffective
+$$;
+
+-- Search: questions of the status (or the deleted ones); DeletedCount: how many are deleted; Evaluation: the forms that hold the question.
+CREATE OR REPLACE FUNCTION smart.p10_Search_Question(Option varchar, Search varchar DEFAULT NULL, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false,
+  QuestionNo int DEFAULT NULL)
+RETURNS TABLE ("QuestionNo" int, "Question" text, "Point" int, "QualityArea" varchar, "EvaluationFormNo" int, "EvaluationName" varchar, "Status" varchar)
+LANGUAGE sql AS $$
+  SELECT (SELECT count(*) FROM smart.sam_p10_Question q WHERE q.Deleted)::int, NULL, NULL, NULL, NULL, NULL, NULL WHERE $1 = 'DeletedCount'
+  UNION ALL
+  SELECT * FROM (SELECT q.QuestionNo, q.Question, q.Point,
+         (SELECT string_agg(c.LookupTitle, ',' ORDER BY c.SortOrder) FROM smart.sam_p10_CodeList c
+           WHERE c.LookUpCategory = 'QualityArea' AND c.LookupNo::text = ANY (string_to_array(q.QualityAreas, ',')))::varchar,
+         NULL::int, NULL::varchar, NULL::varchar
+    FROM smart.sam_p10_Question q
+   WHERE $1 = 'Search' AND q.Deleted = COALESCE($4, false) AND (COALESCE($4, false) OR q.CurrentStatus = COALESCE($3, 1))
+     AND ($2 IS NULL OR q.Question ILIKE '%' || $2 || '%') ORDER BY q.QuestionNo) x
+  UNION ALL
+  SELECT * FROM (SELECT NULL::int, NULL::text, NULL::int, NULL::varchar, f.EvaluationFormNo, f.EvaluationName,
+         (CASE WHEN f.Deleted THEN 'Deleted' WHEN f.CurrentStatus = 0 THEN 'Inactive' ELSE 'Active' END)::varchar
+    FROM smart.sam_p10_EvaluationForm f JOIN smart.sam_p10_EvaluationQuestion e ON e.EvaluationFormNo = f.EvaluationFormNo
+   WHERE $1 = 'Evaluation' AND e.QuestionNo = $5::text ORDER BY f.EvaluationFormNo) y
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_Question(QuestionNo int)
+RETURNS TABLE ("QuestionNo" int, "Question" text, "Point" int, "QualityAreaNo" int, "MainQualityArea" varchar, "QualityArea" varchar, "Comments" varchar,
+  "DateEffective" timestamp, "DateExpired" timestamp, "CurrentStatus" int, "CurrentStatusTitle" varchar, "Deleted" boolean, "IsUsed" int) LANGUAGE sql AS $$
+  SELECT q.QuestionNo, q.Question, q.Point, q.QualityAreaNo, m.LookupTitle,
+         (SELECT string_agg(c.LookupTitle, ',' ORDER BY c.SortOrder) FROM smart.sam_p10_CodeList c
+           WHERE c.LookUpCategory = 'QualityArea' AND c.LookupNo::text = ANY (string_to_array(q.QualityAreas, ',')))::varchar,
+         q.Comments, q.DateEffective, q.DateExpired, q.CurrentStatus, (CASE q.CurrentStatus WHEN 1 THEN 'Active' ELSE 'Inactive' END)::varchar, q.Deleted,
+         (CASE WHEN EXISTS (SELECT 1 FROM smart.sam_p10_EvaluationQuestion e WHERE e.QuestionNo = q.QuestionNo::text) THEN 1 ELSE 0 END)
+    FROM smart.sam_p10_Question q LEFT JOIN smart.sam_p10_CodeList m ON m.LookUpCategory = 'QualityArea' AND m.LookupNo = q.QualityAreaNo
+   WHERE q.QuestionNo = $1
+$$;
+-- QualityArea2: the ticked quality areas' numbers, comma separated. A question in use is not deleted.
+CREATE OR REPLACE FUNCTION smart.p10_Update_Question(Option varchar, QuestionNo int DEFAULT NULL, IsUsed int DEFAULT NULL, QualityArea varchar DEFAULT NULL,
+  Question text DEFAULT NULL, Point int DEFAULT NULL, QualityAreaNo int DEFAULT NULL, QualityArea2 varchar DEFAULT NULL, Comments varchar DEFAULT NULL,
+  DateEffective timestamp DEFAULT NULL, DateExpired timestamp DEFAULT NULL, CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL, SamUserNo int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'Insert' THEN
+    INSERT INTO smart.sam_p10_Question (Question, Point, QualityAreaNo, QualityAreas, Comments, DateEffective, DateExpired, CurrentStatus, UpdatedByNo)
+    VALUES (Question, Point, QualityAreaNo, QualityArea2, Comments, COALESCE(DateEffective, localtimestamp), DateExpired, COALESCE(CurrentStatus, 1), SamUserNo);
+  ELSE
+    UPDATE smart.sam_p10_Question q SET Question = p10_Update_Question.Question, Point = p10_Update_Question.Point,
+      QualityAreaNo = p10_Update_Question.QualityAreaNo, QualityAreas = COALESCE(QualityArea2, q.QualityAreas), Comments = p10_Update_Question.Comments,
+      DateEffective = p10_Update_Question.DateEffective, DateExpired = p10_Update_Question.DateExpired,
+      CurrentStatus = COALESCE(p10_Update_Question.CurrentStatus, q.CurrentStatus),
+      Deleted = CASE WHEN IsUsed = 1 THEN q.Deleted ELSE COALESCE(p10_Update_Question.Deleted, q.Deleted) END,
+      UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp
+     WHERE q.QuestionNo = p10_Update_Question.QuestionNo;
   END IF;
 END $$;

@@ -13,15 +13,15 @@
 </Columns><EmptyDataTemplate>No records found.</EmptyDataTemplate></asp:GridView>
 <asp:Panel ID="pnl_SOPName" runat="server" Visible="false"><h3><asp:Label ID="lbl_SOPName" runat="server" /></h3></asp:Panel>
 <asp:Panel ID="pnl_Secondary" runat="server" Visible="false">
-<asp:DetailsView ID="ddv_Primary" runat="server" DataSourceID="sql_PrimaryDV" AutoGenerateRows="false" DataKeyNames="SOPKey"
+<asp:DetailsView ID="ddv_Primary" runat="server" DataSourceID="sql_PrimaryDV" AutoGenerateRows="false"
   OnDataBound="ddv_Primary_DataBound" OnItemCommand="ddv_Primary_ItemCommand" OnItemUpdated="ddv_Primary_ItemUpdated"><Fields>
-  <asp:TemplateField HeaderText="SOP No"><ItemTemplate><%# Eval("SOPNo") %></ItemTemplate>
+  <asp:TemplateField HeaderText="SOP No"><ItemTemplate><asp:Label runat="server" Text='<%# Eval("SOPNo") %>' /></ItemTemplate>
     <EditItemTemplate><asp:TextBox ID="txt_SOPNo" runat="server" Text='<%# Bind("SOPNo") %>' /></EditItemTemplate>
     <InsertItemTemplate><asp:TextBox ID="txt_SOPNo" runat="server" Text='<%# Bind("SOPNo") %>' /></InsertItemTemplate></asp:TemplateField>
-  <asp:TemplateField HeaderText="SOP Name"><ItemTemplate><%# Eval("SOPName") %></ItemTemplate>
+  <asp:TemplateField HeaderText="SOP Name"><ItemTemplate><asp:Label runat="server" Text='<%# Eval("SOPName") %>' /></ItemTemplate>
     <EditItemTemplate><asp:TextBox ID="txt_SOPName" runat="server" Text='<%# Bind("SOPName") %>' /></EditItemTemplate>
     <InsertItemTemplate><asp:TextBox ID="txt_SOPName" runat="server" Text='<%# Bind("SOPName") %>' /></InsertItemTemplate></asp:TemplateField>
-  <asp:TemplateField HeaderText="Status"><ItemTemplate><%# Eval("CurrentStatusTitle") %></ItemTemplate>
+  <asp:TemplateField HeaderText="Status"><ItemTemplate><asp:Label runat="server" Text='<%# Eval("CurrentStatusTitle") %>' /></ItemTemplate>
     <EditItemTemplate><telririx:p10_RadioButton ID="rbt_CurrentStatus" runat="server" RepeatDirection="Horizontal" DataTable="smart.sam_p10_CodeList" CategoryValue="CurrentStatus" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("CurrentStatus") %>' /></EditItemTemplate>
     <InsertItemTemplate><telririx:p10_RadioButton ID="rbt_CurrentStatus" runat="server" RepeatDirection="Horizontal" DataTable="smart.sam_p10_CodeList" CategoryValue="CurrentStatus" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("CurrentStatus") %>' /></InsertItemTemplate></asp:TemplateField>
   <asp:CheckBoxField DataField="Deleted" HeaderText="Deleted" InsertVisible="false" />
@@ -41,7 +41,7 @@
   UpdateCommandType="StoredProcedure" UpdateCommand="[smart].p10_Update_SOP" InsertCommandType="StoredProcedure" InsertCommand="[smart].p10_Update_SOP"
   OnUpdated="sql_PrimaryDV_Updated" OnInserted="sql_PrimaryDV_Inserted">
   <SelectParameters><asp:ControlParameter Name="SOPNo" ControlID="hf_SOPNo" PropertyName="Value" /></SelectParameters>
-  <UpdateParameters><asp:Parameter Name="Option" DefaultValue="Update" /><asp:Parameter Name="SOPKey" /><asp:Parameter Name="SOPNo" /><asp:Parameter Name="SOPName" /><asp:Parameter Name="CurrentStatus" /><asp:Parameter Name="Deleted" /><asp:ControlParameter Name="SamUserNo" ControlID="hf_SamUserNo" PropertyName="Value" /></UpdateParameters>
+  <UpdateParameters><asp:Parameter Name="Option" DefaultValue="Update" /><asp:ControlParameter Name="OldSOPNo" ControlID="hf_SOPNo" PropertyName="Value" /><asp:Parameter Name="SOPNo" /><asp:Parameter Name="SOPName" /><asp:Parameter Name="CurrentStatus" /><asp:Parameter Name="Deleted" /><asp:ControlParameter Name="SamUserNo" ControlID="hf_SamUserNo" PropertyName="Value" /></UpdateParameters>
   <InsertParameters><asp:Parameter Name="Option" DefaultValue="Insert" /><asp:Parameter Name="SOPNo" /><asp:Parameter Name="SOPName" /><asp:Parameter Name="CurrentStatus" /><asp:ControlParameter Name="SamUserNo" ControlID="hf_SamUserNo" PropertyName="Value" /></InsertParameters>
 </telririx:PhoenixSqlDataSource>
 </asp:Content>

@@ -17,12 +17,12 @@ Level: <asp:DropDownList ID="ddl_CauseLevel" runat="server" AutoPostBack="true" 
 <asp:DetailsView ID="ddv_Primary" runat="server" DataSourceID="sql_PrimaryDV" AutoGenerateRows="false" DataKeyNames="BODriverRootCauseNo" Visible="false"
   OnDataBound="ddv_Primary_DataBound" OnItemCommand="ddv_Primary_OnItemCommand"><Fields>
   <asp:TemplateField HeaderText="Level">
-    <ItemTemplate><%# Eval("CauseLevel") %></ItemTemplate>
+    <ItemTemplate><asp:Label runat="server" Text='<%# Eval("CauseLevel") %>' /></ItemTemplate>
     <EditItemTemplate><asp:DropDownList ID="ddl_CauseLevelDV" runat="server" AutoPostBack="true" OnSelectedIndexChanged="sub_GetIndicatorList" SelectedValue='<%# Bind("CauseLevelNo") %>'><asp:ListItem Value="0">Driver</asp:ListItem><asp:ListItem Value="1">Root Cause</asp:ListItem></asp:DropDownList></EditItemTemplate>
     <InsertItemTemplate><asp:DropDownList ID="ddl_CauseLevelDV" runat="server" AutoPostBack="true" OnSelectedIndexChanged="sub_GetIndicatorList" SelectedValue='<%# Bind("CauseLevelNo") %>'><asp:ListItem Value="0">Driver</asp:ListItem><asp:ListItem Value="1">Root Cause</asp:ListItem></asp:DropDownList></InsertItemTemplate>
   </asp:TemplateField>
   <asp:TemplateField HeaderText="Driver / Root Cause">
-    <ItemTemplate><%# Eval("IndicatorTitle") %></ItemTemplate>
+    <ItemTemplate><asp:Label runat="server" Text='<%# Eval("IndicatorTitle") %>' /></ItemTemplate>
     <EditItemTemplate><asp:DropDownList ID="ddl_IndicatorList" runat="server" DataSourceID="sql_IndicatorList" DataTextField="LookupTitle" DataValueField="LookupNo" AutoPostBack="true" OnSelectedIndexChanged="ddl_IndicatorList_OnSelectedIndexChanged" OnDataBound="ddl_IndicatorList_OnDataBound" />
       <asp:TextBox ID="txt_IndicatorList" runat="server" Text='<%# Bind("LookupNo") %>' style="display:none" />
       <telririx:PhoenixSqlDataSource ID="sql_IndicatorList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_List_Indicator">
@@ -33,7 +33,7 @@ Level: <asp:DropDownList ID="ddl_CauseLevel" runat="server" AutoPostBack="true" 
         <SelectParameters><asp:Parameter Name="Option" DefaultValue="List" /><asp:ControlParameter Name="CauseLevelNo" ControlID="ddl_CauseLevelDV" PropertyName="SelectedValue" /></SelectParameters></telririx:PhoenixSqlDataSource></InsertItemTemplate>
   </asp:TemplateField>
   <asp:TemplateField HeaderText="Business Owners">
-    <ItemTemplate><%# Eval("BusinessOwner") %></ItemTemplate>
+    <ItemTemplate><asp:Label runat="server" Text='<%# Eval("BusinessOwner") %>' /></ItemTemplate>
     <EditItemTemplate><asp:CheckBoxList ID="cbx_BusinessOwners" runat="server" DataSourceID="sql_BusinessOwners" DataTextField="LookupTitle" DataValueField="LookupNo" AutoPostBack="true" OnSelectedIndexChanged="cbx_BusinessOwners_OnSelectedIndexChanged" OnDataBound="cbx_BusinessOwners_OnDataBound" />
       <asp:TextBox ID="txt_BusinessOwners" runat="server" Text='<%# Bind("BusinessOwners") %>' style="display:none" />
       <telririx:PhoenixSqlDataSource ID="sql_BusinessOwners" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_List_LookupCode">
