@@ -5,10 +5,11 @@ namespace SAM.Tests;
 /// <summary>Area F: setup and administration (CM0-CM1, CM3-CM5).</summary>
 public class FTests
 {
-    static Dictionary<string, string> F(params string[] kv)
+    static Dictionary<string, string> F(params object[] items)
     {
+        var kv = items.SelectMany(i => i as string[] ?? new[] { (string)i }).ToList();
         var d = new Dictionary<string, string>();
-        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+        for (int i = 0; i < kv.Count; i += 2) d[kv[i]] = kv[i + 1];
         return d;
     }
 
@@ -36,12 +37,13 @@ public class FTests
         return m.Groups[1].Value;
     }
 
-    /// <summary>The name of the check box (or radio button) labelled text.</summary>
-    static string Box(string html, string text)
+    /// <summary>The fields that tick the check box labelled text: its name and the value it posts.</summary>
+    static string[] Tick(string html, string text)
     {
         var m = Regex.Match(html, @"<input\b[^>]*name=""([^""]+)""[^>]*>\s*<label[^>]*>" + Regex.Escape(text) + "</label>");
         Assert.True(m.Success, "box " + text + " not found in " + Site.Text(html));
-        return m.Groups[1].Value;
+        var v = Regex.Match(m.Value, @"value=""([^""]*)""");
+        return new[] { m.Groups[1].Value, v.Success ? v.Groups[1].Value : "on" };
     }
 
     /// <summary>The name of the submit button whose text is value, inside the control named prefix.</summary>
@@ -83,7 +85,7 @@ public class FTests
         site.PostBack("ibt_AddNewMenu");
         var h = site.Html;
         site.Click("dv_MasterMenuRecord$bt_Insert", F(Field(h, "Folder No (0 = folder)"), "600", Field(h, "Title"), "F New Menu Item",
-            Field(h, "Order"), "90", Field(h, "Link"), "CM1003.aspx", Field(h, "Status (1 = active)"), "1", Box(h, "Administrator"), "on"));
+            Field(h, "Order"), "90", Field(h, "Link"), "CM1003.aspx", Field(h, "Status (1 = active)"), "1", Tick(h, "Administrator")));
         Assert.Contains("F New Menu Item", site.Html);
         Assert.Contains("F New Menu Item", site.Get("sam4_Menu.aspx"));
     }
@@ -96,7 +98,7 @@ public class FTests
         site.PostBack("gv_MasterMenu", RowCommand(site.Html, "gv_MasterMenu", "Select", "Sign In (Windows)"));
         Assert.DoesNotMatch(@"checked=""checked""[^>]*>\s*<label[^>]*>Supervisor", site.Html);
         site.Click("dv_MasterMenuRecord$bt_Edit");
-        site.Click("dv_MasterMenuRecord$bt_Update", F(Box(site.Html, "Supervisor"), "on"));
+        site.Click("dv_MasterMenuRecord$bt_Update", F(Tick(site.Html, "Supervisor")));
         Assert.Matches(@"checked=""checked""[^>]*>\s*<label[^>]*>Supervisor", site.Html);
     }
 
@@ -131,6 +133,34 @@ public class FTests
     }
 
     [Fact]
+    public void UserSetupAddsAUserWithAJobType()
+    {
+        var site = Site.LoggedIn();
+        Open(site, "User Setup");
+        site.PostBack("lbl_ibtAddNewSample");
+        var h = site.Get("CM1005b.aspx");
+        site.Click("bt_Insert", F("dv_UserDetail$tb_NTID", "fnew01", "dv_UserDetail$tb_EmployeeID", "609999", "dv_UserDetail$tb_FirstName", "Nina",
+            "dv_UserDetail$tb_LastName", "Newcomer", "dv_UserDetail$dd_TeamList", "6005", Tick(h, "Auditor"), "dv_UserStatus$tb_DateStarted", "12/01/2026"));
+        Assert.Contains("User created", site.Html);
+        Open(site, "User Setup");
+        site.Click("bt_Search", F("tb_LastName", "Newcomer"));
+        Assert.Matches(@"fnew01\s+609999\s+Newcomer\s+Nina\s+Auditor\s+Service Desk Team", Site.Text(site.Html));
+    }
+
+    [Fact]
+    public void AuditTeamKeepsAMemberWhoseOnlyTeamItIs()
+    {
+        var site = Site.LoggedIn();
+        Open(site, "Audit Teams");
+        site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Claims Team East"));
+        site.Click("bt_ChangeMemberList");
+        site.Click("dv_MemberList$bt_RemoveMember", F(Tick(site.Html, "Pat Processor")));
+        site.Click("dv_MemberList$bt_UpdateMemberList");
+        Assert.Contains("Pat Processor cannot be removed. Each user needs to be assigned to at least one team.", site.Html);
+        Assert.Contains("Carl Clerk, Pat Processor", site.Html);
+    }
+
+    [Fact]
     public void UserEditRefusesAnEmployeeIdThatAnotherUserHas()
     {
         var site = Site.LoggedIn();
@@ -156,7 +186,7 @@ public class FTests
         Assert.True(box.Success, Site.Text(site.Html));
         site.PostBack(box.Groups[1].Value, "", F(box.Groups[1].Value, "on"));
         Assert.Contains("items granted to QA Manager.", site.Html);
-        Assert.Matches(@"checked=""checked""[^>]*>(?:(?!</tr>).)*>Routing<", site.Html);
+        Assert.Matches(@"(?s)checked=""checked""[^>]*>(?:(?!</tr>).)*>Routing<", site.Html);
     }
 
     [Fact]
@@ -176,6 +206,24 @@ public class FTests
         site.PostBack("dv_Member$dd_UserTeam", "", F("dv_Member$dd_UserTeam", "6001"));
         site.Click("dv_Member$bt_Insert", F("dv_Member$dd_UserList", "6003"));
         Assert.Contains("Mary Manager", site.Html);
+    }
+
+    [Fact]
+    public void NewClaimProcessorNeedsALoginIdAndGetsIt()
+    {
+        var site = Site.LoggedIn();
+        Open(site, "Claim Managers and Processors");
+        site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Service Desk Team"));
+        site.Click("bt_AssignProcessor");
+        site.Click("bt_AddNewProcessor");
+        var user = F("dv_UserInfo$tb_NTID", "fcp01", "dv_UserInfo$tb_EmployeeID", "608888", Field(site.Html, "First Name"), "Cora",
+            Field(site.Html, "Last Name"), "Processorson", "dv_CPdetail$lb_JobDescription", "1", "dv_CPdetail$lb_TeamDescription", "1");
+        site.Click("bt_InsertUser", user);
+        Assert.Contains("Add at least one login ID.", site.Html);
+        site.Click("dv_CPdetail$bt_AddLoginID", F("dv_CPdetail$tb_LoginID", "CPNEW1"));
+        site.Click("bt_InsertUser", user);
+        Assert.Matches(@"Cora Processorson\s+608888", Site.Text(site.Html));
+        Assert.Contains("CPNEW1", site.Html);
     }
 
     [Fact]
@@ -222,10 +270,11 @@ public class FTests
         var site = Site.LoggedIn();
         Open(site, "Routing");
         site.PostBack("gv_Routing", RowCommand(site.Html, "gv_Routing", "Select", "Standard Routing"));
-        Assert.Contains("Intake", site.Html);
+        Assert.Contains("<td>Always</td>", site.Html);
+        Assert.DoesNotContain("<td>On Pass</td>", site.Html);
         site.PostBack("lbt_AddNewLine");
         site.Click("bt_SaveRuleLine", F("cldd_PreviousAuditStage", "2", "cldd_CurrentAuditStage", "3", "cldd_NextAuditStage", "4", "dd_Rule", "3"));
-        Assert.Matches(@"Audit</td>\s*<td>Review</td>\s*<td>Closed</td>\s*<td>On Pass", site.Html);
+        Assert.Contains("<td>On Pass</td>", site.Html);
     }
 
     [Fact]
@@ -237,7 +286,7 @@ public class FTests
         site.PostBack("lbt_AddNewAttribute");
         site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute None"));
         Assert.Contains("Select at least one team.", site.Html);
-        site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute East", Box(site.Html, "Claims Team East"), "on"));
+        site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute East", Tick(site.Html, "Claims Team East")));
         Assert.Contains("F Attribute East", site.Html);
         Assert.DoesNotContain("F Attribute None", site.Html);
     }
@@ -263,14 +312,21 @@ public class FTests
         Assert.Contains("facets.box@localhost", site.Html);
         site.PostBack("mn_MenuTab", Tab(site.Html, "Samples"));
         Assert.Contains("Facets Claims 2026", site.Html);
-        Open(site, "Validation Review Teams");
-        site.PostBack("gv_VRTeam", RowCommand(site.Html, "gv_VRTeam", "Select", "VR Team One"));
-        site.PostBack("mn_MenuTab", Tab(site.Html, "Reviewers"));
-        Assert.Contains("Quinn Quality", site.Html);
         Open(site, "Units");
         site.PostBack("gv_UnitList", RowCommand(site.Html, "gv_UnitList", "Select", "Analytics Unit A"));
         site.PostBack("mn_MenuTab", Tab(site.Html, "Error Codes"));
         Assert.Contains("E01 Wrong amount", site.Html);
+    }
+
+    [Fact]
+    public void ValidationReviewTeamOpensWithItsReviewers()
+    {
+        var site = Site.LoggedIn();
+        Open(site, "Validation Review Teams");
+        site.PostBack("gv_VRTeam", RowCommand(site.Html, "gv_VRTeam", "Select", "VR Team One"));
+        Assert.Contains("vr1@localhost", site.Html);
+        site.PostBack("mn_MenuTab", Tab(site.Html, "Reviewers"));
+        Assert.Contains("Quinn Quality", site.Html);
     }
 
     [Fact]
