@@ -509,3 +509,103 @@ BEGIN
      WHERE q.QuestionNo = p10_Update_Question.QuestionNo;
   END IF;
 END $$;
+
+-- ---------------------------------------------------------------- Sample setup (223)
+INSERT INTO smart.sam_p10_CodeList (CodeListNo, LookUpCategory, LookupNo, LookupTitle, LookupCode, SortOrder, CurrentStatus, SystemCode) VALUES
+  (11031, 'BuddyGroup', 11031, 'K Buddy North', '', 1, 1, 0), (11032, 'BuddyGroup', 11032, 'K Buddy South', '', 2, 1, 0),
+  (11041, 'SampleGroup', 11041, 'K Random', '', 1, 1, 0), (11042, 'SampleGroup', 11042, 'K Targeted', '', 2, 1, 0),
+  (11051, 'FeedSource', 11051, 'K Claims feed', '', 1, 1, 0), (11052, 'FeedSource', 11052, 'K Manual', '', 2, 1, 0),
+  (11061, 'Frequency', 11061, 'K Daily', '', 1, 1, 0), (11062, 'Frequency', 11062, 'K Weekly', '', 2, 1, 0),
+  (11071, 'YesNo', 1, 'Yes', 'Y', 1, 1, 1), (11072, 'YesNo', 0, 'No', 'N', 2, 1, 1),
+  (11081, 'Platform', 11081, 'K Mainframe', '', 1, 1, 0), (11082, 'Platform', 11082, 'K Web', '', 2, 1, 0),
+  (11091, 'ReportPeriod', 11091, 'K Monthly', '', 1, 1, 0), (11092, 'ReportPeriod', 11092, 'K Quarterly', '', 2, 1, 0)
+ON CONFLICT DO NOTHING;
+
+-- Routings (047): the path a case takes through the stages, by business area and audit type.
+CREATE TABLE IF NOT EXISTS smart.sam_p10_Routing (RoutingNo serial PRIMARY KEY, RoutingName varchar(100), Description varchar(500), CurrentStatus int DEFAULT 1,
+  Deleted boolean DEFAULT false, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
+INSERT INTO smart.sam_p10_Routing (RoutingNo, RoutingName, Description, CurrentStatus, Deleted) VALUES
+  (11001, 'K Two owner reviews', 'Auditor, two business owner reviews, processor', 1, false), (11002, 'K Direct to processor', 'Auditor then processor', 1, false),
+  (11003, 'K Retired routing', '', 0, false), (11004, 'K Removed routing', '', 1, true)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_routing', 'routingno'), GREATEST(11999, (SELECT max(RoutingNo) FROM smart.sam_p10_Routing)));
+
+-- Lists read by telririx.p10_DropDown that live in their own tables.
+CREATE OR REPLACE VIEW smart.sam_p10_CodeListView AS
+  SELECT 'EvaluationForm'::varchar AS LookUpCategory, f.EvaluationFormNo AS LookupNo, f.EvaluationName AS LookupTitle, f.CurrentStatus FROM smart.sam_p10_EvaluationForm f WHERE NOT COALESCE(f.Deleted, false)
+  UNION ALL
+  SELECT 'Routing', r.RoutingNo, r.RoutingName, r.CurrentStatus FROM smart.sam_p10_Routing r WHERE NOT r.Deleted;
+
+CREATE TABLE IF NOT EXISTS smart.sam_p10_Sample (SampleNo serial PRIMARY KEY, SampleName varchar(100), BusinessAreaNo int, AuditTypeNo int, BuddyGroupNo int,
+  SampleGroupNo int, EvaluationFormNo int, Comments varchar(500), DateEffective timestamp, DateExpired timestamp, FeedSourceNo int, FrequencyNo int,
+  SelectionRule varchar(500), Reallocation int DEFAULT 0, SampleSize int, PlatformNo int, RoutingNo int, ReportPeriodNo int, CurrentStatus int DEFAULT 1,
+  Deleted boolean DEFAULT false, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
+INSERT INTO smart.sam_p10_Sample VALUES
+  (11001, 'K Claims daily 5%', 11001, 11041, 11031, 11041, 11001, 'Daily claims pull', '2026-01-01', '2026-12-31', 11051, 11061, 'Top 5 percent by amount', 0, 25, 11081, 11001, 11091, 1, false, 1, localtimestamp),
+  (11002, 'K Payments weekly', 11002, 11042, 11032, 11042, 11001, '', '2026-01-01', '2026-12-31', 11052, 11062, 'All refunds', 1, 10, 11082, 11002, 11092, 1, false, 1, localtimestamp),
+  (11003, 'K Retired sample', 11001, 11041, 11031, 11041, 11002, '', '2025-01-01', '2025-12-31', 11051, 11061, '', 0, 5, 11081, 11001, 11091, 0, false, 1, localtimestamp),
+  (11004, 'K Removed sample', 11001, 11041, 11031, 11041, 11001, '', '2025-01-01', '2025-12-31', 11051, 11061, '', 0, 5, 11081, 11001, 11091, 1, true, 1, localtimestamp)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_sample', 'sampleno'), GREATEST(11999, (SELECT max(SampleNo) FROM smart.sam_p10_Sample)));
+
+CREATE OR REPLACE FUNCTION smart.p10_Search_Sample(BusinessAreaNo int, AuditTypeNo int, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false)
+RETURNS TABLE ("SampleNo" int, "SampleName" varchar, "BusinessArea" varchar, "AuditType" varchar, "SampleSize" int) LANGUAGE sql AS $$
+  SELECT s.SampleNo, s.SampleName, COALESCE(ba.LookupTitle, ''), COALESCE(at.LookupTitle, ''), s.SampleSize
+    FROM smart.sam_p10_Sample s
+    LEFT JOIN smart.sam_p10_LookupCode ba ON ba.LookupCategory = 'BusinessArea' AND ba.LookupNo = s.BusinessAreaNo
+    LEFT JOIN smart.sam_p10_LookupCode at ON at.LookupCategory = 'AuditType' AND at.LookupNo = s.AuditTypeNo
+   WHERE (COALESCE($1, 0) = 0 OR s.BusinessAreaNo = $1) AND (COALESCE($2, 0) = 0 OR s.AuditTypeNo = $2)
+     AND s.Deleted = COALESCE($4, false) AND (COALESCE($4, false) OR s.CurrentStatus = COALESCE($3, 1))
+   ORDER BY s.SampleName
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_Sample(SampleNo int)
+RETURNS TABLE ("SampleNo" int, "SampleName" varchar, "BusinessAreaNo" int, "BusinessArea" varchar, "AuditTypeNo" int, "AuditType" varchar,
+  "BuddyGroupNo" int, "BuddyGroup" varchar, "SampleGroupNo" int, "SampleGroup" varchar, "EvaluationFormNo" int, "EvaluationForm" varchar,
+  "Comments" varchar, "DateEffective" timestamp, "DateExpired" timestamp, "FeedSourceNo" int, "FeedSource" varchar, "FrequencyNo" int, "Frequency" varchar,
+  "SelectionRule" varchar, "Reallocation" int, "ReallocationTitle" varchar, "SampleSize" int, "PlatformNo" int, "Platform" varchar, "RoutingNo" int, "Routing" varchar,
+  "ReportPeriodNo" int, "ReportPeriod" varchar, "CurrentStatus" int, "CurrentStatusTitle" varchar, "Deleted" boolean) LANGUAGE sql AS $$
+  SELECT s.SampleNo, s.SampleName, s.BusinessAreaNo, ba.LookupTitle, s.AuditTypeNo, at.LookupTitle,
+         s.BuddyGroupNo, (SELECT c.LookupTitle FROM smart.sam_p10_CodeList c WHERE c.LookUpCategory = 'BuddyGroup' AND c.LookupNo = s.BuddyGroupNo),
+         s.SampleGroupNo, (SELECT c.LookupTitle FROM smart.sam_p10_CodeList c WHERE c.LookUpCategory = 'SampleGroup' AND c.LookupNo = s.SampleGroupNo),
+         s.EvaluationFormNo, (SELECT f.EvaluationName FROM smart.sam_p10_EvaluationForm f WHERE f.EvaluationFormNo = s.EvaluationFormNo),
+         s.Comments, s.DateEffective, s.DateExpired,
+         s.FeedSourceNo, (SELECT c.LookupTitle FROM smart.sam_p10_CodeList c WHERE c.LookUpCategory = 'FeedSource' AND c.LookupNo = s.FeedSourceNo),
+         s.FrequencyNo, (SELECT c.LookupTitle FROM smart.sam_p10_CodeList c WHERE c.LookUpCategory = 'Frequency' AND c.LookupNo = s.FrequencyNo),
+         s.SelectionRule, s.Reallocation, (CASE s.Reallocation WHEN 1 THEN 'Yes' ELSE 'No' END)::varchar, s.SampleSize,
+         s.PlatformNo, (SELECT c.LookupTitle FROM smart.sam_p10_CodeList c WHERE c.LookUpCategory = 'Platform' AND c.LookupNo = s.PlatformNo),
+         s.RoutingNo, (SELECT r.RoutingName FROM smart.sam_p10_Routing r WHERE r.RoutingNo = s.RoutingNo),
+         s.ReportPeriodNo, (SELECT c.LookupTitle FROM smart.sam_p10_CodeList c WHERE c.LookUpCategory = 'ReportPeriod' AND c.LookupNo = s.ReportPeriodNo),
+         s.CurrentStatus, (CASE s.CurrentStatus WHEN 1 THEN 'Active' ELSE 'Inactive' END)::varchar, s.Deleted
+    FROM smart.sam_p10_Sample s
+    LEFT JOIN smart.sam_p10_LookupCode ba ON ba.LookupCategory = 'BusinessArea' AND ba.LookupNo = s.BusinessAreaNo
+    LEFT JOIN smart.sam_p10_LookupCode at ON at.LookupCategory = 'AuditType' AND at.LookupNo = s.AuditTypeNo
+   WHERE s.SampleNo = $1
+$$;
+-- DeletedCount: how many samples are deleted (one row, one column); Insert / Update: the sample's fields.
+CREATE OR REPLACE FUNCTION smart.p10_Update_Sample(Option varchar, SampleNo int DEFAULT NULL, SampleName varchar DEFAULT NULL, BusinessAreaNo int DEFAULT NULL,
+  AuditTypeNo int DEFAULT NULL, BuddyGroupNo int DEFAULT NULL, SampleGroupNo int DEFAULT NULL, EvaluationFormNo int DEFAULT NULL, Comments varchar DEFAULT NULL,
+  DateEffective timestamp DEFAULT NULL, DateExpired timestamp DEFAULT NULL, FeedSourceNo int DEFAULT NULL, FrequencyNo int DEFAULT NULL,
+  SelectionRule varchar DEFAULT NULL, Reallocation int DEFAULT NULL, SampleSize int DEFAULT NULL, PlatformNo int DEFAULT NULL, RoutingNo int DEFAULT NULL,
+  ReportPeriodNo int DEFAULT NULL, CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL, SamUserNo int DEFAULT NULL)
+RETURNS TABLE ("DeletedCount" int) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'DeletedCount' THEN
+    RETURN QUERY SELECT count(*)::int FROM smart.sam_p10_Sample s WHERE s.Deleted;
+  ELSIF Option = 'Insert' THEN
+    INSERT INTO smart.sam_p10_Sample (SampleName, BusinessAreaNo, AuditTypeNo, BuddyGroupNo, SampleGroupNo, EvaluationFormNo, Comments, DateEffective, DateExpired,
+      FeedSourceNo, FrequencyNo, SelectionRule, Reallocation, SampleSize, PlatformNo, RoutingNo, ReportPeriodNo, CurrentStatus, UpdatedByNo)
+    VALUES (SampleName, BusinessAreaNo, AuditTypeNo, BuddyGroupNo, SampleGroupNo, EvaluationFormNo, Comments, DateEffective, DateExpired,
+      FeedSourceNo, FrequencyNo, SelectionRule, COALESCE(Reallocation, 0), SampleSize, PlatformNo, RoutingNo, ReportPeriodNo, COALESCE(CurrentStatus, 1), SamUserNo);
+  ELSIF Option = 'Update' THEN
+    UPDATE smart.sam_p10_Sample s SET SampleName = p10_Update_Sample.SampleName, BusinessAreaNo = p10_Update_Sample.BusinessAreaNo,
+      AuditTypeNo = p10_Update_Sample.AuditTypeNo, BuddyGroupNo = p10_Update_Sample.BuddyGroupNo, SampleGroupNo = p10_Update_Sample.SampleGroupNo,
+      EvaluationFormNo = p10_Update_Sample.EvaluationFormNo, Comments = p10_Update_Sample.Comments, DateEffective = p10_Update_Sample.DateEffective,
+      DateExpired = p10_Update_Sample.DateExpired, FeedSourceNo = p10_Update_Sample.FeedSourceNo, FrequencyNo = p10_Update_Sample.FrequencyNo,
+      SelectionRule = p10_Update_Sample.SelectionRule, Reallocation = COALESCE(p10_Update_Sample.Reallocation, s.Reallocation),
+      SampleSize = p10_Update_Sample.SampleSize, PlatformNo = p10_Update_Sample.PlatformNo, RoutingNo = p10_Update_Sample.RoutingNo,
+      ReportPeriodNo = p10_Update_Sample.ReportPeriodNo, CurrentStatus = COALESCE(p10_Update_Sample.CurrentStatus, s.CurrentStatus),
+      Deleted = COALESCE(p10_Update_Sample.Deleted, s.Deleted), UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp
+     WHERE s.SampleNo = p10_Update_Sample.SampleNo;
+  END IF;
+END $$;
