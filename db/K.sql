@@ -17,7 +17,7 @@ INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, Looku
   (11001, 'BusinessArea', 11001, 'K Claims', 'KCL', NULL), (11002, 'BusinessArea', 11002, 'K Payments', 'KPA', NULL),
   (11011, 'BusinessOwner', 11011, 'K Owner Operations', 'KOO', NULL),
   (11021, 'Team', 11021, 'K Team North', 'KTN', 11011), (11022, 'Team', 11022, 'K Team South', 'KTS', 11011),
-  (11031, 'BO', 11101, 'Kim Owner', '', 11021),
+  (11031, 'BO', 11101, 'Kim Owner', '', 11021), (11032, 'BO', 11101, 'Kim Owner', '', 11022),
   (11041, 'AuditType', 11041, 'K Regular', 'KRG', NULL), (11042, 'AuditType', 11042, 'K Targeted', 'KTG', NULL),
   (11051, 'ReportMonth', 11051, '2026-11-01', '', NULL), (11052, 'ReportMonth', 11052, '2026-12-01', '', NULL),
   (11061, 'TeamClassification', 11061, 'K Onshore', 'KON', NULL), (11062, 'TeamClassification', 11062, 'K Offshore', 'KOF', NULL),
@@ -271,25 +271,25 @@ END $$;
 -- ---------------------------------------------------------------- menu (1100-1199)
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
   (1100, 0, 'p10 Setup', 1100, ''),
-  (1101, 1100, 'Driver & Root Cause Setup', 1, 'p10_SetupDriverRootCause.aspx?MenuTitle=Driver%20%26%20Root%20Cause%20Setup'),
-  (1102, 1100, 'BO Driver & Root Cause Setup', 2, 'p10_SetupBODriverRootCause.aspx?MenuTitle=BO%20Driver%20%26%20Root%20Cause%20Setup'),
-  (1103, 1100, 'Question Setup', 3, 'p10_SetupQuestion.aspx?MenuTitle=Question%20Setup'),
-  (1104, 1100, 'Evaluation Setup', 4, 'p10_SetupEvaluation.aspx?MenuTitle=Evaluation%20Setup'),
-  (1105, 1100, 'Routing Setup', 5, 'p10_SetupRouting.aspx?MenuTitle=Routing%20Setup'),
-  (1106, 1100, 'SOP Setup', 6, 'p10_SetupSOP.aspx?MenuTitle=SOP%20Setup'),
-  (1107, 1100, 'Team Setup', 7, 'p10_SetupTeam.aspx?MenuTitle=Team%20Setup'),
-  (1108, 1100, 'Sample Setup', 8, 'p10_SetupSample.aspx?MenuTitle=Sample%20Setup'),
-  (1109, 1100, 'Code List Setup', 9, 'p10_SetupCodeList.aspx?MenuTitle=Code%20List%20Setup'),
+  (1101, 1100, 'p10 Driver & Root Cause Setup', 1, 'p10_SetupDriverRootCause.aspx?MenuTitle=Driver%20%26%20Root%20Cause%20Setup'),
+  (1102, 1100, 'p10 BO Driver & Root Cause Setup', 2, 'p10_SetupBODriverRootCause.aspx?MenuTitle=BO%20Driver%20%26%20Root%20Cause%20Setup'),
+  (1103, 1100, 'p10 Question Setup', 3, 'p10_SetupQuestion.aspx?MenuTitle=Question%20Setup'),
+  (1104, 1100, 'p10 Evaluation Setup', 4, 'p10_SetupEvaluation.aspx?MenuTitle=Evaluation%20Setup'),
+  (1105, 1100, 'p10 Routing Setup', 5, 'p10_SetupRouting.aspx?MenuTitle=Routing%20Setup'),
+  (1106, 1100, 'p10 SOP Setup', 6, 'p10_SetupSOP.aspx?MenuTitle=SOP%20Setup'),
+  (1107, 1100, 'p10 Team Setup', 7, 'p10_SetupTeam.aspx?MenuTitle=Team%20Setup'),
+  (1108, 1100, 'p10 Sample Setup', 8, 'p10_SetupSample.aspx?MenuTitle=Sample%20Setup'),
+  (1109, 1100, 'p10 Code List Setup', 9, 'p10_SetupCodeList.aspx?MenuTitle=Code%20List%20Setup'),
   (1120, 0, 'p10 Reports', 1120, ''),
-  (1121, 1120, '48 Hour Report', 1, 'p10_Report_48hours.aspx?MenuTitle=48%20Hour%20Report'),
-  (1122, 1120, 'Audit Information Change', 2, 'p10_Report_AuditInformationChange.aspx?MenuTitle=Audit%20Information%20Change%20Report'),
-  (1123, 1120, 'Daily Production', 3, 'p10_Report_DailyProduction.aspx?MenuTitle=Daily%20Production%20Report'),
-  (1124, 1120, 'End Session', 4, 'p10_Report_EndSession.aspx?MenuTitle=End%20Session%20Report'),
-  (1125, 1120, 'End Session Business Owner', 5, 'p10_Report_EndSession_BO.aspx?MenuTitle=End%20Session%20Report%20Business%20Owner'),
-  (1126, 1120, 'Audit Calibration', 6, 'p10_Report_AuditCalibration.aspx?MenuTitle=Audit%20Calibration%20Report'),
-  (1127, 1120, 'Error Overturn', 7, 'p10_Report_ErrorOverturn.aspx?MenuTitle=Error%20Overturn%20Report'),
-  (1128, 1120, 'SME QnA', 8, 'p10_Report_SME_QnA.aspx?MenuTitle=SME%20QnA%20Report'),
-  (1129, 1120, 'Unknown Processor', 9, 'p10_Report_UnknownProcessor.aspx?MenuTitle=Unknown%20Processor%20Report')
+  (1121, 1120, 'p10 48 Hour Report', 1, 'p10_Report_48hours.aspx?MenuTitle=48%20Hour%20Report'),
+  (1122, 1120, 'p10 Audit Information Change', 2, 'p10_Report_AuditInformationChange.aspx?MenuTitle=Audit%20Information%20Change%20Report'),
+  (1123, 1120, 'p10 Daily Production', 3, 'p10_Report_DailyProduction.aspx?MenuTitle=Daily%20Production%20Report'),
+  (1124, 1120, 'p10 End Session', 4, 'p10_Report_EndSession.aspx?MenuTitle=End%20Session%20Report'),
+  (1125, 1120, 'p10 End Session Business Owner', 5, 'p10_Report_EndSession_BO.aspx?MenuTitle=End%20Session%20Report%20Business%20Owner'),
+  (1126, 1120, 'p10 Audit Calibration', 6, 'p10_Report_AuditCalibration.aspx?MenuTitle=Audit%20Calibration%20Report'),
+  (1127, 1120, 'p10 Error Overturn', 7, 'p10_Report_ErrorOverturn.aspx?MenuTitle=Error%20Overturn%20Report'),
+  (1128, 1120, 'p10 SME QnA', 8, 'p10_Report_SME_QnA.aspx?MenuTitle=SME%20QnA%20Report'),
+  (1129, 1120, 'p10 Unknown Processor', 9, 'p10_Report_UnknownProcessor.aspx?MenuTitle=Unknown%20Processor%20Report')
 ON CONFLICT DO NOTHING;
 
 -- ---------------------------------------------------------------- BO Driver & Root Cause setup (250)
@@ -609,3 +609,16 @@ BEGIN
      WHERE s.SampleNo = p10_Update_Sample.SampleNo;
   END IF;
 END $$;
+
+-- ---------------------------------------------------------------- rows the tests change (tests/SAM.Tests/KTests.cs)
+INSERT INTO smart.sam_p10_DriverRootCause (DriverRootCauseNo, Indicator, Title, Description, Active) VALUES
+  (11901, 'Root Cause', 'K Test cause to edit', 'Before', true) ON CONFLICT DO NOTHING;
+INSERT INTO smart.sam_p10_SOP (SOPNo, SOPName, CurrentStatus, Deleted) VALUES (11901, 'K Test SOP to edit', 1, false) ON CONFLICT DO NOTHING;
+INSERT INTO smart.sam_p10_Question (QuestionNo, Question, Point, QualityAreaNo, QualityAreas, Comments, DateEffective, CurrentStatus, Deleted) VALUES
+  (11901, 'K Test question to edit', 1, 11021, '11021', '', '2026-01-01', 1, false) ON CONFLICT DO NOTHING;
+INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
+  (11901, 'AuditType', 11901, 'K Test audit type', 'KTT', NULL), (11902, 'BusinessOwner', 11902, 'K Test owner', 'KTO', NULL)
+ON CONFLICT DO NOTHING;
+INSERT INTO smart.sam_p10_Sample VALUES
+  (11901, 'K Test sample to edit', 11001, 11901, 11031, 11041, 11001, '', '2026-01-01', '2026-12-31', 11051, 11061, '', 0, 7, 11081, 11001, 11091, 1, false, 1, localtimestamp)
+ON CONFLICT DO NOTHING;

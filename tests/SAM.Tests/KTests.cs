@@ -1,0 +1,198 @@
+using System.Text.RegularExpressions;
+
+namespace SAM.Tests;
+
+/// <summary>Area K: p10 setup screens (drivers and root causes, questions, SOPs, samples) and the p10 reports.</summary>
+public class KTests
+{
+    static Dictionary<string, string> F(params string[] kv)
+    {
+        var d = new Dictionary<string, string>();
+        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+        return d;
+    }
+
+    /// <summary>The page's text with its white space collapsed.</summary>
+    static string T(Site site) => Regex.Replace(Site.Text(site.Html), @"\s+", " ");
+
+    static Site Open(string menuTitle)
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, menuTitle);
+        return site;
+    }
+
+    static string Stamp(string prefix) => prefix + " " + DateTime.Now.Ticks % 100000000;
+
+    // ---------------------------------------------------------------- reports
+
+    [Fact]
+    public void FortyEightHourReportListsCasesWaitingTooLongAndOpensTheirDetails()
+    {
+        var site = Open("p10 48 Hour Report");
+        site.Click("btn_Go", F("ddl_BusinessArea", "11001", "ddl_Stage", "0"));
+        var text = T(site);
+        Assert.Contains("Waiting for All Stages", text);
+        Assert.Contains("K-AUD-1", text);
+        Assert.Contains("K-AUD-2", text);
+        Assert.DoesNotContain("K-AUD-4", text); // in its stage for two hours only
+        site.PostBack("dgv_Primary", "Select$0");
+        Assert.Contains("K Claims intake", T(site));
+    }
+
+    [Fact]
+    public void FortyEightHourReportStageFilterSetsHeadingAndRows()
+    {
+        var site = Open("p10 48 Hour Report");
+        site.Click("btn_Go", F("ddl_BusinessArea", "11001", "ddl_Stage", "3"));
+        var text = T(site);
+        Assert.Contains("Waiting for Processor Review", text);
+        Assert.Contains("K-AUD-2", text);
+        Assert.DoesNotContain("K-AUD-1", text);
+    }
+
+    [Fact]
+    public void DateRangeReportsShowTheirRowsForTheRangeGiven()
+    {
+        string from = DateTime.Today.AddDays(-7).ToString("MM/dd/yyyy"), to = DateTime.Today.ToString("MM/dd/yyyy");
+        var dates = F("txt_StartDate", from, "txt_EndDate", to);
+
+        var site = Open("p10 Audit Information Change");
+        site.Click("btn_Go", new Dictionary<string, string>(dates) { ["ddl_BusinessArea"] = "11001" });
+        Assert.Contains("k99999 k11103", T(site));
+
+        site = Open("p10 Daily Production");
+        site.Click("btn_Go", new Dictionary<string, string>(dates) { ["ddl_BusinessArea"] = "11001", ["ddl_Auditor"] = "11102" });
+        Assert.Contains("Kai Auditor K Claims K Targeted 1 1 0", T(site)); // its issue was overturned: no error
+
+        site = Open("p10 End Session");
+        site.Click("btn_Go", new Dictionary<string, string>(dates) { ["ddl_BusinessArea"] = "11001", ["ddl_Auditor"] = "0" });
+        Assert.Contains("K auditor day end", T(site));
+
+        site = Open("p10 Audit Calibration");
+        site.Click("btn_Go", dates);
+        Assert.Contains("K-AUD-2 Kai Auditor Error No Error No", T(site));
+
+        site = Open("p10 Error Overturn");
+        site.Click("btn_Go", new Dictionary<string, string>(dates) { ["ddl_BusinessArea"] = "11001", ["ddl_Auditor"] = "0" });
+        Assert.Contains("Owner showed the posting rule", T(site));
+    }
+
+    [Fact]
+    public void EndSessionBusinessOwnerReportFollowsOwnerAndTeam()
+    {
+        var site = Open("p10 End Session Business Owner");
+        site.PostBack("ddl_BusinessOwner", "", F("ddl_BusinessOwner", "11011"));
+        // The first team stands where a "select" row would be, so the owner list follows the second.
+        site.PostBack("ddl_Team", "", F("ddl_Team", "11022"));
+        Assert.Contains("Kim Owner", T(site));
+        site.Click("btn_Go", F("ddl_BO", "11101", "txt_StartDate", DateTime.Today.AddDays(-7).ToString("MM/dd/yyyy"),
+            "txt_EndDate", DateTime.Today.ToString("MM/dd/yyyy")));
+        Assert.Contains("K owner day end", T(site));
+    }
+
+    [Fact]
+    public void ReportRefusesADateNotInMonthDayYearForm()
+    {
+        var site = Open("p10 Audit Calibration");
+        site.Click("btn_Go", F("txt_StartDate", "2026-12-01", "txt_EndDate", DateTime.Today.ToString("MM/dd/yyyy")));
+        var text = T(site);
+        Assert.Contains("Start date must be MM/dd/yyyy", text);
+        Assert.DoesNotContain("K-AUD-2", text);
+    }
+
+    [Fact]
+    public void UnknownProcessorReportListsOnlyCasesWhoseProcessorIsNoUser()
+    {
+        var text = T(Open("p10 Unknown Processor"));
+        Assert.Contains("K-AUD-3", text);
+        Assert.Contains("NOBODY9", text);
+        Assert.DoesNotContain("K-AUD-1", text);
+    }
+
+    // ---------------------------------------------------------------- setup screens
+
+    [Fact]
+    public void DriverRootCauseIsFoundAndEdited()
+    {
+        var site = Open("p10 Driver & Root Cause Setup");
+        site.PostBack("ddl_Indicator", "", F("ddl_Indicator", "Root Cause"));
+        site.Click("btn_Search", F("txt_Search", "K Test cause"));
+        Assert.Contains("K Test cause to edit", T(site));
+        site.PostBack("dgv_Primary$ctl02$lbt_Select");
+        site.PostBack("ddv_Primary", "Edit$0");
+        var title = Stamp("K Test cause");
+        var fields = Site.Fields(site.Html);
+        var box = fields.First(f => f.Value == "K Test cause to edit" || f.Value.StartsWith("K Test cause ")).Key;
+        site.PostBack("ddv_Primary", "Update$0", F(box, title));
+        Assert.Contains(title, T(site));
+    }
+
+    [Fact]
+    public void BusinessOwnerDriverIsAddedAndAnOwnerWhoHasItCannotBeTickedAgain()
+    {
+        var site = Open("p10 BO Driver & Root Cause Setup");
+        site.Click("btn_Add");
+        site.PostBack("ddv_Primary$ddl_IndicatorList", "", F("ddv_Primary$ddl_IndicatorList", "11072"));
+        var owner = Regex.Match(site.Html, @"name=""(ddv_Primary\$cbx_BusinessOwners\$\d+)""[^>]*value=""11902""");
+        Assert.True(owner.Success, T(site));
+        const string offDisabled = @"<input[^>]*disabled=""disabled""[^>]*value=""11902""|<input[^>]*value=""11902""[^>]*disabled=""disabled""";
+        if (!Regex.IsMatch(site.Html, offDisabled)) // the first run adds it; a second run against the same data finds it there
+        {
+            site.PostBack(owner.Groups[1].Value, "", F(owner.Groups[1].Value, "11902"));
+            site.PostBack("ddv_Primary", "Insert$0");
+            site.PostBack("ddl_BusinessOwner", "", F("ddl_BusinessOwner", "11902"));
+            Assert.Contains("K System outage Driver K Test owner", T(site));
+        }
+        // The owner has the driver now: adding it again offers the owner disabled.
+        site.Click("btn_Add");
+        site.PostBack("ddv_Primary$ddl_IndicatorList", "", F("ddv_Primary$ddl_IndicatorList", "11072"));
+        Assert.Matches(offDisabled, site.Html);
+    }
+
+    [Fact]
+    public void SopIsEditedAndTheDeletedCountShown()
+    {
+        var site = Open("p10 SOP Setup");
+        Assert.Matches(@"Deleted \(\d+\)", T(site));
+        site.Click("ctl00$MainContent$btn_Search", F("ctl00$MainContent$txt_Search", "11901"));
+        site.PostBack("ctl00$MainContent$dgv_Primary", "Select$0");
+        site.Click("ctl00$MainContent$ddv_Primary$btn_Edit");
+        var name = Stamp("K Test SOP");
+        site.Click("ctl00$MainContent$ddv_Primary$btn_Update", F("ctl00$MainContent$ddv_Primary$txt_SOPName", name));
+        Assert.Contains("11901 " + name, T(site));
+    }
+
+    [Fact]
+    public void QuestionIsEditedAndOneInUseCannotBeDeleted()
+    {
+        var site = Open("p10 Question Setup");
+        site.Click("btn_Search", F("txt_Search", "K Test question"));
+        site.PostBack("dgv_Primary", "Select$0");
+        site.PostBack("ddv_Primary", "Edit$0");
+        var text = Stamp("K Test question");
+        site.PostBack("ddv_Primary", "Update$0", F("ddv_Primary$txt_Question", text, "ddv_Primary$ddl_Point", "2"));
+        site.Click("btn_Search", F("txt_Search", text));
+        Assert.Contains(text + " 2 K Accuracy", T(site));
+        // A question that an evaluation holds opens for edit with its Deleted box locked.
+        site.Click("btn_Search", F("txt_Search", "member verified"));
+        site.PostBack("dgv_Primary", "Select$0");
+        site.PostBack("ddv_Primary", "Edit$0");
+        Assert.Contains("In use by an evaluation", T(site));
+        Assert.Matches(@"<input[^>]*name=""ddv_Primary\$cbx_Deleted""[^>]*disabled", site.Html);
+    }
+
+    [Fact]
+    public void SampleIsFoundByItsAuditTypeAndEdited()
+    {
+        var site = Open("p10 Sample Setup");
+        site.PostBack("ddl_AuditType", "", F("ddl_AuditType", "11901"));
+        Assert.Contains("K Test sample to edit", T(site));
+        site.PostBack("dgv_Primary", "Select$0");
+        Assert.Contains("Sample 11901: K Test sample to edit", T(site));
+        site.PostBack("ddv_Primary", "Edit$0");
+        var size = (DateTime.Now.Second + 100).ToString();
+        site.PostBack("ddv_Primary", "Update$0", F("ddv_Primary$txt_SampleSize", size));
+        Assert.Contains("K Test sample to edit K Claims K Test audit type " + size, T(site));
+    }
+}
