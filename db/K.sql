@@ -622,3 +622,98 @@ ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_p10_Sample VALUES
   (11901, 'K Test sample to edit', 11001, 11901, 11031, 11041, 11001, '', '2026-01-01', '2026-12-31', 11051, 11061, '', 0, 7, 11081, 11001, 11091, 1, false, 1, localtimestamp)
 ON CONFLICT DO NOTHING;
+
+-- ---------------------------------------------------------------- Routing setup (047)
+CREATE TABLE IF NOT EXISTS smart.sam_p10_RoutingGuide (RoutingGuideNo serial PRIMARY KEY, RoutingNo int, RoutingRule varchar(100), FromStageNo int, ToStageNo int,
+  Description varchar(500), SortOrder int DEFAULT 0, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
+INSERT INTO smart.sam_p10_RoutingGuide (RoutingGuideNo, RoutingNo, RoutingRule, FromStageNo, ToStageNo, Description, SortOrder, CurrentStatus, Deleted) VALUES
+  (11001, 11001, 'K Error found', 1, 6, 'To the first owner review', 1, 1, false), (11002, 11001, 'K Owner disagrees', 6, 7, 'To the second owner review', 2, 1, false),
+  (11003, 11001, 'K Old rule', 6, 10, '', 3, 1, true), (11004, 11002, 'K Error found', 1, 10, 'Straight to the processor', 1, 1, false)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_routingguide', 'routingguideno'), GREATEST(11999, (SELECT max(RoutingGuideNo) FROM smart.sam_p10_RoutingGuide)));
+CREATE TABLE IF NOT EXISTS smart.sam_p10_RoutingArea (BusinessAreaNo int, AuditTypeNo int, RoutingNo int, PRIMARY KEY (BusinessAreaNo, AuditTypeNo));
+INSERT INTO smart.sam_p10_RoutingArea VALUES (11001, 11041, 11001) ON CONFLICT DO NOTHING;
+
+-- Lookup: the routings for a drop-down (0 first); DeletedCount: how many are deleted; Search: the routings of the status (or the deleted ones).
+CREATE OR REPLACE FUNCTION smart.p10_List_Routing(Option varchar, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false)
+RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar, "RoutingNo" int, "RoutingName" varchar, "Description" varchar) LANGUAGE sql AS $$
+  SELECT (SELECT count(*) FROM smart.sam_p10_Routing r WHERE r.Deleted)::int, NULL::varchar, NULL::int, NULL::varchar, NULL::varchar WHERE $1 = 'DeletedCount'
+  UNION ALL SELECT 0, '-- Select --', NULL, NULL, NULL WHERE $1 = 'Lookup'
+  UNION ALL SELECT * FROM (SELECT r.RoutingNo, r.RoutingName, NULL::int, NULL::varchar, NULL::varchar FROM smart.sam_p10_Routing r
+     WHERE $1 = 'Lookup' AND NOT r.Deleted AND r.CurrentStatus = 1 ORDER BY r.RoutingName) a
+  UNION ALL SELECT * FROM (SELECT NULL::int, NULL::varchar, r.RoutingNo, r.RoutingName, r.Description FROM smart.sam_p10_Routing r
+     WHERE $1 = 'Search' AND r.Deleted = COALESCE($3, false) AND (COALESCE($3, false) OR r.CurrentStatus = COALESCE($2, 1)) ORDER BY r.RoutingName) b
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_Routing(RoutingNo int)
+RETURNS TABLE ("RoutingNo" int, "RoutingName" varchar, "Description" varchar, "CurrentStatus" int, "CurrentStatusTitle" varchar, "Deleted" boolean) LANGUAGE sql AS $$
+  SELECT r.RoutingNo, r.RoutingName, r.Description, r.CurrentStatus, (CASE r.CurrentStatus WHEN 1 THEN 'Active' ELSE 'Inactive' END)::varchar, r.Deleted
+    FROM smart.sam_p10_Routing r WHERE r.RoutingNo = $1
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Update_Routing(Option varchar, RoutingNo int DEFAULT NULL, RoutingName varchar DEFAULT NULL, Description varchar DEFAULT NULL,
+  CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL, SamUserNo int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'Insert' THEN
+    INSERT INTO smart.sam_p10_Routing (RoutingName, Description, CurrentStatus, UpdatedByNo) VALUES (RoutingName, Description, COALESCE(CurrentStatus, 1), SamUserNo);
+  ELSIF Option = 'Delete' THEN
+    UPDATE smart.sam_p10_Routing r SET Deleted = true, UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE r.RoutingNo = p10_Update_Routing.RoutingNo;
+  ELSE
+    UPDATE smart.sam_p10_Routing r SET RoutingName = p10_Update_Routing.RoutingName, Description = p10_Update_Routing.Description,
+      CurrentStatus = COALESCE(p10_Update_Routing.CurrentStatus, r.CurrentStatus), Deleted = COALESCE(p10_Update_Routing.Deleted, r.Deleted),
+      UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE r.RoutingNo = p10_Update_Routing.RoutingNo;
+  END IF;
+END $$;
+CREATE OR REPLACE FUNCTION smart.p10_List_RoutingGuide(RoutingNo int, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false)
+RETURNS TABLE ("RoutingGuideNo" int, "RoutingRule" varchar, "FromStage" varchar, "ToStage" varchar) LANGUAGE sql AS $$
+  SELECT g.RoutingGuideNo, g.RoutingRule, COALESCE(f.StageName, g.FromStageNo::varchar), COALESCE(t.StageName, g.ToStageNo::varchar)
+    FROM smart.sam_p10_RoutingGuide g LEFT JOIN smart.sam_p10_Stage f ON f.StageNo = g.FromStageNo LEFT JOIN smart.sam_p10_Stage t ON t.StageNo = g.ToStageNo
+   WHERE g.RoutingNo = $1 AND g.Deleted = COALESCE($3, false) AND (COALESCE($3, false) OR g.CurrentStatus = COALESCE($2, 1))
+   ORDER BY g.SortOrder, g.RoutingGuideNo
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Get_RoutingGuide(RoutingGuideNo int)
+RETURNS TABLE ("RoutingGuideNo" int, "RoutingRule" varchar, "FromStageNo" int, "ToStageNo" int, "Description" varchar, "SortOrder" int, "CurrentStatus" int, "Deleted" boolean)
+LANGUAGE sql AS $$
+  SELECT g.RoutingGuideNo, g.RoutingRule, g.FromStageNo, g.ToStageNo, g.Description, g.SortOrder, g.CurrentStatus, g.Deleted
+    FROM smart.sam_p10_RoutingGuide g WHERE g.RoutingGuideNo = $1
+$$;
+-- DeletedCount: how many rules of the routing are deleted (one row, one column); Insert / Update / Delete: a rule.
+CREATE OR REPLACE FUNCTION smart.p10_Update_RoutingGuide(Option varchar, RoutingNo int DEFAULT NULL, RoutingGuideNo int DEFAULT NULL, RoutingRule varchar DEFAULT NULL,
+  FromStageNo int DEFAULT NULL, ToStageNo int DEFAULT NULL, Description varchar DEFAULT NULL, SortOrder int DEFAULT NULL, CurrentStatus int DEFAULT NULL,
+  Deleted boolean DEFAULT NULL, SamUserNo int DEFAULT NULL)
+RETURNS TABLE ("DeletedCount" int) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'DeletedCount' THEN
+    RETURN QUERY SELECT count(*)::int FROM smart.sam_p10_RoutingGuide g WHERE g.RoutingNo = p10_Update_RoutingGuide.RoutingNo AND g.Deleted;
+  ELSIF Option = 'Insert' THEN
+    INSERT INTO smart.sam_p10_RoutingGuide (RoutingNo, RoutingRule, FromStageNo, ToStageNo, Description, SortOrder, CurrentStatus, UpdatedByNo)
+    VALUES (RoutingNo, RoutingRule, FromStageNo, ToStageNo, Description, COALESCE(SortOrder, 0), COALESCE(CurrentStatus, 1), SamUserNo);
+  ELSIF Option = 'Delete' THEN
+    UPDATE smart.sam_p10_RoutingGuide g SET Deleted = true, UpdatedByNo = SamUserNo WHERE g.RoutingGuideNo = p10_Update_RoutingGuide.RoutingGuideNo;
+  ELSE
+    UPDATE smart.sam_p10_RoutingGuide g SET RoutingRule = p10_Update_RoutingGuide.RoutingRule, FromStageNo = p10_Update_RoutingGuide.FromStageNo,
+      ToStageNo = p10_Update_RoutingGuide.ToStageNo, Description = p10_Update_RoutingGuide.Description, SortOrder = COALESCE(p10_Update_RoutingGuide.SortOrder, g.SortOrder),
+      CurrentStatus = COALESCE(p10_Update_RoutingGuide.CurrentStatus, g.CurrentStatus), Deleted = COALESCE(p10_Update_RoutingGuide.Deleted, g.Deleted),
+      UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE g.RoutingGuideNo = p10_Update_RoutingGuide.RoutingGuideNo;
+  END IF;
+END $$;
+-- RoutingNo: the routing of a business area and audit type; SaveRoutingNo: sets it (0 takes it off); List: every area's routing.
+CREATE OR REPLACE FUNCTION smart.p10_Get_RoutingNo(Option varchar, BusinessAreaNo int DEFAULT NULL, AuditTypeNo int DEFAULT NULL, RoutingNo int DEFAULT NULL)
+RETURNS TABLE ("RoutingNo" int, "BusinessAreaNo" int, "AuditTypeNo" int, "BusinessArea" varchar, "AuditType" varchar, "RoutingName" varchar) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'SaveRoutingNo' THEN
+    DELETE FROM smart.sam_p10_RoutingArea a WHERE a.BusinessAreaNo = p10_Get_RoutingNo.BusinessAreaNo AND a.AuditTypeNo = p10_Get_RoutingNo.AuditTypeNo;
+    IF COALESCE(RoutingNo, 0) <> 0 THEN
+      INSERT INTO smart.sam_p10_RoutingArea VALUES (BusinessAreaNo, AuditTypeNo, RoutingNo);
+    END IF;
+    RETURN;
+  END IF;
+  RETURN QUERY SELECT a.RoutingNo, a.BusinessAreaNo, a.AuditTypeNo, ba.LookupTitle, at.LookupTitle, r.RoutingName
+    FROM smart.sam_p10_RoutingArea a JOIN smart.sam_p10_Routing r ON r.RoutingNo = a.RoutingNo
+    LEFT JOIN smart.sam_p10_LookupCode ba ON ba.LookupCategory = 'BusinessArea' AND ba.LookupNo = a.BusinessAreaNo
+    LEFT JOIN smart.sam_p10_LookupCode at ON at.LookupCategory = 'AuditType' AND at.LookupNo = a.AuditTypeNo
+   WHERE Option = 'List' OR (a.BusinessAreaNo = p10_Get_RoutingNo.BusinessAreaNo AND a.AuditTypeNo = p10_Get_RoutingNo.AuditTypeNo)
+   ORDER BY 4, 5;
+END $$;

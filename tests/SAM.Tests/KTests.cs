@@ -195,4 +195,21 @@ public class KTests
         site.PostBack("ddv_Primary", "Update$0", F("ddv_Primary$txt_SampleSize", size));
         Assert.Contains("K Test sample to edit K Claims K Test audit type " + size, T(site));
     }
+
+    [Fact]
+    public void RoutingShowsItsRulesAndIsSetForAnAreaAndAuditType()
+    {
+        var site = Open("p10 Routing Setup");
+        site.PostBack("dgv_Primary", "Select$1");
+        site.PostBack("MenuMain", "1");
+        var text = T(site);
+        Assert.Contains("Routing Name 11001: K Two owner reviews", text);
+        Assert.Contains("K Owner disagrees 1st Business Owner Review 2nd Business Owner Review", text);
+        Assert.DoesNotContain("K Old rule", text); // deleted
+        site.PostBack("MenuMain", "2");
+        site.PostBack("ddl_BusinessArea", "", F("ddl_BusinessArea", "11002"));
+        site.PostBack("ddl_AuditType", "", F("ddl_AuditType", "11901"));
+        site.PostBack("ddl_Routing", "", F("ddl_Routing", "11002"));
+        Assert.Contains("K Payments K Test audit type K Direct to processor", T(site));
+    }
 }
