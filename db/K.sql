@@ -717,3 +717,75 @@ BEGIN
    WHERE Option = 'List' OR (a.BusinessAreaNo = p10_Get_RoutingNo.BusinessAreaNo AND a.AuditTypeNo = p10_Get_RoutingNo.AuditTypeNo)
    ORDER BY 4, 5;
 END $$;
+
+-- ---------------------------------------------------------------- Evaluation setup (117)
+ALTER TABLE smart.sam_p10_EvaluationForm ADD COLUMN IF NOT EXISTS Comments varchar(500);
+ALTER TABLE smart.sam_p10_EvaluationForm ADD COLUMN IF NOT EXISTS DateEffective timestamp;
+ALTER TABLE smart.sam_p10_EvaluationForm ADD COLUMN IF NOT EXISTS DateExpired timestamp;
+ALTER TABLE smart.sam_p10_EvaluationQuestion ADD COLUMN IF NOT EXISTS Removed boolean DEFAULT false;
+UPDATE smart.sam_p10_EvaluationForm SET DateEffective = '2026-01-01', Comments = '' WHERE EvaluationFormNo BETWEEN 11000 AND 11999 AND DateEffective IS NULL;
+INSERT INTO smart.sam_p10_EvaluationForm (EvaluationFormNo, EvaluationName, CurrentStatus, Deleted, DateEffective, Comments) VALUES
+  (11901, 'K Test evaluation to edit', 1, false, '2026-01-01', '') ON CONFLICT DO NOTHING;
+
+-- Search: forms of the status (or the deleted ones) with their question count; Get: one form; DeletedCount; Insert / Update.
+CREATE OR REPLACE FUNCTION smart.p10_Update_EvaluationForm(Option varchar, EvaluationFormNo int DEFAULT NULL, CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL,
+  EvaluationName varchar DEFAULT NULL, Comments varchar DEFAULT NULL, DateEffective timestamp DEFAULT NULL, DateExpired timestamp DEFAULT NULL,
+  IsUsed int DEFAULT NULL, SamUserNo int DEFAULT NULL)
+RETURNS TABLE ("EvaluationFormNo" int, "EvaluationName" varchar, "QuestionCount" int, "Comments" varchar, "DateEffective" timestamp, "DateExpired" timestamp,
+  "CurrentStatus" int, "CurrentStatusTitle" varchar, "Deleted" boolean, "IsUsed" int) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'DeletedCount' THEN
+    RETURN QUERY SELECT (SELECT count(*) FROM smart.sam_p10_EvaluationForm f WHERE f.Deleted)::int, NULL::varchar, NULL::int, NULL::varchar, NULL::timestamp,
+      NULL::timestamp, NULL::int, NULL::varchar, NULL::boolean, NULL::int;
+  ELSIF Option IN ('Search', 'Get') THEN
+    RETURN QUERY SELECT f.EvaluationFormNo, f.EvaluationName,
+        (SELECT count(*) FROM smart.sam_p10_EvaluationQuestion q WHERE q.EvaluationFormNo = f.EvaluationFormNo AND NOT COALESCE(q.Removed, false))::int,
+        f.Comments, f.DateEffective, f.DateExpired, f.CurrentStatus, (CASE f.CurrentStatus WHEN 1 THEN 'Active' ELSE 'Inactive' END)::varchar, f.Deleted,
+        (CASE WHEN EXISTS (SELECT 1 FROM smart.sam_p10_Sample s WHERE s.EvaluationFormNo = f.EvaluationFormNo AND NOT s.Deleted) THEN 1 ELSE 0 END)
+      FROM smart.sam_p10_EvaluationForm f
+     WHERE (Option = 'Get' AND f.EvaluationFormNo = p10_Update_EvaluationForm.EvaluationFormNo)
+        OR (Option = 'Search' AND COALESCE(f.Deleted, false) = COALESCE(p10_Update_EvaluationForm.Deleted, false)
+            AND (COALESCE(p10_Update_EvaluationForm.Deleted, false) OR COALESCE(f.CurrentStatus, 1) = COALESCE(p10_Update_EvaluationForm.CurrentStatus, 1)))
+     ORDER BY f.EvaluationName;
+  ELSIF Option = 'Insert' THEN
+    INSERT INTO smart.sam_p10_EvaluationForm (EvaluationName, Comments, DateEffective, DateExpired, CurrentStatus, UpdatedByNo)
+    VALUES (EvaluationName, Comments, COALESCE(DateEffective, localtimestamp), DateExpired, COALESCE(CurrentStatus, 1), SamUserNo);
+  ELSIF Option = 'Update' THEN
+    UPDATE smart.sam_p10_EvaluationForm f SET EvaluationName = p10_Update_EvaluationForm.EvaluationName, Comments = p10_Update_EvaluationForm.Comments,
+      DateEffective = p10_Update_EvaluationForm.DateEffective, DateExpired = p10_Update_EvaluationForm.DateExpired,
+      CurrentStatus = COALESCE(p10_Update_EvaluationForm.CurrentStatus, f.CurrentStatus),
+      Deleted = CASE WHEN IsUsed = 1 THEN f.Deleted ELSE COALESCE(p10_Update_EvaluationForm.Deleted, f.Deleted) END,
+      UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE f.EvaluationFormNo = p10_Update_EvaluationForm.EvaluationFormNo;
+  END IF;
+END $$;
+-- List: the form's questions (or its removed ones); Search: questions not on the form; AddQuestion / RemoveQuestion / ReinstateQuestion / ChangeSortOrder.
+CREATE OR REPLACE FUNCTION smart.p10_List_EvaluationQuestion(Option varchar, EvaluationFormNo int DEFAULT NULL, QuestionNo int DEFAULT NULL, SortOrder int DEFAULT NULL,
+  Removed boolean DEFAULT false, Search varchar DEFAULT NULL)
+RETURNS TABLE ("QuestionNo" int, "Question" text, "Points" int, "Status" varchar, "Removed" varchar, "SortOrder" int) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE n int;
+BEGIN
+  IF Option = 'List' THEN
+    RETURN QUERY SELECT q.QuestionNo, q.Question, q.Point, (CASE q.CurrentStatus WHEN 1 THEN 'Active' ELSE 'Inactive' END)::varchar,
+        (CASE WHEN COALESCE(e.Removed, false) THEN 'Yes' ELSE 'No' END)::varchar, e.SortOrder
+      FROM smart.sam_p10_EvaluationQuestion e JOIN smart.sam_p10_Question q ON q.QuestionNo::text = e.QuestionNo
+     WHERE e.EvaluationFormNo = p10_List_EvaluationQuestion.EvaluationFormNo AND COALESCE(e.Removed, false) = COALESCE(p10_List_EvaluationQuestion.Removed, false)
+     ORDER BY e.SortOrder, q.QuestionNo;
+  ELSIF Option = 'Search' THEN
+    RETURN QUERY SELECT q.QuestionNo, q.Question, q.Point, NULL::varchar, NULL::varchar, NULL::int FROM smart.sam_p10_Question q
+     WHERE NOT q.Deleted AND q.CurrentStatus = 1 AND (Search IS NULL OR q.Question ILIKE '%' || Search || '%')
+       AND NOT EXISTS (SELECT 1 FROM smart.sam_p10_EvaluationQuestion e WHERE e.EvaluationFormNo = p10_List_EvaluationQuestion.EvaluationFormNo AND e.QuestionNo = q.QuestionNo::text)
+     ORDER BY q.QuestionNo;
+  ELSIF Option = 'AddQuestion' THEN
+    SELECT COALESCE(max(e.SortOrder), 0) + 1 INTO n FROM smart.sam_p10_EvaluationQuestion e WHERE e.EvaluationFormNo = p10_List_EvaluationQuestion.EvaluationFormNo;
+    INSERT INTO smart.sam_p10_EvaluationQuestion (EvaluationFormNo, QuestionNo, Question, Points, SortOrder, Removed)
+    SELECT EvaluationFormNo, q.QuestionNo::text, q.Question, q.Point, n, false FROM smart.sam_p10_Question q WHERE q.QuestionNo = p10_List_EvaluationQuestion.QuestionNo;
+  ELSIF Option IN ('RemoveQuestion', 'ReinstateQuestion') THEN
+    UPDATE smart.sam_p10_EvaluationQuestion e SET Removed = (Option = 'RemoveQuestion')
+     WHERE e.EvaluationFormNo = p10_List_EvaluationQuestion.EvaluationFormNo AND e.QuestionNo = p10_List_EvaluationQuestion.QuestionNo::text;
+  ELSIF Option = 'ChangeSortOrder' THEN
+    UPDATE smart.sam_p10_EvaluationQuestion e SET SortOrder = p10_List_EvaluationQuestion.SortOrder
+     WHERE e.EvaluationFormNo = p10_List_EvaluationQuestion.EvaluationFormNo AND e.QuestionNo = p10_List_EvaluationQuestion.QuestionNo::text;
+  END IF;
+END $$;

@@ -212,4 +212,27 @@ public class KTests
         site.PostBack("ddl_Routing", "", F("ddl_Routing", "11002"));
         Assert.Contains("K Payments K Test audit type K Direct to processor", T(site));
     }
+
+    [Fact]
+    public void EvaluationFormIsEditedAndGetsAQuestion()
+    {
+        var site = Open("p10 Evaluation Setup");
+        var link = Regex.Match(System.Net.WebUtility.HtmlDecode(site.Html), @"K Test evaluation[^<]*</td><td>\s*<a[^>]*__doPostBack\('([^']*lbt_QuestionCount)'");
+        Assert.True(link.Success, T(site));
+        var row = Regex.Match(link.Groups[1].Value, @"ctl(\d+)").Groups[1].Value;
+        site.PostBack("dgv_Primary", "Select$" + (int.Parse(row) - 2));
+        site.PostBack("ddv_Primary", "Edit$0");
+        var name = Stamp("K Test evaluation");
+        site.PostBack("ddv_Primary", "Update$0", F("ddv_Primary$txt_EvaluationName", name));
+        Assert.Contains(name, T(site));
+        site.PostBack(link.Groups[1].Value);
+        Assert.Contains("Evaluation No 11901: " + name, T(site));
+        if (!T(site).Contains("K: Was the letter sent?"))
+        {
+            site.Click("btn_Add_Question");
+            site.Click("btn_Search", F("txt_Search", "letter"));
+            site.PostBack("dgv_Tertiary", "AddQuestion$0");
+        }
+        Assert.Contains("K: Was the letter sent? 2 Active No", T(site));
+    }
 }
