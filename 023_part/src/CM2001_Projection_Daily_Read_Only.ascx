@@ -1,11 +1,11 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Projection_Daily_Read_Only.ascx.cs" Inherits="SAM3_Control_CM2001_Projection_Daily_Read_Only" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <asp:HiddenField ID="hf_ProjectionIndex" runat="server" Value="0" />
-<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="DisplayValue" DataValueField="TransactionValue"
     AutoPostBack="true" OnSelectedIndexChanged="cal_Refresh" />
-<telririx:PhoenixSqlDataSource ID="sql_fv_DailyProjection" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_fv_DailyProjection" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_DailyProjection_Summary" SelectCommandType="StoredProcedure">
     <SelectParameters>
         <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
@@ -36,14 +36,14 @@
         UpdateCommand="smart.spCM2001_DailyProjection_DayTotal" UpdateCommandType="StoredProcedure">
         <SelectParameters>
             <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
-            <asp:ControlParameter Name="SampleDate" ControlID="cal_ProjectionDaily" PropertyName="SelectedDate" />
+            <asp:ControlParameter Name="SampleDate" ControlID="cal_ProjectionDaily" PropertyName="SelectedDate" Type="String" />
         </SelectParameters>
         <UpdateParameters>
             <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
-            <asp:ControlParameter Name="SampleDate" ControlID="cal_ProjectionDaily" PropertyName="SelectedDate" />
+            <asp:ControlParameter Name="SampleDate" ControlID="cal_ProjectionDaily" PropertyName="SelectedDate" Type="String" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <mono:DetailsView ID="dv_AdjustDaySample" runat="server" DataSourceID="sql_dv_AdjustDaySample" DefaultMode="Edit" AutoGenerateRows="false" OnItemCommand="dv_AdjustDaySample_OnItemCommand">
+    <mono:RebindDetailsView ID="dv_AdjustDaySample" runat="server" DataSourceID="sql_dv_AdjustDaySample" DefaultMode="Edit" AutoGenerateRows="false" OnItemCommand="dv_AdjustDaySample_OnItemCommand">
         <Fields>
             <asp:TemplateField HeaderText="Adjust Day Sample">
                 <EditItemTemplate>
@@ -53,22 +53,22 @@
                         UpdateCommand="smart.spCM2001_DailyProjection_DayPlatform_Update" UpdateCommandType="StoredProcedure">
                         <SelectParameters>
                             <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
-                            <asp:ControlParameter Name="SampleDate" ControlID="cal_ProjectionDaily" PropertyName="SelectedDate" />
+                            <asp:ControlParameter Name="SampleDate" ControlID="cal_ProjectionDaily" PropertyName="SelectedDate" Type="String" />
                         </SelectParameters>
                     </telririx:PhoenixSqlDataSource>
-                    <asp:GridView ID="gv_AdjustDaySample" runat="server" DataSourceID="sql_gv_AdjustDaySample" DataKeyNames="UniqueNo" AutoGenerateColumns="false">
+                    <mono:ItemTemplateUpdateGridView ID="gv_AdjustDaySample" runat="server" DataSourceID="sql_gv_AdjustDaySample" DataKeyNames="UniqueNo" AutoGenerateColumns="false">
                         <Columns>
                             <asp:BoundField DataField="Platform" HeaderText="Platform" ReadOnly="true" />
                             <asp:TemplateField HeaderText="Plan Size">
                                 <ItemTemplate><asp:TextBox ID="tb_PlanSize" runat="server" Text='<%# Bind("PlanSize") %>' Width="60px" /></ItemTemplate>
                             </asp:TemplateField>
                         </Columns>
-                    </asp:GridView>
+                    </mono:ItemTemplateUpdateGridView>
                     <asp:Button ID="bt_Update" runat="server" Text="Update" CommandName="Update" />
                     <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CommandName="CancelAdjust" />
                 </EditItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
     <asp:Label ID="lbl_Description" runat="server" Text="Each day shows actual / planned sample size." />
 </asp:Panel>
