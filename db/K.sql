@@ -789,3 +789,103 @@ BEGIN
      WHERE e.EvaluationFormNo = p10_List_EvaluationQuestion.EvaluationFormNo AND e.QuestionNo = p10_List_EvaluationQuestion.QuestionNo::text;
   END IF;
 END $$;
+
+-- ---------------------------------------------------------------- Team setup (214)
+INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
+  (11111, 'TeamClassification', 1, 'Quality', 'QA', NULL), (11112, 'TeamClassification', 2, 'Business Owner', 'BO', NULL),
+  (11113, 'TeamClassification', 3, 'Lead', 'LD', NULL),
+  (11121, 'RoleType', 1, 'Auditor', 'AUD', NULL), (11122, 'RoleType', 2, 'Supervisor', 'SUP', NULL),
+  (11123, 'RoleType', 3, 'QA Manager', 'QAM', NULL), (11124, 'RoleType', 4, 'Team Lead', 'TL', NULL)
+ON CONFLICT DO NOTHING;
+CREATE TABLE IF NOT EXISTS smart.sam_p10_Team (TeamNo serial PRIMARY KEY, TeamName varchar(100), Description varchar(500), TeamClassificationNo int,
+  BusinessOwnerNo int DEFAULT 0, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
+INSERT INTO smart.sam_p10_Team (TeamNo, TeamName, Description, TeamClassificationNo, BusinessOwnerNo, CurrentStatus, Deleted) VALUES
+  (11001, 'K Quality North', 'Claims auditors', 1, 0, 1, false), (11002, 'K Owner Ops Team', 'Operations owners', 2, 11011, 1, false),
+  (11003, 'K Old Quality', '', 1, 0, 0, false), (11004, 'K Removed Team', '', 1, 0, 1, true), (11901, 'K Test team', 'Team the tests change', 1, 0, 1, false)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_team', 'teamno'), GREATEST(11999, (SELECT max(TeamNo) FROM smart.sam_p10_Team)));
+CREATE TABLE IF NOT EXISTS smart.sam_p10_TeamMember (UniqueNo serial PRIMARY KEY, TeamNo int, UserNo int, RoleTypeNo int, IsSME boolean DEFAULT false,
+  DateEffective timestamp, DateExpired timestamp, Deleted boolean DEFAULT false, UpdatedByNo int);
+INSERT INTO smart.sam_p10_TeamMember (UniqueNo, TeamNo, UserNo, RoleTypeNo, IsSME, DateEffective, Deleted) VALUES
+  (11001, 11001, 11102, 1, false, '2026-01-01', false), (11002, 11001, 1, 2, true, '2026-01-01', false), (11003, 11002, 11101, 1, false, '2026-01-01', false)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_p10_teammember', 'uniqueno'), GREATEST(11999, (SELECT max(UniqueNo) FROM smart.sam_p10_TeamMember)));
+ALTER TABLE smart.sam_p10_Sample ADD COLUMN IF NOT EXISTS TeamNo int;
+UPDATE smart.sam_p10_Sample SET TeamNo = 11001 WHERE SampleNo IN (11001, 11002) AND TeamNo IS NULL;
+
+-- Search: teams of the classification (and business owner) of the status, or the deleted ones; DeletedCount; Sample: the team's samples.
+CREATE OR REPLACE FUNCTION smart.p10_Search_Team(Option varchar, TeamClassificationNo int DEFAULT NULL, BusinessOwnerNo int DEFAULT NULL, CurrentStatus int DEFAULT 1,
+  Deleted boolean DEFAULT false, TeamNo int DEFAULT NULL)
+RETURNS TABLE ("TeamNo" int, "TeamName" varchar, "MemberCount" int, "SampleNo" int, "SampleName" varchar, "SampleSize" int) LANGUAGE sql AS $$
+  SELECT (SELECT count(*) FROM smart.sam_p10_Team t WHERE t.Deleted)::int, NULL::varchar, NULL::int, NULL::int, NULL::varchar, NULL::int WHERE $1 = 'DeletedCount'
+  UNION ALL
+  SELECT * FROM (SELECT t.TeamNo, t.TeamName, (SELECT count(*) FROM smart.sam_p10_TeamMember m WHERE m.TeamNo = t.TeamNo AND NOT m.Deleted)::int,
+         NULL::int, NULL::varchar, NULL::int
+    FROM smart.sam_p10_Team t
+   WHERE $1 = 'Search' AND (COALESCE($2, 0) = 0 OR t.TeamClassificationNo = $2) AND (COALESCE($3, 0) = 0 OR t.BusinessOwnerNo = $3)
+     AND t.Deleted = COALESCE($5, false) AND (COALESCE($5, false) OR t.CurrentStatus = COALESCE($4, 1)) ORDER BY t.TeamName) a
+  UNION ALL
+  SELECT * FROM (SELECT NULL::int, NULL::varchar, NULL::int, s.SampleNo, s.SampleName, s.SampleSize FROM smart.sam_p10_Sample s
+   WHERE $1 = 'Sample' AND s.TeamNo = $6 AND NOT s.Deleted ORDER BY s.SampleName) b
+$$;
+CREATE OR REPLACE FUNCTION smart.p10_Update_Team(Option varchar, TeamNo int DEFAULT NULL, TeamName varchar DEFAULT NULL, Description varchar DEFAULT NULL,
+  CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL, IsUsed int DEFAULT NULL, TeamClassificationNo int DEFAULT NULL, BusinessOwnerNo int DEFAULT NULL,
+  SamUserNo int DEFAULT NULL)
+RETURNS TABLE ("TeamNo" int, "TeamName" varchar, "Description" varchar, "CurrentStatus" int, "CurrentStatusTitle" varchar, "Deleted" boolean, "IsUsed" int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'Get' THEN
+    RETURN QUERY SELECT t.TeamNo, t.TeamName, t.Description, t.CurrentStatus, (CASE t.CurrentStatus WHEN 1 THEN 'Active' ELSE 'Inactive' END)::varchar, t.Deleted,
+      (CASE WHEN EXISTS (SELECT 1 FROM smart.sam_p10_TeamMember m WHERE m.TeamNo = t.TeamNo AND NOT m.Deleted) THEN 1 ELSE 0 END)
+      FROM smart.sam_p10_Team t WHERE t.TeamNo = p10_Update_Team.TeamNo;
+  ELSIF Option = 'Insert' THEN
+    INSERT INTO smart.sam_p10_Team (TeamName, Description, TeamClassificationNo, BusinessOwnerNo, CurrentStatus, UpdatedByNo)
+    VALUES (TeamName, Description, TeamClassificationNo, COALESCE(BusinessOwnerNo, 0), COALESCE(CurrentStatus, 1), SamUserNo);
+  ELSIF Option = 'Delete' THEN
+    UPDATE smart.sam_p10_Team t SET Deleted = true, UpdatedByNo = SamUserNo WHERE t.TeamNo = p10_Update_Team.TeamNo;
+  ELSIF Option = 'Update' THEN
+    UPDATE smart.sam_p10_Team t SET TeamName = p10_Update_Team.TeamName, Description = p10_Update_Team.Description,
+      CurrentStatus = COALESCE(p10_Update_Team.CurrentStatus, t.CurrentStatus),
+      Deleted = CASE WHEN IsUsed = 1 THEN t.Deleted ELSE COALESCE(p10_Update_Team.Deleted, t.Deleted) END,
+      UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE t.TeamNo = p10_Update_Team.TeamNo;
+  END IF;
+END $$;
+-- List: the team's members (or its removed ones); Get: one member; Search: users not in the team; DeletedCount;
+-- Insert: a user joins with a role from a date; Update: role, SME and dates; Remove: takes a member off, or puts a removed one back.
+CREATE OR REPLACE FUNCTION smart.p10_List_Member(Option varchar, TeamNo int DEFAULT NULL, UniqueNo int DEFAULT NULL, UserNo int DEFAULT NULL, RoleTypeNo int DEFAULT NULL,
+  DateEffective timestamp DEFAULT NULL, DateExpired timestamp DEFAULT NULL, IsSME boolean DEFAULT NULL, Deleted boolean DEFAULT false, Search varchar DEFAULT NULL,
+  SamUserNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueNo" int, "TeamNo" int, "UserNo" int, "FullName" varchar, "NTID" varchar, "RoleTypeNo" int, "RoleType" varchar, "IsSME" boolean, "SME" varchar,
+  "DateEffective" timestamp, "DateExpired" timestamp, "Status" varchar) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'DeletedCount' THEN
+    RETURN QUERY SELECT (SELECT count(*) FROM smart.sam_p10_TeamMember m WHERE m.TeamNo = p10_List_Member.TeamNo AND m.Deleted)::int, NULL::int, NULL::int, NULL::varchar,
+      NULL::varchar, NULL::int, NULL::varchar, NULL::boolean, NULL::varchar, NULL::timestamp, NULL::timestamp, NULL::varchar;
+  ELSIF Option IN ('List', 'Get') THEN
+    RETURN QUERY SELECT m.UniqueNo, m.TeamNo, m.UserNo, (u.FirstName || ' ' || u.LastName)::varchar, u.NTID, m.RoleTypeNo, r.LookupTitle, m.IsSME,
+        (CASE WHEN m.IsSME THEN 'Yes' ELSE 'No' END)::varchar, m.DateEffective, m.DateExpired,
+        (CASE WHEN m.Deleted THEN 'Deleted' WHEN m.DateEffective > localtimestamp THEN 'Future' WHEN m.DateExpired < localtimestamp THEN 'Inactive' ELSE 'Active' END)::varchar
+      FROM smart.sam_p10_TeamMember m JOIN smart.sam_Master_UserList u ON u.UserNo = m.UserNo
+      LEFT JOIN smart.sam_p10_LookupCode r ON r.LookupCategory = 'RoleType' AND r.LookupNo = m.RoleTypeNo
+     WHERE (Option = 'Get' AND m.UniqueNo = p10_List_Member.UniqueNo)
+        OR (Option = 'List' AND m.TeamNo = p10_List_Member.TeamNo AND m.Deleted = COALESCE(p10_List_Member.Deleted, false))
+     ORDER BY 4;
+  ELSIF Option = 'Search' THEN
+    RETURN QUERY SELECT NULL::int, NULL::int, u.UserNo, (u.FirstName || ' ' || u.LastName)::varchar, u.NTID, NULL::int, NULL::varchar, NULL::boolean, NULL::varchar,
+        NULL::timestamp, NULL::timestamp, NULL::varchar
+      FROM smart.sam_Master_UserList u
+     WHERE u.Status = 1 AND (Search IS NULL OR u.FirstName || ' ' || u.LastName ILIKE '%' || Search || '%' OR u.NTID ILIKE '%' || Search || '%')
+       AND NOT EXISTS (SELECT 1 FROM smart.sam_p10_TeamMember m WHERE m.TeamNo = p10_List_Member.TeamNo AND m.UserNo = u.UserNo AND NOT m.Deleted)
+     ORDER BY 4 LIMIT 50;
+  ELSIF Option = 'Insert' THEN
+    INSERT INTO smart.sam_p10_TeamMember (TeamNo, UserNo, RoleTypeNo, DateEffective, UpdatedByNo) VALUES (TeamNo, UserNo, RoleTypeNo, COALESCE(DateEffective, localtimestamp), SamUserNo);
+  ELSIF Option = 'Update' THEN
+    UPDATE smart.sam_p10_TeamMember m SET RoleTypeNo = COALESCE(p10_List_Member.RoleTypeNo, m.RoleTypeNo), IsSME = COALESCE(p10_List_Member.IsSME, m.IsSME),
+      DateEffective = p10_List_Member.DateEffective, DateExpired = p10_List_Member.DateExpired, UpdatedByNo = SamUserNo
+     WHERE m.UniqueNo = p10_List_Member.UniqueNo;
+  ELSIF Option = 'Remove' THEN
+    UPDATE smart.sam_p10_TeamMember m SET Deleted = NOT m.Deleted, UpdatedByNo = SamUserNo WHERE m.UniqueNo = p10_List_Member.UniqueNo;
+  END IF;
+END $$;

@@ -235,4 +235,23 @@ public class KTests
         }
         Assert.Contains("K: Was the letter sent? 2 Active No", T(site));
     }
+
+    [Fact]
+    public void TeamGetsAMemberFromTheUserList()
+    {
+        var site = Open("p10 Team Setup");
+        site.PostBack("ddl_TeamClassification", "", F("ddl_TeamClassification", "1"));
+        var link = Regex.Match(System.Net.WebUtility.HtmlDecode(site.Html), @"K Test team</td><td>\s*<a[^>]*__doPostBack\('([^']*lbt_Count)'");
+        Assert.True(link.Success, T(site));
+        site.PostBack(link.Groups[1].Value);
+        Assert.Contains("Quality Team 11901: K Test team", T(site));
+        if (!T(site).Contains("Kit Processor Auditor")) // a second run finds the member there already
+        {
+            site.Click("btn_Member", F("txt_Member", "Kit"));
+            site.PostBack("dgv_Tertiary", "Pick$0");
+            Assert.Contains("Member 11103: Kit Processor", T(site));
+            site.Click("btn_AddMember", F("ddl_RoleType", "1"));
+        }
+        Assert.Matches(@"Kit Processor Auditor \d\d/\d\d/\d{4} No Active", T(site));
+    }
 }
