@@ -889,3 +889,59 @@ BEGIN
     UPDATE smart.sam_p10_TeamMember m SET Deleted = NOT m.Deleted, UpdatedByNo = SamUserNo WHERE m.UniqueNo = p10_List_Member.UniqueNo;
   END IF;
 END $$;
+
+-- ---------------------------------------------------------------- Code List setup (279)
+-- The lists (categories) that the screen offers are the LookupCategory rows of sam_p10_LookupCode; their titles sit in sam_p10_CodeList.
+-- (The screen asks p10_List_LookupCode with a SystemCode parameter: see the README.)
+ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Option1 varchar(100);
+ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Option2 varchar(100);
+ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Option3 varchar(100);
+ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Option4 varchar(100);
+ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Option5 varchar(100);
+ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Option6 varchar(100);
+ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Deleted boolean DEFAULT false;
+INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
+  (11131, 'LookupCategory', 11131, 'BuddyGroup', '', NULL), (11132, 'LookupCategory', 11132, 'FeedSource', '', NULL),
+  (11133, 'LookupCategory', 11133, 'Frequency', '', NULL), (11134, 'LookupCategory', 11134, 'Platform', '', NULL),
+  (11135, 'LookupCategory', 11135, 'QualityArea', '', NULL), (11136, 'LookupCategory', 11136, 'Point', '', NULL)
+ON CONFLICT DO NOTHING;
+-- Search: the titles of a list of the status (or the deleted ones); Get: one title; DeletedCount; Insert (a title, or with InsertOption
+-- Category a new list); Update; Delete.
+CREATE OR REPLACE FUNCTION smart.p10_Update_Codelist(Option varchar, LookupCategory varchar DEFAULT NULL, CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL,
+  SystemCode int DEFAULT 0, CodeListNo int DEFAULT NULL, LookupTitle varchar DEFAULT NULL, Option1 varchar DEFAULT NULL, Option2 varchar DEFAULT NULL,
+  Option3 varchar DEFAULT NULL, Option4 varchar DEFAULT NULL, Option5 varchar DEFAULT NULL, Option6 varchar DEFAULT NULL, SortOrder int DEFAULT NULL,
+  InsertOption varchar DEFAULT NULL, SamUserNo int DEFAULT NULL)
+RETURNS TABLE ("CodeListNo" int, "LookupCategory" varchar, "LookupTitle" varchar, "LookupCode" varchar, "Option1" varchar, "Option2" varchar, "Option3" varchar,
+  "Option4" varchar, "Option5" varchar, "Option6" varchar, "SortOrder" int, "CurrentStatus" int, "CurrentStatusTitle" varchar, "Deleted" boolean) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+  IF Option = 'DeletedCount' THEN
+    RETURN QUERY SELECT (SELECT count(*) FROM smart.sam_p10_CodeList c WHERE COALESCE(c.Deleted, false) AND c.SystemCode = COALESCE(p10_Update_Codelist.SystemCode, 0))::int,
+      NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::int, NULL::int, NULL::varchar, NULL::boolean;
+  ELSIF Option IN ('Search', 'Get') THEN
+    RETURN QUERY SELECT c.CodeListNo, c.LookUpCategory, c.LookupTitle, c.LookupCode, COALESCE(c.Option1, c.LookupCode), c.Option2, c.Option3, c.Option4, c.Option5, c.Option6,
+        c.SortOrder, c.CurrentStatus, (CASE c.CurrentStatus WHEN 1 THEN 'Active' ELSE 'Inactive' END)::varchar, COALESCE(c.Deleted, false)
+      FROM smart.sam_p10_CodeList c
+     WHERE (Option = 'Get' AND c.CodeListNo = p10_Update_Codelist.CodeListNo)
+        OR (Option = 'Search' AND c.LookUpCategory = p10_Update_Codelist.LookupCategory AND COALESCE(c.Deleted, false) = COALESCE(p10_Update_Codelist.Deleted, false)
+            AND (COALESCE(p10_Update_Codelist.Deleted, false) OR c.CurrentStatus = COALESCE(p10_Update_Codelist.CurrentStatus, 1)))
+     ORDER BY c.SortOrder, c.LookupTitle;
+  ELSIF Option = 'Insert' THEN
+    IF InsertOption = 'Category' THEN
+      INSERT INTO smart.sam_p10_LookupCode (LookupCategory, LookupNo, LookupTitle, LookupCode)
+      SELECT 'LookupCategory', COALESCE(max(l.LookupNo), 0) + 1, LookupCategory, '' FROM smart.sam_p10_LookupCode l WHERE l.LookupCategory = 'LookupCategory';
+    END IF;
+    INSERT INTO smart.sam_p10_CodeList (LookUpCategory, LookupNo, LookupTitle, LookupCode, Option1, Option2, Option3, Option4, Option5, Option6, SortOrder, CurrentStatus, SystemCode, UpdatedByNo)
+    SELECT LookupCategory, COALESCE(max(c.LookupNo), 0) + 1, LookupTitle, Option1, Option1, Option2, Option3, Option4, Option5, Option6, COALESCE(SortOrder, 0),
+           COALESCE(CurrentStatus, 1), COALESCE(SystemCode, 0), SamUserNo
+      FROM smart.sam_p10_CodeList c WHERE c.LookUpCategory = p10_Update_Codelist.LookupCategory;
+  ELSIF Option = 'Delete' THEN
+    UPDATE smart.sam_p10_CodeList c SET Deleted = true, UpdatedByNo = SamUserNo WHERE c.CodeListNo = p10_Update_Codelist.CodeListNo;
+  ELSIF Option = 'Update' THEN
+    UPDATE smart.sam_p10_CodeList c SET LookupTitle = p10_Update_Codelist.LookupTitle, LookupCode = Option1, Option1 = p10_Update_Codelist.Option1,
+      Option2 = p10_Update_Codelist.Option2, Option3 = p10_Update_Codelist.Option3, Option4 = p10_Update_Codelist.Option4, Option5 = p10_Update_Codelist.Option5,
+      Option6 = p10_Update_Codelist.Option6, SortOrder = COALESCE(p10_Update_Codelist.SortOrder, c.SortOrder),
+      CurrentStatus = COALESCE(p10_Update_Codelist.CurrentStatus, c.CurrentStatus), Deleted = COALESCE(p10_Update_Codelist.Deleted, c.Deleted),
+      UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE c.CodeListNo = p10_Update_Codelist.CodeListNo;
+  END IF;
+END $$;
