@@ -3,9 +3,7 @@
 -- sam_p10_SMEQA); they are declared here too (IF NOT EXISTS, same columns) with the columns the reports add.
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Stage (StageNo int PRIMARY KEY);
 ALTER TABLE smart.sam_p10_Stage ADD COLUMN IF NOT EXISTS StageName varchar(50);
-INSERT INTO smart.sam_p10_Stage (StageNo, StageName) VALUES
-  (6, '1st Business Owner Review'), (7, '2nd Business Owner Review'), (10, 'Processor Review'), (11, 'Processor Rebuttal')
-ON CONFLICT DO NOTHING;
+-- Stages are area J's rows: 2/3 business owner review (and hold), 6/7 second business owner review, 10/11 the stage the 48 hour report sends to the processor.
 
 CREATE TABLE IF NOT EXISTS smart.sam_p10_LookupCode (LookupKey serial PRIMARY KEY);
 ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupCategory varchar(50);
@@ -53,7 +51,7 @@ ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BusinessOwnerUserNo 
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS StageDate timestamp;
 INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, AuditorNo, AuditDate, SOPName, StageNo, AccountNo, AuditTypeNo,
     TeamNo, BusinessAreaNo, BusinessOwnerNo, ProcessorUserNo, BusinessOwnerUserNo, StageDate) VALUES
-  (11001, 'K-AUD-1', 'k11103', 11102, localtimestamp - interval '5 days', 'K Claims intake', 6, 'KACC1', 11041, 11021, 11001, 11011, 11103, 11101, localtimestamp - interval '3 days'),
+  (11001, 'K-AUD-1', 'k11103', 11102, localtimestamp - interval '5 days', 'K Claims intake', 2, 'KACC1', 11041, 11021, 11001, 11011, 11103, 11101, localtimestamp - interval '3 days'),
   (11002, 'K-AUD-2', 'k11103', 11102, localtimestamp - interval '4 days', 'K Claims intake', 10, 'KACC2', 11041, 11021, 11001, 11011, 11103, 11101, localtimestamp - interval '60 hours'),
   (11003, 'K-AUD-3', 'NOBODY9', 11102, localtimestamp - interval '2 days', 'K Payment posting', 12, 'KACC3', 11042, 11022, 11001, 11011, NULL, 11101, localtimestamp - interval '1 day'),
   (11004, 'K-AUD-4', 'k11103', 1, localtimestamp - interval '1 day', 'K Payment posting', 7, 'KACC4', 11042, 11022, 11002, 11011, 11103, 11101, localtimestamp - interval '2 hours')
@@ -128,7 +126,7 @@ RETURNS TABLE ("UniqueInstanceNo" int, "AuditID" varchar, "ProcessorID" varchar,
          (extract(epoch FROM localtimestamp - i.StageDate) / 3600)::int, i.StageNo, i.ProcessorUserNo, i.BusinessOwnerUserNo
     FROM smart.sam_p10_Instance i LEFT JOIN smart.sam_p10_Stage s ON s.StageNo = i.StageNo
    WHERE i.StageDate < localtimestamp - interval '48 hours'
-     AND i.StageNo = ANY (CASE $4 WHEN 1 THEN ARRAY[6] WHEN 2 THEN ARRAY[7] WHEN 3 THEN ARRAY[10, 11] ELSE ARRAY[6, 7, 10, 11] END)
+     AND i.StageNo = ANY (CASE $4 WHEN 1 THEN ARRAY[2, 3] WHEN 2 THEN ARRAY[6, 7] WHEN 3 THEN ARRAY[10, 11] ELSE ARRAY[2, 3, 6, 7, 10, 11] END)
      AND ($1 = 0 OR i.BusinessAreaNo = $1) AND ($2 = 0 OR i.BusinessOwnerNo = $2) AND ($3 = 0 OR i.TeamNo = $3)
    ORDER BY i.StageDate
 $$;
@@ -627,8 +625,8 @@ ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS smart.sam_p10_RoutingGuide (RoutingGuideNo serial PRIMARY KEY, RoutingNo int, RoutingRule varchar(100), FromStageNo int, ToStageNo int,
   Description varchar(500), SortOrder int DEFAULT 0, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
 INSERT INTO smart.sam_p10_RoutingGuide (RoutingGuideNo, RoutingNo, RoutingRule, FromStageNo, ToStageNo, Description, SortOrder, CurrentStatus, Deleted) VALUES
-  (11001, 11001, 'K Error found', 1, 6, 'To the first owner review', 1, 1, false), (11002, 11001, 'K Owner disagrees', 6, 7, 'To the second owner review', 2, 1, false),
-  (11003, 11001, 'K Old rule', 6, 10, '', 3, 1, true), (11004, 11002, 'K Error found', 1, 10, 'Straight to the processor', 1, 1, false)
+  (11001, 11001, 'K Error found', 0, 2, 'To the first owner review', 1, 1, false), (11002, 11001, 'K Owner disagrees', 2, 6, 'To the second owner review', 2, 1, false),
+  (11003, 11001, 'K Old rule', 6, 10, '', 3, 1, true), (11004, 11002, 'K Error found', 0, 10, 'Straight to the processor', 1, 1, false)
 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('smart.sam_p10_routingguide', 'routingguideno'), GREATEST(11999, (SELECT max(RoutingGuideNo) FROM smart.sam_p10_RoutingGuide)));
 CREATE TABLE IF NOT EXISTS smart.sam_p10_RoutingArea (BusinessAreaNo int, AuditTypeNo int, RoutingNo int, PRIMARY KEY (BusinessAreaNo, AuditTypeNo));

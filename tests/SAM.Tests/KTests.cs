@@ -204,7 +204,7 @@ public class KTests
         site.PostBack("MenuMain", "1");
         var text = T(site);
         Assert.Contains("Routing Name 11001: K Two owner reviews", text);
-        Assert.Contains("K Owner disagrees 1st Business Owner Review 2nd Business Owner Review", text);
+        Assert.Contains("K Owner disagrees Business Owner Business Owner 2nd Review", text);
         Assert.DoesNotContain("K Old rule", text); // deleted
         site.PostBack("MenuMain", "2");
         site.PostBack("ddl_BusinessArea", "", F("ddl_BusinessArea", "11002"));
