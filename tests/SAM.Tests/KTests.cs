@@ -118,12 +118,12 @@ public class KTests
         var site = Open("p10 Driver & Root Cause Setup");
         site.PostBack("ddl_Indicator", "", F("ddl_Indicator", "Root Cause"));
         site.Click("btn_Search", F("txt_Search", "K Test cause"));
-        Assert.Contains("K Test cause to edit", T(site));
+        Assert.Contains("K Test cause", T(site)); // "to edit" until a run renames it
         site.PostBack("dgv_Primary$ctl02$lbt_Select");
         site.PostBack("ddv_Primary", "Edit$0");
         var title = Stamp("K Test cause");
         var fields = Site.Fields(site.Html);
-        var box = fields.First(f => f.Value == "K Test cause to edit" || f.Value.StartsWith("K Test cause ")).Key;
+        var box = fields.First(f => f.Value.StartsWith("K Test cause ")).Key;
         site.PostBack("ddv_Primary", "Update$0", F(box, title));
         Assert.Contains(title, T(site));
     }
