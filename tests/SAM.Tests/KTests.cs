@@ -41,6 +41,22 @@ public class KTests
     }
 
     [Fact]
+    public void FortyEightHourReminderIsOfferedOnlyOnceARowIsTicked()
+    {
+        var site = Open("p10 48 Hour Report");
+        site.Click("btn_Go", F("ddl_BusinessArea", "11001", "ddl_Stage", "1"));
+        var box = Regex.Match(site.Html, @"name=""(dgv_Primary\$ctl\d+\$cb_Email)""").Groups[1].Value;
+        var remind = Regex.Match(site.Html, @"name=""(dgv_Primary\$ctl\d+\$btn_Remind)""").Groups[1].Value;
+        Assert.Matches(@"name=""" + Regex.Escape(remind) + @"""[^>]*disabled", site.Html);
+        site.PostBack(box, "", F(box, "on"));
+        Assert.DoesNotMatch(@"name=""" + Regex.Escape(remind) + @"""[^>]*disabled", site.Html);
+        site.Click(remind, F(box, "on"));
+        // Sent: the box is cleared and the button waits for a new tick.
+        Assert.Matches(@"name=""" + Regex.Escape(remind) + @"""[^>]*disabled", site.Html);
+        Assert.DoesNotMatch(@"name=""" + Regex.Escape(box) + @"""[^>]*checked", site.Html);
+    }
+
+    [Fact]
     public void FortyEightHourReportStageFilterSetsHeadingAndRows()
     {
         var site = Open("p10 48 Hour Report");
