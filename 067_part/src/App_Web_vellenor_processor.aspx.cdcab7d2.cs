@@ -46,7 +46,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.ScriptManager sm_250K_Processor;
     
@@ -58,7 +57,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.HiddenField hf_UniqueClaimNo;
     
@@ -70,7 +68,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.HiddenField hf_AuditStageNo;
     
@@ -82,7 +79,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.HiddenField hf_UserNo;
     
@@ -94,7 +90,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.HiddenField hf_JobTypeNo;
     
@@ -106,7 +101,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.HiddenField hf_ScreenNo;
     
@@ -118,7 +112,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.HiddenField hf_ViewMode;
     
@@ -130,7 +123,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.HiddenField hf_ShowChecklist;
     
@@ -142,7 +134,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.HiddenField hf_UniqueEntryNo;
     
@@ -154,7 +145,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.HiddenField hf_Program;
     
@@ -166,7 +156,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Label lbl_MenuTitle;
     
@@ -178,7 +167,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Label lbl_UserName;
     
@@ -190,7 +178,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Panel pn_MenuTitle;
     
@@ -202,7 +189,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::telririx.PhoenixSqlDataSource sql_mn_AuditScreen;
     
@@ -214,7 +200,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Menu mn_AuditScreen;
     
@@ -226,7 +211,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Panel pn_Menu;
     
@@ -238,7 +222,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Panel pn_Screen;
     
@@ -250,7 +233,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::telririx.PhoenixSqlDataSource sql_gvClaimList;
     
@@ -262,7 +244,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::telririx.PhoenixSqlDataSource sql_ddl_SampleList;
     
@@ -274,7 +255,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.DropDownList ddl_Sample;
     
@@ -286,7 +266,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.GridView gv_ClaimList;
     
@@ -298,7 +277,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.View mvv_LogNewClaim;
     
@@ -310,7 +288,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Label lbl_Review;
     
@@ -322,7 +299,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected VELLENOR_uc_InventoryList uc_InventoryList_Review;
     
@@ -334,7 +310,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.View mvv_ReviewRelease;
     
@@ -346,7 +321,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Label lbl_Released;
     
@@ -358,7 +332,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected VELLENOR_uc_InventoryList uc_InventoryList_Released;
     
@@ -370,7 +343,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.View mvv_Released;
     
@@ -382,7 +354,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.MultiView mv_AuditScreen;
     
@@ -394,7 +365,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.View mvv_Main;
     
@@ -406,7 +376,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::telririx.PhoenixSqlDataSource sql_Submit;
     
@@ -418,7 +387,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.LinkButton lbt_BackToSearch;
     
@@ -430,7 +398,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.LinkButton lbt_ReturnToAudit;
     
@@ -442,7 +409,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.LinkButton lbt_ReturnToLogNewClaim;
     
@@ -454,7 +420,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected VELLENOR_uc_ClaimHeader uc_ClaimHeader;
     
@@ -466,7 +431,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected VELLENOR_uc_ClaimDetails uc_ClaimDetails;
     
@@ -478,7 +442,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::telririx.PhoenixSqlDataSource sql_gvErrorList;
     
@@ -490,7 +453,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::telririx.PhoenixSqlDataSource sql_gvRCList;
     
@@ -502,7 +464,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Label lbl_ErrorList;
     
@@ -514,7 +475,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.GridView gv_ErrorList;
     
@@ -526,7 +486,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Label lbl_RootCause;
     
@@ -538,7 +497,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.GridView gv_RootCause;
     
@@ -550,7 +508,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::telririx.PhoenixSqlDataSource sql_gvComments;
     
@@ -562,7 +519,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Label lbl_Comments;
     
@@ -574,7 +530,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.GridView gv_Comments;
     
@@ -586,7 +541,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.LinkButton lb_Checklist;
     
@@ -598,7 +552,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Button bt_Submit;
     
@@ -610,7 +563,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Button bt_Cancel;
     
@@ -622,7 +574,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Panel pn_Action;
     
@@ -634,7 +585,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.View mvv_Audit_Audit;
     
@@ -646,7 +596,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected SAM3_Control_UN2000_ProcessorChecklist uc_Checklist;
     
@@ -658,7 +607,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.View mv_Audit_Checklist;
     
@@ -670,7 +618,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.MultiView mv_Audit;
     
@@ -682,7 +629,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.View mvv_Audit;
     
@@ -694,7 +640,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.MultiView mv_AuditDivider;
     
@@ -706,7 +651,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.LinkButton lbt_RespndError;
     
@@ -718,7 +662,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::AjaxControlToolkit.ModalPopupExtender mpe_pn_Response;
     
@@ -730,7 +673,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_UN2000R;
     
@@ -742,7 +684,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Button bt_RespondError;
     
@@ -754,7 +695,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Button bt_CloseResponse;
     
@@ -766,7 +706,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Panel pn_Response;
     
@@ -778,7 +717,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Label lbl_ErrorMessage;
     
@@ -790,7 +728,6 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.PageCompiler.PageParserFilter", "15.0.0.0")]
     protected global::System.Web.UI.WebControls.Panel pn_ErrorMessage;
     

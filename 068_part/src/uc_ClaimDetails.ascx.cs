@@ -1,5 +1,4 @@
 using System;
-using Phoenix_BusLog;
 using System.Web.Security;
 using System.Web.Configuration;
 using System.Web.UI;

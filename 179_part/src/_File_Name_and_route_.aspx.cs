@@ -5,7 +5,6 @@ using System.Web.Profile;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using AjaxControlToolkit;
-using Sam3_Base;
 using telririx;
 using System.Data.SqlClient;
 
