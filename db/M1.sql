@@ -1,0 +1,92 @@
+-- Area M1: VELLENOR, RPA and QA dashboard screens.
+-- VELLENOR claims (sample type 10) and their errors live in their own tables.
+
+INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
+    (13001, 'M1_BusinessOrg', '1', 'Claims Operations', 'Claims Operations', 1),
+    (13002, 'M1_BusinessOrg', '3', 'Customer Panel', 'Customer Panel', 2),
+    (13003, 'M1_ErrorType', '1', 'Financial', 'Financial', 1),
+    (13004, 'M1_ErrorType', '2', 'Procedural', 'Procedural', 2),
+    (13005, 'M1_ErrorLevel', '1', 'Claim', 'Claim', 1),
+    (13006, 'M1_ErrorLevel', '2', 'Line', 'Line', 2),
+    (13007, 'M1_NotAuditedReason', '1', 'Claim not found', 'Claim not found', 1),
+    (13008, 'M1_NotAuditedReason', '8', 'Other', 'Other', 2),
+    (13009, 'M1_OnHoldReason', '1', 'Awaiting documents', 'Awaiting documents', 1),
+    (13010, 'M1_OnHoldReason2', '1', 'Awaiting documents', 'Awaiting documents', 1),
+    (13011, 'M1_ClaimType', '1', 'Medical', 'Medical', 1),
+    (13012, 'M1_EndSessionReason', '1', 'Done', 'Done', 1),
+    (13013, 'M1_ErrorFlag', '1', 'Error', 'Error', 1)
+ON CONFLICT DO NOTHING;
+
+CREATE TABLE IF NOT EXISTS smart.VELLENOR_Sample (SampleTypeNo int PRIMARY KEY);
+ALTER TABLE smart.VELLENOR_Sample ADD COLUMN IF NOT EXISTS SampleTypeName varchar(100);
+ALTER TABLE smart.VELLENOR_Sample ADD COLUMN IF NOT EXISTS Active boolean DEFAULT true;
+INSERT INTO smart.VELLENOR_Sample VALUES (13001, 'VELLENOR Panel', true), (13002, 'VELLENOR Stop Loss', true), (13003, 'VELLENOR Retired', false)
+ON CONFLICT DO NOTHING;
+
+CREATE TABLE IF NOT EXISTS smart.VELLENOR_Audit_Open (UniqueClaimNo serial PRIMARY KEY);
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS ClaimID varchar(50);
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS SampleTypeNo int;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS ReceivedDate timestamp;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS CompletedDate timestamp;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS AuditStageNo int DEFAULT 1;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS OnHold boolean DEFAULT false;
+INSERT INTO smart.VELLENOR_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, ReceivedDate, CompletedDate, AuditStageNo) VALUES
+    (13001, 'VL-13001', 13001, '2026-11-02', '2026-11-09', 11),
+    (13002, 'VL-13002', 13002, '2026-11-03', '2026-11-05', 11),
+    (13003, 'VL-13003', 13003, '2026-10-01', '2026-10-21', 11)
+ON CONFLICT DO NOTHING;
+
+CREATE TABLE IF NOT EXISTS smart.VELLENOR_Audit_Error (UniqueErrorNo serial PRIMARY KEY);
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS Response varchar(1);
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS RemovalReasonNo int;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS Comments varchar(4000);
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS ResponseBy int;
+INSERT INTO smart.VELLENOR_Audit_Error (UniqueErrorNo, UniqueClaimNo, Response, Comments) VALUES
+    (13001, 13001, 'A', 'Agreed at review'),
+    (13002, 13002, NULL, NULL)
+ON CONFLICT DO NOTHING;
+
+-- Sample type lists for the VELLENOR reports: Status 'True' keeps the active ones only.
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Utils(Option varchar, Status varchar DEFAULT NULL)
+RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql AS $$
+    SELECT s.SampleTypeNo::varchar, s.SampleTypeName FROM smart.VELLENOR_Sample s
+     WHERE Option = 'GetSamples' AND (lower(coalesce(Status, 'false')) <> 'true' OR s.Active)
+     ORDER BY s.SampleTypeNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Report_TimeToProcess(SampleList varchar DEFAULT '')
+RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SampleTypeName" varchar, "ReceivedDate" timestamp,
+               "CompletedDate" timestamp, "DaysToProcess" int) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.ClaimID, s.SampleTypeName, o.ReceivedDate, o.CompletedDate,
+           (o.CompletedDate::date - o.ReceivedDate::date)
+      FROM smart.VELLENOR_Audit_Open o JOIN smart.VELLENOR_Sample s ON s.SampleTypeNo = o.SampleTypeNo
+     WHERE o.SampleTypeNo::varchar = ANY (string_to_array(coalesce(SampleList, ''), ','))
+     ORDER BY o.UniqueClaimNo
+$$;
+
+-- The response to one error (VELLENOR_Audit_Response.aspx?UE=...).
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Response_Select(UniqueErrorNo int)
+RETURNS TABLE ("Response" varchar, "RemovalReasonNo" int, "Comments" varchar) LANGUAGE sql AS $$
+    SELECT e.Response, e.RemovalReasonNo, e.Comments FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueErrorNo = $1
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Response_Update(UniqueErrorNo int, Response varchar, RemovalReasonNo int DEFAULT NULL,
+    Comments varchar DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.VELLENOR_Audit_Error e SET Response = $2, RemovalReasonNo = $3, Comments = $4, ResponseBy = $5
+     WHERE e.UniqueErrorNo = $1
+$$;
+
+INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
+    (1300, 0, 'VELLENOR, RPA and QA', 1300, ''),
+    (1301, 1300, 'VELLENOR Time to Process', 1, 'VELLENOR_Report_TimeToProcess.aspx?MenuTitle=VELLENOR Time to Process'),
+    (1302, 1300, 'QA Dashboard', 2, 'QA_Dashboard.aspx?MenuTitle=QA Dashboard'),
+    (1303, 1300, 'Trends by CM', 3, 'TrendsByCM.aspx?MenuTitle=Trends by CM'),
+    (1304, 1300, 'RPA Audit', 4, 'RPA_Audit.aspx?MenuTitle=RPA Audit'),
+    (1305, 1300, 'RPA Inventory', 5, 'RPA_Report_Inventory.aspx?MenuTitle=RPA Inventory'),
+    (1306, 1300, 'VELLENOR Processor', 6, 'VELLENOR_Processor.aspx?MenuTitle=VELLENOR Processor'),
+    (1307, 1300, 'VELLENOR Auditor', 7, 'VELLENOR_Auditor.aspx?MenuTitle=VELLENOR Auditor'),
+    (1308, 1300, 'VELLENOR QM Inventory', 8, 'VELLENOR_QM_Inventory.aspx?MenuTitle=VELLENOR QM Inventory'),
+    (1309, 1300, 'VELLENOR Root Cause', 9, 'VELLENOR_Report_RootCause.aspx?MenuTitle=VELLENOR Root Cause')
+ON CONFLICT DO NOTHING;
