@@ -83,7 +83,7 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (1301, 1300, 'VELLENOR Time to Process', 1, 'VELLENOR_Report_TimeToProcess.aspx?MenuTitle=VELLENOR Time to Process'),
     (1302, 1300, 'QA Dashboard', 2, 'QA_Dashboard.aspx?MenuTitle=QA Dashboard'),
     (1303, 1300, 'Trends by CM', 3, 'TrendsByCM.aspx?MenuTitle=Trends by CM'),
-    (1304, 1300, 'RPA Audit', 4, 'RPA_Audit.aspx?MenuTitle=RPA Audit'),
+    (1304, 1300, 'RPA Audit', 4, 'RPA_Audit.aspx?MenuTitle=RPA Audit&JTN=1'),
     (1305, 1300, 'RPA Inventory', 5, 'RPA_Report_Inventory.aspx?MenuTitle=RPA Inventory'),
     (1306, 1300, 'VELLENOR Processor', 6, 'VELLENOR_Processor.aspx?MenuTitle=VELLENOR Processor'),
     (1307, 1300, 'VELLENOR Auditor', 7, 'VELLENOR_Auditor.aspx?MenuTitle=VELLENOR Auditor'),

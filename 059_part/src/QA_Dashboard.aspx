@@ -48,7 +48,7 @@
 <asp:Panel ID="pn_QADetail" runat="server" />
 <asp:Label ID="lbl_Answer" runat="server" />
 <asp:TextBox ID="tb_Comments" runat="server" />
-<asp:RequiredFieldValidator ID="rfv_tbComments" runat="server" />
+<asp:RequiredFieldValidator ID="rfv_tbComments" runat="server" ControlToValidate="tb_Comments" ErrorMessage="Comments is required." EnableClientScript="false" Display="Dynamic" />
 <asp:Panel ID="pn_Answer" runat="server" />
 <asp:Label ID="lbl_attachedfilelist" runat="server" />
 <telririx:PhoenixSqlDataSource ID="sql_FileUpload" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" />

@@ -57,10 +57,12 @@
 <asp:Button ID="bt_ClosePanel" runat="server" />
 <asp:Label ID="lbl_ErrorMessage" runat="server" />
 <asp:Panel ID="pn_ErrorMessage" runat="server" />
-<ajaxToolkit:ModalPopupExtender ID="mpe_HoldReason" runat="server" TargetControlID="" PopupControlID="" />
-<ajaxToolkit:ModalPopupExtender ID="mpe_HoldReason2" runat="server" TargetControlID="" PopupControlID="" />
+<asp:Button ID="bt_mpe_HoldReason" runat="server" style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_HoldReason" runat="server" TargetControlID="bt_mpe_HoldReason" PopupControlID="lbl_OnHoldReason" />
+<asp:Button ID="bt_mpe_HoldReason2" runat="server" style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_HoldReason2" runat="server" TargetControlID="bt_mpe_HoldReason2" PopupControlID="lbl_OnHoldReason2" />
 <asp:Label ID="lbl_OnHoldReason" runat="server" />
-<asp:RequiredFieldValidator ID="rfv_Reason" runat="server" />
+<asp:RequiredFieldValidator ID="rfv_Reason" runat="server" ControlToValidate="clrbl_OnHoldReason" ErrorMessage="OnHoldReason is required." EnableClientScript="false" Display="Dynamic" />
 <samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason" runat="server" CategoryValue="M1_OnHoldReason" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" />
 <asp:Label ID="lbl_OnHoldComments" runat="server" />
 <asp:TextBox ID="tb_OnHoldComments" runat="server" />
@@ -68,16 +70,17 @@
 <asp:Button ID="bt_CloseHoldReason" runat="server" />
 <asp:Panel ID="pn_OnHold" runat="server" />
 <asp:Label ID="lbl_OnHoldReason2" runat="server" />
-<asp:RequiredFieldValidator ID="rfv_Reasonw" runat="server" />
+<asp:RequiredFieldValidator ID="rfv_Reasonw" runat="server" ControlToValidate="tb_ClaimID" ErrorMessage="ClaimID is required." EnableClientScript="false" Display="Dynamic" />
 <samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason2" runat="server" CategoryValue="M1_OnHoldReason2" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" />
 <asp:Label ID="lbl_HoldComments2" runat="server" />
 <asp:TextBox ID="tb_OnHoldComments2" runat="server" />
 <asp:Button ID="bt_SaveHoldReason2" runat="server" />
 <asp:Button ID="bt_CloseHoldReason2" runat="server" />
 <asp:Panel ID="pn_OnHold2" runat="server" />
-<ajaxToolkit:ModalPopupExtender ID="mpe_EndSession" runat="server" TargetControlID="" PopupControlID="" />
+<asp:Button ID="bt_mpe_EndSession" runat="server" style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_EndSession" runat="server" TargetControlID="bt_mpe_EndSession" PopupControlID="pn_EndSession" />
 <asp:Label ID="Label1" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="tb_OnHoldComments" ErrorMessage="RequiredFieldValidator1 is required." EnableClientScript="false" Display="Dynamic" />
 <samctrl:CodeListRadioButtonList ID="clrbl_EndSessionReason" runat="server" CategoryValue="M1_EndSessionReason" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" />
 <asp:Button ID="bt_SaveEndSessionReason" runat="server" />
 <asp:Button ID="bt_CloseEndSessionReason" runat="server" />

@@ -76,7 +76,8 @@
 <asp:MultiView ID="mv_AuditDivider" runat="server" ActiveViewIndex="0">
 </asp:MultiView>
 <asp:LinkButton ID="lbt_RespndError" runat="server" />
-<ajaxToolkit:ModalPopupExtender ID="mpe_pn_Response" runat="server" TargetControlID="" PopupControlID="" />
+<asp:Button ID="bt_mpe_pn_Response" runat="server" style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_pn_Response" runat="server" TargetControlID="bt_mpe_pn_Response" PopupControlID="pn_Response" />
 <html:HtmlIframe ID="iframe_UN2000R" runat="server" width="100%" height="500" />
 <asp:Button ID="bt_RespondError" runat="server" />
 <asp:Button ID="bt_CloseResponse" runat="server" />

@@ -19,6 +19,7 @@
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
 <asp:HiddenField ID="hf_ViewMode" runat="server" />
 <asp:Label ID="lbl_PanelSignOff" runat="server" />
-<ajaxToolkit:ModalPopupExtender ID="mpe_NotAuditedReason" runat="server" TargetControlID="" PopupControlID="" />
+<asp:Button ID="bt_mpe_NotAuditedReason" runat="server" style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_NotAuditedReason" runat="server" TargetControlID="bt_mpe_NotAuditedReason" PopupControlID="clrbl_NotAuditedReason" />
 <asp:SqlDataSource ID="sql_Submit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" />
 <asp:TextBox ID="tb_NotAuditedReasonComments" runat="server" />

@@ -93,21 +93,24 @@
 <asp:MultiView ID="mv_AuditDivider" runat="server" ActiveViewIndex="0">
 </asp:MultiView>
 <asp:LinkButton ID="lbt_AddNewError_Hide" runat="server" />
-<ajaxToolkit:ModalPopupExtender ID="mpe_pn_ErrorCharge" runat="server" TargetControlID="" PopupControlID="" />
+<asp:Button ID="bt_mpe_pn_ErrorCharge" runat="server" style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_pn_ErrorCharge" runat="server" TargetControlID="bt_mpe_pn_ErrorCharge" PopupControlID="pn_ErrorCharge" />
 <html:HtmlIframe ID="iframe_UN2000E" runat="server" width="100%" height="500" />
 <asp:Button ID="bt_SubmitError" runat="server" />
 <asp:Button ID="bt_CloseError" runat="server" />
 <asp:Panel ID="pn_ErrorCharge" runat="server" />
 <asp:LinkButton ID="lbt_RespndError" runat="server" />
-<ajaxToolkit:ModalPopupExtender ID="mpe_pn_Response" runat="server" TargetControlID="" PopupControlID="" />
+<asp:Button ID="bt_mpe_pn_Response" runat="server" style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_pn_Response" runat="server" TargetControlID="bt_mpe_pn_Response" PopupControlID="pn_Response" />
 <html:HtmlIframe ID="iframe_UN2000R" runat="server" width="100%" height="500" />
 <asp:Button ID="bt_RespondError" runat="server" />
 <asp:Button ID="bt_CloseResponse" runat="server" />
 <asp:Panel ID="pn_Response" runat="server" />
 <asp:LinkButton ID="lb_OnHold" runat="server" />
-<ajaxToolkit:ModalPopupExtender ID="mpe_HoldReason" runat="server" TargetControlID="" PopupControlID="" />
+<asp:Button ID="bt_mpe_HoldReason" runat="server" style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_HoldReason" runat="server" TargetControlID="bt_mpe_HoldReason" PopupControlID="lbl_OnHoldReason" />
 <asp:Label ID="lbl_OnHoldReason" runat="server" />
-<asp:RequiredFieldValidator ID="rfv_Reason" runat="server" />
+<asp:RequiredFieldValidator ID="rfv_Reason" runat="server" ControlToValidate="clrbl_OnHoldReason" ErrorMessage="OnHoldReason is required." EnableClientScript="false" Display="Dynamic" />
 <samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason" runat="server" CategoryValue="M1_OnHoldReason" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" />
 <asp:Label ID="lbl_OnHoldComments" runat="server" />
 <asp:TextBox ID="tb_OnHoldComments" runat="server" />
@@ -115,9 +118,10 @@
 <asp:Button ID="bt_CloseHoldReason" runat="server" />
 <asp:Panel ID="pn_OnHold" runat="server" />
 <asp:LinkButton ID="lb_Cancel" runat="server" />
-<ajaxToolkit:ModalPopupExtender ID="mpe_EndSession" runat="server" TargetControlID="" PopupControlID="" />
+<asp:Button ID="bt_mpe_EndSession" runat="server" style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_EndSession" runat="server" TargetControlID="bt_mpe_EndSession" PopupControlID="pn_EndSession" />
 <asp:Label ID="Label1" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="tb_OnHoldComments" ErrorMessage="RequiredFieldValidator1 is required." EnableClientScript="false" Display="Dynamic" />
 <samctrl:CodeListRadioButtonList ID="clrbl_EndSessionReason" runat="server" CategoryValue="M1_EndSessionReason" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" />
 <asp:Button ID="bt_SaveEndSessionReason" runat="server" />
 <asp:Button ID="bt_CloseEndSessionReason" runat="server" />

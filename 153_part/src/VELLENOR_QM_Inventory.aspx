@@ -19,11 +19,11 @@
 <asp:RadioButtonList ID="rbt_DateOption" runat="server" />
 <asp:Label ID="lbl_StartDate" runat="server" />
 <asp:ImageButton ID="ibt_StartDate" runat="server" />
-<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" />
+<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="txt_StartDate" />
 <asp:TextBox ID="txt_StartDate" runat="server" />
 <asp:Label ID="lbl_EndDate" runat="server" />
 <asp:ImageButton ID="ibt_EndDate" runat="server" />
-<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" />
+<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="txt_EndDate" />
 <asp:TextBox ID="txt_EndDate" runat="server" />
 <asp:Button ID="btn_Search" runat="server" />
 <asp:ImageButton ID="ibt_Excel" runat="server" />

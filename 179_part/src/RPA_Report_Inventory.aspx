@@ -24,11 +24,12 @@
 <asp:PlaceHolder ID="ph_ExportToExcel" runat="server" />
 <asp:Label ID="lbl_ErrorMessage" runat="server" />
 <asp:Panel ID="pn_ErrorMessage" runat="server" />
-<ajaxToolkit:ModalPopupExtender ID="mpe_ReleaseAll" runat="server" TargetControlID="" PopupControlID="" />
+<asp:Button ID="bt_mpe_ReleaseAll" runat="server" style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_ReleaseAll" runat="server" TargetControlID="bt_mpe_ReleaseAll" PopupControlID="pn_ReleaseAll" />
 <asp:Label ID="lbl_ReleaseAll" runat="server" />
 <asp:TextBox ID="tb_ReleaseAll" runat="server" />
-<asp:RequiredFieldValidator ID="rfv_tb_ReleaseAll" runat="server" />
-<asp:CompareValidator ID="cv_tb_ReleaseAll" runat="server" />
+<asp:RequiredFieldValidator ID="rfv_tb_ReleaseAll" runat="server" ControlToValidate="tb_ReleaseAll" ErrorMessage="ReleaseAll is required." EnableClientScript="false" Display="Dynamic" />
+<asp:CompareValidator ID="cv_tb_ReleaseAll" runat="server" ControlToValidate="tb_ReleaseAll" ErrorMessage="ReleaseAll is required." EnableClientScript="false" Display="Dynamic" ValueToCompare="0" Operator="GreaterThan" Type="Double" />
 <asp:Button ID="bt_SaveHoldReason" runat="server" />
 <asp:Button ID="bt_CancelReleaseAll" runat="server" />
 <asp:Panel ID="pn_ReleaseAll" runat="server" />

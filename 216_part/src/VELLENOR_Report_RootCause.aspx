@@ -22,11 +22,11 @@
 <samctrl:CodeListDropDown ID="cldd_ClaimType" runat="server" CategoryValue="M1_ClaimType" HeaderText="" DataTextField="LookupTitle" DataValueField="LookupCode" />
 <asp:Label ID="lbl_StartDate" runat="server" />
 <asp:ImageButton ID="ibt_StartDate" runat="server" />
-<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" />
+<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="txt_StartDate" />
 <asp:TextBox ID="txt_StartDate" runat="server" />
 <asp:Label ID="Label2" runat="server" />
 <asp:ImageButton ID="ibt_EndDate" runat="server" />
-<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" />
+<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="txt_EndDate" />
 <asp:TextBox ID="txt_EndDate" runat="server" />
 <asp:CheckBox ID="cb_Outlier" runat="server" />
 <asp:Label ID="lbl_Outlier" runat="server" />
