@@ -44,7 +44,8 @@ ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS Comments varchar
 ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS ResponseBy int;
 INSERT INTO smart.VELLENOR_Audit_Error (UniqueErrorNo, UniqueClaimNo, Response, Comments) VALUES
     (13001, 13001, 'A', 'Agreed at review'),
-    (13002, 13002, NULL, NULL)
+    (13002, 13002, NULL, NULL),
+    (13003, 13003, NULL, NULL)
 ON CONFLICT DO NOTHING;
 
 -- Sample type lists for the VELLENOR reports: Status 'True' keeps the active ones only.

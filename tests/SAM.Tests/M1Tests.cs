@@ -1,0 +1,52 @@
+namespace SAM.Tests;
+
+/// <summary>
+/// Area M1: the VELLENOR, RPA and QA dashboard screens. Reports open from the menu folder
+/// "VELLENOR, RPA and QA"; the error response page opens in the frame that the VELLENOR
+/// processor and auditor fill, at the address they build.
+/// </summary>
+public class M1Tests
+{
+    static Dictionary<string, string> F(params string[] kv)
+    {
+        var d = new Dictionary<string, string>();
+        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+        return d;
+    }
+
+    [Fact]
+    public void TimeToProcessListsTheChosenSampleTypesClaimsWithTheirDays()
+    {
+        var site = Site.LoggedIn();
+        var html = ATests.OpenFromMenu(site, "VELLENOR Time to Process");
+        Assert.Contains("VELLENOR Panel", html);
+        Assert.DoesNotContain("VELLENOR Retired", html);
+        var text = Site.Text(site.Click("btn_RefreshSamples", F("lb_SampleType", "13001")));
+        Assert.Contains("VL-13001", text);
+        Assert.Contains("7", text);
+        Assert.DoesNotContain("VL-13002", text);
+    }
+
+    [Fact]
+    public void ErrorResponseSavesADeclineWithItsRemovalReasonAndComments()
+    {
+        var site = Site.LoggedIn();
+        var url = "VELLENOR_Audit_Response.aspx?JTN=20&UE=13002&UC=13002&AS=1";
+        var html = site.Get(url);
+        Assert.DoesNotContain("clrbl_RemovalReason", html);
+        html = site.PostBack("rbl_Response$1", "", F("rbl_Response", "D"));
+        Assert.Contains("clrbl_RemovalReason", html);
+        site.Click("bt_Save", F("clrbl_RemovalReason", "1", "tb_Comment", "Not an error after all"));
+        html = site.Get(url);
+        Assert.Matches("value=\"D\" checked", html);
+        Assert.Contains("Not an error after all", html);
+    }
+
+    [Fact]
+    public void ErrorResponseAsksForARemovalReasonOnlyOfJobType20()
+    {
+        var site = Site.LoggedIn();
+        site.Get("VELLENOR_Audit_Response.aspx?JTN=19&UE=13003&UC=13003&AS=1");
+        Assert.DoesNotContain("clrbl_RemovalReason", site.PostBack("rbl_Response$1", "", F("rbl_Response", "D")));
+    }
+}
