@@ -91,3 +91,47 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (1308, 1300, 'VELLENOR QM Inventory', 8, 'VELLENOR_QM_Inventory.aspx?MenuTitle=VELLENOR QM Inventory'),
     (1309, 1300, 'VELLENOR Root Cause', 9, 'VELLENOR_Report_RootCause.aspx?MenuTitle=VELLENOR Root Cause')
 ON CONFLICT DO NOTHING;
+
+-- RPA inventory: samples by type and report month, with the claims held back from audit.
+CREATE TABLE IF NOT EXISTS smart.RPA_Sample (SampleNo serial PRIMARY KEY);
+ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS SampleTypeNo int;
+ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS SampleTypeName varchar(100);
+ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS ReportMonth date;
+ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS PlatformNo int;
+ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS SampleName varchar(100);
+ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS ClaimCount int DEFAULT 0;
+ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS Audited int DEFAULT 0;
+ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS Held int DEFAULT 0;
+ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS ReleasedBy int;
+INSERT INTO smart.RPA_Sample (SampleNo, SampleTypeNo, SampleTypeName, ReportMonth, PlatformNo, SampleName, ClaimCount, Audited, Held) VALUES
+    (13001, 13001, 'RPA Claims', '2026-11-01', 1, 'RPA Facets 1', 40, 30, 10),
+    (13002, 13001, 'RPA Claims', '2026-11-01', 2, 'RPA NASCO 1', 20, 15, 5),
+    (13003, 13001, 'RPA Claims', '2026-10-01', 1, 'RPA Facets 0', 12, 12, 0),
+    (13004, 13002, 'RPA Adjustments', '2026-11-01', 1, 'RPA Adjust 1', 8, 2, 6),
+    (13005, 13002, 'RPA Adjustments', '2026-11-01', 3, 'RPA Adjust 2', 9, 1, 8)
+ON CONFLICT DO NOTHING;
+
+CREATE OR REPLACE FUNCTION smart.RPA_Report_Inventory_SampleType()
+RETURNS TABLE ("SampleTypeNo" int, "SampleTypeName" varchar) LANGUAGE sql AS $$
+    SELECT DISTINCT s.SampleTypeNo, s.SampleTypeName FROM smart.RPA_Sample s ORDER BY 1
+$$;
+
+CREATE OR REPLACE FUNCTION smart.RPA_Report_Inventory_Month()
+RETURNS TABLE ("ReportMonth" varchar, "MonthName" varchar) LANGUAGE sql AS $$
+    SELECT m::varchar, to_char(m, 'Mon YYYY')::varchar FROM (SELECT DISTINCT s.ReportMonth AS m FROM smart.RPA_Sample s) x ORDER BY m DESC
+$$;
+
+CREATE OR REPLACE FUNCTION smart.RPA_Report_Inventory_SampleList(SampleTypeNo int, ReportMonth date, PlatformNo int DEFAULT 0)
+RETURNS TABLE ("SampleNo" int, "SampleName" varchar, "ClaimCount" int, "Audited" int, "Held" int) LANGUAGE sql AS $$
+    SELECT s.SampleNo, s.SampleName, s.ClaimCount, s.Audited, s.Held FROM smart.RPA_Sample s
+     WHERE s.SampleTypeNo = $1 AND s.ReportMonth = $2 AND (coalesce($3, 0) = 0 OR s.PlatformNo = $3)
+     ORDER BY s.SampleNo
+$$;
+
+-- Transaction 5 releases the held claims of one sample, or of every sample of the type and
+-- month when SampleNo is 0.
+CREATE OR REPLACE FUNCTION smart.RPA_Report_Inventory(SampleNo int, ReportMonth date, Transaction varchar, SampleTypeNo int, UserNo int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.RPA_Sample s SET Held = 0, ReleasedBy = $5
+     WHERE $3 = '5' AND s.SampleTypeNo = $4 AND s.ReportMonth = $2 AND ($1 = 0 OR s.SampleNo = $1)
+$$;

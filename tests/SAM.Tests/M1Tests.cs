@@ -14,6 +14,8 @@ public class M1Tests
         return d;
     }
 
+    static string T(string html) => System.Text.RegularExpressions.Regex.Replace(Site.Text(html), @"\s+", " ");
+
     [Fact]
     public void TimeToProcessListsTheChosenSampleTypesClaimsWithTheirDays()
     {
@@ -21,7 +23,7 @@ public class M1Tests
         var html = ATests.OpenFromMenu(site, "VELLENOR Time to Process");
         Assert.Contains("VELLENOR Panel", html);
         Assert.DoesNotContain("VELLENOR Retired", html);
-        var text = Site.Text(site.Click("btn_RefreshSamples", F("lb_SampleType", "13001")));
+        var text = T(site.Click("btn_RefreshSamples", F("lb_SampleType", "13001")));
         Assert.Contains("VL-13001", text);
         Assert.Contains("7", text);
         Assert.DoesNotContain("VL-13002", text);
@@ -48,5 +50,30 @@ public class M1Tests
         var site = Site.LoggedIn();
         site.Get("VELLENOR_Audit_Response.aspx?JTN=19&UE=13003&UC=13003&AS=1");
         Assert.DoesNotContain("clrbl_RemovalReason", site.PostBack("rbl_Response$1", "", F("rbl_Response", "D")));
+    }
+
+    [Fact]
+    public void RpaInventoryReleasesTheHeldClaimsOfOneSample()
+    {
+        var site = Site.LoggedIn();
+        var text = T(ATests.OpenFromMenu(site, "RPA Inventory"));
+        Assert.Contains("RPA Facets 1 Release 40 30 10", text);
+        Assert.Contains("Total 60 45 15", text);
+        text = T(site.PostBack("gv_SampleList", "Select$0"));
+        Assert.Contains("RPA Facets 1 40 30 0", text);
+        Assert.Contains("RPA NASCO 1 Release 20 15 5", text);
+    }
+
+    [Fact]
+    public void RpaInventoryReleaseAllClearsEverySampleOfTheTypeAndMonthOnly()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "RPA Inventory");
+        var text = T(site.PostBack("dd_SampleType", "", F("dd_SampleType", "13002")));
+        Assert.Contains("Total 17 3 14", text);
+        text = T(site.Click("bt_SaveHoldReason", F("tb_ReleaseAll", "2")));
+        Assert.Contains("Total 17 3 0", text);
+        text = T(site.PostBack("dd_SampleType", "", F("dd_SampleType", "13001")));
+        Assert.Contains("RPA NASCO 1", text);
     }
 }
