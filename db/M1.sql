@@ -135,3 +135,83 @@ RETURNS void LANGUAGE sql AS $$
     UPDATE smart.RPA_Sample s SET Held = 0, ReleasedBy = $5
      WHERE $3 = '5' AND s.SampleTypeNo = $4 AND s.ReportMonth = $2 AND ($1 = 0 OR s.SampleNo = $1)
 $$;
+
+-- QA dashboard: audited claims by quality manager, auditor, strata and audit month.
+CREATE TABLE IF NOT EXISTS smart.QA_Dashboard_Claim (UniqueClaimNo int PRIMARY KEY);
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS ClaimID varchar(50);
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS ManagerNo int;
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS ManagerName varchar(100);
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS AuditorNo int;
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS AuditorName varchar(100);
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS StrataNo int;
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS StrataName varchar(100);
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS AuditMonth date;
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS SampleTypeNo int;
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS PlatformNo int;
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS HasError boolean DEFAULT false;
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS ErrorRemoved boolean DEFAULT false;
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS SMEQuestion varchar(1000);
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS SMEAnswer varchar(1000);
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS OnHold boolean DEFAULT false;
+ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS ImpactAmount numeric(12,2) DEFAULT 0;
+INSERT INTO smart.QA_Dashboard_Claim (UniqueClaimNo, ClaimID, ManagerNo, ManagerName, AuditorNo, AuditorName, StrataNo, StrataName,
+    AuditMonth, SampleTypeNo, PlatformNo, HasError, ErrorRemoved, SMEQuestion, SMEAnswer, OnHold, ImpactAmount) VALUES
+    (13001, 'QA-13001', 13001, 'Quinn Manager', 13011, 'Avery Auditor', 1, 'High dollar', '2026-10-01', 1, 1, true, false, NULL, NULL, false, 125.50),
+    (13002, 'QA-13002', 13001, 'Quinn Manager', 13011, 'Avery Auditor', 2, 'Random', '2026-10-01', 1, 1, true, true, NULL, NULL, false, 0),
+    (13003, 'QA-13003', 13001, 'Quinn Manager', 13012, 'Blake Auditor', 2, 'Random', '2026-11-01', 1, 2, false, false, 'Is the rider covered?', 'Yes, under plan B.', false, 0),
+    (13004, 'QA-13004', 13001, 'Quinn Manager', 13012, 'Blake Auditor', 2, 'Random', '2026-11-01', 1, 1, false, false, NULL, NULL, true, 0),
+    (13005, 'QA-13005', 13002, 'Riley Manager', 13013, 'Casey Auditor', 1, 'High dollar', '2026-11-01', 1, 1, true, false, NULL, NULL, false, 80),
+    (13006, 'QA-13006', 13002, 'Riley Manager', 13013, 'Casey Auditor', 1, 'High dollar', '2025-12-01', 1, 1, true, false, NULL, NULL, false, 0)
+ON CONFLICT DO NOTHING;
+
+CREATE OR REPLACE FUNCTION smart.QA_Dashboard_Month()
+RETURNS TABLE ("AuditMonth" varchar, "MonthName" varchar) LANGUAGE sql AS $$
+    SELECT to_char(m, 'YYYY-MM-DD')::varchar, to_char(m, 'Mon YYYY')::varchar
+      FROM (SELECT DISTINCT c.AuditMonth AS m FROM smart.QA_Dashboard_Claim c) x ORDER BY m DESC
+$$;
+
+-- ManagerNo 0 is every quality manager (the by-QM view).
+CREATE OR REPLACE FUNCTION smart.QA_Dashboard_ManagerList()
+RETURNS TABLE ("ManagerNo" int, "ManagerName" varchar) LANGUAGE sql AS $$
+    SELECT 0, '-- All QMs --'::varchar
+    UNION ALL SELECT * FROM (SELECT DISTINCT c.ManagerNo, c.ManagerName FROM smart.QA_Dashboard_Claim c ORDER BY 2) x
+$$;
+
+CREATE OR REPLACE FUNCTION smart.QA_Dashboard_AuditorList(ManagerNo int)
+RETURNS TABLE ("AuditorNo" int, "AuditorName" varchar) LANGUAGE sql AS $$
+    SELECT 0, '-- All Auditors --'::varchar
+    UNION ALL SELECT * FROM (SELECT DISTINCT c.AuditorNo, c.AuditorName FROM smart.QA_Dashboard_Claim c
+                              WHERE coalesce($1, 0) = 0 OR c.ManagerNo = $1 ORDER BY 2) x
+$$;
+
+-- One row a manager (and a strata when ByStrata is True) with the counts behind each claim list.
+CREATE OR REPLACE FUNCTION smart.QA_Dashboard_Summary(ManagerNo int, AuditorNo int, FromMonth date, ToMonth date,
+    SampleTypeNo int, PlatformNo int, ByStrata boolean)
+RETURNS TABLE ("ManagerNo" int, "ManagerName" varchar, "StrataNo" int, "StrataName" varchar, "Audited" int, "WithError" int,
+               "ErrorRemoved" int, "SMEQuestions" int, "OnHold" int, "CustomerImpacts" int) LANGUAGE sql AS $$
+    SELECT c.ManagerNo, c.ManagerName, CASE WHEN $7 THEN c.StrataNo ELSE 0 END, CASE WHEN $7 THEN c.StrataName ELSE 'All' END,
+           count(*)::int, count(*) FILTER (WHERE c.HasError AND NOT c.ErrorRemoved)::int, count(*) FILTER (WHERE c.ErrorRemoved)::int,
+           count(c.SMEQuestion)::int, count(*) FILTER (WHERE c.OnHold)::int, count(*) FILTER (WHERE c.ImpactAmount <> 0)::int
+      FROM smart.QA_Dashboard_Claim c
+     WHERE (coalesce($1, 0) = 0 OR c.ManagerNo = $1) AND (coalesce($2, 0) = 0 OR c.AuditorNo = $2)
+       AND c.AuditMonth BETWEEN $3 AND $4
+       AND (coalesce($5, 0) = 0 OR c.SampleTypeNo = $5) AND (coalesce($6, 0) = 0 OR c.PlatformNo = $6)
+     GROUP BY 1, 2, 3, 4 ORDER BY 2, 3
+$$;
+
+-- Mode: 0 with error, 1 error removed, 2 SME questions, 3 on hold, 4 customer impacts.
+CREATE OR REPLACE FUNCTION smart.QA_Dashboard_ClaimList(ManagerNo int, Mode int, StrataNo int, FromMonth date, ToMonth date)
+RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "AuditorName" varchar, "AuditMonth" timestamp, "SMEQuestion" varchar,
+               "ImpactAmount" numeric) LANGUAGE sql AS $$
+    SELECT c.UniqueClaimNo, c.ClaimID, c.AuditorName, c.AuditMonth::timestamp, c.SMEQuestion, c.ImpactAmount
+      FROM smart.QA_Dashboard_Claim c
+     WHERE c.ManagerNo = $1 AND (coalesce($3, 0) = 0 OR c.StrataNo = $3) AND c.AuditMonth BETWEEN $4 AND $5
+       AND CASE $2 WHEN 0 THEN c.HasError AND NOT c.ErrorRemoved WHEN 1 THEN c.ErrorRemoved WHEN 2 THEN c.SMEQuestion IS NOT NULL
+                   WHEN 3 THEN c.OnHold WHEN 4 THEN c.ImpactAmount <> 0 ELSE false END
+     ORDER BY c.UniqueClaimNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.QA_Dashboard_Detail(UniqueClaimNo int)
+RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SMEQuestion" varchar, "SMEAnswer" varchar) LANGUAGE sql AS $$
+    SELECT c.UniqueClaimNo, c.ClaimID, c.SMEQuestion, c.SMEAnswer FROM smart.QA_Dashboard_Claim c WHERE c.UniqueClaimNo = $1
+$$;

@@ -1,3 +1,6 @@
+using System.Net;
+using System.Text.RegularExpressions;
+
 namespace SAM.Tests;
 
 /// <summary>
@@ -75,5 +78,46 @@ public class M1Tests
         Assert.Contains("Total 17 3 0", text);
         text = T(site.PostBack("dd_SampleType", "", F("dd_SampleType", "13001")));
         Assert.Contains("RPA NASCO 1", text);
+    }
+
+    static Site QaDashboard(string manager, string strata = null)
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "QA Dashboard");
+        site.PostBack("dd_ManagerList", "", F("dd_ManagerList", manager));
+        var f = F("dd_FromMonth", "2026-10-01", "dd_ToMonth", "2026-11-01");
+        if (strata != null) f["cb_ShowStrata"] = "on";
+        site.Click("btn_Go", f);
+        return site;
+    }
+
+    [Fact]
+    public void QaDashboardCountsAManagersAuditsAndListsTheClaimsBehindACount()
+    {
+        var site = QaDashboard("13001");
+        Assert.Contains("All 4 1 1 1 1 1", T(site.Html));
+        var link = Regex.Match(WebUtility.HtmlDecode(site.Html), @"__doPostBack\('([^']*lbt_Error)'").Groups[1].Value;
+        var text = T(site.PostBack(link));
+        Assert.Contains("Claims with Error", text);
+        Assert.Contains("QA-13001", text);
+        Assert.DoesNotContain("QA-13002", text);
+    }
+
+    [Fact]
+    public void QaDashboardByQmKeepsToTheChosenMonthsAndSplitsByStrata()
+    {
+        var text = T(QaDashboard("0", "strata").Html);
+        Assert.Contains("Quinn Manager High dollar 1 1 0 0 0 1", text);
+        Assert.Contains("Quinn Manager Random 3 0 1 1 1 0", text);
+        Assert.Contains("Riley Manager High dollar 1 1 0 0 0 1", text);
+    }
+
+    [Fact]
+    public void QaDashboardShowsTheAnswerToAnSmeQuestion()
+    {
+        var site = QaDashboard("13001");
+        var link = Regex.Match(WebUtility.HtmlDecode(site.Html), @"__doPostBack\('([^']*lbt_SME)'").Groups[1].Value;
+        Assert.Contains("Is the rider covered?", T(site.PostBack(link)));
+        Assert.Contains("Yes, under plan B.", T(site.PostBack("gv_ClaimList_SME", "Select$0")));
     }
 }
