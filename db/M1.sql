@@ -215,3 +215,118 @@ CREATE OR REPLACE FUNCTION smart.QA_Dashboard_Detail(UniqueClaimNo int)
 RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SMEQuestion" varchar, "SMEAnswer" varchar) LANGUAGE sql AS $$
     SELECT c.UniqueClaimNo, c.ClaimID, c.SMEQuestion, c.SMEAnswer FROM smart.QA_Dashboard_Claim c WHERE c.UniqueClaimNo = $1
 $$;
+
+-- VELLENOR errors charged on claims, for the error screen and the trending reports.
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS PlatformNo int;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS SampleTitleNo int;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS ProcessorNo int;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS ProcessorName varchar(100);
+UPDATE smart.VELLENOR_Audit_Open SET PlatformNo = 1, SampleTitleNo = 13001, ProcessorNo = 13021, ProcessorName = 'Pat Processor' WHERE UniqueClaimNo IN (13001, 13003);
+UPDATE smart.VELLENOR_Audit_Open SET PlatformNo = 2, SampleTitleNo = 13002, ProcessorNo = 13022, ProcessorName = 'Sam Processor' WHERE UniqueClaimNo = 13002;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS ErrorDate timestamp DEFAULT localtimestamp;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS BusinessOrgNo int;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS BOTeamNo int;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS NHErrorTypeNo int;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS ErrorFlagNo int;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS ErrorLevelNo int;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS SOPNo int;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS SOPStep varchar(50);
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS Driver varchar(100);
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS RootCause1 varchar(100);
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS RootCause2 varchar(100);
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS RootCause3 varchar(100);
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS Outlier boolean DEFAULT false;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS EnteredBy int;
+
+CREATE TABLE IF NOT EXISTS smart.VELLENOR_SOP (SOPNo int PRIMARY KEY);
+ALTER TABLE smart.VELLENOR_SOP ADD COLUMN IF NOT EXISTS SOPName varchar(200);
+INSERT INTO smart.VELLENOR_SOP VALUES (13001, 'Panel pricing SOP'), (13002, 'Stop loss notification SOP'), (13003, 'Eligibility check SOP')
+ON CONFLICT DO NOTHING;
+CREATE TABLE IF NOT EXISTS smart.VELLENOR_Team (BOTeamNo int PRIMARY KEY);
+ALTER TABLE smart.VELLENOR_Team ADD COLUMN IF NOT EXISTS BusinessOrgNo int;
+ALTER TABLE smart.VELLENOR_Team ADD COLUMN IF NOT EXISTS TeamName varchar(100);
+INSERT INTO smart.VELLENOR_Team VALUES (13001, 1, 'Pricing Team'), (13002, 1, 'Intake Team'), (13003, 3, 'Panel Team')
+ON CONFLICT DO NOTHING;
+
+UPDATE smart.VELLENOR_Audit_Error SET ErrorDate = '2026-11-10', BusinessOrgNo = 1, BOTeamNo = 13001, NHErrorTypeNo = 1, ErrorFlagNo = 1, ErrorLevelNo = 1,
+    SOPNo = 13001, SOPStep = '4.2', Driver = 'People', RootCause1 = 'Keying', Outlier = true WHERE UniqueErrorNo = 13001;
+UPDATE smart.VELLENOR_Audit_Error SET ErrorDate = '2026-11-12', BusinessOrgNo = 3, BOTeamNo = 13003, NHErrorTypeNo = 2, ErrorFlagNo = 1, ErrorLevelNo = 2,
+    SOPNo = 13002, SOPStep = '1.1', Driver = 'Process', RootCause1 = 'Training', Comments = coalesce(Comments, 'Notice sent late') WHERE UniqueErrorNo = 13002;
+UPDATE smart.VELLENOR_Audit_Error SET ErrorDate = '2026-10-15', BusinessOrgNo = 1, BOTeamNo = 13002, NHErrorTypeNo = 1, ErrorFlagNo = 1, ErrorLevelNo = 1,
+    SOPNo = 13003, SOPStep = '2.0', Driver = 'System', RootCause1 = 'Edit missing' WHERE UniqueErrorNo = 13003;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_SampleTitle(SampleTypeNo int DEFAULT 0, PlatformNo int DEFAULT 0)
+RETURNS TABLE ("SampleTitleNo" int, "SampleTitle" varchar) LANGUAGE sql AS $$
+    SELECT 0, '-- All --'::varchar UNION ALL SELECT s.SampleTypeNo, s.SampleTypeName FROM smart.VELLENOR_Sample s ORDER BY 1
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_TeamSearch(BusinessOrgNo int DEFAULT 0)
+RETURNS TABLE ("BOTeamNo" int, "TeamName" varchar) LANGUAGE sql AS $$
+    SELECT 0, '-- All --'::varchar
+    UNION ALL SELECT * FROM (SELECT t.BOTeamNo, t.TeamName FROM smart.VELLENOR_Team t WHERE coalesce($1, 0) = 0 OR t.BusinessOrgNo = $1 ORDER BY t.TeamName) x
+$$;
+
+-- The teams of one business unit, for the error screen.
+CREATE OR REPLACE FUNCTION smart.VELLENOR_TeamList(BusinessOrgNo int DEFAULT 0)
+RETURNS TABLE ("BOTeamNo" int, "TeamName" varchar) LANGUAGE sql AS $$
+    SELECT t.BOTeamNo, t.TeamName FROM smart.VELLENOR_Team t WHERE coalesce($1, 0) = 0 OR t.BusinessOrgNo = $1 ORDER BY t.TeamName
+$$;
+
+-- The errors behind the trending reports; every filter left empty or 0 takes all.
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ErrorList(SampleTypeNo int, PlatformNo int, BusinessOrgNo int, SampleTitleNo int,
+    FromDate timestamp, ToDate timestamp, ErrorFlagNo int, BOTeamNo int, ErrorTypeNo int, Outlier boolean, NonOutlier boolean, ProcessorNo int)
+RETURNS SETOF smart.VELLENOR_Audit_Error LANGUAGE sql AS $$
+    SELECT e.* FROM smart.VELLENOR_Audit_Error e JOIN smart.VELLENOR_Audit_Open o ON o.UniqueClaimNo = e.UniqueClaimNo
+     WHERE coalesce($1, -1) <> -1
+       AND (coalesce($2, 0) = 0 OR o.PlatformNo = $2) AND (coalesce($3, 0) = 0 OR e.BusinessOrgNo = $3)
+       AND (coalesce($4, 0) = 0 OR o.SampleTitleNo = $4) AND ($5 IS NULL OR e.ErrorDate >= $5) AND ($6 IS NULL OR e.ErrorDate < $6 + interval '1 day')
+       AND (coalesce($7, 0) = 0 OR e.ErrorFlagNo = $7) AND (coalesce($8, 0) = 0 OR e.BOTeamNo = $8)
+       AND (coalesce($9, 0) = 0 OR e.NHErrorTypeNo = $9)
+       AND ((coalesce($10, true) AND e.Outlier) OR (coalesce($11, true) AND NOT e.Outlier))
+       AND (coalesce($12, 0) = 0 OR o.ProcessorNo = $12)
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ErrorTrending(SampleTypeNo int DEFAULT NULL, PlatformNo int DEFAULT NULL, BusinessOrgNo int DEFAULT NULL,
+    SampleTitleNo int DEFAULT NULL, FromDate timestamp DEFAULT NULL, ToDate timestamp DEFAULT NULL, ErrorFlagNo int DEFAULT NULL, BOTeamNo int DEFAULT NULL,
+    ErrorTypeNo int DEFAULT NULL, Outlier boolean DEFAULT NULL, NonOutlier boolean DEFAULT NULL, ProcessorNo int DEFAULT NULL, Internal boolean DEFAULT NULL, ToMonth timestamp DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "ErrorDate" timestamp, "ProcessorName" varchar, "ErrorTypeName" varchar,
+               "RootCause1" varchar, "Outlier" boolean, "ReturnRowCount" int) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.ClaimID, e.ErrorDate, o.ProcessorName, t.LookupTitle, e.RootCause1, e.Outlier, (count(*) OVER ())::int
+      FROM smart.VELLENOR_ErrorList($1, $2, $3, $4, $5, coalesce($6, $14 + interval '1 month' - interval '1 day'), $7, $8, $9, $10, $11, $12) e
+      JOIN smart.VELLENOR_Audit_Open o ON o.UniqueClaimNo = e.UniqueClaimNo
+      LEFT JOIN smart.sam_System_CodeList t ON t.LookUpCategory = 'M1_ErrorType' AND t.LookupCode = e.NHErrorTypeNo::varchar
+     ORDER BY e.ErrorDate, o.UniqueClaimNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ErrorTrending_Comments(SampleTypeNo int DEFAULT NULL, PlatformNo int DEFAULT NULL, BusinessOrgNo int DEFAULT NULL,
+    SampleTitleNo int DEFAULT NULL, FromDate timestamp DEFAULT NULL, ToDate timestamp DEFAULT NULL, ErrorFlagNo int DEFAULT NULL, BOTeamNo int DEFAULT NULL,
+    ErrorTypeNo int DEFAULT NULL, Outlier boolean DEFAULT NULL, NonOutlier boolean DEFAULT NULL, ProcessorNo int DEFAULT NULL, Internal boolean DEFAULT NULL, ToMonth timestamp DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "Comments" varchar, "ReturnRowCount" int) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.ClaimID, e.Comments, (count(*) OVER ())::int
+      FROM smart.VELLENOR_ErrorList($1, $2, $3, $4, $5, coalesce($6, $14 + interval '1 month' - interval '1 day'), $7, $8, $9, $10, $11, $12) e
+      JOIN smart.VELLENOR_Audit_Open o ON o.UniqueClaimNo = e.UniqueClaimNo
+     WHERE e.Comments IS NOT NULL ORDER BY o.UniqueClaimNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ErrorTrending_SOP(SampleTypeNo int DEFAULT NULL, PlatformNo int DEFAULT NULL, BusinessOrgNo int DEFAULT NULL,
+    SampleTitleNo int DEFAULT NULL, FromDate timestamp DEFAULT NULL, ToDate timestamp DEFAULT NULL, ErrorFlagNo int DEFAULT NULL, BOTeamNo int DEFAULT NULL,
+    ErrorTypeNo int DEFAULT NULL, Outlier boolean DEFAULT NULL, NonOutlier boolean DEFAULT NULL, ProcessorNo int DEFAULT NULL, Internal boolean DEFAULT NULL, ToMonth timestamp DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SOPName" varchar, "SOPStep" varchar, "ReturnRowCount" int) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.ClaimID, s.SOPName, e.SOPStep, (count(*) OVER ())::int
+      FROM smart.VELLENOR_ErrorList($1, $2, $3, $4, $5, coalesce($6, $14 + interval '1 month' - interval '1 day'), $7, $8, $9, $10, $11, $12) e
+      JOIN smart.VELLENOR_Audit_Open o ON o.UniqueClaimNo = e.UniqueClaimNo
+      LEFT JOIN smart.VELLENOR_SOP s ON s.SOPNo = e.SOPNo
+     ORDER BY o.UniqueClaimNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ErrorMonth()
+RETURNS TABLE ("ErrorMonth" varchar, "MonthName" varchar) LANGUAGE sql AS $$
+    SELECT to_char(m, 'YYYY-MM-DD')::varchar, to_char(m, 'Mon YYYY')::varchar
+      FROM (SELECT DISTINCT date_trunc('month', e.ErrorDate)::date AS m FROM smart.VELLENOR_Audit_Error e WHERE e.ErrorDate IS NOT NULL) x ORDER BY m DESC
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ProcessorList()
+RETURNS TABLE ("ProcessorNo" int, "ProcessorName" varchar) LANGUAGE sql AS $$
+    SELECT 0, '-- All --'::varchar
+    UNION ALL SELECT * FROM (SELECT DISTINCT o.ProcessorNo, o.ProcessorName FROM smart.VELLENOR_Audit_Open o WHERE o.ProcessorNo IS NOT NULL ORDER BY 2) x
+$$;

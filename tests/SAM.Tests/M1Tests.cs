@@ -120,4 +120,37 @@ public class M1Tests
         Assert.Contains("Is the rider covered?", T(site.PostBack(link)));
         Assert.Contains("Yes, under plan B.", T(site.PostBack("gv_ClaimList_SME", "Select$0")));
     }
+
+    [Fact]
+    public void RootCauseListsTheErrorsOfTheChosenDatesAndUnitWithTheirSops()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "VELLENOR Root Cause");
+        var text = T(site.Click("bt_Search", F("txt_StartDate", "11/01/2026", "txt_EndDate", "11/30/2026", "cldd_BusinessOrg", "1")));
+        Assert.Contains("VL-13001 11/10/2026 Pat Processor Financial Keying", text);
+        Assert.DoesNotContain("VL-13002", text);
+        Assert.DoesNotContain("VL-13003", text);
+        Assert.Contains("VL-13001 Panel pricing SOP 4.2", T(site.PostBack("Mn_ReportType", "2")));
+    }
+
+    [Fact]
+    public void TrendsByCmListsAProcessorsErrorsOfTheChosenMonths()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Trends by CM");
+        var text = T(site.Click("bt_Search", F("dd_Processor", "13021", "dd_FromMonth", "2026-10-01", "dd_ToMonth", "2026-11-01")));
+        Assert.Contains("VL-13003 10/15/2026 Pat Processor Financial Edit missing", text);
+        Assert.Contains("VL-13001 11/10/2026 Pat Processor Financial Keying", text);
+        Assert.DoesNotContain("VL-13002", text);
+    }
+
+    [Fact]
+    public void TrendsByCmShowsNothingForMonthsOutOfOrder()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Trends by CM");
+        var text = T(site.Click("bt_Search", F("dd_FromMonth", "2026-11-01", "dd_ToMonth", "2026-10-01")));
+        Assert.Contains("The months must be in order and in one year.", text);
+        Assert.DoesNotContain("VL-1300", text);
+    }
 }
