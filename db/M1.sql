@@ -31,9 +31,9 @@ ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS CompletedDate tim
 ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS AuditStageNo int DEFAULT 1;
 ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS OnHold boolean DEFAULT false;
 INSERT INTO smart.VELLENOR_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, ReceivedDate, CompletedDate, AuditStageNo) VALUES
-    (13001, 'VL-13001', 13001, '2026-11-02', '2026-11-09', 11),
-    (13002, 'VL-13002', 13002, '2026-11-03', '2026-11-05', 11),
-    (13003, 'VL-13003', 13003, '2026-10-01', '2026-10-21', 11)
+    (13001, 'VL-13001', 13001, '2026-11-02', '2026-11-09', 9),
+    (13002, 'VL-13002', 13002, '2026-11-03', '2026-11-05', 9),
+    (13003, 'VL-13003', 13003, '2026-10-01', '2026-10-21', 9)
 ON CONFLICT DO NOTHING;
 
 CREATE TABLE IF NOT EXISTS smart.VELLENOR_Audit_Error (UniqueErrorNo serial PRIMARY KEY);
@@ -329,4 +329,70 @@ CREATE OR REPLACE FUNCTION smart.VELLENOR_ProcessorList()
 RETURNS TABLE ("ProcessorNo" int, "ProcessorName" varchar) LANGUAGE sql AS $$
     SELECT 0, '-- All --'::varchar
     UNION ALL SELECT * FROM (SELECT DISTINCT o.ProcessorNo, o.ProcessorName FROM smart.VELLENOR_Audit_Open o WHERE o.ProcessorNo IS NOT NULL ORDER BY 2) x
+$$;
+
+-- VELLENOR QM inventory: claims by date and audit stage (1 new, 2 new holding, 3 processor review,
+-- 4 panel review, 9 complete), and the auditor a QM assigns to a claim.
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS SubmittedDate timestamp;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS AuditorNo int;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS BilledAmount numeric(12,2) DEFAULT 0;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS PaidAmount numeric(12,2) DEFAULT 0;
+INSERT INTO smart.VELLENOR_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, ReceivedDate, SubmittedDate, AuditStageNo, PlatformNo, ProcessorNo, ProcessorName, AuditorNo) VALUES
+    (13004, 'VL-13004', 13001, '2026-11-16', NULL, 1, 1, 13021, 'Pat Processor', NULL),
+    (13005, 'VL-13005', 13001, '2026-11-16', NULL, 1, 1, 13021, 'Pat Processor', NULL),
+    (13006, 'VL-13006', 13001, '2026-11-16', '2026-11-18', 3, 1, 13021, 'Pat Processor', 1),
+    (13007, 'VL-13007', 13002, '2026-11-17', NULL, 2, 2, 13022, 'Sam Processor', NULL),
+    (13008, 'VL-13008', 13001, '2026-11-17', '2026-11-19', 4, 1, 13022, 'Sam Processor', 1)
+ON CONFLICT DO NOTHING;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_QM_Claims(Platform int, FromDate timestamp, ToDate timestamp, SampleList varchar, DateOption int)
+RETURNS TABLE (UniqueClaimNo int, ClaimDate date, AuditStageNo int) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, (CASE WHEN $5 = 2 THEN o.SubmittedDate ELSE o.ReceivedDate END)::date, o.AuditStageNo
+      FROM smart.VELLENOR_Audit_Open o
+     WHERE o.SampleTypeNo::varchar = ANY (string_to_array(coalesce($4, ''), ','))
+       AND (coalesce($1, 0) = 0 OR o.PlatformNo = $1)
+       AND (CASE WHEN $5 = 2 THEN o.SubmittedDate ELSE o.ReceivedDate END) IS NOT NULL
+       AND ($2 IS NULL OR (CASE WHEN $5 = 2 THEN o.SubmittedDate ELSE o.ReceivedDate END) >= $2)
+       AND ($3 IS NULL OR (CASE WHEN $5 = 2 THEN o.SubmittedDate ELSE o.ReceivedDate END) < $3 + interval '1 day')
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_QM_Inventory_Report(Platform int DEFAULT NULL, Option varchar DEFAULT NULL, FromDate timestamp DEFAULT NULL,
+    ToDate timestamp DEFAULT NULL, SampleList varchar DEFAULT NULL, DateOption int DEFAULT 1)
+RETURNS TABLE ("Date" varchar, "New" int, "NewHolding" int, "ProcessorReview" int, "PanelReview" int, "Complete" int, "Total" int) LANGUAGE sql AS $$
+    SELECT to_char(c.ClaimDate, 'MM/DD/YYYY')::varchar, count(*) FILTER (WHERE c.AuditStageNo = 1)::int, count(*) FILTER (WHERE c.AuditStageNo = 2)::int,
+           count(*) FILTER (WHERE c.AuditStageNo = 3)::int, count(*) FILTER (WHERE c.AuditStageNo = 4)::int,
+           count(*) FILTER (WHERE c.AuditStageNo = 9)::int, count(*)::int
+      FROM smart.VELLENOR_QM_Claims($1, $3, $4, $5, $6) c
+     WHERE $2 = 'DisplayInventory'
+     GROUP BY c.ClaimDate ORDER BY c.ClaimDate
+$$;
+
+-- Option *Details: the claims of one date (ToDate); All*Details: of the whole range. StageNo 10 is every stage.
+CREATE OR REPLACE FUNCTION smart.VELLENOR_QM_Inventory_ClaimList(StageNo int, SampleList varchar DEFAULT NULL, FromDate timestamp DEFAULT NULL,
+    ToDate timestamp DEFAULT NULL, Option varchar DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "SampleNo" int, "ClaimID" varchar, "SampleTypeName" varchar, "PlatformName" varchar, "ReceivedDate" timestamp,
+               "SubmittedDate" timestamp, "ProcessorName" varchar, "AuditStageNo" int, "OnHold" boolean, "BilledAmount" numeric, "PaidAmount" numeric,
+               "Days" int, "AuditorName" varchar) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.SampleTypeNo, o.ClaimID, s.SampleTypeName, p.LookupTitle, o.ReceivedDate, o.SubmittedDate, o.ProcessorName,
+           o.AuditStageNo, o.OnHold, o.BilledAmount, o.PaidAmount, (current_date - o.ReceivedDate::date),
+           coalesce(nullif(trim(coalesce(u.FirstName, '') || ' ' || coalesce(u.LastName, '')), ''), '')::varchar
+      FROM smart.VELLENOR_QM_Claims(0, CASE WHEN $5 LIKE 'All%' THEN $3 ELSE $4 END, $4, $2,
+                                    CASE WHEN $5 LIKE '%PaidDate%' THEN 2 ELSE 1 END) c
+      JOIN smart.VELLENOR_Audit_Open o ON o.UniqueClaimNo = c.UniqueClaimNo
+      LEFT JOIN smart.VELLENOR_Sample s ON s.SampleTypeNo = o.SampleTypeNo
+      LEFT JOIN smart.sam_System_CodeList p ON p.LookUpCategory = 'Platform' AND p.LookupCode = o.PlatformNo::varchar
+      LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = o.AuditorNo
+     WHERE $1 = 10 OR o.AuditStageNo = $1
+     ORDER BY o.UniqueClaimNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_QM_Inventory_Auditors(SampleNo int DEFAULT 0)
+RETURNS TABLE ("AuditorNo" int, "AuditorName" varchar) LANGUAGE sql AS $$
+    SELECT u.UserNo, (coalesce(u.FirstName, '') || ' ' || coalesce(u.LastName, ''))::varchar FROM smart.sam_Master_UserList u
+     WHERE u.Status = 1 ORDER BY u.UserNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_QM_Inventory(Option varchar, UniqueClaimNo int, AuditorNo int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.VELLENOR_Audit_Open o SET AuditorNo = $3 WHERE $1 = 'SaveAuditor' AND o.UniqueClaimNo = $2
 $$;

@@ -153,4 +153,40 @@ public class M1Tests
         Assert.Contains("The months must be in order and in one year.", text);
         Assert.DoesNotContain("VL-1300", text);
     }
+
+    static Site QmInventory()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "VELLENOR QM Inventory");
+        site.Click("btn_Search", F("lb_SampleType", "13001", "txt_StartDate", "11/01/2026", "txt_EndDate", "11/30/2026"));
+        return site;
+    }
+
+    [Fact]
+    public void QmInventoryCountsClaimsByDateAndStageAndAssignsAnAuditor()
+    {
+        var site = QmInventory();
+        Assert.Contains("11/16/2026 2 0 1 0 0 3", T(site.Html));
+        var text = T(site.PostBack("gv_ReportInventory", "1$1"));
+        Assert.Contains("11/16/2026: New", text);
+        Assert.Contains("VL-13004", text);
+        Assert.DoesNotContain("VL-13006", text);
+        site.Click("gv_ClaimList$ctl02$ctl00", F("gv_ClaimList$ctl02$ddl_AuditorName", "2"));
+        site.PostBack("lbt_BackToSearch");
+        var html = site.PostBack("gv_ReportInventory", "1$1");
+        Assert.Contains("Alice Auditor", Regex.Match(html, "VL-13004.*?</tr>", RegexOptions.Singleline).Value);
+        Assert.DoesNotContain("ddl_AuditorName", Regex.Match(html, "VL-13004.*?</tr>", RegexOptions.Singleline).Value);
+    }
+
+    [Fact]
+    public void QmInventoryFooterListsTheStageOverTheWholeRange()
+    {
+        var site = QmInventory();
+        // footer totals: New 2, Processor Review 1, Panel Review 1, Complete 1
+        var links = Regex.Matches(WebUtility.HtmlDecode(site.Html), @"__doPostBack\('(gv_ReportInventory\$[^']*)',''\)");
+        Assert.Equal(4, links.Count);
+        var text = T(site.PostBack(links[1].Groups[1].Value));
+        Assert.Contains("11/01/2026 - 11/30/2026: Processor Review", text);
+        Assert.Contains("VL-13006", text);
+    }
 }
