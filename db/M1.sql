@@ -396,3 +396,33 @@ CREATE OR REPLACE FUNCTION smart.VELLENOR_QM_Inventory(Option varchar, UniqueCla
 RETURNS void LANGUAGE sql AS $$
     UPDATE smart.VELLENOR_Audit_Open o SET AuditorNo = $3 WHERE $1 = 'SaveAuditor' AND o.UniqueClaimNo = $2
 $$;
+
+-- The VELLENOR error screen (VELLENOR_Audit_ErrorScreen.aspx?Mode=I|U&UC=claim&UE=error).
+CREATE OR REPLACE FUNCTION smart.VELLENOR_SOPSearch(SOPName varchar DEFAULT NULL)
+RETURNS TABLE ("SOPNo" int, "SOPName" varchar) LANGUAGE sql AS $$
+    SELECT s.SOPNo, s.SOPName FROM smart.VELLENOR_SOP s WHERE s.SOPName ILIKE '%' || coalesce($1, '') || '%' ORDER BY s.SOPName
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Error_Select(UniqueErrorNo int)
+RETURNS TABLE ("BusinessOrgNo" int, "BOTeamNo" int, "NHErrorTypeNo" int, "ErrorFlagNo" int, "ErrorLevelNo" int, "SOPNo" int, "SOPStep" varchar,
+               "SOPName" varchar, "Driver" varchar, "RootCause1" varchar, "RootCause2" varchar, "RootCause3" varchar, "Comments" varchar) LANGUAGE sql AS $$
+    SELECT e.BusinessOrgNo, e.BOTeamNo, e.NHErrorTypeNo, e.ErrorFlagNo, e.ErrorLevelNo, e.SOPNo, e.SOPStep, s.SOPName, e.Driver,
+           coalesce(e.RootCause1, ''), coalesce(e.RootCause2, ''), coalesce(e.RootCause3, ''), e.Comments
+      FROM smart.VELLENOR_Audit_Error e LEFT JOIN smart.VELLENOR_SOP s ON s.SOPNo = e.SOPNo WHERE e.UniqueErrorNo = $1
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Error_Insert(UniqueClaimNo int, BusinessOrgNo int, BOTeamNo int, NHErrorTypeNo int, ErrorFlagNo int,
+    ErrorLevelNo int, SOPNo int, SOPStep varchar, Driver varchar, RootCause1 varchar, RootCause2 varchar, RootCause3 varchar, Comments varchar, UserNo int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO smart.VELLENOR_Audit_Error (UniqueErrorNo, UniqueClaimNo, BusinessOrgNo, BOTeamNo, NHErrorTypeNo, ErrorFlagNo, ErrorLevelNo, SOPNo, SOPStep,
+        Driver, RootCause1, RootCause2, RootCause3, Comments, EnteredBy, ErrorDate)
+    VALUES ((SELECT greatest(max(e.UniqueErrorNo), 13100) + 1 FROM smart.VELLENOR_Audit_Error e), $1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, localtimestamp)
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Error_Update(UniqueErrorNo int, BusinessOrgNo int, BOTeamNo int, NHErrorTypeNo int, ErrorFlagNo int,
+    ErrorLevelNo int, SOPNo int, SOPStep varchar, Driver varchar, RootCause1 varchar, RootCause2 varchar, RootCause3 varchar, Comments varchar, UserNo int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.VELLENOR_Audit_Error e SET BusinessOrgNo = $2, BOTeamNo = $3, NHErrorTypeNo = $4, ErrorFlagNo = $5, ErrorLevelNo = $6, SOPNo = $7,
+           SOPStep = $8, Driver = $9, RootCause1 = $10, RootCause2 = $11, RootCause3 = $12, Comments = $13, EnteredBy = $14
+     WHERE e.UniqueErrorNo = $1
+$$;

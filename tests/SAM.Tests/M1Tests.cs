@@ -189,4 +189,30 @@ public class M1Tests
         Assert.Contains("11/01/2026 - 11/30/2026: Processor Review", text);
         Assert.Contains("VL-13006", text);
     }
+
+    [Fact]
+    public void ErrorScreenChargesANewErrorWithTheSopFoundBySearch()
+    {
+        var site = Site.LoggedIn();
+        site.Get("VELLENOR_Audit_ErrorScreen.aspx?Mode=I&UC=13005&JTN=20&UE=0&AS=3");
+        site.Click("bt_SearchSOP", F("tb_SearchSOP", "stop"));
+        Assert.Contains("Stop loss notification SOP", site.PostBack("dgv_SOPList", "Select$0"));
+        var html = site.Click("bt_Save", F("cldd_BusinessOrg", "1", "clrbt_ErrorType", "2", "clrbt_ErrorFlag", "1", "clrbt_ErrorLevel", "2",
+            "tb_SOPStep", "3.1", "dd_Driver", "Process", "dd_RootCause1", "Policy", "tb_ErrorComments", "Notice not sent"));
+        Assert.Contains("bt_SubmitError", html);
+        html = site.Get("VELLENOR_Audit_ErrorScreen.aspx?Mode=U&UC=13005&JTN=20&UE=13101&AS=3");
+        Assert.Contains("Notice not sent", html);
+        Assert.Contains("Stop loss notification SOP", html);
+        Assert.Contains("value=\"3.1\"", html);
+    }
+
+    [Fact]
+    public void ErrorScreenRefusesAThirdRootCauseWithoutASecond()
+    {
+        var site = Site.LoggedIn();
+        site.Get("VELLENOR_Audit_ErrorScreen.aspx?Mode=U&UC=13003&JTN=20&UE=13003&AS=3");
+        var html = site.Click("bt_Update", F("dd_RootCause3", "Training", "tb_ErrorComments", "Changed"));
+        Assert.Contains("Choose the second root cause before the third.", html);
+        Assert.DoesNotContain("Changed", site.Get("VELLENOR_Audit_ErrorScreen.aspx?Mode=U&UC=13003&JTN=20&UE=13003&AS=3"));
+    }
 }
