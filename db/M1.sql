@@ -426,3 +426,201 @@ RETURNS void LANGUAGE sql AS $$
            SOPStep = $8, Driver = $9, RootCause1 = $10, RootCause2 = $11, RootCause3 = $12, Comments = $13, EnteredBy = $14
      WHERE e.UniqueErrorNo = $1
 $$;
+
+-- VELLENOR claim details (VELLENOR_uc_ClaimDetails): four views of one row a claim, saved by view.
+CREATE TABLE IF NOT EXISTS smart.VELLENOR_ClaimDetails (UniqueClaimNo int PRIMARY KEY);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS SolrarioReceivedDate varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS LPIDueDate varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS DateOfPanelCall varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS IsPar varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS FundingType varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS AccountName varchar(200);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS AccountNo varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS AuditResultNo int;
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS NotAuditedReasonNo int;
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS NotAuditedComments varchar(1000);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS TotalBilledAmount numeric(12,2);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS TotalPaidAmount numeric(12,2);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS SHPaidAmount numeric(12,2);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS SSCTaxAuditor numeric(12,2);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS MepCcrMnrSavings numeric(12,2);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS PanelAuthCorrectionAmount numeric(12,2);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS PanelSavingsAmount numeric(12,2);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS PanelReferral varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS StoplossNotification varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS FacilityName varchar(200);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS FacilityTIN varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS PanelLOC varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS Comments varchar(200);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS CSEAuditResponse varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS CSEBO varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS MedicalContractingAuditResponse varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS MedicalContractingBO varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS StopLossGroupAuditResponse varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS StopLossGroupBO varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS ComplianceAuditResponse varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS ComplianceBO varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS EligibilityAuditResponse varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS EligibilityBO varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS LifesourceContractingAuditResponse varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS LifesourceContractingBO varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS EmployerServicesAuditResponse varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS EmployerServicesBO varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS MedicalManagementAuditResponse varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS MedicalManagementBO varchar(20);
+ALTER TABLE smart.VELLENOR_ClaimDetails ADD COLUMN IF NOT EXISTS UpdatedBy int;
+INSERT INTO smart.VELLENOR_ClaimDetails (UniqueClaimNo, SolrarioReceivedDate, IsPar, FundingType, AccountName, AccountNo, TotalBilledAmount, TotalPaidAmount,
+    MepCcrMnrSavings, PanelAuthCorrectionAmount, PanelSavingsAmount, FacilityName, FacilityTIN, Comments)
+SELECT o.UniqueClaimNo, to_char(o.ReceivedDate, 'MM/DD/YYYY'), 'Y', 'ASO', 'Acme Corp', 'AC-' || o.UniqueClaimNo, 1000, 900, 100, 50, 25, 'General Hospital', '12-3456789', NULL
+  FROM smart.VELLENOR_Audit_Open o WHERE o.UniqueClaimNo BETWEEN 13000 AND 13999
+ON CONFLICT DO NOTHING;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ClaimDetails_Select(UniqueClaimNo int, Transaction varchar DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "AuditResultName" varchar, "AuditResultNo" varchar, "AmtPaidByPanel" numeric, "SolrarioReceivedDate" varchar, "LPIDueDate" varchar, "DateOfPanelCall" varchar, "IsPar" varchar, "FundingType" varchar, "AccountName" varchar, "AccountNo" varchar, "TotalBilledAmount" numeric, "TotalPaidAmount" numeric, "SHPaidAmount" numeric, "SSCTaxAuditor" numeric, "MepCcrMnrSavings" numeric, "PanelAuthCorrectionAmount" numeric, "PanelSavingsAmount" numeric, "PanelReferral" varchar, "StoplossNotification" varchar, "FacilityName" varchar, "FacilityTIN" varchar, "PanelLOC" varchar, "Comments" varchar, "CSEAuditResponse" varchar, "CSEBO" varchar, "MedicalContractingAuditResponse" varchar, "MedicalContractingBO" varchar, "StopLossGroupAuditResponse" varchar, "StopLossGroupBO" varchar, "ComplianceAuditResponse" varchar, "ComplianceBO" varchar, "EligibilityAuditResponse" varchar, "EligibilityBO" varchar, "LifesourceContractingAuditResponse" varchar, "LifesourceContractingBO" varchar, "EmployerServicesAuditResponse" varchar, "EmployerServicesBO" varchar, "MedicalManagementAuditResponse" varchar, "MedicalManagementBO" varchar) LANGUAGE sql AS $$
+    SELECT d.UniqueClaimNo, CASE d.AuditResultNo WHEN 1 THEN 'No error' WHEN 2 THEN 'Error found' WHEN 3 THEN 'Not audited' END::varchar,
+           coalesce(d.AuditResultNo::varchar, ''),
+           coalesce(nullif(d.SHPaidAmount, 0), d.TotalPaidAmount) - coalesce(d.MepCcrMnrSavings, 0) - coalesce(d.PanelAuthCorrectionAmount, 0) - coalesce(d.PanelSavingsAmount, 0),
+           coalesce(d.SolrarioReceivedDate, '')::varchar, coalesce(d.LPIDueDate, '')::varchar, coalesce(d.DateOfPanelCall, '')::varchar, coalesce(d.IsPar, '')::varchar, coalesce(d.FundingType, '')::varchar, coalesce(d.AccountName, '')::varchar, coalesce(d.AccountNo, '')::varchar, d.TotalBilledAmount, d.TotalPaidAmount, d.SHPaidAmount, d.SSCTaxAuditor, d.MepCcrMnrSavings, d.PanelAuthCorrectionAmount, d.PanelSavingsAmount, coalesce(d.PanelReferral, '')::varchar, coalesce(d.StoplossNotification, '')::varchar, coalesce(d.FacilityName, '')::varchar, coalesce(d.FacilityTIN, '')::varchar, coalesce(d.PanelLOC, '')::varchar, coalesce(d.Comments, '')::varchar, coalesce(d.CSEAuditResponse, '')::varchar, coalesce(d.CSEBO, '')::varchar, coalesce(d.MedicalContractingAuditResponse, '')::varchar, coalesce(d.MedicalContractingBO, '')::varchar, coalesce(d.StopLossGroupAuditResponse, '')::varchar, coalesce(d.StopLossGroupBO, '')::varchar, coalesce(d.ComplianceAuditResponse, '')::varchar, coalesce(d.ComplianceBO, '')::varchar, coalesce(d.EligibilityAuditResponse, '')::varchar, coalesce(d.EligibilityBO, '')::varchar, coalesce(d.LifesourceContractingAuditResponse, '')::varchar, coalesce(d.LifesourceContractingBO, '')::varchar, coalesce(d.EmployerServicesAuditResponse, '')::varchar, coalesce(d.EmployerServicesBO, '')::varchar, coalesce(d.MedicalManagementAuditResponse, '')::varchar, coalesce(d.MedicalManagementBO, '')::varchar
+      FROM smart.VELLENOR_ClaimDetails d WHERE d.UniqueClaimNo = $1
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ClaimDetails_Update1(UniqueClaimNo int, Option varchar DEFAULT NULL, OnHold varchar DEFAULT NULL, UserNo int DEFAULT NULL, SolrarioReceivedDate varchar DEFAULT NULL, LPIDueDate varchar DEFAULT NULL, DateOfPanelCall varchar DEFAULT NULL, IsPar varchar DEFAULT NULL, FundingType varchar DEFAULT NULL, AccountName varchar DEFAULT NULL, AccountNo varchar DEFAULT NULL, AuditResultNo int DEFAULT NULL, NotAuditedReasonNo int DEFAULT NULL, NotAuditedComments varchar DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $f$
+#variable_conflict use_variable
+BEGIN
+    UPDATE smart.VELLENOR_ClaimDetails d SET AuditResultNo = VELLENOR_ClaimDetails_Update1.AuditResultNo, NotAuditedReasonNo = VELLENOR_ClaimDetails_Update1.NotAuditedReasonNo, NotAuditedComments = VELLENOR_ClaimDetails_Update1.NotAuditedComments, SolrarioReceivedDate = VELLENOR_ClaimDetails_Update1.SolrarioReceivedDate, LPIDueDate = VELLENOR_ClaimDetails_Update1.LPIDueDate, DateOfPanelCall = VELLENOR_ClaimDetails_Update1.DateOfPanelCall, IsPar = VELLENOR_ClaimDetails_Update1.IsPar, FundingType = VELLENOR_ClaimDetails_Update1.FundingType, AccountName = VELLENOR_ClaimDetails_Update1.AccountName, AccountNo = VELLENOR_ClaimDetails_Update1.AccountNo, UpdatedBy = VELLENOR_ClaimDetails_Update1.UserNo WHERE d.UniqueClaimNo = VELLENOR_ClaimDetails_Update1.UniqueClaimNo;
+    UPDATE smart.VELLENOR_Audit_Open o SET OnHold = (VELLENOR_ClaimDetails_Update1.OnHold = '1') WHERE o.UniqueClaimNo = VELLENOR_ClaimDetails_Update1.UniqueClaimNo AND VELLENOR_ClaimDetails_Update1.OnHold IS NOT NULL;
+END $f$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ClaimDetails_Update2(UniqueClaimNo int, Option varchar DEFAULT NULL, OnHold varchar DEFAULT NULL, UserNo int DEFAULT NULL, TotalBilledAmount numeric DEFAULT NULL, TotalPaidAmount numeric DEFAULT NULL, SHPaidAmount numeric DEFAULT NULL, SSCTaxAuditor numeric DEFAULT NULL, MepCcrMnrSavings numeric DEFAULT NULL, PanelAuthCorrectionAmount numeric DEFAULT NULL, PanelSavingsAmount numeric DEFAULT NULL, PanelReferral varchar DEFAULT NULL, StoplossNotification varchar DEFAULT NULL, FacilityName varchar DEFAULT NULL, FacilityTIN varchar DEFAULT NULL, PanelLOC varchar DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $f$
+#variable_conflict use_variable
+BEGIN
+    UPDATE smart.VELLENOR_ClaimDetails d SET TotalBilledAmount = VELLENOR_ClaimDetails_Update2.TotalBilledAmount, TotalPaidAmount = VELLENOR_ClaimDetails_Update2.TotalPaidAmount, SHPaidAmount = VELLENOR_ClaimDetails_Update2.SHPaidAmount, SSCTaxAuditor = VELLENOR_ClaimDetails_Update2.SSCTaxAuditor, MepCcrMnrSavings = VELLENOR_ClaimDetails_Update2.MepCcrMnrSavings, PanelAuthCorrectionAmount = VELLENOR_ClaimDetails_Update2.PanelAuthCorrectionAmount, PanelSavingsAmount = VELLENOR_ClaimDetails_Update2.PanelSavingsAmount, PanelReferral = VELLENOR_ClaimDetails_Update2.PanelReferral, StoplossNotification = VELLENOR_ClaimDetails_Update2.StoplossNotification, FacilityName = VELLENOR_ClaimDetails_Update2.FacilityName, FacilityTIN = VELLENOR_ClaimDetails_Update2.FacilityTIN, PanelLOC = VELLENOR_ClaimDetails_Update2.PanelLOC, UpdatedBy = VELLENOR_ClaimDetails_Update2.UserNo WHERE d.UniqueClaimNo = VELLENOR_ClaimDetails_Update2.UniqueClaimNo;
+    UPDATE smart.VELLENOR_Audit_Open o SET OnHold = (VELLENOR_ClaimDetails_Update2.OnHold = '1') WHERE o.UniqueClaimNo = VELLENOR_ClaimDetails_Update2.UniqueClaimNo AND VELLENOR_ClaimDetails_Update2.OnHold IS NOT NULL;
+    -- A submit moves the claim on: review (2) to processor review (3), panel call (4) to complete (9).
+    UPDATE smart.VELLENOR_Audit_Open o SET AuditStageNo = CASE o.AuditStageNo WHEN 2 THEN 3 WHEN 4 THEN 9 ELSE o.AuditStageNo END,
+           SubmittedDate = localtimestamp
+     WHERE o.UniqueClaimNo = VELLENOR_ClaimDetails_Update2.UniqueClaimNo AND VELLENOR_ClaimDetails_Update2.Option = 'Submit';
+END $f$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ClaimDetails_Update3(UniqueClaimNo int, Option varchar DEFAULT NULL, OnHold varchar DEFAULT NULL, UserNo int DEFAULT NULL, Comments varchar DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $f$
+#variable_conflict use_variable
+BEGIN
+    UPDATE smart.VELLENOR_ClaimDetails d SET Comments = VELLENOR_ClaimDetails_Update3.Comments, UpdatedBy = VELLENOR_ClaimDetails_Update3.UserNo WHERE d.UniqueClaimNo = VELLENOR_ClaimDetails_Update3.UniqueClaimNo;
+    UPDATE smart.VELLENOR_Audit_Open o SET OnHold = (VELLENOR_ClaimDetails_Update3.OnHold = '1') WHERE o.UniqueClaimNo = VELLENOR_ClaimDetails_Update3.UniqueClaimNo AND VELLENOR_ClaimDetails_Update3.OnHold IS NOT NULL;
+END $f$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_ClaimDetails_UpdatePanel(UniqueClaimNo int, Option varchar DEFAULT NULL, OnHold varchar DEFAULT NULL, UserNo int DEFAULT NULL, CSEAuditResponse varchar DEFAULT NULL, CSEBO varchar DEFAULT NULL, MedicalContractingAuditResponse varchar DEFAULT NULL, MedicalContractingBO varchar DEFAULT NULL, StopLossGroupAuditResponse varchar DEFAULT NULL, StopLossGroupBO varchar DEFAULT NULL, ComplianceAuditResponse varchar DEFAULT NULL, ComplianceBO varchar DEFAULT NULL, EligibilityAuditResponse varchar DEFAULT NULL, EligibilityBO varchar DEFAULT NULL, LifesourceContractingAuditResponse varchar DEFAULT NULL, LifesourceContractingBO varchar DEFAULT NULL, EmployerServicesAuditResponse varchar DEFAULT NULL, EmployerServicesBO varchar DEFAULT NULL, MedicalManagementAuditResponse varchar DEFAULT NULL, MedicalManagementBO varchar DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $f$
+#variable_conflict use_variable
+BEGIN
+    UPDATE smart.VELLENOR_ClaimDetails d SET CSEAuditResponse = VELLENOR_ClaimDetails_UpdatePanel.CSEAuditResponse, CSEBO = VELLENOR_ClaimDetails_UpdatePanel.CSEBO, MedicalContractingAuditResponse = VELLENOR_ClaimDetails_UpdatePanel.MedicalContractingAuditResponse, MedicalContractingBO = VELLENOR_ClaimDetails_UpdatePanel.MedicalContractingBO, StopLossGroupAuditResponse = VELLENOR_ClaimDetails_UpdatePanel.StopLossGroupAuditResponse, StopLossGroupBO = VELLENOR_ClaimDetails_UpdatePanel.StopLossGroupBO, ComplianceAuditResponse = VELLENOR_ClaimDetails_UpdatePanel.ComplianceAuditResponse, ComplianceBO = VELLENOR_ClaimDetails_UpdatePanel.ComplianceBO, EligibilityAuditResponse = VELLENOR_ClaimDetails_UpdatePanel.EligibilityAuditResponse, EligibilityBO = VELLENOR_ClaimDetails_UpdatePanel.EligibilityBO, LifesourceContractingAuditResponse = VELLENOR_ClaimDetails_UpdatePanel.LifesourceContractingAuditResponse, LifesourceContractingBO = VELLENOR_ClaimDetails_UpdatePanel.LifesourceContractingBO, EmployerServicesAuditResponse = VELLENOR_ClaimDetails_UpdatePanel.EmployerServicesAuditResponse, EmployerServicesBO = VELLENOR_ClaimDetails_UpdatePanel.EmployerServicesBO, MedicalManagementAuditResponse = VELLENOR_ClaimDetails_UpdatePanel.MedicalManagementAuditResponse, MedicalManagementBO = VELLENOR_ClaimDetails_UpdatePanel.MedicalManagementBO, UpdatedBy = VELLENOR_ClaimDetails_UpdatePanel.UserNo WHERE d.UniqueClaimNo = VELLENOR_ClaimDetails_UpdatePanel.UniqueClaimNo;
+    UPDATE smart.VELLENOR_Audit_Open o SET OnHold = (VELLENOR_ClaimDetails_UpdatePanel.OnHold = '1') WHERE o.UniqueClaimNo = VELLENOR_ClaimDetails_UpdatePanel.UniqueClaimNo AND VELLENOR_ClaimDetails_UpdatePanel.OnHold IS NOT NULL;
+END $f$;
+
+-- VELLENOR audit work: the auditor's tabs, inventory lists and claim transactions.
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS TransStatusNo int DEFAULT 1;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS UniqueEntryNo int DEFAULT 0;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS OnHoldReasonNo int;
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS OnHoldComments varchar(1000);
+ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS CancelReasonNo int;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS ErrorStatus varchar(1) DEFAULT 'N';
+INSERT INTO smart.VELLENOR_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, ReceivedDate, AuditStageNo, PlatformNo, ProcessorNo, ProcessorName, AuditorNo, BilledAmount, PaidAmount) VALUES
+    (13009, 'VL-13009', 13001, '2026-12-01', 2, 1, 13021, 'Pat Processor', 1, 1000, 900),
+    (13010, 'VL-13010', 13001, '2026-12-01', 1, 1, 13022, 'Sam Processor', NULL, 500, 450),
+    (13011, 'VL-13011', 13001, '2026-12-02', 2, 1, 13021, 'Pat Processor', 1, 700, 700)
+ON CONFLICT DO NOTHING;
+INSERT INTO smart.VELLENOR_ClaimDetails (UniqueClaimNo, SolrarioReceivedDate, IsPar, FundingType, AccountName, AccountNo, TotalBilledAmount, TotalPaidAmount,
+    MepCcrMnrSavings, PanelAuthCorrectionAmount, PanelSavingsAmount, FacilityName, FacilityTIN)
+SELECT o.UniqueClaimNo, to_char(o.ReceivedDate, 'MM/DD/YYYY'), 'Y', 'ASO', 'Acme Corp', 'AC-' || o.UniqueClaimNo, 1000, 900, 100, 50, 25, 'General Hospital', '12-3456789'
+  FROM smart.VELLENOR_Audit_Open o WHERE o.UniqueClaimNo BETWEEN 13000 AND 13999
+ON CONFLICT DO NOTHING;
+INSERT INTO smart.VELLENOR_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorDate, BusinessOrgNo, BOTeamNo, NHErrorTypeNo, ErrorFlagNo, ErrorLevelNo, SOPNo, SOPStep,
+    Driver, RootCause1, Comments, ErrorStatus) VALUES
+    (13004, 13009, '2026-12-03', 1, 13001, 1, 1, 1, 13001, '4.3', 'People', 'Keying', 'Paid twice', 'N')
+ON CONFLICT DO NOTHING;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Tabs()
+RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql AS $$
+    VALUES ('New Claim'::varchar, '0'::varchar), ('Review', '1'), ('Panel Call', '2'), ('Completed', '3')
+$$;
+
+-- AuditStageNo 11 lists the completed claims; ShowBuddy True adds the other auditors' claims.
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Inventory(AuditStageNo int, JobTypeNo int DEFAULT NULL, ShowBuddy varchar DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "AuditStageNo" int, "ShowChecklist" varchar, "UniqueEntryNo" int, "ClaimID" varchar, "SampleTypeName" varchar,
+               "PlatformName" varchar, "ReceivedDate" timestamp, "ProcessorName" varchar, "AuditorName" varchar, "BilledAmount" numeric, "PaidAmount" numeric,
+               "ErrorCount" int, "OnHold" boolean, "TransStatusNo" int) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.AuditStageNo, 'False'::varchar, coalesce(o.UniqueEntryNo, 0), o.ClaimID, s.SampleTypeName, p.LookupTitle, o.ReceivedDate, o.ProcessorName,
+           trim(coalesce(u.FirstName, '') || ' ' || coalesce(u.LastName, ''))::varchar, o.BilledAmount, o.PaidAmount,
+           (SELECT count(*) FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueClaimNo = o.UniqueClaimNo AND e.ErrorStatus <> 'R')::int,
+           coalesce(o.OnHold, false), o.TransStatusNo
+      FROM smart.VELLENOR_Audit_Open o
+      LEFT JOIN smart.VELLENOR_Sample s ON s.SampleTypeNo = o.SampleTypeNo
+      LEFT JOIN smart.sam_System_CodeList p ON p.LookUpCategory = 'Platform' AND p.LookupCode = o.PlatformNo::varchar
+      LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = o.AuditorNo
+     WHERE (o.AuditStageNo = $1 OR ($1 = 11 AND o.AuditStageNo = 9))
+       AND (lower(coalesce($3, '')) = 'true' OR o.AuditorNo = $4)
+     ORDER BY o.UniqueClaimNo
+$$;
+
+-- One procedure for every claim transaction: A1 claim header rows, GetBusinessOrg the units charged,
+-- NC takes the next new claim of a sample (first column: its number), HC/UnholdClaim hold and
+-- release, CC ends the session (the claim goes back to new).
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Open_Transaction(Transaction varchar, UniqueClaimNo int DEFAULT NULL, UniqueEntryNo int DEFAULT NULL,
+    UserNo int DEFAULT NULL, SampleNo int DEFAULT NULL, OnHoldReasonNo int DEFAULT NULL, OnHoldComments varchar DEFAULT NULL, CancelReasonNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SampleTypeName" varchar, "PlatformName" varchar, "ReceivedDate" timestamp, "ProcessorName" varchar,
+               "BilledAmount" numeric, "PaidAmount" numeric, "OnHold" boolean, "BusinessOrgNo" int)
+LANGUAGE plpgsql AS $f$
+#variable_conflict use_variable
+DECLARE n int;
+BEGIN
+    IF Transaction = 'HC' THEN
+        UPDATE smart.VELLENOR_Audit_Open o SET OnHold = true, OnHoldReasonNo = VELLENOR_Audit_Open_Transaction.OnHoldReasonNo,
+               OnHoldComments = VELLENOR_Audit_Open_Transaction.OnHoldComments WHERE o.UniqueClaimNo = VELLENOR_Audit_Open_Transaction.UniqueClaimNo;
+    ELSIF Transaction = 'UnholdClaim' THEN
+        UPDATE smart.VELLENOR_Audit_Open o SET OnHold = false WHERE o.UniqueClaimNo = VELLENOR_Audit_Open_Transaction.UniqueClaimNo;
+    ELSIF Transaction = 'CC' THEN
+        UPDATE smart.VELLENOR_Audit_Open o SET AuditStageNo = 1, AuditorNo = NULL, CancelReasonNo = VELLENOR_Audit_Open_Transaction.CancelReasonNo
+         WHERE o.UniqueClaimNo = VELLENOR_Audit_Open_Transaction.UniqueClaimNo;
+    ELSIF Transaction = 'NC' THEN
+        SELECT o.UniqueClaimNo INTO n FROM smart.VELLENOR_Audit_Open o
+         WHERE o.AuditStageNo = 1 AND o.AuditorNo IS NULL AND (coalesce(SampleNo, 0) = 0 OR o.SampleTypeNo = SampleNo) ORDER BY o.UniqueClaimNo LIMIT 1;
+        IF n IS NOT NULL THEN
+            UPDATE smart.VELLENOR_Audit_Open o SET AuditStageNo = 2, AuditorNo = UserNo WHERE o.UniqueClaimNo = n;
+            RETURN QUERY SELECT n, NULL::varchar, NULL::varchar, NULL::varchar, NULL::timestamp, NULL::varchar, NULL::numeric, NULL::numeric, NULL::boolean, NULL::int;
+        END IF;
+    ELSIF Transaction = 'GetBusinessOrg' THEN
+        RETURN QUERY SELECT e.UniqueClaimNo, NULL::varchar, NULL::varchar, NULL::varchar, NULL::timestamp, NULL::varchar, NULL::numeric, NULL::numeric, NULL::boolean, e.BusinessOrgNo
+          FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueClaimNo = VELLENOR_Audit_Open_Transaction.UniqueClaimNo;
+    ELSIF Transaction IN ('A1', 'A1Log') THEN
+        RETURN QUERY SELECT o.UniqueClaimNo, o.ClaimID, s.SampleTypeName, p.LookupTitle, o.ReceivedDate, o.ProcessorName, o.BilledAmount, o.PaidAmount,
+               coalesce(o.OnHold, false), NULL::int
+          FROM smart.VELLENOR_Audit_Open o
+          LEFT JOIN smart.VELLENOR_Sample s ON s.SampleTypeNo = o.SampleTypeNo
+          LEFT JOIN smart.sam_System_CodeList p ON p.LookUpCategory = 'Platform' AND p.LookupCode = o.PlatformNo::varchar
+         WHERE (Transaction = 'A1' AND o.UniqueClaimNo = VELLENOR_Audit_Open_Transaction.UniqueClaimNo)
+            OR (Transaction = 'A1Log' AND o.UniqueEntryNo = VELLENOR_Audit_Open_Transaction.UniqueEntryNo);
+    END IF;
+END $f$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_ErrorList(UniqueClaimNo int)
+RETURNS TABLE ("UniqueErrorNo" int, "UniqueClaimNo" int, "ErrorStatus" varchar, "AuditStageNo" int, "NHErrorTypeNo" int, "ErrorFlagNo" int,
+               "Response" varchar, "ResponseDetail" varchar, "ErrorTypeName" varchar, "TeamName" varchar, "SOPName" varchar, "Comments" varchar,
+               "RootCause1" varchar, "ResponseName" varchar) LANGUAGE sql AS $$
+    SELECT e.UniqueErrorNo, e.UniqueClaimNo, coalesce(e.ErrorStatus, 'N'), o.AuditStageNo, e.NHErrorTypeNo, e.ErrorFlagNo, coalesce(e.Response, 'N'),
+           CASE WHEN e.BusinessOrgNo = 1 THEN 'No action required' ELSE 'Response required' END::varchar,
+           t.LookupTitle, tm.TeamName, s.SOPName, e.Comments, e.RootCause1,
+           CASE e.Response WHEN 'A' THEN 'Accepted' WHEN 'D' THEN 'Declined' ELSE '' END::varchar
+      FROM smart.VELLENOR_Audit_Error e JOIN smart.VELLENOR_Audit_Open o ON o.UniqueClaimNo = e.UniqueClaimNo
+      LEFT JOIN smart.sam_System_CodeList t ON t.LookUpCategory = 'M1_ErrorType' AND t.LookupCode = e.NHErrorTypeNo::varchar
+      LEFT JOIN smart.VELLENOR_Team tm ON tm.BOTeamNo = e.BOTeamNo
+      LEFT JOIN smart.VELLENOR_SOP s ON s.SOPNo = e.SOPNo
+     WHERE e.UniqueClaimNo = $1 ORDER BY e.UniqueErrorNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_ErrorDelete(UniqueErrorNo int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueErrorNo = $1
+$$;

@@ -215,4 +215,43 @@ public class M1Tests
         Assert.Contains("Choose the second root cause before the third.", html);
         Assert.DoesNotContain("Changed", site.Get("VELLENOR_Audit_ErrorScreen.aspx?Mode=U&UC=13003&JTN=20&UE=13003&AS=3"));
     }
+
+    /// <summary>Opens the auditor's work list and views the claim with this claim ID.</summary>
+    static Site AuditorClaim(string claimId)
+    {
+        var site = Site.LoggedIn();
+        var html = ATests.OpenFromMenu(site, "VELLENOR Auditor");
+        var row = Regex.Match(html, claimId + @"</td>.*?name=""(uc_InventoryList_Review\$gv_InventoryList\$ctl\d+\$ctl00)""", RegexOptions.Singleline);
+        Assert.True(row.Success, claimId + " not in the work list");
+        site.Click(row.Groups[1].Value);
+        return site;
+    }
+
+    [Fact]
+    public void AuditorOpensAClaimFromTheWorkListAndSubmitsItsDetails()
+    {
+        var site = AuditorClaim("VL-13009");
+        var text = T(site.Html);
+        Assert.Contains("VL-13009 VELLENOR Panel Facets 12/01/2026 Pat Processor 1,000.00 900.00 False", text);
+        Assert.Contains("Financial Pricing Team Panel pricing SOP", text);
+        var f = F("uc_ClaimDetails_Review$dv_ClaimDetailsCol1$dd_NHAuditResult", "2", "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$tb_SHPaidAmount", "800",
+            "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$dd_StoplossNotification", "N", "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$dd_PanelLOC", "Y");
+        // Under Mono the first submit validates before the page hands the claim's error type to
+        // the details control (Mono's DetailsView.UpdateItem does not validate again), so it stops
+        // at the SH paid amount; the second one saves.
+        Assert.Contains("SH paid amount must be entered", T(site.Click("bt_Submit", f)));
+        text = T(site.Click("bt_Submit"));
+        Assert.Contains("Work in progress", text);
+        Assert.Contains("VL-13011", text);
+        Assert.DoesNotContain("VL-13009", text);
+    }
+
+    [Fact]
+    public void AuditorAddsAnErrorInTheErrorScreenFrame()
+    {
+        var site = AuditorClaim("VL-13011");
+        Assert.Contains("VL-13011", T(site.Html));
+        var html = WebUtility.HtmlDecode(site.Click("lbt_AddNewError"));
+        Assert.Contains("VELLENOR_Audit_ErrorScreen.aspx?Mode=I&UC=13011&JTN=20&UE=0&AS=2", html);
+    }
 }
