@@ -78,7 +78,7 @@
     <asp:Panel ID="pn_ErrorCodeDetail" runat="server" Visible="false">
         <asp:Label ID="lb_ErrorDetail" runat="server" Font-Bold="true" />
         <asp:Button ID="bt_ChangeDetails" runat="server" Text="Change Details" CommandName="ChangeDetails" OnCommand="bt_Command" CausesValidation="false" />
-        <mono:DetailsView ID="dv_ErrorCode" runat="server" DataSourceID="sql_ErrorCodeDetail" DataKeyNames="ErrorCodeNo" AutoGenerateRows="false">
+        <mono:RebindDetailsView ID="dv_ErrorCode" runat="server" DataSourceID="sql_ErrorCodeDetail" DataKeyNames="ErrorCodeNo" AutoGenerateRows="false">
             <Fields>
                 <asp:TemplateField HeaderText="Error Code">
                     <ItemTemplate><asp:Label ID="lbl_ErrorCodeDisplay" runat="server" Text='<%# Eval("ErrorCode") %>' /></ItemTemplate>
@@ -142,7 +142,7 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </mono:DetailsView>
+        </mono:RebindDetailsView>
     </asp:Panel>
     <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>
 </form>

@@ -1,13 +1,13 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm2001_pops_monthly.ascx.cc84a875.cs" Inherits="SAM3_Control_CM2001_Pops_Monthly" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
-<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <asp:Panel ID="pn_Search" runat="server">
     <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="DisplayValue" DataValueField="TransactionValue"
         AutoPostBack="true" OnSelectedIndexChanged="dd_OnSelectedIndexChanged" />
     <asp:LinkButton ID="lbt_AddNew" runat="server" Text="Add Population" CommandName="AddNew" OnCommand="bt_OnCommand" />
 </asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_dvPlatform" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+<telririx:PhoenixSqlDataSource ID="sql_dvPlatform" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Pops_Summary" SelectCommandType="StoredProcedure">
     <SelectParameters>
         <asp:SessionParameter Name="SampleNo" SessionField="SampleNo" />
@@ -16,12 +16,12 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_Platform" runat="server">
-    <mono:DetailsView ID="dv_MSummary1" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
+    <mono:RebindDetailsView ID="dv_MSummary1" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="Platform1" HeaderText="Platform 1 Claims" /><asp:BoundField DataField="Platform1Paid" HeaderText="Platform 1 Paid" DataFormatString="{0:C}" /></Fields>
-    </mono:DetailsView>
-    <mono:DetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
+    </mono:RebindDetailsView>
+    <mono:RebindDetailsView ID="dv_MSummary2" runat="server" DataSourceID="sql_dvPlatform" AutoGenerateRows="false">
         <Fields><asp:BoundField DataField="Platform2" HeaderText="Platform 2 Claims" /><asp:BoundField DataField="Platform2Paid" HeaderText="Platform 2 Paid" DataFormatString="{0:C}" /></Fields>
-    </mono:DetailsView>
+    </mono:RebindDetailsView>
 </asp:Panel>
 <telririx:PhoenixSqlDataSource ID="sql_gvMPopulation" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Pops_List" SelectCommandType="StoredProcedure"

@@ -91,6 +91,20 @@ public class GTests
     }
 
     [Fact]
+    public void AccountIdAddedToASampleOfIdsIsSavedWithTheOnesItHad()
+    {
+        var site = OpenSample("G Offshore Medical");
+        site.PostBack("uc_SampleDetail$lbt_ChangeSamplingMethod");
+        var id = Unique("ACC").Replace(" ", "-");
+        site.Click("uc_SampleDetail$dv_SamplingMethod$bt_AddID", F("uc_SampleDetail$dv_SamplingMethod$cldd_Platform", "2",
+            "uc_SampleDetail$dv_SamplingMethod$tb_NewID", id));
+        site.Click("uc_SampleDetail$bt_Update");
+        var ids = Regex.Match(T(site.Html), @"Account IDs Platform B: ([^ ,]+(?:, [^ ,]+)*)").Groups[1].Value.Split(", ");
+        Assert.Contains(id, ids);
+        Assert.Single(ids, "ACC-7004");
+    }
+
+    [Fact]
     public void NeymanAllocatesTheSampleSizeOverTheStrataOfEachPlatform()
     {
         var site = OpenSample("G Medical Claims Neyman");
@@ -112,6 +126,33 @@ public class GTests
         var text = T(site.Html);
         Assert.Contains("Platform 1 Claims " + claims + " ", text);
         Assert.Contains("Platform A 1 " + claims + " 650.50 Correction", text);
+    }
+
+    [Fact]
+    public void NewIntakeTakesTheNextYearAndAStrataTemplate()
+    {
+        var site = OpenSample("G Sample To Edit");
+        Tab(site, "Intake");
+        var years = Regex.Matches(site.Html, @"<option[^>]*value=""\d+"">(\d{4})</option>").Select(m => int.Parse(m.Groups[1].Value)).ToList();
+        int next = years.Count == 0 ? DateTime.Now.Year : years.Max() + 1;
+        site.PostBack("uc_Intake$lbl_ibtAddNewIntake");
+        Assert.Contains("Intake: " + next + " ", T(site.Html));
+        // A new intake has no strata: the template size adds strata 1 to 3.
+        site.Click("uc_Intake$btn_AddTemplate", F("uc_Intake$dd_StrataSize", "3"));
+        Assert.Contains("Total Paid 1 0.00 0.00 0 0.00 2 0.00 0.00 0 0.00 3 0.00 0.00 0 0.00 Delete", T(site.Html));
+    }
+
+    [Fact]
+    public void MonthWithoutAPlanIsProjectedWithTheDefaultSampleSizes()
+    {
+        var site = OpenSample("G Sample To Edit");
+        Tab(site, "Monthly Projection");
+        var month = DateTime.Today.AddMonths(-11);
+        site.PostBack("uc_ProjectionMonthly$dd_Month", "", F("uc_ProjectionMonthly$dd_Month", month.ToString("yyyy-MM-01")));
+        if (site.Html.Contains("Project Sample Size for"))
+            site.PostBack("uc_ProjectionMonthly$lbt_ProjectSampleSize");
+        var code = month.ToString("yyyy-MM");
+        Assert.Contains("Sample Plan Size " + code + " PME 700 " + code + " POOH 200", T(site.Html));
     }
 
     [Fact]
