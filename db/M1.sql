@@ -43,7 +43,7 @@ ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS RemovalReasonNo 
 ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS Comments varchar(4000);
 ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS ResponseBy int;
 INSERT INTO smart.VELLENOR_Audit_Error (UniqueErrorNo, UniqueClaimNo, Response, Comments) VALUES
-    (13001, 13001, 'A', 'Agreed at review'),
+    (13001, 13001, 'A', NULL),
     (13002, 13002, NULL, NULL),
     (13003, 13003, NULL, NULL)
 ON CONFLICT DO NOTHING;
@@ -67,15 +67,18 @@ RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SampleTypeName" varchar,
 $$;
 
 -- The response to one error (VELLENOR_Audit_Response.aspx?UE=...).
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS ResponseComments varchar(4000);
+UPDATE smart.VELLENOR_Audit_Error SET ResponseComments = 'Agreed at review' WHERE UniqueErrorNo = 13001 AND ResponseComments IS NULL;
+
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Response_Select(UniqueErrorNo int)
 RETURNS TABLE ("Response" varchar, "RemovalReasonNo" int, "Comments" varchar) LANGUAGE sql AS $$
-    SELECT e.Response, e.RemovalReasonNo, e.Comments FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueErrorNo = $1
+    SELECT e.Response, e.RemovalReasonNo, e.ResponseComments FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueErrorNo = $1
 $$;
 
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Response_Update(UniqueErrorNo int, Response varchar, RemovalReasonNo int DEFAULT NULL,
     Comments varchar DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-    UPDATE smart.VELLENOR_Audit_Error e SET Response = $2, RemovalReasonNo = $3, Comments = $4, ResponseBy = $5
+    UPDATE smart.VELLENOR_Audit_Error e SET Response = $2, RemovalReasonNo = $3, ResponseComments = $4, ResponseBy = $5
      WHERE e.UniqueErrorNo = $1
 $$;
 
@@ -86,7 +89,8 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (1303, 1300, 'Trends by CM', 3, 'TrendsByCM.aspx?MenuTitle=Trends by CM'),
     (1304, 1300, 'RPA Audit', 4, 'RPA_Audit.aspx?MenuTitle=RPA Audit&JTN=1'),
     (1305, 1300, 'RPA Inventory', 5, 'RPA_Report_Inventory.aspx?MenuTitle=RPA Inventory'),
-    (1306, 1300, 'VELLENOR Processor', 6, 'VELLENOR_Processor.aspx?MenuTitle=VELLENOR Processor'),
+    (1306, 1300, 'VELLENOR Processor', 6, 'VELLENOR_Processor.aspx?MenuTitle=VELLENOR Processor&JTN=21'),
+    (1310, 1300, 'VELLENOR Processor (Log Claims)', 10, 'VELLENOR_Processor.aspx?MenuTitle=VELLENOR Processor&JTN=19'),
     (1307, 1300, 'VELLENOR Auditor', 7, 'VELLENOR_Auditor.aspx?MenuTitle=VELLENOR Auditor'),
     (1308, 1300, 'VELLENOR QM Inventory', 8, 'VELLENOR_QM_Inventory.aspx?MenuTitle=VELLENOR QM Inventory'),
     (1309, 1300, 'VELLENOR Root Cause', 9, 'VELLENOR_Report_RootCause.aspx?MenuTitle=VELLENOR Root Cause')
@@ -561,7 +565,7 @@ RETURNS TABLE ("UniqueClaimNo" int, "AuditStageNo" int, "ShowChecklist" varchar,
       LEFT JOIN smart.sam_System_CodeList p ON p.LookUpCategory = 'Platform' AND p.LookupCode = o.PlatformNo::varchar
       LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = o.AuditorNo
      WHERE (o.AuditStageNo = $1 OR ($1 = 11 AND o.AuditStageNo = 9))
-       AND (lower(coalesce($3, '')) = 'true' OR o.AuditorNo = $4)
+       AND (lower(coalesce($3, '')) = 'true' OR coalesce($2, 0) IN (19, 21, 22) OR o.AuditorNo = $4)
      ORDER BY o.UniqueClaimNo
 $$;
 
@@ -624,3 +628,117 @@ CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_ErrorDelete(UniqueErrorNo int)
 RETURNS void LANGUAGE sql AS $$
     DELETE FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueErrorNo = $1
 $$;
+
+-- VELLENOR processor: tabs, the claims logged for audit, and the answer to the auditor's errors.
+INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
+    (13020, 'M1_YesNo', '0', 'No', 'No', 1), (13021, 'M1_YesNo', '1', 'Yes', 'Yes', 2),
+    (13022, 'M1_FundingType', '1', 'ASO', 'ASO', 1), (13023, 'M1_FundingType', '2', 'Fully insured', 'Fully insured', 2),
+    (13024, 'M1_State', '1', 'NY', 'NY', 1), (13025, 'M1_State', '2', 'NJ', 'NJ', 2)
+ON CONFLICT DO NOTHING;
+ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS NeedToRespond boolean DEFAULT true;
+INSERT INTO smart.VELLENOR_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, ReceivedDate, AuditStageNo, PlatformNo, ProcessorNo, ProcessorName, AuditorNo) VALUES
+    (13012, 'VL-13012', 13002, '2026-12-03', 3, 2, 13022, 'Sam Processor', 1),
+    (13013, 'VL-13013', 13001, '2026-12-04', 3, 1, 13021, 'Pat Processor', 1)
+ON CONFLICT DO NOTHING;
+UPDATE smart.VELLENOR_Audit_Open SET TransStatusNo = 3 WHERE UniqueClaimNo IN (13012, 13013);
+INSERT INTO smart.VELLENOR_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorDate, BusinessOrgNo, BOTeamNo, NHErrorTypeNo, ErrorFlagNo, ErrorLevelNo, SOPNo, SOPStep,
+    Driver, RootCause1, Comments, ErrorStatus, Response) VALUES
+    (13005, 13013, '2026-12-05', 3, 13003, 2, 1, 1, 13002, '1.4', 'Process', 'Training', 'Stop loss notice missing', 'V', 'R'),
+    (13006, 13012, '2026-12-06', 3, 13003, 2, 1, 1, 13002, '1.2', 'Process', 'Training', 'Panel letter late', 'V', 'R')
+ON CONFLICT DO NOTHING;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Processor_Tabs()
+RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql AS $$
+    VALUES ('Log New Claim'::varchar, '0'::varchar), ('Review', '1'), ('Released', '2')
+$$;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Processor_ErrorList(UniqueClaimNo int)
+RETURNS TABLE ("UniqueErrorNo" int, "UniqueClaimNo" int, "NeedToRespond" boolean, "BusinessOrgNo" int, "ErrorStatus" varchar, "Response" varchar,
+               "ErrorTypeName" varchar, "TeamName" varchar, "SOPName" varchar, "Comments" varchar, "ResponseName" varchar) LANGUAGE sql AS $$
+    SELECT e.UniqueErrorNo, e.UniqueClaimNo, coalesce(e.NeedToRespond, true), e.BusinessOrgNo, coalesce(e.ErrorStatus, 'N'), coalesce(e.Response, 'R'),
+           t.LookupTitle, tm.TeamName, s.SOPName, e.Comments,
+           CASE e.Response WHEN 'A' THEN 'Accepted' WHEN 'D' THEN 'Declined' ELSE 'Awaiting response' END::varchar
+      FROM smart.VELLENOR_Audit_Error e
+      LEFT JOIN smart.sam_System_CodeList t ON t.LookUpCategory = 'M1_ErrorType' AND t.LookupCode = e.NHErrorTypeNo::varchar
+      LEFT JOIN smart.VELLENOR_Team tm ON tm.BOTeamNo = e.BOTeamNo
+      LEFT JOIN smart.VELLENOR_SOP s ON s.SOPNo = e.SOPNo
+     WHERE e.UniqueClaimNo = $1 ORDER BY e.UniqueErrorNo
+$$;
+
+-- The processor's submit sends a claim whose errors are all answered on to the panel call (stage 4).
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Processor_Submit(UniqueClaimNo int, JobTypeNo int DEFAULT NULL, UserNo int DEFAULT NULL, OUT ReturnMessage varchar)
+LANGUAGE plpgsql AS $f$
+BEGIN
+    IF EXISTS (SELECT 1 FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueClaimNo = $1 AND coalesce(e.Response, 'R') IN ('R', 'N')) THEN
+        ReturnMessage := 'Respond to every error before submitting.';
+    ELSE
+        UPDATE smart.VELLENOR_Audit_Open o SET AuditStageNo = 4, TransStatusNo = 9 WHERE o.UniqueClaimNo = $1;
+        ReturnMessage := '';
+    END IF;
+END $f$;
+
+-- Claims the processor logs for audit (JTN 19): the entries not yet submitted.
+CREATE TABLE IF NOT EXISTS smart.VELLENOR_Processor_Entry (UniqueEntryNo serial PRIMARY KEY);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS UserNo int;
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS SampleNo int;
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS Status int DEFAULT 0;
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS ClaimID varchar(50);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS LastDigitSSN varchar(4);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS AdditionalClaims varchar(200);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS SolrarioReceivedDate varchar(10);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS BilledDollarsPending varchar(20);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS AmountPaidByProcessor varchar(20);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS SSCTax varchar(20);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS BilledDRGNo varchar(20);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS ImageID varchar(50);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS AccountName varchar(200);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS AccountNo varchar(50);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS FacilityName varchar(200);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS FacilityTIN varchar(20);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS LPIDueDate varchar(10);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS Comments varchar(1000);
+ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS Codes varchar(200);
+INSERT INTO smart.VELLENOR_Processor_Entry (UniqueEntryNo, UserNo, SampleNo, ClaimID) VALUES (13001, 1, 13001, NULL) ON CONFLICT DO NOTHING;
+
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Processor_Entries(UserNo int)
+RETURNS TABLE ("UniqueEntryNo" int, "ClaimID" varchar, "LastDigitSSN" varchar, "AdditionalClaims" varchar, "SolrarioReceivedDate" varchar,
+               "BilledDollarsPending" varchar, "AmountPaidByProcessor" varchar, "SSCTax" varchar, "BilledDRGNo" varchar, "ImageID" varchar,
+               "AccountName" varchar, "AccountNo" varchar, "FacilityName" varchar, "FacilityTIN" varchar, "LPIDueDate" varchar, "Comments" varchar) LANGUAGE sql AS $$
+    SELECT e.UniqueEntryNo, e.ClaimID, e.LastDigitSSN, e.AdditionalClaims, e.SolrarioReceivedDate, e.BilledDollarsPending, e.AmountPaidByProcessor, e.SSCTax,
+           e.BilledDRGNo, e.ImageID, e.AccountName, e.AccountNo, e.FacilityName, e.FacilityTIN, e.LPIDueDate, e.Comments
+      FROM smart.VELLENOR_Processor_Entry e WHERE e.UserNo = $1 AND e.Status = 0 ORDER BY e.UniqueEntryNo
+$$;
+
+-- Status 1 (submit) logs the claim into the audit inventory as a new claim; 0 keeps it as a draft.
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Processor_Entry_Save(UniqueEntryNo int, UserNo int DEFAULT NULL, SampleNo int DEFAULT NULL, ClaimID varchar DEFAULT NULL,
+    LastDigitSSN varchar DEFAULT NULL, AmountPaidByProcessor varchar DEFAULT NULL, SMEIndicatorNo varchar DEFAULT NULL, Comments varchar DEFAULT NULL,
+    RushNo varchar DEFAULT NULL, FundingTypeNo varchar DEFAULT NULL, AdditionalClaims varchar DEFAULT NULL, ImageID varchar DEFAULT NULL,
+    SolrarioReceivedDate varchar DEFAULT NULL, AccountName varchar DEFAULT NULL, VELLENORClaimTypeNo varchar DEFAULT NULL, AccountNo varchar DEFAULT NULL,
+    BilledDollarsPending varchar DEFAULT NULL, FacilityName varchar DEFAULT NULL, FacilityTIN varchar DEFAULT NULL, isPar varchar DEFAULT NULL,
+    SSCTax varchar DEFAULT NULL, BilledDRGNo varchar DEFAULT NULL, LPIDueDate varchar DEFAULT NULL, RenderingFacilityStateNo varchar DEFAULT NULL,
+    Status int DEFAULT 0, OUT ReturnMessage varchar)
+LANGUAGE plpgsql AS $f$
+#variable_conflict use_variable
+DECLARE c int;
+BEGIN
+    UPDATE smart.VELLENOR_Processor_Entry e SET ClaimID = VELLENOR_Processor_Entry_Save.ClaimID, LastDigitSSN = VELLENOR_Processor_Entry_Save.LastDigitSSN,
+           AdditionalClaims = VELLENOR_Processor_Entry_Save.AdditionalClaims, SolrarioReceivedDate = VELLENOR_Processor_Entry_Save.SolrarioReceivedDate,
+           BilledDollarsPending = VELLENOR_Processor_Entry_Save.BilledDollarsPending, AmountPaidByProcessor = VELLENOR_Processor_Entry_Save.AmountPaidByProcessor,
+           SSCTax = VELLENOR_Processor_Entry_Save.SSCTax, BilledDRGNo = VELLENOR_Processor_Entry_Save.BilledDRGNo, ImageID = VELLENOR_Processor_Entry_Save.ImageID,
+           AccountName = VELLENOR_Processor_Entry_Save.AccountName, AccountNo = VELLENOR_Processor_Entry_Save.AccountNo,
+           FacilityName = VELLENOR_Processor_Entry_Save.FacilityName, FacilityTIN = VELLENOR_Processor_Entry_Save.FacilityTIN,
+           LPIDueDate = VELLENOR_Processor_Entry_Save.LPIDueDate, Comments = VELLENOR_Processor_Entry_Save.Comments,
+           Codes = concat_ws(',', SMEIndicatorNo, RushNo, FundingTypeNo, VELLENORClaimTypeNo, isPar, RenderingFacilityStateNo),
+           SampleNo = coalesce(nullif(VELLENOR_Processor_Entry_Save.SampleNo, 0), e.SampleNo), Status = VELLENOR_Processor_Entry_Save.Status
+     WHERE e.UniqueEntryNo = VELLENOR_Processor_Entry_Save.UniqueEntryNo;
+    IF Status = 1 THEN
+        SELECT greatest(max(o.UniqueClaimNo), 13100) + 1 INTO c FROM smart.VELLENOR_Audit_Open o;
+        INSERT INTO smart.VELLENOR_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, ReceivedDate, AuditStageNo, UniqueEntryNo, BilledAmount, PaidAmount)
+        SELECT c, e.ClaimID, e.SampleNo, to_timestamp(e.SolrarioReceivedDate, 'MM/DD/YYYY'), 1, e.UniqueEntryNo,
+               nullif(e.BilledDollarsPending, '')::numeric, nullif(e.AmountPaidByProcessor, '')::numeric
+          FROM smart.VELLENOR_Processor_Entry e WHERE e.UniqueEntryNo = VELLENOR_Processor_Entry_Save.UniqueEntryNo;
+        UPDATE smart.VELLENOR_Processor_Entry e SET UniqueClaimNo = c WHERE e.UniqueEntryNo = VELLENOR_Processor_Entry_Save.UniqueEntryNo;
+    END IF;
+    ReturnMessage := UniqueEntryNo::varchar;
+END $f$;

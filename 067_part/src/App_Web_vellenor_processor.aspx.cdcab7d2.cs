@@ -916,7 +916,7 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
             checkValid += RequiredValidator("tb_DateEffective");
             checkValid += ComparedValidator("cldd_ClaimType", false);
             checkValid += ComparedValidator("cldd_FundingType", false);
-            checkValid += ComparedValidator("cldd_IsPar", true);
+            checkValid += ComparedValidator("cldd_isPar", true);
         }
 
         string[] paramsName = { "UniqueEntryNo", "Transaction", "ProgramNo", "SampleNo" };

@@ -29,6 +29,6 @@
         <asp:BoundField HeaderText="Errors" DataField="ErrorCount" />
         <asp:BoundField HeaderText="On Hold" DataField="OnHold" />
         <asp:BoundField HeaderText="Status" DataField="TransStatusNo" />
-        <asp:ButtonField ButtonType="Button" CommandName="Select" Text="View" />
+        <asp:TemplateField><ItemTemplate><asp:Button ID="bt_Select" runat="server" CommandName="Select" Text="View" CausesValidation="false" /></ItemTemplate></asp:TemplateField>
     </Columns>
 </asp:GridView>

@@ -170,7 +170,7 @@ public class M1Tests
         var text = T(site.PostBack("gv_ReportInventory", "1$1"));
         Assert.Contains("11/16/2026: New", text);
         Assert.Contains("VL-13004", text);
-        Assert.DoesNotContain("VL-13006", text);
+        Assert.DoesNotContain("VL-13013", text);
         site.Click("gv_ClaimList$ctl02$ctl00", F("gv_ClaimList$ctl02$ddl_AuditorName", "2"));
         site.PostBack("lbt_BackToSearch");
         var html = site.PostBack("gv_ReportInventory", "1$1");
@@ -216,16 +216,18 @@ public class M1Tests
         Assert.DoesNotContain("Changed", site.Get("VELLENOR_Audit_ErrorScreen.aspx?Mode=U&UC=13003&JTN=20&UE=13003&AS=3"));
     }
 
-    /// <summary>Opens the auditor's work list and views the claim with this claim ID.</summary>
-    static Site AuditorClaim(string claimId)
+    /// <summary>Opens a work list from the menu and views the claim with this claim ID.</summary>
+    static Site OpenClaim(string menu, string claimId)
     {
         var site = Site.LoggedIn();
-        var html = ATests.OpenFromMenu(site, "VELLENOR Auditor");
-        var row = Regex.Match(html, claimId + @"</td>.*?name=""(uc_InventoryList_Review\$gv_InventoryList\$ctl\d+\$ctl00)""", RegexOptions.Singleline);
+        var html = ATests.OpenFromMenu(site, menu);
+        var row = Regex.Match(html, claimId + @"</td>.*?name=""(uc_InventoryList_Review\$gv_InventoryList\$ctl\d+\$bt_Select)""", RegexOptions.Singleline);
         Assert.True(row.Success, claimId + " not in the work list");
         site.Click(row.Groups[1].Value);
         return site;
     }
+
+    static Site AuditorClaim(string claimId) => OpenClaim("VELLENOR Auditor", claimId);
 
     [Fact]
     public void AuditorOpensAClaimFromTheWorkListAndSubmitsItsDetails()
@@ -253,5 +255,34 @@ public class M1Tests
         Assert.Contains("VL-13011", T(site.Html));
         var html = WebUtility.HtmlDecode(site.Click("lbt_AddNewError"));
         Assert.Contains("VELLENOR_Audit_ErrorScreen.aspx?Mode=I&UC=13011&JTN=20&UE=0&AS=2", html);
+    }
+
+    [Fact]
+    public void ProcessorAnswersTheAuditorsErrorAndSubmitsTheClaim()
+    {
+        var site = OpenClaim("VELLENOR Processor", "VL-13013");
+        var text = T(site.Html);
+        Assert.Contains("VL-13013", text);
+        Assert.Contains("Procedural Panel Team Stop loss notification SOP Stop loss notice missing Awaiting response", text);
+        var html = WebUtility.HtmlDecode(site.PostBack("gv_ErrorList$ctl02$lbt_Response"));
+        var src = Regex.Match(html, @"src=""\./(VELLENOR_Audit_Response\.aspx\?[^""]*)""").Groups[1].Value;
+        Assert.Equal("VELLENOR_Audit_Response.aspx?JTN=21&UE=13005&UC=13013&AS=3", src);
+        var frame = Site.LoggedIn();
+        frame.Get(src);
+        frame.Click("bt_Save", F("rbl_Response", "A", "tb_Comment", "Notice resent"));
+        Assert.Contains("Stop loss notice missing Accepted", T(site.Click("bt_RespondError")));
+        Assert.Contains("value=\"Submit\"", site.Html);
+        text = T(site.Click("bt_Submit"));
+        Assert.Contains("Review", text);
+        Assert.DoesNotContain("VL-13013", text);
+    }
+
+    [Fact]
+    public void ProcessorCannotSubmitWhileAnErrorAwaitsItsAnswer()
+    {
+        var site = OpenClaim("VELLENOR Processor", "VL-13012");
+        Assert.Contains("Panel letter late Awaiting response", T(site.Html));
+        Assert.Contains("Respond to every error before submitting.", site.Click("bt_Submit"));
+        Assert.Contains("VL-13012", T(site.Html));
     }
 }
