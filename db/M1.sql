@@ -742,3 +742,60 @@ BEGIN
     END IF;
     ReturnMessage := UniqueEntryNo::varchar;
 END $f$;
+
+-- RPA audit: RPA claims (sample types 13001/13002 of smart.RPA_Sample) in the shared claims table.
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimID varchar(50);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SampleNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SampleTypeNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AuditStageNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS AuditorNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS PaidAmount numeric(19,2);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS MemberName varchar(100);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS PlatformNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS RPAOnHold boolean DEFAULT false;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS RPAOnHoldReasonNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS RPAOnHoldComments varchar(1000);
+INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, SampleTypeNo, AuditStageNo, AuditorNo, PaidAmount, MemberName, PlatformNo) VALUES
+    (13001, 'RPA-13001', 13001, 13001, 2, 1, 410.00, 'Rita Robot', 1),
+    (13002, 'RPA-13002', 13004, 13002, 1, NULL, 220.00, 'Otto Mate', 1),
+    (13003, 'RPA-13003', 13005, 13002, 1, NULL, 95.00, 'Bo Tull', 3)
+ON CONFLICT DO NOTHING;
+
+CREATE OR REPLACE FUNCTION smart.RPA_Audit_Tabs()
+RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql AS $$
+    VALUES ('Work in Progress'::varchar, '-1'::varchar), ('Get a New Claim', '0')
+$$;
+
+CREATE OR REPLACE FUNCTION smart.RPA_Audit_ClaimList(SampleTypeNo int, ClaimID varchar DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "AuditStageNo" int, "PlatformNo" int, "SampleTypeNo" int, "ClaimID" varchar, "SampleName" varchar,
+               "PaidAmount" numeric, "OnHold" boolean) LANGUAGE sql AS $$
+    SELECT o.UniqueClaimNo, o.AuditStageNo, o.PlatformNo, o.SampleTypeNo, o.ClaimID, r.SampleName, o.PaidAmount, coalesce(o.RPAOnHold, false)
+      FROM smart.sam_Audit_Open o JOIN smart.RPA_Sample r ON r.SampleNo = o.SampleNo
+     WHERE o.SampleTypeNo = $1 AND o.AuditStageNo = 2 AND o.AuditorNo = $3
+       AND (coalesce($2, '') = '' OR o.ClaimID ILIKE '%' || $2 || '%')
+     ORDER BY o.UniqueClaimNo
+$$;
+
+-- The next new claim of the sample type goes to the auditor (stage 2); no row when none is left.
+CREATE OR REPLACE FUNCTION smart.RPA_Audit_NewClaim(SampleTypeNo int, SampleNo int DEFAULT 0, UserNo int DEFAULT NULL)
+RETURNS TABLE ("UniqueClaimNo" int, "PlatformNo" int) LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Open o SET AuditStageNo = 2, AuditorNo = $3
+     WHERE o.UniqueClaimNo = (SELECT n.UniqueClaimNo FROM smart.sam_Audit_Open n JOIN smart.RPA_Sample r ON r.SampleNo = n.SampleNo
+                               WHERE n.SampleTypeNo = $1 AND n.AuditStageNo = 1 AND n.AuditorNo IS NULL
+                                 AND (coalesce($2, 0) = 0 OR n.SampleNo = $2) ORDER BY n.UniqueClaimNo LIMIT 1)
+    RETURNING o.UniqueClaimNo, o.PlatformNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.RPA_Audit_EndSession(UniqueClaimNo int, EndSessionReasonNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Open o SET AuditStageNo = 1, AuditorNo = NULL WHERE o.UniqueClaimNo = $1
+$$;
+
+-- Submit closes the audit (stage 9); OnHold True keeps it in progress, held with its reason.
+CREATE OR REPLACE FUNCTION smart.RPA_Audit_Submit(UniqueClaimNo int, OnHold boolean DEFAULT false, OnHoldReasonNo int DEFAULT NULL,
+    OnHoldComments varchar DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Audit_Open o SET AuditStageNo = CASE WHEN $2 THEN o.AuditStageNo ELSE 9 END, RPAOnHold = $2,
+           RPAOnHoldReasonNo = $3, RPAOnHoldComments = $4
+     WHERE o.UniqueClaimNo = $1
+$$;

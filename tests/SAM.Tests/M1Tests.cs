@@ -285,4 +285,16 @@ public class M1Tests
         Assert.Contains("Respond to every error before submitting.", site.Click("bt_Submit"));
         Assert.Contains("VL-13012", T(site.Html));
     }
+
+    [Fact]
+    public void RpaAuditListsTheAuditorsClaimsInProgressAndOpensOne()
+    {
+        var site = Site.LoggedIn();
+        var text = T(ATests.OpenFromMenu(site, "RPA Audit"));
+        Assert.Contains("RPA-13001 RPA Facets 1 410.00 False", text);
+        Assert.DoesNotContain("RPA-13002", text);
+        text = T(site.PostBack("gv_ClaimList", "Select$0"));
+        Assert.Contains("RPA-13001", text);
+        Assert.Contains("Rita Robot", text);
+    }
 }
