@@ -776,14 +776,17 @@ RETURNS TABLE ("UniqueClaimNo" int, "AuditStageNo" int, "PlatformNo" int, "Sampl
      ORDER BY o.UniqueClaimNo
 $$;
 
--- The next new claim of the sample type goes to the auditor (stage 2); no row when none is left.
+-- The next new claim of the sample type goes to the auditor (stage 2); an empty row when none is left.
 CREATE OR REPLACE FUNCTION smart.RPA_Audit_NewClaim(SampleTypeNo int, SampleNo int DEFAULT 0, UserNo int DEFAULT NULL)
-RETURNS TABLE ("UniqueClaimNo" int, "PlatformNo" int) LANGUAGE sql AS $$
-    UPDATE smart.sam_Audit_Open o SET AuditStageNo = 2, AuditorNo = $3
-     WHERE o.UniqueClaimNo = (SELECT n.UniqueClaimNo FROM smart.sam_Audit_Open n JOIN smart.RPA_Sample r ON r.SampleNo = n.SampleNo
-                               WHERE n.SampleTypeNo = $1 AND n.AuditStageNo = 1 AND n.AuditorNo IS NULL
-                                 AND (coalesce($2, 0) = 0 OR n.SampleNo = $2) ORDER BY n.UniqueClaimNo LIMIT 1)
-    RETURNING o.UniqueClaimNo, o.PlatformNo
+RETURNS TABLE ("UniqueClaimNo" varchar, "PlatformNo" int) LANGUAGE sql AS $$
+    WITH t AS (
+        UPDATE smart.sam_Audit_Open o SET AuditStageNo = 2, AuditorNo = $3
+         WHERE o.UniqueClaimNo = (SELECT n.UniqueClaimNo FROM smart.sam_Audit_Open n JOIN smart.RPA_Sample r ON r.SampleNo = n.SampleNo
+                                   WHERE n.SampleTypeNo = $1 AND n.AuditStageNo = 1 AND n.AuditorNo IS NULL
+                                     AND (coalesce($2, 0) = 0 OR n.SampleNo = $2) ORDER BY n.UniqueClaimNo LIMIT 1)
+        RETURNING o.UniqueClaimNo, o.PlatformNo)
+    SELECT t.UniqueClaimNo::varchar, t.PlatformNo FROM t
+    UNION ALL SELECT '', NULL WHERE NOT EXISTS (SELECT 1 FROM t)
 $$;
 
 CREATE OR REPLACE FUNCTION smart.RPA_Audit_EndSession(UniqueClaimNo int, EndSessionReasonNo int DEFAULT NULL)

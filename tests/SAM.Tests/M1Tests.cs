@@ -297,4 +297,15 @@ public class M1Tests
         Assert.Contains("RPA-13001", text);
         Assert.Contains("Rita Robot", text);
     }
+
+    [Fact]
+    public void RpaAuditHandsOutNewClaimsOneAfterAnotherUntilNoneIsLeft()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "RPA Audit");
+        site.PostBack("dd_SampleType", "", F("dd_SampleType", "13002"));
+        Assert.Contains("Otto Mate", T(site.PostBack("mn_AuditScreen", "1")));
+        Assert.Contains("Bo Tull", T(site.Click("bt_Submit")));
+        Assert.Contains("There is no new claim to audit.", T(site.Click("bt_Submit")));
+    }
 }
