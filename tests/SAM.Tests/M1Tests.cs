@@ -308,4 +308,18 @@ public class M1Tests
         Assert.Contains("Bo Tull", T(site.Click("bt_Submit")));
         Assert.Contains("There is no new claim to audit.", T(site.Click("bt_Submit")));
     }
+
+    [Fact]
+    public void ProcessorLogsAClaimAsADraftAndRefusesABadDate()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "VELLENOR Processor (Log Claims)");
+        var html = site.Click("gv_ClaimList$ctl02$bt_Hold", F("gv_ClaimList$ctl02$txt_ClaimID", "VL-NEW-2", "gv_ClaimList$ctl02$tb_DateEffective", "2026-12-07"));
+        Assert.Contains("Enter the date as MM/DD/YYYY.", html);
+        site.Click("gv_ClaimList$ctl02$bt_Hold", F("gv_ClaimList$ctl02$txt_ClaimID", "VL-NEW-1", "gv_ClaimList$ctl02$tb_DateEffective", "12/07/2026",
+            "gv_ClaimList$ctl02$txt_AccountName", "Beta LLC"));
+        html = ATests.OpenFromMenu(site, "VELLENOR Processor (Log Claims)");
+        Assert.Contains("value=\"VL-NEW-1\"", html);
+        Assert.Contains("value=\"Beta LLC\"", html);
+    }
 }
