@@ -53,8 +53,8 @@ INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, Audi
     TeamNo, BusinessAreaNo, BusinessOwnerNo, ProcessorUserNo, BusinessOwnerUserNo, StageDate) VALUES
   (11001, 'K-AUD-1', 'k11103', 11102, localtimestamp - interval '5 days', 'K Claims intake', 2, 'KACC1', 11041, 11021, 11001, 11011, 11103, 11101, localtimestamp - interval '3 days'),
   (11002, 'K-AUD-2', 'k11103', 11102, localtimestamp - interval '4 days', 'K Claims intake', 10, 'KACC2', 11041, 11021, 11001, 11011, 11103, 11101, localtimestamp - interval '60 hours'),
-  (11003, 'K-AUD-3', 'NOBODY9', 11102, localtimestamp - interval '2 days', 'K Payment posting', 12, 'KACC3', 11042, 11022, 11001, 11011, NULL, 11101, localtimestamp - interval '1 day'),
-  (11004, 'K-AUD-4', 'k11103', 1, localtimestamp - interval '1 day', 'K Payment posting', 7, 'KACC4', 11042, 11022, 11002, 11011, 11103, 11101, localtimestamp - interval '2 hours')
+  (11003, 'K-AUD-3', 'NOBODY9', 11102, localtimestamp - interval '2 days', 'K Payment entry', 12, 'KACC3', 11042, 11022, 11001, 11011, NULL, 11101, localtimestamp - interval '1 day'),
+  (11004, 'K-AUD-4', 'k11103', 1, localtimestamp - interval '1 day', 'K Payment entry', 7, 'KACC4', 11042, 11022, 11002, 11011, 11103, 11101, localtimestamp - interval '2 hours')
 ON CONFLICT DO NOTHING;
 
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Issue (UniqueIssueNo serial PRIMARY KEY);
@@ -370,7 +370,7 @@ ALTER TABLE smart.sam_p10_SOP ADD COLUMN IF NOT EXISTS Deleted boolean DEFAULT f
 ALTER TABLE smart.sam_p10_SOP ADD COLUMN IF NOT EXISTS UpdatedByNo int;
 ALTER TABLE smart.sam_p10_SOP ADD COLUMN IF NOT EXISTS UpdatedDate timestamp DEFAULT localtimestamp;
 INSERT INTO smart.sam_p10_SOP (SOPNo, SOPName, CurrentStatus, Deleted) VALUES
-  (11001, 'K Claims intake', 1, false), (11002, 'K Payment posting', 1, false), (11003, 'K Old refunds', 0, false), (11004, 'K Removed SOP', 1, true)
+  (11001, 'K Claims intake', 1, false), (11002, 'K Payment entry', 1, false), (11003, 'K Old refunds', 0, false), (11004, 'K Removed SOP', 1, true)
 ON CONFLICT DO NOTHING;
 
 -- Search: SOPs of the status (or the deleted ones); DeletedCount: how many are deleted.
