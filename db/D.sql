@@ -11,6 +11,8 @@ ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleTypeNo int;
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS ERTeamTypeNo int;
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS MinPaidAmount numeric(19,4);
 ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
+-- The audit program whose screens work the sample's claims: 'AE' for the AE screens of this file.
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS AuditProgram varchar(10);
 
 CREATE TABLE IF NOT EXISTS smart.sam_Master_OMDTeam (OMDTeamNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Master_OMDTeam ADD COLUMN IF NOT EXISTS OMDTeamName varchar(100);
@@ -36,20 +38,29 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS LastUpdatedBy int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS LastUpdated timestamp;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
 
--- The claim detail that the key-in popup (UN2000K) fills; AE1001 asks whether it was keyed in.
-CREATE TABLE IF NOT EXISTS smart.sam_Audit_ClaimDetail (UniqueClaimNo int PRIMARY KEY);
-ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS BenefitPlan varchar(100);
-ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS ProviderName varchar(100);
-ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS ProviderNo varchar(30);
-ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS DocumentNo varchar(30);
-ALTER TABLE smart.sam_Audit_ClaimDetail ADD COLUMN IF NOT EXISTS LastUpdatedBy varchar(20);
+-- The claim detail that the key-in popup (UN2000K, area C's) fills; AE1001 asks whether it was keyed in.
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_UNClaimDetail (UniqueClaimNo int PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_UNClaimDetail ADD COLUMN IF NOT EXISTS BenefitPlan varchar(50);
+ALTER TABLE smart.sam_Audit_UNClaimDetail ADD COLUMN IF NOT EXISTS ProviderID varchar(50);
+ALTER TABLE smart.sam_Audit_UNClaimDetail ADD COLUMN IF NOT EXISTS ProviderName varchar(100);
+ALTER TABLE smart.sam_Audit_UNClaimDetail ADD COLUMN IF NOT EXISTS DocType varchar(50);
+ALTER TABLE smart.sam_Audit_UNClaimDetail ADD COLUMN IF NOT EXISTS LastUpdatedBy varchar(20);
 
--- Questions to the SME about a claim (the Q to SME button counts them).
-CREATE TABLE IF NOT EXISTS smart.sam_Audit_SMEQA (QANo serial PRIMARY KEY);
-ALTER TABLE smart.sam_Audit_SMEQA ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
-ALTER TABLE smart.sam_Audit_SMEQA ADD COLUMN IF NOT EXISTS JobGroupNo int;
-ALTER TABLE smart.sam_Audit_SMEQA ADD COLUMN IF NOT EXISTS Title varchar(200);
-ALTER TABLE smart.sam_Audit_SMEQA ADD COLUMN IF NOT EXISTS Status varchar(10) DEFAULT 'Open';
+-- Questions to the SME about a claim and their replies (UN1000Q writes them; the Q to SME button
+-- counts them; a question with a reply is closed).
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_QA (UniqueQANo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS AuditStageNo int;
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS TeamNo int;
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS ToUserNo int;
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS Title varchar(200);
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS AskedByNo int;
+ALTER TABLE smart.sam_Audit_QA ADD COLUMN IF NOT EXISTS DateAsked timestamp DEFAULT localtimestamp;
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_QA_Comment (UniqueQACommentNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_QA_Comment ADD COLUMN IF NOT EXISTS UniqueQANo int;
+ALTER TABLE smart.sam_Audit_QA_Comment ADD COLUMN IF NOT EXISTS Comments text;
+ALTER TABLE smart.sam_Audit_QA_Comment ADD COLUMN IF NOT EXISTS CommentByNo int;
+ALTER TABLE smart.sam_Audit_QA_Comment ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 
 -- Area D's own tables.
 CREATE TABLE smart.sam_Master_AEErrorCode (
@@ -188,11 +199,17 @@ LANGUAGE sql AS $$
       FROM smart.sam_Audit_AEComment c WHERE c.UniqueClaimNo = $1 ORDER BY c.DateEntered DESC, c.CommentNo DESC
 $$;
 
--- AE1000_QA: questions to the SME on the claim, for the user's job group.
-CREATE FUNCTION smart.AE1000_QA_fvSMEButton(UniqueClaimNo int, JobGroupNo int)
+-- AE1000_QA: the questions to the SME on the claim.
+CREATE FUNCTION smart.AE1000_QA_fvSMEButton(UniqueClaimNo int, JobGroupNo int DEFAULT NULL)
 RETURNS TABLE ("QuestionCount" int)
 LANGUAGE sql AS $$
-    SELECT count(*)::int FROM smart.sam_Audit_SMEQA q WHERE q.UniqueClaimNo = $1 AND (q.JobGroupNo = $2 OR q.JobGroupNo IS NULL)
+    SELECT count(*)::int FROM smart.sam_Audit_QA q WHERE q.UniqueClaimNo = $1
+$$;
+
+CREATE FUNCTION smart.ae_smecount(uniqueclaimno int, answered boolean) RETURNS int
+LANGUAGE sql STABLE AS $$
+    SELECT count(*)::int FROM smart.sam_Audit_QA q
+     WHERE q.UniqueClaimNo = $1 AND ((SELECT count(*) FROM smart.sam_Audit_QA_Comment c WHERE c.UniqueQANo = q.UniqueQANo) > 1) = $2
 $$;
 
 -- AE1000_Error: the errors charged on the claim, and the SOPs they fall under.
@@ -426,16 +443,16 @@ $$;
 CREATE FUNCTION smart.AE2000I_ClaimDetail(UniqueClaimNo int)
 RETURNS TABLE ("BenefitPlan" varchar, "ProviderName" varchar, "ProviderNo" varchar, "DocumentNo" varchar, "LastUpdatedByName" varchar)
 LANGUAGE sql AS $$
-    SELECT d.BenefitPlan::varchar, d.ProviderName::varchar, d.ProviderNo::varchar, d.DocumentNo::varchar,
+    SELECT d.BenefitPlan::varchar, d.ProviderName::varchar, d.ProviderID::varchar, d.DocType::varchar,
            COALESCE(smart.ae_username(CASE WHEN d.LastUpdatedBy ~ '^[0-9]+$' THEN d.LastUpdatedBy::int END), d.LastUpdatedBy)::varchar
-      FROM smart.sam_Audit_ClaimDetail d WHERE d.UniqueClaimNo = $1
+      FROM smart.sam_Audit_UNClaimDetail d WHERE d.UniqueClaimNo = $1
 $$;
 
--- The work-in-progress grids: a row a report month, a count a stage.
+-- The work-in-progress grids: a row a report month, a count a stage, of the claims of AE samples.
 CREATE FUNCTION smart.ae_claims(auditorno int)
 RETURNS SETOF smart.sam_Audit_Open
 LANGUAGE sql STABLE AS $$
-    SELECT ao.* FROM smart.sam_Audit_Open ao
+    SELECT ao.* FROM smart.sam_Audit_Open ao JOIN smart.sam_Master_Sample ms ON ms.SampleNo = ao.SampleNo AND ms.AuditProgram = 'AE'
      WHERE COALESCE(ao.Status, 1) = 1 AND ao.AuditStageNo IS NOT NULL AND ao.ReportMonth IS NOT NULL
        AND ($1 IS NULL OR ao.AuditorNo = $1)
 $$;
@@ -447,8 +464,7 @@ RETURNS TABLE ("UniqueClaimNo" int, "AuditStageNo" int, "PlatformNo" int, "Claim
 LANGUAGE sql STABLE AS $$
     SELECT ao.UniqueClaimNo, ao.AuditStageNo, ao.PlatformNo, ao.ClaimNo::varchar, smart.ae_username(ao.AuditorNo),
            smart.ae_codetitle('AEPlatform', ao.PlatformNo::varchar), ao.PaidAmount::numeric, COALESCE(ao.OnHold, false),
-           (SELECT count(*) FROM smart.sam_Audit_SMEQA q WHERE q.UniqueClaimNo = ao.UniqueClaimNo AND q.Status = 'Open')::int,
-           (SELECT count(*) FROM smart.sam_Audit_SMEQA q WHERE q.UniqueClaimNo = ao.UniqueClaimNo AND q.Status <> 'Open')::int,
+           smart.ae_smecount(ao.UniqueClaimNo, false), smart.ae_smecount(ao.UniqueClaimNo, true),
            (SELECT string_agg(DISTINCT t.OMDTeamName, ', ') FROM smart.sam_Audit_AEError e JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = e.ERTeamNo
              WHERE e.UniqueClaimNo = ao.UniqueClaimNo AND e.ErrorStatus <> 'R')::varchar,
            (SELECT string_agg(DISTINCT smart.ae_username(e.ValidatorNo), ', ') FROM smart.sam_Audit_AEError e
@@ -517,18 +533,19 @@ LANGUAGE sql AS $$
       FROM smart.ae_claimlist(CASE WHEN COALESCE($2, false) THEN NULL ELSE $1 END, $3, $4) l
 $$;
 
--- The next new claim: the one the processor has already taken and not held, else the oldest
--- claim nobody has, which is then the processor's. One row always; an empty number when none.
+-- The next new claim: the oldest of an AE sample that nobody has taken, which is then the
+-- processor's. One row always; an empty number when none is left.
 CREATE FUNCTION smart.AE1001_GetNewUniqueClaimNo(SAMUserNo int)
 RETURNS TABLE ("UniqueClaimNo" varchar, "PlatformNo" varchar)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_column
 DECLARE v_claim int; v_platform int;
 BEGIN
-    SELECT ao.UniqueClaimNo, ao.PlatformNo INTO v_claim, v_platform FROM smart.sam_Audit_Open ao
+    SELECT ao.UniqueClaimNo, ao.PlatformNo INTO v_claim, v_platform
+      FROM smart.sam_Audit_Open ao JOIN smart.sam_Master_Sample ms ON ms.SampleNo = ao.SampleNo AND ms.AuditProgram = 'AE'
      WHERE COALESCE(ao.Status, 1) = 1 AND ao.AuditStageNo = 2 AND NOT COALESCE(ao.OnHold, false)
-       AND (ao.AuditorNo = $1 OR ao.AuditorNo IS NULL)
-     ORDER BY ao.AuditorNo NULLS LAST, ao.ReportMonth, ao.UniqueClaimNo LIMIT 1 FOR UPDATE;
+       AND ao.AuditorNo IS NULL
+     ORDER BY ao.ReportMonth, ao.UniqueClaimNo LIMIT 1 FOR UPDATE;
     IF v_claim IS NOT NULL THEN
         UPDATE smart.sam_Audit_Open ao SET AuditorNo = $1 WHERE ao.UniqueClaimNo = v_claim;
     END IF;
@@ -563,7 +580,7 @@ END $$;
 CREATE FUNCTION smart.AE1001_CheckClaimDetailKeyIn(UniqueClaimNo int)
 RETURNS TABLE ("LastUpdatedBy" varchar)
 LANGUAGE sql AS $$
-    SELECT d.LastUpdatedBy::varchar FROM smart.sam_Audit_ClaimDetail d WHERE d.UniqueClaimNo = $1
+    SELECT d.LastUpdatedBy::varchar FROM smart.sam_Audit_UNClaimDetail d WHERE d.UniqueClaimNo = $1
 $$;
 
 -- AE1002: the supervisor sees every processor's claims; Submit sends the claim on to Validation,
@@ -636,8 +653,8 @@ BEGIN
 END $$;
 
 -- Seed.
-INSERT INTO smart.sam_Master_Sample (SampleNo, SampleName, SampleTypeNo, ERTeamTypeNo, MinPaidAmount) VALUES
-    (4001, 'AE Random March', 1, 1, 100), (4002, 'AE IS2 March', 3, 2, 0);
+INSERT INTO smart.sam_Master_Sample (SampleNo, SampleName, SampleTypeNo, ERTeamTypeNo, MinPaidAmount, AuditProgram) VALUES
+    (4001, 'AE Random March', 1, 1, 100, 'AE'), (4002, 'AE IS2 March', 3, 2, 0, 'AE');
 INSERT INTO smart.sam_Master_OMDTeam (OMDTeamNo, OMDTeamName) VALUES (4001, 'AE Claims Team'), (4002, 'AE Provider Team');
 INSERT INTO smart.sam_Master_AESOPTopic (SOPTopicNo, SOPTopic) VALUES (4001, 'Claim Entry'), (4002, 'Pricing');
 INSERT INTO smart.sam_Master_AESOP (SOPNo, SOPTopicNo, SOPName) VALUES
@@ -666,8 +683,10 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimNo, SampleNo, SampleTypeNo
     (4013, 'AE-4013', 4001, 1, 1, '2026-01-01', 2, 1, 'P1013', 'A', 300, NULL, NULL, false),
     (4014, 'AE-4014', 4001, 1, 1, '2026-01-01', 2, 1, 'P1014', 'A', 300, NULL, NULL, false),
     (4015, 'AE-4015', 4001, 1, 1, '2026-01-01', 2, 1, 'P1015', 'A', 300, 3, 1, false),
-    (4016, 'AE-4016', 4001, 1, 1, '2026-01-01', 2, 1, 'P1016', 'M', 300, NULL, NULL, false);
-INSERT INTO smart.sam_Audit_ClaimDetail (UniqueClaimNo, BenefitPlan, ProviderName, ProviderNo, DocumentNo, LastUpdatedBy) VALUES
+    (4016, 'AE-4016', 4001, 1, 1, '2026-01-01', 2, 1, 'P1016', 'M', 300, 1, 1, false),
+    (4017, 'AE-4017', 4001, 1, 1, '2026-01-01', 2, 1, 'P1017', 'A', 300, 1, 1, false),
+    (4018, 'AE-4018', 4001, 1, 1, '2026-01-01', 2, 1, 'P1018', 'A', 300, 3, 1, false);
+INSERT INTO smart.sam_Audit_UNClaimDetail (UniqueClaimNo, BenefitPlan, ProviderName, ProviderID, DocType, LastUpdatedBy) VALUES
     (4002, 'PPO Gold', 'Northside Clinic', 'PR-77', 'D-4002', '1'),
     (4003, 'PPO Gold', 'Northside Clinic', 'PR-77', 'D-4003', '1'),
     (4004, 'HMO Basic', 'Lakeview Dental', 'PR-12', 'D-4004', 'pending'),
@@ -688,12 +707,16 @@ INSERT INTO smart.sam_Audit_AEError (UniqueErrorNo, UniqueClaimNo, AuditStageNo,
     (4006, 4008, 2, 1, 4001, 300, 0, 4001, 4001, '2', 'Wrong member', 'S', 'R', 1, 0, 2),
     (4007, 4009, 2, 1, 4002, 40, 0, 4002, 4003, '1', 'Fee schedule', 'S', 'R', 1, 1, 2),
     (4008, 4010, 2, 1, 4001, 20, 0, 4001, 4001, '1', 'Closed error', 'S', 'V', 1, 1, 2),
-    (4009, 4016, 2, 2, 4003, 10, 0, 4002, 4003, '1', 'Secondary only', 'S', 'N', 1, 0, 1);
+    (4009, 4016, 2, 2, 4003, 10, 0, 4002, 4003, '1', 'Secondary only', 'S', 'N', 1, 0, 1),
+    (4010, 4017, 2, 1, 4003, 0, 25.50, 4002, 4003, '1', 'Benefit limit missed', 'S', 'N', 1, 0, 1);
 INSERT INTO smart.sam_Audit_AEComment (UniqueClaimNo, CommentSource, Comments, EnteredBy) VALUES
     (4002, 'Error', 'Member keyed from the wrong card', 1),
     (4005, 'Response', 'Business owner: the fee schedule was right for the date of service', 2);
-INSERT INTO smart.sam_Audit_SMEQA (UniqueClaimNo, JobGroupNo, Title, Status) VALUES
-    (4002, 1, 'Which card applies?', 'Open'), (4006, 1, 'Fee schedule date', 'Closed');
+INSERT INTO smart.sam_Audit_QA (UniqueQANo, UniqueClaimNo, AuditStageNo, Title, AskedByNo) VALUES
+    (4001, 4002, 2, 'Which card applies?', 1), (4002, 4006, 2, 'Fee schedule date', 2);
+INSERT INTO smart.sam_Audit_QA_Comment (UniqueQACommentNo, UniqueQANo, Comments, CommentByNo) VALUES
+    (4001, 4001, 'The member shows two cards for March.', 1), (4002, 4002, 'Which date decides the fee schedule?', 2),
+    (4003, 4002, 'The date of service.', 1);
 SELECT setval(pg_get_serial_sequence('smart.sam_master_aeerrorcode', 'errorcodeno'), 4999);
 SELECT setval(pg_get_serial_sequence('smart.sam_master_aesoptopic', 'soptopicno'), 4999);
 SELECT setval(pg_get_serial_sequence('smart.sam_master_aesop', 'sopno'), 4999);
