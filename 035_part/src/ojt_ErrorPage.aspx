@@ -1,0 +1,30 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ErrorPage.aspx.cs" Inherits="ojt_ErrorPage" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title></title></head>
+<body id="MyBody" runat="server">
+<form id="form1" runat="server">
+<asp:DropDownList ID="ddl_BusinessOrganization" runat="server" OnSelectedIndexChanged="ddl_BusinessOrganization_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
+<telririx:PhoenixSqlDataSource ID="sql_ojt_Submit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"></telririx:PhoenixSqlDataSource>
+<asp:ListBox ID="lbx_SubTeam" runat="server"></asp:ListBox>
+<asp:HiddenField ID="hf_New" runat="server"></asp:HiddenField>
+<asp:TextBox ID="txt_SOPStep" runat="server"></asp:TextBox>
+<asp:RadioButtonList ID="rbt_Internal" runat="server" OnSelectedIndexChanged="rbt_Internal_SelectedIndexChanged" AutoPostBack="true"></asp:RadioButtonList>
+<asp:TextBox ID="txt_OverPaidAmount" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_UnderPaidAmount" runat="server"></asp:TextBox>
+<asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
+<asp:HiddenField ID="hf_ClaimNo" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hf_UniqueErrorNo" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hf_UserType" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hf_UserNo" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hf_StageNote" runat="server"></asp:HiddenField>
+<asp:Button ID="btn_Update" runat="server"></asp:Button>
+<asp:Button ID="btn_Save" runat="server"></asp:Button>
+<asp:RadioButtonList ID="rbt_ErrorFlag" runat="server"></asp:RadioButtonList>
+<asp:RadioButtonList ID="rbt_ErrorLevel" runat="server"></asp:RadioButtonList>
+<asp:ListBox ID="lbx_SOP" runat="server" OnSelectedIndexChanged="lbx_SOP_SelectedIndexChanged" AutoPostBack="true"></asp:ListBox>
+<asp:TextBox ID="txt_Comments" runat="server"></asp:TextBox>
+</form>
+</body>
+</html>

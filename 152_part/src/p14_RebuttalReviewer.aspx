@@ -1,0 +1,52 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p14_RebuttalReviewer.aspx.cs" Inherits="p14_RebuttalReviewer" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:ScriptManager ID="sm_Page" runat="server" />
+<asp:Button ID="mpe_pn_ErrorCharge_Target" runat="server" Style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_pn_ErrorCharge" runat="server" TargetControlID="mpe_pn_ErrorCharge_Target" PopupControlID="mpe_pn_ErrorCharge_Target" />
+<asp:GridView ID="gv_ErrorList" runat="server" DataKeyNames="Response,ErrorStatus,NHErrorTypeNo,ErrorFlagNo,UniqueClaimNo" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="gv_RootCause" runat="server" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="gv_Comments" runat="server" AutoGenerateColumns="true"></asp:GridView>
+<asp:MultiView ID="mv_AuditDivider" runat="server" ActiveViewIndex="0">
+    <asp:View ID="mv_AuditDivider_v0" runat="server"></asp:View>
+    <asp:View ID="mv_AuditDivider_v1" runat="server"></asp:View>
+</asp:MultiView>
+<asp:GridView ID="gv_ReviewList" runat="server" OnSelectedIndexChanged="gv_ReviewList_SelectedIndexChanged" AutoGenerateColumns="true"></asp:GridView>
+<asp:Button ID="mpe_pn_Response_Target" runat="server" Style="display:none" />
+<ajaxToolkit:ModalPopupExtender ID="mpe_pn_Response" runat="server" TargetControlID="mpe_pn_Response_Target" PopupControlID="mpe_pn_Response_Target" />
+<asp:CustomValidator ID="cv_tb_CheckPrimaryError" runat="server"></asp:CustomValidator>
+<asp:DetailsView ID="dv_ClaimType" runat="server"></asp:DetailsView>
+<telririx:PhoenixSqlDataSource ID="sql_Submit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"><UpdateParameters><asp:Parameter Name="Transaction" /><asp:Parameter Name="OnHoldReasonNo" /><asp:Parameter Name="OnHoldComments" /></UpdateParameters></telririx:PhoenixSqlDataSource>
+<samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason" runat="server"></samctrl:CodeListRadioButtonList>
+<asp:TextBox ID="tb_OnHoldComments" runat="server"></asp:TextBox>
+<asp:HiddenField ID="hf_ScreenNo" runat="server"></asp:HiddenField>
+<asp:MultiView ID="mv_AuditScreen" runat="server" ActiveViewIndex="0">
+    <asp:View ID="mv_AuditScreen_v0" runat="server"></asp:View>
+    <asp:View ID="mv_AuditScreen_v1" runat="server"></asp:View>
+</asp:MultiView>
+<asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
+<asp:HiddenField ID="hf_PaymentErrorCount" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hf_ProcessingErrorCount" runat="server"></asp:HiddenField>
+<asp:Label ID="lbl_UserName" runat="server"></asp:Label>
+<asp:HiddenField ID="hf_PrimaryExists" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hf_SecondaryExists" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hf_AuditStageNo" runat="server"></asp:HiddenField>
+<html:HtmlIframe ID="iframe_UN2000E" runat="server"></html:HtmlIframe>
+<asp:HiddenField ID="hf_UniqueClaimNo" runat="server"></asp:HiddenField>
+<html:HtmlIframe ID="iframe_UN2000R" runat="server"></html:HtmlIframe>
+<asp:GridView ID="gv_Released" runat="server" OnSelectedIndexChanged="gv_Released_SelectedIndexChanged" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="gv_ClaimList" runat="server" AutoGenerateColumns="true"></asp:GridView>
+<asp:Panel ID="pn_Action" runat="server"></asp:Panel>
+<asp:Panel ID="pn_BackToSearch" runat="server"></asp:Panel>
+<telririx:PhoenixSqlDataSource ID="sql_mn_AuditScreen" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"></telririx:PhoenixSqlDataSource>
+<asp:Menu ID="mn_AuditScreen" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_AuditScreen_OnMenuItemClick"><Items>
+    <asp:MenuItem Text="0" Value="0"></asp:MenuItem>
+</Items></asp:Menu>
+<telririx:PhoenixSqlDataSource ID="sql_gvErrorList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" OnDeleted="sql_gvErrorList_Deleted"></telririx:PhoenixSqlDataSource>
+</form>
+</body>
+</html>
