@@ -22,7 +22,7 @@
 <asp:HiddenField ID="hf_TraineeNo" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hf_OJTNo" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hf_TrainerNo" runat="server"></asp:HiddenField>
-<asp:GridView ID="dgv_ClaimList" runat="server" OnRowCommand="dgv_ClaimList_RowCommand" OnRowDataBound="dgv_ClaimList_RowDataBound" OnDataBound="dgv_ClaimList_DataBound" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="dgv_ClaimList" runat="server" OnRowCommand="dgv_ClaimList_RowCommand" OnRowDataBound="dgv_ClaimList_RowDataBound" OnDataBound="dgv_ClaimList_DataBound" AutoGenerateColumns="true" ShowFooter="true"></asp:GridView>
 <asp:DetailsView ID="ddv_Claim" runat="server"></asp:DetailsView>
 <asp:Panel ID="pnl_Error" runat="server"></asp:Panel>
 <asp:GridView ID="dgv_ClaimError" runat="server" OnSelectedIndexChanged="dgv_ClaimError_SelectedIndexChanged" AutoGenerateColumns="true"></asp:GridView>
@@ -40,7 +40,7 @@
 <asp:GridView ID="dgv_CombinedError" runat="server" OnRowDataBound="dgv_CombinedError_RowDataBound" AutoGenerateColumns="true"></asp:GridView>
 <asp:Panel ID="pnl_Login" runat="server"></asp:Panel>
 <asp:Button ID="btn_AddNewError" runat="server" OnClick="btn_AddNewError_Click"></asp:Button>
-<asp:GridView ID="dgv_OJTSession" runat="server" OnRowCommand="dgv_OJTSession_RowCommand" OnDataBound="dgv_OJTSession_DataBound" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="dgv_OJTSession" runat="server" OnRowCommand="dgv_OJTSession_RowCommand" OnDataBound="dgv_OJTSession_DataBound" AutoGenerateColumns="true" ShowFooter="true"></asp:GridView>
 <asp:Panel ID="pnl_iframeView" runat="server"></asp:Panel>
 <html:HtmlIframe ID="ifm_ErrorPage" runat="server"></html:HtmlIframe>
 <asp:Button ID="mpe_iFramePage_Target" runat="server" Style="display:none" />

@@ -13,7 +13,7 @@
 <asp:GridView ID="dgv_Compare3" runat="server" DataKeyNames="ClaimNo,UserNo,StageNo" OnRowCommand="dgv_Compare3_RowCommand" OnRowDataBound="dgv_Compare3_RowDataBound" OnDataBound="dgv_Compare3_DataBound" AutoGenerateColumns="true"></asp:GridView>
 <asp:Panel ID="pnl_ErrorTable" runat="server"></asp:Panel>
 <asp:HiddenField ID="hf_TraineeNo" runat="server"></asp:HiddenField>
-<asp:GridView ID="dgv_OJTSession" runat="server" OnRowCommand="dgv_OJTSession_RowCommand" OnDataBound="dgv_OJTSession_DataBound" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="dgv_OJTSession" runat="server" OnRowCommand="dgv_OJTSession_RowCommand" OnDataBound="dgv_OJTSession_DataBound" AutoGenerateColumns="true" ShowFooter="true"></asp:GridView>
 <asp:HiddenField ID="hf_OjtTitle" runat="server"></asp:HiddenField>
 <asp:Label ID="lbl_OjtTitle2" runat="server"></asp:Label>
 <asp:Panel ID="pnl_Login" runat="server"></asp:Panel>
@@ -24,14 +24,14 @@
     <asp:MenuItem Text="3" Value="3"></asp:MenuItem>
 </Items></asp:Menu>
 <asp:HiddenField ID="hf_WhoIs" runat="server"></asp:HiddenField>
-<asp:GridView ID="dgv_Trainee" runat="server" OnRowCommand="dgv_Trainee_RowCommand" OnDataBound="dgv_Trainee_DataBound" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="dgv_Trainee" runat="server" OnRowCommand="dgv_Trainee_RowCommand" OnDataBound="dgv_Trainee_DataBound" AutoGenerateColumns="true" ShowFooter="true"></asp:GridView>
 <asp:MultiView ID="MultiViewMain" runat="server" ActiveViewIndex="0">
     <asp:View ID="MultiViewMain_v0" runat="server"></asp:View>
     <asp:View ID="MultiViewMain_v1" runat="server"></asp:View>
     <asp:View ID="MultiViewMain_v2" runat="server"></asp:View>
     <asp:View ID="MultiViewMain_v3" runat="server"></asp:View>
 </asp:MultiView>
-<asp:GridView ID="dgv_ClaimList" runat="server" OnRowCommand="dgv_ClaimList_RowCommand" OnRowDataBound="dgv_ClaimList_RowDataBound" OnDataBound="dgv_ClaimList_DataBound" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="dgv_ClaimList" runat="server" OnRowCommand="dgv_ClaimList_RowCommand" OnRowDataBound="dgv_ClaimList_RowDataBound" OnDataBound="dgv_ClaimList_DataBound" AutoGenerateColumns="true" ShowFooter="true"></asp:GridView>
 <asp:DetailsView ID="ddv_Claim" runat="server"></asp:DetailsView>
 <asp:Panel ID="pnl_Error" runat="server"></asp:Panel>
 <asp:GridView ID="dgv_ClaimError" runat="server" OnSelectedIndexChanged="dgv_ClaimError_SelectedIndexChanged" AutoGenerateColumns="true"></asp:GridView>

@@ -26,7 +26,7 @@
 <asp:GridView ID="gv_RootCause" runat="server" AutoGenerateColumns="true"></asp:GridView>
 <asp:GridView ID="gv_Comments" runat="server" AutoGenerateColumns="true"></asp:GridView>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server"></asp:HiddenField>
-<samctrl:CodeListRadioButtonList ID="clrbl_EndSessionReason" runat="server"></samctrl:CodeListRadioButtonList>
+<samctrl:CodeListRadioButtonList ID="clrbl_EndSessionReason" runat="server" CategoryValue="EndSessionReason" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListRadioButtonList>
 <asp:Menu ID="mn_AuditScreen" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_AuditScreen_OnMenuItemClick"><Items>
     <asp:MenuItem Text="0" Value="0"></asp:MenuItem>
     <asp:MenuItem Text="1" Value="1"></asp:MenuItem>
@@ -34,11 +34,11 @@
 <asp:CustomValidator ID="cv_tb_NotAuditedReasonComments" runat="server" OnServerValidate="cv_tb_NotAuditedReasonComments_ServerValidate"></asp:CustomValidator>
 <asp:Panel ID="pn_NotAuditedReason" runat="server"></asp:Panel>
 <telririx:PhoenixSqlDataSource ID="sql_Submit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" OnUpdated="sql_Submit_Updated"><UpdateParameters><asp:Parameter Name="Transaction" /><asp:Parameter Name="NotAuditedReasonNo" /><asp:Parameter Name="NotAuditedComments" /><asp:Parameter Name="OnHoldReasonNo" /><asp:Parameter Name="OnHoldComments" /></UpdateParameters></telririx:PhoenixSqlDataSource>
-<samctrl:CodeListRadioButtonList ID="clrbl_NotAuditedReason" runat="server"></samctrl:CodeListRadioButtonList>
+<samctrl:CodeListRadioButtonList ID="clrbl_NotAuditedReason" runat="server" CategoryValue="NotAuditedReason" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListRadioButtonList>
 <asp:TextBox ID="tb_NotAuditedReasonComments" runat="server"></asp:TextBox>
 <asp:DetailsView ID="dv_ClaimType" runat="server"></asp:DetailsView>
 <asp:CustomValidator ID="cv_tb_CheckPrimaryError" runat="server" OnServerValidate="cv_tb_CheckPrimaryError_ServerValidate"></asp:CustomValidator>
-<samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason" runat="server"></samctrl:CodeListRadioButtonList>
+<samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason" runat="server" CategoryValue="OnHoldReason" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListRadioButtonList>
 <asp:TextBox ID="tb_OnHoldComments" runat="server"></asp:TextBox>
 <asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
 <asp:Label ID="lbl_UserName" runat="server"></asp:Label>

@@ -16,15 +16,15 @@
 <telririx:PhoenixSqlDataSource ID="sql_gvErrorTrending" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" OnSelected="sqlgvErrorTrending_OnSelected"><SelectParameters><asp:Parameter Name="SampleTypeNo" /><asp:Parameter Name="PlatformNo" /><asp:Parameter Name="FromMonth" /><asp:Parameter Name="ToMonth" /><asp:Parameter Name="AssessmentFormNo" /><asp:Parameter Name="LocationNo" /><asp:Parameter Name="CategoryNo" /><asp:Parameter Name="QuestionNo" /></SelectParameters></telririx:PhoenixSqlDataSource>
 <asp:ScriptManager ID="SM_Report" runat="server" />
 <asp:Label ID="lbl_SampleType" runat="server"></asp:Label>
-<samctrl:CodeListListBox ID="cldd_SampleType" runat="server"></samctrl:CodeListListBox>
+<samctrl:CodeListListBox ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListListBox>
 <asp:Label ID="lbl_Platform" runat="server"></asp:Label>
-<samctrl:CodeListListBox ID="cldd_Platform" runat="server"></samctrl:CodeListListBox>
+<samctrl:CodeListListBox ID="cldd_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListListBox>
 <asp:Label ID="lbl_Assessment" runat="server"></asp:Label>
 <asp:ListBox ID="ddl_Assessment" runat="server"></asp:ListBox>
 <asp:Label ID="lbl_Location" runat="server"></asp:Label>
-<samctrl:CodeListListBox ID="cldd_Location" runat="server" OnDataBound="cldd_Location_OnDataBound"></samctrl:CodeListListBox>
+<samctrl:CodeListListBox ID="cldd_Location" runat="server" CategoryValue="Location" DataTextField="LookupTitle" DataValueField="LookupCode" OnDataBound="cldd_Location_OnDataBound"></samctrl:CodeListListBox>
 <asp:Label ID="lbl_Category" runat="server"></asp:Label>
-<samctrl:CodeListListBox ID="ddl_Category" runat="server"></samctrl:CodeListListBox>
+<samctrl:CodeListListBox ID="ddl_Category" runat="server" CategoryValue="Category" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListListBox>
 <asp:Label ID="lbl_Questions" runat="server"></asp:Label>
 <asp:ListBox ID="ddl_Questions" runat="server"></asp:ListBox>
 <asp:UpdateProgress ID="Ups_Wait" runat="server"></asp:UpdateProgress>
@@ -36,7 +36,7 @@
 <asp:ImageButton ID="ibt_EndDate" runat="server"></asp:ImageButton>
 <ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="TARGET" />
 <asp:TextBox ID="txt_EndDate" runat="server"></asp:TextBox>
-<samctrl:CodeListRadioButtonList ID="clrbl_Result" runat="server"></samctrl:CodeListRadioButtonList>
+<samctrl:CodeListRadioButtonList ID="clrbl_Result" runat="server" CategoryValue="Result" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListRadioButtonList>
 <asp:Button ID="bt_Search" runat="server"></asp:Button>
 <asp:Label ID="lbl_Title" runat="server"></asp:Label>
 <asp:Panel ID="pn_Search" runat="server"></asp:Panel>

@@ -42,12 +42,12 @@
 <asp:Button ID="btn_Close1" runat="server"></asp:Button>
 <asp:Label ID="lbl_Trainer" runat="server"></asp:Label>
 <asp:RadioButtonList ID="rbt_TrainerAgree" runat="server"></asp:RadioButtonList>
-<asp:RequiredFieldValidator ID="rfv_TrainerAgree" runat="server"></asp:RequiredFieldValidator>
+<asp:RequiredFieldValidator ID="rfv_TrainerAgree" runat="server" ControlToValidate="rbt_TrainerAgree" EnableClientScript="false"></asp:RequiredFieldValidator>
 <asp:DropDownList ID="ddl_TrainerRootCause" runat="server"></asp:DropDownList>
-<asp:RequiredFieldValidator ID="rfv_AuditorRootCause" runat="server"></asp:RequiredFieldValidator>
+<asp:RequiredFieldValidator ID="rfv_AuditorRootCause" runat="server" ControlToValidate="ddl_AuditorRootCause" EnableClientScript="false"></asp:RequiredFieldValidator>
 <asp:Label ID="Label4" runat="server"></asp:Label>
 <asp:TextBox ID="txt_TrainerComments" runat="server"></asp:TextBox>
-<asp:RequiredFieldValidator ID="rfv_TrainerComments" runat="server"></asp:RequiredFieldValidator>
+<asp:RequiredFieldValidator ID="rfv_TrainerComments" runat="server" ControlToValidate="txt_TrainerComments" EnableClientScript="false"></asp:RequiredFieldValidator>
 <asp:Button ID="btn_Save" runat="server"></asp:Button>
 <asp:Button ID="btn_Submit" runat="server"></asp:Button>
 <asp:Button ID="btn_Close" runat="server"></asp:Button>

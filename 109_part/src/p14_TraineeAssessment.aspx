@@ -18,7 +18,8 @@
 <asp:Panel ID="pn_Screen" runat="server"></asp:Panel>
 <asp:DropDownList ID="ddl_UncompletedAssessmentClass" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="ddl_UncompletedAssessmentForm" runat="server"></asp:DropDownList>
-<asp:CompareValidator ID="cv_ddl_UncompletedAssessmentForm" runat="server"></asp:CompareValidator>
+<asp:TextBox ID="cv_ddl_UncompletedAssessmentForm_Target" runat="server"></asp:TextBox>
+<asp:CompareValidator ID="cv_ddl_UncompletedAssessmentForm" runat="server" ControlToValidate="cv_ddl_UncompletedAssessmentForm_Target" EnableClientScript="false"></asp:CompareValidator>
 <telririx:PhoenixSqlDataSource ID="sql_ddl_UncompletedAssessmentForm" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"></telririx:PhoenixSqlDataSource>
 <asp:Button ID="btn_UncompletedGo" runat="server" OnClick="btn_UncompletedGo_Click"></asp:Button>
 <asp:Panel ID="pn_SelectUncompletedAssessment" runat="server"></asp:Panel>
@@ -31,7 +32,8 @@
 <telririx:PhoenixSqlDataSource ID="sql_GetUncompletedResponses" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"><UpdateParameters><asp:Parameter Name="UniqueAssessmentNo" /><asp:Parameter Name="QuestionNo" /><asp:Parameter Name="AnswerNo" /><asp:Parameter Name="Transaction" /></UpdateParameters></telririx:PhoenixSqlDataSource>
 <asp:DropDownList ID="ddl_CompletedAssessmentClass" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="ddl_CompletedAssessmentForm" runat="server"></asp:DropDownList>
-<asp:CompareValidator ID="cv_ddl_CompletedAssessmentForm" runat="server"></asp:CompareValidator>
+<asp:TextBox ID="cv_ddl_CompletedAssessmentForm_Target" runat="server"></asp:TextBox>
+<asp:CompareValidator ID="cv_ddl_CompletedAssessmentForm" runat="server" ControlToValidate="cv_ddl_CompletedAssessmentForm_Target" EnableClientScript="false"></asp:CompareValidator>
 <telririx:PhoenixSqlDataSource ID="sql_ddl_CompletedAssessmentForm" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"></telririx:PhoenixSqlDataSource>
 <asp:Button ID="btn_CompletedGo" runat="server" OnClick="btn_CompletedGo_Click"></asp:Button>
 <asp:Panel ID="pn_SelectCompletedAssessment" runat="server"></asp:Panel>

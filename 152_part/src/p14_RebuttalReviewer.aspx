@@ -21,7 +21,7 @@
 <asp:CustomValidator ID="cv_tb_CheckPrimaryError" runat="server"></asp:CustomValidator>
 <asp:DetailsView ID="dv_ClaimType" runat="server"></asp:DetailsView>
 <telririx:PhoenixSqlDataSource ID="sql_Submit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"><UpdateParameters><asp:Parameter Name="Transaction" /><asp:Parameter Name="OnHoldReasonNo" /><asp:Parameter Name="OnHoldComments" /></UpdateParameters></telririx:PhoenixSqlDataSource>
-<samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason" runat="server"></samctrl:CodeListRadioButtonList>
+<samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason" runat="server" CategoryValue="OnHoldReason" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListRadioButtonList>
 <asp:TextBox ID="tb_OnHoldComments" runat="server"></asp:TextBox>
 <asp:HiddenField ID="hf_ScreenNo" runat="server"></asp:HiddenField>
 <asp:MultiView ID="mv_AuditScreen" runat="server" ActiveViewIndex="0">

@@ -21,7 +21,7 @@
 <asp:GridView ID="dgv_Primary" runat="server" DataKeyNames="AuditorNo" OnDataBound="dgv_Primary_DataBound" OnRowCommand="dgv_Primary_RowCommand" AutoGenerateColumns="true"></asp:GridView>
 <asp:GridView ID="dgv_ClaimByAuditor" runat="server" DataKeyNames="UniqueReviewNo,StageNo,ClaimID,Stage" OnRowCommand="dgv_ClaimByAuditor_RowCommand" OnDataBound="dgv_ClaimByAuditor_DataBound" AutoGenerateColumns="true"></asp:GridView>
 <asp:RadioButtonList ID="rbt_AuditorAgree" runat="server"></asp:RadioButtonList>
-<asp:RequiredFieldValidator ID="rfv_AuditorAgree" runat="server"></asp:RequiredFieldValidator>
+<asp:RequiredFieldValidator ID="rfv_AuditorAgree" runat="server" ControlToValidate="rbt_AuditorAgree" EnableClientScript="false"></asp:RequiredFieldValidator>
 <asp:DropDownList ID="ddl_AuditorRootCause" runat="server" OnSelectedIndexChanged="ddl_AuditorRootCause_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:Label ID="lbl_Warning" runat="server"></asp:Label>
 <asp:Label ID="lbl_ClaimID" runat="server"></asp:Label>
@@ -34,7 +34,7 @@
 <asp:Label ID="lbl_AdjustedPaidAmount" runat="server"></asp:Label>
 <asp:Label ID="Label3" runat="server"></asp:Label>
 <asp:TextBox ID="txt_AuditorComments" runat="server"></asp:TextBox>
-<asp:RequiredFieldValidator ID="rfv_AuditorComments" runat="server"></asp:RequiredFieldValidator>
+<asp:RequiredFieldValidator ID="rfv_AuditorComments" runat="server" ControlToValidate="txt_AuditorComments" EnableClientScript="false"></asp:RequiredFieldValidator>
 <asp:GridView ID="dgv_ReasonComment" runat="server" AutoGenerateColumns="true"></asp:GridView>
 <asp:Button ID="btn_Save" runat="server" OnClick="btn_Save_Click"></asp:Button>
 <asp:Button ID="btn_Submit" runat="server" OnClick="btn_Submit_Click"></asp:Button>
