@@ -24,3 +24,113 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (1220, 1200, 'RT Auditor Log In', 20, 'rt_MainPage_LogInAuditor.aspx?MenuTitle=RT Auditor'),
     (1221, 1200, 'RT Trainer Main', 21, 'rt_MainPage_Trainer.aspx?MenuTitle=RT Trainer Main')
 ON CONFLICT DO NOTHING;
+
+-- OJT sessions, their claims and the errors charged on them.
+CREATE TABLE IF NOT EXISTS smart.ojt_Session (OJTNo serial PRIMARY KEY);
+ALTER TABLE smart.ojt_Session ADD COLUMN IF NOT EXISTS OjtTitle varchar(100);
+ALTER TABLE smart.ojt_Session ADD COLUMN IF NOT EXISTS Platform varchar(50);
+ALTER TABLE smart.ojt_Session ADD COLUMN IF NOT EXISTS TrainerNo int;
+ALTER TABLE smart.ojt_Session ADD COLUMN IF NOT EXISTS QAManagerNo int;
+CREATE TABLE IF NOT EXISTS smart.ojt_Claim (ClaimNo serial PRIMARY KEY);
+ALTER TABLE smart.ojt_Claim ADD COLUMN IF NOT EXISTS OJTNo int;
+ALTER TABLE smart.ojt_Claim ADD COLUMN IF NOT EXISTS TraineeNo int;
+ALTER TABLE smart.ojt_Claim ADD COLUMN IF NOT EXISTS ClaimID varchar(30);
+ALTER TABLE smart.ojt_Claim ADD COLUMN IF NOT EXISTS StageNo int DEFAULT 1;
+CREATE TABLE IF NOT EXISTS smart.ojt_Error (UniqueErrorNo serial PRIMARY KEY);
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS ClaimNo int;
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS UserNo int;
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS UserType varchar(20);
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS ErrorFlagNo int;
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS ErrorLevelNo int;
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS InternalError int;
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS OverPaidAmount numeric(12,2) DEFAULT 0;
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS UnderPaidAmount numeric(12,2) DEFAULT 0;
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS BONo varchar(10);
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS SubTeamNo varchar(10);
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS SOPNo varchar(10);
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS SOPStep varchar(200);
+ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS Comments text;
+
+INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo) VALUES
+    (12001, 'OJT Class 12001', 'UN2000', 1, 1) ON CONFLICT DO NOTHING;
+INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo) VALUES
+    (12001, 12001, 1, 'OJT-CLM-12001', 1), (12002, 12001, 1, 'OJT-CLM-12002', 2) ON CONFLICT DO NOTHING;
+INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlagNo, ErrorLevelNo, InternalError, OverPaidAmount, UnderPaidAmount, BONo, SubTeamNo, SOPNo, SOPStep, Comments) VALUES
+    (12001, 12001, 1, 'Trainer', 2, 1, 0, 125.50, 0, 'BO1', 'ST1', 'SOP1', 'Step 4', 'Wrong allowed amount') ON CONFLICT DO NOTHING;
+
+-- Sessions of a trainer (Option O) or of a QA manager (Option QM), with their claim counts.
+CREATE OR REPLACE FUNCTION smart.ojt_ShowTrainerSample(TrainerNo int, Option varchar)
+RETURNS TABLE ("OJTNo" int, "OjtTitle" varchar, "Trainees" bigint, "Claims" bigint, "New" bigint, "QRReview" bigint,
+               "TraineeReview" bigint, "Submitted" bigint, "Finalized" bigint, "Platform" varchar)
+LANGUAGE sql STABLE AS $$
+    SELECT s.OJTNo, s.OjtTitle, count(DISTINCT c.TraineeNo), count(c.ClaimNo),
+           count(*) FILTER (WHERE c.StageNo = 1), count(*) FILTER (WHERE c.StageNo = 2),
+           count(*) FILTER (WHERE c.StageNo = 3), count(*) FILTER (WHERE c.StageNo = 4),
+           count(*) FILTER (WHERE c.StageNo = 9), s.Platform
+    FROM smart.ojt_Session s LEFT JOIN smart.ojt_Claim c ON c.OJTNo = s.OJTNo
+    WHERE (CASE WHEN Option = 'QM' THEN s.QAManagerNo ELSE s.TrainerNo END) = ojt_ShowTrainerSample.TrainerNo
+    GROUP BY s.OJTNo, s.OjtTitle, s.Platform ORDER BY s.OJTNo
+$$;
+
+-- Sessions in which a trainee has claims.
+CREATE OR REPLACE FUNCTION smart.ojt_Get_TraineeClaim(TraineeNo int DEFAULT NULL, Option varchar DEFAULT NULL, NTID varchar DEFAULT NULL)
+RETURNS TABLE ("OJTNo" int, "OjtTitle" varchar, "Platform" varchar, "Claims" bigint, "New" bigint, "Open" bigint)
+LANGUAGE sql STABLE AS $$
+    SELECT s.OJTNo, s.OjtTitle, s.Platform, count(c.ClaimNo), count(*) FILTER (WHERE c.StageNo = 1), count(*) FILTER (WHERE c.StageNo < 9)
+    FROM smart.ojt_Session s JOIN smart.ojt_Claim c ON c.OJTNo = s.OJTNo
+    WHERE c.TraineeNo = ojt_Get_TraineeClaim.TraineeNo
+    GROUP BY s.OJTNo, s.OjtTitle, s.Platform ORDER BY s.OJTNo
+$$;
+
+CREATE OR REPLACE FUNCTION smart.ojt_MyName(UserNo int DEFAULT NULL, Option varchar DEFAULT NULL, TraineeNo int DEFAULT NULL, TrainerNo int DEFAULT NULL)
+RETURNS TABLE ("UserName" varchar) LANGUAGE sql STABLE AS $$
+    SELECT (u.FirstName || ' ' || u.LastName)::varchar FROM smart.sam_Master_UserList u
+    WHERE u.UserNo = coalesce(ojt_MyName.UserNo, ojt_MyName.TraineeNo, ojt_MyName.TrainerNo)
+$$;
+
+CREATE OR REPLACE FUNCTION smart.ojt_MyUserNo(NTID varchar)
+RETURNS TABLE ("UserNo" int) LANGUAGE sql STABLE AS $$
+    SELECT u.UserNo FROM smart.sam_Master_UserList u WHERE u.NTID = ojt_MyUserNo.NTID
+$$;
+
+-- Lists of the OJT screens (LookupCode, LookupTitle).
+CREATE OR REPLACE FUNCTION smart.ojt_DropDownList(Option varchar, OjtNo int DEFAULT NULL, QAManagerNo int DEFAULT NULL, ClaimNo int DEFAULT NULL, TL varchar DEFAULT NULL)
+RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
+    SELECT x.c::varchar, x.t::varchar FROM (
+        SELECT u.UserNo::text c, u.FirstName || ' ' || u.LastName t FROM smart.sam_Master_UserList u
+         WHERE Option IN ('ojt_Trainee', 'ojt_Manager', 'RTAuditor')
+        UNION ALL SELECT s.OJTNo::text, s.OjtTitle FROM smart.ojt_Session s WHERE Option = 'ojt_Title'
+        UNION ALL SELECT DISTINCT s.Platform, s.Platform FROM smart.ojt_Session s WHERE Option IN ('ojt_Platform', 'RT_Platform')
+        UNION ALL SELECT v, v FROM (VALUES ('Claims'), ('Pricing')) a(v) WHERE Option = 'ojt_AuditStream'
+        UNION ALL SELECT v, v FROM (VALUES ('Pass'), ('Extend OJT'), ('Fail')) r(v) WHERE Option = 'ojt_Recommendation'
+        UNION ALL SELECT c.ClaimNo::text, c.ClaimID FROM smart.ojt_Claim c
+         WHERE Option IN ('CompletedClaim', 'SubmittedClaim') AND c.OJTNo = ojt_DropDownList.OjtNo
+           AND c.StageNo >= CASE WHEN Option = 'CompletedClaim' THEN 9 ELSE 4 END
+        UNION ALL SELECT DISTINCT u.UserNo::text, u.FirstName || ' ' || u.LastName FROM smart.ojt_Claim c
+          JOIN smart.sam_Master_UserList u ON u.UserNo = c.TraineeNo
+         WHERE Option IN ('CompletedTrainee', 'SubmittedTrainee') AND c.OJTNo = ojt_DropDownList.OjtNo
+           AND c.StageNo >= CASE WHEN Option = 'CompletedTrainee' THEN 9 ELSE 4 END
+    ) x ORDER BY 2
+$$;
+
+-- The error page's lists and error (Option P: the error flag a new error starts with; BL business
+-- organisations; LB their sub teams; SP SOPs; UE one error).
+CREATE OR REPLACE FUNCTION smart.ojt_Update_Errors(Option varchar, ClaimNo int DEFAULT NULL, UserNo int DEFAULT NULL, UserType varchar DEFAULT NULL,
+    UniqueErrorNo int DEFAULT NULL, BoNo varchar DEFAULT NULL)
+RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar, "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "ErrorLevelNo" int,
+               "ErrorFlagNo" int, "InternalError" int, "BONO" varchar, "SOPNo" varchar, "SOPStep" varchar, "Comments" text, "SubTeamNo" varchar)
+LANGUAGE sql STABLE AS $$
+    SELECT CASE WHEN EXISTS (SELECT 1 FROM smart.ojt_Error e WHERE e.ClaimNo = ojt_Update_Errors.ClaimNo AND e.UserNo = ojt_Update_Errors.UserNo AND e.ErrorFlagNo = 1)
+                THEN '2' ELSE '1' END::varchar, NULL::varchar, NULL::numeric, NULL::numeric, NULL::int, NULL::int, NULL::int, NULL::varchar, NULL::varchar, NULL::varchar, NULL::text, NULL::varchar
+     WHERE Option = 'P'
+    UNION ALL SELECT c, t, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
+      FROM (VALUES ('BO1', 'Claims Operations'), ('BO2', 'Provider Services')) b(c, t) WHERE Option = 'BL'
+    UNION ALL SELECT c, t, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
+      FROM (VALUES ('BO1', 'ST1', 'Claims Team 1'), ('BO1', 'ST2', 'Claims Team 2'), ('BO2', 'ST3', 'Provider Team')) s(b, c, t)
+     WHERE Option = 'LB' AND s.b = ojt_Update_Errors.BoNo
+    UNION ALL SELECT c, t, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
+      FROM (VALUES ('SOP1', 'SOP 1 Pricing'), ('SOP2', 'SOP 2 Eligibility')) p(c, t) WHERE Option = 'SP'
+    UNION ALL SELECT e.UniqueErrorNo::varchar, NULL, e.OverPaidAmount, e.UnderPaidAmount, e.ErrorLevelNo, e.ErrorFlagNo, e.InternalError,
+           e.BONo, e.SOPNo, e.SOPStep, e.Comments, e.SubTeamNo
+      FROM smart.ojt_Error e WHERE Option = 'UE' AND e.UniqueErrorNo = ojt_Update_Errors.UniqueErrorNo
+$$;

@@ -10,7 +10,7 @@
 <asp:ListBox ID="lbx_SubTeam" runat="server"></asp:ListBox>
 <asp:HiddenField ID="hf_New" runat="server"></asp:HiddenField>
 <asp:TextBox ID="txt_SOPStep" runat="server"></asp:TextBox>
-<asp:RadioButtonList ID="rbt_Internal" runat="server" OnSelectedIndexChanged="rbt_Internal_SelectedIndexChanged" AutoPostBack="true"></asp:RadioButtonList>
+<asp:RadioButtonList ID="rbt_Internal" runat="server" OnSelectedIndexChanged="rbt_Internal_SelectedIndexChanged" AutoPostBack="true" RepeatDirection="Horizontal"><asp:ListItem Value="1">Internal</asp:ListItem><asp:ListItem Value="0">External</asp:ListItem></asp:RadioButtonList>
 <asp:TextBox ID="txt_OverPaidAmount" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_UnderPaidAmount" runat="server"></asp:TextBox>
 <asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
@@ -19,10 +19,10 @@
 <asp:HiddenField ID="hf_UserType" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hf_UserNo" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hf_StageNote" runat="server"></asp:HiddenField>
-<asp:Button ID="btn_Update" runat="server"></asp:Button>
-<asp:Button ID="btn_Save" runat="server"></asp:Button>
-<asp:RadioButtonList ID="rbt_ErrorFlag" runat="server"></asp:RadioButtonList>
-<asp:RadioButtonList ID="rbt_ErrorLevel" runat="server"></asp:RadioButtonList>
+<asp:Button ID="btn_Update" runat="server" Text="Update" CommandName="Update" OnCommand="btn_OnCommand"></asp:Button>
+<asp:Button ID="btn_Save" runat="server" Text="Save" CommandName="Insert" OnCommand="btn_OnCommand"></asp:Button>
+<asp:RadioButtonList ID="rbt_ErrorFlag" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1">Primary</asp:ListItem><asp:ListItem Value="2">Secondary</asp:ListItem></asp:RadioButtonList>
+<asp:RadioButtonList ID="rbt_ErrorLevel" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1">Claim Level</asp:ListItem><asp:ListItem Value="2">Line Level</asp:ListItem></asp:RadioButtonList>
 <asp:ListBox ID="lbx_SOP" runat="server" OnSelectedIndexChanged="lbx_SOP_SelectedIndexChanged" AutoPostBack="true"></asp:ListBox>
 <asp:TextBox ID="txt_Comments" runat="server"></asp:TextBox>
 </form>

@@ -40,7 +40,7 @@
 <asp:GridView ID="dgv_CombinedError" runat="server" OnRowDataBound="dgv_CombinedError_RowDataBound" AutoGenerateColumns="true"></asp:GridView>
 <asp:Panel ID="pnl_Login" runat="server"></asp:Panel>
 <asp:Button ID="btn_AddNewError" runat="server" OnClick="btn_AddNewError_Click"></asp:Button>
-<asp:GridView ID="dgv_OJTSession" runat="server" OnRowCommand="dgv_OJTSession_RowCommand" OnDataBound="dgv_OJTSession_DataBound" AutoGenerateColumns="true" ShowFooter="true"></asp:GridView>
+<asp:GridView ID="dgv_OJTSession" runat="server" DataKeyNames="OJTNo,OjtTitle,Platform" OnRowCommand="dgv_OJTSession_RowCommand" OnDataBound="dgv_OJTSession_DataBound" AutoGenerateColumns="true" ShowFooter="true"><Columns><asp:ButtonField CommandName="Claim" Text="Claims" /></Columns></asp:GridView>
 <asp:Panel ID="pnl_iframeView" runat="server"></asp:Panel>
 <html:HtmlIframe ID="ifm_ErrorPage" runat="server"></html:HtmlIframe>
 <asp:Button ID="mpe_iFramePage_Target" runat="server" Style="display:none" />

@@ -29,7 +29,7 @@
 <asp:HiddenField ID="hf_MyIndex" runat="server"></asp:HiddenField>
 <asp:Button ID="mpe_iFramePage_Target" runat="server" Style="display:none" />
 <ajaxToolkit:ModalPopupExtender ID="mpe_iFramePage" runat="server" TargetControlID="mpe_iFramePage_Target" PopupControlID="pnl_iframeView" />
-<asp:GridView ID="dgv_OJTList" runat="server" OnRowCommand="dgv_OJTList_RowCommand" OnRowDataBound="dgv_OJTList_RowDataBound" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="dgv_OJTList" runat="server" DataKeyNames="OJTNo,OjtTitle,Platform" OnRowCommand="dgv_OJTList_RowCommand" OnRowDataBound="dgv_OJTList_RowDataBound" AutoGenerateColumns="true"><Columns><asp:ButtonField CommandName="Claim" Text="Claims" /></Columns></asp:GridView>
 <asp:Panel ID="pnl_Login" runat="server"></asp:Panel>
 <asp:TextBox ID="txt_NTID" runat="server"></asp:TextBox>
 <asp:Label ID="lbl_UserName" runat="server"></asp:Label>

@@ -13,7 +13,7 @@
 <asp:GridView ID="dgv_Compare3" runat="server" DataKeyNames="ClaimNo,UserNo,StageNo" OnRowCommand="dgv_Compare3_RowCommand" OnRowDataBound="dgv_Compare3_RowDataBound" OnDataBound="dgv_Compare3_DataBound" AutoGenerateColumns="true"></asp:GridView>
 <asp:Panel ID="pnl_ErrorTable" runat="server"></asp:Panel>
 <asp:HiddenField ID="hf_TraineeNo" runat="server"></asp:HiddenField>
-<asp:GridView ID="dgv_OJTSession" runat="server" OnRowCommand="dgv_OJTSession_RowCommand" OnDataBound="dgv_OJTSession_DataBound" AutoGenerateColumns="true" ShowFooter="true"></asp:GridView>
+<asp:GridView ID="dgv_OJTSession" runat="server" DataKeyNames="OJTNo,OjtTitle,Platform" OnRowCommand="dgv_OJTSession_RowCommand" OnDataBound="dgv_OJTSession_DataBound" AutoGenerateColumns="true" ShowFooter="true"><Columns><asp:ButtonField CommandName="Claim" Text="Claims" /></Columns></asp:GridView>
 <asp:HiddenField ID="hf_OjtTitle" runat="server"></asp:HiddenField>
 <asp:Label ID="lbl_OjtTitle2" runat="server"></asp:Label>
 <asp:Panel ID="pnl_Login" runat="server"></asp:Panel>
