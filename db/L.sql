@@ -134,3 +134,76 @@ LANGUAGE sql STABLE AS $$
            e.BONo, e.SOPNo, e.SOPStep, e.Comments, e.SubTeamNo
       FROM smart.ojt_Error e WHERE Option = 'UE' AND e.UniqueErrorNo = ojt_Update_Errors.UniqueErrorNo
 $$;
+
+-- The p14 reports' selection lists (LookupCode, LookupTitle).
+CREATE TABLE IF NOT EXISTS smart.p14_Assessment (AssessmentNo serial PRIMARY KEY);
+ALTER TABLE smart.p14_Assessment ADD COLUMN IF NOT EXISTS AssessmentTitle varchar(100);
+ALTER TABLE smart.p14_Assessment ADD COLUMN IF NOT EXISTS ClassTitle varchar(100);
+ALTER TABLE smart.p14_Assessment ADD COLUMN IF NOT EXISTS Active boolean DEFAULT true;
+INSERT INTO smart.p14_Assessment (AssessmentNo, AssessmentTitle, ClassTitle, Active) VALUES
+    (12001, 'Pricing Assessment', 'New Hire Class 12001', true),
+    (12002, 'Eligibility Assessment', 'New Hire Class 12002', false) ON CONFLICT DO NOTHING;
+
+CREATE OR REPLACE FUNCTION smart.p14_Report_Assessment(Transaction varchar, Status varchar DEFAULT NULL)
+RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
+    SELECT a.AssessmentNo::varchar, (CASE WHEN Transaction = 'CN' THEN a.ClassTitle ELSE a.AssessmentTitle END)::varchar
+    FROM smart.p14_Assessment a WHERE a.Active = coalesce(Status::boolean, a.Active) ORDER BY 2
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p14_Report_AssessmentRootCause(Option varchar)
+RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
+    SELECT a.AssessmentNo::varchar, a.AssessmentTitle::varchar FROM smart.p14_Assessment a WHERE Option = '2'
+    UNION ALL SELECT q, t FROM (VALUES ('1', 'Allowed amount'), ('2', 'Member eligibility')) x(q, t) WHERE Option = '3'
+    ORDER BY 2
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p14_Report_SampleTrending(Option varchar, Status varchar DEFAULT NULL)
+RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
+    SELECT c, t FROM (VALUES ('12001', 'OJT Sample'), ('12002', '250K Sample')) x(c, t) ORDER BY 2
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p14_Report_NotAudited(Option varchar, Status varchar DEFAULT NULL)
+RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
+    SELECT c, t FROM (VALUES ('12001', 'OJT Sample'), ('12002', '250K Sample')) x(c, t) ORDER BY 2
+$$;
+
+CREATE OR REPLACE FUNCTION smart.p14_Report_ProcessorChecklist(Option varchar, CurrentStatus varchar DEFAULT NULL, SampleTypeNo varchar DEFAULT NULL,
+    ClaimManager varchar DEFAULT NULL, CheckListNo varchar DEFAULT NULL)
+RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
+    SELECT u.UserNo::varchar, (u.FirstName || ' ' || u.LastName)::varchar FROM smart.sam_Master_UserList u WHERE Option IN ('2', '4')
+    UNION ALL SELECT c, t FROM (VALUES ('1', 'UN2000 Processor Checklist')) x(c, t) WHERE Option = '3'
+    UNION ALL SELECT c, t FROM (VALUES ('1', 'Claim keyed'), ('2', 'Pricing checked')) x(c, t) WHERE Option = '5'
+    ORDER BY 2
+$$;
+
+-- Tabs of the p14 screens that load their menu from sql_mn_AuditScreen.
+CREATE OR REPLACE FUNCTION smart.p14_MenuTab(Screen varchar)
+RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql IMMUTABLE AS $$
+    SELECT t, v FROM (VALUES ('TraineeAssessment', 'Assessment', '0', 1), ('TraineeAssessment', 'Completed', '1', 2),
+                             ('Audit', 'Claim', '0', 1), ('Audit', 'Errors', '1', 2), ('Audit', 'Comments', '2', 3)) x(s, t, v, o)
+    WHERE s = Screen ORDER BY o
+$$;
+
+-- Refresher training (rt): the trainer's name, or NotFound.
+CREATE OR REPLACE FUNCTION smart.rt_Validation(TrainerNo int)
+RETURNS TABLE ("TrainerName" varchar) LANGUAGE sql STABLE AS $$
+    SELECT coalesce((SELECT (u.FirstName || ' ' || u.LastName)::varchar FROM smart.sam_Master_UserList u WHERE u.UserNo = rt_Validation.TrainerNo), 'NotFound')
+$$;
+
+CREATE TABLE IF NOT EXISTS smart.rt_Claim (UniqueReviewNo serial PRIMARY KEY);
+ALTER TABLE smart.rt_Claim ADD COLUMN IF NOT EXISTS ClaimID varchar(30);
+ALTER TABLE smart.rt_Claim ADD COLUMN IF NOT EXISTS AuditorNo int;
+ALTER TABLE smart.rt_Claim ADD COLUMN IF NOT EXISTS TrainerNo int;
+ALTER TABLE smart.rt_Claim ADD COLUMN IF NOT EXISTS StageNo int DEFAULT 1;
+INSERT INTO smart.rt_Claim (UniqueReviewNo, ClaimID, AuditorNo, TrainerNo, StageNo) VALUES
+    (12001, 'RT-CLM-12001', 1, 1, 1), (12002, 'RT-CLM-12002', 1, 1, 2) ON CONFLICT DO NOTHING;
+
+-- Claims in refresher review by auditor: counts per auditor.
+CREATE OR REPLACE FUNCTION smart.rt_ClaimList(AuditorNo int DEFAULT NULL, Option varchar DEFAULT NULL, TrainerNo int DEFAULT NULL, NameSearch varchar DEFAULT NULL)
+RETURNS TABLE ("AuditorNo" int, "Auditor" varchar, "Claims" bigint, "New" bigint, "Rebuttal" bigint)
+LANGUAGE sql STABLE AS $$
+    SELECT c.AuditorNo, (u.FirstName || ' ' || u.LastName)::varchar, count(*), count(*) FILTER (WHERE c.StageNo = 1), count(*) FILTER (WHERE c.StageNo = 2)
+    FROM smart.rt_Claim c JOIN smart.sam_Master_UserList u ON u.UserNo = c.AuditorNo
+    WHERE rt_ClaimList.AuditorNo IN (0, c.AuditorNo) OR rt_ClaimList.AuditorNo IS NULL
+    GROUP BY c.AuditorNo, u.FirstName, u.LastName ORDER BY 2
+$$;

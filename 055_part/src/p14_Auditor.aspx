@@ -48,7 +48,7 @@
 <asp:HiddenField ID="hf_SecondaryExists" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hf_AuditStageNo" runat="server"></asp:HiddenField>
 <html:HtmlIframe ID="iframe_UN2000E" runat="server"></html:HtmlIframe>
-<telririx:PhoenixSqlDataSource ID="sql_mn_AuditScreen" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"></telririx:PhoenixSqlDataSource>
+<telririx:PhoenixSqlDataSource ID="sql_mn_AuditScreen" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="p14_MenuTab" SelectCommandType="StoredProcedure"><SelectParameters><asp:Parameter Name="Screen" DefaultValue="Audit" /></SelectParameters></telririx:PhoenixSqlDataSource>
 <asp:GridView ID="gv_ClaimList" runat="server" AutoGenerateColumns="true"></asp:GridView>
 <asp:Panel ID="pn_AddNewError" runat="server"></asp:Panel>
 <asp:Panel ID="pn_Action" runat="server"></asp:Panel>

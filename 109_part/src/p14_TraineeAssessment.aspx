@@ -10,7 +10,7 @@
 <asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
 <asp:Label ID="lbl_UserName" runat="server"></asp:Label>
 <asp:Panel ID="pn_MenuTitle" runat="server"></asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_mn_AuditScreen" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"></telririx:PhoenixSqlDataSource>
+<telririx:PhoenixSqlDataSource ID="sql_mn_AuditScreen" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="p14_MenuTab" SelectCommandType="StoredProcedure"><SelectParameters><asp:Parameter Name="Screen" DefaultValue="TraineeAssessment" /></SelectParameters></telririx:PhoenixSqlDataSource>
 <asp:Menu ID="mn_TraineeAssessment" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_TraineeAssessment_MenuItemClick"><Items>
     <asp:MenuItem Text="0" Value="0"></asp:MenuItem>
 </Items></asp:Menu>

@@ -42,7 +42,7 @@
 <asp:GridView ID="gv_ClaimList" runat="server" AutoGenerateColumns="true"></asp:GridView>
 <asp:Panel ID="pn_Action" runat="server"></asp:Panel>
 <asp:Panel ID="pn_BackToSearch" runat="server"></asp:Panel>
-<telririx:PhoenixSqlDataSource ID="sql_mn_AuditScreen" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"></telririx:PhoenixSqlDataSource>
+<telririx:PhoenixSqlDataSource ID="sql_mn_AuditScreen" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="p14_MenuTab" SelectCommandType="StoredProcedure"><SelectParameters><asp:Parameter Name="Screen" DefaultValue="Audit" /></SelectParameters></telririx:PhoenixSqlDataSource>
 <asp:Menu ID="mn_AuditScreen" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_AuditScreen_OnMenuItemClick"><Items>
     <asp:MenuItem Text="0" Value="0"></asp:MenuItem>
 </Items></asp:Menu>
