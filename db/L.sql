@@ -198,12 +198,30 @@ ALTER TABLE smart.rt_Claim ADD COLUMN IF NOT EXISTS StageNo int DEFAULT 1;
 INSERT INTO smart.rt_Claim (UniqueReviewNo, ClaimID, AuditorNo, TrainerNo, StageNo) VALUES
     (12001, 'RT-CLM-12001', 1, 1, 1), (12002, 'RT-CLM-12002', 1, 1, 2) ON CONFLICT DO NOTHING;
 
--- Claims in refresher review by auditor: counts per auditor.
+-- Claims in refresher review by auditor: counts per auditor and stage.
 CREATE OR REPLACE FUNCTION smart.rt_ClaimList(AuditorNo int DEFAULT NULL, Option varchar DEFAULT NULL, TrainerNo int DEFAULT NULL, NameSearch varchar DEFAULT NULL)
-RETURNS TABLE ("AuditorNo" int, "Auditor" varchar, "Claims" bigint, "New" bigint, "Rebuttal" bigint)
+RETURNS TABLE ("AuditorNo" int, "Auditor" varchar, "New" bigint, "InReview" bigint, "Rebuttal" bigint, "TrainerReview" bigint, "Returned" bigint, "Completed" bigint)
 LANGUAGE sql STABLE AS $$
-    SELECT c.AuditorNo, (u.FirstName || ' ' || u.LastName)::varchar, count(*), count(*) FILTER (WHERE c.StageNo = 1), count(*) FILTER (WHERE c.StageNo = 2)
+    SELECT c.AuditorNo, (u.FirstName || ' ' || u.LastName)::varchar, count(*) FILTER (WHERE c.StageNo = 1), count(*) FILTER (WHERE c.StageNo = 2),
+           count(*) FILTER (WHERE c.StageNo = 3), count(*) FILTER (WHERE c.StageNo = 4), count(*) FILTER (WHERE c.StageNo = 5), count(*) FILTER (WHERE c.StageNo = 9)
     FROM smart.rt_Claim c JOIN smart.sam_Master_UserList u ON u.UserNo = c.AuditorNo
-    WHERE rt_ClaimList.AuditorNo IN (0, c.AuditorNo) OR rt_ClaimList.AuditorNo IS NULL
+    WHERE coalesce(rt_ClaimList.AuditorNo, 0) IN (0, c.AuditorNo) AND (rt_ClaimList.TrainerNo IS NULL OR c.TrainerNo = rt_ClaimList.TrainerNo)
     GROUP BY c.AuditorNo, u.FirstName, u.LastName ORDER BY 2
+$$;
+
+CREATE OR REPLACE FUNCTION smart.rt_ClaimListForTrainer(TrainerNo int)
+RETURNS TABLE ("AuditorNo" int, "Auditor" varchar, "New" bigint, "InReview" bigint, "Rebuttal" bigint, "TrainerReview" bigint, "Returned" bigint, "Completed" bigint)
+LANGUAGE sql STABLE AS $$ SELECT * FROM smart.rt_ClaimList(0, NULL, TrainerNo) $$;
+
+-- Trainee assessment: the classes with assessments a trainee has (not) completed, a question's
+-- response options, a saved response.
+CREATE OR REPLACE FUNCTION smart.p14_TraineeAssessment(Transaction varchar, UserNo int DEFAULT NULL, AssessmentFormNo int DEFAULT NULL,
+    QuestionNo int DEFAULT NULL, UniqueAssessmentNo int DEFAULT NULL)
+RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
+    SELECT a.AssessmentNo::varchar, a.ClassTitle::varchar FROM smart.p14_Assessment a
+     WHERE Transaction = 'GetUncompletedAssessments' AND a.Active
+    UNION ALL SELECT a.AssessmentNo::varchar, a.ClassTitle::varchar FROM smart.p14_Assessment a
+     WHERE Transaction = 'GetCompletedAssessments' AND NOT a.Active
+    UNION ALL SELECT o, t FROM (VALUES ('0', ''), ('1', 'Yes'), ('2', 'No')) x(o, t) WHERE Transaction = 'GetResponseOptions'
+    UNION ALL SELECT '0', NULL WHERE Transaction = 'GetSavedResponses'
 $$;

@@ -27,7 +27,7 @@
 <samctrl:CodeListListBox ID="ddl_Category" runat="server" CategoryValue="Category" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListListBox>
 <asp:Label ID="lbl_Questions" runat="server"></asp:Label>
 <asp:ListBox ID="ddl_Questions" runat="server"></asp:ListBox>
-<asp:UpdateProgress ID="Ups_Wait" runat="server"></asp:UpdateProgress>
+<asp:UpdateProgress ID="Ups_Wait" runat="server"><ProgressTemplate>Please wait...</ProgressTemplate></asp:UpdateProgress>
 <asp:Label ID="Label1" runat="server"></asp:Label>
 <asp:ImageButton ID="ibt_StartDate" runat="server"></asp:ImageButton>
 <ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="TARGET" />

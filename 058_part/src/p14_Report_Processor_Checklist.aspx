@@ -16,7 +16,7 @@
 <telririx:PhoenixSqlDataSource ID="sql_gvProcessorChecklist" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"><SelectParameters><asp:Parameter Name="SampleTypeNo" /><asp:Parameter Name="PlatformNo" /><asp:Parameter Name="FromMonth" /><asp:Parameter Name="ToMonth" /><asp:Parameter Name="ClaimManager" /><asp:Parameter Name="ProcessorName" /><asp:Parameter Name="CheckListNo" /><asp:Parameter Name="LocationNo" /><asp:Parameter Name="QuestionNo" /></SelectParameters></telririx:PhoenixSqlDataSource>
 <asp:ScriptManager ID="SM_Report" runat="server" />
 <asp:Label ID="lbl_SampleType" runat="server"></asp:Label>
-<samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupTitle" DataValueField="LookupCode" OnSelectedIndexChanged="cldd_SampleType_SelectedIndexChanged" AutoPostBack="true"></samctrl:CodeListDropDown>
+<samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" HeaderText="" CategoryValue="SampleType" DataTextField="LookupTitle" DataValueField="LookupCode" OnSelectedIndexChanged="cldd_SampleType_SelectedIndexChanged" AutoPostBack="true"></samctrl:CodeListDropDown>
 <asp:Label ID="lbl_Platform" runat="server"></asp:Label>
 <samctrl:CodeListListBox ID="cldd_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListListBox>
 <asp:Label ID="lbl_ClaimManager" runat="server"></asp:Label>

@@ -18,12 +18,12 @@
 <asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
 <asp:Panel ID="pn_ErrorTrendingE2E" runat="server"></asp:Panel>
 <asp:GridView ID="gv_ErrorTrendingDetail" runat="server" AutoGenerateColumns="true"></asp:GridView>
-<samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListDropDown>
+<samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" HeaderText="" CategoryValue="SampleType" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListDropDown>
 <telririx:PhoenixSqlDataSource ID="sql_ddSampleTitle" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"><SelectParameters><asp:Parameter Name="SampleTypeNo" /><asp:Parameter Name="PlatformNo" /></SelectParameters></telririx:PhoenixSqlDataSource>
-<samctrl:CodeListDropDown ID="cldd_Platform" runat="server" CategoryValue="Platform" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListDropDown>
+<samctrl:CodeListDropDown ID="cldd_Platform" runat="server" HeaderText="" CategoryValue="Platform" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListDropDown>
 <asp:DropDownList ID="dd_SampleTitle" runat="server" OnSelectedIndexChanged="dd_SampleTitle_OnSelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <telririx:PhoenixSqlDataSource ID="sql_gvErrorTrending" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" OnSelected="sqlgvErrorTrending_OnSelected"><SelectParameters><asp:Parameter Name="SampleTypeNo" /><asp:Parameter Name="PlatformNo" /><asp:Parameter Name="BusinessOrgNo" /></SelectParameters></telririx:PhoenixSqlDataSource>
-<samctrl:CodeListDropDown ID="cldd_BusinessOrg" runat="server" CategoryValue="BusinessOrg" DataTextField="LookupTitle" DataValueField="LookupCode" OnDataBound="cldd_BusinessOrg_OnDataBound"></samctrl:CodeListDropDown>
+<samctrl:CodeListDropDown ID="cldd_BusinessOrg" runat="server" HeaderText="" CategoryValue="BusinessOrg" DataTextField="LookupTitle" DataValueField="LookupCode" OnDataBound="cldd_BusinessOrg_OnDataBound"></samctrl:CodeListDropDown>
 <telririx:PhoenixSqlDataSource ID="sql_gvErrorTrending_Comments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" OnSelected="sql_gvErrorTrending_Comments_OnSelected"><SelectParameters><asp:Parameter Name="SampleTypeNo" /><asp:Parameter Name="PlatformNo" /><asp:Parameter Name="BusinessOrgNo" /></SelectParameters></telririx:PhoenixSqlDataSource>
 <telririx:PhoenixSqlDataSource ID="sql_gvErrorTrending_SOP" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" OnSelected="sql_gvErrorTrending_SOP_OnSelected"><SelectParameters><asp:Parameter Name="SampleTypeNo" /><asp:Parameter Name="PlatformNo" /><asp:Parameter Name="BusinessOrgNo" /></SelectParameters></telririx:PhoenixSqlDataSource>
 <asp:Menu ID="Mn_ReportType" runat="server" Orientation="Horizontal" OnMenuItemClick="MnReportType_OnMenuItemClick"><Items>

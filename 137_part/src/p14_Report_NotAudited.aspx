@@ -16,7 +16,7 @@
 <asp:ImageButton ID="ibt_Excel" runat="server" OnClick="ibtExcel_OnClick"></asp:ImageButton>
 <asp:Label ID="lbl_ViewExcel" runat="server"></asp:Label>
 <asp:Button ID="bt_Search" runat="server" OnClick="bt_Search_OnClick"></asp:Button>
-<asp:UpdateProgress ID="Ups_Wait" runat="server"></asp:UpdateProgress>
+<asp:UpdateProgress ID="Ups_Wait" runat="server"><ProgressTemplate>Please wait...</ProgressTemplate></asp:UpdateProgress>
 <asp:Panel ID="pnl_NotAudited" runat="server"></asp:Panel>
 <telririx:PhoenixSqlDataSource ID="sql_gv_Report_NotAudited" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"><SelectParameters><asp:Parameter Name="SampleList" /></SelectParameters></telririx:PhoenixSqlDataSource>
 <asp:Label ID="test" runat="server"></asp:Label>

@@ -27,7 +27,7 @@
 <ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="TARGET" />
 <asp:TextBox ID="txt_EndDate" runat="server"></asp:TextBox>
 <asp:Button ID="btn_Search" runat="server" OnClick="btn_Search_Click"></asp:Button>
-<asp:UpdateProgress ID="Ups_Wait" runat="server"></asp:UpdateProgress>
+<asp:UpdateProgress ID="Ups_Wait" runat="server"><ProgressTemplate>Please wait...</ProgressTemplate></asp:UpdateProgress>
 <asp:Panel ID="pn_subSearch" runat="server"></asp:Panel>
 <telririx:PhoenixSqlDataSource ID="sql_gv_Report_Inventory" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"></telririx:PhoenixSqlDataSource>
 <asp:Label ID="Label1" runat="server"></asp:Label>
