@@ -225,3 +225,9 @@ RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE 
     UNION ALL SELECT o, t FROM (VALUES ('0', ''), ('1', 'Yes'), ('2', 'No')) x(o, t) WHERE Transaction = 'GetResponseOptions'
     UNION ALL SELECT '0', NULL WHERE Transaction = 'GetSavedResponses'
 $$;
+
+INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, LookupTitle, SortOrder, Status) VALUES
+    (12001, 'p14_AssessmentResult', '0', 'All', 1, 1),
+    (12002, 'p14_AssessmentResult', '1', 'Correct', 2, 1),
+    (12003, 'p14_AssessmentResult', '2', 'Incorrect', 3, 1)
+ON CONFLICT DO NOTHING;

@@ -30,13 +30,13 @@
 <asp:UpdateProgress ID="Ups_Wait" runat="server"><ProgressTemplate>Please wait...</ProgressTemplate></asp:UpdateProgress>
 <asp:Label ID="Label1" runat="server"></asp:Label>
 <asp:ImageButton ID="ibt_StartDate" runat="server"></asp:ImageButton>
-<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="TARGET" />
+<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="txt_StartDate" />
 <asp:TextBox ID="txt_StartDate" runat="server"></asp:TextBox>
 <asp:Label ID="Label2" runat="server"></asp:Label>
 <asp:ImageButton ID="ibt_EndDate" runat="server"></asp:ImageButton>
-<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="TARGET" />
+<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="txt_EndDate" />
 <asp:TextBox ID="txt_EndDate" runat="server"></asp:TextBox>
-<samctrl:CodeListRadioButtonList ID="clrbl_Result" runat="server" CategoryValue="Result" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListRadioButtonList>
+<samctrl:CodeListRadioButtonList ID="clrbl_Result" runat="server" CategoryValue="p14_AssessmentResult" DataTextField="LookupTitle" DataValueField="LookupCode"></samctrl:CodeListRadioButtonList>
 <asp:Button ID="bt_Search" runat="server"></asp:Button>
 <asp:Label ID="lbl_Title" runat="server"></asp:Label>
 <asp:Panel ID="pn_Search" runat="server"></asp:Panel>

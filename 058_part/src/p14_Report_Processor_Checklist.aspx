@@ -31,11 +31,11 @@
 <asp:ListBox ID="ddl_ChecklistTopics" runat="server"></asp:ListBox>
 <asp:Label ID="Label1" runat="server"></asp:Label>
 <asp:ImageButton ID="ibt_StartDate" runat="server"></asp:ImageButton>
-<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="TARGET" />
+<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="txt_StartDate" />
 <asp:TextBox ID="txt_StartDate" runat="server"></asp:TextBox>
 <asp:Label ID="Label2" runat="server"></asp:Label>
 <asp:ImageButton ID="ibt_EndDate" runat="server"></asp:ImageButton>
-<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="TARGET" />
+<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="txt_EndDate" />
 <asp:TextBox ID="txt_EndDate" runat="server"></asp:TextBox>
 <asp:RadioButtonList ID="rbt_SelectStatus" runat="server" OnSelectedIndexChanged="rbt_SelectStatus_SelectedIndexChanged" AutoPostBack="true"></asp:RadioButtonList>
 <telririx:PhoenixButton ID="bt_Search" runat="server"></telririx:PhoenixButton>

@@ -19,7 +19,7 @@
     <asp:MenuItem Text="2" Value="2"></asp:MenuItem>
 </Items></asp:Menu>
 <asp:Panel ID="pnl_Menu" runat="server"></asp:Panel>
-<asp:GridView ID="dgv_Primary" runat="server" DataKeyNames="AuditorNo,Auditor" OnDataBound="dgv_Primary_DataBound" OnRowCommand="dgv_Primary_RowCommand" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="dgv_Primary" runat="server" DataKeyNames="AuditorNo,Auditor" OnDataBound="dgv_Primary_DataBound" OnRowCommand="dgv_Primary_RowCommand" AutoGenerateColumns="false" ShowFooter="true"><Columns><asp:BoundField DataField="AuditorNo" HeaderText="No" /><asp:BoundField DataField="Auditor" HeaderText="Auditor" /><asp:ButtonField DataTextField="New" HeaderText="New" CommandName="1" /><asp:ButtonField DataTextField="InReview" HeaderText="In Review" CommandName="2" /><asp:ButtonField DataTextField="Rebuttal" HeaderText="Rebuttal" CommandName="3" /><asp:ButtonField DataTextField="TrainerReview" HeaderText="Trainer Review" CommandName="4" /><asp:ButtonField DataTextField="Returned" HeaderText="Returned" CommandName="5" /><asp:ButtonField DataTextField="Completed" HeaderText="Completed" CommandName="9" /></Columns></asp:GridView>
 <asp:GridView ID="dgv_ClaimByAuditor" runat="server" DataKeyNames="ClaimID,UniqueReviewNo" OnRowCommand="dgv_ClaimByAuditor_RowCommand" OnDataBound="dgv_ClaimByAuditor_DataBound" AutoGenerateColumns="true"></asp:GridView>
 <asp:RadioButtonList ID="rbt_AuditorAgree" runat="server"></asp:RadioButtonList>
 <asp:RequiredFieldValidator ID="rfv_AuditorAgree" runat="server" ControlToValidate="rbt_AuditorAgree" EnableClientScript="false"></asp:RequiredFieldValidator>

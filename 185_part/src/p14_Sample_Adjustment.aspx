@@ -20,11 +20,11 @@
 <asp:Label ID="lbl_SampleTypeList" runat="server"></asp:Label>
 <asp:Label ID="lbl_StartDate" runat="server"></asp:Label>
 <asp:ImageButton ID="ibt_StartDate" runat="server"></asp:ImageButton>
-<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="TARGET" />
+<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="txt_StartDate" />
 <asp:TextBox ID="txt_StartDate" runat="server"></asp:TextBox>
 <asp:Label ID="lbl_EndDate" runat="server"></asp:Label>
 <asp:ImageButton ID="ibt_EndDate" runat="server"></asp:ImageButton>
-<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="TARGET" />
+<ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="txt_EndDate" />
 <asp:TextBox ID="txt_EndDate" runat="server"></asp:TextBox>
 <asp:Button ID="btn_Search" runat="server" OnClick="btn_Search_Click"></asp:Button>
 <asp:UpdateProgress ID="Ups_Wait" runat="server"><ProgressTemplate>Please wait...</ProgressTemplate></asp:UpdateProgress>

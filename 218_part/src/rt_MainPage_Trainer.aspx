@@ -14,10 +14,10 @@
 <asp:Label ID="lbl_AuditorName" runat="server"></asp:Label>
 <asp:TextBox ID="txt_StartDate" runat="server"></asp:TextBox>
 <asp:ImageButton ID="ibt_StartDate" runat="server"></asp:ImageButton>
-<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="TARGET" />
+<ajaxToolkit:CalendarExtender ID="cal_StartDate" runat="server" TargetControlID="txt_StartDate" />
 <asp:TextBox ID="txt_StopDate" runat="server"></asp:TextBox>
 <asp:ImageButton ID="ibt_StopDate" runat="server"></asp:ImageButton>
-<ajaxToolkit:CalendarExtender ID="cal_StopDate" runat="server" TargetControlID="TARGET" />
+<ajaxToolkit:CalendarExtender ID="cal_StopDate" runat="server" TargetControlID="txt_StopDate" />
 <asp:Button ID="btn_Search" runat="server" OnClick="btn_Search_Click"></asp:Button>
 <asp:TextBox ID="txt_Name" runat="server"></asp:TextBox>
 <asp:Button ID="btn_Name" runat="server" OnClick="btn_Name_Click"></asp:Button>
@@ -26,7 +26,7 @@
     <asp:MenuItem Text="0" Value="0"></asp:MenuItem>
 </Items></asp:Menu>
 <asp:Panel ID="pnl_Menu" runat="server"></asp:Panel>
-<asp:GridView ID="dgv_Primary" runat="server" OnDataBound="dgv_Primary_DataBound" OnRowCommand="dgv_Primary_RowCommand" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="dgv_Primary" runat="server" DataKeyNames="AuditorNo,Auditor" OnDataBound="dgv_Primary_DataBound" OnRowCommand="dgv_Primary_RowCommand" AutoGenerateColumns="false" ShowFooter="true"><Columns><asp:BoundField DataField="AuditorNo" HeaderText="No" /><asp:BoundField DataField="Auditor" HeaderText="Auditor" /><asp:ButtonField DataTextField="New" HeaderText="New" CommandName="1" /><asp:ButtonField DataTextField="InReview" HeaderText="In Review" CommandName="2" /><asp:ButtonField DataTextField="Rebuttal" HeaderText="Rebuttal" CommandName="3" /><asp:ButtonField DataTextField="TrainerReview" HeaderText="Trainer Review" CommandName="4" /><asp:ButtonField DataTextField="Returned" HeaderText="Returned" CommandName="5" /><asp:ButtonField DataTextField="Completed" HeaderText="Completed" CommandName="9" /><asp:ButtonField Text="Review" CommandName="Review" /></Columns></asp:GridView>
 <asp:GridView ID="dgv_ClaimByAuditor" runat="server" OnRowCommand="dgv_ClaimByAuditor_RowCommand" OnDataBound="dgv_ClaimByAuditor_DataBound" AutoGenerateColumns="true"></asp:GridView>
 <asp:Label ID="lbl_Auditor" runat="server"></asp:Label>
 <asp:RadioButtonList ID="rbt_AuditorAgree" runat="server"></asp:RadioButtonList>
