@@ -26,7 +26,7 @@ Intake:
     </InsertParameters>
     <UpdateParameters><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" /></UpdateParameters>
 </telririx:PhoenixSqlDataSource>
-<mono:DetailsView ID="dv_SampleIntake" runat="server" DataSourceID="sql_dv_SampleIntake" DataKeyNames="IntakeNo" AutoGenerateRows="false" OnDataBound="dv_SampleIntake_OnDataBound">
+<mono:RebindDetailsView ID="dv_SampleIntake" runat="server" DataSourceID="sql_dv_SampleIntake" DataKeyNames="IntakeNo" AutoGenerateRows="false" OnDataBound="dv_SampleIntake_OnDataBound">
     <Fields>
         <asp:BoundField DataField="IntakeYear" HeaderText="Year" />
         <asp:BoundField DataField="ConfidenceLevel" HeaderText="Confidence Level" />
@@ -35,7 +35,7 @@ Intake:
         <asp:BoundField DataField="TotalParameter" HeaderText="Total Parameter" />
         <asp:CommandField ShowEditButton="true" ShowCancelButton="true" />
     </Fields>
-</mono:DetailsView>
+</mono:RebindDetailsView>
 <telririx:PhoenixSqlDataSource ID="sql_gvSampleListSharingIntake" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.spCM2001_Intake_SharingSamples" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="SampleNo" SessionField="SampleNo" /></SelectParameters>

@@ -61,7 +61,7 @@
     <asp:Panel ID="pn_SOPDetail" runat="server" Visible="false">
         <asp:Label ID="lbl_SOPDetail" runat="server" Font-Bold="true" />
         <asp:Button ID="bt_ChangeDetails" runat="server" Text="Change Details" CommandName="ChangeDetails" OnCommand="bt_Command" />
-        <mono:DetailsView ID="dv_SOPDetail" runat="server" DataSourceID="sql_dv_SOPDetail" DataKeyNames="SOPNo" AutoGenerateRows="false"
+        <mono:RebindDetailsView ID="dv_SOPDetail" runat="server" DataSourceID="sql_dv_SOPDetail" DataKeyNames="SOPNo" AutoGenerateRows="false"
             OnDataBound="dv_SOPDetail_OnDataBound">
             <Fields>
                 <asp:TemplateField HeaderText="Topic">
@@ -101,7 +101,7 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </mono:DetailsView>
+        </mono:RebindDetailsView>
     </asp:Panel>
 </form>
 </body>
