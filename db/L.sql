@@ -231,3 +231,22 @@ INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, Loo
     (12002, 'p14_AssessmentResult', '1', 'Correct', 2, 1),
     (12003, 'p14_AssessmentResult', '2', 'Incorrect', 3, 1)
 ON CONFLICT DO NOTHING;
+
+-- Claims of an OJT session (Option OCL; TraineeSubmittedClaims for one trainee) with their error counts.
+CREATE OR REPLACE FUNCTION smart.ojt_Get_ClaimDetail(Option varchar, OJTNo int DEFAULT NULL, QAManagerNo int DEFAULT NULL, TraineeNo int DEFAULT NULL,
+    ClaimNo int DEFAULT NULL, TrainerNo int DEFAULT NULL, ImpactNo varchar DEFAULT NULL, CommentIssueDescription varchar DEFAULT NULL,
+    RecommendationNo varchar DEFAULT NULL, Recommendation varchar DEFAULT NULL)
+RETURNS TABLE ("ClaimNo" int, "ClaimID" varchar, "Trainee" varchar, "Stage" varchar, "StageNo" int,
+               "TraineeErrors" bigint, "TrainerErrors" bigint, "QMErrors" bigint, "Primary" bigint, "Errors" bigint)
+LANGUAGE sql STABLE AS $$
+    SELECT c.ClaimNo, c.ClaimID, (u.FirstName || ' ' || u.LastName)::varchar,
+           (CASE c.StageNo WHEN 1 THEN 'New' WHEN 2 THEN 'QR Review' WHEN 3 THEN 'Trainee Review' WHEN 4 THEN 'Submitted' WHEN 9 THEN 'Complete' ELSE 'Open' END)::varchar,
+           c.StageNo,
+           count(e.UniqueErrorNo) FILTER (WHERE e.UserType = 'Trainee'), count(e.UniqueErrorNo) FILTER (WHERE e.UserType = 'Trainer'),
+           count(e.UniqueErrorNo) FILTER (WHERE e.UserType = 'QAManager'), count(e.UniqueErrorNo) FILTER (WHERE e.ErrorFlagNo = 1), count(e.UniqueErrorNo)
+    FROM smart.ojt_Claim c JOIN smart.sam_Master_UserList u ON u.UserNo = c.TraineeNo
+    LEFT JOIN smart.ojt_Error e ON e.ClaimNo = c.ClaimNo
+    WHERE Option IN ('OCL', 'TraineeSubmittedClaims') AND c.OJTNo = ojt_Get_ClaimDetail.OJTNo
+      AND (Option = 'OCL' OR c.TraineeNo = ojt_Get_ClaimDetail.TraineeNo)
+    GROUP BY c.ClaimNo, c.ClaimID, u.FirstName, u.LastName, c.StageNo ORDER BY c.ClaimNo
+$$;

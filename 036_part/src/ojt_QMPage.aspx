@@ -22,7 +22,7 @@
 <asp:HiddenField ID="hf_TraineeNo" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hf_OJTNo" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hf_TrainerNo" runat="server"></asp:HiddenField>
-<asp:GridView ID="dgv_ClaimList" runat="server" OnRowCommand="dgv_ClaimList_RowCommand" OnRowDataBound="dgv_ClaimList_RowDataBound" OnDataBound="dgv_ClaimList_DataBound" AutoGenerateColumns="true" ShowFooter="true"></asp:GridView>
+<asp:GridView ID="dgv_ClaimList" runat="server" DataKeyNames="ClaimNo,ClaimID,StageNo" OnRowCommand="dgv_ClaimList_RowCommand" OnRowDataBound="dgv_ClaimList_RowDataBound" OnDataBound="dgv_ClaimList_DataBound" AutoGenerateColumns="true" ShowFooter="true"><Columns><asp:ButtonField CommandName="ShowError" Text="Errors" /></Columns></asp:GridView>
 <asp:DetailsView ID="ddv_Claim" runat="server"></asp:DetailsView>
 <asp:Panel ID="pnl_Error" runat="server"></asp:Panel>
 <asp:GridView ID="dgv_ClaimError" runat="server" OnSelectedIndexChanged="dgv_ClaimError_SelectedIndexChanged" AutoGenerateColumns="true"></asp:GridView>
