@@ -56,7 +56,8 @@ INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo
 INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo) VALUES
     (12001, 12001, 1, 'OJT-CLM-12001', 1), (12002, 12001, 1, 'OJT-CLM-12002', 2) ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlagNo, ErrorLevelNo, InternalError, OverPaidAmount, UnderPaidAmount, BONo, SubTeamNo, SOPNo, SOPStep, Comments) VALUES
-    (12001, 12001, 1, 'Trainer', 2, 1, 0, 125.50, 0, 'BO1', 'ST1', 'SOP1', 'Step 4', 'Wrong allowed amount') ON CONFLICT DO NOTHING;
+    (12001, 12001, 0, 'Trainer', 2, 1, 0, 125.50, 0, 'BO1', 'ST1', 'SOP1', 'Step 4', 'Wrong allowed amount'),
+    (12002, 12002, 0, 'Trainer', 1, 1, 0, 0, 30, 'BO2', 'ST3', 'SOP2', 'Step 2', 'Member not eligible') ON CONFLICT DO NOTHING;
 
 -- Sessions of a trainer (Option O) or of a QA manager (Option QM), with their claim counts.
 CREATE OR REPLACE FUNCTION smart.ojt_ShowTrainerSample(TrainerNo int, Option varchar)
@@ -114,25 +115,47 @@ RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE 
 $$;
 
 -- The error page's lists and error (Option P: the error flag a new error starts with; BL business
--- organisations; LB their sub teams; SP SOPs; UE one error).
+-- organisations; LB their sub teams; SP SOPs; UE one error; I saves a new error, U changes one).
 CREATE OR REPLACE FUNCTION smart.ojt_Update_Errors(Option varchar, ClaimNo int DEFAULT NULL, UserNo int DEFAULT NULL, UserType varchar DEFAULT NULL,
-    UniqueErrorNo int DEFAULT NULL, BoNo varchar DEFAULT NULL)
+    UniqueErrorNo int DEFAULT NULL, BoNo varchar DEFAULT NULL, ErrorFlagNo int DEFAULT NULL, ErrorLevelNo int DEFAULT NULL, InternalError int DEFAULT NULL,
+    OverPaidAmount varchar DEFAULT NULL, UnderPaidAmount varchar DEFAULT NULL, SubTeamNo varchar DEFAULT NULL, SOPNo varchar DEFAULT NULL,
+    SOPStep varchar DEFAULT NULL, Comments varchar DEFAULT NULL)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar, "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "ErrorLevelNo" int,
                "ErrorFlagNo" int, "InternalError" int, "BONO" varchar, "SOPNo" varchar, "SOPStep" varchar, "Comments" text, "SubTeamNo" varchar)
-LANGUAGE sql STABLE AS $$
-    SELECT CASE WHEN EXISTS (SELECT 1 FROM smart.ojt_Error e WHERE e.ClaimNo = ojt_Update_Errors.ClaimNo AND e.UserNo = ojt_Update_Errors.UserNo AND e.ErrorFlagNo = 1)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_column
+DECLARE
+    v_Over numeric := coalesce(nullif(regexp_replace(ojt_Update_Errors.OverPaidAmount, '[^0-9.-]', '', 'g'), '')::numeric, 0);
+    v_Under numeric := coalesce(nullif(regexp_replace(ojt_Update_Errors.UnderPaidAmount, '[^0-9.-]', '', 'g'), '')::numeric, 0);
+BEGIN
+    IF Option = 'I' THEN
+        INSERT INTO smart.ojt_Error (ClaimNo, UserNo, UserType, ErrorFlagNo, ErrorLevelNo, InternalError, OverPaidAmount, UnderPaidAmount, BONo, SubTeamNo, SOPNo, SOPStep, Comments)
+        VALUES (ojt_Update_Errors.ClaimNo, ojt_Update_Errors.UserNo, ojt_Update_Errors.UserType, ojt_Update_Errors.ErrorFlagNo, ojt_Update_Errors.ErrorLevelNo,
+                ojt_Update_Errors.InternalError, v_Over, v_Under, ojt_Update_Errors.BoNo, ojt_Update_Errors.SubTeamNo, ojt_Update_Errors.SOPNo,
+                ojt_Update_Errors.SOPStep, ojt_Update_Errors.Comments);
+        RETURN;
+    ELSIF Option = 'U' THEN
+        UPDATE smart.ojt_Error e SET ErrorFlagNo = ojt_Update_Errors.ErrorFlagNo, ErrorLevelNo = ojt_Update_Errors.ErrorLevelNo,
+               InternalError = ojt_Update_Errors.InternalError, OverPaidAmount = v_Over, UnderPaidAmount = v_Under, BONo = ojt_Update_Errors.BoNo,
+               SubTeamNo = ojt_Update_Errors.SubTeamNo, SOPNo = ojt_Update_Errors.SOPNo, SOPStep = ojt_Update_Errors.SOPStep, Comments = ojt_Update_Errors.Comments
+         WHERE e.UniqueErrorNo = ojt_Update_Errors.UniqueErrorNo;
+        RETURN;
+    END IF;
+    RETURN QUERY
+    SELECT CASE WHEN EXISTS (SELECT 1 FROM smart.ojt_Error e WHERE e.ClaimNo = ojt_Update_Errors.ClaimNo AND e.UserType = ojt_Update_Errors.UserType AND e.ErrorFlagNo = 1)
                 THEN '2' ELSE '1' END::varchar, NULL::varchar, NULL::numeric, NULL::numeric, NULL::int, NULL::int, NULL::int, NULL::varchar, NULL::varchar, NULL::varchar, NULL::text, NULL::varchar
      WHERE Option = 'P'
-    UNION ALL SELECT c, t, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
+    UNION ALL SELECT b.c::varchar, b.t::varchar, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
       FROM (VALUES ('BO1', 'Claims Operations'), ('BO2', 'Provider Services')) b(c, t) WHERE Option = 'BL'
-    UNION ALL SELECT c, t, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
+    UNION ALL SELECT s.c::varchar, s.t::varchar, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
       FROM (VALUES ('BO1', 'ST1', 'Claims Team 1'), ('BO1', 'ST2', 'Claims Team 2'), ('BO2', 'ST3', 'Provider Team')) s(b, c, t)
      WHERE Option = 'LB' AND s.b = ojt_Update_Errors.BoNo
-    UNION ALL SELECT c, t, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
+    UNION ALL SELECT p.c::varchar, p.t::varchar, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
       FROM (VALUES ('SOP1', 'SOP 1 Pricing'), ('SOP2', 'SOP 2 Eligibility')) p(c, t) WHERE Option = 'SP'
     UNION ALL SELECT e.UniqueErrorNo::varchar, NULL, e.OverPaidAmount, e.UnderPaidAmount, e.ErrorLevelNo, e.ErrorFlagNo, e.InternalError,
            e.BONo, e.SOPNo, e.SOPStep, e.Comments, e.SubTeamNo
-      FROM smart.ojt_Error e WHERE Option = 'UE' AND e.UniqueErrorNo = ojt_Update_Errors.UniqueErrorNo
+      FROM smart.ojt_Error e WHERE Option = 'UE' AND e.UniqueErrorNo = ojt_Update_Errors.UniqueErrorNo;
+END
 $$;
 
 -- The p14 reports' selection lists (LookupCode, LookupTitle).
@@ -250,3 +273,18 @@ LANGUAGE sql STABLE AS $$
       AND (Option = 'OCL' OR c.TraineeNo = ojt_Get_ClaimDetail.TraineeNo)
     GROUP BY c.ClaimNo, c.ClaimID, u.FirstName, u.LastName, c.StageNo ORDER BY c.ClaimNo
 $$;
+
+-- Errors charged on an OJT claim, by who charged them.
+CREATE OR REPLACE FUNCTION smart.ojt_ClaimErrors(ClaimNo int, UserType varchar DEFAULT NULL)
+RETURNS TABLE ("UniqueErrorNo" int, "ClaimNo" int, "ErrorFlag" varchar, "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "SOPStep" varchar, "Comments" text)
+LANGUAGE sql STABLE AS $$
+    SELECT e.UniqueErrorNo, e.ClaimNo, (CASE e.ErrorFlagNo WHEN 1 THEN 'Primary' ELSE 'Secondary' END)::varchar, e.OverPaidAmount, e.UnderPaidAmount, e.SOPStep, e.Comments
+    FROM smart.ojt_Error e
+    WHERE e.ClaimNo = ojt_ClaimErrors.ClaimNo AND (ojt_ClaimErrors.UserType IS NULL OR e.UserType = ojt_ClaimErrors.UserType)
+    ORDER BY e.UniqueErrorNo
+$$;
+-- A claim whose errors the tests add (its own rows, so other tests don't see them).
+INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo) VALUES
+    (12002, 'OJT Class 12002', 'UN2000', 1, 1) ON CONFLICT DO NOTHING;
+INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo) VALUES
+    (12003, 12002, 1, 'OJT-CLM-12003', 2) ON CONFLICT DO NOTHING;

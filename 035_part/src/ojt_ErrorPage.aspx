@@ -6,7 +6,42 @@
 <body id="MyBody" runat="server">
 <form id="form1" runat="server">
 <asp:DropDownList ID="ddl_BusinessOrganization" runat="server" OnSelectedIndexChanged="ddl_BusinessOrganization_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
-<telririx:PhoenixSqlDataSource ID="sql_ojt_Submit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"></telririx:PhoenixSqlDataSource>
+<telririx:PhoenixSqlDataSource ID="sql_ojt_Submit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
+    InsertCommand="ojt_Update_Errors" InsertCommandType="StoredProcedure" UpdateCommand="ojt_Update_Errors" UpdateCommandType="StoredProcedure">
+    <InsertParameters>
+        <asp:Parameter Name="Option" DefaultValue="I" />
+        <asp:ControlParameter Name="ClaimNo" ControlID="hf_ClaimNo" PropertyName="Value" />
+        <asp:ControlParameter Name="UserNo" ControlID="hf_UserNo" PropertyName="Value" />
+        <asp:ControlParameter Name="UserType" ControlID="hf_UserType" PropertyName="Value" />
+        <asp:ControlParameter Name="ErrorFlagNo" ControlID="rbt_ErrorFlag" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="ErrorLevelNo" ControlID="rbt_ErrorLevel" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="InternalError" ControlID="rbt_Internal" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="OverPaidAmount" ControlID="txt_OverPaidAmount" PropertyName="Text" />
+        <asp:ControlParameter Name="UnderPaidAmount" ControlID="txt_UnderPaidAmount" PropertyName="Text" />
+        <asp:ControlParameter Name="BoNo" ControlID="ddl_BusinessOrganization" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="SubTeamNo" ControlID="lbx_SubTeam" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="SOPNo" ControlID="lbx_SOP" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="SOPStep" ControlID="txt_SOPStep" PropertyName="Text" />
+        <asp:ControlParameter Name="Comments" ControlID="txt_Comments" PropertyName="Text" />
+    </InsertParameters>
+    <UpdateParameters>
+        <asp:Parameter Name="Option" DefaultValue="U" />
+        <asp:ControlParameter Name="UniqueErrorNo" ControlID="hf_UniqueErrorNo" PropertyName="Value" />
+        <asp:ControlParameter Name="ClaimNo" ControlID="hf_ClaimNo" PropertyName="Value" />
+        <asp:ControlParameter Name="UserNo" ControlID="hf_UserNo" PropertyName="Value" />
+        <asp:ControlParameter Name="UserType" ControlID="hf_UserType" PropertyName="Value" />
+        <asp:ControlParameter Name="ErrorFlagNo" ControlID="rbt_ErrorFlag" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="ErrorLevelNo" ControlID="rbt_ErrorLevel" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="InternalError" ControlID="rbt_Internal" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="OverPaidAmount" ControlID="txt_OverPaidAmount" PropertyName="Text" />
+        <asp:ControlParameter Name="UnderPaidAmount" ControlID="txt_UnderPaidAmount" PropertyName="Text" />
+        <asp:ControlParameter Name="BoNo" ControlID="ddl_BusinessOrganization" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="SubTeamNo" ControlID="lbx_SubTeam" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="SOPNo" ControlID="lbx_SOP" PropertyName="SelectedValue" />
+        <asp:ControlParameter Name="SOPStep" ControlID="txt_SOPStep" PropertyName="Text" />
+        <asp:ControlParameter Name="Comments" ControlID="txt_Comments" PropertyName="Text" />
+    </UpdateParameters>
+</telririx:PhoenixSqlDataSource>
 <asp:ListBox ID="lbx_SubTeam" runat="server"></asp:ListBox>
 <asp:HiddenField ID="hf_New" runat="server"></asp:HiddenField>
 <asp:TextBox ID="txt_SOPStep" runat="server"></asp:TextBox>

@@ -34,15 +34,17 @@
 <asp:GridView ID="dgv_ClaimList" runat="server" DataKeyNames="ClaimNo,ClaimID,StageNo" OnRowCommand="dgv_ClaimList_RowCommand" OnRowDataBound="dgv_ClaimList_RowDataBound" OnDataBound="dgv_ClaimList_DataBound" AutoGenerateColumns="true" ShowFooter="true"><Columns><asp:ButtonField CommandName="ShowError" Text="Errors" /></Columns></asp:GridView>
 <asp:DetailsView ID="ddv_Claim" runat="server"></asp:DetailsView>
 <asp:Panel ID="pnl_Error" runat="server"></asp:Panel>
-<asp:GridView ID="dgv_ClaimError" runat="server" OnSelectedIndexChanged="dgv_ClaimError_SelectedIndexChanged" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="dgv_ClaimError" runat="server" DataSourceID="sql_dgv_ClaimError" DataKeyNames="UniqueErrorNo,ClaimNo" AutoGenerateSelectButton="true" OnSelectedIndexChanged="dgv_ClaimError_SelectedIndexChanged" AutoGenerateColumns="true"></asp:GridView>
+<telririx:PhoenixSqlDataSource ID="sql_dgv_ClaimError" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="ojt_ClaimErrors" SelectCommandType="StoredProcedure">
+    <SelectParameters><asp:ControlParameter Name="ClaimNo" ControlID="hf_ClaimNo" PropertyName="Value" /><asp:Parameter Name="UserType" DefaultValue="Trainer" /></SelectParameters>
+</telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_TraineeName" runat="server"></asp:Label>
 <asp:HiddenField ID="hf_TraineeName" runat="server"></asp:HiddenField>
 <asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
 <asp:HiddenField ID="hf_TrainerNo" runat="server"></asp:HiddenField>
-<asp:Button ID="btn_AddNewError" runat="server" OnClick="btn_AddNewError_Click"></asp:Button>
+<asp:Button ID="btn_AddNewError" runat="server" Text="Add Error" OnClick="btn_AddNewError_Click"></asp:Button>
 <asp:Button ID="btn_CloseClaimError" runat="server" OnClick="btn_CloseClaimError_Click"></asp:Button>
-<asp:Panel ID="pnl_iframeView" runat="server"></asp:Panel>
-<html:HtmlIframe ID="ifm_ErrorPage" runat="server"></html:HtmlIframe>
+<asp:Panel ID="pnl_iframeView" runat="server"><html:HtmlIframe ID="ifm_ErrorPage" runat="server"></html:HtmlIframe></asp:Panel>
 <asp:Button ID="mpe_iFramePage_Target" runat="server" Style="display:none" />
 <ajaxToolkit:ModalPopupExtender ID="mpe_iFramePage" runat="server" TargetControlID="mpe_iFramePage_Target" PopupControlID="pnl_iframeView" />
 <asp:Label ID="lbl_UserName" runat="server"></asp:Label>
