@@ -17,7 +17,7 @@
 <asp:GridView ID="gv_Question" runat="server" OnSelectedIndexChanged="gv_Question_SelectedIndexChanged" AutoGenerateColumns="true"></asp:GridView>
 <asp:GridView ID="gv_Question_Trainee" runat="server" AutoGenerateColumns="true"></asp:GridView>
 <asp:HiddenField ID="hf_ExcelName" runat="server"></asp:HiddenField>
-<asp:ListBox ID="lb_Assessment" runat="server"></asp:ListBox>
+<asp:ListBox ID="lb_Assessment" runat="server" SelectionMode="Multiple"></asp:ListBox>
 <asp:HiddenField ID="hf_AssessmentList" runat="server"></asp:HiddenField>
 <asp:Label ID="lbl_AssessmenteList" runat="server"></asp:Label>
 <asp:ListBox ID="lb_Class" runat="server"></asp:ListBox>
@@ -25,11 +25,11 @@
 <asp:Label ID="lbl_ClassList" runat="server"></asp:Label>
 <asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
 <asp:Label ID="lbl_ErrorMessage" runat="server"></asp:Label>
-<asp:CheckBox ID="cb_Active" runat="server" OnCheckedChanged="cb_Active_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<asp:CheckBox ID="cb_Active" runat="server" Text="Active" Checked="true" OnCheckedChanged="cb_Active_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <asp:Panel ID="pn_Main" runat="server"></asp:Panel>
 <asp:Panel ID="pn_Trainee" runat="server"></asp:Panel>
 <asp:Panel ID="pn_Question" runat="server"></asp:Panel>
-<asp:Button ID="btn_RefreshAssessments" runat="server" OnClick="btn_RefreshAssessments_Click"></asp:Button>
+<asp:Button ID="btn_RefreshAssessments" runat="server" Text="Refresh" OnClick="btn_RefreshAssessments_Click"></asp:Button>
 <asp:Button ID="btn_RefreshClasses" runat="server" OnClick="btn_RefreshClasses_Click"></asp:Button>
 </form>
 </body>

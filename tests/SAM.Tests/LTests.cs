@@ -71,4 +71,39 @@ public class LTests
         Assert.Contains("btn_Update", site.Html);
         Assert.DoesNotContain("btn_Save", site.Html);
     }
+
+    [Fact]
+    public void EveryScreenOfTheAreaOpensFromTheMenu()
+    {
+        var site = Site.LoggedIn();
+        foreach (var title in new[] { "OJT QM", "OJT Trainee", "OJT Coaching Plan", "OJT Result Report", "Assessment Setup",
+            "Question Setup", "Trainee Assessment", "Assessment Root Cause Report", "P14 Auditor", "P14 Trainee", "P14 Rebuttal Reviewer",
+            "P14 Sample Adjustment", "P14 Root Cause Report", "P14 Processor Checklist Report", "P14 Not Audited Report", "RT Trainer",
+            "RT Auditor Log In", "RT Trainer Main" })
+        {
+            var html = ATests.OpenFromMenu(site, title);
+            Assert.Contains("id=\"form1\"", html);
+            Assert.DoesNotContain("Error ID", html);
+        }
+    }
+
+    [Fact]
+    public void AssessmentReportListsActiveAssessmentsAndTakesTheChosenOnes()
+    {
+        var site = Site.LoggedIn();
+        var html = ATests.OpenFromMenu(site, "Assessment Report");
+        Assert.Contains("Pricing Assessment", html);
+        Assert.DoesNotContain("Eligibility Assessment", html);
+        site.Click("btn_RefreshAssessments", new Dictionary<string, string> { ["lb_Assessment"] = "12001" });
+        Assert.Matches(@"id=""lbl_AssessmenteList""[^>]*>Pricing Assessment<", site.Html);
+    }
+
+    [Fact]
+    public void SupervisorSeesRefresherClaimsByAuditorAndStage()
+    {
+        var site = Site.LoggedIn();
+        var html = ATests.OpenFromMenu(site, "RT Supervisor");
+        Assert.Contains("1 auditors", html);
+        Assert.Matches(@"RT-CLM|>1</a>", Decoded(html));
+    }
 }
