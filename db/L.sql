@@ -276,9 +276,9 @@ $$;
 
 -- Errors charged on an OJT claim, by who charged them.
 CREATE OR REPLACE FUNCTION smart.ojt_ClaimErrors(ClaimNo int, UserType varchar DEFAULT NULL)
-RETURNS TABLE ("UniqueErrorNo" int, "ClaimNo" int, "ErrorFlag" varchar, "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "SOPStep" varchar, "Comments" text)
+RETURNS TABLE ("UniqueErrorNo" int, "ClaimNo" int, "ErrorFlagNo" int, "ErrorFlag" varchar, "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "SOPStep" varchar, "Comments" text)
 LANGUAGE sql STABLE AS $$
-    SELECT e.UniqueErrorNo, e.ClaimNo, (CASE e.ErrorFlagNo WHEN 1 THEN 'Primary' ELSE 'Secondary' END)::varchar, e.OverPaidAmount, e.UnderPaidAmount, e.SOPStep, e.Comments
+    SELECT e.UniqueErrorNo, e.ClaimNo, e.ErrorFlagNo, (CASE e.ErrorFlagNo WHEN 1 THEN 'Primary' ELSE 'Secondary' END)::varchar, e.OverPaidAmount, e.UnderPaidAmount, e.SOPStep, e.Comments
     FROM smart.ojt_Error e
     WHERE e.ClaimNo = ojt_ClaimErrors.ClaimNo AND (ojt_ClaimErrors.UserType IS NULL OR e.UserType = ojt_ClaimErrors.UserType)
     ORDER BY e.UniqueErrorNo
@@ -288,3 +288,40 @@ INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo
     (12002, 'OJT Class 12002', 'UN2000', 1, 1) ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo) VALUES
     (12003, 12002, 1, 'OJT-CLM-12003', 2) ON CONFLICT DO NOTHING;
+
+-- A trainee's claims in an OJT session, with the errors the trainee charged on them.
+CREATE OR REPLACE FUNCTION smart.ojt_TraineeClaims(OJTNo int, TraineeNo int)
+RETURNS TABLE ("ClaimID" varchar, "Platform" varchar, "StageNote" varchar, "Trainer" varchar, "DateEntered" timestamp, "PrimaryErrors" bigint,
+               "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "Errors" bigint, "StageNo" int, "ClaimNo" int)
+LANGUAGE sql STABLE AS $$
+    SELECT c.ClaimID, s.Platform, (CASE WHEN c.StageNo >= 4 THEN 'Submitted' ELSE 'New Holding' END)::varchar,
+           (u.FirstName || ' ' || u.LastName)::varchar, NULL::timestamp, count(e.UniqueErrorNo) FILTER (WHERE e.ErrorFlagNo = 1),
+           coalesce(sum(e.OverPaidAmount), 0), coalesce(sum(e.UnderPaidAmount), 0), count(e.UniqueErrorNo), c.StageNo, c.ClaimNo
+    FROM smart.ojt_Claim c JOIN smart.ojt_Session s ON s.OJTNo = c.OJTNo
+    LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = s.TrainerNo
+    LEFT JOIN smart.ojt_Error e ON e.ClaimNo = c.ClaimNo AND e.UserType = 'Trainee'
+    WHERE c.OJTNo = ojt_TraineeClaims.OJTNo AND c.TraineeNo = ojt_TraineeClaims.TraineeNo
+    GROUP BY c.ClaimID, s.Platform, c.StageNo, u.FirstName, u.LastName, c.ClaimNo ORDER BY c.ClaimNo
+$$;
+
+-- The trainee submits a claim's errors (Option Submit): the claim moves to stage 4.
+CREATE OR REPLACE FUNCTION smart.ojt_Submit(Option varchar, ClaimNo int DEFAULT NULL, TraineeNo int DEFAULT NULL, OJTNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.ojt_Claim c SET StageNo = 4
+    WHERE Option = 'Submit' AND c.ClaimNo = ojt_Submit.ClaimNo AND c.TraineeNo = ojt_Submit.TraineeNo AND c.StageNo < 4
+$$;
+
+-- A trainee's session whose claim the tests submit.
+INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo) VALUES
+    (12003, 'OJT Class 12003', 'UN2000', 1, 1) ON CONFLICT DO NOTHING;
+INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo) VALUES
+    (12004, 12003, 1, 'OJT-CLM-12004', 3) ON CONFLICT DO NOTHING;
+INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlagNo, ErrorLevelNo, InternalError, OverPaidAmount, UnderPaidAmount, BONo, SubTeamNo, SOPNo, SOPStep, Comments) VALUES
+    (12003, 12004, 1, 'Trainee', 1, 1, 0, 60, 0, 'BO1', 'ST2', 'SOP1', 'Step 1', 'Keyed the wrong units') ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.ojt_error', 'uniqueerrorno'), 12500, false);
+
+-- The trainee opens a claim's errors: the claim's audit starts (stage 1 moves to 3, trainee review).
+CREATE OR REPLACE FUNCTION smart.ojt_Update_AuditStartDate(ClaimNo int, TraineeNo int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.ojt_Claim c SET StageNo = 3 WHERE c.ClaimNo = ojt_Update_AuditStartDate.ClaimNo AND c.TraineeNo = ojt_Update_AuditStartDate.TraineeNo AND c.StageNo = 1
+$$;

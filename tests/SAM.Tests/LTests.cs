@@ -106,4 +106,21 @@ public class LTests
         Assert.Contains("1 auditors", html);
         Assert.Matches(@"RT-CLM|>1</a>", Decoded(html));
     }
+
+    [Fact]
+    public void TraineeSubmitsTheErrorsOfAClaim()
+    {
+        var site = Site.LoggedIn();
+        var html = ATests.OpenFromMenu(site, "OJT Trainee");
+        Assert.Contains("OJT Class 12003", html);
+        site.PostBack("dgv_OJTList", "Claim$2");
+        Assert.Contains("OJT-CLM-12004", site.Html);
+        Assert.Contains("New Holding", site.Html);
+        site.PostBack("dgv_ClaimList", "ShowError$0");
+        Assert.Contains("Keyed the wrong units", site.Html);
+        site.Click("btn_Submit");
+        Assert.Contains("OJT-CLM-12004", site.Html);
+        Assert.Contains(">Submitted<", site.Html);
+        Assert.DoesNotContain(">New Holding<", site.Html);
+    }
 }
