@@ -22,7 +22,8 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (1218, 1200, 'RT Trainer', 18, 'rt_Trainer.aspx?MenuTitle=RT Trainer'),
     (1219, 1200, 'RT Supervisor', 19, 'rt_Supervisor.aspx?MenuTitle=RT Supervisor'),
     (1220, 1200, 'RT Auditor Log In', 20, 'rt_MainPage_LogInAuditor.aspx?MenuTitle=RT Auditor'),
-    (1221, 1200, 'RT Trainer Main', 21, 'rt_MainPage_Trainer.aspx?MenuTitle=RT Trainer Main')
+    (1221, 1200, 'RT Trainer Main', 21, 'rt_MainPage_Trainer.aspx?MenuTitle=RT Trainer Main'),
+    (1222, 1200, 'P14 Group Sample Report', 22, 'p14_Report_GroupSample.aspx?MenuTitle=P14 Group Sample')
 ON CONFLICT DO NOTHING;
 
 -- OJT sessions, their claims and the errors charged on them.
