@@ -55,7 +55,7 @@ ALTER TABLE smart.ojt_Error ADD COLUMN IF NOT EXISTS Comments text;
 INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo) VALUES
     (12001, 'OJT Class 12001', 'UN2000', 1, 1) ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo) VALUES
-    (12001, 12001, 1, 'OJT-CLM-12001', 1), (12002, 12001, 1, 'OJT-CLM-12002', 2) ON CONFLICT DO NOTHING;
+    (12001, 12001, 1, 'OJT-CLM-12001', 1), (12002, 12001, 1, 'OJT-CLM-12002', 2), (12005, 12001, 1, 'OJT-CLM-12005', 4) ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlagNo, ErrorLevelNo, InternalError, OverPaidAmount, UnderPaidAmount, BONo, SubTeamNo, SOPNo, SOPStep, Comments) VALUES
     (12001, 12001, 0, 'Trainer', 2, 1, 0, 125.50, 0, 'BO1', 'ST1', 'SOP1', 'Step 4', 'Wrong allowed amount'),
     (12002, 12002, 0, 'Trainer', 1, 1, 0, 0, 30, 'BO2', 'ST3', 'SOP2', 'Step 2', 'Member not eligible') ON CONFLICT DO NOTHING;
@@ -271,7 +271,7 @@ LANGUAGE sql STABLE AS $$
     FROM smart.ojt_Claim c JOIN smart.sam_Master_UserList u ON u.UserNo = c.TraineeNo
     LEFT JOIN smart.ojt_Error e ON e.ClaimNo = c.ClaimNo
     WHERE Option IN ('OCL', 'TraineeSubmittedClaims') AND c.OJTNo = ojt_Get_ClaimDetail.OJTNo
-      AND (Option = 'OCL' OR c.TraineeNo = ojt_Get_ClaimDetail.TraineeNo)
+      AND (Option = 'OCL' OR (c.TraineeNo = ojt_Get_ClaimDetail.TraineeNo AND c.StageNo >= 4))
     GROUP BY c.ClaimNo, c.ClaimID, u.FirstName, u.LastName, c.StageNo ORDER BY c.ClaimNo
 $$;
 
@@ -325,4 +325,15 @@ SELECT setval(pg_get_serial_sequence('smart.ojt_error', 'uniqueerrorno'), 12500,
 CREATE OR REPLACE FUNCTION smart.ojt_Update_AuditStartDate(ClaimNo int, TraineeNo int)
 RETURNS void LANGUAGE sql AS $$
     UPDATE smart.ojt_Claim c SET StageNo = 3 WHERE c.ClaimNo = ojt_Update_AuditStartDate.ClaimNo AND c.TraineeNo = ojt_Update_AuditStartDate.TraineeNo AND c.StageNo = 1
+$$;
+
+-- Trainees of an OJT session (Option Inventory) with their claims by stage.
+CREATE OR REPLACE FUNCTION smart.ojt_Manage_UserData(OJTNo int, Option varchar, QAManagerNo int DEFAULT NULL)
+RETURNS TABLE ("TraineeNo" int, "Trainee" varchar, "NTID" varchar, "Claims" bigint, "New" bigint, "TraineeReview" bigint, "Submitted" bigint, "Finalized" bigint)
+LANGUAGE sql STABLE AS $$
+    SELECT u.UserNo, (u.FirstName || ' ' || u.LastName)::varchar, u.NTID::varchar, count(*), count(*) FILTER (WHERE c.StageNo = 1),
+           count(*) FILTER (WHERE c.StageNo = 3), count(*) FILTER (WHERE c.StageNo = 4), count(*) FILTER (WHERE c.StageNo = 9)
+    FROM smart.ojt_Claim c JOIN smart.sam_Master_UserList u ON u.UserNo = c.TraineeNo
+    WHERE Option = 'Inventory' AND c.OJTNo = ojt_Manage_UserData.OJTNo
+    GROUP BY u.UserNo, u.FirstName, u.LastName, u.NTID ORDER BY 2
 $$;

@@ -18,7 +18,10 @@
     <asp:MenuItem Text="2" Value="2"></asp:MenuItem>
     <asp:MenuItem Text="3" Value="3"></asp:MenuItem>
 </Items></asp:Menu>
-<asp:GridView ID="dgv_Trainee" runat="server" OnRowCommand="dgv_Trainee_RowCommand" OnDataBound="dgv_Trainee_DataBound" AutoGenerateColumns="true"></asp:GridView>
+<asp:GridView ID="dgv_Trainee" runat="server" DataKeyNames="TraineeNo,Trainee" ShowFooter="true" OnRowCommand="dgv_Trainee_RowCommand" OnDataBound="dgv_Trainee_DataBound" AutoGenerateColumns="false"><Columns>
+    <asp:ButtonField CommandName="Select" Text="Select" /><asp:BoundField DataField="Trainee" HeaderText="Trainee" /><asp:BoundField DataField="NTID" HeaderText="NTID" />
+    <asp:BoundField DataField="Claims" HeaderText="Claims" /><asp:BoundField DataField="New" HeaderText="New" /><asp:BoundField DataField="TraineeReview" HeaderText="Trainee Review" />
+    <asp:BoundField DataField="Submitted" HeaderText="Submitted" /><asp:BoundField DataField="Finalized" HeaderText="Finalized" /><asp:ButtonField CommandName="Claims" Text="Claims" /></Columns></asp:GridView>
 <asp:HiddenField ID="hf_TraineeNo" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hf_OJTNo" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hf_TrainerNo" runat="server"></asp:HiddenField>
@@ -40,7 +43,11 @@
 <asp:GridView ID="dgv_CombinedError" runat="server" OnRowDataBound="dgv_CombinedError_RowDataBound" AutoGenerateColumns="true"></asp:GridView>
 <asp:Panel ID="pnl_Login" runat="server"></asp:Panel>
 <asp:Button ID="btn_AddNewError" runat="server" OnClick="btn_AddNewError_Click"></asp:Button>
-<asp:GridView ID="dgv_OJTSession" runat="server" DataKeyNames="OJTNo,OjtTitle,Platform" OnRowCommand="dgv_OJTSession_RowCommand" OnDataBound="dgv_OJTSession_DataBound" AutoGenerateColumns="true" ShowFooter="true"><Columns><asp:ButtonField CommandName="Claim" Text="Claims" /></Columns></asp:GridView>
+<asp:GridView ID="dgv_OJTSession" runat="server" DataKeyNames="OJTNo,OjtTitle,Platform" OnRowCommand="dgv_OJTSession_RowCommand" OnDataBound="dgv_OJTSession_DataBound" AutoGenerateColumns="false" ShowFooter="true"><Columns>
+    <asp:ButtonField CommandName="Claim" Text="Claims" /><asp:ButtonField CommandName="Trainee" DataTextField="OjtTitle" HeaderText="Session (trainees)" /><asp:BoundField DataField="Platform" HeaderText="Platform" />
+    <asp:BoundField DataField="Trainees" HeaderText="Trainees" /><asp:BoundField DataField="Claims" HeaderText="Claims" /><asp:BoundField DataField="New" HeaderText="New" />
+    <asp:BoundField DataField="QRReview" HeaderText="QR Review" /><asp:BoundField DataField="TraineeReview" HeaderText="Trainee Review" /><asp:BoundField DataField="Submitted" HeaderText="Submitted" />
+    <asp:BoundField DataField="Finalized" HeaderText="Finalized" /></Columns></asp:GridView>
 <asp:Panel ID="pnl_iframeView" runat="server"></asp:Panel>
 <html:HtmlIframe ID="ifm_ErrorPage" runat="server"></html:HtmlIframe>
 <asp:Button ID="mpe_iFramePage_Target" runat="server" Style="display:none" />

@@ -26,7 +26,7 @@ public class LTests
         site.PostBack("dgv_OJTSession", "Claim$0");
         Assert.Contains("OJT-CLM-12001", site.Html);
         Assert.Contains("OJT-CLM-12002", site.Html);
-        Assert.Contains("2 Claims", site.Html);
+        Assert.Contains("3 Claims", site.Html);
     }
 
     [Fact]
@@ -122,5 +122,18 @@ public class LTests
         Assert.Contains("OJT-CLM-12004", site.Html);
         Assert.Contains(">Submitted<", site.Html);
         Assert.DoesNotContain(">New Holding<", site.Html);
+    }
+
+    [Fact]
+    public void QualityManagerSeesOnlyTheClaimsATraineeSubmitted()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "OJT QM");
+        site.PostBack("dgv_OJTSession", "Trainee$0");
+        Assert.Contains("Sam Placeholder", site.Html);
+        site.PostBack("dgv_Trainee", "Select$0");
+        Assert.Contains("Trainee: Sam Placeholder", site.Html);
+        Assert.Contains("OJT-CLM-12005", site.Html);
+        Assert.DoesNotContain("OJT-CLM-12001", site.Html);
     }
 }
