@@ -337,3 +337,18 @@ LANGUAGE sql STABLE AS $$
     WHERE Option = 'Inventory' AND c.OJTNo = ojt_Manage_UserData.OJTNo
     GROUP BY u.UserNo, u.FirstName, u.LastName, u.NTID ORDER BY 2
 $$;
+
+-- Refresher claims of an auditor, at one stage when StageNo is given.
+CREATE OR REPLACE FUNCTION smart.rt_ClaimByAuditor(AuditorNo int DEFAULT NULL, Option varchar DEFAULT NULL, StageNo int DEFAULT NULL,
+    UniqueReviewNo int DEFAULT NULL, TrainerNo int DEFAULT NULL, PlatformNo varchar DEFAULT NULL)
+RETURNS TABLE ("UniqueReviewNo" int, "ClaimID" varchar, "Stage" varchar, "StageNo" int, "Auditor" varchar)
+LANGUAGE sql STABLE AS $$
+    SELECT c.UniqueReviewNo, c.ClaimID,
+           (CASE c.StageNo WHEN 1 THEN 'New' WHEN 2 THEN 'In Review' WHEN 3 THEN 'Rebuttal' WHEN 4 THEN 'Trainer Review' WHEN 5 THEN 'Returned' ELSE 'Completed' END)::varchar,
+           c.StageNo, (u.FirstName || ' ' || u.LastName)::varchar
+    FROM smart.rt_Claim c JOIN smart.sam_Master_UserList u ON u.UserNo = c.AuditorNo
+    WHERE (rt_ClaimByAuditor.AuditorNo IS NULL OR c.AuditorNo = rt_ClaimByAuditor.AuditorNo)
+      AND (rt_ClaimByAuditor.StageNo IS NULL OR c.StageNo = rt_ClaimByAuditor.StageNo)
+      AND (rt_ClaimByAuditor.TrainerNo IS NULL OR c.TrainerNo = rt_ClaimByAuditor.TrainerNo)
+    ORDER BY c.UniqueReviewNo
+$$;

@@ -104,7 +104,9 @@ public class LTests
         var site = Site.LoggedIn();
         var html = ATests.OpenFromMenu(site, "RT Supervisor");
         Assert.Contains("1 auditors", html);
-        Assert.Matches(@"RT-CLM|>1</a>", Decoded(html));
+        site.PostBack("dgv_Primary", "1$0");   // the auditor's count of new claims
+        Assert.Contains("RT-CLM-12001", site.Html);
+        Assert.DoesNotContain("RT-CLM-12002", site.Html);
     }
 
     [Fact]
