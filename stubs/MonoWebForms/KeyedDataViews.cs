@@ -1,3 +1,4 @@
+// Stand-ins for Mono faults, not part of the program: data views that bind once and fill their keys in time (below).
 using System;
 using System.Collections.Specialized;
 using System.Web.UI;

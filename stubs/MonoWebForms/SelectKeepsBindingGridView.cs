@@ -1,3 +1,4 @@
+// Stand-in for a Mono fault, not part of the program: a GridView that keeps its rows after a select (below).
 using System;
 
 namespace Sam3_Controls
