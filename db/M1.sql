@@ -802,3 +802,42 @@ RETURNS void LANGUAGE sql AS $$
            RPAOnHoldReasonNo = $3, RPAOnHoldComments = $4
      WHERE o.UniqueClaimNo = $1
 $$;
+
+-- ---------------------------------------------------------------- VELLENOR group sample report (088)
+-- Group samples of quality area 6, sample type 10 (the page's fixed filters), and their audits by month.
+INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
+    (13900, 'PAReportType', '1', 'Monthly', 'Monthly', 1), (13901, 'PAReportType', '2', 'Quarterly', 'Quarterly', 2)
+ON CONFLICT DO NOTHING;
+CREATE TABLE IF NOT EXISTS smart.sam_Master_GroupSample (GroupSampleNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS GroupSampleTitle varchar(200);
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS QualityAreaNo int;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS SampleTypeNo int;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS SampleGroupNo int;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS Status boolean DEFAULT true;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS InactivateView1 boolean DEFAULT false;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS InactivateView2 boolean DEFAULT false;
+INSERT INTO smart.sam_Master_GroupSample (GroupSampleNo, GroupSampleTitle, QualityAreaNo, SampleTypeNo, SampleGroupNo, Status, InactivateView1, InactivateView2) VALUES
+    (13901, 'VELLENOR 250K Medical', 6, 10, 1, true, false, false), (13902, 'VELLENOR 250K Dental', 6, 10, 2, true, false, false)
+ON CONFLICT DO NOTHING;
+CREATE TABLE IF NOT EXISTS smart.VELLENOR_GroupSampleAudit (AuditNo int PRIMARY KEY);
+ALTER TABLE smart.VELLENOR_GroupSampleAudit ADD COLUMN IF NOT EXISTS GroupSampleNo int;
+ALTER TABLE smart.VELLENOR_GroupSampleAudit ADD COLUMN IF NOT EXISTS AuditDate timestamp;
+ALTER TABLE smart.VELLENOR_GroupSampleAudit ADD COLUMN IF NOT EXISTS HasError boolean DEFAULT false;
+INSERT INTO smart.VELLENOR_GroupSampleAudit (AuditNo, GroupSampleNo, AuditDate, HasError) VALUES
+    (13901, 13901, '2026-01-10', false), (13902, 13901, '2026-01-20', true), (13903, 13901, '2026-01-25', false),
+    (13904, 13901, '2026-01-28', false), (13905, 13901, '2026-02-05', false), (13906, 13902, '2026-01-12', true)
+ON CONFLICT DO NOTHING;
+-- Audits of the group sample by month, within the dates when given (empty: no limit).
+CREATE OR REPLACE FUNCTION smart.VELLENOR_Report_GroupSample_Accuracy(GroupSampleNo int, StartDate varchar DEFAULT NULL, EndDate varchar DEFAULT NULL)
+RETURNS TABLE ("AuditMonth" varchar, "Audited" int, "Errors" int, "Accuracy" numeric) LANGUAGE sql AS $$
+    SELECT to_char(a.AuditDate, 'YYYY-MM')::varchar, count(*)::int, count(*) FILTER (WHERE a.HasError)::int,
+           round(100.0 * count(*) FILTER (WHERE NOT a.HasError) / count(*), 2)
+      FROM smart.VELLENOR_GroupSampleAudit a
+     WHERE a.GroupSampleNo = $1
+       AND (NULLIF($2, '') IS NULL OR a.AuditDate >= NULLIF($2, '')::timestamp)
+       AND (NULLIF($3, '') IS NULL OR a.AuditDate < NULLIF($3, '')::timestamp + interval '1 day')
+     GROUP BY to_char(a.AuditDate, 'YYYY-MM') ORDER BY 1
+$$;
+INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
+    (1311, 1300, 'VELLENOR Group Sample', 11, 'VELLENOR_Report_GroupSample.aspx?MenuTitle=VELLENOR Group Sample')
+ON CONFLICT DO NOTHING;

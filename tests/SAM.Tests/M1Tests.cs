@@ -322,4 +322,19 @@ public class M1Tests
         Assert.Contains("value=\"VL-NEW-1\"", html);
         Assert.Contains("value=\"Beta LLC\"", html);
     }
+
+    [Fact]
+    public void GroupSampleReportShowsTheChosenGroupsAccuracyByMonthWithinTheDates()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "VELLENOR Group Sample");
+        var html = site.PostBack("uc_SearchGroupSample$cldd_SampleType", "", F("uc_SearchGroupSample$cldd_SampleType", "10"));
+        Assert.Contains("VELLENOR 250K Medical", html);
+        var text = T(site.PostBack("uc_SearchGroupSample$gv_GroupList", "Select$1"));
+        Assert.Contains("2026-01 4 1 75.00", text);
+        Assert.Contains("2026-02 1 0 100.00", text);
+        text = T(site.Click("bt_Search", F("txt_StartDate", "2026-01-15", "txt_EndDate", "2026-01-31")));
+        Assert.Contains("2026-01 3 1 66.67", text);
+        Assert.DoesNotContain("2026-02", text);
+    }
 }
