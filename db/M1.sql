@@ -839,5 +839,5 @@ RETURNS TABLE ("AuditMonth" varchar, "Audited" int, "Errors" int, "Accuracy" num
      GROUP BY to_char(a.AuditDate, 'YYYY-MM') ORDER BY 1
 $$;
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
-    (1311, 1300, 'VELLENOR Group Sample', 11, 'VELLENOR_Report_GroupSample.aspx?MenuTitle=VELLENOR Group Sample')
+    (1311, 1300, 'VELLENOR Group Sample', 11, 'VELLENOR_Report_GroupSample.aspx')
 ON CONFLICT DO NOTHING;

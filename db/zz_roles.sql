@@ -19,3 +19,7 @@ BEGIN
         EXECUTE format('SELECT setval(%L, GREATEST((SELECT max(%I) FROM smart.%I), 1))', 'smart.' || r.seq, r.col, r.tab);
     END LOOP;
 END $$;
+
+-- sam4_Menu adds MenuTitle to every link itself: a link that carries one too would show it twice.
+UPDATE smart.sam_Master_Menu SET MenuLink = rtrim(regexp_replace(MenuLink, 'MenuTitle=[^&]*&?', '', 'g'), '?&')
+ WHERE MenuLink LIKE '%MenuTitle=%';
