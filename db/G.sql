@@ -876,3 +876,109 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (705, 700, 'SOP Setup', 5, 'CM2007.aspx?MenuTitle=SOP%20Setup'),
     (706, 700, 'Sample Report', 6, 'cr2006.aspx?MenuTitle=Sample%20Report')
 ON CONFLICT DO NOTHING;
+
+-- ---------------------------------------------------------------- CM2005 group sample setup (210), keys 7900-7999
+CREATE TABLE IF NOT EXISTS smart.sam_Master_GroupSample (GroupSampleNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS GroupSampleTitle varchar(200);
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS QualityAreaNo int;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS SampleTypeNo int;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS SampleGroupNo int;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS Status boolean DEFAULT true;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS InactivateView1 boolean DEFAULT false;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS InactivateView2 boolean DEFAULT false;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS DateEffective timestamp;
+ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS UserNo int;
+CREATE TABLE IF NOT EXISTS smart.sam_Master_GroupSampleDetail (UniqueNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Master_GroupSampleDetail ADD COLUMN IF NOT EXISTS GroupSampleNo int;
+ALTER TABLE smart.sam_Master_GroupSampleDetail ADD COLUMN IF NOT EXISTS SampleNo int;
+ALTER TABLE smart.sam_Master_GroupSampleDetail ADD COLUMN IF NOT EXISTS Status boolean DEFAULT true;
+ALTER TABLE smart.sam_Master_GroupSampleDetail ADD COLUMN IF NOT EXISTS UserNo int;
+CREATE TABLE IF NOT EXISTS smart.sam_GroupSample_Recalculate (RecalculateNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_GroupSample_Recalculate ADD COLUMN IF NOT EXISTS GroupSampleNo int;
+ALTER TABLE smart.sam_GroupSample_Recalculate ADD COLUMN IF NOT EXISTS SampleCount int;
+ALTER TABLE smart.sam_GroupSample_Recalculate ADD COLUMN IF NOT EXISTS DateRecalculated timestamp DEFAULT localtimestamp;
+ALTER TABLE smart.sam_GroupSample_Recalculate ADD COLUMN IF NOT EXISTS UserNo int;
+
+INSERT INTO smart.sam_Master_GroupSample (GroupSampleNo, GroupSampleTitle, QualityAreaNo, SampleTypeNo, SampleGroupNo, Status, InactivateView1, InactivateView2, DateEffective, UserNo) VALUES
+    (7901, 'G Group Medical Claims', 0, 1, 1, true, false, false, '2025-01-01', 1),
+    (7902, 'G Group To Change', 0, 1, 3, true, false, false, '2025-01-01', 1)
+ON CONFLICT DO NOTHING;
+INSERT INTO smart.sam_Master_GroupSampleDetail (UniqueNo, GroupSampleNo, SampleNo, Status, UserNo) VALUES
+    (7901, 7901, 7001, true, 1), (7902, 7901, 7004, true, 1), (7903, 7902, 7004, true, 1)
+ON CONFLICT DO NOTHING;
+SELECT setval(pg_get_serial_sequence('smart.sam_master_groupsample', 'groupsampleno'), GREATEST((SELECT max(GroupSampleNo) FROM smart.sam_Master_GroupSample), 99999));
+SELECT setval(pg_get_serial_sequence('smart.sam_master_groupsampledetail', 'uniqueno'), GREATEST((SELECT max(UniqueNo) FROM smart.sam_Master_GroupSampleDetail), 99999));
+
+-- The group's details (one row).
+CREATE OR REPLACE FUNCTION smart.cm2_GroupSample_Detail(GroupSampleNo int)
+RETURNS TABLE ("GroupSampleNo" int, "GroupSampleTitle" varchar, "QualityAreaNo" varchar, "QualityArea" varchar, "SampleTypeNo" varchar, "SampleType" varchar,
+               "InactivateView1" boolean, "InactivateView2" boolean, "SampleGroupNo" varchar, "SampleGroup" varchar, "DateEffective" timestamp, "Status" boolean)
+LANGUAGE sql AS $$
+    SELECT g.GroupSampleNo, g.GroupSampleTitle, g.QualityAreaNo::varchar, smart.fnCM2_Code('M2_QualityArea', g.QualityAreaNo),
+           g.SampleTypeNo::varchar, smart.fnCM2_Code('SampleType', g.SampleTypeNo), COALESCE(g.InactivateView1, false), COALESCE(g.InactivateView2, false),
+           g.SampleGroupNo::varchar, smart.fnCM2_Code('SampleGroup', g.SampleGroupNo), g.DateEffective, COALESCE(g.Status, true)
+      FROM smart.sam_Master_GroupSample g WHERE g.GroupSampleNo = $1
+$$;
+-- A new group; it is in force when its effective date has come.
+CREATE OR REPLACE FUNCTION smart.cm2_GroupSample_Insert(GroupSampleTitle varchar, QualityAreaNo int, SampleTypeNo int, SampleGroupNo int, DateEffective timestamp,
+    InactivateView1 boolean DEFAULT false, InactivateView2 boolean DEFAULT false, Status boolean DEFAULT NULL, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO smart.sam_Master_GroupSample (GroupSampleTitle, QualityAreaNo, SampleTypeNo, SampleGroupNo, DateEffective, InactivateView1, InactivateView2, Status, UserNo)
+    VALUES ($1, $2, $3, $4, $5, COALESCE($6, false), COALESCE($7, false), $5 <= localtimestamp, $9)
+$$;
+CREATE OR REPLACE FUNCTION smart.cm2_GroupSample_Update(GroupSampleNo int, GroupSampleTitle varchar, QualityAreaNo int, SampleTypeNo int, SampleGroupNo int,
+    DateEffective timestamp, InactivateView1 boolean DEFAULT false, InactivateView2 boolean DEFAULT false, Status boolean DEFAULT true, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Master_GroupSample g SET GroupSampleTitle = $2, QualityAreaNo = $3, SampleTypeNo = $4, SampleGroupNo = $5, DateEffective = $6,
+           InactivateView1 = COALESCE($7, false), InactivateView2 = COALESCE($8, false), Status = COALESCE($9, true), UserNo = $10
+     WHERE g.GroupSampleNo = $1
+$$;
+-- The group's samples: one row with their titles, the list of them, the other samples it may take.
+CREATE OR REPLACE FUNCTION smart.cm2_GroupSample_SampleList(GroupSampleNo int)
+RETURNS TABLE ("GroupSampleNo" int, "SampleList" varchar)
+LANGUAGE sql AS $$
+    SELECT g.GroupSampleNo, COALESCE((SELECT string_agg(COALESCE(s.SampleTitle, s.SampleName), ', ' ORDER BY COALESCE(s.SampleTitle, s.SampleName))
+                                        FROM smart.sam_Master_GroupSampleDetail d JOIN smart.sam_Master_Sample s ON s.SampleNo = d.SampleNo
+                                       WHERE d.GroupSampleNo = g.GroupSampleNo AND d.Status), '')::varchar
+      FROM smart.sam_Master_GroupSample g WHERE g.GroupSampleNo = $1
+$$;
+CREATE OR REPLACE FUNCTION smart.cm2_GroupSample_Samples(GroupSampleNo int)
+RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar)
+LANGUAGE sql AS $$
+    SELECT s.SampleNo, COALESCE(s.SampleTitle, s.SampleName)::varchar
+      FROM smart.sam_Master_GroupSampleDetail d JOIN smart.sam_Master_Sample s ON s.SampleNo = d.SampleNo
+     WHERE d.GroupSampleNo = $1 AND d.Status ORDER BY 2
+$$;
+CREATE OR REPLACE FUNCTION smart.cm2_GroupSample_OtherSamples(GroupSampleNo int)
+RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar)
+LANGUAGE sql AS $$
+    SELECT s.SampleNo, COALESCE(s.SampleTitle, s.SampleName)::varchar
+      FROM smart.sam_Master_Sample s JOIN smart.sam_Master_GroupSample g ON g.GroupSampleNo = $1 AND s.SampleTypeNo = g.SampleTypeNo
+     WHERE NOT EXISTS (SELECT 1 FROM smart.sam_Master_GroupSampleDetail d WHERE d.GroupSampleNo = $1 AND d.SampleNo = s.SampleNo AND d.Status) ORDER BY 2
+$$;
+CREATE OR REPLACE FUNCTION smart.cm2_GroupSample_SampleAdd(GroupSampleNo int, SampleNo int, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO smart.sam_Master_GroupSampleDetail (GroupSampleNo, SampleNo, Status, UserNo) VALUES ($1, $2, true, $3)
+$$;
+-- A sample taken out of the group is closed, not deleted.
+CREATE OR REPLACE FUNCTION smart.cm2_GroupSample_SampleRemove(GroupSampleNo int, SampleNo int, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.sam_Master_GroupSampleDetail d SET Status = false, UserNo = $3 WHERE d.GroupSampleNo = $1 AND d.SampleNo = $2 AND d.Status
+$$;
+-- Recalculation of the group: a history entry with the count of its samples.
+CREATE OR REPLACE FUNCTION smart.cm2_GroupSample_RecalculateHistory(GroupSampleNo int)
+RETURNS TABLE ("DateRecalculated" timestamp, "SampleCount" int, "UserName" varchar)
+LANGUAGE sql AS $$
+    SELECT r.DateRecalculated, r.SampleCount, (u.FirstName || ' ' || u.LastName)::varchar
+      FROM smart.sam_GroupSample_Recalculate r LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = r.UserNo
+     WHERE r.GroupSampleNo = $1 ORDER BY r.RecalculateNo DESC
+$$;
+CREATE OR REPLACE FUNCTION smart.cm2_GroupSample_Recalculate(GroupSampleNo int, UserNo int DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO smart.sam_GroupSample_Recalculate (GroupSampleNo, SampleCount, DateRecalculated, UserNo)
+    SELECT $1, count(*), localtimestamp, $2 FROM smart.sam_Master_GroupSampleDetail d WHERE d.GroupSampleNo = $1 AND d.Status
+$$;
+
+INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
+    (707, 700, 'Group Sample Setup', 7, 'CM2005.aspx?MenuTitle=Group%20Sample%20Setup')
+ON CONFLICT DO NOTHING;

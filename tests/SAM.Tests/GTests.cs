@@ -297,4 +297,29 @@ public class GTests
         site.PostBack("gv_SearchedSample", "Select$0");
         Assert.Matches(@"id=""iframe_Sample""[^>]*src=""CR2006b\.aspx""", site.Html);
     }
+
+    [Fact]
+    public void GroupSampleSetupAddsAndTakesOutASampleOfTheGroup()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Group Sample Setup");
+        var row = Regex.Match(WebUtility.HtmlDecode(site.Html), @"'(Select\$\d+)'\)""[^>]*>Select</a></td><td>G Group To Change<");
+        Assert.True(row.Success, T(site.Html));
+        site.PostBack("uc_SearchGroupSample$gv_GroupList", row.Groups[1].Value);
+        Assert.Contains("Group Sample Title G Group To Change", T(site.Html));
+        Assert.Contains("Samples G Offshore Medical", T(site.Html));
+
+        site.Click("bt_ChangeSampleList");
+        site.Click("dv_SampleList$bt_AddSample", F("dv_SampleList$lb_SearchedSample", "7001"));
+        site.Click("dv_SampleList$bt_UpdateSampleList");
+        Assert.Contains("Samples G Medical Claims Neyman, G Offshore Medical", T(site.Html));
+
+        site.Click("bt_ChangeSampleList");
+        var box = Regex.Match(site.Html, @"name=""(dv_SampleList\$cbl_SampleNo\$\d+)"" value=""(\d+)"" /><label[^>]*>G Medical Claims Neyman<");
+        Assert.True(box.Success, site.Html);
+        site.Click("dv_SampleList$bt_RemoveSample", F(box.Groups[1].Value, box.Groups[2].Value));
+        site.Click("dv_SampleList$bt_UpdateSampleList");
+        Assert.Contains("Samples G Offshore Medical", T(site.Html));
+        Assert.DoesNotContain("G Medical Claims Neyman", T(site.Html));
+    }
 }
