@@ -31,16 +31,21 @@
                             <asp:TemplateField HeaderText="Group Sample Title">
                                 <ItemTemplate><%# Eval("GroupSampleTitle") %></ItemTemplate>
                                 <EditItemTemplate><asp:TextBox ID="tb_GroupSampleTitle" runat="server" Text='<%# Bind("GroupSampleTitle") %>' /></EditItemTemplate>
+                                <InsertItemTemplate><asp:TextBox ID="tb_GroupSampleTitle" runat="server" Text='<%# Bind("GroupSampleTitle") %>' /></InsertItemTemplate>
                             </asp:TemplateField>
                             <asp:TemplateField HeaderText="Quality Area">
                                 <ItemTemplate><%# Eval("QualityArea") %></ItemTemplate>
                                 <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_QualityAreaNo" runat="server" CategoryValue="M2_QualityArea" DataTextField="LookupTitle" DataValueField="LookupCode"
                                     RepeatDirection="Horizontal" SelectedValue='<%# Bind("QualityAreaNo") %>' AutoPostBack="true" OnSelectedIndexChanged="clrbl_QualityAreaNo_OnSelectedIndexChanged" /></EditItemTemplate>
+                                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_QualityAreaNo" runat="server" CategoryValue="M2_QualityArea" DataTextField="LookupTitle" DataValueField="LookupCode"
+                                    RepeatDirection="Horizontal" SelectedValue='<%# Bind("QualityAreaNo") %>' AutoPostBack="true" OnSelectedIndexChanged="clrbl_QualityAreaNo_OnSelectedIndexChanged" /></InsertItemTemplate>
                             </asp:TemplateField>
                             <asp:TemplateField HeaderText="Sample Type">
                                 <ItemTemplate><%# Eval("SampleType") %></ItemTemplate>
                                 <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_SampleTypeNo" runat="server" CategoryValue="SampleType" DataTextField="LookupTitle" DataValueField="LookupCode"
                                     RepeatDirection="Horizontal" SelectedValue='<%# Bind("SampleTypeNo") %>' /></EditItemTemplate>
+                                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_SampleTypeNo" runat="server" CategoryValue="SampleType" DataTextField="LookupTitle" DataValueField="LookupCode"
+                                    RepeatDirection="Horizontal" SelectedValue='<%# Bind("SampleTypeNo") %>' /></InsertItemTemplate>
                             </asp:TemplateField>
                             <asp:CheckBoxField DataField="InactivateView1" HeaderText="Inactivate View 1" />
                             <asp:CheckBoxField DataField="InactivateView2" HeaderText="Inactivate View 2" />
@@ -48,10 +53,13 @@
                                 <ItemTemplate><%# Eval("SampleGroup") %></ItemTemplate>
                                 <EditItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_SampleGroupNo" runat="server" CategoryValue="SampleGroup" DataTextField="LookupTitle" DataValueField="LookupCode"
                                     RepeatDirection="Horizontal" SelectedValue='<%# Bind("SampleGroupNo") %>' /></EditItemTemplate>
+                                <InsertItemTemplate><samctrl:CodeListRadioButtonList ID="clrbl_SampleGroupNo" runat="server" CategoryValue="SampleGroup" DataTextField="LookupTitle" DataValueField="LookupCode"
+                                    RepeatDirection="Horizontal" SelectedValue='<%# Bind("SampleGroupNo") %>' /></InsertItemTemplate>
                             </asp:TemplateField>
                             <asp:TemplateField HeaderText="Date Effective">
                                 <ItemTemplate><%# Eval("DateEffective", "{0:MM/dd/yyyy}") %></ItemTemplate>
                                 <EditItemTemplate><asp:TextBox ID="tb_DateEffective" runat="server" Text='<%# Bind("DateEffective", "{0:MM/dd/yyyy}") %>' /></EditItemTemplate>
+                                <InsertItemTemplate><asp:TextBox ID="tb_DateEffective" runat="server" Text='<%# Bind("DateEffective", "{0:MM/dd/yyyy}") %>' /></InsertItemTemplate>
                             </asp:TemplateField>
                             <asp:CheckBoxField DataField="Status" HeaderText="Active" />
                             <asp:CommandField ShowEditButton="true" ShowInsertButton="true" />
