@@ -1,3 +1,4 @@
+// Stand-in for a Mono fault, not part of the program: a DetailsView that does not bind again when told to switch to the mode it is in.
 using System.Web.UI.WebControls;
 
 namespace Sam3_Controls
