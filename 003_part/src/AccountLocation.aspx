@@ -27,7 +27,7 @@
             <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeGridView ID="gv_AccountLocation" runat="server" DataSourceID="sql_gv_AccountLocation" AutoGenerateColumns="False"
+    <asp:GridView ID="gv_AccountLocation" runat="server" DataSourceID="sql_gv_AccountLocation" AutoGenerateColumns="False"
         DataKeyNames="AccountLocationNo" AllowPaging="True" PageSize="50">
         <EmptyDataTemplate>No account is set up.</EmptyDataTemplate>
         <Columns>
@@ -37,17 +37,17 @@
             <asp:CheckBoxField DataField="Status" HeaderText="Active" />
             <asp:BoundField DataField="UpdatedBy" HeaderText="Updated By" ReadOnly="True" />
         </Columns>
-    </samctrl:RebindSafeGridView>
+    </asp:GridView>
     <asp:Panel ID="pn_NewAccount" runat="server" Visible="false">
         <asp:Label ID="lbl_Entity" runat="server" Text="New account"></asp:Label>
-        <samctrl:RebindSafeDetailsView ID="dv_NewAccount" runat="server" DataSourceID="sql_gv_AccountLocation" DefaultMode="Insert"
+        <asp:DetailsView ID="dv_NewAccount" runat="server" DataSourceID="sql_gv_AccountLocation" DefaultMode="Insert"
             AutoGenerateRows="False">
             <Fields>
                 <asp:BoundField DataField="AccountNumber" HeaderText="Account Number" />
                 <asp:BoundField DataField="Entity" HeaderText="Entity" />
                 <asp:CommandField ShowInsertButton="True" ShowCancelButton="False" ButtonType="Button" InsertText="Insert" />
             </Fields>
-        </samctrl:RebindSafeDetailsView>
+        </asp:DetailsView>
         <asp:Button ID="bt_CancelInsert" runat="server" Text="Close" CommandName="CancelInsert" OnCommand="bt_Command" CausesValidation="false" />
     </asp:Panel>
     <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red"></asp:Label></asp:Panel>

@@ -10,7 +10,7 @@
         SelectCommand="smart.sam3_E_SME_List" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeGridView ID="gv_QAList" runat="server" DataSourceID="sql_gvQAList" AutoGenerateColumns="False" DataKeyNames="QANo"
+    <asp:GridView ID="gv_QAList" runat="server" DataSourceID="sql_gvQAList" AutoGenerateColumns="False" DataKeyNames="QANo"
         OnDataBound="gvQAList_OnDataBound" OnSelectedIndexChanged="gvQAList_OnSelectedIndexChanged">
         <EmptyDataTemplate>No question on this claim.</EmptyDataTemplate>
         <Columns>
@@ -26,7 +26,7 @@
             <asp:BoundField DataField="SMEName" HeaderText="SME" />
             <asp:BoundField DataField="DateEntered" HeaderText="Asked" />
         </Columns>
-    </samctrl:RebindSafeGridView>
+    </asp:GridView>
     <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="Close_QADetail" OnCommand="bt_OnCommand" Visible="false" CausesValidation="false" />
     <asp:Panel ID="pn_QADetail" runat="server" Visible="false">
         <telririx:PhoenixSqlDataSource ID="sql_dvDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
@@ -43,7 +43,7 @@
                 <asp:Parameter Name="Question" Type="String" />
             </InsertParameters>
         </telririx:PhoenixSqlDataSource>
-        <samctrl:RebindSafeDetailsView ID="dv_Detail" runat="server" DataSourceID="sql_dvDetail" AutoGenerateRows="False"
+        <asp:DetailsView ID="dv_Detail" runat="server" DataSourceID="sql_dvDetail" AutoGenerateRows="False"
             OnDataBound="dvDetail_OnDataBound" OnItemInserted="dvDetail_OnItemInserted">
             <Fields>
                 <asp:TemplateField HeaderText="Question">
@@ -72,20 +72,20 @@
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>
-        </samctrl:RebindSafeDetailsView>
+        </asp:DetailsView>
     </asp:Panel>
     <asp:Panel ID="pn_Comments" runat="server" Visible="false">
         <telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_CommentList" SelectCommandType="StoredProcedure">
             <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <samctrl:RebindSafeGridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
+        <asp:GridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
             <EmptyDataTemplate>No answer yet.</EmptyDataTemplate>
             <Columns>
                 <asp:BoundField DataField="UserName" HeaderText="By" />
                 <asp:BoundField DataField="Comments" HeaderText="Comments" />
                 <asp:BoundField DataField="DateEntered" HeaderText="Date" />
             </Columns>
-        </samctrl:RebindSafeGridView>
+        </asp:GridView>
     </asp:Panel>
 </form>
 </body>

@@ -20,7 +20,7 @@
                 <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" />
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <samctrl:RebindSafeGridView ID="gv_QAList" runat="server" DataSourceID="sql_gvList" AutoGenerateColumns="False" DataKeyNames="QANo,Closed"
+        <asp:GridView ID="gv_QAList" runat="server" DataSourceID="sql_gvList" AutoGenerateColumns="False" DataKeyNames="QANo,Closed"
             OnDataBound="gvList_OnDataBound" OnSelectedIndexChanged="gvQAList_OnSelectedIndexChanged">
             <EmptyDataTemplate>No question in this month.</EmptyDataTemplate>
             <Columns>
@@ -38,7 +38,7 @@
                 <asp:BoundField DataField="Status" HeaderText="Status" />
                 <asp:BoundField DataField="DateEntered" HeaderText="Asked" />
             </Columns>
-        </samctrl:RebindSafeGridView>
+        </asp:GridView>
     </asp:Panel>
     <asp:Panel ID="pn_filter" runat="server" Visible="false" CssClass="filter"><asp:Button ID="bt_ClosePanel" runat="server" Text="Close" CommandName="ClosePanel" OnCommand="bt_OnCommand" CausesValidation="false" /></asp:Panel>
     <asp:Panel ID="pn_DetailPop" runat="server" Visible="false" CssClass="popup">
@@ -55,7 +55,7 @@
                     <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" />
                 </UpdateParameters>
             </telririx:PhoenixSqlDataSource>
-            <samctrl:RebindSafeDetailsView ID="dv_Detail" runat="server" DataSourceID="sql_dvDetail" AutoGenerateRows="False" DataKeyNames="QANo,UniqueClaimNo" OnDataBound="dvDetail_OnDataBound">
+            <asp:DetailsView ID="dv_Detail" runat="server" DataSourceID="sql_dvDetail" AutoGenerateRows="False" DataKeyNames="QANo,UniqueClaimNo" OnDataBound="dvDetail_OnDataBound">
                 <EmptyDataTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text="" /></EmptyDataTemplate>
                 <Fields>
                     <asp:TemplateField HeaderText="Claim ID"><ItemTemplate><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></ItemTemplate></asp:TemplateField>
@@ -63,18 +63,18 @@
                     <asp:BoundField DataField="SMEName" HeaderText="SME" />
                     <asp:BoundField DataField="Question" HeaderText="Question" />
                 </Fields>
-            </samctrl:RebindSafeDetailsView>
+            </asp:DetailsView>
             <asp:Label ID="lbl_Comments" runat="server" Text="Answers" Font-Bold="true"></asp:Label>
             <telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_SME_CommentList" SelectCommandType="StoredProcedure">
                 <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <samctrl:RebindSafeGridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
+            <asp:GridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
                 <Columns>
                     <asp:BoundField DataField="UserName" HeaderText="By" />
                     <asp:TemplateField HeaderText="Comments"><ItemTemplate><asp:Label ID="lbl_Comments" runat="server" Text='<%# Eval("Comments") %>'></asp:Label></ItemTemplate></asp:TemplateField>
                     <asp:BoundField DataField="DateEntered" HeaderText="Date" />
                 </Columns>
-            </samctrl:RebindSafeGridView>
+            </asp:GridView>
         </asp:Panel>
         <asp:Panel ID="pn_Answer" runat="server">
             <asp:Label ID="lbl_Answer" runat="server" Text="Answer"></asp:Label>
@@ -99,7 +99,7 @@
                 <SelectParameters><asp:ControlParameter Name="QANo" ControlID="gv_QAList" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
                 <DeleteParameters><asp:Parameter Name="FileNo" Type="Int32" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></DeleteParameters>
             </telririx:PhoenixSqlDataSource>
-            <samctrl:RebindSafeGridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" AutoGenerateColumns="False" DataKeyNames="FileNo"
+            <asp:GridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" AutoGenerateColumns="False" DataKeyNames="FileNo"
                 OnSelectedIndexChanged="gvFilelist_OnSelectedIndexChanged" OnDataBound="gvFilelist_OnDataBound">
                 <Columns>
                     <asp:CommandField ShowSelectButton="True" SelectText="Open" />
@@ -114,7 +114,7 @@
                     <asp:BoundField DataField="DateEntered" HeaderText="Date" />
                     <asp:TemplateField><ItemTemplate><asp:Button ID="bt_Delete" runat="server" Text="Delete" CommandName="Delete" Visible="false" CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                 </Columns>
-            </samctrl:RebindSafeGridView>
+            </asp:GridView>
             <asp:Panel ID="pn_FileUpload" runat="server" Visible="false">
                 <asp:Label ID="lbl_AttachFile" runat="server" Text="Attach a file"></asp:Label>
                 <asp:FileUpload ID="fu_FileUpload" runat="server" />

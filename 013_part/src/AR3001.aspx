@@ -48,7 +48,7 @@
                     <asp:ControlParameter Name="SampleTitle" ControlID="dd_SampleTitle" PropertyName="SelectedValue" Type="String" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <samctrl:RebindSafeGridView ID="gv_ByGroup" runat="server" DataSourceID="sql_gv_ByGroup" AutoGenerateColumns="False">
+            <asp:GridView ID="gv_ByGroup" runat="server" DataSourceID="sql_gv_ByGroup" AutoGenerateColumns="False">
                 <EmptyDataTemplate>No claim in this range.</EmptyDataTemplate>
                 <Columns>
                     <asp:BoundField DataField="UnitName" HeaderText="Unit" />
@@ -57,7 +57,7 @@
                     <asp:BoundField DataField="Closed" HeaderText="Closed" />
                     <asp:BoundField DataField="Total" HeaderText="Total" />
                 </Columns>
-            </samctrl:RebindSafeGridView>
+            </asp:GridView>
         </asp:View>
         <asp:View ID="mvv_ByAnalyst" runat="server">
             <telririx:PhoenixSqlDataSource ID="sql_gv_ByAnalyst" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AR_ByAnalyst" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
@@ -71,7 +71,7 @@
                     <asp:ControlParameter Name="SampleTitle" ControlID="dd_SampleTitle" PropertyName="SelectedValue" Type="String" />
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
-            <samctrl:RebindSafeGridView ID="gv_ByAnalyst" runat="server" DataSourceID="sql_gv_ByAnalyst" AutoGenerateColumns="False">
+            <asp:GridView ID="gv_ByAnalyst" runat="server" DataSourceID="sql_gv_ByAnalyst" AutoGenerateColumns="False">
                 <EmptyDataTemplate>No claim in this range.</EmptyDataTemplate>
                 <Columns>
                     <asp:BoundField DataField="AnalystName" HeaderText="Analyst" />
@@ -80,7 +80,7 @@
                     <asp:BoundField DataField="Closed" HeaderText="Closed" />
                     <asp:BoundField DataField="Total" HeaderText="Total" />
                 </Columns>
-            </samctrl:RebindSafeGridView>
+            </asp:GridView>
         </asp:View>
     </asp:MultiView>
     <asp:PlaceHolder ID="ph_ExcelPart" runat="server"></asp:PlaceHolder>

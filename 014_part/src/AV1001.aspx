@@ -17,7 +17,7 @@
         SelectCommand="smart.sam3_E_gvWorkInProgress" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /><asp:SessionParameter Name="JobTypeNo" SessionField="SAMUserJobTypeNo" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeGridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="False" DataKeyNames="ReportMonth"
+    <asp:GridView ID="gv_WorkInProgress" runat="server" DataSourceID="sql_gvWorkInProgress" AutoGenerateColumns="False" DataKeyNames="ReportMonth"
         ShowFooter="True" OnRowCommand="gvWorkInProgress_OnRowCommand" OnDataBound="gv_OnDataBound">
         <EmptyDataTemplate>No claim in progress.</EmptyDataTemplate>
         <Columns>
@@ -25,7 +25,7 @@
             <asp:ButtonField DataTextField="S8" HeaderText="Validation" CommandName="8" ButtonType="Link" />
             <asp:ButtonField DataTextField="S9" HeaderText="Closed" CommandName="9" ButtonType="Link" />
         </Columns>
-    </samctrl:RebindSafeGridView>
+    </asp:GridView>
 </asp:Panel>
 <asp:Panel ID="pn_ClaimList" runat="server" Visible="false">
     <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="true"></asp:Label>
@@ -38,7 +38,7 @@
             <asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False" DataKeyNames="UniqueClaimNo,AuditStageNo"
+    <asp:GridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False" DataKeyNames="UniqueClaimNo,AuditStageNo"
         OnSelectedIndexChanged="gv_OnSelectedIndexChanged" OnDataBound="gvClaimList_OnDataBound">
         <EmptyDataTemplate>No claim found.</EmptyDataTemplate>
         <Columns>
@@ -55,7 +55,7 @@
                 </ItemTemplate>
             </asp:TemplateField>
         </Columns>
-    </samctrl:RebindSafeGridView>
+    </asp:GridView>
 </asp:Panel>
 </asp:View>
 <asp:View ID="mvv_SingleClaim" runat="server">
@@ -76,7 +76,7 @@
     </InsertParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:LinkButton ID="lbt_CloseClaim" runat="server" Text="Back to the list" CommandName="CloseClaim" OnCommand="bt_OnCommand" CausesValidation="false" />
-<samctrl:RebindSafeFormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim">
+<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim">
     <ItemTemplate>
         <table>
             <tr><td>Claim ID</td><td><asp:Label ID="lbl_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>'></asp:Label></td>
@@ -91,9 +91,9 @@
                 <asp:Label ID="lbl_AdjudicationTypeNo" runat="server" Text='<%# Eval("AdjudicationTypeNo") %>' Visible="false"></asp:Label></td></tr>
         </table>
     </ItemTemplate>
-</samctrl:RebindSafeFormView>
+</asp:FormView>
 <telririx:PhoenixSqlDataSource ID="sql_ddClaimType" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_ddClaimType" SelectCommandType="StoredProcedure" />
-<samctrl:RebindSafeDetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_fvSingleClaim" AutoGenerateRows="False">
+<asp:DetailsView ID="dv_ClaimType" runat="server" DataSourceID="sql_fvSingleClaim" AutoGenerateRows="False">
     <Fields>
         <asp:TemplateField>
             <ItemTemplate>
@@ -111,23 +111,23 @@
             </InsertItemTemplate>
         </asp:TemplateField>
     </Fields>
-</samctrl:RebindSafeDetailsView>
+</asp:DetailsView>
 <asp:Panel ID="pn_AuditorAction" runat="server">
     <telririx:PhoenixSqlDataSource ID="sql_fvAuditorAction" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_fvAuditorAction" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeFormView ID="fv_AuditorAction" runat="server" DataSourceID="sql_fvAuditorAction">
+    <asp:FormView ID="fv_AuditorAction" runat="server" DataSourceID="sql_fvAuditorAction">
         <ItemTemplate>
             <asp:LinkButton ID="lbt_QuestionToSME" runat="server" Text='<%# "Question to SME (" + Eval("SMECount") + ")" %>' CommandName="OpenSME" OnCommand="bt_OnCommand" CausesValidation="false" />
             <asp:LinkButton ID="lbt_ChangeClaimInfo" runat="server" Text="Change claim information" CommandName="OpenChangInfo" OnCommand="bt_OnCommand" CausesValidation="false" Visible='<%# false %>' />
         </ItemTemplate>
-    </samctrl:RebindSafeFormView>
+    </asp:FormView>
 </asp:Panel>
 <telririx:PhoenixSqlDataSource ID="sql_gvErrorList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_gvErrorList" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Label ID="lbl_ErrorStatus" runat="server" Text="Errors" Font-Bold="true"></asp:Label>
-<samctrl:RebindSafeGridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" DataKeyNames="UniqueErrorNo,ErrorFlagNo,ErrorStatus"
+<asp:GridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" DataKeyNames="UniqueErrorNo,ErrorFlagNo,ErrorStatus"
     OnDataBound="gvErrorList_OnDataBound" OnRowCommand="gvErrorList_OnRowCommand">
     <EmptyDataTemplate>No error charged.</EmptyDataTemplate>
     <Columns>
@@ -147,29 +147,29 @@
             </ItemTemplate>
         </asp:TemplateField>
     </Columns>
-</samctrl:RebindSafeGridView>
+</asp:GridView>
 <asp:Label ID="lbl_Comments" runat="server" Text="Comments" Font-Bold="true"></asp:Label>
 <asp:TextBox ID="tb_CheckComments" runat="server" Visible="false"></asp:TextBox>
 <asp:CustomValidator ID="cv_tbComments" runat="server" ValidationGroup="Submit" OnServerValidate="cvtbComments_OnServerValidate" ErrorMessage="Enter the comments." Display="Dynamic" />
 <telririx:PhoenixSqlDataSource ID="sql_fvComments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_fvComments" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /><asp:SessionParameter Name="AuditStageNo" SessionField="AuditStageNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<samctrl:RebindSafeFormView ID="fv_CurrentComments" runat="server" DataSourceID="sql_fvComments">
+<asp:FormView ID="fv_CurrentComments" runat="server" DataSourceID="sql_fvComments">
     <ItemTemplate><asp:Label ID="lbl_Comments" runat="server" Text='<%# Eval("Comments") %>'></asp:Label></ItemTemplate>
     <EditItemTemplate><asp:TextBox ID="tb_Comments" runat="server" TextMode="MultiLine" Rows="4" Columns="80" Text='<%# Eval("Comments") %>'></asp:TextBox></EditItemTemplate>
     <InsertItemTemplate><asp:TextBox ID="tb_Comments" runat="server" TextMode="MultiLine" Rows="4" Columns="80"></asp:TextBox></InsertItemTemplate>
-</samctrl:RebindSafeFormView>
+</asp:FormView>
 <telririx:PhoenixSqlDataSource ID="sql_gvComments" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_gvComments" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<samctrl:RebindSafeGridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
+<asp:GridView ID="gv_Comments" runat="server" DataSourceID="sql_gvComments" AutoGenerateColumns="False">
     <Columns>
         <asp:BoundField DataField="AuditStage" HeaderText="Stage" />
         <asp:BoundField DataField="UserName" HeaderText="By" />
         <asp:BoundField DataField="Comments" HeaderText="Comments" />
         <asp:BoundField DataField="DateEntered" HeaderText="Date" />
     </Columns>
-</samctrl:RebindSafeGridView>
+</asp:GridView>
 <asp:Label ID="lbl_attachedfilelist" runat="server" Text="Attached files" Font-Bold="true"></asp:Label>
 <telririx:PhoenixSqlDataSource ID="sql_FileUpload" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="smart.sam3_E_File_Get" SelectCommandType="StoredProcedure" InsertCommand="smart.sam3_E_File_Insert" InsertCommandType="StoredProcedure" OnInserting="sqlFileUpload_OnInserting">
@@ -187,7 +187,7 @@
     <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
     <DeleteParameters><asp:Parameter Name="FileNo" Type="Int32" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></DeleteParameters>
 </telririx:PhoenixSqlDataSource>
-<samctrl:RebindSafeGridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" AutoGenerateColumns="False" DataKeyNames="FileNo"
+<asp:GridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" AutoGenerateColumns="False" DataKeyNames="FileNo"
     OnSelectedIndexChanged="gvFilelist_OnSelectedIndexChanged" OnDataBound="gvFilelist_OnDataBound">
     <Columns>
         <asp:CommandField ShowSelectButton="True" SelectText="Open" />
@@ -202,7 +202,7 @@
             <ItemTemplate><asp:Button ID="bt_Delete" runat="server" Text="Delete" CommandName="Delete" Visible="false" CausesValidation="false" /></ItemTemplate>
         </asp:TemplateField>
     </Columns>
-</samctrl:RebindSafeGridView>
+</asp:GridView>
 <asp:Panel ID="pn_AttachFile" runat="server">
 <asp:Panel ID="pn_UploadFile" runat="server" Visible="false">
     <asp:Label ID="lbl_AttachFile" runat="server" Text="Attach a file"></asp:Label>

@@ -63,9 +63,9 @@
         SelectCommand="smart.sam3_E_ErrorCode_Get" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:ControlParameter Name="ErrorCodeNo" ControlID="lb_ErrorCode" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeFormView ID="fv_ErrorDescription" runat="server" DataSourceID="sql_fvErrorDescription">
+    <asp:FormView ID="fv_ErrorDescription" runat="server" DataSourceID="sql_fvErrorDescription">
         <ItemTemplate><asp:Label ID="lbl_ErrorDescription" runat="server" Text='<%# Eval("ErrorDescription") %>'></asp:Label></ItemTemplate>
-    </samctrl:RebindSafeFormView>
+    </asp:FormView>
     <asp:Button ID="bt_Save" runat="server" Text="Save" CommandName="Save" OnCommand="bt_OnCommand" ValidationGroup="Error" Visible="false" />
     <asp:Button ID="bt_Update" runat="server" Text="Update" CommandName="Update" OnCommand="bt_OnCommand" ValidationGroup="Error" Visible="false" />
     <asp:Button ID="bt_Close" runat="server" Text="Close" OnClientClick="parent.document.getElementById('bt_ClosePanel').click(); return false;" CausesValidation="false" />

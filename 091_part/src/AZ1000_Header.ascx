@@ -4,7 +4,7 @@
     SelectCommand="smart.sam3_E_AZ_fvSingleClaim" SelectCommandType="StoredProcedure">
     <SelectParameters><asp:ControlParameter Name="UniqueClaimNo" ControlID="hf_UniqueClaimNo" PropertyName="Value" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<samctrl:RebindSafeFormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="UniqueClaimNo" OnDataBound="fv_SingleClaim_OnDataBound">
+<asp:FormView ID="fv_SingleClaim" runat="server" DataSourceID="sql_fvSingleClaim" DataKeyNames="UniqueClaimNo" OnDataBound="fv_SingleClaim_OnDataBound">
     <ItemTemplate>
         <table>
             <tr><td>Claim ID</td><td><asp:LinkButton ID="lbt_ClaimID" runat="server" Text='<%# Eval("ClaimID") %>' /></td>
@@ -15,9 +15,9 @@
                 <td>Analyst</td><td><asp:Label ID="lbl_AnalystName" runat="server" Text='<%# Eval("AnalystName") %>'></asp:Label></td></tr>
         </table>
     </ItemTemplate>
-</samctrl:RebindSafeFormView>
+</asp:FormView>
 <asp:Label ID="lbl_CLTitle" runat="server" Text="Claim level input" Font-Bold="true"></asp:Label>
-<samctrl:RebindSafeFormView ID="fv_ClaimLevelInput" runat="server" DataSourceID="sql_fvSingleClaim">
+<asp:FormView ID="fv_ClaimLevelInput" runat="server" DataSourceID="sql_fvSingleClaim">
     <ItemTemplate>
         <table>
                 <tr><td>Account Number</td><td><asp:Label ID="lbl_AccountNumber" runat="server" Text='<%# Eval("AccountNumber") %>'></asp:Label></td></tr>
@@ -50,4 +50,4 @@
                 <tr><td>Network Type</td><td><samctrl:CodeListRadioButtonList ID="clrbl_NetworkType" runat="server" CategoryValue="E_NetworkType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" OnDataBound="clrbl_OnDataBound" SelectedValue='<%# Bind("ACANetworkTypeNo") %>' /></td></tr>
         </table>
     </EditItemTemplate>
-</samctrl:RebindSafeFormView>
+</asp:FormView>

@@ -46,9 +46,9 @@
         SelectCommand="smart.sam3_E_ErrorCode_Get" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:ControlParameter Name="ErrorCodeNo" ControlID="lb_ErrorCode" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeFormView ID="fv_ErrorDescription" runat="server" DataSourceID="sql_fvErrorDescription">
+    <asp:FormView ID="fv_ErrorDescription" runat="server" DataSourceID="sql_fvErrorDescription">
         <ItemTemplate><asp:Label ID="lbl_ErrorDescription" runat="server" Text='<%# Eval("ErrorDescription") %>'></asp:Label></ItemTemplate>
-    </samctrl:RebindSafeFormView>
+    </asp:FormView>
     <asp:Button ID="bt_Update" runat="server" Text="Update" CommandName="Update" OnCommand="bt_OnCommand" />
     <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red"></asp:Label>
 </form>

@@ -28,7 +28,7 @@
             <asp:Parameter Name="ReturnMessage" Type="String" Direction="Output" Size="10" DefaultValue="" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
+    <asp:GridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
         DataKeyNames="UniqueClaimNo,OldorNew,ERTeamTypeNo,SampleGroupNo,ShowDetail" OnDataBound="gvClaimList_OnDataBound" OnSelectedIndexChanged="gvClaimList_OnSelectedIndexChanged">
         <EmptyDataTemplate>No claim found.</EmptyDataTemplate>
         <Columns>
@@ -40,7 +40,7 @@
             <asp:BoundField DataField="PaidAmount" HeaderText="Paid Amount" DataFormatString="{0:c}" />
             <asp:CommandField ShowSelectButton="True" SelectText="Edit" />
         </Columns>
-    </samctrl:RebindSafeGridView>
+    </asp:GridView>
 </asp:View>
 <asp:View ID="mvv_Claim" runat="server">
     <asp:MultiView ID="mv_Header" runat="server">
@@ -54,7 +54,7 @@
         <UpdateParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /><asp:ControlParameter Name="Comments" ControlID="tb_Comment" PropertyName="Text" Type="String" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></UpdateParameters>
         <DeleteParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></DeleteParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeDetailsView ID="dv_Reopen" runat="server" DataSourceID="sql_dvReopen" AutoGenerateRows="False" DataKeyNames="UniqueClaimNo,PaidAmount,ClaimErrorTypeNo" OnDataBound="dv_Reopen_OnDataBound">
+    <asp:DetailsView ID="dv_Reopen" runat="server" DataSourceID="sql_dvReopen" AutoGenerateRows="False" DataKeyNames="UniqueClaimNo,PaidAmount,ClaimErrorTypeNo" OnDataBound="dv_Reopen_OnDataBound">
         <Fields>
             <asp:TemplateField HeaderText="Audit Stage">
                 <ItemTemplate><asp:Label ID="lbl_AuditStage" runat="server" Text='<%# Eval("AuditStage") %>'></asp:Label><asp:Label ID="lbl_AuditStageNo" runat="server" Text='<%# Eval("AuditStageNo") %>' Visible="false"></asp:Label></ItemTemplate>
@@ -62,14 +62,14 @@
                     <asp:Label ID="lbl_AuditStageNo" runat="server" Text='<%# Eval("AuditStageNo") %>' Visible="false"></asp:Label></EditItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </samctrl:RebindSafeDetailsView>
+    </asp:DetailsView>
     <asp:Panel ID="pn_Reopen" runat="server"><asp:Button ID="bt_Reopen" runat="server" Text="Reopen" CommandName="Reopen" OnCommand="bt_OnCommand" CausesValidation="false" /></asp:Panel>
     <telririx:PhoenixSqlDataSource ID="sql_dvUpdateClaim" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
         SelectCommand="smart.sam3_E_AA_dvClaim" SelectCommandType="StoredProcedure" UpdateCommand="smart.sam3_E_AA_UpdateClaim" UpdateCommandType="StoredProcedure">
         <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
         <UpdateParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /><asp:ControlParameter Name="Comments" ControlID="tb_Comment" PropertyName="Text" Type="String" /><asp:SessionParameter Name="UserNo" SessionField="SAMUserNo" Type="Int32" /></UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeDetailsView ID="dv_UpdateClaim" runat="server" DataSourceID="sql_dvUpdateClaim" AutoGenerateRows="False" DataKeyNames="UniqueClaimNo" OnDataBound="dv_UpdateClaim_OnDataBound">
+    <asp:DetailsView ID="dv_UpdateClaim" runat="server" DataSourceID="sql_dvUpdateClaim" AutoGenerateRows="False" DataKeyNames="UniqueClaimNo" OnDataBound="dv_UpdateClaim_OnDataBound">
         <Fields>
             <asp:TemplateField HeaderText="Claim">
                 <ItemTemplate>Claim type: <%# Eval("ClaimType") %>; error type: <%# Eval("ClaimErrorType") %>; should-have paid: <%# Eval("SHPaidAmount") %></ItemTemplate>
@@ -82,7 +82,7 @@
                 </EditItemTemplate>
             </asp:TemplateField>
         </Fields>
-    </samctrl:RebindSafeDetailsView>
+    </asp:DetailsView>
     <asp:Panel ID="pn_UpdateClaim" runat="server"><asp:Button ID="bt_UpdateClaim" runat="server" Text="Update claim" CommandName="UpdateClaim" OnCommand="bt_OnCommand" CausesValidation="false" /></asp:Panel>
     <asp:Panel ID="pn_Update" runat="server" Visible="false">
         Comment <asp:TextBox ID="tb_Comment" runat="server" TextMode="MultiLine" Rows="3" Columns="60"></asp:TextBox>
@@ -93,7 +93,7 @@
     <telririx:PhoenixSqlDataSource ID="sql_gvErrorList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_gvErrorList" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeGridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" DataKeyNames="UniqueErrorNo,ErrorStatus,OverPaidAmount,UnderPaidAmount"
+    <asp:GridView ID="gv_ErrorList" runat="server" DataSourceID="sql_gvErrorList" AutoGenerateColumns="False" DataKeyNames="UniqueErrorNo,ErrorStatus,OverPaidAmount,UnderPaidAmount"
         OnDataBound="gvErrorList_OnDataBound" OnRowCommand="gvErrorList_OnRowCommand">
         <EmptyDataTemplate>No error.</EmptyDataTemplate>
         <Columns>
@@ -107,7 +107,7 @@
             <asp:BoundField DataField="UnderPaidAmount" HeaderText="Under Paid" />
             <asp:TemplateField><ItemTemplate><asp:ImageButton ID="ibt_Modify" runat="server" AlternateText="Modify" CommandName="Modify" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
         </Columns>
-    </samctrl:RebindSafeGridView>
+    </asp:GridView>
     <asp:MultiView ID="mv_Action" runat="server">
         <asp:View ID="mvv_Action" runat="server"><uc:UN1000_Action ID="uc_Action" runat="server" /></asp:View>
         <asp:View ID="mvv_NewAction" runat="server"><uc:UN2000_Action ID="uc_NewAction" runat="server" /></asp:View>
@@ -118,9 +118,9 @@
     <telririx:PhoenixSqlDataSource ID="sql_gvFilelist" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_File_List" SelectCommandType="StoredProcedure">
         <SelectParameters><asp:SessionParameter Name="UniqueClaimNo" SessionField="UniqueClaimNo" Type="Int32" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <samctrl:RebindSafeGridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" AutoGenerateColumns="False" DataKeyNames="FileNo" OnSelectedIndexChanged="gvFilelist_OnSelectedIndexChanged">
+    <asp:GridView ID="gv_Filelist" runat="server" DataSourceID="sql_gvFilelist" AutoGenerateColumns="False" DataKeyNames="FileNo" OnSelectedIndexChanged="gvFilelist_OnSelectedIndexChanged">
         <Columns><asp:CommandField ShowSelectButton="True" SelectText="Open" /><asp:BoundField DataField="FileName" HeaderText="File" /><asp:BoundField DataField="UploadedBy" HeaderText="Uploaded by" /></Columns>
-    </samctrl:RebindSafeGridView>
+    </asp:GridView>
 </asp:View>
 </asp:MultiView>
 <asp:Panel ID="pn_filter" runat="server" Visible="false" CssClass="filter"><asp:Button ID="bt_ClosePanel" runat="server" Text="Close" CommandName="ClosePanel" OnCommand="bt_OnCommand" CausesValidation="false" /></asp:Panel>

@@ -41,7 +41,7 @@
         <telririx:PhoenixSqlDataSource ID="sql_gvClaimBucket" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="smart.sam3_E_AZ_gvClaimBucket" SelectCommandType="StoredProcedure">
             <SelectParameters><asp:ControlParameter Name="UnitNo" ControlID="dd_Unit" PropertyName="SelectedValue" Type="Int32" /></SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <samctrl:RebindSafeGridView ID="gv_ClaimBucket" runat="server" DataSourceID="sql_gvClaimBucket" AutoGenerateColumns="False" DataKeyNames="ReportMonth" ShowFooter="True"
+        <asp:GridView ID="gv_ClaimBucket" runat="server" DataSourceID="sql_gvClaimBucket" AutoGenerateColumns="False" DataKeyNames="ReportMonth" ShowFooter="True"
             OnDataBound="gvClaimBucket_OnDataBound" OnRowCommand="gvClaimBucket_OnRowCommand">
             <EmptyDataTemplate>No claim for this unit.</EmptyDataTemplate>
             <Columns>
@@ -50,7 +50,7 @@
                 <asp:TemplateField HeaderText="New Working"><ItemTemplate><asp:LinkButton ID="lbt_S7" runat="server" Text='<%# Eval("S7") %>' CommandName="7" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
                 <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lbt_S9" runat="server" Text='<%# Eval("S9") %>' CommandName="9" CommandArgument='<%# Container.DataItemIndex %>' /></ItemTemplate></asp:TemplateField>
             </Columns>
-        </samctrl:RebindSafeGridView>
+        </asp:GridView>
     </asp:Panel>
     <asp:Panel ID="pn_ClaimList" runat="server" Visible="false">
         <asp:Label ID="lbl_ClaimList" runat="server" Font-Bold="true"></asp:Label>
@@ -65,7 +65,7 @@
                 <asp:ControlParameter Name="UnitNo" ControlID="dd_Unit" PropertyName="SelectedValue" Type="Int32" />
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <samctrl:RebindSafeGridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False" DataKeyNames="UniqueClaimNo,AnalyticStageNo"
+        <asp:GridView ID="gv_ClaimList" runat="server" DataSourceID="sql_gvClaimList" AutoGenerateColumns="False" DataKeyNames="UniqueClaimNo,AnalyticStageNo"
             OnSelectedIndexChanged="gv_ClaimList_OnSelectedIndexChanged">
             <EmptyDataTemplate>No claim found.</EmptyDataTemplate>
             <Columns>
@@ -75,7 +75,7 @@
                 <asp:BoundField DataField="PaidAmount" HeaderText="Paid Amount" DataFormatString="{0:c}" />
                 <asp:BoundField DataField="AnalystName" HeaderText="Analyst" />
             </Columns>
-        </samctrl:RebindSafeGridView>
+        </asp:GridView>
     </asp:Panel>
 </asp:View>
 <asp:View ID="mvv_InputScreen" runat="server">

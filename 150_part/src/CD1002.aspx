@@ -16,7 +16,7 @@
                 <asp:ControlParameter ControlID="tb_search" Name="Search" PropertyName="Text" DefaultValue=" " Type="String" />
             </SelectParameters>
         </telririx:PhoenixSqlDataSource>
-        <samctrl:RebindSafeGridView ID="gv_ErrorList_ATA" runat="server" DataSourceID="sql_gvErrorList_ATA" AutoGenerateColumns="False"
+        <asp:GridView ID="gv_ErrorList_ATA" runat="server" DataSourceID="sql_gvErrorList_ATA" AutoGenerateColumns="False"
             DataKeyNames="ErrorCodeNo" OnDataBound="gvErrorList_OnDataBound_ATA" AllowPaging="True" PageSize="50">
             <EmptyDataTemplate>No error code found.</EmptyDataTemplate>
             <Columns>
@@ -25,7 +25,7 @@
                 <asp:BoundField DataField="ErrorCode" HeaderText="Error Code" />
                 <asp:BoundField DataField="ErrorDescription" HeaderText="Description" />
             </Columns>
-        </samctrl:RebindSafeGridView>
+        </asp:GridView>
     </asp:Panel>
     <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red"></asp:Label></asp:Panel>
 </form>

@@ -22,7 +22,7 @@
     <SelectParameters><asp:Parameter Name="SOPTopicNo" Type="Int32" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
 <asp:Panel ID="pn_Screen" runat="server">
-<samctrl:RebindSafeFormView ID="fv_SingleError" runat="server" DataSourceID="sql_fv_SingleError" DataKeyNames="UniqueErrorNo" OnDataBound="fv_SingleError_OnDataBound">
+<asp:FormView ID="fv_SingleError" runat="server" DataSourceID="sql_fv_SingleError" DataKeyNames="UniqueErrorNo" OnDataBound="fv_SingleError_OnDataBound">
     <EmptyDataTemplate>No error on this claim.</EmptyDataTemplate>
     <ItemTemplate>
         <table>
@@ -42,5 +42,5 @@
         </table>
         <asp:Button ID="bt_SaveErrorInput" runat="server" Text="Save error" CommandName="SaveErrorInput" OnCommand="bt_OnCommand" />
     </EditItemTemplate>
-</samctrl:RebindSafeFormView>
+</asp:FormView>
 </asp:Panel>

@@ -1,5 +1,6 @@
 // Stand-ins for Mono faults, not part of the program: data views that bind once and fill their keys in time (below).
 using System;
+using System.Collections;
 using System.Collections.Specialized;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -17,6 +18,22 @@ namespace Sam3_Controls
     /// <summary>A FormView whose DataKey holds the bound record's keys while DataBound runs.</summary>
     public class KeyedFormView : FormView
     {
+        // Mono builds the rows while binding and binds again for them when a parameter changed
+        // during the select; the rows come from the binding under way, as under .NET.
+        private bool creatingRows;
+
+        protected override void PerformDataBinding(IEnumerable data)
+        {
+            creatingRows = true;
+            try { base.PerformDataBinding(data); }
+            finally { creatingRows = false; }
+        }
+
+        protected override void CreateChildControls()
+        {
+            if (!creatingRows) base.CreateChildControls();
+        }
+
         private DataKey boundKey;
 
         public override DataKey DataKey
@@ -49,6 +66,22 @@ namespace Sam3_Controls
     /// <summary>A DetailsView whose DataKey holds the bound record's keys while DataBound runs.</summary>
     public class KeyedDetailsView : DetailsView
     {
+        // Mono builds the rows while binding and binds again for them when a parameter changed
+        // during the select; the rows come from the binding under way, as under .NET.
+        private bool creatingRows;
+
+        protected override void PerformDataBinding(IEnumerable data)
+        {
+            creatingRows = true;
+            try { base.PerformDataBinding(data); }
+            finally { creatingRows = false; }
+        }
+
+        protected override void CreateChildControls()
+        {
+            if (!creatingRows) base.CreateChildControls();
+        }
+
         private DataKey boundKey;
 
         public override DataKey DataKey
@@ -81,6 +114,22 @@ namespace Sam3_Controls
     /// <summary>A GridView that binds once per DataBind.</summary>
     public class KeyedGridView : GridView
     {
+        // Mono builds the rows while binding and binds again for them when a parameter changed
+        // during the select; the rows come from the binding under way, as under .NET.
+        private bool creatingRows;
+
+        protected override void PerformDataBinding(IEnumerable data)
+        {
+            creatingRows = true;
+            try { base.PerformDataBinding(data); }
+            finally { creatingRows = false; }
+        }
+
+        protected override void CreateChildControls()
+        {
+            if (!creatingRows) base.CreateChildControls();
+        }
+
         private bool binding;
 
         protected override void OnDataBinding(EventArgs e)
