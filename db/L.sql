@@ -60,30 +60,6 @@ INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlag
     (12001, 12001, 0, 'Trainer', 2, 1, 0, 125.50, 0, 'BO1', 'ST1', 'SOP1', 'Step 4', 'Wrong allowed amount'),
     (12002, 12002, 0, 'Trainer', 1, 1, 0, 0, 30, 'BO2', 'ST3', 'SOP2', 'Step 2', 'Member not eligible') ON CONFLICT DO NOTHING;
 
--- Sessions of a trainer (Option O) or of a QA manager (Option QM), with their claim counts.
-CREATE OR REPLACE FUNCTION smart.ojt_ShowTrainerSample(TrainerNo int, Option varchar)
-RETURNS TABLE ("OJTNo" int, "OjtTitle" varchar, "Trainees" bigint, "Claims" bigint, "New" bigint, "QRReview" bigint,
-               "TraineeReview" bigint, "Submitted" bigint, "Finalized" bigint, "Platform" varchar)
-LANGUAGE sql STABLE AS $$
-    SELECT s.OJTNo, s.OjtTitle, count(DISTINCT c.TraineeNo), count(c.ClaimNo),
-           count(*) FILTER (WHERE c.StageNo = 1), count(*) FILTER (WHERE c.StageNo = 2),
-           count(*) FILTER (WHERE c.StageNo = 3), count(*) FILTER (WHERE c.StageNo = 4),
-           count(*) FILTER (WHERE c.StageNo = 9), s.Platform
-    FROM smart.ojt_Session s LEFT JOIN smart.ojt_Claim c ON c.OJTNo = s.OJTNo
-    WHERE (CASE WHEN Option = 'QM' THEN s.QAManagerNo ELSE s.TrainerNo END) = ojt_ShowTrainerSample.TrainerNo
-    GROUP BY s.OJTNo, s.OjtTitle, s.Platform ORDER BY s.OJTNo
-$$;
-
--- Sessions in which a trainee has claims.
-CREATE OR REPLACE FUNCTION smart.ojt_Get_TraineeClaim(TraineeNo int DEFAULT NULL, Option varchar DEFAULT NULL, NTID varchar DEFAULT NULL)
-RETURNS TABLE ("OJTNo" int, "OjtTitle" varchar, "Platform" varchar, "Claims" bigint, "New" bigint, "Open" bigint)
-LANGUAGE sql STABLE AS $$
-    SELECT s.OJTNo, s.OjtTitle, s.Platform, count(c.ClaimNo), count(*) FILTER (WHERE c.StageNo = 1), count(*) FILTER (WHERE c.StageNo < 9)
-    FROM smart.ojt_Session s JOIN smart.ojt_Claim c ON c.OJTNo = s.OJTNo
-    WHERE c.TraineeNo = ojt_Get_TraineeClaim.TraineeNo
-    GROUP BY s.OJTNo, s.OjtTitle, s.Platform ORDER BY s.OJTNo
-$$;
-
 CREATE OR REPLACE FUNCTION smart.ojt_MyName(UserNo int DEFAULT NULL, Option varchar DEFAULT NULL, TraineeNo int DEFAULT NULL, TrainerNo int DEFAULT NULL)
 RETURNS TABLE ("UserName" varchar) LANGUAGE sql STABLE AS $$
     SELECT (u.FirstName || ' ' || u.LastName)::varchar FROM smart.sam_Master_UserList u
@@ -95,28 +71,8 @@ RETURNS TABLE ("UserNo" int) LANGUAGE sql STABLE AS $$
     SELECT u.UserNo FROM smart.sam_Master_UserList u WHERE u.NTID = ojt_MyUserNo.NTID
 $$;
 
--- Lists of the OJT screens (LookupCode, LookupTitle).
-CREATE OR REPLACE FUNCTION smart.ojt_DropDownList(Option varchar, OjtNo int DEFAULT NULL, QAManagerNo int DEFAULT NULL, ClaimNo int DEFAULT NULL, TL varchar DEFAULT NULL)
-RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT x.c::varchar, x.t::varchar FROM (
-        SELECT u.UserNo::text c, u.FirstName || ' ' || u.LastName t FROM smart.sam_Master_UserList u
-         WHERE Option IN ('ojt_Trainee', 'ojt_Manager', 'RTAuditor')
-        UNION ALL SELECT s.OJTNo::text, s.OjtTitle FROM smart.ojt_Session s WHERE Option = 'ojt_Title'
-        UNION ALL SELECT DISTINCT s.Platform, s.Platform FROM smart.ojt_Session s WHERE Option IN ('ojt_Platform', 'RT_Platform')
-        UNION ALL SELECT v, v FROM (VALUES ('Claims'), ('Pricing')) a(v) WHERE Option = 'ojt_AuditStream'
-        UNION ALL SELECT v, v FROM (VALUES ('Pass'), ('Extend OJT'), ('Fail')) r(v) WHERE Option = 'ojt_Recommendation'
-        UNION ALL SELECT c.ClaimNo::text, c.ClaimID FROM smart.ojt_Claim c
-         WHERE Option IN ('CompletedClaim', 'SubmittedClaim') AND c.OJTNo = ojt_DropDownList.OjtNo
-           AND c.StageNo >= CASE WHEN Option = 'CompletedClaim' THEN 9 ELSE 4 END
-        UNION ALL SELECT DISTINCT u.UserNo::text, u.FirstName || ' ' || u.LastName FROM smart.ojt_Claim c
-          JOIN smart.sam_Master_UserList u ON u.UserNo = c.TraineeNo
-         WHERE Option IN ('CompletedTrainee', 'SubmittedTrainee') AND c.OJTNo = ojt_DropDownList.OjtNo
-           AND c.StageNo >= CASE WHEN Option = 'CompletedTrainee' THEN 9 ELSE 4 END
-    ) x ORDER BY 2
-$$;
-
 -- The error page's lists and error (Option P: the error flag a new error starts with; BL business
--- organisations; LB their sub teams; SP SOPs; UE one error; I saves a new error, U changes one).
+-- organisations; LB their sub teams; SP SOPs; UE one error; I saves a new error, U changes one, D deletes one).
 CREATE OR REPLACE FUNCTION smart.ojt_Update_Errors(Option varchar, ClaimNo int DEFAULT NULL, UserNo int DEFAULT NULL, UserType varchar DEFAULT NULL,
     UniqueErrorNo int DEFAULT NULL, BoNo varchar DEFAULT NULL, ErrorFlagNo int DEFAULT NULL, ErrorLevelNo int DEFAULT NULL, InternalError int DEFAULT NULL,
     OverPaidAmount varchar DEFAULT NULL, UnderPaidAmount varchar DEFAULT NULL, SubTeamNo varchar DEFAULT NULL, SOPNo varchar DEFAULT NULL,
@@ -140,6 +96,9 @@ BEGIN
                InternalError = ojt_Update_Errors.InternalError, OverPaidAmount = v_Over, UnderPaidAmount = v_Under, BONo = ojt_Update_Errors.BoNo,
                SubTeamNo = ojt_Update_Errors.SubTeamNo, SOPNo = ojt_Update_Errors.SOPNo, SOPStep = ojt_Update_Errors.SOPStep, Comments = ojt_Update_Errors.Comments
          WHERE e.UniqueErrorNo = ojt_Update_Errors.UniqueErrorNo;
+        RETURN;
+    ELSIF Option = 'D' THEN
+        DELETE FROM smart.ojt_Error e WHERE e.UniqueErrorNo = ojt_Update_Errors.UniqueErrorNo;
         RETURN;
     END IF;
     RETURN QUERY
@@ -222,21 +181,6 @@ ALTER TABLE smart.rt_Claim ADD COLUMN IF NOT EXISTS StageNo int DEFAULT 1;
 INSERT INTO smart.rt_Claim (UniqueReviewNo, ClaimID, AuditorNo, TrainerNo, StageNo) VALUES
     (12001, 'RT-CLM-12001', 1, 1, 1), (12002, 'RT-CLM-12002', 1, 1, 2) ON CONFLICT DO NOTHING;
 
--- Claims in refresher review by auditor: counts per auditor and stage.
-CREATE OR REPLACE FUNCTION smart.rt_ClaimList(AuditorNo int DEFAULT NULL, Option varchar DEFAULT NULL, TrainerNo int DEFAULT NULL, NameSearch varchar DEFAULT NULL)
-RETURNS TABLE ("AuditorNo" int, "Auditor" varchar, "New" bigint, "InReview" bigint, "Rebuttal" bigint, "TrainerReview" bigint, "Returned" bigint, "Completed" bigint)
-LANGUAGE sql STABLE AS $$
-    SELECT c.AuditorNo, (u.FirstName || ' ' || u.LastName)::varchar, count(*) FILTER (WHERE c.StageNo = 1), count(*) FILTER (WHERE c.StageNo = 2),
-           count(*) FILTER (WHERE c.StageNo = 3), count(*) FILTER (WHERE c.StageNo = 4), count(*) FILTER (WHERE c.StageNo = 5), count(*) FILTER (WHERE c.StageNo = 9)
-    FROM smart.rt_Claim c JOIN smart.sam_Master_UserList u ON u.UserNo = c.AuditorNo
-    WHERE coalesce(rt_ClaimList.AuditorNo, 0) IN (0, c.AuditorNo) AND (rt_ClaimList.TrainerNo IS NULL OR c.TrainerNo = rt_ClaimList.TrainerNo)
-    GROUP BY c.AuditorNo, u.FirstName, u.LastName ORDER BY 2
-$$;
-
-CREATE OR REPLACE FUNCTION smart.rt_ClaimListForTrainer(TrainerNo int)
-RETURNS TABLE ("AuditorNo" int, "Auditor" varchar, "New" bigint, "InReview" bigint, "Rebuttal" bigint, "TrainerReview" bigint, "Returned" bigint, "Completed" bigint)
-LANGUAGE sql STABLE AS $$ SELECT * FROM smart.rt_ClaimList(0, NULL, TrainerNo) $$;
-
 -- Trainee assessment: the classes with assessments a trainee has (not) completed, a question's
 -- response options, a saved response.
 CREATE OR REPLACE FUNCTION smart.p14_TraineeAssessment(Transaction varchar, UserNo int DEFAULT NULL, AssessmentFormNo int DEFAULT NULL,
@@ -256,99 +200,17 @@ INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, Loo
     (12003, 'p14_AssessmentResult', '2', 'Incorrect', 3, 1)
 ON CONFLICT DO NOTHING;
 
--- Claims of an OJT session (Option OCL; TraineeSubmittedClaims for one trainee) with their error counts.
-CREATE OR REPLACE FUNCTION smart.ojt_Get_ClaimDetail(Option varchar, OJTNo int DEFAULT NULL, QAManagerNo int DEFAULT NULL, TraineeNo int DEFAULT NULL,
-    ClaimNo int DEFAULT NULL, TrainerNo int DEFAULT NULL, ImpactNo varchar DEFAULT NULL, CommentIssueDescription varchar DEFAULT NULL,
-    RecommendationNo varchar DEFAULT NULL, Recommendation varchar DEFAULT NULL)
-RETURNS TABLE ("ClaimNo" int, "ClaimID" varchar, "Trainee" varchar, "Stage" varchar, "StageNo" int,
-               "TraineeErrors" bigint, "TrainerErrors" bigint, "QMErrors" bigint, "Primary" bigint, "Errors" bigint)
-LANGUAGE sql STABLE AS $$
-    SELECT c.ClaimNo, c.ClaimID, (u.FirstName || ' ' || u.LastName)::varchar,
-           (CASE c.StageNo WHEN 1 THEN 'New' WHEN 2 THEN 'QR Review' WHEN 3 THEN 'Trainee Review' WHEN 4 THEN 'Submitted' WHEN 9 THEN 'Complete' ELSE 'Open' END)::varchar,
-           c.StageNo,
-           count(e.UniqueErrorNo) FILTER (WHERE e.UserType = 'Trainee'), count(e.UniqueErrorNo) FILTER (WHERE e.UserType = 'Trainer'),
-           count(e.UniqueErrorNo) FILTER (WHERE e.UserType = 'QAManager'), count(e.UniqueErrorNo) FILTER (WHERE e.ErrorFlagNo = 1), count(e.UniqueErrorNo)
-    FROM smart.ojt_Claim c JOIN smart.sam_Master_UserList u ON u.UserNo = c.TraineeNo
-    LEFT JOIN smart.ojt_Error e ON e.ClaimNo = c.ClaimNo
-    WHERE Option IN ('OCL', 'TraineeSubmittedClaims') AND c.OJTNo = ojt_Get_ClaimDetail.OJTNo
-      AND (Option = 'OCL' OR (c.TraineeNo = ojt_Get_ClaimDetail.TraineeNo AND c.StageNo >= 4))
-    GROUP BY c.ClaimNo, c.ClaimID, u.FirstName, u.LastName, c.StageNo ORDER BY c.ClaimNo
-$$;
-
--- Errors charged on an OJT claim, by who charged them.
-CREATE OR REPLACE FUNCTION smart.ojt_ClaimErrors(ClaimNo int, UserType varchar DEFAULT NULL)
-RETURNS TABLE ("UniqueErrorNo" int, "ClaimNo" int, "ErrorFlagNo" int, "ErrorFlag" varchar, "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "SOPStep" varchar, "Comments" text)
-LANGUAGE sql STABLE AS $$
-    SELECT e.UniqueErrorNo, e.ClaimNo, e.ErrorFlagNo, (CASE e.ErrorFlagNo WHEN 1 THEN 'Primary' ELSE 'Secondary' END)::varchar, e.OverPaidAmount, e.UnderPaidAmount, e.SOPStep, e.Comments
-    FROM smart.ojt_Error e
-    WHERE e.ClaimNo = ojt_ClaimErrors.ClaimNo AND (ojt_ClaimErrors.UserType IS NULL OR e.UserType = ojt_ClaimErrors.UserType)
-    ORDER BY e.UniqueErrorNo
-$$;
 -- A claim whose errors the tests add (its own rows, so other tests don't see them).
 INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo) VALUES
     (12002, 'OJT Class 12002', 'UN2000', 1, 1) ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo) VALUES
     (12003, 12002, 1, 'OJT-CLM-12003', 2) ON CONFLICT DO NOTHING;
 
--- A trainee's claims in an OJT session, with the errors the trainee charged on them.
-CREATE OR REPLACE FUNCTION smart.ojt_TraineeClaims(OJTNo int, TraineeNo int)
-RETURNS TABLE ("ClaimID" varchar, "Platform" varchar, "StageNote" varchar, "Trainer" varchar, "DateEntered" timestamp, "PrimaryErrors" bigint,
-               "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "Errors" bigint, "StageNo" int, "ClaimNo" int)
-LANGUAGE sql STABLE AS $$
-    SELECT c.ClaimID, s.Platform, (CASE WHEN c.StageNo >= 4 THEN 'Submitted' ELSE 'New Holding' END)::varchar,
-           (u.FirstName || ' ' || u.LastName)::varchar, NULL::timestamp, count(e.UniqueErrorNo) FILTER (WHERE e.ErrorFlagNo = 1),
-           coalesce(sum(e.OverPaidAmount), 0), coalesce(sum(e.UnderPaidAmount), 0), count(e.UniqueErrorNo), c.StageNo, c.ClaimNo
-    FROM smart.ojt_Claim c JOIN smart.ojt_Session s ON s.OJTNo = c.OJTNo
-    LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = s.TrainerNo
-    LEFT JOIN smart.ojt_Error e ON e.ClaimNo = c.ClaimNo AND e.UserType = 'Trainee'
-    WHERE c.OJTNo = ojt_TraineeClaims.OJTNo AND c.TraineeNo = ojt_TraineeClaims.TraineeNo
-    GROUP BY c.ClaimID, s.Platform, c.StageNo, u.FirstName, u.LastName, c.ClaimNo ORDER BY c.ClaimNo
-$$;
-
--- The trainee submits a claim's errors (Option Submit): the claim moves to stage 4.
-CREATE OR REPLACE FUNCTION smart.ojt_Submit(Option varchar, ClaimNo int DEFAULT NULL, TraineeNo int DEFAULT NULL, OJTNo int DEFAULT NULL)
-RETURNS void LANGUAGE sql AS $$
-    UPDATE smart.ojt_Claim c SET StageNo = 4
-    WHERE Option = 'Submit' AND c.ClaimNo = ojt_Submit.ClaimNo AND c.TraineeNo = ojt_Submit.TraineeNo AND c.StageNo < 4
-$$;
-
 -- A trainee's session whose claim the tests submit.
 INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo) VALUES
     (12003, 'OJT Class 12003', 'UN2000', 1, 1) ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo) VALUES
-    (12004, 12003, 1, 'OJT-CLM-12004', 3) ON CONFLICT DO NOTHING;
+    (12004, 12003, 1, 'OJT-CLM-12004', 1) ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlagNo, ErrorLevelNo, InternalError, OverPaidAmount, UnderPaidAmount, BONo, SubTeamNo, SOPNo, SOPStep, Comments) VALUES
     (12003, 12004, 1, 'Trainee', 1, 1, 0, 60, 0, 'BO1', 'ST2', 'SOP1', 'Step 1', 'Keyed the wrong units') ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('smart.ojt_error', 'uniqueerrorno'), 12500, false);
-
--- The trainee opens a claim's errors: the claim's audit starts (stage 1 moves to 3, trainee review).
-CREATE OR REPLACE FUNCTION smart.ojt_Update_AuditStartDate(ClaimNo int, TraineeNo int)
-RETURNS void LANGUAGE sql AS $$
-    UPDATE smart.ojt_Claim c SET StageNo = 3 WHERE c.ClaimNo = ojt_Update_AuditStartDate.ClaimNo AND c.TraineeNo = ojt_Update_AuditStartDate.TraineeNo AND c.StageNo = 1
-$$;
-
--- Trainees of an OJT session (Option Inventory) with their claims by stage.
-CREATE OR REPLACE FUNCTION smart.ojt_Manage_UserData(OJTNo int, Option varchar, QAManagerNo int DEFAULT NULL)
-RETURNS TABLE ("TraineeNo" int, "Trainee" varchar, "NTID" varchar, "Claims" bigint, "New" bigint, "TraineeReview" bigint, "Submitted" bigint, "Finalized" bigint)
-LANGUAGE sql STABLE AS $$
-    SELECT u.UserNo, (u.FirstName || ' ' || u.LastName)::varchar, u.NTID::varchar, count(*), count(*) FILTER (WHERE c.StageNo = 1),
-           count(*) FILTER (WHERE c.StageNo = 3), count(*) FILTER (WHERE c.StageNo = 4), count(*) FILTER (WHERE c.StageNo = 9)
-    FROM smart.ojt_Claim c JOIN smart.sam_Master_UserList u ON u.UserNo = c.TraineeNo
-    WHERE Option = 'Inventory' AND c.OJTNo = ojt_Manage_UserData.OJTNo
-    GROUP BY u.UserNo, u.FirstName, u.LastName, u.NTID ORDER BY 2
-$$;
-
--- Refresher claims of an auditor, at one stage when StageNo is given.
-CREATE OR REPLACE FUNCTION smart.rt_ClaimByAuditor(AuditorNo int DEFAULT NULL, Option varchar DEFAULT NULL, StageNo int DEFAULT NULL,
-    UniqueReviewNo int DEFAULT NULL, TrainerNo int DEFAULT NULL, PlatformNo varchar DEFAULT NULL)
-RETURNS TABLE ("UniqueReviewNo" int, "ClaimID" varchar, "Stage" varchar, "StageNo" int, "Auditor" varchar)
-LANGUAGE sql STABLE AS $$
-    SELECT c.UniqueReviewNo, c.ClaimID,
-           (CASE c.StageNo WHEN 1 THEN 'New' WHEN 2 THEN 'In Review' WHEN 3 THEN 'Rebuttal' WHEN 4 THEN 'Trainer Review' WHEN 5 THEN 'Returned' ELSE 'Completed' END)::varchar,
-           c.StageNo, (u.FirstName || ' ' || u.LastName)::varchar
-    FROM smart.rt_Claim c JOIN smart.sam_Master_UserList u ON u.UserNo = c.AuditorNo
-    WHERE (rt_ClaimByAuditor.AuditorNo IS NULL OR c.AuditorNo = rt_ClaimByAuditor.AuditorNo)
-      AND (rt_ClaimByAuditor.StageNo IS NULL OR c.StageNo = rt_ClaimByAuditor.StageNo)
-      AND (rt_ClaimByAuditor.TrainerNo IS NULL OR c.TrainerNo = rt_ClaimByAuditor.TrainerNo)
-    ORDER BY c.UniqueReviewNo
-$$;
