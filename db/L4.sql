@@ -432,11 +432,11 @@ UPDATE smart.rt_Claim SET ReasonCode = 'R12', ReasonCategory = 'Pricing', Reason
        PaidAmount = 200, AdjustedPaidAmount = 150 WHERE UniqueReviewNo IN (12001, 12002) AND ReasonCode IS NULL;
 INSERT INTO smart.rt_Claim (UniqueReviewNo, ClaimID, AuditorNo, TrainerNo, StageNo, PlatformNo, ReasonCode, ReasonCategory, ReasonDescription,
         PaidAmount, AdjustedPaidAmount, AuditorAgree, AuditorRootCauseNo, AuditorComments, TrainerAgree, TrainerRootCauseNo, TrainerComments, WorkingTrainerNo) VALUES
-    (63001, 'RT-63001', 63002, 1, 1, 'FACETS', 'R21', 'Eligibility', 'Member not eligible on the date of service', 310, 0, 0, 0, NULL, 0, 0, NULL, NULL),
-    (63002, 'RT-63002', 63002, 1, 9, 'FACETS', 'R33', 'Units', 'Units keyed twice', 480, 240, 2, 2, 'The SOP step reads both ways', 0, 0, NULL, NULL),
-    (63003, 'RT-63003', 63002, 1, 9, 'FACETS', 'R40', 'Coding', 'Modifier dropped', 90, 60, 2, 3, 'The screen dropped the modifier', 0, 0, NULL, 63001),
-    (63004, 'RT-63004', 63002, 1, 20, 'FACETS', 'R12', 'Pricing', 'Fee schedule', 75, 70, 1, 1, 'Agreed', 1, 1, 'Error stands', NULL),
-    (63005, 'RT-63005', 63002, 1, 9, 'FACETS', 'R50', 'Benefits', 'Benefit limit passed', 150, 0, 2, 2, 'The benefit had room left', 0, 0, NULL, NULL)
+    (63001, 'RT-63001', 1, 1, 1, 'FACETS', 'R21', 'Eligibility', 'Member not eligible on the date of service', 310, 0, 0, 0, NULL, 0, 0, NULL, NULL),
+    (63002, 'RT-63002', 1, 1, 9, 'FACETS', 'R33', 'Units', 'Units keyed twice', 480, 240, 2, 2, 'The SOP step reads both ways', 0, 0, NULL, NULL),
+    (63003, 'RT-63003', 1, 1, 9, 'FACETS', 'R40', 'Coding', 'Modifier dropped', 90, 60, 2, 3, 'The screen dropped the modifier', 0, 0, NULL, 63001),
+    (63004, 'RT-63004', 1, 1, 20, 'FACETS', 'R12', 'Pricing', 'Fee schedule', 75, 70, 1, 1, 'Agreed', 1, 1, 'Error stands', NULL),
+    (63005, 'RT-63005', 1, 1, 9, 'FACETS', 'R50', 'Benefits', 'Benefit limit passed', 150, 0, 2, 2, 'The benefit had room left', 0, 0, NULL, NULL)
 ON CONFLICT DO NOTHING;
 
 -- Claims in refresher review by auditor: counts per auditor and stage (AuditorNo 0: all auditors;

@@ -1,20 +1,30 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ojt_claimpage.aspx.cs" Inherits="ojt_ClaimPage" %>
-<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title>OJT Review</title></head>
 <body>
 <form id="form1" runat="server">
-<asp:GridView ID="dgv_CombinedError" runat="server" OnRowDataBound="dgv_CombinedError_RowDataBound" AutoGenerateColumns="true"></asp:GridView>
-<asp:GridView ID="dgv_CombinedReview" runat="server" AutoGenerateColumns="true"></asp:GridView>
-<asp:TextBox ID="txt_CommentIssue" runat="server"></asp:TextBox>
-<asp:RadioButtonList ID="rbt_Impact" runat="server"></asp:RadioButtonList>
-<asp:TextBox ID="txt_CommentAction" runat="server"></asp:TextBox>
-<asp:RadioButtonList ID="rbt_FollowUp" runat="server"></asp:RadioButtonList>
-<asp:RadioButtonList ID="rbt_Responsibility" runat="server"></asp:RadioButtonList>
-<asp:RadioButtonList ID="rbt_Recommendation" runat="server"></asp:RadioButtonList>
-<asp:TextBox ID="txt_Recommendation" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_CommentCompletion" runat="server"></asp:TextBox>
+<b>Claim level review</b>
+<asp:GridView ID="dgv_CombinedReview" runat="server" AutoGenerateColumns="false"><Columns>
+    <asp:BoundField DataField="Review" HeaderText="Review" /><asp:BoundField DataField="PrimaryError" HeaderText="Primary Error" />
+    <asp:BoundField DataField="ErrorLevelMatch" HeaderText="Error Level" /><asp:BoundField DataField="Amount" HeaderText="Amount" DataFormatString="{0:C}" /></Columns></asp:GridView>
+<b>Errors</b>
+<asp:GridView ID="dgv_CombinedError" runat="server" OnRowDataBound="dgv_CombinedError_RowDataBound" AutoGenerateColumns="false"><Columns>
+    <asp:BoundField DataField="UserType" HeaderText="By" /><asp:BoundField DataField="ErrorFlag" HeaderText="Error" /><asp:BoundField DataField="ErrorLevel" HeaderText="Level" />
+    <asp:BoundField DataField="SOPNo" HeaderText="SOP" /><asp:BoundField DataField="OverPaidAmount" HeaderText="Over Paid" DataFormatString="{0:C}" />
+    <asp:BoundField DataField="UnderPaidAmount" HeaderText="Under Paid" DataFormatString="{0:C}" /><asp:BoundField DataField="SOPStep" HeaderText="SOP Step" /><asp:BoundField DataField="Comments" HeaderText="Comments" /></Columns></asp:GridView>
+Impact: <asp:RadioButtonList ID="rbt_Impact" runat="server" RepeatDirection="Horizontal" Enabled="false">
+    <asp:ListItem Value="1">Financial</asp:ListItem><asp:ListItem Value="2">Processing</asp:ListItem><asp:ListItem Value="3">Other</asp:ListItem><asp:ListItem Value="4">No Impact</asp:ListItem></asp:RadioButtonList>
+Issue: <asp:TextBox ID="txt_CommentIssue" runat="server" TextMode="MultiLine" ReadOnly="true"></asp:TextBox>
+<asp:RadioButtonList ID="rbt_Recommendation" runat="server" RepeatDirection="Horizontal" Enabled="false">
+    <asp:ListItem Value="0">No Comments</asp:ListItem><asp:ListItem Value="1">Exceptional</asp:ListItem><asp:ListItem Value="2">Satisfactory</asp:ListItem><asp:ListItem Value="3">Opportunity</asp:ListItem></asp:RadioButtonList>
+<asp:TextBox ID="txt_Recommendation" runat="server" TextMode="MultiLine" ReadOnly="true"></asp:TextBox>
+Follow-up: <asp:RadioButtonList ID="rbt_FollowUp" runat="server" RepeatDirection="Horizontal" Enabled="false">
+    <asp:ListItem Value="1">No Follow-up</asp:ListItem><asp:ListItem Value="2">Follow-up Required</asp:ListItem></asp:RadioButtonList>
+Responsibility: <asp:RadioButtonList ID="rbt_Responsibility" runat="server" RepeatDirection="Horizontal">
+    <asp:ListItem Value="2">Trainee</asp:ListItem><asp:ListItem Value="3">Trainer</asp:ListItem><asp:ListItem Value="5">SOP</asp:ListItem></asp:RadioButtonList>
+Action: <asp:TextBox ID="txt_CommentAction" runat="server" TextMode="MultiLine" ReadOnly="true"></asp:TextBox>
+Completion: <asp:TextBox ID="txt_CommentCompletion" runat="server" TextMode="MultiLine" ReadOnly="true"></asp:TextBox>
 </form>
 </body>
 </html>

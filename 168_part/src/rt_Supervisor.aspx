@@ -1,57 +1,60 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="rt_supervisor.aspx.cs" Inherits="rt_Supervisor" %>
-<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title>RT Supervisor</title></head>
 <body>
 <form id="form1" runat="server">
-<asp:Label ID="lbl_MenuTitle" runat="server"></asp:Label>
-<asp:Panel ID="pn_MenuTitle" runat="server"></asp:Panel>
 <asp:ScriptManager ID="sm_ServiceWorkOrder_Detail" runat="server" />
-<asp:HiddenField ID="hf_UniqueReviewNo" runat="server"></asp:HiddenField>
-<asp:HiddenField ID="hf_AuditorNo" runat="server"></asp:HiddenField>
-<asp:HiddenField ID="hf_StageNo" runat="server"></asp:HiddenField>
-<asp:Label ID="lbl_AuditorName" runat="server"></asp:Label>
+<asp:Panel ID="pn_MenuTitle" runat="server"><asp:Label ID="lbl_MenuTitle" runat="server" Font-Bold="true"></asp:Label></asp:Panel>
+<asp:HiddenField ID="hf_UniqueReviewNo" runat="server" /><asp:HiddenField ID="hf_AuditorNo" runat="server" /><asp:HiddenField ID="hf_StageNo" runat="server" />
+<asp:Label ID="lbl_AuditorName" runat="server" Font-Bold="true"></asp:Label> <asp:Button ID="btn_Search" runat="server" Text="All Auditors" OnClick="btn_Search_Click"></asp:Button>
+<asp:Panel ID="One" runat="server">
 <asp:Menu ID="MenuMain" runat="server" Orientation="Horizontal" OnMenuItemClick="MenuMain_MenuItemClick"><Items>
-    <asp:MenuItem Text="0" Value="0"></asp:MenuItem>
-    <asp:MenuItem Text="1" Value="1"></asp:MenuItem>
-    <asp:MenuItem Text="2" Value="2"></asp:MenuItem>
+    <asp:MenuItem Text="Auditors" Value="0" Selected="true"></asp:MenuItem>
+    <asp:MenuItem Text="Claims" Value="1" Enabled="false"></asp:MenuItem>
+    <asp:MenuItem Text="Review" Value="2" Enabled="false"></asp:MenuItem>
 </Items></asp:Menu>
-<asp:Panel ID="One" runat="server"></asp:Panel>
-<asp:GridView ID="dgv_Primary" runat="server" DataKeyNames="AuditorNo,Auditor" OnDataBound="dgv_Primary_DataBound" OnRowCommand="dgv_Primary_RowCommand" AutoGenerateColumns="false" ShowFooter="true"><Columns><asp:BoundField DataField="AuditorNo" HeaderText="No" /><asp:BoundField DataField="Auditor" HeaderText="Auditor" /><asp:ButtonField DataTextField="New" HeaderText="New" CommandName="1" /><asp:ButtonField DataTextField="InReview" HeaderText="In Review" CommandName="2" /><asp:ButtonField DataTextField="Rebuttal" HeaderText="Rebuttal" CommandName="3" /><asp:ButtonField DataTextField="TrainerReview" HeaderText="Trainer Review" CommandName="4" /><asp:ButtonField DataTextField="Returned" HeaderText="Returned" CommandName="5" /><asp:ButtonField DataTextField="Completed" HeaderText="Completed" CommandName="9" /></Columns></asp:GridView>
-<asp:GridView ID="dgv_ClaimByAuditor" runat="server" DataKeyNames="UniqueReviewNo,StageNo,ClaimID,Stage" OnRowCommand="dgv_ClaimByAuditor_RowCommand" OnDataBound="dgv_ClaimByAuditor_DataBound" AutoGenerateColumns="true"></asp:GridView>
-<asp:RadioButtonList ID="rbt_AuditorAgree" runat="server"></asp:RadioButtonList>
-<asp:RequiredFieldValidator ID="rfv_AuditorAgree" runat="server" ControlToValidate="rbt_AuditorAgree" EnableClientScript="false"></asp:RequiredFieldValidator>
-<asp:DropDownList ID="ddl_AuditorRootCause" runat="server" OnSelectedIndexChanged="ddl_AuditorRootCause_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
-<asp:Label ID="lbl_Warning" runat="server"></asp:Label>
-<asp:Label ID="lbl_ClaimID" runat="server"></asp:Label>
-<asp:Label ID="lbl_ReasonCode" runat="server"></asp:Label>
-<asp:Label ID="lbl_ReasonCategory" runat="server"></asp:Label>
-<asp:TextBox ID="txt_ReasonDescription" runat="server"></asp:TextBox>
-<asp:Label ID="Label2" runat="server"></asp:Label>
-<asp:Label ID="lbl_PaidAmount" runat="server"></asp:Label>
-<asp:Label ID="Label1" runat="server"></asp:Label>
-<asp:Label ID="lbl_AdjustedPaidAmount" runat="server"></asp:Label>
-<asp:Label ID="Label3" runat="server"></asp:Label>
-<asp:TextBox ID="txt_AuditorComments" runat="server"></asp:TextBox>
-<asp:RequiredFieldValidator ID="rfv_AuditorComments" runat="server" ControlToValidate="txt_AuditorComments" EnableClientScript="false"></asp:RequiredFieldValidator>
-<asp:GridView ID="dgv_ReasonComment" runat="server" AutoGenerateColumns="true"></asp:GridView>
-<asp:Button ID="btn_Save" runat="server" OnClick="btn_Save_Click"></asp:Button>
-<asp:Button ID="btn_Submit" runat="server" OnClick="btn_Submit_Click"></asp:Button>
-<asp:Button ID="btn_Close" runat="server" OnClick="btn_Close_Click"></asp:Button>
-<asp:Label ID="lbl_Trainer" runat="server"></asp:Label>
-<asp:RadioButtonList ID="rbt_TrainerAgree" runat="server"></asp:RadioButtonList>
-<asp:DropDownList ID="ddl_TrainerRootCause" runat="server"></asp:DropDownList>
-<asp:Label ID="Label4" runat="server"></asp:Label>
-<asp:TextBox ID="txt_TrainerComments" runat="server"></asp:TextBox>
-<asp:Panel ID="pnl_Trainer" runat="server"></asp:Panel>
-<asp:Table ID="tbl_Review" runat="server"></asp:Table>
 <asp:MultiView ID="MultiViewMain" runat="server" ActiveViewIndex="0">
-    <asp:View ID="View0_OJTList" runat="server"></asp:View>
-    <asp:View ID="View1" runat="server"></asp:View>
-    <asp:View ID="view2_Auditor" runat="server"></asp:View>
+<asp:View ID="View0_OJTList" runat="server">
+    <asp:GridView ID="dgv_Primary" runat="server" DataKeyNames="AuditorNo,Auditor" OnDataBound="dgv_Primary_DataBound" OnRowCommand="dgv_Primary_RowCommand" AutoGenerateColumns="false" ShowFooter="true"><Columns>
+    <asp:BoundField DataField="AuditorNo" HeaderText="No" /><asp:BoundField DataField="Auditor" HeaderText="Auditor" />
+    <asp:ButtonField DataTextField="New" HeaderText="New" CommandName="1" /><asp:ButtonField DataTextField="InReview" HeaderText="In Review" CommandName="2" />
+    <asp:ButtonField DataTextField="Returned" HeaderText="Returned" CommandName="5" /><asp:ButtonField DataTextField="Rebuttal" HeaderText="Rebuttal" CommandName="9" />
+    <asp:ButtonField DataTextField="TrainerReview" HeaderText="Trainer Review" CommandName="10" /><asp:ButtonField DataTextField="Completed" HeaderText="Completed" CommandName="20" /></Columns></asp:GridView>
+</asp:View>
+<asp:View ID="View1" runat="server">
+    <asp:GridView ID="dgv_ClaimByAuditor" runat="server" DataKeyNames="UniqueReviewNo,StageNo,ClaimID,Stage" OnRowCommand="dgv_ClaimByAuditor_RowCommand" OnDataBound="dgv_ClaimByAuditor_DataBound" AutoGenerateColumns="false"><Columns>
+        <asp:ButtonField CommandName="Select" Text="Select" /><asp:BoundField DataField="ClaimID" HeaderText="Claim ID" /><asp:BoundField DataField="Stage" HeaderText="Stage" />
+        <asp:BoundField DataField="ReasonCode" HeaderText="Reason" /><asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:C}" /></Columns></asp:GridView>
+</asp:View>
+<asp:View ID="view2_Auditor" runat="server">
+    <asp:Table ID="tbl_Review" runat="server">
+        <asp:TableRow><asp:TableCell>Claim</asp:TableCell><asp:TableCell><asp:Label ID="lbl_ClaimID" runat="server" Font-Bold="true"></asp:Label></asp:TableCell></asp:TableRow>
+        <asp:TableRow><asp:TableCell><asp:Label ID="lbl_ReasonCode" runat="server"></asp:Label></asp:TableCell><asp:TableCell><asp:Label ID="lbl_ReasonCategory" runat="server"></asp:Label></asp:TableCell></asp:TableRow>
+        <asp:TableRow><asp:TableCell>Reason</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_ReasonDescription" runat="server" TextMode="MultiLine" ReadOnly="true"></asp:TextBox></asp:TableCell></asp:TableRow>
+        <asp:TableRow><asp:TableCell><asp:Label ID="Label2" runat="server" Text="Paid"></asp:Label></asp:TableCell><asp:TableCell><asp:Label ID="lbl_PaidAmount" runat="server"></asp:Label></asp:TableCell></asp:TableRow>
+        <asp:TableRow><asp:TableCell><asp:Label ID="Label1" runat="server" Text="Adjusted Paid"></asp:Label></asp:TableCell><asp:TableCell><asp:Label ID="lbl_AdjustedPaidAmount" runat="server"></asp:Label></asp:TableCell></asp:TableRow>
+    </asp:Table>
+    <asp:RadioButtonList ID="rbt_AuditorAgree" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1">Agree</asp:ListItem><asp:ListItem Value="2">Disagree</asp:ListItem></asp:RadioButtonList>
+    <asp:RequiredFieldValidator ID="rfv_AuditorAgree" runat="server" ControlToValidate="rbt_AuditorAgree" ErrorMessage="Agree or disagree?" EnableClientScript="false"></asp:RequiredFieldValidator>
+    Root cause: <asp:DropDownList ID="ddl_AuditorRootCause" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_AuditorRootCause_SelectedIndexChanged"></asp:DropDownList>
+    <asp:Label ID="lbl_Warning" runat="server" ForeColor="Red" Text="Please select a root cause." Visible="false"></asp:Label>
+    Comments: <asp:TextBox ID="txt_AuditorComments" runat="server" TextMode="MultiLine"></asp:TextBox>
+    <asp:RequiredFieldValidator ID="rfv_AuditorComments" runat="server" ControlToValidate="txt_AuditorComments" ErrorMessage="Please enter comments." EnableClientScript="false"></asp:RequiredFieldValidator>
+    <asp:Label ID="Label3" runat="server" Text="Returned by the trainer:"></asp:Label>
+    <asp:GridView ID="dgv_ReasonComment" runat="server" AutoGenerateColumns="true"></asp:GridView>
+    <asp:Panel ID="pnl_Trainer" runat="server" Visible="false">
+    <asp:Label ID="lbl_Trainer" runat="server" Text="Trainer" Font-Bold="true"></asp:Label>
+    <asp:RadioButtonList ID="rbt_TrainerAgree" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1">Error stands</asp:ListItem><asp:ListItem Value="2">Error removed</asp:ListItem></asp:RadioButtonList>
+    <asp:Label ID="Label4" runat="server" Text="Root cause:"></asp:Label> <asp:DropDownList ID="ddl_TrainerRootCause" runat="server"></asp:DropDownList>
+    Comments: <asp:TextBox ID="txt_TrainerComments" runat="server" TextMode="MultiLine"></asp:TextBox>
+    </asp:Panel>
+    <asp:Button ID="btn_Save" runat="server" Text="Save" OnClick="btn_Save_Click"></asp:Button>
+    <asp:Button ID="btn_Submit" runat="server" Text="Submit" OnClick="btn_Submit_Click"></asp:Button>
+    <asp:Button ID="btn_Close" runat="server" Text="Close" CausesValidation="false" OnClick="btn_Close_Click"></asp:Button>
+</asp:View>
 </asp:MultiView>
-<asp:Button ID="btn_Search" runat="server" OnClick="btn_Search_Click"></asp:Button>
+</asp:Panel>
 </form>
 </body>
 </html>
