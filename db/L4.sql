@@ -59,8 +59,15 @@ INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo, PaidAm
     (63001, 63001, 63001, 'OJT-63001', 2, 410.00, 'M63001', 'North Clinic', '2026-11-02', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL),
     (63002, 63001, 63001, 'OJT-63002', 3, 95.00, 'M63002', 'South Clinic', '2026-11-02', '2026-11-03', NULL, 1, 'Overpaid the visit', 3, 'Check the fee schedule', NULL, NULL, NULL, NULL),
     (63003, 63001, 63001, 'OJT-63003', 9, 120.00, 'M63003', 'East Clinic', '2026-11-01', '2026-11-02', '2026-11-04', 2, 'Wrong units keyed', 2, 'Keyed units twice', 2, 3, 'Coach on units', 'Coached on 11/4'),
-    (63004, 63001, 63002, 'OJT-63004', 3, 60.00, 'M63004', 'West Clinic', '2026-11-02', '2026-11-03', NULL, 4, 'No Impact', 0, 'No Comments', NULL, NULL, NULL, NULL),
-    (63005, 63001, 63001, 'OJT-63005', 1, 75.00, 'M63005', 'Bay Clinic', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL)
+    (63004, 63001, 63002, 'OJT-63004', 2, 60.00, 'M63004', 'West Clinic', '2026-11-02', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL),
+    (63005, 63001, 63001, 'OJT-63005', 1, 75.00, 'M63005', 'Bay Clinic', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL),
+    (63008, 63001, 63002, 'OJT-63008', 3, 88.00, 'M63008', 'Lake Clinic', '2026-11-02', '2026-11-03', NULL, 1, 'Paid the wrong line', 2, 'Line pricing', NULL, NULL, NULL, NULL)
+ON CONFLICT DO NOTHING;
+-- Session 63002: claims of the placeholder user as trainee.
+INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo) VALUES (63002, 'OJT Class 63002', 'FACETS', 1, 1) ON CONFLICT DO NOTHING;
+INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo, PaidAmount, MemberID, ProviderName) VALUES
+    (63006, 63002, 1, 'OJT-63006', 1, 55.00, 'M63006', 'Hill Clinic'),
+    (63007, 63002, 1, 'OJT-63007', 2, 65.00, 'M63007', 'Dale Clinic')
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlagNo, ErrorLevelNo, InternalError, OverPaidAmount, UnderPaidAmount, BONo, SubTeamNo, SOPNo, SOPStep, Comments) VALUES
     (63001, 63001, 0, 'Trainer', 1, 1, 0, 50, 0, 'BO1', 'ST1', 'SOP1', 'Step 3', 'Key: fee schedule'),
@@ -68,7 +75,13 @@ INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlag
     (63003, 63002, 0, 'Trainer', 1, 1, 0, 95, 0, 'BO1', 'ST1', 'SOP1', 'Step 5', 'Key: visit not covered'),
     (63004, 63002, 63001, 'Trainee', 1, 2, 0, 0, 20, 'BO2', 'ST3', 'SOP2', 'Step 1', 'Trainee: member eligibility'),
     (63005, 63003, 0, 'Trainer', 1, 1, 0, 0, 40, 'BO1', 'ST2', 'SOP2', 'Step 2', 'Key: units'),
-    (63006, 63003, 63001, 'Trainee', 1, 1, 0, 0, 40, 'BO1', 'ST2', 'SOP2', 'Step 2', 'Trainee: units')
+    (63006, 63003, 63001, 'Trainee', 1, 1, 0, 0, 40, 'BO1', 'ST2', 'SOP2', 'Step 2', 'Trainee: units'),
+    (63007, 63005, 63001, 'Trainee', 1, 1, 0, 12, 0, 'BO1', 'ST1', 'SOP1', 'Step 6', 'Trainee: copay'),
+    (63008, 63006, 1, 'Trainee', 1, 1, 0, 0, 8, 'BO1', 'ST1', 'SOP1', 'Step 8', 'Trainee: duplicate line'),
+    (63009, 63004, 0, 'Trainer', 1, 1, 0, 15, 0, 'BO1', 'ST1', 'SOP1', 'Step 1', 'Key: fee'),
+    (63010, 63004, 63002, 'Trainee', 1, 1, 0, 25, 0, 'BO1', 'ST1', 'SOP2', 'Step 4', 'Trainee: fee'),
+    (63011, 63008, 0, 'Trainer', 1, 2, 0, 30, 0, 'BO1', 'ST1', 'SOP1', 'Step 2', 'Key: line'),
+    (63012, 63008, 63002, 'Trainee', 1, 2, 0, 30, 0, 'BO1', 'ST1', 'SOP1', 'Step 2', 'Trainee: line')
 ON CONFLICT DO NOTHING;
 
 -- Sessions of a trainer (Option O) or of a QA manager (Option QM), with their claims by stage.
@@ -382,6 +395,7 @@ LANGUAGE sql STABLE AS $$
            x."ImpactNo", x."CommentIssueDescription", x."RecommendationNo", x."Recommendation", x."CommentAction", x."FollowUpNo", x."FollowUp",
            x."ResponsibilityNo", x."CommentCompletion"
     FROM smart.ojt_ShowMismatch('S', ojt_OJTResult.ReviewNo) x WHERE Option = 'Mismatch' AND EXISTS (SELECT 1 FROM smart.ojt_Claim c WHERE c.ClaimNo = ojt_OJTResult.ReviewNo)
+    ORDER BY 5, 20 DESC
 $$;
 
 -- The closed reviews behind one count of the OJT result report (Command: the count's column).
@@ -436,7 +450,10 @@ INSERT INTO smart.rt_Claim (UniqueReviewNo, ClaimID, AuditorNo, TrainerNo, Stage
     (63002, 'RT-63002', 1, 1, 9, 'FACETS', 'R33', 'Units', 'Units keyed twice', 480, 240, 2, 2, 'The SOP step reads both ways', 0, 0, NULL, NULL),
     (63003, 'RT-63003', 1, 1, 9, 'FACETS', 'R40', 'Coding', 'Modifier dropped', 90, 60, 2, 3, 'The screen dropped the modifier', 0, 0, NULL, 63001),
     (63004, 'RT-63004', 1, 1, 20, 'FACETS', 'R12', 'Pricing', 'Fee schedule', 75, 70, 1, 1, 'Agreed', 1, 1, 'Error stands', NULL),
-    (63005, 'RT-63005', 1, 1, 9, 'FACETS', 'R50', 'Benefits', 'Benefit limit passed', 150, 0, 2, 2, 'The benefit had room left', 0, 0, NULL, NULL)
+    (63005, 'RT-63005', 1, 1, 9, 'FACETS', 'R50', 'Benefits', 'Benefit limit passed', 150, 0, 2, 2, 'The benefit had room left', 0, 0, NULL, NULL),
+    (63006, 'RT-63006', 1, 1, 1, 'FACETS', 'R60', 'Coordination', 'Other insurance not applied', 220, 20, 0, 0, NULL, 0, 0, NULL, NULL),
+    (63007, 'RT-63007', 1, 1, 5, 'FACETS', 'R61', 'Coordination', 'Primary payer missed', 140, 40, 2, 1, 'First answer', 0, 0, NULL, NULL),
+    (63008, 'RT-63008', 1, 1, 9, 'FACETS', 'R70', 'Authorization', 'No authorization on file', 500, 0, 2, 4, 'The authorization was faxed', 0, 0, NULL, NULL)
 ON CONFLICT DO NOTHING;
 
 -- Claims in refresher review by auditor: counts per auditor and stage (AuditorNo 0: all auditors;
