@@ -691,7 +691,7 @@ SELECT v.cat, v.code, v.title, v.title, v.sort FROM (VALUES
     ('E_ClaimActionReason', '1', 'Bill correction', 1), ('E_ClaimActionReason', '2', 'Adjustment', 2),
     ('E_AdjudicationType', '2', 'Auto', 1), ('E_AdjudicationType', '3', 'Manual', 2),
     ('E_QAType', '1', 'Questions I sent', 1), ('E_QAType', '2', 'Questions I received', 2),
-    ('E_SampleType', '1', 'Random', 1), ('E_SampleType', '2', 'Targeted', 2), ('E_SampleType', '7', 'End to end', 3),
+    ('E_SampleType', '1', 'Random', 1), ('E_SampleType', '2', 'Targeted', 2), ('E_SampleType', '7', 'End to end', 3), ('E_SampleType', '8', 'Other', 4),
     ('E_Platform', '1', 'ATA', 1), ('E_Platform', '2', 'Facets', 2),
     ('E_SOPTopic', '1', 'Pricing', 1), ('E_SOPTopic', '2', 'Eligibility', 2),
     ('E_ACAPOSCode', '0', 'EmptyData', 0), ('E_ACAPOSCode', '11', 'Office', 1), ('E_ACAPOSCode', '21', 'Inpatient', 2),

@@ -247,6 +247,8 @@ static class TSql
             {
                 case K.QIdent: sb.Append(Ident(k.Text)); continue;
                 case K.Str: sb.Append(k.Text); continue;
+                case K.Num when Compared(t, i, from) && k.Text.All(char.IsDigit):
+                    sb.Append('\'').Append(k.Text).Append('\''); continue; // SQL Server converts a varchar compared with a number
                 case K.Param:
                     {
                         var name = k.Text[1..].ToLowerInvariant();
@@ -329,6 +331,21 @@ static class TSql
             sb.Append(k.Text);
         }
         return sb.ToString();
+    }
+
+    /// <summary>True where t[i] is the right side of a comparison or an item of an IN (...) list.</summary>
+    static bool Compared(List<Tok> t, int i, int from)
+    {
+        int p = i - 1; while (p >= from && Blank(t[p])) p--;
+        if (p < from) return false;
+        if (IsP(t[p], "=") || IsP(t[p], "<") || IsP(t[p], ">")) return true;
+        if (!IsP(t[p], "(") && !IsP(t[p], ",")) return false;
+        for (int d = 0; p >= from; p--)
+        {
+            if (IsP(t[p], ")")) d++;
+            else if (IsP(t[p], "(") && d-- == 0) { do p--; while (p >= from && Blank(t[p])); return p >= from && Is(t[p], "IN"); }
+        }
+        return false;
     }
 
     static bool IsHintGroup(List<Tok> t, int open, int close)

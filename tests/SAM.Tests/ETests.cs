@@ -298,6 +298,16 @@ public class ETests
     }
 
     [Fact]
+    public void FindAClaimInRwModeLeavesOutSampleType8()
+    {
+        var site = Site.LoggedIn();
+        Assert.Contains(">Other</option>", Menu(site, "Find a Claim", "AA2002.aspx"));
+        var html = site.Get("AA2002.aspx?Mode=RW");
+        Assert.Contains(">End to end</option>", html);
+        Assert.DoesNotContain(">Other</option>", html);
+    }
+
+    [Fact]
     public void FindAClaimModifiesAnEndToEndErrorButNoAmountOnAnInternalOne()
     {
         var site = Site.LoggedIn();

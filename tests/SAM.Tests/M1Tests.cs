@@ -328,6 +328,7 @@ public class M1Tests
     {
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, "VELLENOR Group Sample");
+        Assert.Single(Regex.Matches(Regex.Match(site.Html, @"cldd_SampleType"".*?</select>", RegexOptions.Singleline).Value, "<option"));
         var html = site.PostBack("uc_SearchGroupSample$cldd_SampleType", "", F("uc_SearchGroupSample$cldd_SampleType", "10"));
         Assert.Contains("VELLENOR 250K Medical", html);
         var text = T(site.PostBack("uc_SearchGroupSample$gv_GroupList", "Select$1"));
