@@ -61,7 +61,8 @@ INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo, PaidAm
     (63003, 63001, 63001, 'OJT-63003', 9, 120.00, 'M63003', 'East Clinic', '2026-11-01', '2026-11-02', '2026-11-04', 2, 'Wrong units keyed', 2, 'Keyed units twice', 2, 3, 'Coach on units', 'Coached on 11/4'),
     (63004, 63001, 63002, 'OJT-63004', 2, 60.00, 'M63004', 'West Clinic', '2026-11-02', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL),
     (63005, 63001, 63001, 'OJT-63005', 1, 75.00, 'M63005', 'Bay Clinic', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL),
-    (63008, 63001, 63002, 'OJT-63008', 3, 88.00, 'M63008', 'Lake Clinic', '2026-11-02', '2026-11-03', NULL, 1, 'Paid the wrong line', 2, 'Line pricing', NULL, NULL, NULL, NULL)
+    (63008, 63001, 63002, 'OJT-63008', 3, 88.00, 'M63008', 'Lake Clinic', '2026-11-02', '2026-11-03', NULL, 1, 'Paid the wrong line', 2, 'Line pricing', NULL, NULL, NULL, NULL),
+    (63009, 63001, 63002, 'OJT-63009', 2, 45.00, 'M63009', 'Pine Clinic', '2026-11-05', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL)
 ON CONFLICT DO NOTHING;
 -- Session 63002: claims of the placeholder user as trainee.
 INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo) VALUES (63002, 'OJT Class 63002', 'FACETS', 1, 1) ON CONFLICT DO NOTHING;
@@ -81,7 +82,10 @@ INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlag
     (63009, 63004, 0, 'Trainer', 1, 1, 0, 15, 0, 'BO1', 'ST1', 'SOP1', 'Step 1', 'Key: fee'),
     (63010, 63004, 63002, 'Trainee', 1, 1, 0, 25, 0, 'BO1', 'ST1', 'SOP2', 'Step 4', 'Trainee: fee'),
     (63011, 63008, 0, 'Trainer', 1, 2, 0, 30, 0, 'BO1', 'ST1', 'SOP1', 'Step 2', 'Key: line'),
-    (63012, 63008, 63002, 'Trainee', 1, 2, 0, 30, 0, 'BO1', 'ST1', 'SOP1', 'Step 2', 'Trainee: line')
+    (63012, 63008, 63002, 'Trainee', 1, 2, 0, 30, 0, 'BO1', 'ST1', 'SOP1', 'Step 2', 'Trainee: line'),
+    (63013, 63006, 1, 'Trainee', 2, 1, 0, 4, 0, 'BO1', 'ST1', 'SOP1', 'Step 9', 'Trainee: modifier'),
+    (63014, 63009, 0, 'Trainer', 1, 1, 0, 45, 0, 'BO2', 'ST3', 'SOP2', 'Step 3', 'Key: not eligible'),
+    (63015, 63009, 63002, 'Trainee', 1, 1, 0, 45, 0, 'BO2', 'ST3', 'SOP2', 'Step 3', 'Trainee: not eligible')
 ON CONFLICT DO NOTHING;
 
 -- Sessions of a trainer (Option O) or of a QA manager (Option QM), with their claims by stage.
@@ -453,7 +457,8 @@ INSERT INTO smart.rt_Claim (UniqueReviewNo, ClaimID, AuditorNo, TrainerNo, Stage
     (63005, 'RT-63005', 1, 1, 9, 'FACETS', 'R50', 'Benefits', 'Benefit limit passed', 150, 0, 2, 2, 'The benefit had room left', 0, 0, NULL, NULL),
     (63006, 'RT-63006', 1, 1, 1, 'FACETS', 'R60', 'Coordination', 'Other insurance not applied', 220, 20, 0, 0, NULL, 0, 0, NULL, NULL),
     (63007, 'RT-63007', 1, 1, 5, 'FACETS', 'R61', 'Coordination', 'Primary payer missed', 140, 40, 2, 1, 'First answer', 0, 0, NULL, NULL),
-    (63008, 'RT-63008', 1, 1, 9, 'FACETS', 'R70', 'Authorization', 'No authorization on file', 500, 0, 2, 4, 'The authorization was faxed', 0, 0, NULL, NULL)
+    (63008, 'RT-63008', 1, 1, 9, 'FACETS', 'R70', 'Authorization', 'No authorization on file', 500, 0, 2, 4, 'The authorization was faxed', 0, 0, NULL, NULL),
+    (63009, 'RT-63009', 1, 1, 1, 'FACETS', 'R80', 'Duplicate', 'Paid twice', 260, 0, 0, 0, NULL, 0, 0, NULL, NULL)
 ON CONFLICT DO NOTHING;
 
 -- Claims in refresher review by auditor: counts per auditor and stage (AuditorNo 0: all auditors;

@@ -98,11 +98,39 @@ public class L4Tests
     [Fact]
     public void TraineeLogsInByNtid()
     {
-        var site = Site.LoggedIn();
+        var site = new Site();
         site.Get("ojt_TraineePage.aspx");
         site.Click("btn_UserNo", F("txt_NTID", "l63001"));
         Assert.Contains("Tina Trainee", site.Html);
         Assert.Contains("OJT Class 63001", site.Html);
+    }
+
+    static string Iframe(Site site) =>
+        Regex.Match(Decoded(site.Html), @"<iframe[^>]*src=""(ojt_ErrorPage\.aspx\?[^""]*)""").Groups[1].Value;
+
+    [Fact]
+    public void ChargedErrorsOpenInTheErrorPageAsEachRoleMay()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "OJT Trainee");
+        site.PostBack("dgv_OJTList", "Claim$3");
+        site.PostBack("dgv_ClaimList", "ShowError$0");
+        site.Click("btn_AddNewError");
+        Assert.Contains("ClaimNo=63006&UniqueErrorNo=0&Option=Trainee&New=1&UserNo=1", Iframe(site));
+        site.PostBack("dgv_ClaimError", "Select$" + RowIndex(site.Html, "dgv_ClaimError", "Trainee: modifier"));
+        Assert.Contains("Step 9", site.Get(Iframe(site)));
+        var trainer = Session("OJT Trainer", "Claim");
+        trainer.PostBack("dgv_ClaimList", "ShowError$0");
+        trainer.PostBack("dgv_ClaimError", "Select$0");
+        Assert.Contains("btn_Update", trainer.Get(Iframe(trainer)));
+        Assert.Contains("Key: fee schedule", trainer.Html);
+        var qm = Session("OJT QM", "Claim");
+        qm.PostBack("dgv_ClaimList", "ShowError$0");
+        qm.PostBack("dgv_ClaimError", "Select$1");
+        qm.Get(Iframe(qm));
+        Assert.Contains("Trainee: fee schedule", qm.Html);
+        Assert.DoesNotContain("btn_Update", qm.Html);
+        Assert.DoesNotContain("btn_Save", qm.Html);
     }
 
     // ---- trainer ----
@@ -171,6 +199,21 @@ public class L4Tests
         Assert.Equal("Paid the wrong line", Site.Fields(site.Html)["txt_CommentIssue"].Trim());
     }
 
+    [Fact]
+    public void TrainerSavesReviewNotesWithoutHandingThemOn()
+    {
+        var site = TrainerReview("63009");
+        site.PostBack("dgv_Compare3", "Review$1");
+        site.PostBack("rbt_Impact$1", "", F("rbt_Impact", "2"));
+        site.PostBack("rbt_Recommendation$3", "", F("rbt_Recommendation", "3"));
+        site.Click("btn_Save", F("txt_CommentIssue", "Eligibility checked late", "txt_Recommendation", "Check eligibility first"));
+        Assert.Contains("** Saved **", site.Html);
+        Assert.Contains("Submitted", Row(Claims(site), "dgv_ClaimList", "OJT-63009"));
+        site = TrainerReview("63009");
+        site.PostBack("dgv_Compare3", "Review$1");
+        Assert.Equal("Check eligibility first", Site.Fields(site.Html)["txt_Recommendation"].Trim());
+    }
+
     // ---- QA manager ----
 
     /// <summary>The QA manager's review of a claim of session 63001 (its row in the claim list).</summary>
@@ -206,6 +249,18 @@ public class L4Tests
     }
 
     [Fact]
+    public void QualityManagerSavesFollowUpNotes()
+    {
+        var site = QMReview(5);   // OJT-63008
+        site.PostBack("rbt_FollowUp$0", "", F("rbt_FollowUp", "1"));
+        site.Click("btn_Save", F("txt_CommentAction", "Review line pricing with Rex"));
+        Assert.Contains("Trainer Reviewed", Row(site.Html, "dgv_ClaimList", "OJT-63008"));
+        site = QMReview(5);
+        Assert.Equal("Review line pricing with Rex", Site.Fields(site.Html)["txt_CommentAction"].Trim());
+        Assert.True(Disabled(site.Html, "rbt_Responsibility_0"));
+    }
+
+    [Fact]
     public void QualityManagerComparesAClosedClaimAndReadsItsReview()
     {
         var site = Session("OJT QM", "Claim");
@@ -216,6 +271,8 @@ public class L4Tests
         Assert.Contains("Trainee: units", site.Html);
         Assert.Matches(@"id=""lbl_Impact""[^>]*>Processing<", site.Html);
         Assert.Contains("Coach on units", site.Html);
+        site.PostBack("ddl_TraineeList", "", F("ddl_TraineeList", "63001"));
+        Assert.Contains("Match", Row(site.Html, "dgv_CompareAll2", "OJT-63003"));
     }
 
     [Fact]
@@ -245,14 +302,24 @@ public class L4Tests
     }
 
     [Fact]
-    public void OjtResultExportsToExcel()
+    public void OjtResultAndItsAuditListExportToExcel()
     {
-        var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "OJT Result Report");
-        site.Click("btn_Go", F("ddl_OJTTitle", "63001"));
-        site.PostBack("", "", F("ibt_Excel.x", "1", "ibt_Excel.y", "1"));
-        Assert.StartsWith("<table", site.Html.TrimStart());
-        Assert.Contains("<td>OJT Class 63001</td>", site.Html);
+        Site Report()
+        {
+            var site = Site.LoggedIn();
+            ATests.OpenFromMenu(site, "OJT Result Report");
+            site.Click("btn_Go", F("ddl_OJTTitle", "63001"));
+            return site;
+        }
+        var report = Report();
+        report.PostBack("", "", F("ibt_Excel.x", "1", "ibt_Excel.y", "1"));
+        Assert.StartsWith("<table", report.Html.TrimStart());
+        Assert.Contains("<td>OJT Class 63001</td>", report.Html);
+        var list = Report();
+        list.PostBack("dgv_Primary$ctl02$lbt_PImpacts", "");
+        list.PostBack("", "", F("ImageButton2.x", "1", "ImageButton2.y", "1"));
+        Assert.StartsWith("<table", list.Html.TrimStart());
+        Assert.Contains("OJT-63003", list.Html);
     }
 
     [Fact]
@@ -266,6 +333,20 @@ public class L4Tests
         Assert.Contains("ShowEtoEDetail2('63003')", Decoded(site.Html));
         site.PostBack("dgv_Primary", "Select$" + RowIndex(site.Html, "dgv_Primary", "OJT-63003"));
         Assert.Matches(@"id=""lbl_ClaimID""[^>]*>OJT-63003<", site.Html);
+        Assert.Contains("Coached on 11/4", site.Html);
+    }
+
+    [Fact]
+    public void CoachingPlanExportsToExcelAndGoesBackFromADetail()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "OJT Coaching Plan");
+        site.Click("btn_Go", F("ddl_Trainee", "63001"));
+        site.PostBack("dgv_Primary", "Select$0");
+        site.Click("btn_Main");
+        Assert.Contains("id=\"btn_Go\"", site.Html);
+        site.PostBack("", "", F("ibt_Excel.x", "1", "ibt_Excel.y", "1"));
+        Assert.StartsWith("<table", site.Html.TrimStart());
         Assert.Contains("Coached on 11/4", site.Html);
     }
 
@@ -301,6 +382,30 @@ public class L4Tests
     }
 
     [Fact]
+    public void AuditorSavesAnAnswerToAReturnedClaim()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "RT Auditor Log In");
+        site.PostBack("dgv_Primary", "5$0");
+        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63007"));
+        Assert.Equal("First answer", Site.Fields(site.Html)["txt_AuditorComments"].Trim());
+        site.Click("btn_Save", F("rbt_AuditorAgree", "1", "ddl_AuditorRootCause", "1", "txt_AuditorComments", "Second answer"));
+        Assert.Contains("In Review", Row(site.Html, "dgv_ClaimByAuditor", "RT-63007"));
+    }
+
+    [Fact]
+    public void SupervisorSubmitsANewRebuttalForItsAuditor()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "RT Supervisor");
+        site.PostBack("dgv_Primary", "1$0");
+        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63009"));
+        Assert.Contains("Paid twice", site.Html);
+        site.Click("btn_Submit", F("rbt_AuditorAgree", "2", "ddl_AuditorRootCause", "3", "txt_AuditorComments", "Paid once only"));
+        Assert.Equal("", Row(site.Html, "dgv_ClaimByAuditor", "RT-63009"));
+    }
+
+    [Fact]
     public void SupervisorReadsACompletedRebuttalWithTheTrainersAnswer()
     {
         var site = Site.LoggedIn();
@@ -321,6 +426,15 @@ public class L4Tests
         Assert.Contains("The SOP step reads both ways", site.Html);
         site.Click("btn_Submit", F("rbt_TrainerAgree", "2", "ddl_TrainerRootCause", "2", "txt_TrainerComments", "The SOP is unclear: error removed"));
         Assert.Contains("Completed", Row(site.Html, "dgv_ClaimByAuditor", "RT-63002"));
+    }
+
+    [Fact]
+    public void TrainerCountsOnlyThePickedPlatform()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "RT Trainer");
+        site.PostBack("ddl_Platform", "", F("ddl_Platform", "UN2000"));
+        Assert.Matches(@"Sam Placeholder\s+1\s+1\s+0\s+0\s+0\s+0", Regex.Replace(Site.Text(Row(site.Html, "dgv_Primary", "Sam Placeholder")), @"\s+", " "));
     }
 
     [Fact]
