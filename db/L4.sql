@@ -563,3 +563,12 @@ BEGIN
                   WHERE r.UniqueReviewNo = rt_ReturnToAuditor.UniqueReviewNo ORDER BY r.ReturnNo;
 END
 $$;
+
+-- The keyed data of an OJT claim, as the trainee keys it and the trainer or QA manager corrects it
+-- (the claim's DetailsView).
+CREATE OR REPLACE FUNCTION smart.ojt_Update_Claim(ClaimNo int, MemberID varchar DEFAULT NULL, ProviderName varchar DEFAULT NULL, PaidAmount numeric DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE smart.ojt_Claim c SET MemberID = ojt_Update_Claim.MemberID, ProviderName = ojt_Update_Claim.ProviderName,
+           PaidAmount = coalesce(ojt_Update_Claim.PaidAmount, c.PaidAmount)
+     WHERE c.ClaimNo = ojt_Update_Claim.ClaimNo
+$$;

@@ -36,11 +36,12 @@
     <telririx:PhoenixSqlDataSource ID="sql_ClaimList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="ojt_TraineeClaims" SelectCommandType="StoredProcedure" OnDeleting="sql_ClaimList_Deleting">
         <SelectParameters><asp:ControlParameter Name="OJTNo" ControlID="hf_OJTNo" PropertyName="Value" /><asp:ControlParameter Name="TraineeNo" ControlID="hf_TraineeNo" PropertyName="Value" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <asp:DetailsView ID="ddv_Claim" runat="server" DataSourceID="sql_ddv_Claim" DataKeyNames="ClaimNo" AutoGenerateRows="false" Visible="false" OnDataBound="ddv_Claim_DataBound"><Fields>
-        <asp:BoundField DataField="ClaimID" HeaderText="Claim ID" /><asp:BoundField DataField="Stage" HeaderText="Stage" /><asp:BoundField DataField="Platform" HeaderText="Platform" />
+    <%-- SteadyModeDetailsView: Mono binds again on a switch to the mode the view is in, and the DataBound handler switches every time. --%>
+    <samctrl:SteadyModeDetailsView ID="ddv_Claim" runat="server" DataSourceID="sql_ddv_Claim" DataKeyNames="ClaimNo" AutoGenerateRows="false" Visible="false" DefaultMode="Edit" AutoGenerateEditButton="true" OnDataBound="ddv_Claim_DataBound"><Fields>
+        <asp:BoundField DataField="ClaimID" ReadOnly="true" HeaderText="Claim ID" /><asp:BoundField DataField="Stage" ReadOnly="true" HeaderText="Stage" /><asp:BoundField DataField="Platform" ReadOnly="true" HeaderText="Platform" />
         <asp:BoundField DataField="MemberID" HeaderText="Member" /><asp:BoundField DataField="ProviderName" HeaderText="Provider" />
-        <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:C}" /></Fields></asp:DetailsView>
-    <telririx:PhoenixSqlDataSource ID="sql_ddv_Claim" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="ojt_Get_ClaimDetail" SelectCommandType="StoredProcedure">
+        <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:C}" /></Fields></samctrl:SteadyModeDetailsView>
+    <telririx:PhoenixSqlDataSource ID="sql_ddv_Claim" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="ojt_Get_ClaimDetail" SelectCommandType="StoredProcedure" UpdateCommand="ojt_Update_Claim" UpdateCommandType="StoredProcedure">
         <SelectParameters><asp:Parameter Name="Option" DefaultValue="Claim" /><asp:ControlParameter Name="ClaimNo" ControlID="hf_ClaimNo" PropertyName="Value" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
     <asp:GridView ID="dgv_ClaimError" runat="server" DataSourceID="sql_ClaimError" DataKeyNames="UniqueErrorNo,ClaimNo,ErrorFlagNo" Visible="false" OnDataBound="dgv_ClaimError_DataBound" OnRowCommand="dgv_ClaimError_RowCommand" OnRowDataBound="addDelete" AutoGenerateColumns="false"><Columns>

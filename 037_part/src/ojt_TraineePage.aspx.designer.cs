@@ -7,7 +7,7 @@ public partial class ojt_TraineePage
     protected global::System.Web.UI.WebControls.Button btn_Submit;
     protected global::System.Web.UI.WebControls.HiddenField hf_ClaimNo;
     protected global::System.Web.UI.WebControls.HiddenField hf_TraineeNo;
-    protected global::System.Web.UI.WebControls.DetailsView ddv_Claim;
+    protected global::Sam3_Controls.SteadyModeDetailsView ddv_Claim;
     protected global::System.Web.UI.WebControls.Menu MenuMain;
     protected global::System.Web.UI.WebControls.MultiView MultiViewMain;
     protected global::System.Web.UI.WebControls.Button btn_CloseAudit;

@@ -39,11 +39,11 @@
         <asp:BoundField DataField="Stage" HeaderText="Stage" /><asp:BoundField DataField="TrainerErrors" HeaderText="Trainer" /><asp:BoundField DataField="TraineeErrors" HeaderText="Trainee" />
         <asp:BoundField DataField="QMErrors" HeaderText="QM" /><asp:BoundField DataField="Reviewed" HeaderText="Reviewed" /><asp:BoundField DataField="Primary" HeaderText="Primary" />
         <asp:ButtonField CommandName="ShowError" Text="Errors" /><asp:ButtonField CommandName="Review" Text="Review" /></Columns></asp:GridView>
-    <asp:DetailsView ID="ddv_Claim" runat="server" DataSourceID="sql_Audit" DataKeyNames="ClaimNo" AutoGenerateRows="false" Visible="false"><Fields>
-        <asp:BoundField DataField="ClaimID" HeaderText="Claim ID" /><asp:BoundField DataField="Trainee" HeaderText="Trainee" /><asp:BoundField DataField="Stage" HeaderText="Stage" />
-        <asp:BoundField DataField="Platform" HeaderText="Platform" /><asp:BoundField DataField="MemberID" HeaderText="Member" /><asp:BoundField DataField="ProviderName" HeaderText="Provider" />
-        <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:C}" /><asp:BoundField DataField="SubmitDate" HeaderText="Submitted" DataFormatString="{0:d}" /></Fields></asp:DetailsView>
-    <telririx:PhoenixSqlDataSource ID="sql_Audit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="ojt_Get_ClaimDetail" SelectCommandType="StoredProcedure" OnUpdated="sql_Audit_Updated">
+    <asp:DetailsView ID="ddv_Claim" runat="server" DataSourceID="sql_Audit" DataKeyNames="ClaimNo" AutoGenerateRows="false" Visible="false" AutoGenerateEditButton="true"><Fields>
+        <asp:BoundField DataField="ClaimID" ReadOnly="true" HeaderText="Claim ID" /><asp:BoundField DataField="Trainee" ReadOnly="true" HeaderText="Trainee" /><asp:BoundField DataField="Stage" ReadOnly="true" HeaderText="Stage" />
+        <asp:BoundField DataField="Platform" ReadOnly="true" HeaderText="Platform" /><asp:BoundField DataField="MemberID" HeaderText="Member" /><asp:BoundField DataField="ProviderName" HeaderText="Provider" />
+        <asp:BoundField DataField="PaidAmount" HeaderText="Paid" DataFormatString="{0:C}" /><asp:BoundField DataField="SubmitDate" ReadOnly="true" HeaderText="Submitted" DataFormatString="{0:d}" /></Fields></asp:DetailsView>
+    <telririx:PhoenixSqlDataSource ID="sql_Audit" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="ojt_Get_ClaimDetail" SelectCommandType="StoredProcedure" UpdateCommand="ojt_Update_Claim" UpdateCommandType="StoredProcedure" OnUpdated="sql_Audit_Updated">
         <SelectParameters><asp:Parameter Name="Option" DefaultValue="Claim" /><asp:ControlParameter Name="ClaimNo" ControlID="hf_ClaimNo" PropertyName="Value" /></SelectParameters>
     </telririx:PhoenixSqlDataSource>
     <asp:Button ID="btn_CloseClaimAudit" runat="server" Text="Close Claim" OnClick="btn_CloseClaimAudit_Click"></asp:Button>

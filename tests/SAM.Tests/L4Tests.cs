@@ -40,6 +40,14 @@ public class L4Tests
         return site.PostBack("dgv_OJTSession", "Claim$3");
     }
 
+    /// <summary>Posts back the link of the page whose text is given (a DetailsView's Update).</summary>
+    static void Link(Site site, string text, Dictionary<string, string> fields)
+    {
+        var m = Regex.Match(Decoded(site.Html), @"__doPostBack\('([^']*)','([^']*)'\)"">" + text + "</a>");
+        Assert.True(m.Success, text);
+        site.PostBack(m.Groups[1].Value, m.Groups[2].Value, fields);
+    }
+
     // ---- error page ----
 
     [Fact]
@@ -105,6 +113,21 @@ public class L4Tests
         Assert.Contains("OJT Class 63001", site.Html);
     }
 
+    [Fact]
+    public void TraineeKeysANewClaimButNotASubmittedOne()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "OJT Trainee");
+        site.PostBack("dgv_OJTList", "Claim$3");
+        site.PostBack("dgv_ClaimList", "ShowClaim$0");   // OJT-63006, new
+        Link(site, "Update", F("ddv_Claim$ctl01", "M63006B", "ddv_Claim$ctl02", "Hill Clinic Annex", "ddv_Claim$ctl03", "57.25"));
+        site.PostBack("dgv_ClaimList", "ShowClaim$0");
+        Assert.Equal("Hill Clinic Annex", Site.Fields(site.Html)["ddv_Claim$ctl02"]);
+        site.PostBack("dgv_ClaimList", "ShowClaim$1");   // OJT-63007, submitted
+        Assert.Contains("Dale Clinic", site.Html);
+        Assert.DoesNotContain("ddv_Claim$ctl02", site.Html);
+    }
+
     static string Iframe(Site site) =>
         Regex.Match(Decoded(site.Html), @"<iframe[^>]*src=""(ojt_ErrorPage\.aspx\?[^""]*)""").Groups[1].Value;
 
@@ -146,6 +169,17 @@ public class L4Tests
         Assert.Contains("OJT-63008", site.Html);
         site.PostBack("dgv_ClaimList", "ShowClaim$0");
         Assert.Contains("West Clinic", site.Html);
+    }
+
+    [Fact]
+    public void TrainerCorrectsAClaimsKeyedData()
+    {
+        var site = Session("OJT Trainer", "Claim");
+        site.PostBack("dgv_ClaimList", "ShowClaim$4");   // OJT-63005
+        site.PostBack("ddv_Claim", "Edit$0");
+        Link(site, "Update", F("ddv_Claim$ctl01", "M63005", "ddv_Claim$ctl02", "Bay Clinic", "ddv_Claim$ctl03", "80.00"));
+        site.PostBack("dgv_ClaimList", "ShowClaim$4");
+        Assert.Contains("$80.00", site.Html);
     }
 
     /// <summary>The trainer's review tab, with a claim picked from the submitted claims.</summary>
