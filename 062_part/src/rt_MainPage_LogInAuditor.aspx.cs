@@ -262,8 +262,8 @@ public class rt_MainPage_LogInAuditor : System.Web.UI.Page
             lbl_ReasonCode.Text = "Reason Code: " + dtb.Rows[0]["ReasonCode"].ToString();
             lbl_ReasonCategory.Text = dtb.Rows[0]["ReasonCategory"].ToString();
             txt_ReasonDescription.Text = dtb.Rows[0]["ReasonDescription"].ToString();
-            lbl_AdjustedPaidAmount.Text = String.Format("{0:C}", dtb.Rows[0]["PaidAmount"]);
-            lbl_PaidAmount.Text = String.Format("{0:C}", dtb.Rows[0]["AdjustedPaidAmount"]);
+            lbl_AdjustedPaidAmount.Text = String.Format("{0:C}", dtb.Rows[0]["AdjustedPaidAmount"]);
+            lbl_PaidAmount.Text = String.Format("{0:C}", dtb.Rows[0]["PaidAmount"]);
         }
         else
         {

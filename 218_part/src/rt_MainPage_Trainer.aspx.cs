@@ -372,8 +372,8 @@ public class rt_MainPage_Trainer : System.Web.UI.Page
             lbl_ReasonCode.Text = "Reason Code: " + dt.Rows[0]["ReasonCode"].ToString();
             lbl_ReasonCategory.Text = dt.Rows[0]["ReasonCategory"].ToString();
             txt_ReasonDescription.Text = dt.Rows[0]["ReasonDescription"].ToString();
-            lbl_AdjustedPaidAmount.Text = string.Format("{0:C}", dt.Rows[0]["PaidAmount"]);
-            lbl_PaidAmount.Text = string.Format("{0:C}", dt.Rows[0]["AdjustedPaidAmount"]);
+            lbl_AdjustedPaidAmount.Text = string.Format("{0:C}", dt.Rows[0]["AdjustedPaidAmount"]);
+            lbl_PaidAmount.Text = string.Format("{0:C}", dt.Rows[0]["PaidAmount"]);
         }
     }
 

@@ -88,7 +88,7 @@ public class L4Tests
         Assert.Contains("Hill Clinic", site.Html);
         site.PostBack("dgv_ClaimList", "ShowError$0");
         Assert.Contains("Trainee: duplicate line", site.Html);
-        site.PostBack("dgv_ClaimError", "Delete$0");
+        site.PostBack("dgv_ClaimError", "Delete$" + RowIndex(site.Html, "dgv_ClaimError", "Trainee: duplicate line"));
         Assert.DoesNotContain("Trainee: duplicate line", site.Html);
     }
 
@@ -130,6 +130,22 @@ public class L4Tests
 
     static string Iframe(Site site) =>
         Regex.Match(Decoded(site.Html), @"<iframe[^>]*src=""(ojt_ErrorPage\.aspx\?[^""]*)""").Groups[1].Value;
+
+    [Fact]
+    public void TraineeChargesAnErrorAndTheClaimListCountsIt()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "OJT Trainee");
+        site.PostBack("dgv_OJTList", "Claim$3");
+        site.PostBack("dgv_ClaimList", "ShowError$0");   // OJT-63006
+        site.Click("btn_AddNewError");
+        var error = new Site();
+        error.Get(Iframe(site));
+        error.Click("btn_Save", F("rbt_ErrorLevel", "2", "rbt_Internal", "0", "txt_OverPaidAmount", "1.00", "txt_SOPStep", "Step 11 of L4Tests", "txt_Comments", "x"));
+        site.Click("btn_CloseQuestion");
+        Assert.Contains("Step 11 of L4Tests", site.Html);
+        Assert.Contains("id=\"btn_Submit\"", site.Html);
+    }
 
     [Fact]
     public void ChargedErrorsOpenInTheErrorPageAsEachRoleMay()
@@ -394,6 +410,7 @@ public class L4Tests
         site.PostBack("dgv_Primary", "1$0");
         site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63006"));
         Assert.Contains("Other insurance not applied", site.Html);
+        Assert.Matches(@"id=""lbl_PaidAmount""[^>]*>\$220\.00<", site.Html);
         site.Click("btn_Submit", F("txt_AuditorComments", "x"));
         Assert.Contains("Please select a root cause.", site.Html);
         site.Click("btn_Submit", F("rbt_AuditorAgree", "2", "ddl_AuditorRootCause", "2", "txt_AuditorComments", "Other insurance was billed"));
