@@ -346,6 +346,8 @@ public class L4Tests
         site.PostBack("dgv_Primary", "PImpacts$0");
         Assert.Contains("# of Processing Impacts", site.Html);
         Assert.Contains("ShowAuditInfoOJT('63003')", Decoded(site.Html));
+        site.PostBack("ddl_QM", "", F("ddl_QM", "1"));   // a new filter hides the list
+        Assert.DoesNotContain("# of Processing Impacts", site.Html);
         var review = site.Get("ojt_ClaimPage.aspx?ReviewNo=63003");
         Assert.Contains("Trainee: units", review);
         Assert.Contains("Coached on 11/4", review);
