@@ -75,7 +75,8 @@ LANGUAGE sql STABLE AS $$
              GROUP BY ps) y
      ORDER BY ps
 $$;
-CREATE OR REPLACE FUNCTION smart.CR2102_AccuracyBySample(GroupSampleNo int, ReportPeriod varchar DEFAULT '1')
+-- The group's claims by sample.
+CREATE OR REPLACE FUNCTION smart.CR2102_AccuracyBySample(GroupSampleNo int)
 RETURNS TABLE ("SampleTitle" varchar, "ClaimsAudited" int, "ClaimsInError" int, "ErrorAmount" numeric) LANGUAGE sql STABLE AS $$
     SELECT s.SampleTitle, count(*)::int, count(*) FILTER (WHERE c.ErrorFlagNo = 1)::int, sum(c.ErrorAmount)
       FROM smart.vwCR2_GroupSampleClaim c JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo

@@ -36,7 +36,7 @@
             Report type <samctrl:CodeListRadioButtonList ID="clrbl_PAReportType" runat="server" CategoryValue="CR2201_PAReportType" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" RepeatLayout="Flow" AutoPostBack="true" />
             Year <samctrl:DataDropDownList ID="ddd_Year" runat="server" DataTable="smart.vwCR2_ReportYear" DataTextField="ReportYear" DataValueField="ReportYear" ExtraCondition="ORDER BY ReportYear DESC" AutoPostBack="true" />
             Period <samctrl:CodeListRadioButtonList ID="clrbl_ReportPeriod" runat="server" CategoryValue="CR2_ReportPeriod" DataTextField="LookupTitle" DataValueField="LookupCode" RepeatDirection="Horizontal" RepeatLayout="Flow" AutoPostBack="true" OnDataBound="clrbl_ReportPeriod_OnDataBound" />
-            <asp:ImageButton ID="ibt_Excel1" runat="server" AlternateText="Excel" OnCommand="ibtExcel_OnCommand" /> <asp:Label ID="lbl_ViewExcel1" runat="server" Text="Excel" />
+            <asp:ImageButton ID="ibt_Excel1" runat="server" AlternateText="Excel" OnCommand="ibtExcel_OnCommand" /> <asp:Label ID="lbl_ViewExcel1" runat="server" Text="View in Excel" />
         </div>
         <telririx:PhoenixSqlDataSource ID="sql_gvAccuracySummary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>"
             SelectCommand="smart.CR2201_AccuracySummary" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">

@@ -21,10 +21,7 @@
         </telririx:PhoenixSqlDataSource>
         <telririx:PhoenixSqlDataSource ID="sql_gvAccuracyDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>"
             SelectCommand="smart.CR2102_AccuracyBySample" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
-            <SelectParameters>
-                <asp:ControlParameter Name="GroupSampleNo" ControlID="uc_SearchGroupSample" PropertyName="gvSelectedValue" />
-                <asp:ControlParameter Name="ReportPeriod" ControlID="dd_ReportPeriod" PropertyName="SelectedValue" />
-            </SelectParameters>
+            <SelectParameters><asp:ControlParameter Name="GroupSampleNo" ControlID="uc_SearchGroupSample" PropertyName="gvSelectedValue" /></SelectParameters>
         </telririx:PhoenixSqlDataSource>
         <telririx:PhoenixSqlDataSource ID="sql_gv_AccuracyDetail2" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>"
             SelectCommand="smart.CR2102_AccuracySummaryDetail" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="false">
@@ -154,7 +151,8 @@
                         <asp:BoundField DataField="NewRootCause" HeaderText="Root cause (new)" />
                     </Columns>
                 </asp:GridView>
-                <asp:GridView ID="gv_DetailExcelView" runat="server" DataSourceID="sql_gvErroDetails" AutoGenerateColumns="false" Visible="false">
+                <div style="display:none">
+                <asp:GridView ID="gv_DetailExcelView" runat="server" DataSourceID="sql_gvErroDetails" AutoGenerateColumns="false">
                     <Columns>
                         <asp:BoundField DataField="OldErrorCode" HeaderText="OldErrorCode" />
                         <asp:BoundField DataField="NewErrorCode" HeaderText="NewErrorCode" />
@@ -176,6 +174,7 @@
                         <asp:BoundField DataField="OldSOP" HeaderText="OldSOP" />
                     </Columns>
                 </asp:GridView>
+                </div>
             </asp:View>
         </asp:MultiView>
         </asp:Panel>

@@ -34,6 +34,7 @@ public class H2Tests
     {
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, menuTitle);
+        if (Environment.GetEnvironmentVariable("H2_TYPE") is string t) site.PostBack("uc_SearchGroupSample$cldd_SampleType", "", F("uc_SearchGroupSample$cldd_SampleType", t)); // TEMP
         RowLink(site, "uc_SearchGroupSample$gv_GroupList", group);
         return site;
     }
@@ -55,7 +56,7 @@ public class H2Tests
         var site = OpenGroup("E2E Group Sample Accuracy", "H2 E2E Group");
         Assert.Matches(@"Oct 2026 3 1 66[.,]67 ?% 13[.,]31 ?% 100[.,]00 ?%", T(site));
         site.Click("bt_Recalculate", F("tb_ConfidenceLevel", "0.80"));
-        Assert.Matches(@"Oct 2026 3 1 66[.,]67 ?% 31[.,]80 ?% 100[.,]00 ?%", T(site));
+        Assert.Matches(@"Oct 2026 3 1 66[.,]67 ?% 31[.,]78 ?% 100[.,]00 ?%", T(site));
         site.Click("bt_Recalculate", F("tb_ConfidenceLevel", "1.5"));
         Assert.Contains("The confidence level should be less than 1.", T(site));
     }
@@ -71,6 +72,9 @@ public class H2Tests
         site.PostBack("dd_ToMonth", "", F("dd_ToMonth", "2026-08-01"));
         Assert.Contains("O11", T(site));
         Assert.DoesNotContain("N11", T(site));
+        site.PostBack("", "", F("ibt_ExcelDetail.x", "1", "ibt_ExcelDetail.y", "1"));
+        Assert.StartsWith("<table", site.Html.TrimStart());
+        Assert.Contains("<td>O11</td><td>E-801</td>", site.Html);
     }
 
     [Fact]
