@@ -173,12 +173,13 @@ SELECT v.c, v.code, v.title, v.title, v.s
  WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList l WHERE l.LookUpCategory = v.c AND l.LookupCode = v.code);
 
 INSERT INTO smart.sam_Master_Office (OfficeNo, OfficeName) VALUES (64001, 'H2 East office') ON CONFLICT DO NOTHING;
+-- The samples have no sample group of their own, so that the reports by sample group (CR2010) keep to area H's seed.
 INSERT INTO smart.sam_Master_Sample (SampleNo, SampleTitle, SampleTypeNo, SampleLevelNo, SampleGroupNo, S_PlatformNo, SampleSize, OfficeNo, Status) VALUES
-    (64001, 'H2 PA Encounter North', 4, 1, 1, 1, 3, 64001, 1),
-    (64002, 'H2 PA Encounter South', 4, 1, 1, 2, 2, 64001, 1),
-    (64003, 'H2 E2E Correspondence', 3, 1, 1, 1, 5, 64001, 1),
-    (64004, 'H2 Claims Medical', 1, 1, 1, 1, 2, 64001, 1),
-    (64005, 'H2 Claims Dental', 1, 2, 1, 2, 2, 64001, 1)
+    (64001, 'H2 PA Encounter North', 4, 1, NULL, 1, 3, 64001, 1),
+    (64002, 'H2 PA Encounter South', 4, 1, NULL, 2, 2, 64001, 1),
+    (64003, 'H2 E2E Correspondence', 3, 1, NULL, 1, 5, 64001, 1),
+    (64004, 'H2 Claims Medical', 1, 1, NULL, 1, 2, 64001, 1),
+    (64005, 'H2 Claims Dental', 1, 2, NULL, 2, 2, 64001, 1)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_GroupSample (GroupSampleNo, GroupSampleTitle, QualityAreaNo, SampleTypeNo, SampleGroupNo, Status, InactivateView1, InactivateView2) VALUES
     (64001, 'H2 PA Encounter Group', 3, 4, 1, true, false, false),

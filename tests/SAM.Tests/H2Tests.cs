@@ -34,7 +34,6 @@ public class H2Tests
     {
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, menuTitle);
-        if (Environment.GetEnvironmentVariable("H2_TYPE") is string t) site.PostBack("uc_SearchGroupSample$cldd_SampleType", "", F("uc_SearchGroupSample$cldd_SampleType", t)); // TEMP
         RowLink(site, "uc_SearchGroupSample$gv_GroupList", group);
         return site;
     }
