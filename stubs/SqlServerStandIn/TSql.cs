@@ -285,7 +285,7 @@ static class TSql
                             if (u == "CONVERT" && args.Count >= 2)
                             {
                                 string type = string.Concat(t.Skip(args[0].Item1).Take(args[0].Item2 - args[0].Item1).Select(x => x.Text));
-                                sb.Append("CAST(").Append(Emit(t, args[1].Item1, args[1].Item2, pn, s).Trim()).Append(" AS ").Append(MapType(type)).Append(')');
+                                sb.Append("CAST(").Append(DateArg(t, args[1].Item1, args[1].Item2, MapType(type), pn, s)).Append(" AS ").Append(MapType(type)).Append(')');
                                 i = close; continue;
                             }
                             if (u == "CAST")
@@ -298,7 +298,7 @@ static class TSql
                                 if (asAt > 0)
                                 {
                                     string type = string.Concat(t.Skip(asAt + 1).Take(close - asAt - 1).Select(x => x.Text));
-                                    sb.Append("CAST(").Append(Emit(t, n + 1, asAt, pn, s).Trim()).Append(" AS ").Append(MapType(type)).Append(')');
+                                    sb.Append("CAST(").Append(DateArg(t, n + 1, asAt, MapType(type), pn, s)).Append(" AS ").Append(MapType(type)).Append(')');
                                     i = close; continue;
                                 }
                             }
@@ -331,6 +331,15 @@ static class TSql
             sb.Append(k.Text);
         }
         return sb.ToString();
+    }
+
+    /// <summary>The value of a CAST/CONVERT; a parameter cast to a date reads '' as 1900-01-01, as SQL Server does.</summary>
+    static string DateArg(List<Tok> t, int from, int to, string type, ICollection<string> pn, Stmt s)
+    {
+        string v = Emit(t, from, to, pn, s).Trim();
+        var inner = t.Skip(from).Take(to - from).Where(x => !Blank(x) && !IsP(x, "(") && !IsP(x, ")")).ToList();
+        return type == "timestamp" && inner.Count == 1 && inner[0].Kind == K.Param && v.Trim('(', ')').StartsWith('$')
+            ? $"CASE WHEN {v} = '' THEN '1900-01-01' ELSE {v} END" : v;
     }
 
     /// <summary>True where t[i] is the right side of a comparison or an item of an IN (...) list.</summary>

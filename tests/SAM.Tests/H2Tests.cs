@@ -64,6 +64,7 @@ public class H2Tests
     public void E2EErrorDetailsShowNewCodesAfterTheConversionDateAndOldCodesBefore()
     {
         var site = OpenGroup("E2E Group Sample Accuracy", "H2 E2E Group");
+        Assert.DoesNotContain("OnDataBound:", T(site));
         site.PostBack("Mn_ReportView", "2");
         Assert.Contains("E-1001", T(site));
         Assert.Contains("N22", T(site));
