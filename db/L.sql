@@ -13,7 +13,7 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (1209, 1200, 'Assessment Report', 9, 'p14_Report_Inventory.aspx?MenuTitle=Assessment Report'),
     (1210, 1200, 'Assessment Root Cause Report', 10, 'p14_Report_Assessment_RootCause.aspx?MenuTitle=Assessment Root Cause'),
     (1211, 1200, 'P14 Auditor', 11, 'p14_Auditor.aspx?MenuTitle=P14 Auditor'),
-    (1212, 1200, 'P14 Trainee', 12, 'p14_Trainee.aspx?MenuTitle=P14 Trainee'),
+    (1212, 1200, 'P14 Trainee', 12, 'p14_Trainee.aspx?MenuTitle=P14 Trainee&JTN=18'),
     (1213, 1200, 'P14 Rebuttal Reviewer', 13, 'p14_RebuttalReviewer.aspx?MenuTitle=P14 Rebuttal Reviewer'),
     (1214, 1200, 'P14 Sample Adjustment', 14, 'p14_Sample_Adjustment.aspx?MenuTitle=P14 Sample Adjustment'),
     (1215, 1200, 'P14 Root Cause Report', 15, 'p14_Report_RootCause.aspx?MenuTitle=P14 Root Cause'),
@@ -204,7 +204,9 @@ $$;
 CREATE OR REPLACE FUNCTION smart.p14_MenuTab(Screen varchar)
 RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql IMMUTABLE AS $$
     SELECT t, v FROM (VALUES ('TraineeAssessment', 'Assessment', '0', 1), ('TraineeAssessment', 'Completed', '1', 2),
-                             ('Audit', 'Claim', '0', 1), ('Audit', 'Errors', '1', 2), ('Audit', 'Comments', '2', 3)) x(s, t, v, o)
+                             ('Audit', 'New Claim', '0', 1), ('Audit', 'Review', '1', 2), ('Audit', 'Released', '2', 3),
+                             ('Trainee', 'Log New Claim', '0', 1), ('Trainee', 'Review', '1', 2), ('Trainee', 'Released', '2', 3),
+                             ('Rebuttal', 'Review', '1', 1), ('Rebuttal', 'Released', '2', 2)) x(s, t, v, o)
     WHERE s = Screen ORDER BY o
 $$;
 
