@@ -48,6 +48,11 @@ ALTER TABLE smart.p14_Audit_Open ADD COLUMN IF NOT EXISTS NotAuditedReasonNo int
 ALTER TABLE smart.p14_Audit_Open ADD COLUMN IF NOT EXISTS NotAuditedComments varchar(1000);
 ALTER TABLE smart.p14_Audit_Open ADD COLUMN IF NOT EXISTS CancelReasonNo int;
 ALTER TABLE smart.p14_Audit_Open ADD COLUMN IF NOT EXISTS ReleasedDate timestamp;
+-- A claim the trainee logs (Log New Claim): held (stage 0) until submitted into its sample (stage 1).
+ALTER TABLE smart.p14_Audit_Open ADD COLUMN IF NOT EXISTS LastDigitSSN varchar(4);
+ALTER TABLE smart.p14_Audit_Open ADD COLUMN IF NOT EXISTS ABCIndicatorNo int;
+ALTER TABLE smart.p14_Audit_Open ADD COLUMN IF NOT EXISTS SMEIndicatorNo int;
+ALTER TABLE smart.p14_Audit_Open ADD COLUMN IF NOT EXISTS Comments varchar(1000);
 
 CREATE TABLE IF NOT EXISTS smart.p14_Audit_Error (UniqueErrorNo serial PRIMARY KEY);
 ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
@@ -91,7 +96,6 @@ INSERT INTO smart.p14_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, AuditStageNo
     (61131, 'P14-61131', 61101, 8, 1, 1, 210.00, 200.00, 200.00, 2, 1, NULL),
     (61132, 'P14-61132', 61101, 8, 1, 1, 85.00, NULL, 85.00, 2, 2, NULL)
 ON CONFLICT DO NOTHING;
-SELECT setval(pg_get_serial_sequence('smart.p14_audit_open', 'uniqueclaimno'), 61900, false);
 
 INSERT INTO smart.p14_Audit_Error (UniqueErrorNo, UniqueClaimNo, NHErrorTypeNo, ErrorFlagNo, ErrorLevelNo, SOPNo, SOPStep, Driver, RootCause1, RootCause2,
     Comments, AuditStageNo, Response, ResponseComments) VALUES
@@ -104,7 +108,6 @@ INSERT INTO smart.p14_Audit_Error (UniqueErrorNo, UniqueClaimNo, NHErrorTypeNo, 
     (61131, 61131, 1, 1, 1, 61101, 'Step 7', 'People', 'Policy', '', 'Paid 10.00 over the contract', 2, 'D', 'The contract allows it'),
     (61132, 61132, 2, 1, 1, 61102, 'Step 8', 'Process', 'Keying', '', 'Wrong provider keyed', 2, 'D', 'Provider was right')
 ON CONFLICT DO NOTHING;
-SELECT setval(pg_get_serial_sequence('smart.p14_audit_error', 'uniqueerrorno'), 61500, false);
 
 -- The samples an auditor takes new claims from.
 CREATE OR REPLACE FUNCTION smart.p14_Audit_SampleTitle()
@@ -131,10 +134,12 @@ $$;
 
 -- One procedure for the claim transactions: A1 a claim's header (A0 by its entry), NC hands the
 -- next new claim of a sample to the auditor (first column: its number, none when the sample has
--- none left), CC ends the session (the claim goes back to new).
+-- none left), CC ends the session (the claim goes back to new), S1 the trainee's held entries and
+-- a blank row to log a new claim in.
 CREATE OR REPLACE FUNCTION smart.p14_Audit_Open_Transaction(Transaction varchar, UniqueClaimNo int DEFAULT NULL, UniqueEntryNo int DEFAULT NULL,
     UserNo int DEFAULT NULL, SampleNo int DEFAULT NULL, CancelReasonNo int DEFAULT NULL)
-RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SampleTitle" varchar, "Auditor" varchar, "Trainee" varchar, "PaidAmount" numeric, "AuditStage" varchar)
+RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SampleTitle" varchar, "Auditor" varchar, "Trainee" varchar, "PaidAmount" numeric, "AuditStage" varchar,
+               "LastDigitSSN" varchar, "Comments" varchar)
 LANGUAGE plpgsql AS $f$
 #variable_conflict use_variable
 DECLARE n int;
@@ -144,7 +149,7 @@ BEGIN
          WHERE o.AuditStageNo = 1 AND o.AuditorNo IS NULL AND o.SampleNo = p14_Audit_Open_Transaction.SampleNo ORDER BY o.UniqueClaimNo LIMIT 1;
         IF n IS NOT NULL THEN
             UPDATE smart.p14_Audit_Open o SET AuditStageNo = 2, AuditorNo = p14_Audit_Open_Transaction.UserNo WHERE o.UniqueClaimNo = n;
-            RETURN QUERY SELECT n, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::numeric, NULL::varchar;
+            RETURN QUERY SELECT n, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::numeric, NULL::varchar, NULL::varchar, NULL::varchar;
         END IF;
     ELSIF Transaction = 'CC' THEN
         UPDATE smart.p14_Audit_Open o SET AuditStageNo = 1, AuditorNo = NULL, OnHold = false, CancelReasonNo = p14_Audit_Open_Transaction.CancelReasonNo
@@ -154,11 +159,16 @@ BEGIN
                trim(coalesce(a.FirstName, '') || ' ' || coalesce(a.LastName, ''))::varchar, trim(coalesce(t.FirstName, '') || ' ' || coalesce(t.LastName, ''))::varchar,
                o.PaidAmount,
                (CASE o.AuditStageNo WHEN 1 THEN 'New' WHEN 2 THEN 'Auditor review' WHEN 3 THEN 'Trainee review' WHEN 8 THEN 'Rebuttal review'
-                     WHEN 11 THEN 'Released' ELSE 'Open' END)::varchar
+                     WHEN 11 THEN 'Released' ELSE 'Open' END)::varchar, o.LastDigitSSN, o.Comments
           FROM smart.p14_Audit_Open o LEFT JOIN smart.p14_Sample s ON s.SampleNo = o.SampleNo
           LEFT JOIN smart.sam_Master_UserList a ON a.UserNo = o.AuditorNo LEFT JOIN smart.sam_Master_UserList t ON t.UserNo = o.TraineeNo
          WHERE (Transaction = 'A1' AND o.UniqueClaimNo = p14_Audit_Open_Transaction.UniqueClaimNo)
             OR (Transaction = 'A0' AND o.UniqueEntryNo = p14_Audit_Open_Transaction.UniqueEntryNo);
+    ELSIF Transaction = 'S1' THEN
+        RETURN QUERY SELECT x.UniqueClaimNo, x.ClaimID, NULL::varchar, NULL::varchar, NULL::varchar, x.PaidAmount, NULL::varchar, x.LastDigitSSN, x.Comments
+          FROM (SELECT o.UniqueClaimNo, o.ClaimID, o.PaidAmount, o.LastDigitSSN, o.Comments FROM smart.p14_Audit_Open o
+                 WHERE o.AuditStageNo = 0 AND o.TraineeNo = p14_Audit_Open_Transaction.UserNo
+                UNION ALL SELECT NULL, NULL, NULL, NULL, NULL) x ORDER BY x.UniqueClaimNo NULLS LAST;
     END IF;
 END $f$;
 
@@ -304,3 +314,28 @@ RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE 
     SELECT c.LookupCode, c.LookupTitle FROM smart.sam_System_CodeList c
      WHERE c.LookUpCategory = CASE WHEN $1 = 'Driver' THEN 'p14_Driver' ELSE 'p14_RootCause' END AND c.Status = 1 ORDER BY c.SortOrder
 $$;
+
+-- The trainee logs a claim (Status 0 holds it, 1 submits it into its sample for audit): a held
+-- entry of the same claim is taken on; another entry of the claim is a duplicate. ReturnMessage is
+-- the entry's number, or Duplicate.
+CREATE OR REPLACE FUNCTION smart.p14_Audit_Entry_Save(ClaimID varchar, LastDigitSSN varchar DEFAULT NULL, ABCIndicatorNo int DEFAULT NULL,
+    PaidAmount varchar DEFAULT NULL, SMEIndicatorNo int DEFAULT NULL, Comments varchar DEFAULT NULL, Status int DEFAULT 0, UserNo int DEFAULT NULL,
+    SampleNo int DEFAULT NULL, OUT ReturnMessage varchar)
+LANGUAGE plpgsql AS $f$
+#variable_conflict use_variable
+DECLARE n int; amount numeric := nullif(regexp_replace(coalesce(PaidAmount, ''), '[^0-9.-]', '', 'g'), '')::numeric;
+BEGIN
+    SELECT o.UniqueClaimNo INTO n FROM smart.p14_Audit_Open o WHERE o.ClaimID = p14_Audit_Entry_Save.ClaimID AND o.AuditStageNo = 0 AND o.TraineeNo = UserNo;
+    IF n IS NULL AND EXISTS (SELECT 1 FROM smart.p14_Audit_Open o WHERE o.ClaimID = p14_Audit_Entry_Save.ClaimID) THEN
+        ReturnMessage := 'Duplicate';
+        RETURN;
+    END IF;
+    IF n IS NULL THEN
+        INSERT INTO smart.p14_Audit_Open (ClaimID, AuditStageNo, TraineeNo) VALUES (p14_Audit_Entry_Save.ClaimID, 0, UserNo) RETURNING UniqueClaimNo INTO n;
+    END IF;
+    UPDATE smart.p14_Audit_Open o SET UniqueEntryNo = n, LastDigitSSN = p14_Audit_Entry_Save.LastDigitSSN, ABCIndicatorNo = p14_Audit_Entry_Save.ABCIndicatorNo,
+           PaidAmount = amount, SMEIndicatorNo = p14_Audit_Entry_Save.SMEIndicatorNo, Comments = p14_Audit_Entry_Save.Comments, SampleNo = p14_Audit_Entry_Save.SampleNo,
+           AuditStageNo = CASE WHEN Status = 1 THEN 1 ELSE 0 END
+     WHERE o.UniqueClaimNo = n;
+    ReturnMessage := n::varchar;
+END $f$;

@@ -93,7 +93,7 @@ public partial class p14_RebuttalReviewer : System.Web.UI.Page
         }
 
         // Ready To Release
-        else if (e.Item.Value == "1")
+        else if (e.Item.Value == "2")
         {
             gv_Released.DataBind();
         }
@@ -316,7 +316,7 @@ public partial class p14_RebuttalReviewer : System.Web.UI.Page
                 break;
 
             case "OpenResponse":
-                iframe_UN2000R.Attributes.Add("src", "./p14_Audit_Response.aspx?JTN=5&UE=" + gv_ErrorList.SelectedValue.ToString() + "&UC=" + gv_ErrorList.SelectedDataKey.Values["UniqueClaimNo"].ToString() + "&AS=" + hf_AuditStageNo.Value);
+                iframe_UN2000R.Attributes.Add("src", "./VELLENOR_Audit_Response.aspx?JTN=5&UE=" + gv_ErrorList.SelectedValue.ToString() + "&UC=" + gv_ErrorList.SelectedDataKey.Values["UniqueClaimNo"].ToString() + "&AS=" + hf_AuditStageNo.Value);
                 mpe_pn_Response.Show();
                 break;
         }

@@ -407,7 +407,7 @@ public partial class p14_Trainee : System.Web.UI.Page
             case "OpenResponse":
                 // Row key values and the audit stage are placed into the popup's query string. JTN
                 // is fixed at "18" here, whatever the parent page received.
-                iframe_UN2000R.Attributes.Add("src", "./p14_Audit_Response.aspx?JTN=18&UE=" + gv_ErrorList.SelectedValue.ToString() + "&UC=" + ((IDictionary)(gv_ErrorList.SelectedDataKey.Values))["UniqueClaimNo"].ToString() + "&AS=" + hf_AuditStageNo.Value);
+                iframe_UN2000R.Attributes.Add("src", "./VELLENOR_Audit_Response.aspx?JTN=18&UE=" + gv_ErrorList.SelectedValue.ToString() + "&UC=" + ((IDictionary)(gv_ErrorList.SelectedDataKey.Values))["UniqueClaimNo"].ToString() + "&AS=" + hf_AuditStageNo.Value);
                 mpe_pn_Response.Show();
                 break;
         }
