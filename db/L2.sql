@@ -22,7 +22,8 @@ ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS smart.p14_Sample (SampleNo int PRIMARY KEY);
 ALTER TABLE smart.p14_Sample ADD COLUMN IF NOT EXISTS SampleTitle varchar(100);
 ALTER TABLE smart.p14_Sample ADD COLUMN IF NOT EXISTS Active boolean DEFAULT true;
-INSERT INTO smart.p14_Sample (SampleNo, SampleTitle) VALUES (61101, 'P14 Review Sample'), (61102, 'P14 New Claims Sample'), (61103, 'P14 Empty Sample')
+INSERT INTO smart.p14_Sample (SampleNo, SampleTitle) VALUES (61101, 'P14 Review Sample'), (61102, 'P14 New Claims Sample'), (61103, 'P14 Empty Sample'),
+    (61104, 'P14 Logged Claims Sample')
 ON CONFLICT DO NOTHING;
 
 CREATE TABLE IF NOT EXISTS smart.p14_SOP (SOPNo int PRIMARY KEY);
