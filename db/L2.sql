@@ -122,7 +122,7 @@ CREATE OR REPLACE FUNCTION smart.p14_Audit_Inventory(Role varchar, AuditStageNo 
 RETURNS TABLE ("UniqueClaimNo" int, "UniqueEntryNo" int, "AuditStageNo" int, "ShowChecklist" varchar, "ClaimID" varchar, "SampleTitle" varchar,
                "Auditor" varchar, "Trainee" varchar, "PaidAmount" numeric, "ErrorCount" bigint, "OnHold" varchar, "ReleasedDate" timestamp)
 LANGUAGE sql STABLE AS $$
-    SELECT o.UniqueClaimNo, coalesce(o.UniqueEntryNo, 0), o.AuditStageNo, (o.UniqueEntryNo IS NOT NULL)::text::varchar, o.ClaimID, s.SampleTitle,
+    SELECT o.UniqueClaimNo, coalesce(o.UniqueEntryNo, 0), o.AuditStageNo, (CASE WHEN o.UniqueEntryNo IS NOT NULL THEN 'True' ELSE 'False' END)::varchar, o.ClaimID, s.SampleTitle,
            trim(coalesce(a.FirstName, '') || ' ' || coalesce(a.LastName, ''))::varchar, trim(coalesce(t.FirstName, '') || ' ' || coalesce(t.LastName, ''))::varchar,
            o.PaidAmount, (SELECT count(*) FROM smart.p14_Audit_Error e WHERE e.UniqueClaimNo = o.UniqueClaimNo),
            (CASE WHEN o.OnHold THEN 'On hold' ELSE '' END)::varchar, o.ReleasedDate
