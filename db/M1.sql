@@ -66,20 +66,22 @@ RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SampleTypeName" varchar,
      ORDER BY o.UniqueClaimNo
 $$;
 
--- The response to one error (VELLENOR_Audit_Response.aspx?UE=...).
+-- The response to one error (VELLENOR_Audit_Response.aspx?UE=...), a VELLENOR or a p14 one.
 ALTER TABLE smart.VELLENOR_Audit_Error ADD COLUMN IF NOT EXISTS ResponseComments varchar(4000);
 UPDATE smart.VELLENOR_Audit_Error SET ResponseComments = 'Agreed at review' WHERE UniqueErrorNo = 13001 AND ResponseComments IS NULL;
 
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Response_Select(UniqueErrorNo int)
 RETURNS TABLE ("Response" varchar, "RemovalReasonNo" int, "Comments" varchar) LANGUAGE sql AS $$
     SELECT e.Response, e.RemovalReasonNo, e.ResponseComments FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueErrorNo = $1
+    UNION ALL SELECT p.Response, p.RemovalReasonNo, p.ResponseComments FROM smart.p14_Audit_Error p WHERE p.UniqueErrorNo = $1
 $$;
 
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Response_Update(UniqueErrorNo int, Response varchar, RemovalReasonNo int DEFAULT NULL,
     Comments varchar DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     UPDATE smart.VELLENOR_Audit_Error e SET Response = $2, RemovalReasonNo = $3, ResponseComments = $4, ResponseBy = $5
-     WHERE e.UniqueErrorNo = $1
+     WHERE e.UniqueErrorNo = $1;
+    UPDATE smart.p14_Audit_Error p SET Response = $2, RemovalReasonNo = $3, ResponseComments = $4, ResponseBy = $5 WHERE p.UniqueErrorNo = $1
 $$;
 
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
