@@ -104,13 +104,20 @@ public class L4Tests
     }
 
     [Fact]
-    public void TraineeLogsInByNtid()
+    public void OjtScreensLogInByNtidWithoutASession()
     {
         var site = new Site();
         site.Get("ojt_TraineePage.aspx");
         site.Click("btn_UserNo", F("txt_NTID", "l63001"));
         Assert.Contains("Tina Trainee", site.Html);
         Assert.Contains("OJT Class 63001", site.Html);
+        foreach (var page in new[] { "ojt_TrainerPage.aspx", "ojt_QMPage.aspx" })
+        {
+            site.Get(page);
+            site.Click("btn_UserNo", F("txt_NTID", "x00000"));
+            Assert.Contains("Sam Placeholder", site.Html);
+            Assert.Contains("OJT Class 63001", site.Html);
+        }
     }
 
     [Fact]
