@@ -23,3 +23,7 @@ END $$;
 -- sam4_Menu adds MenuTitle to every link itself: a link that carries one too would show it twice.
 UPDATE smart.sam_Master_Menu SET MenuLink = rtrim(regexp_replace(MenuLink, 'MenuTitle=[^&]*&?', '', 'g'), '?&')
  WHERE MenuLink LIKE '%MenuTitle=%';
+
+-- SQL Server reads the code list in the order of its clustered key; rows that PostgreSQL put in
+-- freed space would otherwise come out of order (the code list controls have no ORDER BY).
+CLUSTER smart.sam_System_CodeList USING sam_system_codelist_pkey;
