@@ -159,47 +159,6 @@ BEGIN
 END
 $$;
 
--- The p14 reports' selection lists (LookupCode, LookupTitle).
-CREATE TABLE IF NOT EXISTS smart.p14_Assessment (AssessmentNo serial PRIMARY KEY);
-ALTER TABLE smart.p14_Assessment ADD COLUMN IF NOT EXISTS AssessmentTitle varchar(100);
-ALTER TABLE smart.p14_Assessment ADD COLUMN IF NOT EXISTS ClassTitle varchar(100);
-ALTER TABLE smart.p14_Assessment ADD COLUMN IF NOT EXISTS Active boolean DEFAULT true;
-INSERT INTO smart.p14_Assessment (AssessmentNo, AssessmentTitle, ClassTitle, Active) VALUES
-    (12001, 'Pricing Assessment', 'New Hire Class 12001', true),
-    (12002, 'Eligibility Assessment', 'New Hire Class 12002', false) ON CONFLICT DO NOTHING;
-
-CREATE OR REPLACE FUNCTION smart.p14_Report_Assessment(Transaction varchar, Status varchar DEFAULT NULL)
-RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT a.AssessmentNo::varchar, (CASE WHEN Transaction = 'CN' THEN a.ClassTitle ELSE a.AssessmentTitle END)::varchar
-    FROM smart.p14_Assessment a WHERE a.Active = coalesce(Status::boolean, a.Active) ORDER BY 2
-$$;
-
-CREATE OR REPLACE FUNCTION smart.p14_Report_AssessmentRootCause(Option varchar)
-RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT a.AssessmentNo::varchar, a.AssessmentTitle::varchar FROM smart.p14_Assessment a WHERE Option = '2'
-    UNION ALL SELECT q, t FROM (VALUES ('1', 'Allowed amount'), ('2', 'Member eligibility')) x(q, t) WHERE Option = '3'
-    ORDER BY 2
-$$;
-
-CREATE OR REPLACE FUNCTION smart.p14_Report_SampleTrending(Option varchar, Status varchar DEFAULT NULL)
-RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT c, t FROM (VALUES ('12001', 'OJT Sample'), ('12002', '250K Sample')) x(c, t) ORDER BY 2
-$$;
-
-CREATE OR REPLACE FUNCTION smart.p14_Report_NotAudited(Option varchar, Status varchar DEFAULT NULL)
-RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT c, t FROM (VALUES ('12001', 'OJT Sample'), ('12002', '250K Sample')) x(c, t) ORDER BY 2
-$$;
-
-CREATE OR REPLACE FUNCTION smart.p14_Report_ProcessorChecklist(Option varchar, CurrentStatus varchar DEFAULT NULL, SampleTypeNo varchar DEFAULT NULL,
-    ClaimManager varchar DEFAULT NULL, CheckListNo varchar DEFAULT NULL)
-RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT u.UserNo::varchar, (u.FirstName || ' ' || u.LastName)::varchar FROM smart.sam_Master_UserList u WHERE Option IN ('2', '4')
-    UNION ALL SELECT c, t FROM (VALUES ('1', 'UN2000 Processor Checklist')) x(c, t) WHERE Option = '3'
-    UNION ALL SELECT c, t FROM (VALUES ('1', 'Claim keyed'), ('2', 'Pricing checked')) x(c, t) WHERE Option = '5'
-    ORDER BY 2
-$$;
-
 -- Tabs of the p14 screens that load their menu from sql_mn_AuditScreen.
 CREATE OR REPLACE FUNCTION smart.p14_MenuTab(Screen varchar)
 RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql IMMUTABLE AS $$
@@ -236,25 +195,6 @@ $$;
 CREATE OR REPLACE FUNCTION smart.rt_ClaimListForTrainer(TrainerNo int)
 RETURNS TABLE ("AuditorNo" int, "Auditor" varchar, "New" bigint, "InReview" bigint, "Rebuttal" bigint, "TrainerReview" bigint, "Returned" bigint, "Completed" bigint)
 LANGUAGE sql STABLE AS $$ SELECT * FROM smart.rt_ClaimList(0, NULL, TrainerNo) $$;
-
--- Trainee assessment: the classes with assessments a trainee has (not) completed, a question's
--- response options, a saved response.
-CREATE OR REPLACE FUNCTION smart.p14_TraineeAssessment(Transaction varchar, UserNo int DEFAULT NULL, AssessmentFormNo int DEFAULT NULL,
-    QuestionNo int DEFAULT NULL, UniqueAssessmentNo int DEFAULT NULL)
-RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT a.AssessmentNo::varchar, a.ClassTitle::varchar FROM smart.p14_Assessment a
-     WHERE Transaction = 'GetUncompletedAssessments' AND a.Active
-    UNION ALL SELECT a.AssessmentNo::varchar, a.ClassTitle::varchar FROM smart.p14_Assessment a
-     WHERE Transaction = 'GetCompletedAssessments' AND NOT a.Active
-    UNION ALL SELECT o, t FROM (VALUES ('0', ''), ('1', 'Yes'), ('2', 'No')) x(o, t) WHERE Transaction = 'GetResponseOptions'
-    UNION ALL SELECT '0', NULL WHERE Transaction = 'GetSavedResponses'
-$$;
-
-INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, LookupTitle, SortOrder, Status) VALUES
-    (12001, 'p14_AssessmentResult', '0', 'All', 1, 1),
-    (12002, 'p14_AssessmentResult', '1', 'Correct', 2, 1),
-    (12003, 'p14_AssessmentResult', '2', 'Incorrect', 3, 1)
-ON CONFLICT DO NOTHING;
 
 -- Claims of an OJT session (Option OCL; TraineeSubmittedClaims for one trainee) with their error counts.
 CREATE OR REPLACE FUNCTION smart.ojt_Get_ClaimDetail(Option varchar, OJTNo int DEFAULT NULL, QAManagerNo int DEFAULT NULL, TraineeNo int DEFAULT NULL,

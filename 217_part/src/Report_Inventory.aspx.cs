@@ -10,7 +10,7 @@ using AjaxControlToolkit;
 using System.Data.Common;
 using System.Collections.Generic;
 
-public partial class p14_Report_Inventory : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public partial class Report_Inventory : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     #region "Page Property"
 

@@ -1,4 +1,4 @@
-public partial class p14_Report_Inventory
+public partial class Report_Inventory
 {
     protected global::System.Web.UI.WebControls.Label lbl_MenuTitle;
     protected global::System.Web.UI.WebControls.Panel pn_MenuTitle;
