@@ -228,8 +228,8 @@ RETURNS TABLE ("QuestionName" varchar, "Answer" varchar, "Status" varchar, "Chan
 $$;
 
 -- Trainee assessment: the classes with the user's open (completed) assessments, the forms of a
--- class, the questions of a form, a question's response options, a saved response; saves and
--- submits responses.
+-- class, the questions of a form, a question's response options, a saved response (-1 for none;
+-- 0 is the list's hidden first item); saves and submits responses.
 DROP FUNCTION IF EXISTS smart.p14_TraineeAssessment;
 CREATE FUNCTION smart.p14_TraineeAssessment(Transaction varchar, UserNo int DEFAULT NULL, ClassNo int DEFAULT NULL, AssessmentFormNo int DEFAULT NULL,
     QuestionNo int DEFAULT NULL, UniqueAssessmentNo int DEFAULT NULL, AnswerNo int DEFAULT NULL)
@@ -272,7 +272,7 @@ BEGIN
       FROM smart.p14_Question q WHERE Transaction = 'GetResponseOptions' AND q.QuestionNo = p14_TraineeAssessment.QuestionNo
     UNION ALL
     SELECT coalesce((SELECT r.AnswerNo FROM smart.p14_TraineeResponse r WHERE r.UniqueAssessmentNo = p14_TraineeAssessment.UniqueAssessmentNo
-                     AND r.QuestionNo = p14_TraineeAssessment.QuestionNo), 0)::varchar, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
+                     AND r.QuestionNo = p14_TraineeAssessment.QuestionNo), -1)::varchar, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
      WHERE Transaction = 'GetSavedResponses';
 END $$;
 
