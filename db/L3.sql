@@ -56,12 +56,18 @@ INSERT INTO smart.p14_AssessmentForm (AssessmentFormNo, AssessmentFormName, Stat
     (62001, 'Pricing Assessment', true, 1, '2026-10-01'), (62002, 'Eligibility Assessment', false, 1, '2026-09-01'),
     (62003, 'Coding Assessment', true, 1, '2026-10-05')
 ON CONFLICT DO NOTHING;
-INSERT INTO smart.p14_AssessmentFormPlatform VALUES (62001, 1), (62001, 3), (62002, 2), (62003, 2) ON CONFLICT DO NOTHING;
+-- Forms and questions that the tests change.
+INSERT INTO smart.p14_AssessmentForm (AssessmentFormNo, AssessmentFormName, Status, EnteredByNo, DateEntered) VALUES
+    (62010, 'Lb Assign Form', true, 1, '2026-11-01'), (62011, 'Lb Platform Form', true, 1, '2026-11-01')
+ON CONFLICT DO NOTHING;
+INSERT INTO smart.p14_AssessmentFormPlatform VALUES (62001, 1), (62001, 3), (62002, 2), (62003, 2), (62010, 1), (62011, 1) ON CONFLICT DO NOTHING;
 INSERT INTO smart.p14_Question (QuestionNo, QuestionName, TextBox1, TextBox2, TextBox3, TextBox4, TextBox5, AnswerNo, CategoryNo, Status, EnteredByNo) VALUES
     (62001, 'Which fee schedule prices an in-network office visit?', 'Contracted', 'Billed charges', 'Medicare', NULL, NULL, 1, 1, true, 1),
     (62002, 'Is a claim past timely filing paid?', 'Yes', 'No', NULL, NULL, NULL, 2, 2, true, 1),
     (62003, 'Which modifier marks a bilateral procedure?', '25', '50', '59', '76', NULL, 2, 1, true, 1),
-    (62004, 'Old eligibility question', 'Yes', 'No', NULL, NULL, NULL, 1, 2, false, 1)
+    (62004, 'Old eligibility question', 'Yes', 'No', NULL, NULL, NULL, 1, 2, false, 1),
+    (62005, 'Lb question to edit', 'First', 'Second', NULL, NULL, NULL, 1, 1, true, 1),
+    (62006, 'Lb question to assign', 'Yes', 'No', NULL, NULL, NULL, 1, 2, true, 1)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.p14_AssessmentFormQuestion VALUES (62001, 62001), (62001, 62002), (62002, 62004), (62003, 62003) ON CONFLICT DO NOTHING;
 INSERT INTO smart.p14_Class (ClassNo, ClassTitle, Status) VALUES

@@ -94,7 +94,7 @@ public class LTests
         var html = ATests.OpenFromMenu(site, "Assessment Report");
         Assert.Contains("Pricing Assessment", html);
         Assert.DoesNotContain("Eligibility Assessment", html);
-        site.Click("btn_RefreshAssessments", new Dictionary<string, string> { ["lb_Assessment"] = "12001" });
+        site.Click("btn_RefreshAssessments", new Dictionary<string, string> { ["lb_Assessment"] = "62001" });
         Assert.Matches(@"id=""lbl_AssessmenteList""[^>]*>Pricing Assessment<", site.Html);
     }
 
