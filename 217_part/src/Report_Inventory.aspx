@@ -10,6 +10,8 @@
 <asp:HiddenField ID="hf_CPC" runat="server" />
 <asp:HiddenField ID="hf_ExcelName" runat="server" />
 <asp:HiddenField ID="hf_SampleList" runat="server" />
+<asp:ImageButton ID="ibt_Excel" runat="server" AlternateText="Excel" OnClick="ibtExcel_OnClick" />
+<asp:Label ID="lbl_ViewExcel" runat="server" Text="Export" />
 <asp:MultiView ID="mvv_Report_Inventory" runat="server" ActiveViewIndex="0">
     <asp:View ID="mvv_Report_Inventory_Main" runat="server">
         <asp:Panel ID="pn_subSearch" runat="server">
@@ -26,8 +28,6 @@
             <asp:TextBox ID="txt_EndDate" runat="server" /><asp:ImageButton ID="ibt_EndDate" runat="server" AlternateText="..." OnClientClick="return false;" />
             <ajaxToolkit:CalendarExtender ID="cal_EndDate" runat="server" TargetControlID="txt_EndDate" />
             <asp:Button ID="btn_Search" runat="server" Text="Search" OnClick="btn_RefreshSamples_Click" />
-            <asp:ImageButton ID="ibt_Excel" runat="server" AlternateText="Excel" OnClick="ibtExcel_OnClick" />
-            <asp:Label ID="lbl_ViewExcel" runat="server" Text="Export" />
             <asp:UpdateProgress ID="Ups_Wait" runat="server"><ProgressTemplate>Please wait...</ProgressTemplate></asp:UpdateProgress>
         </asp:Panel>
         <telririx:PhoenixSqlDataSource ID="sql_gv_Report_Inventory" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"

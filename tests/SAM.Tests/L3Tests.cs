@@ -59,6 +59,10 @@ public class L3Tests
         Assert.DoesNotContain("LB-62004", site.Html);
         site.PostBack("lbt_BackToSearch");
         Has(site, "NH OJT 1 1 1 0 1 2 6");
+        RowPostBack(site, "NH OJT", "lbt_Complete");
+        site.PostBack("", "", F("ibt_Excel.x", "1", "ibt_Excel.y", "1"));   // the claim list goes to Excel
+        Assert.StartsWith("<table", site.Html.TrimStart());
+        Assert.Contains("<td>LB-62005</td>", site.Html);
     }
 
     [Theory]
