@@ -207,6 +207,21 @@ public class L3Tests
     static Site AssessmentSetup() { var s = Site.LoggedIn(); ATests.OpenFromMenu(s, "Assessment Setup"); return s; }
 
     [Fact]
+    public void AssessmentSetupListsTheFormsOfAStatusAndPlatform()
+    {
+        var site = AssessmentSetup();
+        site.Click("btn_RefreshSamples", F("lb_Platform", "3"));
+        Has(site, "WGS");
+        site.Click("btn_Search");
+        Has(site, "Pricing Assessment Facets, WGS 2");
+        Assert.DoesNotContain("Coding Assessment", site.Html);
+        site.PostBack("rbt_SelectStatus", "", F("rbt_SelectStatus", "0"));
+        site.Click("btn_RefreshSamples", F("lb_Platform", ""));   // no platform: all of them
+        site.Click("btn_Search");
+        Has(site, "Eligibility Assessment NASCO 1");
+    }
+
+    [Fact]
     public void AssessmentSetupAddsAFormWithItsPlatformsAndRefusesAnActiveNameTwice()
     {
         var site = AssessmentSetup();
