@@ -468,6 +468,7 @@ RETURNS TABLE ("ProcessedDate" date, "Samples" varchar, "Claims" bigint, "New" b
                "NumberRemoved" int, "RemovedBy" varchar, "DateRemoved" timestamp)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
+DECLARE v_Removed int;
 BEGIN
     IF Transaction = '3' THEN
         UPDATE smart.sam_Audit_Open o SET Status = 0, RemovalReasonNo = 1 WHERE o.UniqueClaimNo IN (
@@ -475,8 +476,9 @@ BEGIN
              WHERE c.SampleNo::varchar = ANY (string_to_array(SampleList, ',')) AND c.DateEntered::date = ProcessedDate::date
                AND c.AuditStageNo = 1 AND coalesce(c.Status, 1) = 1
              ORDER BY c.UniqueClaimNo DESC LIMIT greatest(coalesce(nullif(trim(NumberToDelete), '')::int, 0), 0));
+        GET DIAGNOSTICS v_Removed = ROW_COUNT;
         INSERT INTO smart.p14_SampleRemoval (ProcessedDate, SampleList, NumberRemoved, UserNo)
-        VALUES (ProcessedDate::date, SampleList, coalesce(nullif(trim(NumberToDelete), '')::int, 0), UserNo);
+        VALUES (ProcessedDate::date, SampleList, v_Removed, UserNo);
         RETURN;
     END IF;
     RETURN QUERY

@@ -103,6 +103,7 @@ public class L3Tests
         site.PostBack("mn_SampleAdjustment", "1");
         site.Click("btn_Search", F("txt_StartDate", DateTime.Today.AddDays(-1).ToString("MM/dd/yyyy"), "txt_EndDate", DateTime.Today.AddDays(1).ToString("MM/dd/yyyy")));
         Has(site, "11/10/2026 NH Removal 2 Sam Placeholder");
+        Has(site, "11/10/2026 NH Removal 1 Sam Placeholder");   // what was taken, not what was asked
     }
 
     // ------------------------------------------------------------ not audited (137)
