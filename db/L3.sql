@@ -572,18 +572,20 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 -- ---------------------------------------------------------------- root cause (090)
-CREATE TABLE IF NOT EXISTS smart.p14_Audit_Error (UniqueErrorNo serial PRIMARY KEY);
-ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
-ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS BusinessOrgNo int;
-ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS TeamName varchar(100);
-ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS ErrorDescription varchar(500);
-ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS SOPTitle varchar(200);
-ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS SOPStep varchar(200);
-ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS Comments text;
-ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS OverPaidAmount numeric(12,2) DEFAULT 0;
-ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS UnderPaidAmount numeric(12,2) DEFAULT 0;
-ALTER TABLE smart.p14_Audit_Error ADD COLUMN IF NOT EXISTS Outlier boolean DEFAULT false;
-INSERT INTO smart.p14_Audit_Error (UniqueErrorNo, UniqueClaimNo, BusinessOrgNo, TeamName, ErrorDescription, SOPTitle, SOPStep, Comments, OverPaidAmount, UnderPaidAmount, Outlier) VALUES
+-- Errors found on the New Hire claims: the shared error table, with the business organisation,
+-- team, error and SOP texts that the report shows.
+CREATE TABLE IF NOT EXISTS smart.sam_Audit_Error (UniqueErrorNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS Comments text;
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS OverPaidAmount numeric(19,4) DEFAULT 0;
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS UnderPaidAmount numeric(19,4) DEFAULT 0;
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS BusinessOrgNo int;
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS TeamName varchar(100);
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS ErrorDescription varchar(500);
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS SOPTitle varchar(200);
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS SOPStep varchar(200);
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS Outlier boolean DEFAULT false;
+INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, BusinessOrgNo, TeamName, ErrorDescription, SOPTitle, SOPStep, Comments, OverPaidAmount, UnderPaidAmount, Outlier) VALUES
     (62001, 62004, 1, 'Claims Team 1', 'Wrong allowed amount', 'SOP 1 Pricing', 'Step 4', 'Keyed the billed amount as allowed', 120.00, 0, false),
     (62002, 62007, 2, 'Provider Team', 'Member not eligible', 'SOP 2 Eligibility', 'Step 2', 'Termed member paid', 0, 45.50, true)
 ON CONFLICT DO NOTHING;
@@ -597,7 +599,7 @@ RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE 
 $$;
 CREATE OR REPLACE FUNCTION smart.p14_Report_RootCause_Team(BusinessOrgNo varchar DEFAULT NULL)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT DISTINCT e.TeamName::varchar, e.TeamName::varchar FROM smart.p14_Audit_Error e
+    SELECT DISTINCT e.TeamName::varchar, e.TeamName::varchar FROM smart.sam_Audit_Error e
      WHERE coalesce(p14_Report_RootCause_Team.BusinessOrgNo, '') IN ('', '-1', '0') OR e.BusinessOrgNo::varchar = p14_Report_RootCause_Team.BusinessOrgNo ORDER BY 2
 $$;
 -- The errors found on the p14 claims of a sample type, platform and business organisation.
@@ -608,7 +610,7 @@ RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SampleTitle" varchar, "P
 LANGUAGE sql STABLE AS $$
     SELECT c.UniqueClaimNo, c.ClaimID::varchar, s.SampleTitle::varchar, pl.LookupTitle::varchar, bo.LookupTitle::varchar, e.TeamName::varchar,
            e.ErrorDescription::varchar, e.SOPTitle::varchar, e.SOPStep::varchar, e.Comments, e.OverPaidAmount, e.UnderPaidAmount, e.Outlier, c.AuditDate, count(*) OVER ()
-    FROM smart.p14_Audit_Error e JOIN smart.sam_Audit_Open c ON c.UniqueClaimNo = e.UniqueClaimNo JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo
+    FROM smart.sam_Audit_Error e JOIN smart.sam_Audit_Open c ON c.UniqueClaimNo = e.UniqueClaimNo JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo
     LEFT JOIN smart.sam_System_CodeList pl ON pl.LookUpCategory = 'p14_Platform' AND pl.LookupCode = c.PlatformNo::varchar
     LEFT JOIN smart.sam_System_CodeList bo ON bo.LookUpCategory = 'p14_BusinessOrg' AND bo.LookupCode = e.BusinessOrgNo::varchar
     WHERE s.SampleTypeNo = 9 AND (coalesce(p14_Report_RootCause_Errors.SampleTypeNo, '') IN ('', '-1', '0') OR c.SampleNo::varchar = p14_Report_RootCause_Errors.SampleTypeNo)
