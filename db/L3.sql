@@ -92,7 +92,7 @@ CREATE OR REPLACE FUNCTION smart.p14_AnswerText(q smart.p14_Question, n int) RET
 $$;
 
 -- Assessment setup: A platforms of the forms of a status; IP adds a platform to the form the user
--- entered last; IE / DE add / drop a platform of a form; QA / QD assign / unassign a question.
+-- entered last; IE / DE add / drop a platform of a form; QA puts a question on a form.
 DROP FUNCTION IF EXISTS smart.p14_Assessment_Form_Transaction;
 CREATE FUNCTION smart.p14_Assessment_Form_Transaction(Transaction varchar, CurrentStatus varchar DEFAULT NULL, PlatformNo int DEFAULT NULL,
     AssessmentFormNo int DEFAULT NULL, UserNo int DEFAULT NULL, QuestionNo int DEFAULT NULL)
@@ -109,8 +109,6 @@ BEGIN
         DELETE FROM smart.p14_AssessmentFormPlatform p WHERE p.AssessmentFormNo = p14_Assessment_Form_Transaction.AssessmentFormNo AND p.PlatformNo = p14_Assessment_Form_Transaction.PlatformNo;
     ELSIF Transaction = 'QA' THEN
         INSERT INTO smart.p14_AssessmentFormQuestion VALUES (p14_Assessment_Form_Transaction.AssessmentFormNo, p14_Assessment_Form_Transaction.QuestionNo) ON CONFLICT DO NOTHING;
-    ELSIF Transaction = 'QD' THEN
-        DELETE FROM smart.p14_AssessmentFormQuestion q WHERE q.AssessmentFormNo = p14_Assessment_Form_Transaction.AssessmentFormNo AND q.QuestionNo = p14_Assessment_Form_Transaction.QuestionNo;
     ELSIF Transaction = 'A' THEN
         RETURN QUERY SELECT DISTINCT c.LookupCode, c.LookupTitle FROM smart.sam_System_CodeList c
           JOIN smart.p14_AssessmentFormPlatform p ON p.PlatformNo::varchar = c.LookupCode
