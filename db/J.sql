@@ -120,17 +120,19 @@ INSERT INTO smart.sam_p10_Activity (ActivityNo, UniqueInstanceNo, UniqueIssueNo,
   (10002, 10003, 10002, 12, 1, 'Closed', '')
 ON CONFLICT DO NOTHING;
 
--- LookupWithSelect / LookupWithOutSelect: the category's rows (a "-- Select --" row first, except for the latter);
--- any other option names the category, narrowed to the team or business owner sent.
+-- LookupWithSelect / LookupWithOutSelect: the category's rows (a "-- Select <category> --" row first, except for the latter);
+-- any other option names the category, narrowed to the team or business owner sent; the LookupCategory list, to the
+-- categories whose codes are (SystemCode 1) or are not (0) system codes.
 CREATE OR REPLACE FUNCTION smart.p10_List_LookupCode(Option varchar DEFAULT NULL, LookupCategory varchar DEFAULT NULL,
     CurrentStatus varchar DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL, AuditTypeNo int DEFAULT NULL, BuddyGroupNo int DEFAULT NULL,
-    TeamNo int DEFAULT NULL, BusinessOwnerNo int DEFAULT NULL, UploadedByNo int DEFAULT NULL)
+    TeamNo int DEFAULT NULL, BusinessOwnerNo int DEFAULT NULL, UploadedByNo int DEFAULT NULL, SystemCode int DEFAULT NULL)
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar, "LookupCode" varchar) LANGUAGE sql AS $$
-  SELECT 0, '-- Select --'::varchar, ''::varchar WHERE $1 <> 'LookupWithOutSelect'
+  SELECT 0, ('-- Select ' || CASE WHEN $1 LIKE 'LookupWith%' THEN $2 ELSE $1 END || ' --')::varchar, ''::varchar WHERE $1 <> 'LookupWithOutSelect'
   UNION ALL
   SELECT * FROM (SELECT l.LookupNo, l.LookupTitle, l.LookupCode FROM smart.sam_p10_LookupCode l
    WHERE l.LookupCategory = CASE WHEN $1 LIKE 'LookupWith%' THEN $2 ELSE $1 END
      AND (COALESCE($7, $8) IS NULL OR l.ParentNo = COALESCE($7, $8))
+     AND ($10 IS NULL OR EXISTS (SELECT 1 FROM smart.sam_p10_CodeList c WHERE c.LookUpCategory = l.LookupTitle AND c.SystemCode = 1) = ($10 = 1))
    ORDER BY l.LookupTitle) x
 $$;
 

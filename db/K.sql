@@ -890,7 +890,6 @@ END $$;
 
 -- ---------------------------------------------------------------- Code List setup (279)
 -- The lists (categories) that the screen offers are the LookupCategory rows of sam_p10_LookupCode; their titles sit in sam_p10_CodeList.
--- (The screen asks p10_List_LookupCode with a SystemCode parameter: see the README.)
 ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Option1 varchar(100);
 ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Option2 varchar(100);
 ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Option3 varchar(100);
@@ -901,7 +900,8 @@ ALTER TABLE smart.sam_p10_CodeList ADD COLUMN IF NOT EXISTS Deleted boolean DEFA
 INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
   (11131, 'LookupCategory', 11131, 'BuddyGroup', '', NULL), (11132, 'LookupCategory', 11132, 'FeedSource', '', NULL),
   (11133, 'LookupCategory', 11133, 'Frequency', '', NULL), (11134, 'LookupCategory', 11134, 'Platform', '', NULL),
-  (11135, 'LookupCategory', 11135, 'QualityArea', '', NULL), (11136, 'LookupCategory', 11136, 'Point', '', NULL)
+  (11135, 'LookupCategory', 11135, 'QualityArea', '', NULL), (11136, 'LookupCategory', 11136, 'Point', '', NULL),
+  (11137, 'LookupCategory', 11137, 'CurrentStatus', '', NULL), (11138, 'LookupCategory', 11138, 'YesNo', '', NULL)
 ON CONFLICT DO NOTHING;
 -- Search: the titles of a list of the status (or the deleted ones); Get: one title; DeletedCount; Insert (a title, or with InsertOption
 -- Category a new list); Update; Delete.

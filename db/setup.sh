@@ -18,7 +18,8 @@ fi
 if ! as_pg "$BIN/pg_ctl" -D "$PGDATA" status >/dev/null 2>&1; then
   as_pg "$BIN/pg_ctl" -D "$PGDATA" -o "-p $PORT -k $RUN -c listen_addresses=127.0.0.1" -l "$RUN/pg.log" -w start >/dev/null
 fi
-export PGOPTIONS="-c client_min_messages=warning"
+# Function bodies are checked when called, not when loaded: an area file may name a table that a later one creates.
+export PGOPTIONS="-c client_min_messages=warning -c check_function_bodies=off"
 PSQL=(psql -h 127.0.0.1 -p "$PORT" -U postgres -q)
 "${PSQL[@]}" -v ON_ERROR_STOP=1 -d postgres -c "DROP DATABASE IF EXISTS sam WITH (FORCE)" -c "CREATE DATABASE sam" -c "ALTER DATABASE sam SET search_path = smart, public" -c "ALTER DATABASE sam SET enable_hashagg = off"
 # A statement that fails is reported and the load goes on, so that one area's fault does not

@@ -126,7 +126,30 @@ public class KTests
         Assert.DoesNotContain("K-AUD-1", text);
     }
 
+    [Fact]
+    public void SmeQnaReportListsTheQuestionsAskedWithinTheChosenMonths()
+    {
+        var site = Open("p10 SME QnA");
+        Assert.Contains(">11/2026</option>", site.Html);
+        site.Click("btn_Go", F("ddl_StartMonth", "2026-11-01", "ddl_EndMonth", "2026-11-01"));
+        Assert.Contains("K: Does intake need a second signature? Kim Owner K: Only above the limit", T(site));
+        Assert.DoesNotContain("J-AUD-1", T(site));
+    }
+
     // ---------------------------------------------------------------- setup screens
+
+    [Fact]
+    public void CodeListSetupListsTheTitlesOfAListAndTheSystemCodeListsApart()
+    {
+        var site = Open("p10 Code List Setup");
+        var point = Regex.Match(site.Html, @"<option value=""(\d+)"">Point</option>").Groups[1].Value;
+        Assert.DoesNotContain(">YesNo</option>", site.Html);
+        site.PostBack("ddl_LookupCategory", "", F("ddl_LookupCategory", point));
+        Assert.Contains("Select 1 1 Select 2 2 Select 5 3 3 Records", T(site));
+        site.PostBack("cbx_SystemCode", "", F("cbx_SystemCode", "on"));
+        Assert.Contains(">YesNo</option>", site.Html);
+        Assert.DoesNotContain(">Point</option>", site.Html);
+    }
 
     [Fact]
     public void DriverRootCauseIsFoundAndEdited()
