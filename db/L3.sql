@@ -401,7 +401,8 @@ CREATE TABLE IF NOT EXISTS smart.p14_Processor (ProcessorID varchar(50) PRIMARY 
 INSERT INTO smart.p14_Processor VALUES ('LBP1', 'Paula Processor', 62003, 1), ('LBP2', 'Peter Keyer', 62003, 2), ('LBP3', 'Olga Other', 1, 1)
 ON CONFLICT DO NOTHING;
 
--- Claims: stage 1 New, 2 QR Review, 3 Trainee Review, 8 Rebuttal Review, 9 CP Review (CPC false) or Complete (CPC true).
+-- Claims: stage 1 New, 2 QR Review, 3 Trainee Review, 8 Rebuttal Review, 9 CP Review (CPC false) or Complete (CPC true);
+-- the p14 auditing screens (db/L2.sql) release a claim to stage 11, which the reports count as complete.
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, SampleTypeNo, PlatformNo, AuditStageNo, CPC, AuditorNo, ProcessorID, DateEntered, AuditDate, FinalError, Status) VALUES
     (62001, 'LB-62001', 62001, 9, 1, 1, false, 1, 'LBP1', '2026-11-02', NULL, false, 1),
     (62002, 'LB-62002', 62001, 9, 1, 2, false, 1, 'LBP1', '2026-11-02', NULL, false, 1),
@@ -433,7 +434,7 @@ RETURNS TABLE ("SampleTitle" varchar, "New" bigint, "QRReview" bigint, "TraineeR
 LANGUAGE sql STABLE AS $$
     SELECT s.SampleTitle::varchar, count(*) FILTER (WHERE c.AuditStageNo = 1), count(*) FILTER (WHERE c.AuditStageNo = 2),
            count(*) FILTER (WHERE c.AuditStageNo = 3), count(*) FILTER (WHERE c.AuditStageNo = 8),
-           count(*) FILTER (WHERE c.AuditStageNo = 9 AND NOT coalesce(c.CPC, false)), count(*) FILTER (WHERE c.AuditStageNo = 9 AND c.CPC), count(*)
+           count(*) FILTER (WHERE c.AuditStageNo = 9 AND NOT coalesce(c.CPC, false)), count(*) FILTER (WHERE c.AuditStageNo = 9 AND c.CPC OR c.AuditStageNo = 11), count(*)
     FROM smart.sam_Audit_Open c JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo
     WHERE c.SampleNo::varchar = ANY (string_to_array(p14_Report_Inventory_Stage.SampleList, ',')) AND coalesce(c.Status, 1) = 1
       AND (nullif(p14_Report_Inventory_Stage.StartDate, '') IS NULL OR c.DateEntered >= p14_Report_Inventory_Stage.StartDate::date)
@@ -448,7 +449,8 @@ LANGUAGE sql STABLE AS $$
     FROM smart.sam_Audit_Open c JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo
     LEFT JOIN smart.p14_Processor p ON p.ProcessorID = c.ProcessorID LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = c.AuditorNo
     WHERE s.SampleTitle = p14_Report_Inventory_ClaimList.SampleTitle AND c.SampleNo::varchar = ANY (string_to_array(p14_Report_Inventory_ClaimList.SampleList, ','))
-      AND c.AuditStageNo = p14_Report_Inventory_ClaimList.StageNo AND (p14_Report_Inventory_ClaimList.StageNo <> 9 OR coalesce(c.CPC, false) = (p14_Report_Inventory_ClaimList.CPC = 1)) AND coalesce(c.Status, 1) = 1
+      AND (CASE c.AuditStageNo WHEN 11 THEN 9 ELSE c.AuditStageNo END) = p14_Report_Inventory_ClaimList.StageNo
+      AND (p14_Report_Inventory_ClaimList.StageNo <> 9 OR (coalesce(c.CPC, false) OR c.AuditStageNo = 11) = (p14_Report_Inventory_ClaimList.CPC = 1)) AND coalesce(c.Status, 1) = 1
       AND (nullif(p14_Report_Inventory_ClaimList.StartDate, '') IS NULL OR c.DateEntered >= p14_Report_Inventory_ClaimList.StartDate::date)
       AND (nullif(p14_Report_Inventory_ClaimList.EndDate, '') IS NULL OR c.DateEntered < p14_Report_Inventory_ClaimList.EndDate::date + 1)
     ORDER BY c.UniqueClaimNo
@@ -482,7 +484,7 @@ BEGIN
     RETURN QUERY
     SELECT c.DateEntered::date, string_agg(DISTINCT s.SampleTitle, ', ')::varchar, count(*) FILTER (WHERE coalesce(c.Status, 1) = 1),
            count(*) FILTER (WHERE c.AuditStageNo = 1 AND coalesce(c.Status, 1) = 1), count(*) FILTER (WHERE c.AuditStageNo BETWEEN 2 AND 8 AND coalesce(c.Status, 1) = 1),
-           count(*) FILTER (WHERE c.AuditStageNo = 9 AND coalesce(c.Status, 1) = 1), count(*) FILTER (WHERE c.Status = 0), NULL::int, NULL::varchar, NULL::timestamp
+           count(*) FILTER (WHERE c.AuditStageNo IN (9, 11) AND coalesce(c.Status, 1) = 1), count(*) FILTER (WHERE c.Status = 0), NULL::int, NULL::varchar, NULL::timestamp
       FROM smart.sam_Audit_Open c JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo
      WHERE Transaction = '1' AND c.SampleNo::varchar = ANY (string_to_array(SampleList, ','))
        AND (nullif(StartDate, '') IS NULL OR c.DateEntered >= StartDate::date) AND (nullif(EndDate, '') IS NULL OR c.DateEntered < EndDate::date + 1)
@@ -511,7 +513,7 @@ LANGUAGE sql STABLE AS $$
     SELECT c.UniqueClaimNo, s.SampleTitle::varchar, c.ClaimID::varchar, coalesce(p.ProcessorName, c.ProcessorID)::varchar,
            (CASE c.AuditStageNo WHEN 1 THEN 'New' WHEN 2 THEN 'QR Review' WHEN 3 THEN 'Trainee Review' WHEN 8 THEN 'Rebuttal Review' ELSE 'Open' END)::varchar, c.DateEntered
     FROM smart.sam_Audit_Open c JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo LEFT JOIN smart.p14_Processor p ON p.ProcessorID = c.ProcessorID
-    WHERE c.SampleNo::varchar = ANY (string_to_array(p14_Report_NotAudited_Claims.SampleList, ',')) AND coalesce(c.AuditStageNo, 1) <> 9 AND coalesce(c.Status, 1) = 1
+    WHERE c.SampleNo::varchar = ANY (string_to_array(p14_Report_NotAudited_Claims.SampleList, ',')) AND coalesce(c.AuditStageNo, 1) NOT IN (9, 11) AND coalesce(c.Status, 1) = 1
       AND (coalesce(p14_Report_NotAudited_Claims.Month, '') = '' OR to_char(c.DateEntered, 'YYYY-MM') = p14_Report_NotAudited_Claims.Month)
     ORDER BY c.DateEntered, c.UniqueClaimNo
 $$;
@@ -640,7 +642,7 @@ RETURNS TABLE ("Period" varchar, "Audited" bigint, "Errors" bigint, "Accuracy" n
     SELECT (CASE WHEN p14_Report_GroupSample_Accuracy.PAReportType = '2' THEN to_char(c.AuditDate, 'YYYY-"Q"Q') ELSE to_char(c.AuditDate, 'YYYY-MM') END)::varchar,
            count(*), count(*) FILTER (WHERE c.FinalError), round(100.0 * count(*) FILTER (WHERE NOT coalesce(c.FinalError, false)) / count(*), 2)
     FROM smart.sam_Audit_Open c JOIN smart.sam_Master_GroupSampleDetail d ON d.SampleNo = c.SampleNo AND d.Status
-    WHERE d.GroupSampleNo = p14_Report_GroupSample_Accuracy.GroupSampleNo AND c.AuditDate IS NOT NULL AND c.AuditStageNo = 9
+    WHERE d.GroupSampleNo = p14_Report_GroupSample_Accuracy.GroupSampleNo AND c.AuditDate IS NOT NULL AND c.AuditStageNo IN (9, 11)
       AND (nullif(p14_Report_GroupSample_Accuracy.StartDate, '') IS NULL OR c.AuditDate >= p14_Report_GroupSample_Accuracy.StartDate::date) AND (nullif(p14_Report_GroupSample_Accuracy.EndDate, '') IS NULL OR c.AuditDate < p14_Report_GroupSample_Accuracy.EndDate::date + 1)
     GROUP BY 1 ORDER BY 1
 $$;

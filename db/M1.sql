@@ -73,7 +73,8 @@ UPDATE smart.VELLENOR_Audit_Error SET ResponseComments = 'Agreed at review' WHER
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Response_Select(UniqueErrorNo int)
 RETURNS TABLE ("Response" varchar, "RemovalReasonNo" int, "Comments" varchar) LANGUAGE sql AS $$
     SELECT e.Response, e.RemovalReasonNo, e.ResponseComments FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueErrorNo = $1
-    UNION ALL SELECT p.Response, p.RemovalReasonNo, p.ResponseComments FROM smart.p14_Audit_Error p WHERE p.UniqueErrorNo = $1
+    UNION ALL SELECT p.Response, p.RemovalReasonNo, p.ResponseComments FROM smart.sam_Audit_Error p
+     WHERE p.UniqueErrorNo = $1 AND p.UniqueClaimNo IN (SELECT o.UniqueClaimNo FROM smart.sam_Audit_Open o WHERE o.SampleTypeNo = 9)
 $$;
 
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Response_Update(UniqueErrorNo int, Response varchar, RemovalReasonNo int DEFAULT NULL,
@@ -81,7 +82,8 @@ CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Response_Update(UniqueErrorNo in
 RETURNS void LANGUAGE sql AS $$
     UPDATE smart.VELLENOR_Audit_Error e SET Response = $2, RemovalReasonNo = $3, ResponseComments = $4, ResponseBy = $5
      WHERE e.UniqueErrorNo = $1;
-    UPDATE smart.p14_Audit_Error p SET Response = $2, RemovalReasonNo = $3, ResponseComments = $4, ResponseBy = $5 WHERE p.UniqueErrorNo = $1
+    UPDATE smart.sam_Audit_Error p SET Response = $2, RemovalReasonNo = $3, ResponseComments = $4, ResponseBy = $5
+     WHERE p.UniqueErrorNo = $1 AND p.UniqueClaimNo IN (SELECT o.UniqueClaimNo FROM smart.sam_Audit_Open o WHERE o.SampleTypeNo = 9)
 $$;
 
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES

@@ -89,6 +89,20 @@ public class L2Tests
     }
 
     [Fact]
+    public void ClaimSubmittedInTheAuditorShowsInTheNewHireInventoryUnderItsNewStage()
+    {
+        var site = OpenClaim("P14 Auditor", "P14-61141");
+        Assert.Equal("The claim is sent to the trainee for review.", Alert(site.Click("bt_Submit")));
+        var report = Site.LoggedIn();
+        ATests.OpenFromMenu(report, "NewHire OJT Inventory");
+        report.Click("btn_RefreshSamples", F("lb_SampleType", "61105"));
+        // New, QR Review, Trainee Review, Rebuttal Review, CP Review, Complete, Total
+        Assert.Contains("P14 Inventory Sample 0 0 1 0 0 0 1", Regex.Replace(Site.Text(report.Html), @"\s+", " "));
+        var link = Regex.Match(System.Net.WebUtility.HtmlDecode(report.Html), @"__doPostBack\('([^']*lbt_TraineeReview)'");
+        Assert.Contains("P14-61141", report.PostBack(link.Groups[1].Value));
+    }
+
+    [Fact]
     public void AuditorTakesANewClaimOfASampleAndEndsTheSession()
     {
         var site = Site.LoggedIn();
