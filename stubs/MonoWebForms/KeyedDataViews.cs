@@ -157,6 +157,28 @@ namespace Sam3_Controls
             try { base.PerformSelect(); }
             finally { if (outer) binding = false; }
         }
+
+        // Mono's Rows stays empty until every row is built; under .NET a RowDataBound handler that
+        // walks Rows sees the data rows bound before its own (all of them by the footer's turn).
+        private ArrayList rowsBound;
+
+        protected override int CreateChildControls(IEnumerable dataSource, bool dataBinding)
+        {
+            rowsBound = dataBinding ? new ArrayList() : null;
+            try { return base.CreateChildControls(dataSource, dataBinding); }
+            finally { rowsBound = null; }
+        }
+
+        protected override void OnRowDataBound(GridViewRowEventArgs e)
+        {
+            base.OnRowDataBound(e);
+            if (rowsBound != null && e.Row.RowType == DataControlRowType.DataRow) rowsBound.Add(e.Row);
+        }
+
+        public override GridViewRowCollection Rows
+        {
+            get { return rowsBound != null ? new GridViewRowCollection(rowsBound) : base.Rows; }
+        }
     }
 
     internal static class KeyedDataViews

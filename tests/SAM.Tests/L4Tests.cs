@@ -285,7 +285,7 @@ public class L4Tests
     public void QualityManagerFinalizesAReviewedClaim()
     {
         var site = QMReview(1);   // OJT-63002
-        Assert.Contains("Claim Level", site.Html);
+        Assert.Matches(@"Claim Level\s+(No )?Match\s+(No )?Match", Site.Text(site.Html));
         Assert.Contains("Trainee: member eligibility", site.Html);
         Assert.Contains("Overpaid the visit", site.Html);
         site.PostBack("rbt_FollowUp$1", "", F("rbt_FollowUp", "2"));
