@@ -179,6 +179,13 @@ namespace Sam3_Controls
         {
             get { return rowsBound != null ? new GridViewRowCollection(rowsBound) : base.Rows; }
         }
+
+        // A row command's handler that catches Response.End's abort ends the page, as under ASP.NET.
+        protected override void RaisePostBackEvent(string eventArgument)
+        {
+            base.RaisePostBackEvent(eventArgument);
+            PendingEnd.Raise();
+        }
     }
 
     internal static class KeyedDataViews

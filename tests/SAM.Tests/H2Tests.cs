@@ -98,5 +98,8 @@ public class H2Tests
         RowLink(site, "gv_AccuracySummary", "2026 Q3");
         Assert.Matches(@"64004 H2 Claims Medical .* 2 1 2,000[.,]00 50[.,]00 .*97[.,]50 ?%", T(site));
         Assert.Matches(@"H2 Claims Group .*2026 Q3 .*From: 2026-07-01 To: 2026-09-01 .*Financial Accuracy", T(site));
+        site.PostBack("", "", F("ibt_Excel.x", "1", "ibt_Excel.y", "1"));
+        Assert.Contains("H2 Claims Medical", site.Html);
+        Assert.DoesNotContain("</html>", site.Html); // the file alone, not the page after it
     }
 }
