@@ -358,10 +358,9 @@ CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UNe_Manual_Save(UniqueClaimNo i
     ClaimID varchar DEFAULT NULL, MemberID varchar DEFAULT NULL, PaidAmount varchar DEFAULT NULL, PaidDate varchar DEFAULT NULL,
     Comments varchar DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-    INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, VendorSampleID, ClaimID, MemberID, PaidAmount, PaidDate, Comments, EnteredByNo,
+    INSERT INTO smart.sam_Audit_Open (VendorSampleID, ClaimID, MemberID, PaidAmount, PaidDate, Comments, EnteredByNo,
                                       AuditStageNo, PreviousAuditStageNo, SampleTypeNo, Status)
-    SELECT (SELECT COALESCE(max(o.UniqueClaimNo), 0) + 1 FROM smart.sam_Audit_Open o),
-           $2, $3, $4, NULLIF($5, '')::numeric, NULLIF($6, '')::timestamp, $7, $8, 2, 2, 4, 1 WHERE $1 IS NULL;
+    SELECT $2, $3, $4, NULLIF($5, '')::numeric, NULLIF($6, '')::timestamp, $7, $8, 2, 2, 4, 1 WHERE $1 IS NULL;
     UPDATE smart.sam_Audit_Open o SET VendorSampleID = $2, ClaimID = $3, MemberID = $4, PaidAmount = NULLIF($5, '')::numeric,
            PaidDate = NULLIF($6, '')::timestamp, Comments = $7, DateModified = localtimestamp
      WHERE o.UniqueClaimNo = $1;

@@ -351,9 +351,7 @@ BEGIN
         RETURN;
     END IF;
     IF n IS NULL THEN
-        -- The next key after the highest, as the other screens that add claims to the shared table take it.
-        INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, AuditStageNo, TraineeNo)
-        SELECT coalesce(max(o.UniqueClaimNo), 0) + 1, p14_Audit_Entry_Save.ClaimID, 9, 0, UserNo FROM smart.sam_Audit_Open o RETURNING UniqueClaimNo INTO n;
+        INSERT INTO smart.sam_Audit_Open (ClaimID, SampleTypeNo, AuditStageNo, TraineeNo) VALUES (p14_Audit_Entry_Save.ClaimID, 9, 0, UserNo) RETURNING UniqueClaimNo INTO n;
     END IF;
     UPDATE smart.sam_Audit_Open o SET UniqueEntryNo = n, LastDigitSSN = p14_Audit_Entry_Save.LastDigitSSN, ABCIndicatorNo = p14_Audit_Entry_Save.ABCIndicatorNo,
            PaidAmount = amount, SMEIndicatorNo = p14_Audit_Entry_Save.SMEIndicatorNo, Comments = p14_Audit_Entry_Save.Comments, SampleNo = p14_Audit_Entry_Save.SampleNo,
