@@ -93,7 +93,6 @@ $$;
 
 -- Assessment setup: A platforms of the forms of a status; IP adds a platform to the form the user
 -- entered last; IE / DE add / drop a platform of a form; QA puts a question on a form.
-DROP FUNCTION IF EXISTS smart.p14_Assessment_Form_Transaction;
 CREATE FUNCTION smart.p14_Assessment_Form_Transaction(Transaction varchar, CurrentStatus varchar DEFAULT NULL, PlatformNo int DEFAULT NULL,
     AssessmentFormNo int DEFAULT NULL, UserNo int DEFAULT NULL, QuestionNo int DEFAULT NULL)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE plpgsql AS $$
@@ -234,7 +233,6 @@ $$;
 -- Trainee assessment: the classes with the user's open (completed) assessments, the forms of a
 -- class, the questions of a form, a question's response options, a saved response (-1 for none;
 -- 0 is the list's hidden first item); saves and submits responses.
-DROP FUNCTION IF EXISTS smart.p14_TraineeAssessment;
 CREATE FUNCTION smart.p14_TraineeAssessment(Transaction varchar, UserNo int DEFAULT NULL, ClassNo int DEFAULT NULL, AssessmentFormNo int DEFAULT NULL,
     QuestionNo int DEFAULT NULL, UniqueAssessmentNo int DEFAULT NULL, AnswerNo int DEFAULT NULL)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar, "TextBox1" varchar, "TextBox2" varchar, "TextBox3" varchar, "TextBox4" varchar, "TextBox5" varchar,
@@ -281,7 +279,6 @@ BEGIN
 END $$;
 
 -- Assessment report (124): forms (AN) or classes (CN) of a status.
-DROP FUNCTION IF EXISTS smart.p14_Report_Assessment;
 CREATE FUNCTION smart.p14_Report_Assessment(Transaction varchar, Status boolean DEFAULT true)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
     SELECT f.AssessmentFormNo::varchar, f.AssessmentFormName FROM smart.p14_AssessmentForm f WHERE p14_Report_Assessment.Transaction = 'AN' AND f.Status = coalesce(p14_Report_Assessment.Status, true)
@@ -335,7 +332,6 @@ RETURNS TABLE ("Trainee" varchar, "QuestionName" varchar, "Response" varchar, "C
 $$;
 
 -- Assessment trending (056): forms (Option 2) and questions (Option 3); the answers found.
-DROP FUNCTION IF EXISTS smart.p14_Report_AssessmentRootCause;
 CREATE FUNCTION smart.p14_Report_AssessmentRootCause(Option varchar)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
     SELECT f.AssessmentFormNo::varchar, f.AssessmentFormName FROM smart.p14_AssessmentForm f WHERE Option = '2'
@@ -419,7 +415,6 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, SampleTypeNo
 ON CONFLICT DO NOTHING;
 
 -- The p14 sample types (samples of type 9) of a status (Option 1).
-DROP FUNCTION IF EXISTS smart.p14_Report_SampleTrending;
 CREATE FUNCTION smart.p14_Report_SampleTrending(Option varchar, Status boolean DEFAULT true)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
     SELECT s.SampleNo::varchar, s.SampleTitle::varchar FROM smart.sam_Master_Sample s
@@ -461,7 +456,6 @@ $$;
 -- samples and records it.
 CREATE TABLE IF NOT EXISTS smart.p14_SampleRemoval (RemovalNo serial PRIMARY KEY, ProcessedDate date, SampleList varchar(200), NumberRemoved int,
     UserNo int, DateRemoved timestamp DEFAULT localtimestamp);
-DROP FUNCTION IF EXISTS smart.p14_Report_Inventory;
 CREATE FUNCTION smart.p14_Report_Inventory(Transaction varchar, SampleList varchar DEFAULT NULL, StartDate varchar DEFAULT NULL, EndDate varchar DEFAULT NULL,
     ProcessedDate varchar DEFAULT NULL, NumberToDelete varchar DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS TABLE ("ProcessedDate" date, "Samples" varchar, "Claims" bigint, "New" bigint, "InAudit" bigint, "Audited" bigint, "Removed" bigint,
@@ -499,7 +493,6 @@ END $$;
 
 -- Not audited (137): the months with claims (Option 1) and the sample types of a status (Option 2);
 -- the claims of the chosen samples not yet audited, in a month.
-DROP FUNCTION IF EXISTS smart.p14_Report_NotAudited;
 CREATE FUNCTION smart.p14_Report_NotAudited(Option varchar, Status boolean DEFAULT true)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
     SELECT * FROM (SELECT DISTINCT to_char(c.DateEntered, 'YYYY-MM')::varchar, to_char(c.DateEntered, 'Mon YYYY')::varchar
@@ -531,7 +524,6 @@ ON CONFLICT DO NOTHING;
 
 -- Lists: claim managers (2), processors of the chosen managers (3), checklists of a status and
 -- sample type (4), topics of the chosen checklists (5).
-DROP FUNCTION IF EXISTS smart.p14_Report_ProcessorChecklist;
 CREATE FUNCTION smart.p14_Report_ProcessorChecklist(Option varchar, CurrentStatus varchar DEFAULT NULL, SampleTypeNo varchar DEFAULT NULL,
     ClaimManager varchar DEFAULT NULL, CheckListNo varchar DEFAULT NULL)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$

@@ -89,7 +89,6 @@ INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlag
 ON CONFLICT DO NOTHING;
 
 -- Sessions of a trainer (Option O) or of a QA manager (Option QM), with their claims by stage.
-DROP FUNCTION IF EXISTS smart.ojt_ShowTrainerSample(int, varchar);
 CREATE OR REPLACE FUNCTION smart.ojt_ShowTrainerSample(TrainerNo int, Option varchar)
 RETURNS TABLE ("OJTNo" int, "OjtTitle" varchar, "Platform" varchar, "Trainees" bigint, "Claims" bigint, "New" bigint, "Submitted" bigint,
                "Reviewed" bigint, "Closed" bigint, "Errors" bigint)
@@ -103,7 +102,6 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 -- Sessions in which a trainee has claims.
-DROP FUNCTION IF EXISTS smart.ojt_Get_TraineeClaim(int, varchar, varchar);
 CREATE OR REPLACE FUNCTION smart.ojt_Get_TraineeClaim(TraineeNo int DEFAULT NULL, Option varchar DEFAULT NULL, NTID varchar DEFAULT NULL)
 RETURNS TABLE ("OJTNo" int, "OjtTitle" varchar, "Platform" varchar, "Trainer" varchar, "Claims" bigint, "New" bigint, "Submitted" bigint,
                "Reviewed" bigint, "Closed" bigint, "Errors" bigint)
@@ -121,7 +119,6 @@ $$;
 
 -- Lists of the OJT and rt screens (LookupCode, LookupTitle); a '0' row heads the lists whose
 -- first item the pages keep for "none chosen".
-DROP FUNCTION IF EXISTS smart.ojt_DropDownList(varchar, int, int, int, varchar);
 CREATE OR REPLACE FUNCTION smart.ojt_DropDownList(Option varchar, OjtNo int DEFAULT NULL, QAManagerNo int DEFAULT NULL, ClaimNo int DEFAULT NULL,
     TL varchar DEFAULT NULL)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
@@ -159,7 +156,6 @@ $$;
 
 -- Claims of an OJT session (OCL; TraineeSubmittedClaims: the ones a trainee submitted), one claim
 -- (Claim), or the errors charged on a trainee's claim by all who reviewed it (ALL).
-DROP FUNCTION IF EXISTS smart.ojt_Get_ClaimDetail(varchar, int, int, int, int, int, varchar, varchar, varchar, varchar);
 CREATE OR REPLACE FUNCTION smart.ojt_Get_ClaimDetail(Option varchar, OJTNo int DEFAULT NULL, QAManagerNo int DEFAULT NULL, TraineeNo int DEFAULT NULL,
     ClaimNo int DEFAULT NULL, TrainerNo int DEFAULT NULL)
 RETURNS TABLE ("ClaimNo" int, "ClaimID" varchar, "Trainee" varchar, "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "Stage" varchar, "StageNo" int,
@@ -191,7 +187,6 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 -- Errors charged on an OJT claim, by who charged them (all when UserType is not given).
-DROP FUNCTION IF EXISTS smart.ojt_ClaimErrors(int, varchar);
 CREATE OR REPLACE FUNCTION smart.ojt_ClaimErrors(ClaimNo int, UserType varchar DEFAULT NULL)
 RETURNS TABLE ("UniqueErrorNo" int, "ClaimNo" int, "UserType" varchar, "ErrorFlagNo" int, "ErrorFlag" varchar, "OverPaidAmount" numeric,
                "UnderPaidAmount" numeric, "SOPStep" varchar, "Comments" text)
@@ -204,7 +199,6 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 -- A trainee's claims in an OJT session, with the errors the trainee charged on them.
-DROP FUNCTION IF EXISTS smart.ojt_TraineeClaims(int, int);
 CREATE OR REPLACE FUNCTION smart.ojt_TraineeClaims(OJTNo int, TraineeNo int)
 RETURNS TABLE ("ClaimID" varchar, "Platform" varchar, "StageNote" varchar, "Trainer" varchar, "DateEntered" timestamp, "PrimaryErrors" bigint,
                "OverPaidAmount" numeric, "UnderPaidAmount" numeric, "Errors" bigint, "StageNo" int, "ClaimNo" int)
@@ -224,7 +218,6 @@ $$;
 --   Trainer  the trainer saves impact and recommendation; TFinal submits them (Submitted -> Trainer
 --            Reviewed, or Closed when there is no impact);
 --   Save     the QA manager saves follow-up notes; Finalize closes the review (Trainer Reviewed -> Closed).
-DROP FUNCTION IF EXISTS smart.ojt_Submit(varchar, int, int, int);
 CREATE OR REPLACE FUNCTION smart.ojt_Submit(Option varchar, ClaimNo int DEFAULT NULL, TraineeNo int DEFAULT NULL, OJTNo int DEFAULT NULL,
     TrainerNo int DEFAULT NULL, ImpactNo int DEFAULT NULL, CommentIssueDescription varchar DEFAULT NULL, RecommendationNo int DEFAULT NULL,
     Recommendation varchar DEFAULT NULL, StageNo int DEFAULT NULL, FollowUpNo int DEFAULT NULL, ResponsibilityNo int DEFAULT NULL,
@@ -258,7 +251,6 @@ END
 $$;
 
 -- The trainee opens a claim's errors: the claim's audit start date is set once.
-DROP FUNCTION IF EXISTS smart.ojt_Update_AuditStartDate(int, int);
 CREATE OR REPLACE FUNCTION smart.ojt_Update_AuditStartDate(ClaimNo int, TraineeNo int)
 RETURNS void LANGUAGE sql AS $$
     UPDATE smart.ojt_Claim c SET AuditStartDate = coalesce(c.AuditStartDate, localtimestamp)
@@ -266,7 +258,6 @@ RETURNS void LANGUAGE sql AS $$
 $$;
 
 -- Trainees of an OJT session (Option Inventory) with their claims by stage.
-DROP FUNCTION IF EXISTS smart.ojt_Manage_UserData(int, varchar, int);
 CREATE OR REPLACE FUNCTION smart.ojt_Manage_UserData(OJTNo int, Option varchar, QAManagerNo int DEFAULT NULL)
 RETURNS TABLE ("TraineeNo" int, "Trainee" varchar, "NTID" varchar, "Claims" bigint, "New" bigint, "Submitted" bigint, "Reviewed" bigint, "Closed" bigint)
 LANGUAGE sql STABLE AS $$
@@ -463,7 +454,6 @@ ON CONFLICT DO NOTHING;
 
 -- Claims in refresher review by auditor: counts per auditor and stage (AuditorNo 0: all auditors;
 -- TrainerNo: that trainer's; NameSearch: auditors whose name holds it).
-DROP FUNCTION IF EXISTS smart.rt_ClaimList(int, varchar, int, varchar);
 CREATE OR REPLACE FUNCTION smart.rt_ClaimList(AuditorNo int DEFAULT NULL, Option varchar DEFAULT NULL, TrainerNo int DEFAULT NULL, NameSearch varchar DEFAULT NULL,
     PlatformNo varchar DEFAULT NULL)
 RETURNS TABLE ("AuditorNo" int, "Auditor" varchar, "New" bigint, "InReview" bigint, "Returned" bigint, "Rebuttal" bigint, "TrainerReview" bigint, "Completed" bigint)
@@ -477,14 +467,12 @@ LANGUAGE sql STABLE AS $$
     GROUP BY c.AuditorNo, u.FirstName, u.LastName ORDER BY 2
 $$;
 
-DROP FUNCTION IF EXISTS smart.rt_ClaimListForTrainer(int);
 CREATE OR REPLACE FUNCTION smart.rt_ClaimListForTrainer(TrainerNo int, PlatformNo varchar DEFAULT NULL)
 RETURNS TABLE ("AuditorNo" int, "Auditor" varchar, "New" bigint, "InReview" bigint, "Returned" bigint, "Rebuttal" bigint, "TrainerReview" bigint, "Completed" bigint)
 LANGUAGE sql STABLE AS $$ SELECT * FROM smart.rt_ClaimList(0, NULL, rt_ClaimListForTrainer.TrainerNo, NULL, rt_ClaimListForTrainer.PlatformNo) $$;
 
 -- Refresher claims of an auditor: at one stage when StageNo is given (0 = none given), else the
 -- auditor's open ones (Option Auditor) or the ones waiting for or done by the trainer (Trainer).
-DROP FUNCTION IF EXISTS smart.rt_ClaimByAuditor(int, varchar, int, int, int, varchar);
 CREATE OR REPLACE FUNCTION smart.rt_ClaimByAuditor(AuditorNo int DEFAULT NULL, Option varchar DEFAULT NULL, StageNo int DEFAULT NULL,
     UniqueReviewNo int DEFAULT NULL, TrainerNo int DEFAULT NULL, PlatformNo varchar DEFAULT NULL)
 RETURNS TABLE ("UniqueReviewNo" int, "ClaimID" varchar, "Stage" varchar, "StageNo" int, "Auditor" varchar, "ReasonCode" varchar, "PaidAmount" numeric)

@@ -411,13 +411,21 @@ public class L4Tests
 
     // ---- rt ----
 
+    /// <summary>Opens an rt screen from the menu, the claim list of one count link of its first row,
+    /// and the claim claimId in that list.</summary>
+    static Site RtClaim(string menuTitle, string countCommand, string claimId)
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, menuTitle);
+        site.PostBack("dgv_Primary", countCommand);
+        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", claimId));
+        return site;
+    }
+
     [Fact]
     public void AuditorSubmitsARebuttalThatThenWaitsForTheTrainer()
     {
-        var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "RT Auditor Log In");
-        site.PostBack("dgv_Primary", "1$0");
-        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63006"));
+        var site = RtClaim("RT Auditor Log In", "1$0", "RT-63006");
         Assert.Contains("Other insurance not applied", site.Html);
         Assert.Matches(@"id=""lbl_PaidAmount""[^>]*>\$220\.00<", site.Html);
         site.Click("btn_Submit", F("txt_AuditorComments", "x"));
@@ -444,10 +452,7 @@ public class L4Tests
     [Fact]
     public void AuditorSavesAnAnswerToAReturnedClaim()
     {
-        var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "RT Auditor Log In");
-        site.PostBack("dgv_Primary", "5$0");
-        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63007"));
+        var site = RtClaim("RT Auditor Log In", "5$0", "RT-63007");
         Assert.Equal("First answer", Site.Fields(site.Html)["txt_AuditorComments"].Trim());
         site.Click("btn_Save", F("rbt_AuditorAgree", "1", "ddl_AuditorRootCause", "1", "txt_AuditorComments", "Second answer"));
         Assert.Contains("In Review", Row(site.Html, "dgv_ClaimByAuditor", "RT-63007"));
@@ -456,10 +461,7 @@ public class L4Tests
     [Fact]
     public void SupervisorSubmitsANewRebuttalForItsAuditor()
     {
-        var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "RT Supervisor");
-        site.PostBack("dgv_Primary", "1$0");
-        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63009"));
+        var site = RtClaim("RT Supervisor", "1$0", "RT-63009");
         Assert.Contains("Paid twice", site.Html);
         site.Click("btn_Submit", F("rbt_AuditorAgree", "2", "ddl_AuditorRootCause", "3", "txt_AuditorComments", "Paid once only"));
         Assert.Equal("", Row(site.Html, "dgv_ClaimByAuditor", "RT-63009"));
@@ -468,10 +470,7 @@ public class L4Tests
     [Fact]
     public void SupervisorReadsACompletedRebuttalWithTheTrainersAnswer()
     {
-        var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "RT Supervisor");
-        site.PostBack("dgv_Primary", "20$0");
-        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63004"));
+        var site = RtClaim("RT Supervisor", "20$0", "RT-63004");
         Assert.Contains("Error stands", site.Html);
         Assert.True(Disabled(site.Html, "btn_Save"));
     }
@@ -479,10 +478,7 @@ public class L4Tests
     [Fact]
     public void TrainerDecidesARebuttal()
     {
-        var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "RT Trainer");
-        site.PostBack("dgv_Primary", "9$0");
-        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63002"));
+        var site = RtClaim("RT Trainer", "9$0", "RT-63002");
         Assert.Contains("The SOP step reads both ways", site.Html);
         site.Click("btn_Submit", F("rbt_TrainerAgree", "2", "ddl_TrainerRootCause", "2", "txt_TrainerComments", "The SOP is unclear: error removed"));
         Assert.Contains("Completed", Row(site.Html, "dgv_ClaimByAuditor", "RT-63002"));
@@ -500,29 +496,20 @@ public class L4Tests
     [Fact]
     public void TrainerCannotTakeAClaimAnotherTrainerWorksOnAndReturnsOneToItsAuditor()
     {
-        var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "RT Trainer");
-        site.PostBack("dgv_Primary", "9$0");
-        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63003"));
+        var site = RtClaim("RT Trainer", "9$0", "RT-63003");
         Assert.Contains("Trainer Tina Trainee is already working on this claim!", site.Html);
         site.PostBack("MenuMain", "1");
         site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63005"));
         site.Click("btn_Return", F("txt_ReasonComments", "Send the benefit history"));
         Assert.Equal("", Row(site.Html, "dgv_ClaimByAuditor", "RT-63005"));
-        var auditor = Site.LoggedIn();
-        ATests.OpenFromMenu(auditor, "RT Supervisor");
-        auditor.PostBack("dgv_Primary", "5$0");
-        auditor.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(auditor.Html, "dgv_ClaimByAuditor", "RT-63005"));
+        var auditor = RtClaim("RT Supervisor", "5$0", "RT-63005");
         Assert.Contains("Send the benefit history", auditor.Html);
     }
 
     [Fact]
     public void TrainerMainSavesATrainerReviewAndKeepsCompletedOnesReadOnly()
     {
-        var site = Site.LoggedIn();
-        ATests.OpenFromMenu(site, "RT Trainer Main");
-        site.PostBack("dgv_Primary", "Review$0");
-        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63004"));
+        var site = RtClaim("RT Trainer Main", "Review$0", "RT-63004");
         Assert.True(Disabled(site.Html, "btn_Save"));
         site.PostBack("MenuMain", "1");
         site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63008"));
