@@ -337,9 +337,7 @@ static class TSql
     static string DateArg(List<Tok> t, int from, int to, string type, ICollection<string> pn, Stmt s)
     {
         string v = Emit(t, from, to, pn, s).Trim();
-        var inner = t.Skip(from).Take(to - from).Where(x => !Blank(x) && !IsP(x, "(") && !IsP(x, ")")).ToList();
-        return type == "timestamp" && inner.Count == 1 && inner[0].Kind == K.Param && v.Trim('(', ')').StartsWith('$')
-            ? $"CASE WHEN {v} = '' THEN '1900-01-01' ELSE {v} END" : v;
+        return type == "timestamp" && Regex.IsMatch(v, @"^\(*\$\d+\)*$") ? $"CASE WHEN {v} = '' THEN '1900-01-01' ELSE {v} END" : v;
     }
 
     /// <summary>True where t[i] is the right side of a comparison or an item of an IN (...) list.</summary>
