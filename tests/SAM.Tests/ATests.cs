@@ -35,6 +35,17 @@ public class ATests
     }
 
     [Fact]
+    public void WindowsSignInTakesTheAccountOfTheSetting()
+    {
+        // test.sh starts the site with SAM_LOGON_USER naming the placeholder's Windows account.
+        var site = new Site();
+        site.Get("CM1001.aspx");
+        Assert.StartsWith("sam.aspx", site.Path);
+        Assert.Contains("iframe_Main", site.Get("sam4.aspx"));
+        Assert.Contains("Utilities", site.Get("sam4_Menu.aspx"));
+    }
+
+    [Fact]
     public void MenuWithoutSessionSignsInFirst()
     {
         var site = new Site();

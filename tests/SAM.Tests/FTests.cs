@@ -300,7 +300,6 @@ public class FTests
         Assert.Contains("Employee ID Not Found!", site.Html);
         site.Click("bt_Login", F("tb_UserName", "606001"));
         Assert.Contains("sam4.aspx", site.Html);
-        Assert.Contains("is not registered.", new Site().Get("CM1001.aspx"));
     }
 
     [Fact]
