@@ -22,6 +22,9 @@ ALTER TABLE smart.VELLENOR_Sample ADD COLUMN IF NOT EXISTS SampleTypeName varcha
 ALTER TABLE smart.VELLENOR_Sample ADD COLUMN IF NOT EXISTS Active boolean DEFAULT true;
 INSERT INTO smart.VELLENOR_Sample VALUES (13001, 'VELLENOR Panel', true), (13002, 'VELLENOR Stop Loss', true), (13003, 'VELLENOR Retired', false)
 ON CONFLICT DO NOTHING;
+-- The sample type (code list SampleType) of each VELLENOR sample, as the reports filter by it.
+ALTER TABLE smart.VELLENOR_Sample ADD COLUMN IF NOT EXISTS SampleTypeCode int;
+UPDATE smart.VELLENOR_Sample SET SampleTypeCode = 10 WHERE SampleTypeCode IS NULL;
 
 CREATE TABLE IF NOT EXISTS smart.VELLENOR_Audit_Open (UniqueClaimNo serial PRIMARY KEY);
 ALTER TABLE smart.VELLENOR_Audit_Open ADD COLUMN IF NOT EXISTS ClaimID varchar(50);
@@ -100,23 +103,20 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
     (1309, 1300, 'VELLENOR Root Cause', 9, 'VELLENOR_Report_RootCause.aspx?MenuTitle=VELLENOR Root Cause')
 ON CONFLICT DO NOTHING;
 
--- RPA inventory: samples by type and report month, with the claims held back from audit.
+-- RPA inventory: samples by type and report month; their claims (sam_Audit_Open, below) are counted.
 CREATE TABLE IF NOT EXISTS smart.RPA_Sample (SampleNo serial PRIMARY KEY);
 ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS SampleTypeNo int;
 ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS SampleTypeName varchar(100);
 ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS ReportMonth date;
 ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS PlatformNo int;
 ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS SampleName varchar(100);
-ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS ClaimCount int DEFAULT 0;
-ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS Audited int DEFAULT 0;
-ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS Held int DEFAULT 0;
 ALTER TABLE smart.RPA_Sample ADD COLUMN IF NOT EXISTS ReleasedBy int;
-INSERT INTO smart.RPA_Sample (SampleNo, SampleTypeNo, SampleTypeName, ReportMonth, PlatformNo, SampleName, ClaimCount, Audited, Held) VALUES
-    (13001, 13001, 'RPA Claims', '2026-11-01', 1, 'RPA Facets 1', 40, 30, 10),
-    (13002, 13001, 'RPA Claims', '2026-11-01', 2, 'RPA NASCO 1', 20, 15, 5),
-    (13003, 13001, 'RPA Claims', '2026-10-01', 1, 'RPA Facets 0', 12, 12, 0),
-    (13004, 13002, 'RPA Adjustments', '2026-11-01', 1, 'RPA Adjust 1', 8, 2, 6),
-    (13005, 13002, 'RPA Adjustments', '2026-11-01', 3, 'RPA Adjust 2', 9, 1, 8)
+INSERT INTO smart.RPA_Sample (SampleNo, SampleTypeNo, SampleTypeName, ReportMonth, PlatformNo, SampleName) VALUES
+    (13001, 13001, 'RPA Claims', '2026-11-01', 1, 'RPA Facets 1'),
+    (13002, 13001, 'RPA Claims', '2026-11-01', 2, 'RPA NASCO 1'),
+    (13003, 13001, 'RPA Claims', '2026-10-01', 1, 'RPA Facets 0'),
+    (13004, 13002, 'RPA Adjustments', '2026-11-01', 1, 'RPA Adjust 1'),
+    (13005, 13002, 'RPA Adjustments', '2026-11-01', 3, 'RPA Adjust 2')
 ON CONFLICT DO NOTHING;
 
 CREATE OR REPLACE FUNCTION smart.RPA_Report_Inventory_SampleType()
@@ -131,17 +131,21 @@ $$;
 
 CREATE OR REPLACE FUNCTION smart.RPA_Report_Inventory_SampleList(SampleTypeNo int, ReportMonth date, PlatformNo int DEFAULT 0)
 RETURNS TABLE ("SampleNo" int, "SampleName" varchar, "ClaimCount" int, "Audited" int, "Held" int) LANGUAGE sql AS $$
-    SELECT s.SampleNo, s.SampleName, s.ClaimCount, s.Audited, s.Held FROM smart.RPA_Sample s
+    SELECT s.SampleNo, s.SampleName, count(o.UniqueClaimNo)::int, count(*) FILTER (WHERE o.AuditStageNo = 9)::int, count(*) FILTER (WHERE o.RPAOnHold)::int
+      FROM smart.RPA_Sample s LEFT JOIN smart.sam_Audit_Open o ON o.SampleNo = s.SampleNo AND o.SampleTypeNo = s.SampleTypeNo
      WHERE s.SampleTypeNo = $1 AND s.ReportMonth = $2 AND (coalesce($3, 0) = 0 OR s.PlatformNo = $3)
-     ORDER BY s.SampleNo
+     GROUP BY s.SampleNo, s.SampleName ORDER BY s.SampleNo
 $$;
 
 -- Transaction 5 releases the held claims of one sample, or of every sample of the type and
 -- month when SampleNo is 0.
 CREATE OR REPLACE FUNCTION smart.RPA_Report_Inventory(SampleNo int, ReportMonth date, Transaction varchar, SampleTypeNo int, UserNo int)
 RETURNS void LANGUAGE sql AS $$
-    UPDATE smart.RPA_Sample s SET Held = 0, ReleasedBy = $5
+    UPDATE smart.RPA_Sample s SET ReleasedBy = $5
+     WHERE $3 = '5' AND s.SampleTypeNo = $4 AND s.ReportMonth = $2 AND ($1 = 0 OR s.SampleNo = $1);
+    UPDATE smart.sam_Audit_Open o SET RPAOnHold = false FROM smart.RPA_Sample s
      WHERE $3 = '5' AND s.SampleTypeNo = $4 AND s.ReportMonth = $2 AND ($1 = 0 OR s.SampleNo = $1)
+       AND o.SampleNo = s.SampleNo AND o.SampleTypeNo = s.SampleTypeNo AND o.RPAOnHold
 $$;
 
 -- QA dashboard: audited claims by quality manager, auditor, strata and audit month.
@@ -263,9 +267,13 @@ UPDATE smart.VELLENOR_Audit_Error SET ErrorDate = '2026-11-12', BusinessOrgNo = 
 UPDATE smart.VELLENOR_Audit_Error SET ErrorDate = '2026-10-15', BusinessOrgNo = 1, BOTeamNo = 13002, NHErrorTypeNo = 1, ErrorFlagNo = 1, ErrorLevelNo = 1,
     SOPNo = 13003, SOPStep = '2.0', Driver = 'System', RootCause1 = 'Edit missing' WHERE UniqueErrorNo = 13003;
 
+-- The samples of the sample type and of the platform that has their claims; 0 takes all.
 CREATE OR REPLACE FUNCTION smart.VELLENOR_SampleTitle(SampleTypeNo int DEFAULT 0, PlatformNo int DEFAULT 0)
 RETURNS TABLE ("SampleTitleNo" int, "SampleTitle" varchar) LANGUAGE sql AS $$
-    SELECT 0, '-- All --'::varchar UNION ALL SELECT s.SampleTypeNo, s.SampleTypeName FROM smart.VELLENOR_Sample s ORDER BY 1
+    SELECT 0, '-- All --'::varchar UNION ALL SELECT s.SampleTypeNo, s.SampleTypeName FROM smart.VELLENOR_Sample s
+     WHERE (coalesce($1, 0) = 0 OR s.SampleTypeCode = $1)
+       AND (coalesce($2, 0) = 0 OR EXISTS (SELECT 1 FROM smart.VELLENOR_Audit_Open o WHERE o.SampleTypeNo = s.SampleTypeNo AND o.PlatformNo = $2))
+     ORDER BY 1
 $$;
 
 CREATE OR REPLACE FUNCTION smart.VELLENOR_TeamSearch(BusinessOrgNo int DEFAULT 0)
@@ -280,12 +288,12 @@ RETURNS TABLE ("BOTeamNo" int, "TeamName" varchar) LANGUAGE sql AS $$
     SELECT t.BOTeamNo, t.TeamName FROM smart.VELLENOR_Team t WHERE coalesce($1, 0) = 0 OR t.BusinessOrgNo = $1 ORDER BY t.TeamName
 $$;
 
--- The errors behind the trending reports; every filter left empty or 0 takes all.
+-- The errors behind the trending reports; every filter left empty or 0 takes all (SampleTypeNo -1: none).
 CREATE OR REPLACE FUNCTION smart.VELLENOR_ErrorList(SampleTypeNo int, PlatformNo int, BusinessOrgNo int, SampleTitleNo int,
     FromDate timestamp, ToDate timestamp, ErrorFlagNo int, BOTeamNo int, ErrorTypeNo int, Outlier boolean, NonOutlier boolean, ProcessorNo int)
 RETURNS SETOF smart.VELLENOR_Audit_Error LANGUAGE sql AS $$
     SELECT e.* FROM smart.VELLENOR_Audit_Error e JOIN smart.VELLENOR_Audit_Open o ON o.UniqueClaimNo = e.UniqueClaimNo
-     WHERE coalesce($1, -1) <> -1
+     WHERE coalesce($1, -1) <> -1 AND ($1 = 0 OR o.SampleTypeNo IN (SELECT s.SampleTypeNo FROM smart.VELLENOR_Sample s WHERE s.SampleTypeCode = $1))
        AND (coalesce($2, 0) = 0 OR o.PlatformNo = $2) AND (coalesce($3, 0) = 0 OR e.BusinessOrgNo = $3)
        AND (coalesce($4, 0) = 0 OR o.SampleTitleNo = $4) AND ($5 IS NULL OR e.ErrorDate >= $5) AND ($6 IS NULL OR e.ErrorDate < $6 + interval '1 day')
        AND (coalesce($7, 0) = 0 OR e.ErrorFlagNo = $7) AND (coalesce($8, 0) = 0 OR e.BOTeamNo = $8)
@@ -422,9 +430,9 @@ $$;
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Error_Insert(UniqueClaimNo int, BusinessOrgNo int, BOTeamNo int, NHErrorTypeNo int, ErrorFlagNo int,
     ErrorLevelNo int, SOPNo int, SOPStep varchar, Driver varchar, RootCause1 varchar, RootCause2 varchar, RootCause3 varchar, Comments varchar, UserNo int)
 RETURNS void LANGUAGE sql AS $$
-    INSERT INTO smart.VELLENOR_Audit_Error (UniqueErrorNo, UniqueClaimNo, BusinessOrgNo, BOTeamNo, NHErrorTypeNo, ErrorFlagNo, ErrorLevelNo, SOPNo, SOPStep,
+    INSERT INTO smart.VELLENOR_Audit_Error (UniqueClaimNo, BusinessOrgNo, BOTeamNo, NHErrorTypeNo, ErrorFlagNo, ErrorLevelNo, SOPNo, SOPStep,
         Driver, RootCause1, RootCause2, RootCause3, Comments, EnteredBy, ErrorDate)
-    VALUES ((SELECT greatest(max(e.UniqueErrorNo), 13100) + 1 FROM smart.VELLENOR_Audit_Error e), $1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, localtimestamp)
+    VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, localtimestamp)
 $$;
 
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Audit_Error_Update(UniqueErrorNo int, BusinessOrgNo int, BOTeamNo int, NHErrorTypeNo int, ErrorFlagNo int,
@@ -506,9 +514,12 @@ RETURNS void LANGUAGE plpgsql AS $f$
 BEGIN
     UPDATE smart.VELLENOR_ClaimDetails d SET TotalBilledAmount = VELLENOR_ClaimDetails_Update2.TotalBilledAmount, TotalPaidAmount = VELLENOR_ClaimDetails_Update2.TotalPaidAmount, SHPaidAmount = VELLENOR_ClaimDetails_Update2.SHPaidAmount, SSCTaxAuditor = VELLENOR_ClaimDetails_Update2.SSCTaxAuditor, MepCcrMnrSavings = VELLENOR_ClaimDetails_Update2.MepCcrMnrSavings, PanelAuthCorrectionAmount = VELLENOR_ClaimDetails_Update2.PanelAuthCorrectionAmount, PanelSavingsAmount = VELLENOR_ClaimDetails_Update2.PanelSavingsAmount, PanelReferral = VELLENOR_ClaimDetails_Update2.PanelReferral, StoplossNotification = VELLENOR_ClaimDetails_Update2.StoplossNotification, FacilityName = VELLENOR_ClaimDetails_Update2.FacilityName, FacilityTIN = VELLENOR_ClaimDetails_Update2.FacilityTIN, PanelLOC = VELLENOR_ClaimDetails_Update2.PanelLOC, UpdatedBy = VELLENOR_ClaimDetails_Update2.UserNo WHERE d.UniqueClaimNo = VELLENOR_ClaimDetails_Update2.UniqueClaimNo;
     UPDATE smart.VELLENOR_Audit_Open o SET OnHold = (VELLENOR_ClaimDetails_Update2.OnHold = '1') WHERE o.UniqueClaimNo = VELLENOR_ClaimDetails_Update2.UniqueClaimNo AND VELLENOR_ClaimDetails_Update2.OnHold IS NOT NULL;
-    -- A submit moves the claim on: review (2) to processor review (3), panel call (4) to complete (9).
+    -- A submit moves the claim on: review (2) to processor review (3), where a claim with errors waits
+    -- for the processor's response (TransStatusNo 3); panel call (4) to complete (9), closed that day.
     UPDATE smart.VELLENOR_Audit_Open o SET AuditStageNo = CASE o.AuditStageNo WHEN 2 THEN 3 WHEN 4 THEN 9 ELSE o.AuditStageNo END,
-           SubmittedDate = localtimestamp
+           TransStatusNo = CASE WHEN o.AuditStageNo = 2 AND EXISTS (SELECT 1 FROM smart.VELLENOR_Audit_Error e
+                                     WHERE e.UniqueClaimNo = o.UniqueClaimNo AND coalesce(e.ErrorStatus, 'N') <> 'R') THEN 3 ELSE o.TransStatusNo END,
+           CompletedDate = CASE WHEN o.AuditStageNo = 4 THEN localtimestamp ELSE o.CompletedDate END, SubmittedDate = localtimestamp
      WHERE o.UniqueClaimNo = VELLENOR_ClaimDetails_Update2.UniqueClaimNo AND VELLENOR_ClaimDetails_Update2.Option = 'Submit';
 END $f$;
 
@@ -539,11 +550,6 @@ INSERT INTO smart.VELLENOR_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, Rec
     (13009, 'VL-13009', 13001, '2026-12-01', 2, 1, 13021, 'Pat Processor', 1, 1000, 900),
     (13010, 'VL-13010', 13001, '2026-12-01', 1, 1, 13022, 'Sam Processor', NULL, 500, 450),
     (13011, 'VL-13011', 13001, '2026-12-02', 2, 1, 13021, 'Pat Processor', 1, 700, 700)
-ON CONFLICT DO NOTHING;
-INSERT INTO smart.VELLENOR_ClaimDetails (UniqueClaimNo, SolrarioReceivedDate, IsPar, FundingType, AccountName, AccountNo, TotalBilledAmount, TotalPaidAmount,
-    MepCcrMnrSavings, PanelAuthCorrectionAmount, PanelSavingsAmount, FacilityName, FacilityTIN)
-SELECT o.UniqueClaimNo, to_char(o.ReceivedDate, 'MM/DD/YYYY'), 'Y', 'ASO', 'Acme Corp', 'AC-' || o.UniqueClaimNo, 1000, 900, 100, 50, 25, 'General Hospital', '12-3456789'
-  FROM smart.VELLENOR_Audit_Open o WHERE o.UniqueClaimNo BETWEEN 13000 AND 13999
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.VELLENOR_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorDate, BusinessOrgNo, BOTeamNo, NHErrorTypeNo, ErrorFlagNo, ErrorLevelNo, SOPNo, SOPStep,
     Driver, RootCause1, Comments, ErrorStatus) VALUES
@@ -645,6 +651,14 @@ INSERT INTO smart.VELLENOR_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, Rec
     (13013, 'VL-13013', 13001, '2026-12-04', 3, 1, 13021, 'Pat Processor', 1)
 ON CONFLICT DO NOTHING;
 UPDATE smart.VELLENOR_Audit_Open SET TransStatusNo = 3 WHERE UniqueClaimNo IN (13012, 13013);
+INSERT INTO smart.VELLENOR_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, ReceivedDate, CompletedDate, AuditStageNo, PlatformNo) VALUES
+    (13014, 'VL-13014', 13001, '2026-09-28', '2026-10-05', 9, 1), (13015, 'VL-13015', 13001, '2026-10-12', '2026-10-20', 9, 1)
+ON CONFLICT DO NOTHING;
+INSERT INTO smart.VELLENOR_ClaimDetails (UniqueClaimNo, SolrarioReceivedDate, IsPar, FundingType, AccountName, AccountNo, TotalBilledAmount, TotalPaidAmount,
+    MepCcrMnrSavings, PanelAuthCorrectionAmount, PanelSavingsAmount, FacilityName, FacilityTIN)
+SELECT o.UniqueClaimNo, to_char(o.ReceivedDate, 'MM/DD/YYYY'), 'Y', 'ASO', 'Acme Corp', 'AC-' || o.UniqueClaimNo, 1000, 900, 100, 50, 25, 'General Hospital', '12-3456789'
+  FROM smart.VELLENOR_Audit_Open o WHERE o.UniqueClaimNo BETWEEN 13000 AND 13999
+ON CONFLICT DO NOTHING;
 INSERT INTO smart.VELLENOR_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorDate, BusinessOrgNo, BOTeamNo, NHErrorTypeNo, ErrorFlagNo, ErrorLevelNo, SOPNo, SOPStep,
     Driver, RootCause1, Comments, ErrorStatus, Response) VALUES
     (13005, 13013, '2026-12-05', 3, 13003, 2, 1, 1, 13002, '1.4', 'Process', 'Training', 'Stop loss notice missing', 'V', 'R'),
@@ -703,7 +717,7 @@ ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS FacilityTIN 
 ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS LPIDueDate varchar(10);
 ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS Comments varchar(1000);
 ALTER TABLE smart.VELLENOR_Processor_Entry ADD COLUMN IF NOT EXISTS Codes varchar(200);
-INSERT INTO smart.VELLENOR_Processor_Entry (UniqueEntryNo, UserNo, SampleNo, ClaimID) VALUES (13001, 1, 13001, NULL) ON CONFLICT DO NOTHING;
+INSERT INTO smart.VELLENOR_Processor_Entry (UniqueEntryNo, UserNo, SampleNo, ClaimID) VALUES (13001, 1, 13001, NULL), (13002, 1, 13002, NULL) ON CONFLICT DO NOTHING;
 
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Processor_Entries(UserNo int)
 RETURNS TABLE ("UniqueEntryNo" int, "ClaimID" varchar, "LastDigitSSN" varchar, "AdditionalClaims" varchar, "SolrarioReceivedDate" varchar,
@@ -714,7 +728,8 @@ RETURNS TABLE ("UniqueEntryNo" int, "ClaimID" varchar, "LastDigitSSN" varchar, "
       FROM smart.VELLENOR_Processor_Entry e WHERE e.UserNo = $1 AND e.Status = 0 ORDER BY e.UniqueEntryNo
 $$;
 
--- Status 1 (submit) logs the claim into the audit inventory as a new claim; 0 keeps it as a draft.
+-- Status 1 (submit) logs the claim into the audit inventory as a new claim, with the details the
+-- processor entered; 0 keeps it as a draft.
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Processor_Entry_Save(UniqueEntryNo int, UserNo int DEFAULT NULL, SampleNo int DEFAULT NULL, ClaimID varchar DEFAULT NULL,
     LastDigitSSN varchar DEFAULT NULL, AmountPaidByProcessor varchar DEFAULT NULL, SMEIndicatorNo varchar DEFAULT NULL, Comments varchar DEFAULT NULL,
     RushNo varchar DEFAULT NULL, FundingTypeNo varchar DEFAULT NULL, AdditionalClaims varchar DEFAULT NULL, ImageID varchar DEFAULT NULL,
@@ -737,10 +752,16 @@ BEGIN
            SampleNo = coalesce(nullif(VELLENOR_Processor_Entry_Save.SampleNo, 0), e.SampleNo), Status = VELLENOR_Processor_Entry_Save.Status
      WHERE e.UniqueEntryNo = VELLENOR_Processor_Entry_Save.UniqueEntryNo;
     IF Status = 1 THEN
-        SELECT greatest(max(o.UniqueClaimNo), 13100) + 1 INTO c FROM smart.VELLENOR_Audit_Open o;
-        INSERT INTO smart.VELLENOR_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, ReceivedDate, AuditStageNo, UniqueEntryNo, BilledAmount, PaidAmount)
-        SELECT c, e.ClaimID, e.SampleNo, to_timestamp(e.SolrarioReceivedDate, 'MM/DD/YYYY'), 1, e.UniqueEntryNo,
+        INSERT INTO smart.VELLENOR_Audit_Open (ClaimID, SampleTypeNo, ReceivedDate, AuditStageNo, UniqueEntryNo, BilledAmount, PaidAmount)
+        SELECT e.ClaimID, e.SampleNo, to_timestamp(e.SolrarioReceivedDate, 'MM/DD/YYYY'), 1, e.UniqueEntryNo,
                nullif(e.BilledDollarsPending, '')::numeric, nullif(e.AmountPaidByProcessor, '')::numeric
+          FROM smart.VELLENOR_Processor_Entry e WHERE e.UniqueEntryNo = VELLENOR_Processor_Entry_Save.UniqueEntryNo
+        RETURNING UniqueClaimNo INTO c;
+        INSERT INTO smart.VELLENOR_ClaimDetails (UniqueClaimNo, SolrarioReceivedDate, LPIDueDate, IsPar, FundingType, AccountName, AccountNo,
+            TotalBilledAmount, TotalPaidAmount, FacilityName, FacilityTIN)
+        SELECT c, e.SolrarioReceivedDate, e.LPIDueDate, CASE VELLENOR_Processor_Entry_Save.isPar WHEN '1' THEN 'Y' WHEN '0' THEN 'N' END,
+               CASE FundingTypeNo WHEN '1' THEN 'ASO' WHEN '2' THEN 'FI' END, e.AccountName, e.AccountNo,
+               nullif(e.BilledDollarsPending, '')::numeric, nullif(e.AmountPaidByProcessor, '')::numeric, e.FacilityName, e.FacilityTIN
           FROM smart.VELLENOR_Processor_Entry e WHERE e.UniqueEntryNo = VELLENOR_Processor_Entry_Save.UniqueEntryNo;
         UPDATE smart.VELLENOR_Processor_Entry e SET UniqueClaimNo = c WHERE e.UniqueEntryNo = VELLENOR_Processor_Entry_Save.UniqueEntryNo;
     END IF;
@@ -762,8 +783,14 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS RPAOnHoldComments varc
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, SampleTypeNo, AuditStageNo, AuditorNo, PaidAmount, MemberName, PlatformNo) VALUES
     (13001, 'RPA-13001', 13001, 13001, 2, 1, 410.00, 'Rita Robot', 1),
     (13002, 'RPA-13002', 13004, 13002, 1, NULL, 220.00, 'Otto Mate', 1),
-    (13003, 'RPA-13003', 13005, 13002, 1, NULL, 95.00, 'Bo Tull', 3)
+    (13003, 'RPA-13003', 13005, 13002, 1, NULL, 95.00, 'Bo Tull', 3),
+    (13004, 'RPA-13004', 13001, 13001, 9, 2, 150.00, 'Ada Audited', 1),
+    (13005, 'RPA-13005', 13001, 13001, 2, 2, 80.00, 'Hal Held', 1),
+    (13006, 'RPA-13006', 13002, 13001, 2, 2, 60.00, 'Nia Held', 2),
+    (13007, 'RPA-13007', 13002, 13001, 2, 1, 70.00, 'Ned Open', 2),
+    (13008, 'RPA-13008', 13004, 13002, 2, 2, 40.00, 'Adi Held', 1)
 ON CONFLICT DO NOTHING;
+UPDATE smart.sam_Audit_Open SET RPAOnHold = true, RPAOnHoldReasonNo = 1 WHERE UniqueClaimNo IN (13005, 13006, 13008);
 
 CREATE OR REPLACE FUNCTION smart.RPA_Audit_Tabs()
 RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql AS $$
@@ -823,24 +850,26 @@ ALTER TABLE smart.sam_Master_GroupSample ADD COLUMN IF NOT EXISTS InactivateView
 INSERT INTO smart.sam_Master_GroupSample (GroupSampleNo, GroupSampleTitle, QualityAreaNo, SampleTypeNo, SampleGroupNo, Status, InactivateView1, InactivateView2) VALUES
     (13901, 'VELLENOR 250K Medical', 6, 10, 1, true, false, false), (13902, 'VELLENOR 250K Dental', 6, 10, 2, true, false, false)
 ON CONFLICT DO NOTHING;
-CREATE TABLE IF NOT EXISTS smart.VELLENOR_GroupSampleAudit (AuditNo int PRIMARY KEY);
-ALTER TABLE smart.VELLENOR_GroupSampleAudit ADD COLUMN IF NOT EXISTS GroupSampleNo int;
-ALTER TABLE smart.VELLENOR_GroupSampleAudit ADD COLUMN IF NOT EXISTS AuditDate timestamp;
-ALTER TABLE smart.VELLENOR_GroupSampleAudit ADD COLUMN IF NOT EXISTS HasError boolean DEFAULT false;
-INSERT INTO smart.VELLENOR_GroupSampleAudit (AuditNo, GroupSampleNo, AuditDate, HasError) VALUES
-    (13901, 13901, '2026-01-10', false), (13902, 13901, '2026-01-20', true), (13903, 13901, '2026-01-25', false),
-    (13904, 13901, '2026-01-28', false), (13905, 13901, '2026-02-05', false), (13906, 13902, '2026-01-12', true)
+-- The group samples' VELLENOR samples (sam_Master_GroupSampleDetail.SampleNo is VELLENOR_Audit_Open.SampleTypeNo).
+CREATE TABLE IF NOT EXISTS smart.sam_Master_GroupSampleDetail (UniqueNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Master_GroupSampleDetail ADD COLUMN IF NOT EXISTS GroupSampleNo int;
+ALTER TABLE smart.sam_Master_GroupSampleDetail ADD COLUMN IF NOT EXISTS SampleNo int;
+ALTER TABLE smart.sam_Master_GroupSampleDetail ADD COLUMN IF NOT EXISTS Status boolean DEFAULT true;
+INSERT INTO smart.sam_Master_GroupSampleDetail (UniqueNo, GroupSampleNo, SampleNo, Status) VALUES (13901, 13901, 13001, true), (13902, 13902, 13002, true)
 ON CONFLICT DO NOTHING;
--- Audits of the group sample by month, within the dates when given (empty: no limit).
+-- Completed audits of the group's samples by month of completion, within the dates when given (empty: no
+-- limit); a claim with an error that stands is not accurate.
 CREATE OR REPLACE FUNCTION smart.VELLENOR_Report_GroupSample_Accuracy(GroupSampleNo int, StartDate varchar DEFAULT NULL, EndDate varchar DEFAULT NULL)
 RETURNS TABLE ("AuditMonth" varchar, "Audited" int, "Errors" int, "Accuracy" numeric) LANGUAGE sql AS $$
-    SELECT to_char(a.AuditDate, 'YYYY-MM')::varchar, count(*)::int, count(*) FILTER (WHERE a.HasError)::int,
+    SELECT to_char(a.CompletedDate, 'YYYY-MM')::varchar, count(*)::int, count(*) FILTER (WHERE a.HasError)::int,
            round(100.0 * count(*) FILTER (WHERE NOT a.HasError) / count(*), 2)
-      FROM smart.VELLENOR_GroupSampleAudit a
-     WHERE a.GroupSampleNo = $1
-       AND (NULLIF($2, '') IS NULL OR a.AuditDate >= NULLIF($2, '')::timestamp)
-       AND (NULLIF($3, '') IS NULL OR a.AuditDate < NULLIF($3, '')::timestamp + interval '1 day')
-     GROUP BY to_char(a.AuditDate, 'YYYY-MM') ORDER BY 1
+      FROM (SELECT o.CompletedDate, EXISTS (SELECT 1 FROM smart.VELLENOR_Audit_Error e
+                                             WHERE e.UniqueClaimNo = o.UniqueClaimNo AND coalesce(e.ErrorStatus, 'N') <> 'R') AS HasError
+              FROM smart.VELLENOR_Audit_Open o JOIN smart.sam_Master_GroupSampleDetail d ON d.SampleNo = o.SampleTypeNo AND d.Status
+             WHERE d.GroupSampleNo = $1 AND o.AuditStageNo = 9 AND o.CompletedDate IS NOT NULL) a
+     WHERE (NULLIF($2, '') IS NULL OR a.CompletedDate >= NULLIF($2, '')::timestamp)
+       AND (NULLIF($3, '') IS NULL OR a.CompletedDate < NULLIF($3, '')::timestamp + interval '1 day')
+     GROUP BY to_char(a.CompletedDate, 'YYYY-MM') ORDER BY 1
 $$;
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
     (1311, 1300, 'VELLENOR Group Sample', 11, 'VELLENOR_Report_GroupSample.aspx')

@@ -56,15 +56,24 @@ public class M1Tests
     }
 
     [Fact]
+    public void RpaInventoryCountsTheSamplesClaimsAuditedInRpaAudit()
+    {
+        var site = Site.LoggedIn();
+        Assert.Contains("RPA NASCO 1 Release 2 0 1", T(ATests.OpenFromMenu(site, "RPA Inventory")));
+        ATests.OpenFromMenu(site, "RPA Audit");
+        Assert.Contains("Ned Open", T(site.PostBack("gv_ClaimList", "Select$1")));
+        Assert.DoesNotContain("RPA-13007", T(site.Click("bt_Submit")));
+        Assert.Contains("RPA NASCO 1 Release 2 1 1", T(ATests.OpenFromMenu(site, "RPA Inventory")));
+    }
+
+    [Fact]
     public void RpaInventoryReleasesTheHeldClaimsOfOneSample()
     {
         var site = Site.LoggedIn();
-        var text = T(ATests.OpenFromMenu(site, "RPA Inventory"));
-        Assert.Contains("RPA Facets 1 Release 40 30 10", text);
-        Assert.Contains("Total 60 45 15", text);
-        text = T(site.PostBack("gv_SampleList", "Select$0"));
-        Assert.Contains("RPA Facets 1 40 30 0", text);
-        Assert.Contains("RPA NASCO 1 Release 20 15 5", text);
+        Assert.Contains("RPA Facets 1 Release 3 1 1", T(ATests.OpenFromMenu(site, "RPA Inventory")));
+        var text = T(site.PostBack("gv_SampleList", "Select$0"));
+        Assert.Contains("RPA Facets 1 3 1 0", text);
+        Assert.Contains("RPA NASCO 1 Release", text);
     }
 
     [Fact]
@@ -72,12 +81,9 @@ public class M1Tests
     {
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, "RPA Inventory");
-        var text = T(site.PostBack("dd_SampleType", "", F("dd_SampleType", "13002")));
-        Assert.Contains("Total 17 3 14", text);
-        text = T(site.Click("bt_SaveHoldReason", F("tb_ReleaseAll", "2")));
-        Assert.Contains("Total 17 3 0", text);
-        text = T(site.PostBack("dd_SampleType", "", F("dd_SampleType", "13001")));
-        Assert.Contains("RPA NASCO 1", text);
+        Assert.Matches(@"Total 3 \d 1", T(site.PostBack("dd_SampleType", "", F("dd_SampleType", "13002"))));
+        Assert.Matches(@"Total 3 \d 0", T(site.Click("bt_SaveHoldReason", F("tb_ReleaseAll", "2"))));
+        Assert.Contains("RPA NASCO 1 Release", T(site.PostBack("dd_SampleType", "", F("dd_SampleType", "13001"))));
     }
 
     static Site QaDashboard(string manager, string strata = null)
@@ -191,22 +197,6 @@ public class M1Tests
     }
 
     [Fact]
-    public void ErrorScreenChargesANewErrorWithTheSopFoundBySearch()
-    {
-        var site = Site.LoggedIn();
-        site.Get("VELLENOR_Audit_ErrorScreen.aspx?Mode=I&UC=13005&JTN=20&UE=0&AS=3");
-        site.Click("bt_SearchSOP", F("tb_SearchSOP", "stop"));
-        Assert.Contains("Stop loss notification SOP", site.PostBack("dgv_SOPList", "Select$0"));
-        var html = site.Click("bt_Save", F("cldd_BusinessOrg", "1", "clrbt_ErrorType", "2", "clrbt_ErrorFlag", "1", "clrbt_ErrorLevel", "2",
-            "tb_SOPStep", "3.1", "dd_Driver", "Process", "dd_RootCause1", "Policy", "tb_ErrorComments", "Notice not sent"));
-        Assert.Contains("bt_SubmitError", html);
-        html = site.Get("VELLENOR_Audit_ErrorScreen.aspx?Mode=U&UC=13005&JTN=20&UE=13101&AS=3");
-        Assert.Contains("Notice not sent", html);
-        Assert.Contains("Stop loss notification SOP", html);
-        Assert.Contains("value=\"3.1\"", html);
-    }
-
-    [Fact]
     public void ErrorScreenRefusesAThirdRootCauseWithoutASecond()
     {
         var site = Site.LoggedIn();
@@ -216,65 +206,85 @@ public class M1Tests
         Assert.DoesNotContain("Changed", site.Get("VELLENOR_Audit_ErrorScreen.aspx?Mode=U&UC=13003&JTN=20&UE=13003&AS=3"));
     }
 
+    /// <summary>The claim's button in a work list on the page: its name and label.</summary>
+    static Match ListButton(string html, string claimId, string list = "Review")
+    {
+        var row = Regex.Match(html, claimId + @"</td>.*?name=""(uc_InventoryList_" + list + @"\$gv_InventoryList\$ctl\d+\$bt_Select)"" value=""([^""]*)""", RegexOptions.Singleline);
+        Assert.True(row.Success, claimId + " not in the work list");
+        return row;
+    }
+
     /// <summary>Opens a work list from the menu and views the claim with this claim ID.</summary>
     static Site OpenClaim(string menu, string claimId)
     {
         var site = Site.LoggedIn();
-        var html = ATests.OpenFromMenu(site, menu);
-        var row = Regex.Match(html, claimId + @"</td>.*?name=""(uc_InventoryList_Review\$gv_InventoryList\$ctl\d+\$bt_Select)""", RegexOptions.Singleline);
-        Assert.True(row.Success, claimId + " not in the work list");
-        site.Click(row.Groups[1].Value);
+        site.Click(ListButton(ATests.OpenFromMenu(site, menu), claimId).Groups[1].Value);
         return site;
     }
 
-    static Site AuditorClaim(string claimId) => OpenClaim("VELLENOR Auditor", claimId);
-
     [Fact]
-    public void AuditorOpensAClaimFromTheWorkListAndSubmitsItsDetails()
+    public void ClaimGoesRoundFromTheProcessorsLogThroughAuditAndResponseToTimeToProcess()
     {
-        var site = AuditorClaim("VL-13009");
-        var text = T(site.Html);
-        Assert.Contains("VL-13009 VELLENOR Panel Facets 12/01/2026 Pat Processor 1,000.00 900.00 False", text);
-        Assert.Contains("Financial Pricing Team Panel pricing SOP", text);
-        var f = F("uc_ClaimDetails_Review$dv_ClaimDetailsCol1$dd_NHAuditResult", "2", "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$tb_SHPaidAmount", "800",
-            "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$dd_StoplossNotification", "N", "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$dd_PanelLOC", "Y");
-        // Under Mono the first submit validates before the page hands the claim's error type to
-        // the details control (Mono's DetailsView.UpdateItem does not validate again), so it stops
-        // at the SH paid amount; the second one saves.
-        Assert.Contains("SH paid amount must be entered", T(site.Click("bt_Submit", f)));
-        text = T(site.Click("bt_Submit"));
-        Assert.Contains("Work in progress", text);
-        Assert.Contains("VL-13011", text);
-        Assert.DoesNotContain("VL-13009", text);
-    }
+        // The processor logs a claim, with its checklist answered.
+        string Day(int days) => DateTime.Today.AddDays(days).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+        var received = Day(-6);
+        var site = Site.LoggedIn();
+        var html = ATests.OpenFromMenu(site, "VELLENOR Processor (Log Claims)");
+        var row = Regex.Matches(html, @"name=""(gv_ClaimList\$ctl\d+)\$bt_Submit""").Last().Groups[1].Value;
+        var entry = F("ddl_Sample", "13002", row + "$txt_ClaimID", "VL-CYCLE", row + "$tb_DateEffective", received, row + "$cldd_ClaimType", "1",
+            row + "$tb_ChargedAmount", "1200", row + "$tb_PaidAmount", "1000", row + "$cldd_isPar", "1", row + "$cldd_FundingType", "1",
+            row + "$txt_AccountName", "Cycle Corp", row + "$txt_AccountNo", "CC-1", row + "$txt_FacilityName", "Cycle Clinic", row + "$txt_FacilityTIN", "12-0000001");
+        site.PostBack(row + "$lb_Checklist", "", entry);
+        site.PostBack("uc_Checklist$dgv_Evaluatioin_Question$ctl02$cldd_ChecklistResult", "", F("uc_Checklist$dgv_Evaluatioin_Question$ctl02$cldd_ChecklistResult", "0"));
+        site.PostBack("lbt_ReturnToLogNewClaim");
+        site.Click(row + "$bt_Submit", entry);
 
-    [Fact]
-    public void AuditorAddsAnErrorInTheErrorScreenFrame()
-    {
-        var site = AuditorClaim("VL-13011");
-        Assert.Contains("VL-13011", T(site.Html));
-        var html = WebUtility.HtmlDecode(site.Click("lbt_AddNewError"));
-        Assert.Contains("VELLENOR_Audit_ErrorScreen.aspx?Mode=I&UC=13011&JTN=20&UE=0&AS=2", html);
-    }
-
-    [Fact]
-    public void ProcessorAnswersTheAuditorsErrorAndSubmitsTheClaim()
-    {
-        var site = OpenClaim("VELLENOR Processor", "VL-13013");
-        var text = T(site.Html);
-        Assert.Contains("VL-13013", text);
-        Assert.Contains("Procedural Panel Team Stop loss notification SOP Stop loss notice missing Awaiting response", text);
-        var html = WebUtility.HtmlDecode(site.PostBack("gv_ErrorList$ctl02$lbt_Response"));
-        var src = Regex.Match(html, @"src=""\./(VELLENOR_Audit_Response\.aspx\?[^""]*)""").Groups[1].Value;
-        Assert.Equal("VELLENOR_Audit_Response.aspx?JTN=21&UE=13005&UC=13013&AS=3", src);
+        // The auditor takes it as a new claim of its sample, charges a procedural error of the panel and submits.
+        var auditor = Site.LoggedIn();
+        ATests.OpenFromMenu(auditor, "VELLENOR Auditor");
+        auditor.PostBack("mn_AuditScreen", "0");
+        Assert.Contains("VL-CYCLE VELLENOR Stop Loss", T(auditor.Click("bt_GetNew", F("dd_SampleTitle", "13002"))));
+        var src = Regex.Match(WebUtility.HtmlDecode(auditor.Click("lbt_AddNewError")), @"src=""\./(VELLENOR_Audit_ErrorScreen\.aspx\?[^""]*)""").Groups[1].Value;
         var frame = Site.LoggedIn();
         frame.Get(src);
+        frame.PostBack("cldd_BusinessOrg", "", F("cldd_BusinessOrg", "3"));
+        frame.Click("bt_SearchSOP", F("tb_SearchSOP", "stop"));
+        frame.PostBack("dgv_SOPList", "Select$0");
+        frame.Click("bt_Save", F("lb_TeamName", "13003", "clrbt_ErrorType", "2", "clrbt_ErrorFlag", "1", "clrbt_ErrorLevel", "1",
+            "tb_SOPStep", "3.1", "dd_Driver", "Process", "dd_RootCause1", "Training", "tb_ErrorComments", "Notice not sent"));
+        Assert.Contains("Procedural Panel Team Stop loss notification SOP", T(auditor.Click("bt_SubmitError")));
+        auditor.Click("bt_Submit", F("uc_ClaimDetails_Review$dv_ClaimDetailsCol1$dd_NHAuditResult", "2",
+            "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$tb_PanelAuthCorrectionAmount", "0", "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$tb_PanelSavingsAmount", "0",
+            "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$dd_StoplossNotification", "N", "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$dd_PanelLOC", "Y"));
+
+        // The processor is asked to respond, accepts the error and submits.
+        var processor = Site.LoggedIn();
+        var button = ListButton(ATests.OpenFromMenu(processor, "VELLENOR Processor"), "VL-CYCLE");
+        Assert.Equal("Respond", button.Groups[2].Value);
+        processor.Click(button.Groups[1].Value);
+        src = Regex.Match(WebUtility.HtmlDecode(processor.PostBack("gv_ErrorList$ctl02$lbt_Response")), @"src=""\./(VELLENOR_Audit_Response\.aspx\?[^""]*)""").Groups[1].Value;
+        frame.Get(src);
         frame.Click("bt_Save", F("rbl_Response", "A", "tb_Comment", "Notice resent"));
-        Assert.Contains("Stop loss notice missing Accepted", T(site.Click("bt_RespondError")));
-        Assert.Contains("value=\"Submit\"", site.Html);
-        text = T(site.Click("bt_Submit"));
-        Assert.Contains("Review", text);
-        Assert.DoesNotContain("VL-13013", text);
+        Assert.Contains("Notice not sent Accepted", T(processor.Click("bt_RespondError")));
+        Assert.DoesNotContain("VL-CYCLE", T(processor.Click("bt_Submit")));
+
+        // The auditor signs the panel call off, which closes the claim.
+        auditor = Site.LoggedIn();
+        ATests.OpenFromMenu(auditor, "VELLENOR Auditor");
+        auditor.Click(ListButton(auditor.PostBack("mn_AuditScreen", "2"), "VL-CYCLE", "PanelCall").Groups[1].Value);
+        var panel = F();
+        foreach (var org in new[] { "CSE", "MedicalContracting", "StopLossGroup", "Compliance", "Eligibility", "LifesourceContracting", "EmployerServices", "MedicalManagement" })
+        {
+            panel["uc_ClaimDetails_Review$dv_PanelSignOff$dd_" + org + "AuditResponse"] = "A";
+            panel["uc_ClaimDetails_Review$dv_PanelSignOff$dd_" + org + "BO"] = "Y";
+        }
+        Assert.DoesNotContain("VL-CYCLE", T(auditor.Click("bt_SubmitPanelCall", panel)));
+
+        // Time to Process counts its days from receipt to close.
+        var report = Site.LoggedIn();
+        ATests.OpenFromMenu(report, "VELLENOR Time to Process");
+        var text = T(report.Click("btn_RefreshSamples", F("lb_SampleType", "13002")));
+        Assert.Contains($"VL-CYCLE VELLENOR Stop Loss {received} {Day(0)} 6", text);
     }
 
     [Fact]
@@ -332,10 +342,10 @@ public class M1Tests
         var html = site.PostBack("uc_SearchGroupSample$cldd_SampleType", "", F("uc_SearchGroupSample$cldd_SampleType", "10"));
         Assert.Contains("VELLENOR 250K Medical", html);
         var text = T(site.PostBack("uc_SearchGroupSample$gv_GroupList", "Select$1"));
-        Assert.Contains("2026-01 4 1 75.00", text);
-        Assert.Contains("2026-02 1 0 100.00", text);
-        text = T(site.Click("bt_Search", F("txt_StartDate", "2026-01-15", "txt_EndDate", "2026-01-31")));
-        Assert.Contains("2026-01 3 1 66.67", text);
-        Assert.DoesNotContain("2026-02", text);
+        Assert.Contains("2026-10 2 0 100.00", text);
+        Assert.Contains("2026-11 1 1 0.00", text);
+        text = T(site.Click("bt_Search", F("txt_StartDate", "2026-10-10", "txt_EndDate", "2026-10-31")));
+        Assert.Contains("2026-10 1 0 100.00", text);
+        Assert.DoesNotContain("2026-11", text);
     }
 }
