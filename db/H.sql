@@ -46,7 +46,11 @@ CREATE TABLE IF NOT EXISTS smart.sam_Report_ClaimAudit (
     RootCause       varchar(200),
     BusinessOwnerNo int,
     Comments        varchar(500),
-    SOP             varchar(200)
+    SOP             varchar(200),
+    OldRootCause    varchar(200),
+    OldBusinessOwnerNo int,
+    OldComments     varchar(500),
+    OldSOP          varchar(200)
 );
 
 -- The top error reasons of a sample's month by platform, figured by SOBI_PG_Top_ErrorReasons_Update.
@@ -589,17 +593,18 @@ RETURNS TABLE ("ReportMonth" timestamp, "MonthText" varchar, "ClaimsAudited" int
       FROM smart.sam_Report_ClaimAudit c WHERE c.SampleNo = $1 AND ($2 IS NULL OR extract(year FROM c.ReportMonth) = $2)
      GROUP BY c.ReportMonth ORDER BY c.ReportMonth
 $$;
--- Errors of the month; error codes, root causes and owners before the conversion (Old) and after (New).
+-- Errors of the month; error codes, root causes, owners, comments and SOPs in the layout before the
+-- conversion (Old) and after it (New).
 CREATE OR REPLACE FUNCTION smart.spCR2103_ErrorDetails(SampleNo int, ToMonth timestamp)
 RETURNS TABLE ("ClaimID" varchar, "OldErrorCode" varchar, "NewErrorCode" varchar, "ErrorDescription" varchar, "ErrorCategory" varchar,
                "PaidAmount" numeric, "OldRootCause" varchar, "OldBusinessOwner" varchar, "NewRootCause" varchar, "NewBusinessOwner" varchar,
                "ErrorAmount" numeric, "StrataNo" int, "Platform" varchar, "Office" varchar, "AdjudicationType" varchar, "ClaimType" varchar,
                "OldComments" varchar, "OldSOP" varchar, "NewComments" varchar, "NewSOP" varchar, "ReportMonth" varchar) LANGUAGE sql STABLE AS $$
     SELECT c.ClaimID, COALESCE(c.OldErrorCode, c.ErrorCode), c.ErrorCode, c.ErrorDescription, smart.fnCR2_Code('CR2_ErrorCategory', c.ErrorCategoryNo::text),
-           c.PaidAmount, c.RootCause, smart.fnCR2_Code('CR2_BusinessOwner', c.BusinessOwnerNo::text), c.RootCause,
+           c.PaidAmount, c.OldRootCause, smart.fnCR2_Code('CR2_BusinessOwner', c.OldBusinessOwnerNo::text), c.RootCause,
            smart.fnCR2_Code('CR2_BusinessOwner', c.BusinessOwnerNo::text), c.ErrorAmount, c.StrataNo, smart.fnCR2_Code('Platform', c.PlatformNo::text),
            o.OfficeName, smart.fnCR2_Code('CR2_AdjudicationType', c.AdjudicationType::text), smart.fnCR2_Code('CR2_ClaimType', c.ClaimType::text),
-           c.Comments, c.SOP, c.Comments, c.SOP, to_char(c.ReportMonth, 'Mon YYYY')::varchar
+           c.OldComments, c.OldSOP, c.Comments, c.SOP, to_char(c.ReportMonth, 'Mon YYYY')::varchar
       FROM smart.sam_Report_ClaimAudit c LEFT JOIN smart.sam_Master_Office o ON o.OfficeNo = c.OfficeNo
      WHERE c.SampleNo = $1 AND c.ErrorFlagNo = 1 AND c.ReportMonth = date_trunc('month', $2)::date
      ORDER BY c.ClaimID
@@ -682,6 +687,11 @@ INSERT INTO smart.sam_Report_ClaimAudit (UniqueClaimNo, SampleNo, ReportMonth, C
     (8040, 8004, '2026-10-01', 'R-1', 1, 8001, 1, 1, 'C2', 1, false, 100, 1, 'OP', 10, 'E60', 'X60', 'Wrong payee', 1, 1, 'Payee table', 1, NULL, NULL),
     (8041, 8004, '2026-10-01', 'R-2', 1, 8001, 1, 1, 'C2', 1, false, 100, 1, 'OP', 10, 'E60', 'X60', 'Wrong payee', 1, 1, 'Payee table', 1, NULL, NULL),
     (8042, 8004, '2026-10-01', 'R-3', 1, 8001, 1, 1, 'C2', 1, false, 100, 1, 'OP', 5, 'E70', 'X70', 'Late interest', 1, 1, 'Interest rule', 1, NULL, NULL);
+-- The errors audited before the conversion as the old layout recorded them.
+UPDATE smart.sam_Report_ClaimAudit c SET OldRootCause = v.rc, OldBusinessOwnerNo = v.bo, OldComments = v.cm, OldSOP = v.sop
+  FROM (VALUES (8001, 'Pricing table', 2, 'Refund requested', 'OLD-SOP-7'), (8005, 'Pricing table', 2, NULL, 'OLD-SOP-7'),
+               (8006, 'Authorization', 1, 'Auth on file', NULL), (8020, 'Duplicate edit', 1, NULL, NULL)) v(n, rc, bo, cm, sop)
+ WHERE c.UniqueClaimNo = v.n;
 
 -- Weekly populations of October 2026 for the medical sample: two platforms by two strata, one line
 -- (week 3, Power MHS, strata 2) not loaded.

@@ -24,6 +24,8 @@ ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS EndSessionReasonNo int
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS PaidAmount numeric(19,2);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS DateAudited timestamp;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimTypeNo int;
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClientNo int;
 
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_Error (UniqueErrorNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
@@ -34,6 +36,14 @@ ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS UnderPaidAmount numer
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS Comments text;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS isSubmit boolean DEFAULT false;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS ErrorCodeNo int;
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS ErrorLevelNo int;
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS BusinessOrgNo int;
+
+-- The samples the claims belong to, with the level and class the sample set-up gives them.
+CREATE TABLE IF NOT EXISTS smart.sam_Master_Sample (SampleNo serial PRIMARY KEY);
+ALTER TABLE smart.sam_Master_Sample ADD COLUMN IF NOT EXISTS SampleTitle varchar(200), ADD COLUMN IF NOT EXISTS SampleTypeNo int,
+    ADD COLUMN IF NOT EXISTS SampleGroupNo int, ADD COLUMN IF NOT EXISTS SampleLevelNo int, ADD COLUMN IF NOT EXISTS SampleClassNo int;
 
 ALTER TABLE smart.sam_System_CodeList ADD COLUMN IF NOT EXISTS Option1 varchar(100);
 
@@ -77,7 +87,7 @@ CREATE TABLE IF NOT EXISTS smart.sam_Report_CAResult (
     ClientNo      int,
     ClientName    varchar(100),
     AuditYear     int,
-    VPService     varchar(100),
+    VPServiceNo   int,
     Vendor        varchar(100),
     InventoryTypeNo int,
     PlatformNo    int,
@@ -118,36 +128,55 @@ SELECT c, code, title, title, code::int, opt FROM (VALUES
     ('I_RemovalReason', '1', 'Rebuttal accepted', NULL), ('I_RemovalReason', '2', 'Duplicate error', NULL),
     ('I_EndSessionReason', '1', 'Timed out', NULL), ('I_EndSessionReason', '2', 'Claim locked', NULL),
     ('I_ScheduleJobGroup', '1', 'Daily feeds', NULL), ('I_ScheduleJobGroup', '2', 'Monthly feeds', NULL),
-    ('I_SampleGroup', '9001', 'I Medical', NULL), ('I_SampleLevel', '1', 'Level 1', NULL), ('I_SampleClass', '1', 'Class A', NULL),
-    ('I_ClaimType', '1', 'Professional', '1'), ('I_ClaimType', '2', 'Institutional', '1'),
-    ('I_AuditType', '1', 'Onsite', NULL), ('I_AuditType', '2', 'Desk', NULL),
-    ('I_CAMInventoryType', '1', 'Open CA', NULL), ('I_VPService', '1', 'Claims', NULL),
-    ('I_BusinessOrg', '1', 'Operations', NULL), ('I_QualityManager', '1', 'Quality team 1', NULL),
-    ('I_DuplicateReportMethod', '1', 'Same claim ID', NULL),
+    ('I_SampleGroup', '9001', 'I Medical', NULL),
+    ('I_ClaimType', '1', 'Professional', '9001'), ('I_ClaimType', '2', 'Institutional', '9001'),
+    ('I_AuditType', '1', 'Full Audit', NULL), ('I_AuditType', '2', 'Limited Audit', NULL),
+    ('I_CAMInventoryType', '1', 'Open CA', NULL), ('I_VPService', '1', 'Claims', NULL), ('I_VPService', '2', 'Provider', NULL),
+    ('I_QualityManager', '9002', 'Irene Quality', NULL),
+    ('I_DuplicateReportMethod', '1', 'Same claim ID', NULL), ('I_DuplicateReportMethod', '2', 'Same claim ID in one sample', NULL),
     ('ConversionDate', '1', 'Error layout conversion', '2026-09-01')
 ) v(c, code, title, opt)
 WHERE NOT EXISTS (SELECT 1 FROM smart.sam_System_CodeList l WHERE l.LookUpCategory = v.c AND l.LookupCode = v.code);
 
+-- An auditor of a team of its own (business org 1 of the team screens' list BusinessOrg), managed by a quality manager.
+INSERT INTO smart.sam_Master_OMDTeam (OMDTeamNo, TeamName, BusinessOrgNo, ManagerNo, Status) VALUES (9001, 'I Audit Team', 1, 9002, 1) ON CONFLICT DO NOTHING;
+INSERT INTO smart.sam_Master_UserList (UserNo, NTID, FirstName, LastName, Email, JobTypeNo, OMDTeamNo) VALUES
+ (9001, 'i09001', 'Ian', 'Auditor', 'i09001@localhost', 2, 9001), (9002, 'i09002', 'Irene', 'Quality', 'i09002@localhost', 5, 9001)
+ON CONFLICT DO NOTHING;
+INSERT INTO smart.sam_Master_Sample (SampleNo, SampleTitle, SampleTypeNo, SampleGroupNo, SampleLevelNo, SampleClassNo) VALUES
+ (9001, 'I Sample Medical', 1, 9001, 1, 1), (9002, 'I Sample Vendor', 6, 9001, NULL, NULL), (9003, 'I Sample Facility', 1, 9001, 1, 2)
+ON CONFLICT (SampleNo) DO NOTHING;
+-- An error code of the layout before the conversion, retired since.
+INSERT INTO smart.sam_Master_ErrorCode (ErrorCodeNo, ErrorCode, ErrorDescription, Status) VALUES (9001, 'I-OLD10', 'Wrong fee (old layout)', 0) ON CONFLICT DO NOTHING;
+
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, SampleTypeNo, SampleNo, SampleTitle, SampleGroupNo,
     PlatformNo, AuditorNo, AuditStageNo, FinalError, ClaimErrorTypeNo, OnHold, OnHoldComments, ReopenReasonNo, ReopenComments,
-    RemovalReasonNo, EndSessionReasonNo, PaidAmount, DateAudited, Status) VALUES
- (9001, 'I9001', '2026-12-01', 1, 9001, 'I Sample Medical', 9001, 1, 1, 9, true, 1, false, NULL, 1, 'Paid twice', NULL, NULL, 1250.50, '2026-12-05', 1),
- (9002, 'I9002', '2026-12-01', 1, 9001, 'I Sample Medical', 9001, 1, 1, 2, false, 2, true, 'Waiting for provider', NULL, NULL, 2, NULL, 300.00, '2026-12-06', 1),
- (9003, 'I9003', '2026-12-01', 1, 9001, 'I Sample Medical', 9001, 2, 1, 9, false, NULL, false, NULL, 2, 'Wrong procedure code', NULL, 1, 80.00, '2026-12-07', 1),
- (9004, 'I9004', '2026-12-01', 6, 9002, 'I Sample Vendor', 9001, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-12-08', 1),
- (9005, 'I9004', '2026-12-01', 6, 9002, 'I Sample Vendor', 9001, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-12-09', 1)
+    RemovalReasonNo, EndSessionReasonNo, PaidAmount, DateAudited, Status, ClaimTypeNo, ClientNo) VALUES
+ (9001, 'I9001', '2026-12-01', 1, 9001, 'I Sample Medical', 9001, 1, 1, 9, true, 1, false, NULL, 1, 'Paid twice', NULL, NULL, 1250.50, '2026-12-05', 1, 1, 9001),
+ (9002, 'I9002', '2026-12-01', 1, 9001, 'I Sample Medical', 9001, 1, 1, 2, false, 2, true, 'Waiting for provider', NULL, NULL, 2, NULL, 300.00, '2026-12-06', 1, 1, 9001),
+ (9003, 'I9003', '2026-12-01', 1, 9001, 'I Sample Medical', 9001, 2, 1, 9, false, NULL, false, NULL, 2, 'Wrong procedure code', NULL, 1, 80.00, '2026-12-07', 1, 2, 9001),
+ (9004, 'I9004', '2026-12-01', 6, 9002, 'I Sample Vendor', 9001, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-12-08', 1, NULL, NULL),
+ (9005, 'I9004', '2026-12-01', 6, 9002, 'I Sample Vendor', 9001, 1, 1, 2, false, NULL, false, NULL, NULL, NULL, NULL, NULL, 45.00, '2026-12-09', 1, NULL, NULL),
+ (9006, 'I9006', '2026-12-01', 1, 9003, 'I Sample Facility', 9001, 1, 9001, 2, false, NULL, false, NULL, NULL, NULL, NULL, 2, 60.00, '2026-12-08', 1, 1, NULL),
+ (9007, 'I9007', '2026-08-01', 1, 9001, 'I Sample Medical', 9001, 1, 1, 9, true, 1, false, NULL, NULL, NULL, NULL, NULL, 500.00, '2026-08-10', 1, 1, 9001)
 ON CONFLICT (UniqueClaimNo) DO NOTHING;
 
-INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorFlagNo, Internal, OverPaidAmount, UnderPaidAmount, Comments, isSubmit, DateEntered) VALUES
- (9001, 9001, 1, false, 100.00, 0, 'Overpaid the member', true, '2026-12-05'),
- (9002, 9002, 2, true, 0, 25.00, 'Error removed after rebuttal', false, '2026-12-06'),
- (9003, 9003, 1, false, 0, 10.00, 'Left open', false, '2026-12-07')
+INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorFlagNo, Internal, OverPaidAmount, UnderPaidAmount, Comments, isSubmit, DateEntered,
+    ErrorCodeNo, ErrorLevelNo, BusinessOrgNo) VALUES
+ (9001, 9001, 1, false, 100.00, 0, 'Overpaid the member', true, '2026-12-05', NULL, NULL, 1),
+ (9002, 9002, 2, true, 0, 25.00, 'Error removed after rebuttal', false, '2026-12-06', NULL, NULL, 2),
+ (9003, 9003, 1, false, 0, 10.00, 'Left open', false, '2026-12-07', NULL, NULL, 1),
+ (9006, 9006, 1, false, 0, 5.00, 'Wrong fee schedule', false, '2026-12-08', NULL, NULL, 1),
+ (9007, 9007, 1, false, 40.00, 0, 'Paid on the old fee', true, '2026-08-10', 9001, 2, NULL)
 ON CONFLICT (UniqueErrorNo) DO NOTHING;
+-- The client audit (CA) header of the claims' client and sample group (the client audit screen keeps them).
+INSERT INTO smart.sam_Audit_CA_Header (CAHeaderNo, ClientNo, AuditTypeNo, SampleGroupNo, Active) VALUES (9001, 9001, 1, 9001, true) ON CONFLICT DO NOTHING;
 
 INSERT INTO smart.sam_Report_ActionLog (ActionLogNo, UniqueClaimNo, ActionNo, UserNo, ToUserNo, OldValue, NewValue, Comments, DateEntered) VALUES
  (9001, 9001, 1, 1, NULL, 1250.50, 1150.50, 'Corrected paid amount', '2026-10-10'),
  (9002, 9002, 2, 1, 1, NULL, NULL, 'Moved to the back-up auditor', '2026-10-11'),
- (9003, 9003, 3, 1, NULL, NULL, NULL, 'Session ended at sign-out', '2026-10-12')
+ (9003, 9003, 3, 1, NULL, NULL, NULL, 'Session ended at sign-out', '2026-10-12'),
+ (9004, 9006, 3, 9001, NULL, NULL, NULL, 'Claim locked by another user', '2026-12-08')
 ON CONFLICT (ActionLogNo) DO NOTHING;
 
 INSERT INTO smart.sam_Report_SSISJob VALUES
@@ -160,9 +189,9 @@ INSERT INTO smart.sam_Report_FileImport VALUES
 ON CONFLICT (FileImportNo) DO NOTHING;
 
 INSERT INTO smart.sam_Report_CAResult VALUES
- (9001, 9001, 'I Client North', 2025, 'Claims', 'I Vendor One', 1, 1, 1, true, 18, 20),
- (9002, 9001, 'I Client North', 2026, 'Claims', 'I Vendor One', 1, 1, 1, false, 9, 12),
- (9003, 9002, 'I Client South', 2026, 'Claims', 'I Vendor Two', 1, 2, 2, true, 5, 5)
+ (9001, 9001, 'I Client North', 2025, 1, 'I Vendor One', 1, 1, 1, true, 18, 20),
+ (9002, 9001, 'I Client North', 2026, 1, 'I Vendor One', 1, 1, 1, false, 9, 12),
+ (9003, 9002, 'I Client South', 2026, 2, 'I Vendor Two', 1, 2, 2, true, 5, 5)
 ON CONFLICT (CAResultNo) DO NOTHING;
 
 INSERT INTO smart.sam_Report_PopulationUpdate VALUES
@@ -244,6 +273,13 @@ CREATE OR REPLACE FUNCTION smart.i_claims(SampleTypeNo int, ReportMonth date, Pl
 RETURNS SETOF smart.sam_Audit_Open LANGUAGE sql STABLE AS $$
   SELECT * FROM smart.sam_Audit_Open o WHERE (COALESCE($1, 0) = 0 OR o.SampleTypeNo = $1) AND ($2 IS NULL OR o.ReportMonth::date = $2)
    AND (COALESCE($3, 0) = 0 OR o.PlatformNo = $3) AND (COALESCE($4, 0) = 0 OR o.AuditorNo = $4) $$;
+-- Whether a user's team (sam_Master_UserList.OMDTeamNo) is the team, of the business org and managed
+-- (as manager or back-up manager) by the user that the filters name (0 = all).
+CREATE OR REPLACE FUNCTION smart.i_in_team(UserNo int, OMDTeamNo int, BusinessOrgNo int DEFAULT 0, ManagerNo int DEFAULT 0)
+RETURNS boolean LANGUAGE sql STABLE AS $$
+  SELECT (COALESCE($2, 0) = 0 AND COALESCE($3, 0) = 0 AND COALESCE($4, 0) = 0) OR EXISTS (SELECT 1 FROM smart.sam_Master_UserList u
+   JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = u.OMDTeamNo WHERE u.UserNo = $1 AND (COALESCE($2, 0) = 0 OR t.OMDTeamNo = $2)
+   AND (COALESCE($3, 0) = 0 OR t.BusinessOrgNo = $3) AND (COALESCE($4, 0) = 0 OR $4 IN (t.ManagerNo, t.BackUpManagerNo))) $$;
 
 -- CR3001 correction journal
 CREATE OR REPLACE FUNCTION smart.CR3001_gvActionHistory(SampleTypeNo int, PlatformNo int, ReportMonth date)
@@ -287,7 +323,7 @@ LANGUAGE sql STABLE AS $$
   SELECT o.AuditorNo, smart.i_user(o.AuditorNo), count(*), count(*) FILTER (WHERE o.FinalError),
     count(*) FILTER (WHERE EXISTS (SELECT 1 FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = o.UniqueClaimNo AND e.Internal)),
     count(*) FILTER (WHERE o.ClaimErrorTypeNo = 1), count(*) FILTER (WHERE o.ClaimErrorTypeNo = 2), count(*) FILTER (WHERE o.RemovalReasonNo IS NOT NULL)
-  FROM smart.i_claims($1, $2, 0, $4) o WHERE o.AuditorNo IS NOT NULL GROUP BY o.AuditorNo ORDER BY 2 $$;
+  FROM smart.i_claims($1, $2, 0, $4) o WHERE o.AuditorNo IS NOT NULL AND smart.i_in_team(o.AuditorNo, $3) GROUP BY o.AuditorNo ORDER BY 2 $$;
 CREATE OR REPLACE FUNCTION smart.CR3002_gvErrorClaimList(SampleTypeNo int, ReportMonth date, AuditorNo int, FinalError boolean, InternalError boolean, ClaimErrorTypeNo int, ErrorRemovedClaims boolean)
 RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "AuditorName" varchar, "PaidAmount" numeric) LANGUAGE sql STABLE AS $$
   SELECT o.UniqueClaimNo, o.ClaimID, smart.i_user(o.AuditorNo), o.PaidAmount FROM smart.i_claims($1, $2, 0, $3) o
@@ -345,8 +381,10 @@ LANGUAGE sql STABLE AS $$
   SELECT o.UniqueClaimNo, e.UniqueErrorNo, o.ClaimID, smart.i_user(o.AuditorNo), (extract(epoch FROM localtimestamp - e.DateEntered) / 3600)::int, e.Comments,
     (SELECT count(*) FROM smart.sam_Report_EmailLog m WHERE m.UniqueErrorNo = e.UniqueErrorNo)
   FROM smart.i_claims($3, $1, $7) o JOIN smart.sam_Audit_Error e ON e.UniqueClaimNo = o.UniqueClaimNo
+  LEFT JOIN smart.sam_Master_Sample s ON s.SampleNo = o.SampleNo
   WHERE NOT COALESCE(e.isSubmit, false) AND e.DateEntered < localtimestamp - interval '48 hours'
-    AND (COALESCE($4, 0) = 0 OR o.AuditStageNo = $4) ORDER BY o.ClaimID $$;
+    AND (COALESCE($4, 0) = 0 OR o.AuditStageNo = $4) AND (COALESCE($2, 0) = 0 OR s.SampleClassNo = $2)
+    AND smart.i_in_team(o.AuditorNo, $6, $5, $8) ORDER BY o.ClaimID $$;
 CREATE OR REPLACE FUNCTION smart.CR3006_SendEmail(UniqueErrorNo int, UserNo int DEFAULT NULL)
 RETURNS TABLE ("EmailNo" int) LANGUAGE sql AS $$
   INSERT INTO smart.sam_Report_EmailLog (UniqueErrorNo, SentByNo) VALUES ($1, $2) RETURNING EmailNo $$;
@@ -375,7 +413,7 @@ RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "AuditorName" varchar, "E
 LANGUAGE sql STABLE AS $$
   SELECT o.UniqueClaimNo, o.ClaimID, smart.i_user(a.UserNo), smart.i_code('I_EndSessionReason', o.EndSessionReasonNo), a.DateEntered, a.Comments
   FROM smart.i_claims($1, $5, $2) o JOIN smart.sam_Report_ActionLog a ON a.UniqueClaimNo = o.UniqueClaimNo AND a.ActionNo = 3
-  WHERE COALESCE($4, 0) = 0 OR a.UserNo = $4 ORDER BY a.DateEntered $$;
+  WHERE (COALESCE($4, 0) = 0 OR a.UserNo = $4) AND smart.i_in_team(a.UserNo, 0, 0, $3) ORDER BY a.DateEntered $$;
 CREATE OR REPLACE FUNCTION smart.CR3020_gvCancelLog(SupervisorNo int, ReportMonth date)
 RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "FromAuditor" varchar, "ToAuditor" varchar, "DateEntered" timestamp, "Comments" varchar)
 LANGUAGE sql STABLE AS $$
@@ -415,18 +453,21 @@ RETURNS TABLE ("UpdatePeriod" int, "SampleTitle" varchar, "Population" int, "Dat
   SELECT p.UpdatePeriod, p.SampleTitle, p.Population, to_char(p.DateUpdated, 'YYYY-MM-DD') FROM smart.sam_Report_PopulationUpdate p
   WHERE (COALESCE($1, 0) = 0 OR p.SampleTypeNo = $1) AND ($2 IS NULL OR p.ReportMonth = $2) ORDER BY p.SampleTitle $$;
 
--- CR3013 duplicate claims: a claim ID audited more than once in the month.
+-- CR3013 duplicate claims: a claim ID audited more than once in the month (method 1), or more than
+-- once in one sample (method 2).
 CREATE OR REPLACE FUNCTION smart.CR3013_gvDuplicateClaims(SampleTypeNo int, ReportMonth date, DuplicateReportMethod int, OUT "UniqueClaimNo" int, OUT "ClaimID" varchar, OUT "SampleTitle" varchar, OUT "AuditorName" varchar, OUT DuplicateClaimCount int)
 RETURNS SETOF record LANGUAGE sql STABLE AS $$
   WITH c AS (SELECT o.* FROM smart.i_claims($1, $2) o),
-       d AS (SELECT c.* FROM c WHERE (SELECT count(*) FROM c c2 WHERE c2.ClaimID = c.ClaimID) > 1)
+       d AS (SELECT c.* FROM c WHERE (SELECT count(*) FROM c c2 WHERE c2.ClaimID = c.ClaimID AND (COALESCE($3, 1) <> 2 OR c2.SampleNo = c.SampleNo)) > 1)
   SELECT d.UniqueClaimNo, d.ClaimID, d.SampleTitle, smart.i_user(d.AuditorNo), (SELECT count(DISTINCT ClaimID) FROM d)::int FROM d ORDER BY d.ClaimID, d.UniqueClaimNo $$;
 
 -- CR3014 sample trending
 CREATE OR REPLACE FUNCTION smart.CR3014_gvSearchedSample(SearchText varchar, SampleTypeNo int, SampleLevelNo int DEFAULT 0, SampleClassNo int DEFAULT 0, SampleGroupNo int DEFAULT 0)
 RETURNS TABLE ("SampleNo" int, "SampleGroupNo" int, "SampleTitle" varchar, "Claims" bigint) LANGUAGE sql STABLE AS $$
   SELECT o.SampleNo, max(o.SampleGroupNo), max(o.SampleTitle)::varchar, count(*) FROM smart.i_claims($2, NULL) o
+  LEFT JOIN smart.sam_Master_Sample s ON s.SampleNo = o.SampleNo
   WHERE o.SampleNo IS NOT NULL AND o.SampleTitle ILIKE '%' || COALESCE($1, '') || '%' AND (COALESCE($5, 0) = 0 OR o.SampleGroupNo = $5)
+    AND (COALESCE($3, 0) = 0 OR s.SampleLevelNo = $3) AND (COALESCE($4, 0) = 0 OR s.SampleClassNo = $4)
   GROUP BY o.SampleNo ORDER BY 3 $$;
 CREATE OR REPLACE FUNCTION smart.CR3014_fvSampleHeader(SampleNo int)
 RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar, "SampleType" varchar, "SampleGroup" varchar) LANGUAGE sql STABLE AS $$
@@ -438,13 +479,15 @@ CREATE OR REPLACE FUNCTION smart.CR3014_gvSampleTrending(SampleNo int, FromMonth
   OUT "OldErrorCode" varchar, OUT "OldErrorLevel" varchar, OUT "NewErrorFlag" varchar, OUT "NewInternal" varchar, OUT "NewComments" text,
   OUT ReturnRowCount int, OUT ReturnMessage varchar)
 RETURNS SETOF record LANGUAGE sql STABLE AS $$
-  WITH c AS (SELECT o.* FROM smart.sam_Audit_Open o WHERE o.SampleNo = $1 AND o.ReportMonth::date BETWEEN $2 AND $3 LIMIT 5000)
+  WITH c AS (SELECT o.* FROM smart.sam_Audit_Open o WHERE o.SampleNo = $1 AND o.ReportMonth::date BETWEEN $2 AND $3
+    AND (COALESCE($4, 0) = 0 OR o.ClaimTypeNo = $4) LIMIT 5000)
   SELECT c.UniqueClaimNo, c.ClaimID, to_char(c.ReportMonth, 'Mon YYYY')::varchar, smart.i_user(c.AuditorNo), smart.i_code('I_AuditStage', c.AuditStageNo), c.PaidAmount,
     (SELECT COALESCE(sum(e.UnderPaidAmount), 0) FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = c.UniqueClaimNo),
     (SELECT COALESCE(sum(e.OverPaidAmount), 0) FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = c.UniqueClaimNo),
     (SELECT count(*) FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = c.UniqueClaimNo),
     CASE WHEN c.FinalError THEN 'Yes' ELSE 'No' END::varchar, CASE WHEN c.OnHold THEN 'Yes' ELSE 'No' END::varchar, smart.i_code('I_Platform', c.PlatformNo),
-    NULL::varchar, NULL::varchar,
+    (SELECT string_agg(ec.ErrorCode, ', ') FROM smart.sam_Audit_Error e JOIN smart.sam_Master_ErrorCode ec ON ec.ErrorCodeNo = e.ErrorCodeNo WHERE e.UniqueClaimNo = c.UniqueClaimNo)::varchar,
+    (SELECT string_agg(smart.i_code('E_ErrorLevel', e.ErrorLevelNo), ', ') FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = c.UniqueClaimNo)::varchar,
     (SELECT string_agg(e.ErrorFlagNo::varchar, ', ') FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = c.UniqueClaimNo)::varchar,
     (SELECT CASE WHEN bool_or(e.Internal) THEN 'Yes' ELSE 'No' END FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = c.UniqueClaimNo)::varchar,
     (SELECT string_agg(e.Comments, '; ') FROM smart.sam_Audit_Error e WHERE e.UniqueClaimNo = c.UniqueClaimNo),
@@ -470,9 +513,10 @@ CREATE OR REPLACE FUNCTION smart.CR3015_gvVolume(SampleTypeNo int, SampleNo int,
 RETURNS TABLE ("ReportMonth" varchar, "Claims" bigint, "Audited" bigint, "FinalError" bigint) LANGUAGE sql STABLE AS $$
   SELECT to_char(o.ReportMonth, 'Mon YYYY')::varchar, count(*), count(*) FILTER (WHERE o.AuditStageNo >= 2), count(*) FILTER (WHERE o.FinalError)
   FROM smart.i_trend($1, $2, $3, $4, $5) o GROUP BY o.ReportMonth ORDER BY o.ReportMonth $$;
+-- The business owner of an error is the business org that owns it (its BusinessOrgNo, of the code list p14_BusinessOrg).
 CREATE OR REPLACE FUNCTION smart.CR3015_gvBusinessOwner(SampleTypeNo int, SampleNo int, PlatformNo int, FromMonth date, ToMonth date)
 RETURNS TABLE ("BusinessOwner" varchar, "Errors" bigint) LANGUAGE sql STABLE AS $$
-  SELECT COALESCE(smart.i_code('I_Platform', o.PlatformNo), 'Unknown'), count(e.*) FROM smart.i_trend($1, $2, $3, $4, $5) o
+  SELECT COALESCE(smart.i_code('p14_BusinessOrg', e.BusinessOrgNo), 'Unknown'), count(e.*) FROM smart.i_trend($1, $2, $3, $4, $5) o
   JOIN smart.sam_Audit_Error e ON e.UniqueClaimNo = o.UniqueClaimNo GROUP BY 1 ORDER BY 1 $$;
 CREATE OR REPLACE FUNCTION smart.CR3015_gvBoCat(SampleTypeNo int, SampleNo int, PlatformNo int, FromMonth date, ToMonth date)
 RETURNS TABLE ("Category" varchar, "Errors" bigint) LANGUAGE sql STABLE AS $$
@@ -503,6 +547,7 @@ LANGUAGE sql STABLE AS $$
   SELECT o.UniqueClaimNo, e.ErrorFlagNo, o.ClaimID, smart.i_user(o.AuditorNo), to_char(o.ReportMonth, 'Mon YYYY')::varchar, e.OverPaidAmount, e.UnderPaidAmount
   FROM smart.sam_Audit_Open o JOIN smart.sam_Audit_Error e ON e.UniqueClaimNo = o.UniqueClaimNo
   WHERE o.SampleNo = $1 AND extract(year FROM o.ReportMonth) = $2 AND (COALESCE($3, 0) = 0 OR o.SampleGroupNo = $3) AND (COALESCE($5, false) OR NOT e.Internal)
+    AND (COALESCE($4, 0) = 0 OR EXISTS (SELECT 1 FROM smart.sam_Audit_CA_Header h WHERE h.ClientNo = o.ClientNo AND h.SampleGroupNo = o.SampleGroupNo AND h.AuditTypeNo = $4))
   ORDER BY o.ClaimID $$;
 CREATE OR REPLACE FUNCTION smart.CR3018_gvComments(SampleNo int, AuditYear int)
 RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "Comments" text) LANGUAGE sql STABLE AS $$
@@ -531,7 +576,7 @@ RETURNS TABLE ("ClientName" varchar, "Vendor" varchar, "Platform" varchar, "Audi
 CREATE OR REPLACE FUNCTION smart.CR3023_gvCAOverall(ClientNo int, FromYear int, ToYear int, VPService int)
 RETURNS TABLE ("ClientName" varchar, "AuditYear" int, "Passed" int, "Audited" int, "PassRate" varchar) LANGUAGE sql STABLE AS $$
   SELECT r.ClientName, r.AuditYear, r.Passed, r.Audited, to_char(100.0 * r.Passed / NULLIF(r.Audited, 0), 'FM990.0') || '%' FROM smart.sam_Report_CAResult r
-  WHERE (COALESCE($1, 0) = 0 OR r.ClientNo = $1) AND r.AuditYear BETWEEN $2 AND $3 ORDER BY 1, 2 $$;
+  WHERE (COALESCE($1, 0) = 0 OR r.ClientNo = $1) AND r.AuditYear BETWEEN $2 AND $3 AND (COALESCE($4, 0) = 0 OR r.VPServiceNo = $4) ORDER BY 1, 2 $$;
 CREATE OR REPLACE FUNCTION smart.CR3024_gvCAClientResult() RETURNS TABLE ("ClientName" varchar, "Passed" bigint, "Audited" bigint) LANGUAGE sql STABLE AS $$
   SELECT ClientName, sum(Passed), sum(Audited) FROM smart.sam_Report_CAResult GROUP BY ClientName ORDER BY 1 $$;
 CREATE OR REPLACE FUNCTION smart.CR3025_gvRCSVendor(FromYear int, ToYear int)

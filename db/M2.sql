@@ -274,7 +274,7 @@ $$;
 CREATE OR REPLACE FUNCTION smart.report_TimeStamp_Month()
 RETURNS TABLE ("ReportMonth" varchar, "MonthText" varchar) LANGUAGE sql AS $$
     SELECT DISTINCT to_char(o.AuditDate, 'YYYYMM')::varchar, to_char(o.AuditDate, 'Mon YYYY')::varchar FROM smart.sam_Audit_Open o
-     WHERE o.UniqueClaimNo BETWEEN 14000 AND 14999 ORDER BY 1
+     WHERE o.AuditDate IS NOT NULL ORDER BY 1
 $$;
 -- Open claims (stage not closed) of the auditor whose hours since entry lie between FromHours and ToHours.
 CREATE OR REPLACE FUNCTION smart.report_TimeStamp(AuditorNo int DEFAULT NULL, ReportMonth varchar DEFAULT NULL, SampleTypeNo int DEFAULT NULL,

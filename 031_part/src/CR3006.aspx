@@ -13,9 +13,9 @@
 </telririx:PhoenixSqlDataSource>
 Month <asp:DropDownList ID="ddd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="MonthTitle" DataValueField="ReportMonth" OnSelectedIndexChanged="Cookies" />
 Sample type <asp:DropDownList ID="dd_SampleType" runat="server" DataSourceID="sql_ddSampleType" DataTextField="SampleType" DataValueField="SampleTypeNo" OnSelectedIndexChanged="Cookies" />
-Class <samctrl:CodeListDropDown ID="cldd_SampleClass" runat="server" HeaderText="" CategoryValue="I_SampleClass" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" />
+Class <samctrl:CodeListDropDown ID="cldd_SampleClass" runat="server" HeaderText="" CategoryValue="SampleClass" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" />
 Stage <samctrl:CodeListDropDown ID="cldd_AuditStage" runat="server" HeaderText="" CategoryValue="I_AuditStage" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" />
-Business org <samctrl:CodeListDropDown ID="cldd_BusinessOrg" runat="server" HeaderText="" CategoryValue="I_BusinessOrg" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="cldd_BusinessOrg_OnSelectedIndexChanged" />
+Business org <samctrl:CodeListDropDown ID="cldd_BusinessOrg" runat="server" HeaderText="" CategoryValue="BusinessOrg" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="cldd_BusinessOrg_OnSelectedIndexChanged" />
 Team <asp:DropDownList ID="dd_TeamName" runat="server" DataSourceID="sql_ddTeamName" DataTextField="TeamName" DataValueField="OMDTeamNo" />
 Platform <samctrl:CodeListDropDown ID="cldd_Platform" runat="server" HeaderText="" CategoryValue="I_Platform" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" />
 Quality manager <samctrl:CodeListDropDown ID="cldd_QualityManager" runat="server" HeaderText="" CategoryValue="I_QualityManager" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" />

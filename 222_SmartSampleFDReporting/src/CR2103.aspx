@@ -171,11 +171,11 @@
                             <asp:BoundField DataField="NewErrorCode" HeaderText="Error code (new)" />
                         </Columns>
                     </asp:GridView>
-                    <asp:GridView ID="gv_DetailExcelView" runat="server" DataSourceID="sql_gvErroDetails" AutoGenerateColumns="false" Visible="false">
+                    <asp:GridView ID="gv_DetailExcelView" runat="server" DataSourceID="sql_gvErroDetails" AutoGenerateColumns="false" style="display:none">
                         <Columns>
-                <asp:BoundField DataField="ClaimID" HeaderText="ClaimID" />
                 <asp:BoundField DataField="OldErrorCode" HeaderText="OldErrorCode" />
                 <asp:BoundField DataField="NewErrorCode" HeaderText="NewErrorCode" />
+                <asp:BoundField DataField="ClaimID" HeaderText="ClaimID" />
                 <asp:BoundField DataField="ErrorDescription" HeaderText="ErrorDescription" />
                 <asp:BoundField DataField="ErrorCategory" HeaderText="ErrorCategory" />
                 <asp:BoundField DataField="PaidAmount" HeaderText="PaidAmount" />
@@ -189,11 +189,11 @@
                 <asp:BoundField DataField="Office" HeaderText="Office" />
                 <asp:BoundField DataField="AdjudicationType" HeaderText="AdjudicationType" />
                 <asp:BoundField DataField="ClaimType" HeaderText="ClaimType" />
+                <asp:BoundField DataField="ReportMonth" HeaderText="ReportMonth" />
                 <asp:BoundField DataField="OldComments" HeaderText="OldComments" />
                 <asp:BoundField DataField="OldSOP" HeaderText="OldSOP" />
                 <asp:BoundField DataField="NewComments" HeaderText="NewComments" />
                 <asp:BoundField DataField="NewSOP" HeaderText="NewSOP" />
-                <asp:BoundField DataField="ReportMonth" HeaderText="ReportMonth" />
                         </Columns>
                     </asp:GridView>
                 </asp:View>

@@ -9,8 +9,8 @@
 <asp:Label ID="lbl_Title" runat="server" Font-Bold="true"></asp:Label>
 Search <asp:TextBox ID="tb_SearchBox" runat="server" /> <asp:Button ID="bt_Search" runat="server" Text="Search" OnClick="mvSample_SearchedSample" />
 Sample type <samctrl:CodeListDropDown ID="cldd_SampleType" runat="server" HeaderText="" CategoryValue="I_SampleType" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
-Level <samctrl:CodeListDropDown ID="cldd_SampleLevel" runat="server" HeaderText="" CategoryValue="I_SampleLevel" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
-Class <samctrl:CodeListDropDown ID="cldd_SampleClass" runat="server" HeaderText="" CategoryValue="I_SampleClass" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
+Level <samctrl:CodeListDropDown ID="cldd_SampleLevel" runat="server" HeaderText="" CategoryValue="SampleLevel" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
+Class <samctrl:CodeListDropDown ID="cldd_SampleClass" runat="server" HeaderText="" CategoryValue="SampleClass" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
 Group <samctrl:CodeListDropDown ID="cldd_SampleGroup" runat="server" HeaderText="" CategoryValue="I_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupCode" ShowAllSelectionEnabled="true" AutoPostBack="true" OnSelectedIndexChanged="mvSample_SearchedSample" />
 <asp:LinkButton ID="lbt_BackTotheList" runat="server" Text="Back to the list" Visible="false" OnClick="mvSample_SearchedSample" />
 <asp:MultiView ID="mv_Sample" runat="server" ActiveViewIndex="0">

@@ -182,6 +182,14 @@ public class HTests
         site.Click("bt_Recalculate", F("tb_ConfidenceLevel", "0.80"));
         Assert.DoesNotContain("should be less than 1", T(site));
         Assert.Matches(@"Sep 2026 4 2 50[.,]00 ?% 17[.,]96 ?% 82[.,]04 ?%", T(site));
+        // A month before the conversion exports the old layout's root cause, owner, comments and SOP.
+        site.PostBack("Mn_ReportView", "2");
+        site.PostBack("dd_ToMonth", "", F("dd_ToMonth", "2026-08-01"));
+        ClickImage(site, "ibt_ExcelDetail");
+        Assert.Contains("<td>X10</td><td>A-1001</td>", site.Html);
+        Assert.Contains("<td>Pricing table</td><td>Provider data</td>", site.Html);
+        Assert.Contains("<td>Refund requested</td><td>OLD-SOP-7</td>", site.Html);
+        Assert.DoesNotContain("Fee table not updated", site.Html);
     }
 
     [Fact]

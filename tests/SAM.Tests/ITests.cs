@@ -4,8 +4,8 @@ using System.Text.RegularExpressions;
 namespace SAM.Tests;
 
 /// <summary>Area I: the CR3 and CR5 reports, opened from the menu folder "CR3 / CR5 Reports", on the
-/// area's seed (claims I9001..I9005 of Dec 2026, the CA results of I Client North/South, the import
-/// jobs I Claims feed / I Provider feed).</summary>
+/// area's seed (claims I9001..I9006 of Dec 2026 and I9007 of Aug 2026, the CA results of I Client
+/// North/South, the import jobs I Claims feed / I Provider feed).</summary>
 public class ITests
 {
     const string Month = "2026-12-01";
@@ -112,6 +112,10 @@ public class ITests
         site.Click("btn_Search", filters);
         Has(site, "I9003 ");
         Assert.Matches(@"Left open " + (int.Parse(row.Groups[1].Value) + 1), T(site));
+        // The team is the auditor's team in the user list.
+        site.Click("btn_Search", new Dictionary<string, string>(filters) { ["dd_TeamName"] = "9001" });
+        Has(site, "I9006 Ian Auditor");
+        Assert.DoesNotContain("I9003", T(site));
     }
 
     [Fact]
@@ -193,9 +197,15 @@ public class ITests
     public void EndSessionReportListsEndedSessions()
     {
         var site = Open("End Session Report");
-        site.PostBack("dd_Month", "", F("cldd_SampleType", "0", "cldd_Platform", "0", "ddl_Supervisor", "0", "dd_Month", Month, "dd_AuditorList", "0"));
+        var f = F("cldd_SampleType", "0", "cldd_Platform", "0", "ddl_Supervisor", "0", "dd_Month", Month, "dd_AuditorList", "0");
+        site.PostBack("dd_Month", "", f);
         Has(site, "I9003");
         Has(site, "Timed out");
+        // A supervisor sees the sessions of the auditors of the teams they manage.
+        f["ddl_Supervisor"] = "9002";
+        site.PostBack("ddl_Supervisor", "", f);
+        Has(site, "I9006 Ian Auditor Claim locked");
+        Assert.DoesNotContain("I9003", T(site));
     }
 
     [Fact]
@@ -233,11 +243,21 @@ public class ITests
     public void SampleTrendingFindsASampleAndListsItsClaimsInTheRange()
     {
         var site = Open("Sample Trending");
+        // The class is the one the sample set-up gives the sample (2 Procedural).
+        site.Click("bt_Search", F("tb_SearchBox", "I Sample", "cldd_SampleType", "1", "cldd_SampleLevel", "0", "cldd_SampleClass", "2", "cldd_SampleGroup", "0"));
+        Has(site, "I Sample Facility");
+        Assert.DoesNotContain("I Sample Medical", T(site));
         site.Click("bt_Search", F("tb_SearchBox", "I Sample Medical", "cldd_SampleType", "0", "cldd_SampleLevel", "0", "cldd_SampleClass", "0", "cldd_SampleGroup", "0"));
         RowLink(site, "lbt_SampleTitle", "I Sample Medical");
         site.Click("bt_subSearch", F("dd_FromMonth", Month, "dd_ToMonth", Month, "cldd_ClaimType", "0"));
         Has(site, "3 Record(s) Found.");
         Has(site, "I9003");
+        site.Click("bt_subSearch", F("dd_FromMonth", Month, "dd_ToMonth", Month, "cldd_ClaimType", "2"));
+        Has(site, "1 Record(s) Found.");
+        Has(site, "I9003");
+        // Before the conversion the old layout's error code and level are shown.
+        site.Click("bt_subSearch", F("dd_FromMonth", "2026-08-01", "dd_ToMonth", "2026-08-01", "cldd_ClaimType", "0"));
+        Has(site, "I-OLD10 Major");
         site.Click("bt_subSearch", F("dd_FromMonth", Month, "dd_ToMonth", "2026-01-01", "cldd_ClaimType", "0"));
         Has(site, "The months must be in order and in one year.");
     }
@@ -250,6 +270,8 @@ public class ITests
         Has(site, "Dec 2026 3 1630.50");
         MenuItem(site, "Mn_ReportType", "Volume");
         Has(site, "Dec 2026 3 3 1");
+        MenuItem(site, "Mn_ReportType", "Business Owner");
+        Has(site, "Claims Operations 2 Provider Services 1");
     }
 
     [Fact]
@@ -264,6 +286,10 @@ public class ITests
         f["cb_Internal"] = "on";
         site.Click("bt_Run", f);
         Has(site, "I9002");
+        // The audit type is the one of the client audit of the claims' client and sample group.
+        f["dd_AuditType"] = "2";
+        site.Click("bt_Run", f);
+        Assert.DoesNotContain("I9002", T(site));
     }
 
     [Fact]
@@ -285,8 +311,10 @@ public class ITests
         Has(site, "I Client North I Vendor One");
         Assert.DoesNotContain("I Client South", T(site));
         site = Open("CA Overall");
-        site.PostBack("dd_ToYear", "", F("cldd_Client", "9002", "dd_FromYear", "2025", "dd_ToYear", "2026", "cldd_VPService", "0"));
+        site.PostBack("dd_ToYear", "", F("cldd_Client", "9002", "dd_FromYear", "2025", "dd_ToYear", "2026", "cldd_VPService", "2"));
         Has(site, "I Client South 2026 5 5 100.0%");
+        site.PostBack("cldd_VPService", "", F("cldd_VPService", "1"));
+        Assert.DoesNotContain("I Client South 2026", T(site));
         site = Open("Audit and Vendor Inspections");
         site.PostBack("dd_ToYear", "", F("dd_FromYear", "2025", "dd_ToYear", "2026"));
         Has(site, "I Vendor One 2");

@@ -172,6 +172,8 @@ public class M2Tests
         s.PostBack("cldd_ToMinutes", "", F("cldd_ToMinutes", "72"));
         Assert.Contains("CA-14001", T(s));
         Assert.DoesNotContain("CA-14003", T(s));
+        // The months are those of every audited claim, as the UN2000 audits of October.
+        Assert.Matches(@"<option[^>]*value=""202610""", s.Html);
     }
 
     [Fact]
