@@ -773,6 +773,13 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, VendorSampleID, ClaimID, PaidAm
     (2013, 'B2-PP-2013', 'DCN2013', 720.00, 8, 3, 3, 1, 2002, 1, 1, '2026-11-01', 1),
     (2014, 'B2-PP-2014', 'DCN2014', 830.00, 3, 2, 3, 1, 2002, 1, 1, '2026-11-01', 1),
     (2015, 'B2-PP-2015', 'DCN2015', 940.00, 7, 4, 3, 1, 2002, 1, 1, '2026-11-01', 1);
+-- The experts' technical notes on them (tblComments: no screen writes it), shown by UN1000_Comments.
+INSERT INTO smart.tblComments (UniqueClaimNo, Comment, Editor, STATUS, NotesType, EditDate) VALUES
+    (2011, 'Post-pay: price the claim at the contract rate of the date of service.', 'Sara Smeby', 'Approved', 'Technical', localtimestamp),
+    (2012, 'The modifier 25 visit is paid apart from the procedure.', 'Sara Smeby', 'Approved', 'Technical', localtimestamp),
+    (2013, 'The corrected claim replaces the first one; audit the corrected amounts.', 'Sara Smeby', 'Approved', 'Technical', localtimestamp),
+    (2014, 'Units above the daily limit need an authorization on file.', 'Sara Smeby', 'Approved', 'Technical', localtimestamp),
+    (2015, 'The appeal panel reads the provider contract of October 2026.', 'Sara Smeby', 'Approved', 'Technical', localtimestamp);
 
 INSERT INTO smart.sam_Master_ErrorCode_UNe (ErrorCodeNo, CategoryNo, ErrorTypeNo, ErrorCode, ErrorDescription) VALUES
     (2001, 1, 1, 'P100', 'Paid at the wrong rate'),

@@ -3,7 +3,7 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>SME Q&amp;A Journal</title>
 <style type="text/css">.popup{position:absolute;top:40px;left:40px;width:90%;background:#fff;border:2px solid #006699;z-index:10;padding:6px} .filter{position:fixed;top:0;left:0;width:100%;height:100%;background:#888;opacity:.4;z-index:5}</style>
-<script type="text/javascript">function ShowClaimDetail(no) { }</script></head>
+<script type="text/javascript">function ShowClaimDetail(no) { window.open('A1000a.aspx?UniqueClaimNo=' + no, 'A1000a', 'width=900,height=700,scrollbars=yes,resizable=yes'); }</script></head>
 <body>
 <form id="form1" runat="server">
     <asp:Panel ID="pn_MenuTitle" runat="server"><asp:Label ID="lbl_MenuTitle" runat="server" Font-Bold="true"></asp:Label></asp:Panel>

@@ -3,7 +3,7 @@
 <%@ Register Src="AZ1000_Error.ascx" TagPrefix="uc" TagName="AZ1000_Error" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
-<head runat="server"><title>Analytics data entry</title><script type="text/javascript">function ShowClaimAuditInfo(no) { }</script></head>
+<head runat="server"><title>Analytics data entry</title><script type="text/javascript">function ShowClaimAuditInfo(no) { window.open('A1000a.aspx?UniqueClaimNo=' + no, 'A1000a', 'width=900,height=700,scrollbars=yes,resizable=yes'); }</script></head>
 <body>
 <form id="form1" runat="server">
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />

@@ -1,4 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="cr2006.aspx.cs" Inherits="CR2006" %>
+<%@ Register Src="CM2001_Pops_Weekly_Read_Only.ascx" TagPrefix="uc" TagName="CM2001_Pops_Weekly_Read_Only" %>
+<%@ Register Src="CM2001_Rule_Read_Only.ascx" TagPrefix="uc" TagName="CM2001_Rule_Read_Only" %>
 <%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
@@ -67,6 +69,8 @@
                 </tr>
             </table>
             <html:HtmlIframe ID="iframe_Sample" runat="server" width="100%" height="600" frameborder="0" />
+            <uc:CM2001_Pops_Weekly_Read_Only ID="uc_PopsWeekly" runat="server" />
+            <uc:CM2001_Rule_Read_Only ID="uc_Rule" runat="server" />
         </asp:View>
     </asp:MultiView>
     <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" EnableViewState="false" /></asp:Panel>

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CR2012.aspx.cs" Inherits="cr_reporting_2012_.cr_reporting_2012_.CR2012" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
-<head runat="server"><title>CAC Reporting</title><script type="text/javascript">function ShowClaimAuditInfo(no) { }</script></head>
+<head runat="server"><title>CAC Reporting</title><script type="text/javascript">function ShowClaimAuditInfo(no) { window.open('A1000a.aspx?UniqueClaimNo=' + no, 'A1000a', 'width=900,height=700,scrollbars=yes,resizable=yes'); }</script></head>
 <body>
 <form id="form1" runat="server">
     <telririx:PhoenixSqlDataSource ID="sql_cldd_Client" runat="server" ConnectionString="<%$ ConnectionStrings:SAMReport %>"

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="D__phoenix_Sam3_App_CR2008.aspx.cs" Inherits="CR2008" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
-<head runat="server"><title>Error Trending</title><script type="text/javascript">function ShowClaimAuditInfo(no) { }</script></head>
+<head runat="server"><title>Error Trending</title><script type="text/javascript">function ShowClaimAuditInfo(no) { window.open('A1000a.aspx?UniqueClaimNo=' + no, 'A1000a', 'width=900,height=700,scrollbars=yes,resizable=yes'); }</script></head>
 <body>
 <form id="form1" runat="server">
     <asp:ScriptManager ID="SM_Report" runat="server" />

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="cr2006b.aspx.cs" Inherits="CR2006b" EnableEventValidation="false" %>
+<%@ Register Src="AccuracyCalculationFormula.ascx" TagPrefix="uc" TagName="AccuracyCalculationFormula" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Dental Accuracy</title></head>
@@ -75,6 +76,7 @@
             </asp:GridView>
         </asp:View>
     </asp:MultiView>
+    <uc:AccuracyCalculationFormula ID="uc_AccuracyCalculationFormula" runat="server" />
     <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
 </form>
 </body>

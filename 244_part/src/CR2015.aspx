@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CR2015.aspx.cs" Inherits="CR2015" EnableEventValidation="false" %>
+<%@ Register Src="AccuracyCalculationFormula.ascx" TagPrefix="uc" TagName="AccuracyCalculationFormula" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Sample Accuracy</title></head>
@@ -123,6 +124,7 @@
                     </asp:GridView>
                 </asp:View>
             </asp:MultiView>
+            <uc:AccuracyCalculationFormula ID="uc_AccuracyCalculationFormula" runat="server" />
         </asp:View>
     </asp:MultiView>
     <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />

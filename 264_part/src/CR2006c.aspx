@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CR2006c.aspx.cs" Inherits="CR2006c" EnableEventValidation="false" %>
+<%@ Register Src="AccuracyCalculationFormula.ascx" TagPrefix="uc" TagName="AccuracyCalculationFormula" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server"><title>Scorecard Accuracy</title></head>
@@ -74,6 +75,7 @@
             </asp:Panel>
         </asp:View>
     </asp:MultiView>
+    <uc:AccuracyCalculationFormula ID="uc_AccuracyCalculationFormula" runat="server" />
     <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" /></asp:Panel>
 </form>
 </body>

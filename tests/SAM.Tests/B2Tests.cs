@@ -247,6 +247,20 @@ public class B2Tests
 
 
     [Fact]
+    public void AuditorSeesTheExpertsTechnicalNotesOfTheClaimHeOpens()
+    {
+        var site = Site.LoggedIn();
+        Menu(site, "Claim Audit (Auditor)");
+        site.PostBack("dd_SampleType", "", F("dd_SampleType", "3"));
+        site.PostBack(Target(site.Html, "Nov 2026", "lbt_ErrorReview"), "", F("dd_SampleType", "3"));
+        site.PostBack("gv_ClaimList", "Select$" + Row(site.Html, "gv_ClaimList", "B2-PP-2012"), F("dd_SampleType", "3"));
+        var text = Site.Text(site.Html);
+        Assert.Contains("DCN2012", text);
+        Assert.Contains("The modifier 25 visit is paid apart from the procedure.", text);
+        Assert.DoesNotContain("Units above the daily limit", text);
+    }
+
+    [Fact]
     public void SupervisorOpensAnAppealPanelClaimFromTheWorkListAndSubmitsIt()
     {
         var site = Site.LoggedIn();

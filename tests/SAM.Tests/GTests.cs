@@ -299,6 +299,22 @@ public class GTests
     }
 
     [Fact]
+    public void SampleReportShowsTheSamplesRulesAndWeeklyPopulationAndItsAccuracyTheFormula()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Sample Report");
+        site.Click("bt_Search", F("cldd_SampleType", "0", "cldd_SampleLevel", "0", "cldd_SampleClass", "0", "cldd_SampleGroup", "0",
+            "tb_SearchBox", "G Medical Claims Neyman"));
+        site.PostBack("gv_SearchedSample", "Select$0");
+        var text = T(site.Html);
+        Assert.Contains("Sample Rule", text);
+        Assert.Contains("Paid Amount > 1000", text);
+        Assert.Contains("No population for this week.", text);
+        site.Get("CR2006b.aspx");
+        Assert.Contains("Financial Accuracy = (Total Paid Amount - Total Error Amount) / Total Paid Amount x 100%", T(site.Html));
+    }
+
+    [Fact]
     public void GroupSampleSetupAddsAndTakesOutASampleOfTheGroup()
     {
         var site = Site.LoggedIn();

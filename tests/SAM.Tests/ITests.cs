@@ -59,6 +59,19 @@ public class ITests
     }
 
     [Fact]
+    public void ClaimLinkOfAReportOpensTheClaimsDetail()
+    {
+        var site = Open("Correction Journal");
+        site.PostBack("dd_Month", "", F("dd_Month", Month, "cldd_SampleType", "0", "cldd_Platform", "0"));
+        var link = Regex.Match(WebUtility.HtmlDecode(site.Html), @"onclick=""ShowClaimAuditInfo\('(\d+)'\);[^>]*>I9001<");
+        Assert.True(link.Success, T(site));
+        Assert.Contains("function ShowClaimAuditInfo(no) { window.open('A1000a.aspx?UniqueClaimNo=' + no,", site.Html);
+        site.Get("A1000a.aspx?UniqueClaimNo=" + link.Groups[1].Value);
+        Assert.Contains("Claim Detail", site.Html);
+        Has(site, "Claim ID: I9001");
+    }
+
+    [Fact]
     public void ErrorRemovalReportShowsRemovedErrorsInTheNewLayoutAndTheirComments()
     {
         var site = Open("Error Removal Report");
