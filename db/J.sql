@@ -20,7 +20,7 @@ INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, Looku
   (10021, 'QualityTeam', 10021, 'J Quality Team A', 'QTA', NULL), (10022, 'QualityTeam', 10022, 'J Quality Team B', 'QTB', NULL),
   (10031, 'Auditor', 1, 'Placeholder User', '', 10021),
   (10051, 'BusinessOwner', 10051, 'J Claims Operations', 'JCO', NULL), (10052, 'BusinessOwner', 10052, 'J Finance', 'JFI', NULL),
-  (10071, 'BOMember', 1, 'Placeholder User', '', 10052),
+  (10071, 'BO', 1, 'Placeholder User', '', 10062),
   (10091, 'Driver', 10091, 'J Training', '', NULL), (10092, 'RootCause', 10092, 'J New hire', '', 10052),
   (10081, 'SMETeam', 10081, 'J SME Claims', 'JSC', NULL), (10082, 'SME', 1, 'Placeholder User', '', 10081),
   (10061, 'Team', 10061, 'J Intake Team', 'JIT', 10051), (10062, 'Team', 10062, 'J Posting Team', 'JPT', 10052),
@@ -44,6 +44,7 @@ ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS TeamNo int;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS SampleNo int DEFAULT 0;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS EvaluationFormNo int;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS CaseNotes text;
+ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS StageDate timestamp;
 
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Issue (UniqueIssueNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS UniqueInstanceNo int;
@@ -58,6 +59,12 @@ ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS SOPStep varchar(50);
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS LostPoints int DEFAULT 0;
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS Response varchar(50);
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS Rebuttal varchar(50);
+-- The business owner's answer to an error: its driver and root causes (error reasons), and whether the processor owns it.
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS DriverNo int;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS RootCause1No int;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS RootCause2No int;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS RootCause3No int;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS CPOwned varchar(5);
 
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Activity (ActivityNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS UniqueInstanceNo int;
@@ -69,6 +76,13 @@ ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS Activity varchar(100
 ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS Comments text;
 ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS RolledBack boolean DEFAULT false;
 
+-- Changes made to a case's auditor or quality team on Update Instance (the Audit Information Change report).
+CREATE TABLE IF NOT EXISTS smart.sam_p10_InstanceChange (ChangeNo serial PRIMARY KEY, UniqueInstanceNo int, ChangeDate timestamp DEFAULT localtimestamp,
+  FieldName varchar(50), OldValue varchar(200), NewValue varchar(200), ChangedByNo int);
+-- Ends of session of auditors and business owners, with their reason (the End Session reports).
+CREATE TABLE IF NOT EXISTS smart.sam_p10_EndSession (EndSessionNo serial PRIMARY KEY, UserNo int, SessionDate timestamp,
+  EndSessionTypeNo int, Cases int, Comments varchar(500));
+
 -- Seed: cases 10001-10003 (10003 closed, with an error issue), issues 10001-10003.
 INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, AuditorNo, AuditDate, SOPName, StageNo) VALUES
   (10001, 'J-AUD-1', 'PROC1', 1, localtimestamp - interval '3 days', 'Claims intake', 1),
@@ -76,7 +90,7 @@ INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, Audi
   (10003, 'J-AUD-3', 'PROC1', 1, localtimestamp - interval '1 day', 'Payment posting', 12),
   (10004, 'J-AUD-4', 'PROC3', 1, localtimestamp - interval '1 day', 'Payment posting', 12),
   (10005, 'J-AUD-5', 'PROC4', 1, localtimestamp - interval '1 day', 'Payment posting', 0),
-  (10006, 'J-AUD-6', 'PROC4', 1, localtimestamp - interval '1 day', 'Payment posting', 12)
+  (10006, 'J-AUD-6', 'PROC4', 1, localtimestamp - interval '4 days', 'Payment posting', 12)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, AuditorNo, AuditDate, SOPName, StageNo) VALUES
   (10007, 'J-AUD-7', 'PROC5', 1, date_trunc('month', localtimestamp), 'Claims intake', 0),
@@ -89,7 +103,7 @@ INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, Audi
   (10014, 'J-AUD-14', 'PROC4', 1, localtimestamp - interval '1 day', 'Payment posting', 0)
 ON CONFLICT DO NOTHING;
 UPDATE smart.sam_p10_Instance SET AccountNo = 'ACC' || UniqueInstanceNo, AuditTypeNo = CASE UniqueInstanceNo WHEN 10005 THEN 10002 WHEN 10014 THEN 10002 WHEN 10009 THEN 10003 WHEN 10011 THEN 10004 WHEN 10012 THEN 10005 WHEN 10013 THEN 10006 ELSE 10001 END,
-       BuddyGroupNo = 10021, TeamNo = 10021, EvaluationFormNo = 10001
+       BuddyGroupNo = 10021, TeamNo = 10021, EvaluationFormNo = 10001, StageDate = AuditDate
  WHERE UniqueInstanceNo BETWEEN 10001 AND 10999 AND AccountNo IS NULL;
 
 CREATE TABLE IF NOT EXISTS smart.sam_p10_EvaluationForm (EvaluationFormNo serial PRIMARY KEY);
@@ -192,8 +206,14 @@ RETURNS TABLE ("ActivityDate" timestamp, "StageName" varchar, "UserName" varchar
    WHERE a.UniqueInstanceNo = $1 AND (COALESCE($2, 0) = 0 OR a.UniqueIssueNo = $2) ORDER BY a.ActivityNo
 $$;
 
+-- The error reasons of an issue: the driver and root causes of the business owner's answer.
 CREATE OR REPLACE FUNCTION smart.p10_Get_ErrorReason(UniqueIssueNo int DEFAULT NULL)
-RETURNS TABLE ("Reason" varchar) LANGUAGE sql AS $$ SELECT NULL::varchar WHERE false $$;
+RETURNS TABLE ("Reason" varchar) LANGUAGE sql AS $$
+  SELECT l.LookupTitle FROM smart.sam_p10_Issue x
+   CROSS JOIN LATERAL (VALUES (0, 'Driver', x.DriverNo), (1, 'RootCause', x.RootCause1No), (2, 'RootCause', x.RootCause2No), (3, 'RootCause', x.RootCause3No)) r (n, c, no)
+    JOIN smart.sam_p10_LookupCode l ON l.LookupCategory = r.c AND l.LookupNo = r.no
+   WHERE x.UniqueIssueNo = $1 ORDER BY r.n
+$$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_AllQuestions(UniqueInstanceNo int)
 RETURNS TABLE ("QuestionNo" varchar, "Question" text) LANGUAGE sql AS $$
   SELECT x.QuestionNo, x.Question FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = $1 ORDER BY x.UniqueIssueNo
@@ -317,7 +337,7 @@ $$;
 CREATE OR REPLACE FUNCTION smart.p10_RollBack(UniqueInstanceNo int, RollbackStageNo int, UserNo int, Comments text)
 RETURNS void LANGUAGE sql AS $$
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity, Comments) VALUES ($1, $2, $3, 'Rolled back', $4);
-  UPDATE smart.sam_p10_Instance SET StageNo = $2 WHERE sam_p10_Instance.UniqueInstanceNo = $1;
+  UPDATE smart.sam_p10_Instance SET StageNo = $2, StageDate = localtimestamp WHERE sam_p10_Instance.UniqueInstanceNo = $1;
 $$;
 
 CREATE OR REPLACE FUNCTION smart.p10_Delete_Instance(UniqueInstanceNo int, UserNo int, Comments text)
@@ -332,27 +352,42 @@ RETURNS void LANGUAGE sql AS $$
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, UniqueIssueNo, UserNo, Activity, Comments) VALUES ($1, $2, $5, 'Error level changed', $4);
 $$;
 
--- Update Instance: a new case is given to a quality team's auditor (Assign), or its auditor is changed by the user.
+-- Update Instance: a new case is given to a quality team's auditor (Assign), or its auditor is changed by the user;
+-- each records what it changes (p10_Log_InstanceChange).
+CREATE OR REPLACE FUNCTION smart.p10_Log_InstanceChange(UniqueInstanceNo int, AuditorNo int, TeamNo int, ChangedByNo int)
+RETURNS void LANGUAGE sql AS $$
+  INSERT INTO smart.sam_p10_InstanceChange (UniqueInstanceNo, FieldName, OldValue, NewValue, ChangedByNo)
+  SELECT i.UniqueInstanceNo, c.f, c.o, c.n, $4 FROM smart.sam_p10_Instance i
+   CROSS JOIN LATERAL (VALUES
+     ('Auditor', i.AuditorNo, $2, (SELECT u.FirstName || ' ' || u.LastName FROM smart.sam_Master_UserList u WHERE u.UserNo = i.AuditorNo),
+                                  (SELECT u.FirstName || ' ' || u.LastName FROM smart.sam_Master_UserList u WHERE u.UserNo = $2)),
+     ('Quality Team', i.TeamNo, $3, (SELECT t.LookupTitle FROM smart.sam_p10_LookupCode t WHERE t.LookupCategory = 'QualityTeam' AND t.LookupNo = i.TeamNo),
+                                    (SELECT t.LookupTitle FROM smart.sam_p10_LookupCode t WHERE t.LookupCategory = 'QualityTeam' AND t.LookupNo = $3))) c (f, old, new, o, n)
+   WHERE i.UniqueInstanceNo = $1 AND c.old IS DISTINCT FROM c.new;
+$$;
 CREATE OR REPLACE FUNCTION smart.p10_Update_AuditInstance(UniqueInstanceNo int, AuditorNo int, TeamNo int)
 RETURNS void LANGUAGE sql AS $$
+  SELECT smart.p10_Log_InstanceChange($1, $2, $3, NULL);
   UPDATE smart.sam_p10_Instance SET AuditorNo = $2, TeamNo = $3 WHERE sam_p10_Instance.UniqueInstanceNo = $1;
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity) VALUES ($1, 0, $2, 'Assigned');
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Update_Auditor(UniqueInstanceNo int, AuditorNo int, UserNo int, TeamNo int)
 RETURNS void LANGUAGE sql AS $$
+  SELECT smart.p10_Log_InstanceChange($1, $2, $4, $3);
   UPDATE smart.sam_p10_Instance SET AuditorNo = $2, TeamNo = $4 WHERE sam_p10_Instance.UniqueInstanceNo = $1;
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity) VALUES ($1, 0, $3, 'Auditor changed');
 $$;
 
--- The auditor's buddy groups (quality teams) and their auditors.
+-- The auditor's buddy groups (quality teams) and their auditors; MyTeam: the business owners of the teams the user is a member (BO) of.
 CREATE OR REPLACE FUNCTION smart.p10_Get_MyTeam(Option varchar DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
   SELECT 0, '-- My cases --'::varchar
   UNION ALL
   SELECT * FROM (SELECT t.LookupNo, t.LookupTitle FROM smart.sam_p10_LookupCode t
    WHERE t.LookupCategory = CASE WHEN $1 = 'MyTeam' THEN 'BusinessOwner' ELSE 'QualityTeam' END
-     AND EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode a WHERE a.LookupCategory = CASE WHEN $1 = 'MyTeam' THEN 'BOMember' ELSE 'Auditor' END
-                  AND a.ParentNo = t.LookupNo AND a.LookupNo = $2)
+     AND EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode a WHERE a.LookupNo = $2 AND CASE WHEN $1 = 'MyTeam'
+                  THEN a.LookupCategory = 'BO' AND a.ParentNo IN (SELECT tm.LookupNo FROM smart.sam_p10_LookupCode tm WHERE tm.LookupCategory = 'Team' AND tm.ParentNo = t.LookupNo)
+                  ELSE a.LookupCategory = 'Auditor' AND a.ParentNo = t.LookupNo END)
    ORDER BY 2) x
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_AuditorList(TeamNo int DEFAULT NULL, UserNo int DEFAULT NULL)
@@ -362,9 +397,9 @@ RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
   SELECT * FROM (SELECT a.LookupNo, a.LookupTitle FROM smart.sam_p10_LookupCode a WHERE a.LookupCategory = 'Auditor' AND a.ParentNo = $1 ORDER BY 2) x
 $$;
 
--- A business owner's case: one of its issues is charged to a business owner that the user belongs to (or to the one chosen).
+-- A business owner's case: one of its issues is charged to a team that the user is a member (BO) of (of the business owner chosen).
 CREATE OR REPLACE FUNCTION smart.p10_IsBOCase(UniqueInstanceNo int, UserNo int, BusinessOwnerNo int DEFAULT 0) RETURNS boolean LANGUAGE sql STABLE AS $$
-  SELECT EXISTS (SELECT 1 FROM smart.sam_p10_Issue x JOIN smart.sam_p10_LookupCode m ON m.LookupCategory = 'BOMember' AND m.ParentNo = x.BusinessOwnerNo
+  SELECT EXISTS (SELECT 1 FROM smart.sam_p10_Issue x JOIN smart.sam_p10_LookupCode m ON m.LookupCategory = 'BO' AND m.ParentNo = x.TeamNo
                   WHERE x.UniqueInstanceNo = $1 AND m.LookupNo = $2 AND (COALESCE($3, 0) = 0 OR x.BusinessOwnerNo = $3))
 $$;
 
@@ -442,7 +477,8 @@ RETURNS TABLE ("UniqueInstanceNo" int, "EvaluationFormNo" int, "EvaluationName" 
 $$;
 
 -- Random: the next new case of the month and audit type for the auditor (none when all are done);
--- Reset (end of session) and Hold log the case's activity.
+-- Reset: the user ends the session for the reason chosen, with the cases worked on since the day's (or the last session's) start;
+-- Hold logs the case's activity.
 CREATE OR REPLACE FUNCTION smart.p10_Get_Instance(Option varchar DEFAULT NULL, ReportMonth timestamp DEFAULT NULL, SampleNo int DEFAULT 0,
     SamUserNo int DEFAULT NULL, StageNo int DEFAULT NULL, AuditTypeNo int DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL,
     EndSessionNo int DEFAULT NULL, UniqueIssueNo int DEFAULT NULL)
@@ -457,6 +493,13 @@ BEGIN
        AND date_trunc('month', i.AuditDate) = date_trunc('month', p10_Get_Instance.ReportMonth)
        AND (COALESCE(p10_Get_Instance.SampleNo, 0) = 0 OR i.SampleNo = p10_Get_Instance.SampleNo)
      ORDER BY i.UniqueInstanceNo LIMIT 1;
+  ELSIF Option = 'Reset' THEN
+    INSERT INTO smart.sam_p10_EndSession (UserNo, SessionDate, EndSessionTypeNo, Cases)
+    SELECT p10_Get_Instance.SamUserNo, localtimestamp, p10_Get_Instance.EndSessionNo,
+           (SELECT count(DISTINCT a.UniqueInstanceNo) FROM smart.sam_p10_Activity a WHERE a.UserNo = p10_Get_Instance.SamUserNo
+               AND a.ActivityDate >= GREATEST(date_trunc('day', localtimestamp),
+                                              (SELECT max(e.SessionDate) FROM smart.sam_p10_EndSession e WHERE e.UserNo = p10_Get_Instance.SamUserNo)))
+     WHERE COALESCE(p10_Get_Instance.EndSessionNo, 0) > 0;
   ELSE
     INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity)
     SELECT p10_Get_Instance.UniqueInstanceNo, p10_Get_Instance.StageNo, p10_Get_Instance.SamUserNo, Option
@@ -534,6 +577,10 @@ BEGIN
     END IF;
   ELSIF Option = 'Activity' THEN
     UPDATE smart.sam_p10_Issue x SET Response = p10_Hold_AuditIssue.Response WHERE x.UniqueIssueNo = p10_Hold_AuditIssue.UniqueIssueNo;
+    -- The business owner's answer (its driver, root causes and CP owned come with it; the other reviews send none).
+    UPDATE smart.sam_p10_Issue x SET DriverNo = NULLIF(smart.p10_int(DriverNo), 0), RootCause1No = NULLIF(smart.p10_int(RootCause1No), 0),
+           RootCause2No = NULLIF(smart.p10_int(RootCause2No), 0), RootCause3No = NULLIF(smart.p10_int(RootCause3No), 0), CPOwned = NULLIF(CPOwned, '')
+     WHERE x.UniqueIssueNo = p10_Hold_AuditIssue.UniqueIssueNo AND CPOwned IS NOT NULL;
     INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, UniqueIssueNo, StageNo, UserNo, Activity, Comments)
     SELECT x.UniqueInstanceNo, x.UniqueIssueNo, StageNo, SAMUserNo, COALESCE(p10_Hold_AuditIssue.Response, 'Response'), Comments
       FROM smart.sam_p10_Issue x WHERE x.UniqueIssueNo = p10_Hold_AuditIssue.UniqueIssueNo;
@@ -566,20 +613,22 @@ RETURNS TABLE ("SOPName" varchar) LANGUAGE sql AS $$ SELECT p.SOPName FROM smart
 -- Close: the case ends without error (stage 12) with its notes; Save: the supervisor's acknowledgement closes it;
 -- Hold: the reviewer keeps it (stage + 1 of a working stage).
 CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo(Option varchar, UniqueInstanceNo int, StageNo int DEFAULT NULL, CaseNotes text DEFAULT NULL,
-    EvaluationFormNo int DEFAULT NULL, RoleType varchar DEFAULT NULL, UserNo int DEFAULT NULL)
+    EvaluationFormNo int DEFAULT NULL, RoleType varchar DEFAULT NULL, UserNo int DEFAULT NULL, UniqueIssueNo int DEFAULT NULL, OldUserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
   UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $1 = 'Close' OR ($1 = 'Save' AND $3 IN (8, 9)) THEN 12 WHEN $1 = 'Hold' AND $3 IN (0, 2, 4, 6, 8, 10) THEN $3 + 1 ELSE i.StageNo END,
+         StageDate = CASE WHEN $1 = 'Close' OR ($1 = 'Save' AND $3 IN (8, 9)) OR ($1 = 'Hold' AND $3 IN (0, 2, 4, 6, 8, 10)) THEN localtimestamp ELSE i.StageDate END,
          CaseNotes = CASE WHEN $1 = 'Close' THEN $4 ELSE i.CaseNotes END
    WHERE i.UniqueInstanceNo = $2;
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity, Comments) VALUES ($2, $3, $7, $1, $4);
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo_Auditor(UniqueInstanceNo int, StageNo int, UserNo int)
 RETURNS void LANGUAGE sql AS $$
-  UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $2 IN (0, 1) THEN 2 ELSE 6 END WHERE i.UniqueInstanceNo = $1;
+  UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $2 IN (0, 1) THEN 2 ELSE 6 END, StageDate = localtimestamp WHERE i.UniqueInstanceNo = $1;
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity) VALUES ($1, $2, $3, 'Submitted');
 $$;
 
--- Business owner review: the case's issues, with the business owner's response so far.
+-- Business owner review: the case's issues, with the business owner's answer so far (its comments, who and when: the last
+-- activity of the issue in a business owner stage, 2, 3, 6 or 7); Submitted once the case has left the business owner's review.
 CREATE OR REPLACE FUNCTION smart.p10_Get_ReviewBO(UniqueInstanceNo int, UserNo int)
 RETURNS TABLE ("UniqueIssueNo" int, "QuestionNo" varchar, "Question" text, "Points" int, "LostPoints" int, "SOPName" varchar, "SOPStep" varchar,
     "ErrorLevel" varchar, "AuditorComments" text, "ResponseCode" varchar, "BusinessOwner" varchar, "TeamName" varchar, "Driver" varchar, "RootCause" varchar,
@@ -588,13 +637,21 @@ RETURNS TABLE ("UniqueIssueNo" int, "QuestionNo" varchar, "Question" text, "Poin
 LANGUAGE sql AS $$
   SELECT x.UniqueIssueNo, x.QuestionNo, x.Question, x.LostPoints, x.LostPoints, p.SOPName, x.SOPStep,
          CASE x.ErrorLevelNo WHEN 1 THEN 'Processor' ELSE 'Non-Processor' END::varchar, x.Comments, COALESCE(x.Response, '')::varchar, b.LookupTitle, t.LookupTitle,
-         NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::timestamp, COALESCE(x.Rebuttal, '')::varchar, b.LookupTitle,
-         CASE WHEN EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode m WHERE m.LookupCategory = 'BOMember' AND m.ParentNo = x.BusinessOwnerNo AND m.LookupNo = $2) THEN 1 ELSE 0 END,
-         0, COALESCE(x.Response, '')::varchar, ''::text, x.ErrorLevelNo, NULL::int, NULL::int, NULL::int, NULL::int, ''::varchar
+         d.LookupTitle, (SELECT string_agg(c.LookupTitle, ', ' ORDER BY r.n) FROM (VALUES (1, x.RootCause1No), (2, x.RootCause2No), (3, x.RootCause3No)) r (n, no)
+                          JOIN smart.sam_p10_LookupCode c ON c.LookupCategory = 'RootCause' AND c.LookupNo = r.no)::varchar,
+         x.CPOwned, (u.FirstName || ' ' || u.LastName)::varchar, a.ActivityDate, COALESCE(x.Rebuttal, '')::varchar, b.LookupTitle,
+         CASE WHEN EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode m WHERE m.LookupCategory = 'BO' AND m.ParentNo = x.TeamNo AND m.LookupNo = $2) THEN 1 ELSE 0 END,
+         CASE WHEN i.StageNo IN (2, 3, 6, 7) THEN 0 ELSE 1 END, COALESCE(x.Response, '')::varchar, COALESCE(a.Comments, ''), x.ErrorLevelNo,
+         x.DriverNo, x.RootCause1No, x.RootCause2No, x.RootCause3No, COALESCE(x.CPOwned, '')::varchar
     FROM smart.sam_p10_Issue x
+    JOIN smart.sam_p10_Instance i ON i.UniqueInstanceNo = x.UniqueInstanceNo
+    LEFT JOIN LATERAL (SELECT a.UserNo, a.ActivityDate, a.Comments FROM smart.sam_p10_Activity a
+                        WHERE a.UniqueIssueNo = x.UniqueIssueNo AND a.StageNo IN (2, 3, 6, 7) ORDER BY a.ActivityNo DESC LIMIT 1) a ON true
+    LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = a.UserNo
     LEFT JOIN smart.sam_p10_SOP p ON p.SOPNo = x.SOPNo
     LEFT JOIN smart.sam_p10_LookupCode b ON b.LookupCategory = 'BusinessOwner' AND b.LookupNo = x.BusinessOwnerNo
     LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'Team' AND t.LookupNo = x.TeamNo
+    LEFT JOIN smart.sam_p10_LookupCode d ON d.LookupCategory = 'Driver' AND d.LookupNo = x.DriverNo
    WHERE x.UniqueInstanceNo = $1 ORDER BY x.UniqueIssueNo
 $$;
 
@@ -616,7 +673,7 @@ $$;
 -- Business owner submits: first review (2, 3) goes back to the auditor's second review (4), second review (6, 7) to the supervisor (8).
 CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo_BO(UniqueInstanceNo int, StageNo int, UserNo int, OldUserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-  UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $2 IN (2, 3) THEN 4 ELSE 8 END WHERE i.UniqueInstanceNo = $1;
+  UPDATE smart.sam_p10_Instance i SET StageNo = CASE WHEN $2 IN (2, 3) THEN 4 ELSE 8 END, StageDate = localtimestamp WHERE i.UniqueInstanceNo = $1;
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity) VALUES ($1, $2, $3, 'Submitted');
 $$;
 
@@ -624,7 +681,8 @@ CREATE OR REPLACE FUNCTION smart.p10_Get_BOList(TeamNo int DEFAULT NULL, UserNo 
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
   SELECT 0, '-- Select --'::varchar
   UNION ALL
-  SELECT * FROM (SELECT m.LookupNo, m.LookupTitle FROM smart.sam_p10_LookupCode m WHERE m.LookupCategory = 'BOMember' AND m.ParentNo = $1 ORDER BY 2) x
+  SELECT * FROM (SELECT DISTINCT m.LookupNo, m.LookupTitle FROM smart.sam_p10_LookupCode m JOIN smart.sam_p10_LookupCode tm ON tm.LookupCategory = 'Team' AND tm.LookupNo = m.ParentNo
+   WHERE m.LookupCategory = 'BO' AND tm.ParentNo = $1 ORDER BY 2) x
 $$;
 
 CREATE OR REPLACE FUNCTION smart.p10_Save_Tranfer(UniqueInstanceNo int, AuditorNo int, Notes text DEFAULT NULL, Option varchar DEFAULT NULL)

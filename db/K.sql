@@ -45,16 +45,13 @@ ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS AuditTypeNo int;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BuddyGroupNo int;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS TeamNo int;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BusinessAreaNo int;
-ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BusinessOwnerNo int;
-ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS ProcessorUserNo int;
-ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS BusinessOwnerUserNo int;
 ALTER TABLE smart.sam_p10_Instance ADD COLUMN IF NOT EXISTS StageDate timestamp;
 INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, AuditorNo, AuditDate, SOPName, StageNo, AccountNo, AuditTypeNo,
-    TeamNo, BusinessAreaNo, BusinessOwnerNo, ProcessorUserNo, BusinessOwnerUserNo, StageDate) VALUES
-  (11001, 'K-AUD-1', 'k11103', 11102, localtimestamp - interval '5 days', 'K Claims intake', 2, 'KACC1', 11041, 11021, 11001, 11011, 11103, 11101, localtimestamp - interval '3 days'),
-  (11002, 'K-AUD-2', 'k11103', 11102, localtimestamp - interval '4 days', 'K Claims intake', 10, 'KACC2', 11041, 11021, 11001, 11011, 11103, 11101, localtimestamp - interval '60 hours'),
-  (11003, 'K-AUD-3', 'NOBODY9', 11102, localtimestamp - interval '2 days', 'K Payment entry', 12, 'KACC3', 11042, 11022, 11001, 11011, NULL, 11101, localtimestamp - interval '1 day'),
-  (11004, 'K-AUD-4', 'k11103', 1, localtimestamp - interval '1 day', 'K Payment entry', 7, 'KACC4', 11042, 11022, 11002, 11011, 11103, 11101, localtimestamp - interval '2 hours')
+    BusinessAreaNo, StageDate) VALUES
+  (11001, 'K-AUD-1', 'k11103', 11102, localtimestamp - interval '5 days', 'K Claims intake', 2, 'KACC1', 11041, 11001, localtimestamp - interval '3 days'),
+  (11002, 'K-AUD-2', 'k11103', 11102, localtimestamp - interval '4 days', 'K Claims intake', 10, 'KACC2', 11041, 11001, localtimestamp - interval '60 hours'),
+  (11003, 'K-AUD-3', 'NOBODY9', 11102, localtimestamp - interval '2 days', 'K Payment entry', 12, 'KACC3', 11042, 11001, localtimestamp - interval '1 day'),
+  (11004, 'K-AUD-4', 'k11103', 1, localtimestamp - interval '1 day', 'K Payment entry', 7, 'KACC4', 11042, 11002, localtimestamp - interval '2 hours')
 ON CONFLICT DO NOTHING;
 
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Issue (UniqueIssueNo serial PRIMARY KEY);
@@ -63,29 +60,23 @@ ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS QuestionNo varchar(20);
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS Question text;
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS ErrorLevelNo int;
 ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS Comments text;
-ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS OverturnDate timestamp;
-ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS OverturnedByNo int;
-INSERT INTO smart.sam_p10_Issue (UniqueIssueNo, UniqueInstanceNo, QuestionNo, Question, ErrorLevelNo, Comments, OverturnDate, OverturnedByNo) VALUES
-  (11001, 11001, 'KQ1', 'K: Was the member verified?', 1, 'Not verified', NULL, NULL),
-  (11002, 11003, 'KQ2', 'K: Was the amount posted correctly?', 2, 'Owner showed the posting rule', localtimestamp - interval '1 day', 11101)
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS BusinessOwnerNo int;
+ALTER TABLE smart.sam_p10_Issue ADD COLUMN IF NOT EXISTS TeamNo int;
+-- Each case's issue is charged to a team of K Owner Operations (the 48 hour report's owner and team).
+INSERT INTO smart.sam_p10_Issue (UniqueIssueNo, UniqueInstanceNo, QuestionNo, Question, ErrorLevelNo, Comments, BusinessOwnerNo, TeamNo) VALUES
+  (11001, 11001, 'KQ1', 'K: Was the member verified?', 1, 'Not verified', 11011, 11021),
+  (11002, 11003, 'KQ2', 'K: Was the amount posted correctly?', 2, 'Posted per the rule', 11011, 11022),
+  (11003, 11002, 'KQ1', 'K: Was the member verified?', 1, 'No call back', 11011, 11021),
+  (11004, 11004, 'KQ2', 'K: Was the amount posted correctly?', 1, 'Wrong amount', 11011, 11022)
 ON CONFLICT DO NOTHING;
 
--- Changes made to a case's audit information (the Audit Information Change report).
-CREATE TABLE IF NOT EXISTS smart.sam_p10_InstanceChange (ChangeNo serial PRIMARY KEY, UniqueInstanceNo int, ChangeDate timestamp DEFAULT localtimestamp,
-  FieldName varchar(50), OldValue varchar(200), NewValue varchar(200), ChangedByNo int);
+-- Changes made to a case's audit information (area J's sam_p10_InstanceChange, which Update Instance writes); no screen changes a
+-- case's processor ID: that change is seed.
 INSERT INTO smart.sam_p10_InstanceChange VALUES
   (11001, 11001, localtimestamp - interval '2 days', 'ProcessorID', 'k99999', 'k11103', 11102)
 ON CONFLICT DO NOTHING;
 
--- End of session entries (auditors and business owners), for the End Session reports.
-CREATE TABLE IF NOT EXISTS smart.sam_p10_EndSession (EndSessionNo serial PRIMARY KEY, UserNo int, SessionDate timestamp,
-  EndSessionTypeNo int, Cases int, Comments varchar(500));
-INSERT INTO smart.sam_p10_EndSession VALUES
-  (11001, 11102, localtimestamp - interval '1 day', 10001, 7, 'K auditor day end'),
-  (11002, 11101, localtimestamp - interval '2 days', 10001, 4, 'K owner day end')
-ON CONFLICT DO NOTHING;
-
--- Calibration of an audit: a second look by QA at the auditor's result.
+-- Calibration of an audit: a second look by QA at the auditor's result. No screen records one: the rows are seed.
 CREATE TABLE IF NOT EXISTS smart.sam_p10_Calibration (CalibrationNo serial PRIMARY KEY, UniqueInstanceNo int, CalibrationDate timestamp,
   AuditorResult varchar(20), CalibratedResult varchar(20));
 INSERT INTO smart.sam_p10_Calibration VALUES
@@ -118,16 +109,23 @@ RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
     JOIN smart.sam_p10_AuditorArea a ON a.UserNo = u.UserNo WHERE a.BusinessAreaNo = $1 ORDER BY 2) x
 $$;
 
--- Stage 1/2/3: 1st, 2nd business owner review, processor review; 0: all three. Cases in the stage over 48 hours.
+-- Stage 1/2/3: 1st, 2nd business owner review, processor review; 0: all three. Cases in the stage over 48 hours (StageDate: set by
+-- each stage change of the workflow), of the business owner and team that an issue of the case is charged to. The reminder goes to
+-- the processor (the user of the processor ID) or to a member (BO) of the team charged.
 CREATE OR REPLACE FUNCTION smart.p10_Report_48hours(BusinessAreaNo int, BusinessOwnerNo int, TeamNo int, Stage int)
 RETURNS TABLE ("UniqueInstanceNo" int, "AuditID" varchar, "ProcessorID" varchar, "StageName" varchar, "StageDate" timestamp,
   "HoursWaiting" int, "StageNo" int, "ProcessorUserNo" int, "BusinessOwnerUserNo" int) LANGUAGE sql AS $$
   SELECT i.UniqueInstanceNo, i.AuditID, i.ProcessorID, s.StageName, i.StageDate,
-         (extract(epoch FROM localtimestamp - i.StageDate) / 3600)::int, i.StageNo, i.ProcessorUserNo, i.BusinessOwnerUserNo
+         (extract(epoch FROM localtimestamp - i.StageDate) / 3600)::int, i.StageNo,
+         (SELECT min(u.UserNo) FROM smart.sam_Master_UserList u WHERE lower(u.NTID) = lower(i.ProcessorID)),
+         (SELECT min(m.LookupNo) FROM smart.sam_p10_Issue x JOIN smart.sam_p10_LookupCode m ON m.LookupCategory = 'BO' AND m.ParentNo = x.TeamNo
+           WHERE x.UniqueInstanceNo = i.UniqueInstanceNo)
     FROM smart.sam_p10_Instance i LEFT JOIN smart.sam_p10_Stage s ON s.StageNo = i.StageNo
    WHERE i.StageDate < localtimestamp - interval '48 hours'
      AND i.StageNo = ANY (CASE $4 WHEN 1 THEN ARRAY[2, 3] WHEN 2 THEN ARRAY[6, 7] WHEN 3 THEN ARRAY[10, 11] ELSE ARRAY[2, 3, 6, 7, 10, 11] END)
-     AND ($1 = 0 OR i.BusinessAreaNo = $1) AND ($2 = 0 OR i.BusinessOwnerNo = $2) AND ($3 = 0 OR i.TeamNo = $3)
+     AND ($1 = 0 OR i.BusinessAreaNo = $1)
+     AND ($2 = 0 AND $3 = 0 OR EXISTS (SELECT 1 FROM smart.sam_p10_Issue x WHERE x.UniqueInstanceNo = i.UniqueInstanceNo
+                                          AND ($2 = 0 OR x.BusinessOwnerNo = $2) AND ($3 = 0 OR x.TeamNo = $3)))
    ORDER BY i.StageDate
 $$;
 
@@ -196,16 +194,19 @@ LANGUAGE sql AS $$
    ORDER BY c.CalibrationDate
 $$;
 
+-- Errors overturned: issues that are no error now, by the last change of their error level (Find Files' p10_Save_ErrorLevel), with its comments.
 CREATE OR REPLACE FUNCTION smart.p10_Report_ErrorOverturn(BusinessAreaNo int, AuditorNo int, StartDate timestamp, EndDate timestamp)
 RETURNS TABLE ("UniqueInstanceNo" int, "AuditID" varchar, "AuditorName" varchar, "Question" text, "OverturnDate" timestamp, "OverturnedBy" varchar, "Comments" text)
 LANGUAGE sql AS $$
-  SELECT i.UniqueInstanceNo, i.AuditID, (a.FirstName || ' ' || a.LastName)::varchar, x.Question, x.OverturnDate,
-         (o.FirstName || ' ' || o.LastName)::varchar, x.Comments
+  SELECT i.UniqueInstanceNo, i.AuditID, (a.FirstName || ' ' || a.LastName)::varchar, x.Question, c.ActivityDate,
+         (o.FirstName || ' ' || o.LastName)::varchar, c.Comments
     FROM smart.sam_p10_Issue x JOIN smart.sam_p10_Instance i ON i.UniqueInstanceNo = x.UniqueInstanceNo
-    LEFT JOIN smart.sam_Master_UserList a ON a.UserNo = i.AuditorNo LEFT JOIN smart.sam_Master_UserList o ON o.UserNo = x.OverturnedByNo
-   WHERE x.OverturnDate IS NOT NULL AND ($1 = 0 OR i.BusinessAreaNo = $1) AND ($2 = 0 OR i.AuditorNo = $2)
-     AND x.OverturnDate >= $3 AND x.OverturnDate < $4 + interval '1 day'
-   ORDER BY x.OverturnDate
+    JOIN smart.sam_p10_Activity c ON c.ActivityNo = (SELECT max(l.ActivityNo) FROM smart.sam_p10_Activity l
+                                                      WHERE l.UniqueIssueNo = x.UniqueIssueNo AND l.Activity = 'Error level changed')
+    LEFT JOIN smart.sam_Master_UserList a ON a.UserNo = i.AuditorNo LEFT JOIN smart.sam_Master_UserList o ON o.UserNo = c.UserNo
+   WHERE x.ErrorLevelNo <> 1 AND ($1 = 0 OR i.BusinessAreaNo = $1) AND ($2 = 0 OR i.AuditorNo = $2)
+     AND c.ActivityDate >= $3 AND c.ActivityDate < $4 + interval '1 day'
+   ORDER BY c.ActivityDate
 $$;
 
 -- Months come as the ReportMonth list's values (dates); 0 leaves that end open.

@@ -28,6 +28,15 @@ public class JTests
         return null;
     }
 
+    /// <summary>A p10 report from the menu, run for the last seven days (and the fields given).</summary>
+    static string Report(Site site, string menuTitle, params string[] kv)
+    {
+        ATests.OpenFromMenu(site, menuTitle);
+        site.Click("btn_Go", new Dictionary<string, string>(F(kv))
+            { ["txt_StartDate"] = DateTime.Today.AddDays(-7).ToString("MM/dd/yyyy"), ["txt_EndDate"] = DateTime.Today.ToString("MM/dd/yyyy") });
+        return T(site);
+    }
+
     /// <summary>Find Files, searched by audit ID, with the case it finds opened.</summary>
     static Site FindCase(string auditId)
     {
@@ -68,6 +77,9 @@ public class JTests
         Assert.Contains("btn_SaveQuestion", site.Html);
         site.Get(src.Groups[1].Value);
         Assert.Equal(wasError, T(site).Contains("Non-Error"));
+        // An error made Non-Error is an overturn: the Error Overturn report lists it with who did it and why.
+        Assert.Equal(wasError, Regex.IsMatch(Report(site, "p10 Error Overturn"),
+            @"J-AUD-4 Sam Placeholder Was the amount posted correctly\? [0-9/]+ Sam Placeholder Overturned"));
     }
 
     [Fact]
@@ -108,20 +120,29 @@ public class JTests
         site.Click("btn_ConfirmAuditor", F("ddl_Auditor", "10001"));
         Assert.Matches(@"J-AUD-14 .*Jane Auditor", T(site));
         Assert.Matches(@"J-AUD-14 .*Jane Auditor", T(FindCase("J-AUD-14")));
+        // The change shows in the Audit Information Change report.
+        var report = Report(site, "p10 Audit Information Change");
+        Assert.Matches(@"J-AUD-14 [0-9/]+ Auditor Sam Placeholder Jane Auditor Sam Placeholder", report);
+        Assert.Matches(@"J-AUD-14 [0-9/]+ Quality Team J Quality Team A J Quality Team B Sam Placeholder", report);
     }
 
     [Fact]
     public void FindFilesRollsClosedCaseBackToAnEarlierStage()
     {
+        // J-AUD-6 was closed four days ago: reopened for the QA manager, it waits from now on, not from then.
         var site = FindCase("J-AUD-6");
         RowLink(site, "J-AUD-6", "dgv_Primary");
         site.Click(Regex.Match(site.Html, @"name=""([^""]*btn_RollBack)""").Groups[1].Value);
         var stages = Regex.Matches(site.Html, @"<option[^>]*value=""(\d+)""").Select(m => m.Groups[1].Value).ToList();
         Assert.Equal(Enumerable.Range(0, 12).Select(n => n.ToString()), stages);
         site.Click(Regex.Match(site.Html, @"name=""([^""]*btn_ConfirmRollBackCase)""").Groups[1].Value,
-            F(Regex.Match(site.Html, @"name=""([^""]*ddl_StageNo)""").Groups[1].Value, "8",
+            F(Regex.Match(site.Html, @"name=""([^""]*ddl_StageNo)""").Groups[1].Value, "10",
               Regex.Match(site.Html, @"name=""([^""]*txt_CommentsRollback)""").Groups[1].Value, "Reopened"));
-        Assert.Matches(@"J-AUD-6 .*Supervisor", T(site));
+        Assert.Matches(@"J-AUD-6 .*QA Manager", T(site));
+        ATests.OpenFromMenu(site, "p10 48 Hour Report");
+        site.Click("btn_Go", F("ddl_Stage", "3"));
+        Assert.Contains("K-AUD-2", T(site)); // in the stage for 60 hours
+        Assert.DoesNotContain("J-AUD-6", T(site));
     }
 
     [Fact]
@@ -165,6 +186,10 @@ public class JTests
         Assert.Contains("J Claims Evaluation", site.Html);
         Assert.Contains("Was the member verified?", site.Html);
         Assert.Contains("J-AUD-7", site.Html);
+        // The auditor ends the session (end of day), and takes the case up again.
+        site.PostBack("ddl_EndSession", "", F("ddl_EndSession", "10001"));
+        Inventory(site, "J Claims QA", "0");
+        Assert.Contains("J-AUD-7", site.Html);
         site.Click("btn_NoError");
         site.Click("btn_Save", F("txt_CaseNotes", "All good J7"));
         Assert.Contains("J-AUD-8", site.Html);
@@ -173,6 +198,7 @@ public class JTests
         Assert.Contains("No more sample!", site.Html);
         site = FindCase("J-AUD-7");
         Assert.Matches(@"J-AUD-7 .*Closed", T(site));
+        Assert.Contains("Sam Placeholder K Claims End of day", Report(site, "p10 End Session", "ddl_BusinessArea", "11001", "ddl_Auditor", "0"));
     }
 
     /// <summary>The name of the control whose name ends with id (inside a grid row when rowText is given).</summary>
@@ -236,24 +262,41 @@ public class JTests
         Assert.Contains("Posted to the wrong account", text);
         Assert.Contains("J Payment posting rules", text);
         Assert.Contains("Business Owner 1st Review:", text);
-        // The business owner disagrees with the error, and submits: the case goes back to the auditor's second review.
+        // The business owner ends the session (a break), and takes the case up again.
+        site.PostBack("ddl_EndSession", "", F("ddl_EndSession", "10002"));
+        Inventory(site, "J Claims QA", "2");
+        Assert.Contains("J-AUD-10", site.Html);
+        // The business owner agrees with the error, gives its driver and root cause, and holds the case.
         site.Click(Name(site, "btn_Edit", "Posted to the wrong account"));
         var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"src=""(p10_Audit_Respond_PopUp\.aspx[^""]*)""");
         Assert.True(src.Success, T(site));
         var (form, path) = (site.Html, site.Path);
         site.Get(src.Groups[1].Value);
         Assert.Contains("J Finance", site.Html);
-        site.PostBack("rbt_Respond", "", F("rbt_Respond", "0"));
-        site.Click("btn_Save", F("txt_Comments", "Account was right"));
+        site.PostBack("rbt_Respond", "", F("rbt_Respond", "1"));
+        site.PostBack("ddl_Driver", "", F("ddl_Driver", "10091"));
+        site.Click("btn_Save", F("ddl_RootCause1", "10092", "txt_Comments", "Agreed, a new hire"));
         Assert.Contains("btn_SaveQuestion", site.Html);
         Restore(site, form, path);
         site.Click(Name(site, "btn_SaveQuestion"));
-        Assert.Contains("Disagree", site.Html);
+        site.Click(Name(site, "btn_Hold"));
+        // Opened again, the case shows the answer as saved; submitted, it goes back to the auditor's second review.
+        Inventory(site, "J Claims QA", "2");
+        Assert.Matches(@"Agree J Finance J Posting Team J Training J New hire 1 Sam Placeholder [0-9/]+", T(site));
+        Assert.Contains("Agreed, a new hire", T(site));
         site.Click(Name(site, "btn_Submit"));
         site = FindCase("J-AUD-10");
         Assert.Matches(@"J-AUD-10 .*QA 2nd Review", T(site));
         RowLink(site, "J-AUD-10", "dgv_Primary");
-        Assert.Contains("Account was right", T(site));
+        RowLink(site, "Posted to the wrong account", "dgv_Issue");
+        Assert.Matches(@"Error Reasons Reason J Training J New hire", T(site));
+        Assert.Contains("Agreed, a new hire", T(site));
+        // The end of session shows in the business owners' End Session report.
+        ATests.OpenFromMenu(site, "p10 End Session Business Owner");
+        site.PostBack("ddl_BusinessOwner", "", F("ddl_BusinessOwner", "10052"));
+        site.PostBack("ddl_Team", "", F("ddl_Team", "10062"));
+        site.Click("btn_Go", F("ddl_BO", "1", "txt_StartDate", DateTime.Today.AddDays(-7).ToString("MM/dd/yyyy"), "txt_EndDate", DateTime.Today.ToString("MM/dd/yyyy")));
+        Assert.Contains("Sam Placeholder J Posting Team Break", T(site));
     }
 
     [Fact]

@@ -79,32 +79,11 @@ public class KTests
 
         site = Open("p10 Daily Production");
         site.Click("btn_Go", new Dictionary<string, string>(dates) { ["ddl_BusinessArea"] = "11001", ["ddl_Auditor"] = "11102" });
-        Assert.Contains("Kai Auditor K Claims K Targeted 1 1 0", T(site)); // its issue was overturned: no error
-
-        site = Open("p10 End Session");
-        site.Click("btn_Go", new Dictionary<string, string>(dates) { ["ddl_BusinessArea"] = "11001", ["ddl_Auditor"] = "0" });
-        Assert.Contains("K auditor day end", T(site));
+        Assert.Contains("Kai Auditor K Claims K Targeted 1 1 0", T(site)); // its issue is no error
 
         site = Open("p10 Audit Calibration");
         site.Click("btn_Go", dates);
         Assert.Contains("K-AUD-2 Kai Auditor Error No Error No", T(site));
-
-        site = Open("p10 Error Overturn");
-        site.Click("btn_Go", new Dictionary<string, string>(dates) { ["ddl_BusinessArea"] = "11001", ["ddl_Auditor"] = "0" });
-        Assert.Contains("Owner showed the posting rule", T(site));
-    }
-
-    [Fact]
-    public void EndSessionBusinessOwnerReportFollowsOwnerAndTeam()
-    {
-        var site = Open("p10 End Session Business Owner");
-        site.PostBack("ddl_BusinessOwner", "", F("ddl_BusinessOwner", "11011"));
-        // The first team stands where a "select" row would be, so the owner list follows the second.
-        site.PostBack("ddl_Team", "", F("ddl_Team", "11022"));
-        Assert.Contains("Kim Owner", T(site));
-        site.Click("btn_Go", F("ddl_BO", "11101", "txt_StartDate", DateTime.Today.AddDays(-7).ToString("MM/dd/yyyy"),
-            "txt_EndDate", DateTime.Today.ToString("MM/dd/yyyy")));
-        Assert.Contains("K owner day end", T(site));
     }
 
     [Fact]
