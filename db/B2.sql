@@ -685,6 +685,29 @@ BEGIN
      WHERE o.UniqueClaimNo = $1;
 END $$;
 
+-- UN1000T (the Transfer popup of UN1001 and UN2001): hands a claim to another active auditor of a
+-- team of its sample type. The claim leaves the user's work list for the new auditor's, and the
+-- transfer goes to the action journal (ActionNo 2) that the Auditor Transfer report (CR3020) reads.
+CREATE OR REPLACE FUNCTION smart.UN1000T_ddAuditor(SampleTypeNo int, SAMUserNo int)
+RETURNS TABLE ("UserNo" int, "UserName" varchar) LANGUAGE sql AS $$
+    SELECT u.UserNo, (u.FirstName || ' ' || u.LastName)::varchar
+      FROM smart.sam_Master_UserList u JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = u.OMDTeamNo
+     WHERE u.Status = 1 AND u.JobTypeNo = 2 AND t.SampleTypeNo = $1 AND u.UserNo <> COALESCE($2, 0)
+     ORDER BY u.FirstName, u.LastName
+$$;
+
+CREATE OR REPLACE FUNCTION smart.UN1000T_TransferClaim(UniqueClaimNo int, AuditorNo int, TransferReasonNo int,
+    TransferComments varchar, SAMUserNo int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO smart.sam_Report_ActionLog (UniqueClaimNo, ActionNo, UserNo, ToUserNo, Comments)
+    SELECT o.UniqueClaimNo, 2, COALESCE(o.AuditorNo, $5), $2, COALESCE(r.LookupTitle || ': ', '') || COALESCE($4, '')
+      FROM smart.sam_Audit_Open o
+      LEFT JOIN smart.sam_System_CodeList r ON r.LookUpCategory = 'UN_TransferReason' AND r.LookupCode = $3::varchar
+     WHERE o.UniqueClaimNo = $1 AND $2 IS NOT NULL;
+    UPDATE smart.sam_Audit_Open o SET AuditorNo = $2, CheckedOutByNo = NULL, DateModified = localtimestamp
+     WHERE o.UniqueClaimNo = $1 AND $2 IS NOT NULL;
+$$;
+
 -- ---------------------------------------------------------------------------------------------
 -- Seed.
 -- ---------------------------------------------------------------------------------------------
@@ -733,6 +756,8 @@ INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, 
     ('UN_TeamType', '2', 'Provider', 'Provider', 2),
     ('UN_OnHoldReason', '1', 'Waiting for documents', 'Waiting for documents', 1),
     ('UN_OnHoldReason', '2', 'Question to SME', 'Question to SME', 2),
+    ('UN_TransferReason', '1', 'Workload', 'Workload', 1),
+    ('UN_TransferReason', '2', 'Conflict of interest', 'Conflict of interest', 2),
     ('UNe_Client', '2001', 'B2 Health Plan', 'B2 Health Plan', 1),
     ('UNe_Client', '2002', 'B2 Dental Plan', 'B2 Dental Plan', 2),
     ('UNe_Scorecard', '1', 'Meets', 'Meets', 1),
@@ -772,7 +797,12 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, VendorSampleID, ClaimID, PaidAm
     (2012, 'B2-PP-2012', 'DCN2012', 610.00, 3, 2, 3, 1, 2002, 1, 1, '2026-11-01', 1),
     (2013, 'B2-PP-2013', 'DCN2013', 720.00, 8, 3, 3, 1, 2002, 1, 1, '2026-11-01', 1),
     (2014, 'B2-PP-2014', 'DCN2014', 830.00, 3, 2, 3, 1, 2002, 1, 1, '2026-11-01', 1),
-    (2015, 'B2-PP-2015', 'DCN2015', 940.00, 7, 4, 3, 1, 2002, 1, 1, '2026-11-01', 1);
+    (2015, 'B2-PP-2015', 'DCN2015', 940.00, 7, 4, 3, 1, 2002, 1, 1, '2026-11-01', 1),
+    (2016, 'B2-PP-2016', 'DCN2016', 450.00, 2, 2, 3, 1, 2002, 1, 1, '2026-11-01', 1);
+-- The post-pay audit team, whose auditor takes the claims that UN1000T transfers.
+INSERT INTO smart.sam_Master_OMDTeam (OMDTeamNo, TeamName, SampleTypeNo) VALUES (2001, 'Post-pay Audit Team', 3);
+INSERT INTO smart.sam_Master_UserList (UserNo, NTID, EmployeeID, FirstName, LastName, Email, JobTypeNo, OMDTeamNo) VALUES
+    (2001, 'b2aud1', '102001', 'Paula', 'Postpay', 'b2aud1@localhost', 2, 2001);
 
 INSERT INTO smart.sam_Master_ErrorCode_UNe (ErrorCodeNo, CategoryNo, ErrorTypeNo, ErrorCode, ErrorDescription) VALUES
     (2001, 1, 1, 'P100', 'Paid at the wrong rate'),

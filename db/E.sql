@@ -743,12 +743,13 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStag
     (5010, 'E-5010', '2026-11-01', 2, 1, 'P109', 5001, 5001, 70.00, 2, 1, NULL, NULL),
     (5011, 'E-5011', '2026-11-01', 2, 1, 'P110', 5001, 5001, 125.00, 2, 1, NULL, NULL),
     (5012, 'E-5012', '2026-11-01', 2, 1, 'P111', 5001, 5001, 35.00, 2, 1, NULL, NULL);
--- An end-to-end claim (sample type 7) and a targeted one (2), closed, whose rebutted errors Find a
--- Claim modifies.
+-- An end-to-end claim (sample type 7), a targeted one (2) and a random one (1), closed, whose
+-- rebutted errors Find a Claim modifies.
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AuditStageNo, AuditorNo, SampleTypeNo, ProcessorID, OfficeNo, PaidAmount,
     AdjudicationTypeNo, ClaimTypeNo, ClaimErrorTypeNo) VALUES
     (5013, 'E-5013', '2026-11-01', 9, 1, 7, 'P112', 5001, 140.00, 2, 1, 1),
-    (5014, 'E-5014', '2026-11-01', 9, 1, 2, 'P113', 5001, 160.00, 2, 1, 1);
+    (5014, 'E-5014', '2026-11-01', 9, 1, 2, 'P113', 5001, 160.00, 2, 1, 1),
+    (5015, 'E-5015', '2026-11-01', 9, 1, 1, 'P114', 5001, 180.00, 2, 1, 1);
 -- Analytics claims of unit 5001 (2026-11): New (5101, 5104), New Working with an unsaved error (5102), Closed (5103).
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, AnalyticStageNo, AnalystNo, UnitNo, SampleTypeNo, PlatformNo, SampleTitle,
     ProcessorID, PaidAmount, AccountNumber, ACAPOSCodeNo, SiteNo) VALUES
@@ -765,7 +766,8 @@ INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorCodeNo, Er
     (5005, 5103, 5003, 1, 1, 'C', 0, NULL, true, 5003),
     (5006, 5009, 5003, 1, 1, 'N', 0, NULL, false, NULL),
     (5007, 5013, 5001, 1, 1, 'E', 20.00, NULL, false, NULL),
-    (5008, 5014, 5001, 1, 1, 'E', 15.00, NULL, false, NULL);
+    (5008, 5014, 5001, 1, 1, 'E', 15.00, NULL, false, NULL),
+    (5009, 5015, 5001, 1, 1, 'E', 12.00, NULL, false, NULL);
 INSERT INTO smart.sam_Audit_Comment (CommentNo, UniqueClaimNo, AuditStageNo, UserNo, Comments) VALUES
     (5001, 5003, 2, 1, 'Charged for the wrong fee schedule.'),
     (5002, 5004, 4, 5001, 'Rebutted: the schedule was correct at the time.');

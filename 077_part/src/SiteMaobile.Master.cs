@@ -28,12 +28,12 @@ public partial class UN1104 : System.Web.UI.Page
     }
     protected void gvBOVList_OnSelectedIndexChanged(object sender, EventArgs e)
     {
-        // Stage 1 opens the review form with the claim number; stage 2 opens the response form
-        // without it. Any other stage leaves the frame source unchanged but still shows the popup.
+        // Stage 1 opens the review form with the claim number; stage 2 opens it without, to show and
+        // record the response. Any other stage leaves the frame source unchanged but still shows the popup.
         if (gv_BOVList.SelectedDataKey["BOStageNo"].ToString() == "1")
             iframe_BOV.Attributes.Add("src", "./UN1100V.aspx?UBOVNo=" + gv_BOVList.SelectedValue.ToString() + "&BOTNo=" + gv_BOVList.SelectedDataKey["BOTeamNo"].ToString() + "&UCN=" + gv_BOVList.SelectedDataKey["UniqueClaimNo"].ToString());
         else if (gv_BOVList.SelectedDataKey["BOStageNo"].ToString() == "2")
-            iframe_BOV.Attributes.Add("src", "./UN1100R.aspx?UBOVNo=" + gv_BOVList.SelectedValue.ToString() + "&BOTNo=" + gv_BOVList.SelectedDataKey["BOTeamNo"].ToString());
+            iframe_BOV.Attributes.Add("src", "./UN1100V.aspx?UBOVNo=" + gv_BOVList.SelectedValue.ToString() + "&BOTNo=" + gv_BOVList.SelectedDataKey["BOTeamNo"].ToString());
         mpe_pn_Response.Show();
     }
     protected void bt_OnCommand(object sender, CommandEventArgs e)

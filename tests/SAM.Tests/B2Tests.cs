@@ -263,6 +263,46 @@ public class B2Tests
         Assert.Equal("2", Count(site.Html, "lbt_Validation"));
     }
 
+    [Fact]
+    public void TransferHandsTheClaimToAnotherAuditorOfItsSampleTypeAndTheTransferReportShowsIt()
+    {
+        var site = Site.LoggedIn();
+        Menu(site, "Claim Audit (Auditor)");
+        site.PostBack("dd_SampleType", "", F("dd_SampleType", "3"));
+        site.PostBack(Target(site.Html, "Nov 2026", "lbt_New"), "", F("dd_SampleType", "3"));
+        site.PostBack("gv_ClaimList", "Select$" + Row(site.Html, "gv_ClaimList", "DCN2016"), F("dd_SampleType", "3"));
+        site.Click("bt_Transfer", F("dd_SampleType", "3"));
+        site.Get(FrameSrc(site.Html, "iframe_UN1000T"));
+        Assert.Contains("Paula Postpay", Site.Text(site.Html));
+        site.Click("bt_Save", F("dd_Auditor", "2001", "clrbl_TransferReason", "1", "tb_TransferComments", "Paula knows the provider"));
+        Assert.Contains("getElementById('bt_SubmitTransfer').click()", site.Html);
+        // The claim has left the auditor's new claims and the Auditor Transfer report lists the transfer.
+        Menu(site, "Claim Audit (Auditor)");
+        site.PostBack("dd_SampleType", "", F("dd_SampleType", "3"));
+        Assert.Equal("0", Count(site.Html, "lbt_New"));
+        Menu(site, "Auditor Transfer Report");
+        site.PostBack("dd_Month", "", F("ddl_Supervisor", "0", "dd_Month", "2026-11-01"));
+        Assert.Contains("DCN2016 Sam Placeholder Paula Postpay", Regex.Replace(Site.Text(site.Html), @"\s+", " "));
+        Assert.Contains("Workload: Paula knows the provider", Site.Text(site.Html));
+    }
+
+    [Fact]
+    public void BackOfficeValidationAtTheResponseStageShowsAndRecordsTheResponse()
+    {
+        var site = Site.LoggedIn();
+        var list = Menu(site, "Back Office Validation");
+        site.PostBack("gv_BOVList", "Select$" + Row(list, "gv_BOVList", "DCN2003"));
+        var src = FrameSrc(site.Html, "iframe_BOV");
+        site.Get(src);
+        Assert.Contains("Already answered request", Site.Text(site.Html));
+        site.PostBack("dv_BOValidation$clrbl_ValidationBOResponse", "", F("dv_BOValidation$clrbl_ValidationBOResponse", "2"));
+        site.Click("bt_Submit", F("dv_BOValidation$tb_ResponseComments", "Not the provider's record"));
+        Assert.Contains("bt_CloseResponse", site.Html);
+        site.Get(src);
+        Assert.Contains("Not the provider's record", Site.Text(site.Html));
+        Assert.Matches(@"value=""2""[^>]*checked|checked[^>]*value=""2""", site.Html);
+    }
+
     /// <summary>The count that the work list's link of this name shows in its first row.</summary>
     static string Count(string html, string link)
     {

@@ -329,6 +329,28 @@ public class ETests
     }
 
     [Fact]
+    public void FindAClaimUpdatesAnErrorOfAnOldRandomClaimInItsFrame()
+    {
+        var site = Site.LoggedIn();
+        Menu(site, "Find a Claim", "AA2002.aspx");
+        var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
+        site.Click("bt_Search", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value), "cldd_SampleType", "1", "tb_ClaimID", "E-5015"));
+        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "E-5015", "Select"));
+        var modify = N(site.Html, "ibt_Modify");
+        site.PostBack("", "", F(modify + ".x", "1", modify + ".y", "1"));
+        var frame = Regex.Match(site.Html, @"<iframe[^>]*id=""iframe_AA2002u""[^>]*>");
+        var src = WebUtility.HtmlDecode(Regex.Match(frame.Value, @"src=""([^""]*)""").Groups[1].Value);
+        Assert.Equal("AA2002u.aspx?Mode=U&STN=1", src);
+        site.Get(src);
+        Assert.Contains("12.00", site.Html);
+        var update = Regex.Match(Regex.Match(site.Html, @"<input[^>]*value=""Update""[^>]*>").Value, @"name=""([^""]*)""").Groups[1].Value;
+        site.Click(update, F(N(site.Html, "tb_OverPaid"), "18", N(site.Html, "clrbt_ErrorStatus"), "C"));
+        site.Get(src);
+        Assert.Contains("18.00", site.Html);
+        Assert.Matches(@"value=""C""[^>]*checked|checked[^>]*value=""C""", site.Html);
+    }
+
+    [Fact]
     public void FindAClaimRecordsWhetherTheCpOwnsAnErrorOfANewClaim()
     {
         var site = Site.LoggedIn();

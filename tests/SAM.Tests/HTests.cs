@@ -200,8 +200,11 @@ public class HTests
     [Fact]
     public void CR2006FramedAccuracyPagesReportTheChosenSample()
     {
+        // A medical sample (neither dental nor offshore): the frame opens on its Accuracy tab.
         var site = ChooseSampleInCR2006("8001");
-        site.Get("CR2006b.aspx");
+        var frame = Regex.Match(site.Html, @"id=""iframe_Sample""[^>]*src=""([^""]*)""");
+        Assert.Equal("CR2006d.aspx", frame.Groups[1].Value);
+        site.Get(frame.Groups[1].Value);
         Assert.Matches(@"Oct 2026 5 3 95[.,]00 ?% 60[.,]00 ?% 40[.,]00 ?% 80[.,]00 ?%", T(site));
         RowLink(site, "gv_Summary", "Sep 2026");
         Assert.Matches(@"H North office \S+ Manual 3 2 2,200\.00 200\.00 200\.00", T(site));
