@@ -110,9 +110,9 @@ $$;
 -- and the menu's root.
 INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, LookupName, SortOrder) VALUES
     ('JobType', '1', 'Administrator', 'Administrator', 1),
-    ('JobType', '2', 'Auditor', 'Auditor', 2),
+    ('JobType', '2', 'Claim Processor', 'Claim Processor', 2),
     ('JobType', '3', 'Supervisor', 'Supervisor', 3),
-    ('JobType', '4', 'Processor', 'Processor', 4),
+    ('JobType', '4', 'Claim Manager', 'Claim Manager', 4),
     ('JobType', '5', 'QA Manager', 'QA Manager', 5);
 INSERT INTO smart.sam_Master_UserList (NTID, EmployeeID, FirstName, LastName, Email, JobTypeNo) VALUES
     ('x00000', '000000', 'Sam', 'Placeholder', 'x00000@localhost', 1),

@@ -78,9 +78,7 @@ ALTER TABLE smart.sam_Master_Unit ADD COLUMN IF NOT EXISTS DateEntered timestamp
 -- The tabs of the screens that open a record in tabs; Condition1 NULL: every saved record, -1: a new one.
 CREATE TABLE IF NOT EXISTS smart.sam_System_MenuTab (
     Screen varchar(20), Condition1 int, TabName varchar(50), TabValue int, SortOrder int);
--- Month-end clean-up (CM1016): claims by month, and the months moved to the report database.
-CREATE TABLE IF NOT EXISTS smart.sam_CleanUp_Claim (
-    ClaimNo serial PRIMARY KEY, ClaimMonth date, ClaimStatus varchar(20), Moved boolean DEFAULT false);
+-- Month-end clean-up (CM1016): the months moved to the report database.
 CREATE TABLE IF NOT EXISTS smart.sam_CleanUp_MovedMonth (
     ClaimMonth date, ClaimCount int, DateMoved timestamp DEFAULT localtimestamp);
 
@@ -313,6 +311,7 @@ $$;
 CREATE OR REPLACE FUNCTION smart.cm_ItemName(ItemType varchar, ItemNo int) RETURNS varchar LANGUAGE sql STABLE AS $$
     SELECT CASE $1 WHEN 'User' THEN smart.cm_UserName($2)
                    WHEN 'Sample' THEN (SELECT COALESCE(s.SampleName, s.SampleTitle) FROM smart.sam_Master_Sample s WHERE s.SampleNo = $2)
+                   WHEN 'AssessmentForm' THEN (SELECT f.AssessmentFormName FROM smart.p14_AssessmentForm f WHERE f.AssessmentFormNo = $2)
                    ELSE smart.cm_Code($1, $2) END
 $$;
 CREATE OR REPLACE FUNCTION smart.cm_Assign_List(OwnerType varchar, OwnerNo int, ItemType varchar, Active boolean DEFAULT true)
@@ -419,8 +418,11 @@ CREATE OR REPLACE FUNCTION smart.cm1006_Assessment_Insert(GroupNo int, Assessmen
 RETURNS void LANGUAGE sql AS $$ SELECT smart.cm_Assign_Insert('Group', $1, 'AssessmentForm', $3, $2) $$;
 CREATE OR REPLACE FUNCTION smart.cm1006_Assessment_Delete(AssignmentNo int, AdminNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$ SELECT smart.cm_Assign_Delete($1, $2) $$;
+-- The active forms of Assessment Setup (054).
 CREATE OR REPLACE FUNCTION smart.cm1006_AssessmentForm_List()
-RETURNS TABLE ("AssessmentFormNo" int, "AssessmentForm" varchar) LANGUAGE sql AS $$ SELECT * FROM smart.cm_Assign_Candidates('AssessmentForm', '') $$;
+RETURNS TABLE ("AssessmentFormNo" int, "AssessmentForm" varchar) LANGUAGE sql AS $$
+    SELECT f.AssessmentFormNo, f.AssessmentFormName FROM smart.p14_AssessmentForm f WHERE f.Status ORDER BY f.AssessmentFormName
+$$;
 
 -- ---------------------------------------------------------------- audit teams (CM1009)
 CREATE OR REPLACE FUNCTION smart.cm1009_Team_List(JobGroupNo int, SampleTypeNo int, Status boolean)
@@ -742,24 +744,29 @@ RETURNS TABLE ("OMDTeamNo" int, "TeamName" varchar) LANGUAGE sql AS $$
 $$;
 
 -- ---------------------------------------------------------------- month-end clean-up (CM1016)
+-- The claims of last month (report month) in the claim store, Open until their stage is Closed (9),
+-- while the month is not moved yet.
+CREATE OR REPLACE FUNCTION smart.sam3_CleanUP_LastMonth_Claim()
+RETURNS TABLE (ClaimMonth date, ClaimStatus varchar) LANGUAGE sql STABLE AS $$
+    SELECT date_trunc('month', o.ReportMonth)::date, (CASE WHEN o.AuditStageNo = 9 THEN 'Closed' ELSE 'Open' END)::varchar
+      FROM smart.sam_Audit_Open o
+     WHERE COALESCE(o.Status, 1) = 1 AND date_trunc('month', o.ReportMonth) = date_trunc('month', localtimestamp - interval '1 month')
+       AND NOT EXISTS (SELECT 1 FROM smart.sam_CleanUp_MovedMonth m WHERE m.ClaimMonth = date_trunc('month', o.ReportMonth)::date)
+$$;
 -- Claims of last month that are still open.
 CREATE OR REPLACE FUNCTION smart.sam3_CleanUP_LastMonth_Count()
 RETURNS TABLE ("OpenClaim" int) LANGUAGE sql AS $$
-    SELECT count(*)::int FROM smart.sam_CleanUp_Claim c
-     WHERE c.ClaimMonth = date_trunc('month', localtimestamp - interval '1 month')::date AND c.ClaimStatus = 'Open' AND NOT c.Moved
+    SELECT count(*)::int FROM smart.sam3_CleanUP_LastMonth_Claim() c WHERE c.ClaimStatus = 'Open'
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_CleanUP_LastMonth_List()
 RETURNS TABLE ("ClaimMonth" timestamp, "ClaimStatus" varchar, "ClaimCount" int) LANGUAGE sql AS $$
-    SELECT c.ClaimMonth::timestamp, c.ClaimStatus, count(*)::int FROM smart.sam_CleanUp_Claim c
-     WHERE c.ClaimMonth = date_trunc('month', localtimestamp - interval '1 month')::date AND NOT c.Moved GROUP BY 1, 2 ORDER BY 2
+    SELECT c.ClaimMonth::timestamp, c.ClaimStatus, count(*)::int FROM smart.sam3_CleanUP_LastMonth_Claim() c GROUP BY 1, 2 ORDER BY 2
 $$;
--- Moves last month's claims out of the audit database into the report database's monthly rows.
+-- Moves last month's claims into the report database's monthly rows: a moved month's claims are no longer listed.
 CREATE OR REPLACE FUNCTION smart.SAM_PG_Move_Month()
 RETURNS void LANGUAGE sql AS $$
     INSERT INTO smart.sam_CleanUp_MovedMonth (ClaimMonth, ClaimCount)
-    SELECT c.ClaimMonth, count(*) FROM smart.sam_CleanUp_Claim c
-     WHERE c.ClaimMonth = date_trunc('month', localtimestamp - interval '1 month')::date AND NOT c.Moved GROUP BY c.ClaimMonth;
-    UPDATE smart.sam_CleanUp_Claim c SET Moved = true WHERE c.ClaimMonth = date_trunc('month', localtimestamp - interval '1 month')::date;
+    SELECT c.ClaimMonth, count(*) FROM smart.sam3_CleanUP_LastMonth_Claim() c GROUP BY c.ClaimMonth;
 $$;
 CREATE OR REPLACE FUNCTION smart.SAM_PG_Moved_List()
 RETURNS TABLE ("ClaimMonth" timestamp, "ClaimCount" int, "DateMoved" timestamp) LANGUAGE sql AS $$
@@ -974,7 +981,6 @@ INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, Loo
     (6143, 'JobCode', '3', 'Claim Manager', 'Claim Manager', 3),
     (6151, 'ServiceTeam', '1', 'East Service', 'East Service', 1), (6152, 'ServiceTeam', '2', 'West Service', 'West Service', 2),
     (6161, 'QATeam', '1', 'QA Team Alpha', 'Alpha auditors', 1), (6162, 'QATeam', '2', 'QA Team Beta', 'Beta auditors', 2),
-    (6171, 'AssessmentForm', '1', 'Quality Review Form', 'Quality Review Form', 1), (6172, 'AssessmentForm', '2', 'Accuracy Form', 'Accuracy Form', 2),
     (6181, 'ErrorCode', '1', 'E01', 'E01 Wrong amount', 1), (6182, 'ErrorCode', '2', 'E02', 'E02 Wrong procedure code', 2),
     (6191, 'F_TestCategory', '1', 'Test code one', 'Test code one', 1), (6192, 'F_TestCategory', '2', 'Test code two', 'Test code two', 2)
 ON CONFLICT DO NOTHING;
@@ -1022,7 +1028,7 @@ INSERT INTO smart.sam_Master_TeamAttribute (AttributeNo, SubTeamNo, AttributeTyp
     (6001, 6001, 1, 'Commercial PPO'), (6002, 6001, 2, 'North East');
 INSERT INTO smart.sam_Master_Assignment (AssignNo, OwnerType, OwnerNo, ItemType, ItemNo, SubNo, DateEntered) VALUES
     (6001, 'Group', 6001, 'User', 6001, NULL, '2026-01-05'), (6002, 'Group', 6001, 'User', 6002, NULL, '2026-01-05'),
-    (6003, 'Group', 6001, 'AssessmentForm', 1, NULL, '2026-01-06'),
+    (6003, 'Group', 6001, 'AssessmentForm', 62001, NULL, '2026-01-06'),
     (6011, 'Team', 6001, 'User', 6001, NULL, '2025-01-01'), (6012, 'Team', 6001, 'User', 6002, NULL, '2025-01-01'),
     (6013, 'Team', 6002, 'User', 6002, NULL, '2025-01-01'),
     (6014, 'TeamPlatform', 6003, 'Platform', 1, 6001, '2025-01-01'),
@@ -1034,9 +1040,8 @@ INSERT INTO smart.sam_System_MenuTab (Screen, Condition1, TabName, TabValue, Sor
     ('CM1012', NULL, 'Mailbox', 0, 1), ('CM1012', NULL, 'Processors', 1, 2), ('CM1012', NULL, 'Samples', 2, 3), ('CM1012', -1, 'Mailbox', 0, 1),
     ('CM1014', NULL, 'VR Team', 0, 1), ('CM1014', NULL, 'Reviewers', 1, 2), ('CM1014', NULL, 'Samples', 2, 3), ('CM1014', -1, 'VR Team', 0, 1),
     ('CM3001', NULL, 'Unit', 0, 1), ('CM3001', NULL, 'Members', 1, 2), ('CM3001', NULL, 'Error Codes', 2, 3), ('CM3001', -1, 'Unit', 0, 1);
--- Last month: two claims still open, three closed.
-INSERT INTO smart.sam_CleanUp_Claim (ClaimMonth, ClaimStatus)
-SELECT date_trunc('month', localtimestamp - interval '1 month')::date, s FROM unnest(ARRAY['Open', 'Open', 'Closed', 'Closed', 'Closed']) s;
+-- A claim of last month that no one has audited yet: still open.
+INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, Status) VALUES (6001, 'F6001', date_trunc('month', localtimestamp - interval '1 month'), 1);
 INSERT INTO smart.sam_CleanUp_MovedMonth (ClaimMonth, ClaimCount, DateMoved)
 VALUES (date_trunc('month', localtimestamp - interval '2 month')::date, 42, date_trunc('month', localtimestamp - interval '1 month'));
 

@@ -10,7 +10,7 @@
         <td id="td_AddNew" runat="server"><asp:LinkButton ID="lbt_AddNewVRTeam" runat="server" Text="Add New VR Team" CommandName="AddNewVRTeam" OnCommand="bt_OnCommand" /></td>
         <td><asp:LinkButton ID="lbt_BackTotheList" runat="server" Text="Back to the list" Visible="false" OnClick="gv_VRTeam_Reset" /></td>
     </tr></table>
-    <asp:MultiView ID="mv_VRTeam" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_VRTeam_OnActiveViewChanged">
+    <samctrl:SteadyMultiView ID="mv_VRTeam" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_VRTeam_OnActiveViewChanged">
         <asp:View ID="mvv_VRTeamList" runat="server">
             Sample Type: <samctrl:CodeListDropDown ExtraCondition="order by 1" ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupName" DataValueField="LookupCode" HeaderText=""
                 ShowAllSelectionEnabled="true" ShowAllText="-- All --" AutoPostBack="true" OnSelectedIndexChanged="gv_VRTeam_Reset" />
@@ -49,7 +49,7 @@
                 </SelectParameters>
             </telririx:PhoenixSqlDataSource>
             <asp:Menu ID="mn_MenuTab" runat="server" Orientation="Horizontal" OnMenuItemClick="mn_MenuTab_OnMenuItemClick" />
-            <asp:MultiView ID="mv_SelectedVRTeam" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_SelectedVRTeam_OnActiveViewChanged">
+            <samctrl:SteadyMultiView ID="mv_SelectedVRTeam" runat="server" ActiveViewIndex="0" OnActiveViewChanged="mv_SelectedVRTeam_OnActiveViewChanged">
                 <asp:View ID="mvv_Detail" runat="server">
                     <telririx:PhoenixSqlDataSource CancelSelectOnNullParameter="false" ID="sql_dv_VRTeamDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
                         SelectCommand="smart.cm1014_VRTeam_Detail" SelectCommandType="StoredProcedure"
@@ -311,9 +311,9 @@
                             <EmptyDataTemplate>No history.</EmptyDataTemplate>
                         </asp:GridView>
                 </asp:View>
-            </asp:MultiView>
+            </samctrl:SteadyMultiView>
         </asp:View>
-    </asp:MultiView>
+    </samctrl:SteadyMultiView>
 </form>
 </body>
 </html>

@@ -109,6 +109,15 @@ namespace Sam3_Controls
             try { base.OnDataBound(e); }
             finally { boundKey = null; }
         }
+
+        // A parameter that changes while the select runs makes Mono bind again inside the bind.
+        protected override void PerformSelect()
+        {
+            bool outer = !binding;
+            binding = true;
+            try { base.PerformSelect(); }
+            finally { if (outer) binding = false; }
+        }
     }
 
     /// <summary>A GridView that binds once per DataBind.</summary>

@@ -140,11 +140,11 @@ public class FTests
         site.PostBack("lbl_ibtAddNewSample");
         var h = site.Get("CM1005b.aspx");
         site.Click("bt_Insert", F("dv_UserDetail$tb_NTID", "fnew01", "dv_UserDetail$tb_EmployeeID", "609999", "dv_UserDetail$tb_FirstName", "Nina",
-            "dv_UserDetail$tb_LastName", "Newcomer", "dv_UserDetail$dd_TeamList", "6005", Tick(h, "Auditor"), "dv_UserStatus$tb_DateStarted", "12/01/2026"));
+            "dv_UserDetail$tb_LastName", "Newcomer", "dv_UserDetail$dd_TeamList", "6005", Tick(h, "Supervisor"), "dv_UserStatus$tb_DateStarted", "12/01/2026"));
         Assert.Contains("User created", site.Html);
         Open(site, "User Setup");
         site.Click("bt_Search", F("tb_LastName", "Newcomer"));
-        Assert.Matches(@"fnew01\s+609999\s+Newcomer\s+Nina\s+Auditor\s+Service Desk Team", Site.Text(site.Html));
+        Assert.Matches(@"fnew01\s+609999\s+Newcomer\s+Nina\s+Supervisor\s+Service Desk Team", Site.Text(site.Html));
     }
 
     [Fact]
@@ -209,6 +209,23 @@ public class FTests
     }
 
     [Fact]
+    public void GroupIsOfferedAFormMadeInAssessmentSetup()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Assessment Setup");
+        site.PostBack("lb_AddNewAssessmentForm");
+        site.PostBack("dv_AssessmentFormDetail$bt_Insert", "", F("dv_AssessmentFormDetail$tb_AssessmentFormName", "F Group Form", "dv_AssessmentFormDetail$clcbl_Platform$1", "2"));
+        Open(site, "Groups");
+        site.PostBack("gv_SearchedGroup", RowCommand(site.Html, "gv_SearchedGroup", "Select", "Senior Group"));
+        site.Get("CM1006_Assessment.aspx");
+        site.Click("bt_AddNewAssessment");
+        var form = Regex.Match(site.Html, @"<option value=""(\d+)"">F Group Form</option>");
+        Assert.True(form.Success, Site.Text(site.Html));
+        site.Click("dv_assignment$bt_Insert", F("dv_assignment$lb_SearchedAssessment", form.Groups[1].Value));
+        Assert.Contains("F Group Form", site.Get("CM1006_Assessment.aspx"));
+    }
+
+    [Fact]
     public void NewClaimProcessorNeedsALoginIdAndGetsIt()
     {
         var site = Site.LoggedIn();
@@ -224,6 +241,9 @@ public class FTests
         site.Click("bt_InsertUser", user);
         Assert.Matches(@"Cora Processorson\s+608888", Site.Text(site.Html));
         Assert.Contains("CPNEW1", site.Html);
+        Open(site, "User Setup");
+        site.Click("bt_Search", F("tb_LastName", "Processorson"));
+        Assert.Matches(@"fcp01\s+608888\s+Processorson\s+Cora\s+Claim Processor\s", Site.Text(site.Html));
     }
 
     [Fact]
@@ -240,13 +260,15 @@ public class FTests
     }
 
     [Fact]
-    public void CleanUpSaysHowManyClaimsAreStillOpen()
+    public void CleanUpCountsTheClaimsLeftOpenLastMonth()
     {
         var site = Site.LoggedIn();
         Open(site, "Month-End Clean-Up");
         Assert.Contains("Already moved", site.Html);
+        var open = Regex.Match(Site.Text(site.Html), @"\d{4}-\d{2}\s+Open\s+(\d+)");
+        Assert.True(open.Success, Site.Text(site.Html));
         site.Click("btnCheck");
-        Assert.Contains("2 claims are still open.", site.Html);
+        Assert.Contains(open.Groups[1].Value + " claims are still open.", site.Html);
         Assert.DoesNotContain("btnMove", site.Html);
     }
 
@@ -319,6 +341,18 @@ public class FTests
     }
 
     [Fact]
+    public void MailboxOfAKindThatIsThereIsAddedAndShown()
+    {
+        var site = Site.LoggedIn();
+        Open(site, "Mailboxes");
+        site.PostBack("lbt_AddNewMailBox");
+        site.Click("dv_MailBox_Detail$bt_Insert", F(Field(site.Html, "Mailbox"), "F Second Facets Box", Field(site.Html, "E-mail"), "facets2.box@localhost",
+            "dv_MailBox_Detail$clrbl_SampleType", "1", "dv_MailBox_Detail$clrbl_Platform", "1", "dv_MailBox_Detail$clrbl_TeamType", "2"));
+        Assert.Contains("facets2.box@localhost", site.Html);
+        Assert.Contains("F Second Facets Box", Open(site, "Mailboxes"));
+    }
+
+    [Fact]
     public void ValidationReviewTeamOpensWithItsReviewers()
     {
         var site = Site.LoggedIn();
@@ -327,6 +361,17 @@ public class FTests
         Assert.Contains("vr1@localhost", site.Html);
         site.PostBack("mn_MenuTab", Tab(site.Html, "Reviewers"));
         Assert.Contains("Quinn Quality", site.Html);
+    }
+
+    [Fact]
+    public void ValidationReviewTeamIsAdded()
+    {
+        var site = Site.LoggedIn();
+        Open(site, "Validation Review Teams");
+        site.PostBack("lbt_AddNewVRTeam");
+        site.Click("dv_VRTeamDetail$bt_Insert", F(Field(site.Html, "VR Team"), "F New VR Team", Field(site.Html, "E-mail"), "vrnew@localhost",
+            "dv_VRTeamDetail$clrbl_VRTeamType", "1", "dv_VRTeamDetail$clrbl_SampleType", "1", "dv_VRTeamDetail$clrbl_Platform", "2"));
+        Assert.Contains("F New VR Team", Open(site, "Validation Review Teams"));
     }
 
     [Fact]
