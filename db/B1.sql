@@ -222,7 +222,8 @@ LANGUAGE sql AS $$
       FROM smart.sam_Audit_Open o WHERE o.UniqueClaimNo = $1
 $$;
 
--- The claim's information page (UN1000I): the header's values and those of the sample type's view.
+-- The claim's information page (UN1000I): the header's values and those of the sample type's view,
+-- for the claim of the sample type whose view the page shows.
 CREATE OR REPLACE FUNCTION smart.sam3_UN1000I_ClaimInfo(UniqueClaimNo int, SampleTypeNo int DEFAULT NULL)
 RETURNS TABLE ("ClaimID" varchar, "SampleName" varchar, "MemberName" varchar, "ProviderName" varchar, "PaidAmount" numeric,
     "ProcessorID" varchar, "AdjudicationType" varchar, "ProjectID" varchar, "NetworkTypeNo" int, "AuditStage" varchar)
@@ -230,7 +231,7 @@ LANGUAGE sql AS $$
     SELECT o.ClaimID, s.SampleName, o.MemberName, o.ProviderName, o.PaidAmount, o.ProcessorID, o.AdjudicationType, o.ProjectID,
            o.NetworkTypeNo, smart.b1_Code('AuditStage', o.AuditStageNo)
       FROM smart.sam_Audit_Open o LEFT JOIN smart.sam_Master_Sample s ON s.SampleNo = o.SampleNo
-     WHERE o.UniqueClaimNo = $1
+     WHERE o.UniqueClaimNo = $1 AND o.SampleTypeNo = $2
 $$;
 
 -- DCNs of a post-adjudication claim (UN1000_Header).
@@ -344,10 +345,12 @@ RETURNS TABLE ("ERTeamNo" int, "TeamName" varchar) LANGUAGE sql AS $$
     SELECT t.OMDTeamNo, t.TeamName FROM smart.sam_Master_OMDTeam t WHERE t.Status = 1 AND t.SampleTypeNo = $1 ORDER BY t.TeamName
 $$;
 
--- Responses to an error (UN1000R, A1000r).
+-- Responses to an error (UN1000R, A1000r) that the job type gives: those whose Option1 names it or
+-- is empty (every job type).
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_Response_List(JobTypeNo int DEFAULT NULL)
 RETURNS TABLE ("ResponseCode" varchar, "ResponseTitle" varchar) LANGUAGE sql AS $$
-    SELECT LookupCode, LookupTitle FROM smart.sam_System_CodeList WHERE LookUpCategory = 'ErrorResponse' AND Status = 1 ORDER BY SortOrder
+    SELECT LookupCode, LookupTitle FROM smart.sam_System_CodeList WHERE LookUpCategory = 'ErrorResponse' AND Status = 1
+       AND (COALESCE(Option1, '') = '' OR Option1 = $1::varchar) ORDER BY SortOrder
 $$;
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_Error_Response_Select(UniqueErrorNo int)
 RETURNS TABLE ("Response" varchar, "ErrorFlagNo" int, "Internal" boolean, "RemovalReasonNo" int, "RemovalMiscComments" text,

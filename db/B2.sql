@@ -448,10 +448,10 @@ BEGIN
     "ReturnMessage" := n || ' claim(s) with a final error.';
 END $$;
 
--- UC unlocks a claim that a user holds.
+-- TC locks the claim that a user opens to that user; UC unlocks a claim that a user holds.
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UNe_GetList(UniqueClaimNo int, Transaction varchar, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-    UPDATE smart.sam_Audit_Open o SET LockedByNo = NULL WHERE o.UniqueClaimNo = $1 AND $2 = 'UC'
+    UPDATE smart.sam_Audit_Open o SET LockedByNo = CASE WHEN $2 = 'TC' THEN $3 END WHERE o.UniqueClaimNo = $1 AND $2 IN ('TC', 'UC')
 $$;
 
 -- ---------------------------------------------------------------------------------------------

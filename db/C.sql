@@ -195,7 +195,9 @@ LANGUAGE sql AS $$
      GROUP BY o.ReportMonth ORDER BY o.ReportMonth DESC
 $$;
 
--- The reviewers' claims in progress, by month and error team type, counted by stage.
+-- The reviewers' claims in progress, by month and error team type, counted by stage: the claims
+-- of the user's error team (every team's with BackUp), at the stages that the job type's columns
+-- show (QM 3, coder and CPO 2, 4, 12, billing 5, management 99).
 CREATE OR REPLACE FUNCTION smart.sam4_UN2000_ReviewInProgress(SampleTypeNo int, UserNo int DEFAULT NULL, JobTypeNo int DEFAULT NULL,
     BackUp boolean DEFAULT false)
 RETURNS TABLE ("ReportMonth" timestamp, "TeamTypeNo" int, "TeamTypeName" varchar, "New" bigint, "Rebutted" bigint,
@@ -210,10 +212,14 @@ LANGUAGE sql AS $$
            count(*) FILTER (WHERE o.AuditStageNo = 11), count(*)
       FROM smart.sam_Audit_Open o JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo AND t.TeamTypeNo IS NOT NULL
      WHERE o.SampleTypeNo = $1 AND o.AuditStageNo >= 2 AND o.Status = 1
+       AND (COALESCE($4, false) OR o.OMDTeamNo = (SELECT u.OMDTeamNo FROM smart.sam_Master_UserList u WHERE u.UserNo = $2))
+       AND o.AuditStageNo = ANY (CASE WHEN $3 = 3 THEN ARRAY[2, 4, 5, 7, 8, 11] WHEN $3 IN (2, 4, 12) THEN ARRAY[3, 5, 7, 8, 10, 11]
+                                      WHEN $3 = 5 THEN ARRAY[7, 8, 9] WHEN $3 = 99 THEN ARRAY[11] ELSE ARRAY[o.AuditStageNo] END)
      GROUP BY o.ReportMonth, t.TeamTypeNo ORDER BY o.ReportMonth DESC, t.TeamTypeNo
 $$;
 
--- The claims of a month at a stage: the auditor's own on UN2001, those of the team type on UN2002.
+-- The claims of a month at a stage: the auditor's own on UN2001, those of the team type on UN2002
+-- (of the user's error team, or every team's with BackUp).
 CREATE OR REPLACE FUNCTION smart.sam4_UN2000_ClaimList(ReportMonth timestamp, AuditStageNo int, SampleTypeNo int,
     UserNo int DEFAULT NULL, JobTypeNo int DEFAULT NULL, TeamTypeNo int DEFAULT NULL, BackUp boolean DEFAULT false)
 RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "AuditStageNo" int, "AuditStageName" varchar, "PlatformNo" int,
@@ -231,7 +237,8 @@ LANGUAGE sql AS $$
       FROM smart.sam_Audit_Open o JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = o.OMDTeamNo AND t.TeamTypeNo IS NOT NULL
      WHERE o.ReportMonth = $1 AND o.AuditStageNo = $2 AND o.SampleTypeNo = $3 AND o.Status = 1
        AND ($6 IS NULL OR $6 = 0 OR t.TeamTypeNo = $6)
-       AND (COALESCE($5, 0) <> 1 OR o.AuditorNo = $4)
+       AND CASE WHEN COALESCE($5, 0) = 1 THEN o.AuditorNo = $4
+                ELSE COALESCE($7, false) OR o.OMDTeamNo = (SELECT u.OMDTeamNo FROM smart.sam_Master_UserList u WHERE u.UserNo = $4) END
      ORDER BY o.ClaimID
 $$;
 
@@ -660,6 +667,10 @@ INSERT INTO smart.sam_System_CodeList (LookUpCategory, LookupCode, LookupTitle, 
 -- Seed: teams, SOPs, root causes, checklist questions.
 INSERT INTO smart.sam_Master_OMDTeam (OMDTeamNo, TeamName, SampleTypeNo, TeamTypeNo) VALUES
     (3001, 'UN Claims Team', 1, 1), (3002, 'UN Financial Team', 1, 3), (3003, 'Provider Team', 4, 1);
+-- The placeholder account reviews for the UN claims team; a billing reviewer for the financial team.
+UPDATE smart.sam_Master_UserList SET OMDTeamNo = 3001 WHERE NTID = 'x00000';
+INSERT INTO smart.sam_Master_UserList (UserNo, NTID, EmployeeID, FirstName, LastName, Email, JobTypeNo, OMDTeamNo) VALUES
+    (3001, 'c3billing', '303001', 'Bill', 'Biller', 'c3billing@localhost', 1, 3002);
 INSERT INTO smart.sam_Master_BOTeam (BOTeamNo, BusinessOrgNo, TeamName) VALUES
     (3001, 3001, 'Claims Intake'), (3002, 3001, 'Claims Adjustment'), (3003, 3002, 'Provider Data');
 INSERT INTO smart.sam_Master_SOP (SOPNo, SOPName) VALUES

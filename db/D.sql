@@ -449,15 +449,19 @@ LANGUAGE sql AS $$
 $$;
 
 -- The work-in-progress grids: a row a report month, a count a stage, of the claims of AE samples.
-CREATE FUNCTION smart.ae_claims(auditorno int)
+-- With a job type, the claims with errors that it answers: the business owner's (12, isBO), the
+-- validator's (5, isVR).
+CREATE FUNCTION smart.ae_claims(auditorno int, jobtypeno int DEFAULT NULL)
 RETURNS SETOF smart.sam_Audit_Open
 LANGUAGE sql STABLE AS $$
     SELECT ao.* FROM smart.sam_Audit_Open ao JOIN smart.sam_Master_Sample ms ON ms.SampleNo = ao.SampleNo AND ms.AuditProgram = 'AE'
      WHERE COALESCE(ao.Status, 1) = 1 AND ao.AuditStageNo IS NOT NULL AND ao.ReportMonth IS NOT NULL
        AND ($1 IS NULL OR ao.AuditorNo = $1)
+       AND ($2 IS NULL OR EXISTS (SELECT 1 FROM smart.sam_Audit_AEError e WHERE e.UniqueClaimNo = ao.UniqueClaimNo
+                                    AND CASE $2 WHEN 12 THEN e.isBO = 1 WHEN 5 THEN e.isVR = 1 END))
 $$;
 
-CREATE FUNCTION smart.ae_claimlist(auditorno int, reportmonth timestamp, auditstageno int)
+CREATE FUNCTION smart.ae_claimlist(auditorno int, reportmonth timestamp, auditstageno int, jobtypeno int DEFAULT NULL)
 RETURNS TABLE ("UniqueClaimNo" int, "AuditStageNo" int, "PlatformNo" int, "ClaimNo" varchar, "AuditorName" varchar,
                "PlatformName" varchar, "PaidAmount" numeric, "OnHold" boolean, "SMEOpen" int, "SMEClose" int,
                "OMDTeamName" varchar, "ValidatorName" varchar)
@@ -469,12 +473,12 @@ LANGUAGE sql STABLE AS $$
              WHERE e.UniqueClaimNo = ao.UniqueClaimNo AND e.ErrorStatus <> 'R')::varchar,
            (SELECT string_agg(DISTINCT smart.ae_username(e.ValidatorNo), ', ') FROM smart.sam_Audit_AEError e
              WHERE e.UniqueClaimNo = ao.UniqueClaimNo AND e.ValidatorNo IS NOT NULL)::varchar
-      FROM smart.ae_claims($1) ao
+      FROM smart.ae_claims($1, $4) ao
      WHERE ao.ReportMonth = $2 AND ao.AuditStageNo = $3
      ORDER BY ao.UniqueClaimNo
 $$;
 
-CREATE FUNCTION smart.ae_workinprogress(auditorno int)
+CREATE FUNCTION smart.ae_workinprogress(auditorno int, jobtypeno int DEFAULT NULL)
 RETURNS TABLE ("ReportMonth" timestamp, "New" int, "ErrorReview" int, "Rebutted" int, "BOReview" int, "AppealPanel" int,
                "Validation" int, "Closed" int)
 LANGUAGE sql STABLE AS $$
@@ -483,7 +487,7 @@ LANGUAGE sql STABLE AS $$
            count(*) FILTER (WHERE ao.AuditStageNo = 4)::int, count(*) FILTER (WHERE ao.AuditStageNo = 5)::int,
            count(*) FILTER (WHERE ao.AuditStageNo = 7)::int, count(*) FILTER (WHERE ao.AuditStageNo = 8)::int,
            count(*) FILTER (WHERE ao.AuditStageNo = 9)::int
-      FROM smart.ae_claims($1) ao
+      FROM smart.ae_claims($1, $2) ao
      GROUP BY ao.ReportMonth ORDER BY ao.ReportMonth DESC
 $$;
 
@@ -617,12 +621,13 @@ BEGIN
 END $$;
 
 -- AE1003: the business owner (job type 12) answers at Error Review and BO Review, the validator
--- (5) at Validation. A declined error sends the claim back to the processor (Rebutted).
+-- (5) at Validation; each lists the claims with errors for it to answer. A declined error sends
+-- the claim back to the processor (Rebutted).
 CREATE FUNCTION smart.AE1003_gvWorkInProgress(SAMUserNo int, JobTypeNo int DEFAULT NULL)
 RETURNS TABLE ("ReportMonth" timestamp, "ErrorReview" int, "Rebutted" int, "BOReview" int, "AppealPanel" int, "Validation" int)
 LANGUAGE sql AS $$
     SELECT w."ReportMonth", w."ErrorReview", w."Rebutted", w."BOReview", w."AppealPanel", w."Validation"
-      FROM smart.ae_workinprogress(NULL) w
+      FROM smart.ae_workinprogress(NULL, $2) w
      WHERE w."ErrorReview" + w."Rebutted" + w."BOReview" + w."AppealPanel" + w."Validation" > 0
 $$;
 
@@ -633,7 +638,7 @@ RETURNS TABLE ("UniqueClaimNo" int, "AuditStageNo" int, "PlatformNo" int, "Claim
 LANGUAGE sql AS $$
     SELECT l."UniqueClaimNo", l."AuditStageNo", l."PlatformNo", l."ClaimNo", l."OMDTeamName", l."ValidatorName", l."AuditorName",
            l."PaidAmount", l."OnHold", l."SMEOpen", l."SMEClose"
-      FROM smart.ae_claimlist(NULL, $3, $4) l
+      FROM smart.ae_claimlist(NULL, $3, $4, $2) l
 $$;
 
 CREATE FUNCTION smart.AE1003_Submit(UniqueClaimNo int, AuditStageNo int, OnHold boolean DEFAULT false, OnHoldReasonNo int DEFAULT NULL,

@@ -57,8 +57,8 @@ INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo
 INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo) VALUES
     (12001, 12001, 1, 'OJT-CLM-12001', 1), (12002, 12001, 1, 'OJT-CLM-12002', 2), (12005, 12001, 1, 'OJT-CLM-12005', 4) ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlagNo, ErrorLevelNo, InternalError, OverPaidAmount, UnderPaidAmount, BONo, SubTeamNo, SOPNo, SOPStep, Comments) VALUES
-    (12001, 12001, 0, 'Trainer', 2, 1, 0, 125.50, 0, 'BO1', 'ST1', 'SOP1', 'Step 4', 'Wrong allowed amount'),
-    (12002, 12002, 0, 'Trainer', 1, 1, 0, 0, 30, 'BO2', 'ST3', 'SOP2', 'Step 2', 'Member not eligible') ON CONFLICT DO NOTHING;
+    (12001, 12001, 0, 'Trainer', 2, 1, 0, 125.50, 0, '1', 'ST1', '61101', 'Step 4', 'Wrong allowed amount'),
+    (12002, 12002, 0, 'Trainer', 1, 1, 0, 0, 30, '2', 'ST3', '61102', 'Step 2', 'Member not eligible') ON CONFLICT DO NOTHING;
 
 CREATE OR REPLACE FUNCTION smart.ojt_MyName(UserNo int DEFAULT NULL, Option varchar DEFAULT NULL, TraineeNo int DEFAULT NULL, TrainerNo int DEFAULT NULL)
 RETURNS TABLE ("UserName" varchar) LANGUAGE sql STABLE AS $$
@@ -72,7 +72,8 @@ RETURNS TABLE ("UserNo" int) LANGUAGE sql STABLE AS $$
 $$;
 
 -- The error page's lists and error (Option P: the error flag a new error starts with; BL business
--- organisations; LB their sub teams; SP SOPs; UE one error; I saves a new error, U changes one, D deletes one).
+-- organisations; LB their sub teams (code list p14_SubTeam, Option1 the business organisation); SP
+-- the p14 SOPs; UE one error; I saves a new error, U changes one, D deletes one).
 CREATE OR REPLACE FUNCTION smart.ojt_Update_Errors(Option varchar, ClaimNo int DEFAULT NULL, UserNo int DEFAULT NULL, UserType varchar DEFAULT NULL,
     UniqueErrorNo int DEFAULT NULL, BoNo varchar DEFAULT NULL, ErrorFlagNo int DEFAULT NULL, ErrorLevelNo int DEFAULT NULL, InternalError int DEFAULT NULL,
     OverPaidAmount varchar DEFAULT NULL, UnderPaidAmount varchar DEFAULT NULL, SubTeamNo varchar DEFAULT NULL, SOPNo varchar DEFAULT NULL,
@@ -105,13 +106,13 @@ BEGIN
     SELECT CASE WHEN EXISTS (SELECT 1 FROM smart.ojt_Error e WHERE e.ClaimNo = ojt_Update_Errors.ClaimNo AND e.UserType = ojt_Update_Errors.UserType AND e.ErrorFlagNo = 1)
                 THEN '2' ELSE '1' END::varchar, NULL::varchar, NULL::numeric, NULL::numeric, NULL::int, NULL::int, NULL::int, NULL::varchar, NULL::varchar, NULL::varchar, NULL::text, NULL::varchar
      WHERE Option = 'P'
-    UNION ALL SELECT b.c::varchar, b.t::varchar, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
-      FROM (VALUES ('BO1', 'Claims Operations'), ('BO2', 'Provider Services')) b(c, t) WHERE Option = 'BL'
-    UNION ALL SELECT s.c::varchar, s.t::varchar, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
-      FROM (VALUES ('BO1', 'ST1', 'Claims Team 1'), ('BO1', 'ST2', 'Claims Team 2'), ('BO2', 'ST3', 'Provider Team')) s(b, c, t)
-     WHERE Option = 'LB' AND s.b = ojt_Update_Errors.BoNo
-    UNION ALL SELECT p.c::varchar, p.t::varchar, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
-      FROM (VALUES ('SOP1', 'SOP 1 Pricing'), ('SOP2', 'SOP 2 Eligibility')) p(c, t) WHERE Option = 'SP'
+    UNION ALL SELECT * FROM (SELECT b.LookupCode, b.LookupTitle, NULL::numeric, NULL::numeric, NULL::int, NULL::int, NULL::int, NULL::varchar,
+           NULL::varchar, NULL::varchar, NULL::text, NULL::varchar
+      FROM smart.sam_System_CodeList b WHERE Option IN ('BL', 'LB') AND b.Status = 1
+       AND b.LookUpCategory = CASE Option WHEN 'BL' THEN 'p14_BusinessOrg' ELSE 'p14_SubTeam' END
+       AND (Option = 'BL' OR b.Option1 = ojt_Update_Errors.BoNo) ORDER BY b.SortOrder) l
+    UNION ALL SELECT * FROM (SELECT p.SOPNo::varchar, p.SOPName, NULL::numeric, NULL::numeric, NULL::int, NULL::int, NULL::int, NULL::varchar,
+           NULL::varchar, NULL::varchar, NULL::text, NULL::varchar FROM smart.p14_SOP p WHERE Option = 'SP' ORDER BY p.SOPName) sp
     UNION ALL SELECT e.UniqueErrorNo::varchar, NULL, e.OverPaidAmount, e.UnderPaidAmount, e.ErrorLevelNo, e.ErrorFlagNo, e.InternalError,
            e.BONo, e.SOPNo, e.SOPStep, e.Comments, e.SubTeamNo
       FROM smart.ojt_Error e WHERE Option = 'UE' AND e.UniqueErrorNo = ojt_Update_Errors.UniqueErrorNo;
@@ -154,5 +155,5 @@ INSERT INTO smart.ojt_Session (OJTNo, OjtTitle, Platform, TrainerNo, QAManagerNo
 INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo) VALUES
     (12004, 12003, 1, 'OJT-CLM-12004', 1) ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlagNo, ErrorLevelNo, InternalError, OverPaidAmount, UnderPaidAmount, BONo, SubTeamNo, SOPNo, SOPStep, Comments) VALUES
-    (12003, 12004, 1, 'Trainee', 1, 1, 0, 60, 0, 'BO1', 'ST2', 'SOP1', 'Step 1', 'Keyed the wrong units') ON CONFLICT DO NOTHING;
+    (12003, 12004, 1, 'Trainee', 1, 1, 0, 60, 0, '1', 'ST2', '61101', 'Step 1', 'Keyed the wrong units') ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('smart.ojt_error', 'uniqueerrorno'), 12500, false);

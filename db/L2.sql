@@ -31,9 +31,11 @@ INSERT INTO smart.sam_Master_Sample (SampleNo, SampleTitle, SampleName, SampleTy
     (61105, 'P14 Inventory Sample', 'P14 Inventory Sample', 9, 1)
 ON CONFLICT DO NOTHING;
 
+-- The p14 SOPs, each of a business organisation (code list p14_BusinessOrg).
 CREATE TABLE IF NOT EXISTS smart.p14_SOP (SOPNo int PRIMARY KEY);
 ALTER TABLE smart.p14_SOP ADD COLUMN IF NOT EXISTS SOPName varchar(200);
-INSERT INTO smart.p14_SOP (SOPNo, SOPName) VALUES (61101, 'P14 Pricing SOP'), (61102, 'P14 Eligibility SOP') ON CONFLICT DO NOTHING;
+ALTER TABLE smart.p14_SOP ADD COLUMN IF NOT EXISTS BusinessOrgNo int;
+INSERT INTO smart.p14_SOP (SOPNo, SOPName, BusinessOrgNo) VALUES (61101, 'P14 Pricing SOP', 1), (61102, 'P14 Eligibility SOP', 2) ON CONFLICT DO NOTHING;
 
 -- The p14 claims are in the shared sam_Audit_Open (SampleTypeNo 9, as their samples), with the
 -- columns the p14 screens add; the released date is the claim's AuditDate.

@@ -16,6 +16,11 @@ INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, Loo
     (62061, 'p14_AssessmentResult', '0', 'All', 1, 1), (62062, 'p14_AssessmentResult', '1', 'Correct', 2, 1),
     (62063, 'p14_AssessmentResult', '2', 'Incorrect', 3, 1)
 ON CONFLICT DO NOTHING;
+-- The sub teams of the business organisations (Option1), which the OJT error page offers.
+INSERT INTO smart.sam_System_CodeList (LookupNo, LookUpCategory, LookupCode, LookupTitle, Option1, SortOrder, Status) VALUES
+    (62043, 'p14_SubTeam', 'ST1', 'Claims Team 1', '1', 1, 1), (62044, 'p14_SubTeam', 'ST2', 'Claims Team 2', '1', 2, 1),
+    (62045, 'p14_SubTeam', 'ST3', 'Provider Team', '2', 3, 1)
+ON CONFLICT DO NOTHING;
 
 -- Trainees, processors and claim managers of the reports.
 INSERT INTO smart.sam_Master_UserList (UserNo, NTID, EmployeeID, FirstName, LastName, Email, JobTypeNo) VALUES
@@ -564,22 +569,19 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 -- ---------------------------------------------------------------- root cause (090)
--- Errors found on the New Hire claims: the shared error table, with the business organisation,
--- team, error and SOP texts that the report shows.
+-- Errors found on the New Hire claims: the shared error table as the p14 error screen saves them
+-- (error type, SOP, whose business organisation the report shows), with the team.
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_Error (UniqueErrorNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS Comments text;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS OverPaidAmount numeric(19,4) DEFAULT 0;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS UnderPaidAmount numeric(19,4) DEFAULT 0;
-ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS BusinessOrgNo int;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS TeamName varchar(100);
-ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS ErrorDescription varchar(500);
-ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS SOPTitle varchar(200);
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS SOPStep varchar(200);
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS Outlier boolean DEFAULT false;
-INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, BusinessOrgNo, TeamName, ErrorDescription, SOPTitle, SOPStep, Comments, OverPaidAmount, UnderPaidAmount, Outlier) VALUES
-    (62001, 62004, 1, 'Claims Team 1', 'Wrong allowed amount', 'SOP 1 Pricing', 'Step 4', 'Keyed the billed amount as allowed', 120.00, 0, false),
-    (62002, 62007, 2, 'Provider Team', 'Member not eligible', 'SOP 2 Eligibility', 'Step 2', 'Termed member paid', 0, 45.50, true)
+INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, TeamName, NHErrorTypeNo, SOPNo, SOPStep, Comments, OverPaidAmount, UnderPaidAmount, Outlier) VALUES
+    (62001, 62004, 'Claims Team 1', 1, 61101, 'Step 4', 'Keyed the billed amount as allowed', 120.00, 0, false),
+    (62002, 62007, 'Provider Team', 2, 61102, 'Step 2', 'Termed member paid', 0, 45.50, true)
 ON CONFLICT DO NOTHING;
 
 CREATE OR REPLACE FUNCTION smart.p14_Report_RootCause_SampleTitle(SampleTypeNo varchar DEFAULT NULL, PlatformNo varchar DEFAULT NULL)
@@ -591,8 +593,8 @@ RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE 
 $$;
 CREATE OR REPLACE FUNCTION smart.p14_Report_RootCause_Team(BusinessOrgNo varchar DEFAULT NULL)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT DISTINCT e.TeamName::varchar, e.TeamName::varchar FROM smart.sam_Audit_Error e
-     WHERE coalesce(p14_Report_RootCause_Team.BusinessOrgNo, '') IN ('', '-1', '0') OR e.BusinessOrgNo::varchar = p14_Report_RootCause_Team.BusinessOrgNo ORDER BY 2
+    SELECT DISTINCT e.TeamName::varchar, e.TeamName::varchar FROM smart.sam_Audit_Error e LEFT JOIN smart.p14_SOP sop ON sop.SOPNo = e.SOPNo
+     WHERE coalesce(p14_Report_RootCause_Team.BusinessOrgNo, '') IN ('', '-1', '0') OR sop.BusinessOrgNo::varchar = p14_Report_RootCause_Team.BusinessOrgNo ORDER BY 2
 $$;
 -- The errors found on the p14 claims of a sample type, platform and business organisation.
 CREATE OR REPLACE FUNCTION smart.p14_Report_RootCause_Errors(SampleTypeNo varchar DEFAULT NULL, PlatformNo varchar DEFAULT NULL, BusinessOrgNo varchar DEFAULT NULL)
@@ -601,13 +603,15 @@ RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SampleTitle" varchar, "P
                "Outlier" boolean, "AuditDate" timestamp, "ReturnRowCount" bigint)
 LANGUAGE sql STABLE AS $$
     SELECT c.UniqueClaimNo, c.ClaimID::varchar, s.SampleTitle::varchar, pl.LookupTitle::varchar, bo.LookupTitle::varchar, e.TeamName::varchar,
-           e.ErrorDescription::varchar, e.SOPTitle::varchar, e.SOPStep::varchar, e.Comments, e.OverPaidAmount, e.UnderPaidAmount, e.Outlier, c.AuditDate, count(*) OVER ()
+           et.LookupTitle::varchar, sop.SOPName::varchar, e.SOPStep::varchar, e.Comments, e.OverPaidAmount, e.UnderPaidAmount, e.Outlier, c.AuditDate, count(*) OVER ()
     FROM smart.sam_Audit_Error e JOIN smart.sam_Audit_Open c ON c.UniqueClaimNo = e.UniqueClaimNo JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo
+    LEFT JOIN smart.p14_SOP sop ON sop.SOPNo = e.SOPNo
+    LEFT JOIN smart.sam_System_CodeList et ON et.LookUpCategory = 'p14_ErrorType' AND et.LookupCode = e.NHErrorTypeNo::varchar
     LEFT JOIN smart.sam_System_CodeList pl ON pl.LookUpCategory = 'p14_Platform' AND pl.LookupCode = c.PlatformNo::varchar
-    LEFT JOIN smart.sam_System_CodeList bo ON bo.LookUpCategory = 'p14_BusinessOrg' AND bo.LookupCode = e.BusinessOrgNo::varchar
+    LEFT JOIN smart.sam_System_CodeList bo ON bo.LookUpCategory = 'p14_BusinessOrg' AND bo.LookupCode = sop.BusinessOrgNo::varchar
     WHERE s.SampleTypeNo = 9 AND (coalesce(p14_Report_RootCause_Errors.SampleTypeNo, '') IN ('', '-1', '0') OR c.SampleNo::varchar = p14_Report_RootCause_Errors.SampleTypeNo)
       AND (coalesce(p14_Report_RootCause_Errors.PlatformNo, '') IN ('', '-1', '0') OR c.PlatformNo::varchar = p14_Report_RootCause_Errors.PlatformNo)
-      AND (coalesce(p14_Report_RootCause_Errors.BusinessOrgNo, '') IN ('', '-1', '0') OR e.BusinessOrgNo::varchar = p14_Report_RootCause_Errors.BusinessOrgNo)
+      AND (coalesce(p14_Report_RootCause_Errors.BusinessOrgNo, '') IN ('', '-1', '0') OR sop.BusinessOrgNo::varchar = p14_Report_RootCause_Errors.BusinessOrgNo)
     ORDER BY c.UniqueClaimNo LIMIT 5000
 $$;
 

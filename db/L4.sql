@@ -71,21 +71,21 @@ INSERT INTO smart.ojt_Claim (ClaimNo, OJTNo, TraineeNo, ClaimID, StageNo, PaidAm
     (63007, 63002, 1, 'OJT-63007', 2, 65.00, 'M63007', 'Dale Clinic')
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.ojt_Error (UniqueErrorNo, ClaimNo, UserNo, UserType, ErrorFlagNo, ErrorLevelNo, InternalError, OverPaidAmount, UnderPaidAmount, BONo, SubTeamNo, SOPNo, SOPStep, Comments) VALUES
-    (63001, 63001, 0, 'Trainer', 1, 1, 0, 50, 0, 'BO1', 'ST1', 'SOP1', 'Step 3', 'Key: fee schedule'),
-    (63002, 63001, 63001, 'Trainee', 1, 1, 0, 50, 0, 'BO1', 'ST1', 'SOP1', 'Step 3', 'Trainee: fee schedule'),
-    (63003, 63002, 0, 'Trainer', 1, 1, 0, 95, 0, 'BO1', 'ST1', 'SOP1', 'Step 5', 'Key: visit not covered'),
-    (63004, 63002, 63001, 'Trainee', 1, 2, 0, 0, 20, 'BO2', 'ST3', 'SOP2', 'Step 1', 'Trainee: member eligibility'),
-    (63005, 63003, 0, 'Trainer', 1, 1, 0, 0, 40, 'BO1', 'ST2', 'SOP2', 'Step 2', 'Key: units'),
-    (63006, 63003, 63001, 'Trainee', 1, 1, 0, 0, 40, 'BO1', 'ST2', 'SOP2', 'Step 2', 'Trainee: units'),
-    (63007, 63005, 63001, 'Trainee', 1, 1, 0, 12, 0, 'BO1', 'ST1', 'SOP1', 'Step 6', 'Trainee: copay'),
-    (63008, 63006, 1, 'Trainee', 1, 1, 0, 0, 8, 'BO1', 'ST1', 'SOP1', 'Step 8', 'Trainee: duplicate line'),
-    (63009, 63004, 0, 'Trainer', 1, 1, 0, 15, 0, 'BO1', 'ST1', 'SOP1', 'Step 1', 'Key: fee'),
-    (63010, 63004, 63002, 'Trainee', 1, 1, 0, 25, 0, 'BO1', 'ST1', 'SOP2', 'Step 4', 'Trainee: fee'),
-    (63011, 63008, 0, 'Trainer', 1, 2, 0, 30, 0, 'BO1', 'ST1', 'SOP1', 'Step 2', 'Key: line'),
-    (63012, 63008, 63002, 'Trainee', 1, 2, 0, 30, 0, 'BO1', 'ST1', 'SOP1', 'Step 2', 'Trainee: line'),
-    (63013, 63006, 1, 'Trainee', 2, 1, 0, 4, 0, 'BO1', 'ST1', 'SOP1', 'Step 9', 'Trainee: modifier'),
-    (63014, 63009, 0, 'Trainer', 1, 1, 0, 45, 0, 'BO2', 'ST3', 'SOP2', 'Step 3', 'Key: not eligible'),
-    (63015, 63009, 63002, 'Trainee', 1, 1, 0, 45, 0, 'BO2', 'ST3', 'SOP2', 'Step 3', 'Trainee: not eligible')
+    (63001, 63001, 0, 'Trainer', 1, 1, 0, 50, 0, '1', 'ST1', '61101', 'Step 3', 'Key: fee schedule'),
+    (63002, 63001, 63001, 'Trainee', 1, 1, 0, 50, 0, '1', 'ST1', '61101', 'Step 3', 'Trainee: fee schedule'),
+    (63003, 63002, 0, 'Trainer', 1, 1, 0, 95, 0, '1', 'ST1', '61101', 'Step 5', 'Key: visit not covered'),
+    (63004, 63002, 63001, 'Trainee', 1, 2, 0, 0, 20, '2', 'ST3', '61102', 'Step 1', 'Trainee: member eligibility'),
+    (63005, 63003, 0, 'Trainer', 1, 1, 0, 0, 40, '1', 'ST2', '61102', 'Step 2', 'Key: units'),
+    (63006, 63003, 63001, 'Trainee', 1, 1, 0, 0, 40, '1', 'ST2', '61102', 'Step 2', 'Trainee: units'),
+    (63007, 63005, 63001, 'Trainee', 1, 1, 0, 12, 0, '1', 'ST1', '61101', 'Step 6', 'Trainee: copay'),
+    (63008, 63006, 1, 'Trainee', 1, 1, 0, 0, 8, '1', 'ST1', '61101', 'Step 8', 'Trainee: duplicate line'),
+    (63009, 63004, 0, 'Trainer', 1, 1, 0, 15, 0, '1', 'ST1', '61101', 'Step 1', 'Key: fee'),
+    (63010, 63004, 63002, 'Trainee', 1, 1, 0, 25, 0, '1', 'ST1', '61102', 'Step 4', 'Trainee: fee'),
+    (63011, 63008, 0, 'Trainer', 1, 2, 0, 30, 0, '1', 'ST1', '61101', 'Step 2', 'Key: line'),
+    (63012, 63008, 63002, 'Trainee', 1, 2, 0, 30, 0, '1', 'ST1', '61101', 'Step 2', 'Trainee: line'),
+    (63013, 63006, 1, 'Trainee', 2, 1, 0, 4, 0, '1', 'ST1', '61101', 'Step 9', 'Trainee: modifier'),
+    (63014, 63009, 0, 'Trainer', 1, 1, 0, 45, 0, '2', 'ST3', '61102', 'Step 3', 'Key: not eligible'),
+    (63015, 63009, 63002, 'Trainee', 1, 1, 0, 45, 0, '2', 'ST3', '61102', 'Step 3', 'Trainee: not eligible')
 ON CONFLICT DO NOTHING;
 
 -- Sessions of a trainer (Option O) or of a QA manager (Option QM), with their claims by stage.

@@ -6,8 +6,10 @@
 <form id="form1" runat="server">
 <b>Claim level review</b>
 <asp:GridView ID="dgv_CombinedReview" runat="server" AutoGenerateColumns="false"><Columns>
-    <asp:BoundField DataField="Review" HeaderText="Review" /><asp:BoundField DataField="PrimaryError" HeaderText="Primary Error" />
-    <asp:BoundField DataField="ErrorLevelMatch" HeaderText="Error Level" /><asp:BoundField DataField="Amount" HeaderText="Amount" DataFormatString="{0:C}" /></Columns></asp:GridView>
+    <asp:BoundField DataField="Review" HeaderText="Review" />
+    <asp:TemplateField HeaderText="Primary Error" ItemStyle-HorizontalAlign="Center"><ItemTemplate><span style='color:<%# Convert.ToDecimal(Eval("PrimaryError")) == -1 ? "Blue" : "Red" %>'><%# Convert.ToDecimal(Eval("PrimaryError")) == -1 ? "Match" : "No Match" %></span></ItemTemplate></asp:TemplateField>
+    <asp:TemplateField HeaderText="Error Level" ItemStyle-HorizontalAlign="Center"><ItemTemplate><span style='color:<%# Convert.ToDecimal(Eval("ErrorLevelMatch")) == -1 ? "Blue" : "Red" %>'><%# Convert.ToDecimal(Eval("ErrorLevelMatch")) == -1 ? "Match" : "No Match" %></span></ItemTemplate></asp:TemplateField>
+    <asp:TemplateField HeaderText="Amount" ItemStyle-HorizontalAlign="Center"><ItemTemplate><span style='color:<%# Convert.ToDecimal(Eval("Amount")) == -1 ? "Blue" : "Red" %>'><%# Convert.ToDecimal(Eval("Amount")) == -1 ? "Match" : "No Match" %></span></ItemTemplate></asp:TemplateField></Columns></asp:GridView>
 <b>Errors</b>
 <asp:GridView ID="dgv_CombinedError" runat="server" OnRowDataBound="dgv_CombinedError_RowDataBound" AutoGenerateColumns="false"><Columns>
     <asp:BoundField DataField="UserType" HeaderText="By" /><asp:BoundField DataField="ErrorFlag" HeaderText="Error" /><asp:BoundField DataField="ErrorLevel" HeaderText="Level" />

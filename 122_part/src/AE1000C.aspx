@@ -39,10 +39,10 @@
         <asp:Panel ID="pn_ClaimInfo1" runat="server">
             <asp:Label ID="lbl_NewPaidTitle" runat="server" Text="New claim info" Font-Bold="True" /><br />
             <asp:Label ID="lbl_NPaidAmount" runat="server" Text="New paid amount" />
-            <asp:RequiredFieldValidator ID="rfv_tbNPaidAmount" runat="server" ControlToValidate="tb_NPaidAmount" Text="*" ForeColor="Red" ValidationGroup="Bill" />
+            <asp:RequiredFieldValidator ID="rfv_tbNPaidAmount" runat="server" ControlToValidate="tb_NPaidAmount" Text="*" ForeColor="Red" ValidationGroup="Save" />
             <asp:TextBox ID="tb_NPaidAmount" runat="server" /><br />
             <asp:Label ID="lbl_ReasonCode" runat="server" Text="Reason" />
-            <asp:RequiredFieldValidator ID="rfv_clrbtlClaimActionReason" runat="server" ControlToValidate="clrbtl_ClaimActionReason" Text="*" ForeColor="Red" ValidationGroup="Bill" />
+            <asp:RequiredFieldValidator ID="rfv_clrbtlClaimActionReason" runat="server" ControlToValidate="clrbtl_ClaimActionReason" Text="*" ForeColor="Red" ValidationGroup="Save" />
             <samctrl:CodeListRadioButtonList ID="clrbtl_ClaimActionReason" runat="server" CategoryValue="AEClaimActionReason"
                 DataTextField="LookupTitle" DataValueField="LookupCode" />
         </asp:Panel>

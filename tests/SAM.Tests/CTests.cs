@@ -50,9 +50,9 @@ public class CTests
 
     /// <summary>Signs in, opens the menu item and the claim of the month row in the stage's column
     /// (the name of its link: lbt_New, lbt_ErrorReview, lbt_Complete).</summary>
-    static Site OpenClaim(string menu, string month, string stage, string claimID)
+    static Site OpenClaim(string menu, string month, string stage, string claimID, Site site = null)
     {
-        var site = Site.LoggedIn();
+        site ??= Site.LoggedIn();
         ATests.OpenFromMenu(site, menu);
         RowLink(site, month, stage);
         RowLink(site, claimID, "gv_ClaimList", "Select$");
@@ -250,7 +250,14 @@ public class CTests
     [Fact]
     public void QualityManagerSubmitsAClaimToCalculationReview()
     {
-        var site = OpenClaim("UN2000 QM Review", "Oct 2026", "lbt_QMReview", "UN3011");
+        // The reviewer sees the claims of the own team (UN claims); back-up shows the financial team's too.
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "UN2000 QM Review");
+        Assert.DoesNotContain("Jun 2026", T(site));
+        site.PostBack("cb_BackUp", "", F("cb_BackUp", "on"));
+        Assert.Contains("Jun 2026", T(site));
+
+        site = OpenClaim("UN2000 QM Review", "Oct 2026", "lbt_QMReview", "UN3011");
         var type = Regex.Match(site.Html, @"name=""([^""]*clrbl_ClaimErrorType)""").Groups[1].Value;
         site.Click("bt_Submit", F(type, "2"));
         Assert.DoesNotContain("Claim ID:", T(site));
@@ -261,7 +268,11 @@ public class CTests
     [Fact]
     public void BillingChangesOnlyTheAmountOfAnErrorToValidate()
     {
-        var site = OpenClaim("UN2000 Calculation Review (Billing)", "Jun 2026", "lbt_CalculationReview", "UN3012");
+        // UN3012 is the financial team's: its billing reviewer signs in by employee ID.
+        var site = new Site();
+        site.Get("CM1001_dev.aspx");
+        site.Click("bt_Login", F("tb_UserName", "303001"));
+        site = OpenClaim("UN2000 Calculation Review (Billing)", "Jun 2026", "lbt_CalculationReview", "UN3012", site);
         Link(site, "Modify Amount");
         OpenFrame(site, "uc_Error_iframe_UN2000E");
         Assert.Matches(@"disabled=""disabled""[^>]*name=""clrbt_ErrorLevel""|name=""clrbt_ErrorLevel""[^>]*disabled", site.Html);

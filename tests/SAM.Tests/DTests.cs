@@ -335,6 +335,8 @@ public class DTests
     public void ValidatorAcceptsWithARootCauseAndClosesTheClaim()
     {
         var site = Open("AE Validation");
+        // Only claims with an error to validate: the business owner's March claims are not listed.
+        Assert.DoesNotContain("Mar 2026", T(site));
         OpenClaim(site, "Feb 2026", "8", "AE-4009");
         site.Click("bt_Analytics");
         Assert.Equal("AZ1002.aspx?UC=4009&ASN=99", FrameSrc(site.Html, "iframe_AZ1002"));

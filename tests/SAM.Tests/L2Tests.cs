@@ -131,6 +131,13 @@ public class L2Tests
         var text = Site.Text(OpenClaim("P14 Auditor", "P14-61106").Html.Replace("&nbsp;", " "));
         Assert.Matches(@"P14 Eligibility SOP\s+Step 9", text);
         Assert.Contains("Charged by L2Tests", text);
+
+        // The root cause report shows the error as the screen saved it: its SOP's business org, its type and SOP.
+        ATests.OpenFromMenu(site, "P14 Root Cause Report");
+        site.Click("bt_Search", F("cldd_BusinessOrg", "2"));
+        Assert.Contains("P14-61106 P14 Review Sample Provider Services Processing", Regex.Replace(Site.Text(site.Html), @"\s+", " "));
+        site.PostBack("Mn_ReportType", "2");
+        Assert.Matches(@"P14-61106\s+P14 Eligibility SOP\s+Step 9", Site.Text(site.Html));
     }
 
     [Fact]

@@ -150,12 +150,12 @@ public class L3Tests
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, "P14 Root Cause Report");
         site.Click("bt_Search", F("cldd_BusinessOrg", "2"));
-        Has(site, "LB-62007 NH 250K NASCO Provider Services Provider Team Member not eligible");
+        Has(site, "LB-62007 NH 250K NASCO Provider Services Provider Team Processing");
         Assert.DoesNotContain("LB-62004", site.Html);
         site.PostBack("Mn_ReportType", "1");
         Assert.Contains("Termed member paid", site.Html);
         site.PostBack("Mn_ReportType", "2");
-        Has(site, "LB-62007 SOP 2 Eligibility Step 2");
+        Has(site, "LB-62007 P14 Eligibility SOP Step 2");
     }
 
     // ------------------------------------------------------------ assessment trending (056)

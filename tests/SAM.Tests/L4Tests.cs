@@ -68,7 +68,7 @@ public class L4Tests
     {
         var site = Site.LoggedIn();
         site.Get("ojt_ErrorPage.aspx?ClaimNo=63005&UniqueErrorNo=0&Option=Trainee&New=1&UserNo=63001&Submit=NewHolding");
-        site.PostBack("ddl_BusinessOrganization", "", F("ddl_BusinessOrganization", "BO2"));
+        site.PostBack("ddl_BusinessOrganization", "", F("ddl_BusinessOrganization", "2"));
         Assert.Contains("Provider Team", site.Html);
         Assert.DoesNotContain("Claims Team 1", site.Html);
         site.PostBack("rbt_Internal$0", "", F("rbt_Internal", "1", "txt_OverPaidAmount", "9.00"));
@@ -356,6 +356,7 @@ public class L4Tests
         site.PostBack("ddl_QM", "", F("ddl_QM", "1"));   // a new filter hides the list
         Assert.DoesNotContain("# of Processing Impacts", site.Html);
         var review = site.Get("ojt_ClaimPage.aspx?ReviewNo=63003");
+        Assert.Matches(@"Claim Level\s+Match\s+Match\s+Match", Site.Text(review));
         Assert.Contains("Trainee: units", review);
         Assert.Contains("Coached on 11/4", review);
     }
