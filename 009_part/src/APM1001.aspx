@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_apm1001.aspx.cdcab7d2.cs" Inherits="APM1001" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server"><title>APM1001</title>
@@ -233,15 +234,15 @@
 </asp:MultiView>
 <asp:Panel ID="pn_filter" runat="server" Visible="false" CssClass="filter"><asp:Button ID="bt_ClosePanel" runat="server" Text="Close" CommandName="ClosePanel" OnCommand="bt_OnCommand" CausesValidation="false" /></asp:Panel>
 <asp:Panel ID="pn_SMEBox" runat="server" Visible="false" CssClass="popup">
-    <iframe id="iframe_AQ1001c" runat="server" src="AQ1001c.aspx" width="100%" height="500"></iframe>
+    <html:HtmlIframe ID="iframe_AQ1001c" runat="server" src="AQ1001c.aspx" width="100%" height="500" />
     <asp:Button ID="bt_CloseSME" runat="server" Text="Close" CommandName="CloseSME" OnCommand="bt_OnCommand" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel ID="pn_Response" runat="server" Visible="false" CssClass="popup">
-    <iframe id="iframe_A1000r" runat="server" src="A1000r.aspx" width="100%" height="500"></iframe>
+    <html:HtmlIframe ID="iframe_A1000r" runat="server" src="A1000r.aspx" width="100%" height="500" />
     <asp:Button ID="bt_SubmitResponse" runat="server" Text="Refresh" CommandName="SubmitResponse" OnCommand="bt_OnCommand" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel ID="pn_OnHoldReason" runat="server" Visible="false" CssClass="popup">
-    <iframe id="iframe_A1000h" runat="server" width="100%" height="300"></iframe>
+    <html:HtmlIframe ID="iframe_A1000h" runat="server" width="100%" height="300" />
     <asp:TextBox ID="tb_OnHoldReasonNo" runat="server" Visible="false"></asp:TextBox>
     <asp:Button ID="bt_SubmitOnHoldReason" runat="server" Text="Hold" CommandName="HoldClaim" OnCommand="bt_OnCommand" CausesValidation="false" />
 </asp:Panel>

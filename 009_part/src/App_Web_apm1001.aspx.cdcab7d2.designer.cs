@@ -47,13 +47,13 @@ public partial class APM1001
     protected System.Web.UI.WebControls.MultiView mv_Steps;
     protected System.Web.UI.WebControls.Button bt_ClosePanel;
     protected System.Web.UI.WebControls.Panel pn_filter;
-    protected System.Web.UI.HtmlControls.HtmlGenericControl iframe_AQ1001c;
+    protected System.Web.UI.HtmlControls.HtmlIframe iframe_AQ1001c;
     protected System.Web.UI.WebControls.Button bt_CloseSME;
     protected System.Web.UI.WebControls.Panel pn_SMEBox;
-    protected System.Web.UI.HtmlControls.HtmlGenericControl iframe_A1000r;
+    protected System.Web.UI.HtmlControls.HtmlIframe iframe_A1000r;
     protected System.Web.UI.WebControls.Button bt_SubmitResponse;
     protected System.Web.UI.WebControls.Panel pn_Response;
-    protected System.Web.UI.HtmlControls.HtmlGenericControl iframe_A1000h;
+    protected System.Web.UI.HtmlControls.HtmlIframe iframe_A1000h;
     protected System.Web.UI.WebControls.TextBox tb_OnHoldReasonNo;
     protected System.Web.UI.WebControls.Button bt_SubmitOnHoldReason;
     protected System.Web.UI.WebControls.Panel pn_OnHoldReason;

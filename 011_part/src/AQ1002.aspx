@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AQ1002.cs" Inherits="AQ1002" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server"><title>AQ1002</title>
@@ -204,27 +205,27 @@
 </asp:MultiView>
 <asp:Panel ID="pn_filter" runat="server" Visible="false" CssClass="filter"><asp:Button ID="bt_ClosePanel" runat="server" Text="Close" CommandName="ClosePanel" OnCommand="bt_OnCommand" CausesValidation="false" /></asp:Panel>
 <asp:Panel ID="pn_SMEBox" runat="server" Visible="false" CssClass="popup">
-    <iframe id="iframe_AQ1001c" runat="server" src="AQ1001c.aspx" width="100%" height="500"></iframe>
+    <html:HtmlIframe ID="iframe_AQ1001c" runat="server" src="AQ1001c.aspx" width="100%" height="500" />
     <asp:Button ID="bt_CloseSME" runat="server" Text="Close" CommandName="CloseSME" OnCommand="bt_OnCommand" CausesValidation="false" />
     <asp:TextBox ID="tb_OnHoldReasonNo_SME" runat="server" Visible="false"></asp:TextBox>
     <asp:Button ID="bt_SubmitOnHoldReason_SME" runat="server" Text="Hold" CommandName="HoldClaim_SME" OnCommand="bt_OnCommand" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel ID="pn_ErrorCharge" runat="server" Visible="false" CssClass="popup">
-    <iframe id="iframe_CA1001Qa" runat="server" width="100%" height="500"></iframe>
+    <html:HtmlIframe ID="iframe_CA1001Qa" runat="server" width="100%" height="500" />
     <asp:Button ID="bt_SubmitError" runat="server" Text="Refresh" CommandName="SubmitError" OnCommand="bt_OnCommand" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel ID="pn_ChangInfo" runat="server" Visible="false" CssClass="popup">
-    <iframe id="iframe_CA1001Qb" runat="server" width="100%" height="500"></iframe>
+    <html:HtmlIframe ID="iframe_CA1001Qb" runat="server" width="100%" height="500" />
     <asp:Button ID="bt_SubmitChangInfo" runat="server" Text="Refresh" CommandName="SubmitChangInfo" OnCommand="bt_OnCommand" CausesValidation="false" />
     <asp:Button ID="bt_GetNewClaim" runat="server" Text="Next" CommandName="GetNewClaim" OnCommand="bt_OnCommand" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel ID="pn_OnHoldReason" runat="server" Visible="false" CssClass="popup">
-    <iframe id="iframe_A1000h" runat="server" width="100%" height="300"></iframe>
+    <html:HtmlIframe ID="iframe_A1000h" runat="server" width="100%" height="300" />
     <asp:TextBox ID="tb_OnHoldReasonNo" runat="server" Visible="false"></asp:TextBox>
     <asp:Button ID="bt_SubmitOnHoldReason" runat="server" Text="Hold" CommandName="HoldClaim" OnCommand="bt_OnCommand" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel ID="pn_TransferClaim" runat="server" Visible="false" CssClass="popup">
-    <iframe id="iframe1" runat="server" width="100%" height="300"></iframe>
+    <html:HtmlIframe ID="iframe1" runat="server" width="100%" height="300" />
     <asp:Button ID="bt_SubmitTransfer" runat="server" Text="Refresh" CommandName="SubmitTransfer" OnCommand="bt_OnCommand" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red"></asp:Label></asp:Panel>

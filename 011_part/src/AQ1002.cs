@@ -119,7 +119,7 @@ public class AQ1002 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
     
     protected System.Web.UI.WebControls.Panel pn_filter;
     
-    protected System.Web.UI.HtmlControls.HtmlGenericControl iframe_AQ1001c;
+    protected System.Web.UI.HtmlControls.HtmlIframe iframe_AQ1001c;
     
     protected System.Web.UI.WebControls.Button bt_CloseSME;
     
@@ -129,13 +129,13 @@ public class AQ1002 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
     
     protected System.Web.UI.WebControls.Panel pn_SMEBox;
     
-    protected System.Web.UI.HtmlControls.HtmlGenericControl iframe_CA1001Qa;
+    protected System.Web.UI.HtmlControls.HtmlIframe iframe_CA1001Qa;
     
     protected System.Web.UI.WebControls.Button bt_SubmitError;
     
     protected System.Web.UI.WebControls.Panel pn_ErrorCharge;
     
-    protected System.Web.UI.HtmlControls.HtmlGenericControl iframe_CA1001Qb;
+    protected System.Web.UI.HtmlControls.HtmlIframe iframe_CA1001Qb;
     
     protected System.Web.UI.WebControls.Button bt_SubmitChangInfo;
     
@@ -143,7 +143,7 @@ public class AQ1002 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
     
     protected System.Web.UI.WebControls.Panel pn_ChangInfo;
     
-    protected System.Web.UI.HtmlControls.HtmlGenericControl iframe_A1000h;
+    protected System.Web.UI.HtmlControls.HtmlIframe iframe_A1000h;
     
     protected System.Web.UI.WebControls.TextBox tb_OnHoldReasonNo;
     
@@ -151,7 +151,7 @@ public class AQ1002 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
     
     protected System.Web.UI.WebControls.Panel pn_OnHoldReason;
     
-    protected System.Web.UI.HtmlControls.HtmlGenericControl iframe1;
+    protected System.Web.UI.HtmlControls.HtmlIframe iframe1;
     
     protected System.Web.UI.WebControls.Button bt_SubmitTransfer;
     

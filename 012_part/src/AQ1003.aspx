@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AQ1003.aspx.cs" Inherits="AQ1003" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>SME Q&amp;A Journal</title>
@@ -128,7 +129,7 @@
         <asp:Button ID="bt_Close" runat="server" Text="Close" CommandName="ClosePanel" OnCommand="bt_OnCommand" CausesValidation="false" />
     </asp:Panel>
     <asp:Panel ID="pn_OnHoldReason" runat="server" Visible="false" CssClass="popup">
-        <iframe id="iframe_A1000h" runat="server" width="100%" height="300"></iframe>
+        <html:HtmlIframe ID="iframe_A1000h" runat="server" width="100%" height="300" />
         <asp:TextBox ID="tb_OnHoldReasonNo" runat="server"></asp:TextBox>
         <asp:Button ID="bt_SubmitOnHoldReason" runat="server" Text="Hold" CommandName="HoldClaim" OnCommand="bt_OnCommand" CausesValidation="false" />
         <asp:Button ID="bt_CloseOnHold" runat="server" Text="Close" CommandName="CloseOnHoldPanel" OnCommand="bt_OnCommand" CausesValidation="false" />

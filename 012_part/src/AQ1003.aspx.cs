@@ -89,12 +89,11 @@ public partial class AQ1003 : System.Web.UI.Page, System.Web.SessionState.IRequi
 
         if (gv_QAList.Rows.Count > 0) {
             // Column 4 holds the other party: a sender ("1") sees the receiver and a recipient
-            // ("2") sees the sender. The header is only relabelled when rows exist, and only when
-            // it changes: Mono rebinds the grid on every header set, which would loop.
-            if (clrbl_QAType.SelectedValue == "1" && gv_QAList.Columns[4].HeaderText != "Receiver") {
+            // ("2") sees the sender. The header is only relabelled when rows exist.
+            if (clrbl_QAType.SelectedValue == "1") {
                 gv_QAList.Columns[4].HeaderText = "Receiver";
             }
-            else if (clrbl_QAType.SelectedValue == "2" && gv_QAList.Columns[4].HeaderText != "Sender") {
+            else if (clrbl_QAType.SelectedValue == "2") {
                 gv_QAList.Columns[4].HeaderText = "Sender";
             }
         }

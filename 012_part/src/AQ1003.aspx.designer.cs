@@ -43,7 +43,7 @@ public partial class AQ1003
     protected Panel pn_DetailPop;
     protected Button bt_ClosePanel;
     protected Panel pn_filter;
-    protected HtmlGenericControl iframe_A1000h;
+    protected HtmlIframe iframe_A1000h;
     protected TextBox tb_OnHoldReasonNo;
     protected Button bt_SubmitOnHoldReason;
     protected Panel pn_OnHoldReason;

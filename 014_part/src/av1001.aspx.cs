@@ -57,13 +57,13 @@ public class AV1001 : System.Web.UI.Page, IRequiresSessionState
     protected MultiView mv_Steps;
     protected Button bt_ClosePanel;
     protected Panel pn_filter;
-    protected HtmlGenericControl iframe_AQ1001c;
+    protected HtmlIframe iframe_AQ1001c;
     protected Button bt_CloseSME;
     protected Panel pn_SMEBox;
-    protected HtmlGenericControl iframe_CA1000r;
+    protected HtmlIframe iframe_CA1000r;
     protected Button bt_SubmitResponse;
     protected Panel pn_Response;
-    protected HtmlGenericControl iframe_A1000h;
+    protected HtmlIframe iframe_A1000h;
     protected TextBox tb_OnHoldReasonNo;
     protected Button bt_SubmitOnHoldReason;
     protected Panel pn_OnHoldReason;

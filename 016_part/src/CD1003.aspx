@@ -16,7 +16,7 @@
 		    <tr valign="middle">
 			    <td style="width: 40%" align="left">
                     <samctrl:CodeListDropDown runat="server" ID="cldd_FeedSource" CategoryValue="FeedSource"
-                        DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" ShowAllSelectionEnabled="True" ExtraCondition="order by 1" AutoPostBack="True" Width="200px" />
+                        DataTextField="LookupTitle" DataValueField="LookupCode" HeaderText="" ShowAllSelectionEnabled="True" ExtraCondition="order by 1" Width="200px" />
 			    </td>
 			    <td style="width: 20%" align="right">
                     <asp:Label ID="lbl_Hide" runat="server" Text="忽略不顯示"></asp:Label> 
@@ -41,7 +41,7 @@
             BorderColor="#CCCCCC" BorderStyle="None" BorderWidth="1px" AutoGenerateColumns="False"
             AllowSorting="True" CellPadding="4" DataKeyNames="Code" DataSourceID="sql_gvFeedSource" 
             Height="74px" ShowFooter="True" 
-            Width="100%" ForeColor="Black" GridLines="Vertical" ondatabound="gvFeedSource_OnDataBound">
+            Width="100%" ForeColor="Black" GridLines="Vertical" onrowdatabound="gvFeedSource_OnDataBound">
             <FooterStyle BackColor="#CCCC99" ForeColor="Black" />
             <EmptyDataTemplate>
                 <asp:Label ID="lbl_NoDataMessage" runat="server" ForeColor="Red" 

@@ -22,7 +22,8 @@ public partial class CD1003 : System.Web.UI.Page
     }
 
     /// <summary>
-    /// Wired as the grid's data-bound handler, so it scans every row once the grid is bound.
+    /// Wired as the grid's row-data-bound handler, so it runs once per bound row and rescans every
+    /// row already added each time.
     /// </summary>
     protected void gvFeedSource_OnDataBound(object sender, EventArgs e)
     {

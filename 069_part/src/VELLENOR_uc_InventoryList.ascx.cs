@@ -53,9 +53,9 @@ public partial class VELLENOR_uc_InventoryList : System.Web.UI.UserControl
 
     protected void gv_InventoryList_RowDataBound(object sender, GridViewRowEventArgs e)
     {
-        if (e.Row != null)
+        if (gv_InventoryList.Rows.Count > 0)
         {
-            foreach (GridViewRow gRow in new GridViewRow[] { e.Row })
+            foreach (GridViewRow gRow in gv_InventoryList.Rows)
             {
                 if (gRow.RowType == DataControlRowType.DataRow)
                 {

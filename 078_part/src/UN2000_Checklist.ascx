@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="UN2000_Checklist.ascx.cs" Inherits="SAM3_Control_UN2000_Checklist" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
 <asp:HiddenField ID="hf_AuditStageNo" runat="server" />
 <asp:HiddenField ID="hf_SampleTypeNo" runat="server" />
@@ -44,7 +45,7 @@
 <asp:LinkButton ID="lbt_AddNewError_Hide" runat="server" Style="display: none" />
 <ajaxToolkit:ModalPopupExtender ID="mpe_pn_ErrorCharge" runat="server" TargetControlID="lbt_AddNewError_Hide" PopupControlID="pn_ErrorCharge" />
 <asp:Panel ID="pn_ErrorCharge" runat="server" Width="760px" Height="560px" BackColor="White" Style="display: none">
-    <iframe id="iframe_UN2000E" runat="server" width="100%" height="500px" frameborder="0"></iframe>
+    <html:HtmlIframe ID="iframe_UN2000E" runat="server" width="100%" height="500px" frameborder="0" />
     <asp:Button ID="bt_SubmitError" runat="server" Text="Refresh" CommandName="SubmitError" OnCommand="bt_OnCommand" CausesValidation="false" Style="display: none" />
     <asp:Button ID="bt_CloseError" runat="server" Text="Close" CausesValidation="false" />
 </asp:Panel>

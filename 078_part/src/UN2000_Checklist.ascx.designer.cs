@@ -79,7 +79,7 @@ public partial class SAM3_Control_UN2000_Checklist
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_UN2000E;
+    protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_UN2000E;
 
     /// <summary>
     /// bt_SubmitError control.

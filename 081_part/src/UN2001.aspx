@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UN2001.aspx.cs" Inherits="UN2001" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <%@ Register Src="UN2000_Header.ascx" TagPrefix="uc" TagName="UN2000_Header" %>
 <%@ Register Src="UN2000_Action.ascx" TagPrefix="uc" TagName="UN2000_Action" %>
 <%@ Register Src="UN2000_Error.ascx" TagPrefix="uc" TagName="UN2000_Error" %>
@@ -104,7 +105,7 @@
         <asp:Button ID="bt_SubmitUp" runat="server" Text="Submit" CommandName="SubmitClaim" OnCommand="bt_OnCommand" />
         <asp:Button ID="bt_HoldUp" runat="server" Text="On Hold" CausesValidation="false" />
         <asp:Button ID="bt_TransferUp" runat="server" Text="Transfer" CausesValidation="false" />
-        <iframe id="iframe_UN1000T_2" runat="server" width="100%" height="0" frameborder="0"></iframe>
+        <html:HtmlIframe ID="iframe_UN1000T_2" runat="server" width="100%" height="0" frameborder="0" />
     </asp:Panel>
     <asp:Panel ID="pn_ChecklistAction" runat="server" Visible="false">
         <asp:LinkButton ID="lb_BackToClaim" runat="server" Text="Back to Claim" OnClick="lb_BackToClaim_Click" CausesValidation="false" />
@@ -161,7 +162,7 @@
                 <asp:Button ID="bt_OnHold" runat="server" Text="On Hold" CausesValidation="false" />
                 <asp:Button ID="bt_Transfer" runat="server" Text="Transfer" CausesValidation="false" />
                 <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CausesValidation="false" Visible="false" />
-                <iframe id="iframe_UN1000T" runat="server" width="100%" height="0" frameborder="0"></iframe>
+                <html:HtmlIframe ID="iframe_UN1000T" runat="server" width="100%" height="0" frameborder="0" />
             </asp:Panel>
         </asp:View>
         <asp:View ID="mvv_NoClaim" runat="server">

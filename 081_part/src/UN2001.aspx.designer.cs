@@ -20,7 +20,7 @@ public partial class UN2001
     protected global::System.Web.UI.WebControls.Panel pn_Action2;
     protected global::System.Web.UI.WebControls.LinkButton lb_Checklist;
     protected global::System.Web.UI.WebControls.Button bt_TransferUp;
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_UN1000T_2;
+    protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_UN1000T_2;
     protected global::System.Web.UI.WebControls.Panel pn_ChecklistAction;
     protected global::System.Web.UI.WebControls.Button bt_SubmitChecklist;
     protected global::System.Web.UI.WebControls.MultiView mv_AuditScreen;
@@ -38,7 +38,7 @@ public partial class UN2001
     protected global::System.Web.UI.WebControls.Panel pn_Action;
     protected global::System.Web.UI.WebControls.Button bt_Transfer;
     protected global::System.Web.UI.WebControls.Button bt_Cancel;
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_UN1000T;
+    protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_UN1000T;
     protected global::System.Web.UI.WebControls.Label lbl_LastCheckupTime;
     protected global::SAM3_Control_UN1000_Header_Only uc_Header_Checklist;
     protected global::SAM3_Control_UN2000_Checklist uc_Checklist;

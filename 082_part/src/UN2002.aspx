@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UN2002.aspx.cs" Inherits="UN2002" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <%@ Register Src="UN2000_Header.ascx" TagPrefix="uc" TagName="UN2000_Header" %>
 <%@ Register Src="UN2000_Action.ascx" TagPrefix="uc" TagName="UN2000_Action" %>
 <%@ Register Src="UN2000_Error.ascx" TagPrefix="uc" TagName="UN2000_Error" %>
@@ -175,7 +176,7 @@
         <asp:Button ID="bt_CloseHoldReason2" runat="server" Text="Close" CausesValidation="false" />
     </asp:Panel>
     <asp:Panel ID="pn_Analytics_DataEntry" runat="server" Visible="false" BackColor="White">
-        <iframe id="iframe_AZ1002" runat="server" width="100%" height="500px" frameborder="0"></iframe>
+        <html:HtmlIframe ID="iframe_AZ1002" runat="server" width="100%" height="500px" frameborder="0" />
         <asp:Button ID="bt_CloseAnalyticsDataEntry" runat="server" Text="Close" CommandName="CloseAnalyticsDataEntry" OnCommand="bt_OnCommand" CausesValidation="false" />
     </asp:Panel>
 </form>

@@ -79,7 +79,7 @@ public partial class UN2002
     protected global::System.Web.UI.WebControls.Button bt_CloseHoldReason2;
     protected global::System.Web.UI.WebControls.Panel pn_OnHold2;
     protected global::System.Web.UI.WebControls.Button bt_CloseAnalyticsDataEntry;
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_AZ1002;
+    protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_AZ1002;
     protected global::System.Web.UI.WebControls.Panel pn_Analytics_DataEntry;
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
 }

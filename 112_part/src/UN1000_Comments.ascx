@@ -17,7 +17,7 @@
     runat="server" 
     ></asp:Label>
 
-<samctrl:KeyedGridView ID="gv_Comments" runat="server" 
+<asp:GridView ID="gv_Comments" runat="server" 
     DataSourceID="sql_gvComments" AutoGenerateColumns="False"
     OnDataBound="gv_Comments_OnDataBound" 
   >                
@@ -34,6 +34,6 @@
                     </asp:BoundField>
                 
                 </Columns>
-            </samctrl:KeyedGridView>
+            </asp:GridView>
 
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />

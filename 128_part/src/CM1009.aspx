@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM1009.aspx.cs" Inherits="CM1009" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>CM1009</title></head>
@@ -240,7 +241,7 @@
     </asp:Panel>
     <asp:Panel ID="pn_Calendar" runat="server" Visible="false">
         <asp:TextBox ID="tb_idOfTextbox" runat="server" />
-        <iframe id="iframe_Calendar" runat="server"></iframe>
+        <html:HtmlIframe ID="iframe_Calendar" runat="server" />
     </asp:Panel>
     <asp:Panel ID="pn_ErrorMessage" runat="server"><asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" /></asp:Panel>
 </form>

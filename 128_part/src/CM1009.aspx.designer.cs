@@ -42,7 +42,7 @@ public partial class CM1009
     protected Label lbl_Message;
     protected Panel pn_MemberList;
     protected TextBox tb_idOfTextbox;
-    protected HtmlGenericControl iframe_Calendar;
+    protected HtmlIframe iframe_Calendar;
     protected Panel pn_Calendar;
     protected Label lbl_ErrorMessage;
     protected Panel pn_ErrorMessage;

@@ -337,7 +337,7 @@ public partial class p10_SME_QA_Journal {
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl ifm_Child;
+    protected global::System.Web.UI.HtmlControls.HtmlIframe ifm_Child;
     
     /// <summary>
     /// pnl_iFramePage control.

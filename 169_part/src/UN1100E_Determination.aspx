@@ -177,7 +177,7 @@
                     <asp:Label ID="lbl_Status" runat="server" CssClass="label" Text="Status:  "/>
                 </td>
                 <td>
-                    <asp:CompareValidator ID="cv_cldd_Status" runat="server" EnableClientScript="false" Display="None" 
+                    <asp:CompareValidator ID="cv_cldd_Status" runat="server" Display="None" 
                         ControlToValidate="cldd_Status" CssClass="error_message" 
                         ErrorMessage="Status cannot be blank" Operator="NotEqual" ValueToCompare="-1" />
                     <asp:Panel ID="pn_ErrorCode" runat="server" >
@@ -207,7 +207,7 @@
                                     <asp:Label ID="lbl_Overpaid" runat="server" CssClass="label" Text="Over (+)" Width="80px"/>
                                 </td>
                                 <td align="right" width="150px">
-                                    <asp:RequiredFieldValidator ID="rfv_tb_Overpaid" runat="server" EnableClientScript="false" Enabled="False"
+                                    <asp:RequiredFieldValidator ID="rfv_tb_Overpaid" runat="server" Enabled="False"
                                          ControlToValidate="tb_Overpaid" CssClass="error_message" Display="None"
 									    ErrorMessage="Vendor Overpaid cannot be blank" />
                                     <asp:TextBox ID="tb_Overpaid" runat="server" Width="70" MaxLength="7"/>
@@ -219,7 +219,7 @@
                                     <div style="float:left;">
                                     <asp:TextBox ID="tb_Underpaid" runat="server" Width="70" MaxLength="7"/>
                                     </div>
-                                    <asp:RequiredFieldValidator ID="rfv_tb_Underpaid" runat="server" EnableClientScript="false" Enabled="False"
+                                    <asp:RequiredFieldValidator ID="rfv_tb_Underpaid" runat="server" Enabled="False"
                                          ControlToValidate="tb_Underpaid" CssClass="error_message" Display="None"
 									    ErrorMessage="Vendor Underpaid cannot be blank" />
                                 </td>
@@ -250,7 +250,7 @@
                                     <asp:Label ID="lbl_FOverpaid" runat="server" CssClass="label" Text="Final Over" Width="80px"/>
                                 </td>
                                 <td align="right" width="140px">
-                                    <asp:RequiredFieldValidator ID="rfv_tb_fOverpaid" runat="server" EnableClientScript="false" Enabled="False"
+                                    <asp:RequiredFieldValidator ID="rfv_tb_fOverpaid" runat="server" Enabled="False"
                                          ControlToValidate="tb_fOverpaid" CssClass="error_message" Display="None"
 									    ErrorMessage="Vendor Final Overpaid cannot be blank" />
                                     <asp:TextBox ID="tb_fOverpaid" runat="server" Width="70" MaxLength="7"/>
@@ -262,7 +262,7 @@
                                     <div style="float:left;">
                                     <asp:TextBox ID="tb_fUnderpaid" runat="server" Width="70" MaxLength="7"/>
                                     </div>
-                                    <asp:RequiredFieldValidator ID="rfv_tb_fUnderpaid" runat="server" EnableClientScript="false" Enabled="False"
+                                    <asp:RequiredFieldValidator ID="rfv_tb_fUnderpaid" runat="server" Enabled="False"
                                          ControlToValidate="tb_fUnderpaid" CssClass="error_message" Display="None"
 									    ErrorMessage="Vendor Final Underpaid cannot be blank" />
                                 </td>
@@ -296,7 +296,7 @@
 							<tr>
 								<td width="15%"></td>
 								<td width="100%">
-								    <asp:RequiredFieldValidator ID="rfv_tb_ErrorCommentsI" runat="server" EnableClientScript="false" Enabled="False"
+								    <asp:RequiredFieldValidator ID="rfv_tb_ErrorCommentsI" runat="server" Enabled="False"
                                          ControlToValidate="tb_ErrorComments" CssClass="error_message" Display="None"
 									    ErrorMessage="Vendor Comments cannot be blank" />
 									<asp:TextBox ID="tb_ErrorComments" runat="server" Width="283px" MaxLength="256" Height="54px" TextMode="MultiLine"/>
@@ -356,7 +356,7 @@
                                 <asp:Label ID="lbl_CACComments" runat="server" CssClass="label" Text="CAC Comments: "/>
                             </td>
                             <td  align="right">
-                		        <asp:RequiredFieldValidator ID="rfv_tb_CACComments" runat="server" EnableClientScript="false" Enabled="False"
+                		        <asp:RequiredFieldValidator ID="rfv_tb_CACComments" runat="server" Enabled="False"
                                      ControlToValidate="tb_CACComments" CssClass="error_message" Display="None"
 							        ErrorMessage="CAC Comments cannot be blank" />
                                 <asp:TextBox ID="tb_CACComments" runat="server" TextMode="MultiLine" Height="40px" 
@@ -366,7 +366,7 @@
                                 <asp:Label ID="lbl_SolrarioResponse" runat="server" CssClass="label" Text="Solrario Response:"/>
                             </td>
                             <td  align="right">
-                		        <asp:RequiredFieldValidator ID="rfv_tb_SolrarioComments" runat="server" EnableClientScript="false" Enabled="False"
+                		        <asp:RequiredFieldValidator ID="rfv_tb_SolrarioComments" runat="server" Enabled="False"
                                      ControlToValidate="tb_SolrarioComments" CssClass="error_message" Display="None"
 							        ErrorMessage="Solrario Comments cannot be blank" />
                                 <asp:TextBox ID="tb_SolrarioComments" runat="server" TextMode="MultiLine" Height="40px" 
@@ -387,7 +387,7 @@
                                         CommandName="ClearDisposition" CssClass="label" OnCommand="bt_OnCommand">Clear Disposition:</asp:LinkButton>
                                 </td>
                                 <td valign="top">
-		                            <asp:RequiredFieldValidator ID="rfv_clddErrorDisp" runat="server" EnableClientScript="false" Enabled="False"
+		                            <asp:RequiredFieldValidator ID="rfv_clddErrorDisp" runat="server" Enabled="False"
                                         ControlToValidate="cldd_ErrorDisp" CssClass="error_message" 
                                         Display="None"
 								        ErrorMessage="Disposition cannot be blank" />
@@ -411,7 +411,7 @@
                                 </td>
                                 <td>
                                     <samctrl:CodeListDropDown ID="cldd_RMReview" runat="server" Width="120px" CategoryValue="UNe_RMReview" HeaderText="--" DataTextField="LookupTitle" DataValueField="LookupCode" />
-		                            <asp:RequiredFieldValidator ID="rfv_cldd_RMReview" runat="server" EnableClientScript="false" Enabled="False"
+		                            <asp:RequiredFieldValidator ID="rfv_cldd_RMReview" runat="server" Enabled="False"
                                         ControlToValidate="cldd_RMReview" CssClass="error_message" Display="None"
 								        ErrorMessage="RM Review cannot be blank" />
                                 </td>

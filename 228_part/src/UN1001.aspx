@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UN1001.aspx.cs" Inherits="UN1001" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <%@ Register Src="UN1000_Header.ascx" TagPrefix="uc" TagName="UN1000_Header" %>
 <%@ Register Src="un1000_action.ascx" TagPrefix="uc" TagName="UN1000_Action" %>
 <%@ Register Src="UN1000_Error.ascx" TagPrefix="uc" TagName="UN1000_Error" %>
@@ -172,12 +173,12 @@
     <asp:Panel ID="pn_ErrorMessage" runat="server" />
 
     <asp:Panel ID="pn_Transfer" runat="server">
-        <iframe id="iframe_UN1000T" runat="server" style="width:700px;height:400px;border:0"></iframe>
+        <html:HtmlIframe ID="iframe_UN1000T" runat="server" style="width:700px;height:400px;border:0" />
         <asp:Button ID="bt_CancelTransfer" runat="server" Text="Close" CausesValidation="False" />
     </asp:Panel>
     <ajaxToolkit:ModalPopupExtender ID="mpe_Transfer" runat="server" TargetControlID="bt_Transfer" PopupControlID="pn_Transfer" CancelControlID="bt_CancelTransfer" />
     <asp:Panel ID="pn_Transfer2" runat="server">
-        <iframe id="iframe_UN1000T_2" runat="server" style="width:700px;height:400px;border:0"></iframe>
+        <html:HtmlIframe ID="iframe_UN1000T_2" runat="server" style="width:700px;height:400px;border:0" />
         <asp:Button ID="bt_SubmitTransfer" runat="server" Text="Close" CausesValidation="False" />
     </asp:Panel>
     <ajaxToolkit:ModalPopupExtender ID="mpe_Transfer2" runat="server" TargetControlID="bt_TransferUp" PopupControlID="pn_Transfer2" CancelControlID="bt_SubmitTransfer" />

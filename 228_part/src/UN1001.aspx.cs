@@ -596,11 +596,11 @@ public partial class UN1001 : System.Web.UI.Page
     
     protected global::AjaxControlToolkit.ModalPopupExtender mpe_Transfer2;
 
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_UN1000T;
+    protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_UN1000T;
 
     protected global::System.Web.UI.WebControls.Panel pn_Transfer;
 
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_UN1000T_2;
+    protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_UN1000T_2;
 
     protected global::System.Web.UI.WebControls.Panel pn_Transfer2;
 

@@ -331,7 +331,7 @@ public class CM1005 : global::System.Web.UI.Page, global::System.Web.SessionStat
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframe_User;
+    protected global::System.Web.UI.HtmlControls.HtmlIframe iframe_User;
     
     /// <summary>
     /// mvv_SelectedUser control.

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm1005.aspx.cdcab7d2.cs" Inherits="CM1005" %>
+<%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>CM1005</title></head>
@@ -93,7 +94,7 @@
                     <td id="td_Tab3" runat="server"><asp:LinkButton ID="lbl_Tab3" runat="server" Text="Menu Access" OnClientClick="document.getElementById('iframe_User').src='CM1005c.aspx'; return false;" /></td>
                 </tr>
             </table>
-            <iframe id="iframe_User" runat="server" width="100%" height="600" frameborder="0"></iframe>
+            <html:HtmlIframe ID="iframe_User" runat="server" width="100%" height="600" frameborder="0" />
         </asp:View>
     </asp:MultiView>
     <asp:Panel ID="pn_ErrorMessage" runat="server">
