@@ -9,22 +9,12 @@ using System.Web.UI.WebControls;
 
 namespace AjaxControlToolkit
 {
-    /// <summary>Direction a collapsible panel opens in.</summary>
-    public enum CollapsiblePanelExpandDirection
-    {
-        Horizontal,
-        Vertical
-    }
-
     /// <summary>
     /// Opens and shuts the panel named by TargetControlID: while Collapsed (kept in view state) the
     /// panel renders with display:none. A click on CollapseControlID collapses it and one on
     /// ExpandControlID expands it (the same ID for both toggles it), unless the page's own code set
     /// the state in that request. A server button keeps its own postback, and the page's handler runs
-    /// too, unless SuppressPostBack; any other element, or a server button with SuppressPostBack, posts
-    /// back to this extender instead. TextLabelID's text and ImageControlID's image follow the state.
-    /// AutoCollapse, AutoExpand and ExpandDirection are kept for the markup: hover and the
-    /// open/shut animation need client script, which this stand-in does not have.
+    /// too; any other element posts back to this extender instead.
     /// </summary>
     [NonVisualControl, ParseChildren(true), PersistChildren(false)]
     public class CollapsiblePanelExtender : Control, IPostBackEventHandler
@@ -81,83 +71,6 @@ namespace AjaxControlToolkit
             set { ViewState["ExpandControlID"] = value; }
         }
 
-        /// <summary>ID of a label whose text shows CollapsedText or ExpandedText.</summary>
-        [IDReferenceProperty, DefaultValue("")]
-        public string TextLabelID
-        {
-            get { return (string)ViewState["TextLabelID"] ?? ""; }
-            set { ViewState["TextLabelID"] = value; }
-        }
-
-        [DefaultValue("")]
-        public string CollapsedText
-        {
-            get { return (string)ViewState["CollapsedText"] ?? ""; }
-            set { ViewState["CollapsedText"] = value; }
-        }
-
-        [DefaultValue("")]
-        public string ExpandedText
-        {
-            get { return (string)ViewState["ExpandedText"] ?? ""; }
-            set { ViewState["ExpandedText"] = value; }
-        }
-
-        /// <summary>ID of an image that shows CollapsedImage or ExpandedImage.</summary>
-        [IDReferenceProperty, DefaultValue("")]
-        public string ImageControlID
-        {
-            get { return (string)ViewState["ImageControlID"] ?? ""; }
-            set { ViewState["ImageControlID"] = value; }
-        }
-
-        [DefaultValue(""), UrlProperty]
-        public string CollapsedImage
-        {
-            get { return (string)ViewState["CollapsedImage"] ?? ""; }
-            set { ViewState["CollapsedImage"] = value; }
-        }
-
-        [DefaultValue(""), UrlProperty]
-        public string ExpandedImage
-        {
-            get { return (string)ViewState["ExpandedImage"] ?? ""; }
-            set { ViewState["ExpandedImage"] = value; }
-        }
-
-        /// <summary>When true, the collapse and expand controls do not post back by themselves; their
-        /// clicks only open and shut the panel.</summary>
-        [DefaultValue(false)]
-        public bool SuppressPostBack
-        {
-            get { return (bool?)ViewState["SuppressPostBack"] ?? false; }
-            set { ViewState["SuppressPostBack"] = value; }
-        }
-
-        /// <summary>Kept for markup; collapsing on mouse-out needs client script.</summary>
-        [DefaultValue(false)]
-        public bool AutoCollapse
-        {
-            get { return (bool?)ViewState["AutoCollapse"] ?? false; }
-            set { ViewState["AutoCollapse"] = value; }
-        }
-
-        /// <summary>Kept for markup; expanding on mouse-over needs client script.</summary>
-        [DefaultValue(false)]
-        public bool AutoExpand
-        {
-            get { return (bool?)ViewState["AutoExpand"] ?? false; }
-            set { ViewState["AutoExpand"] = value; }
-        }
-
-        /// <summary>Kept for markup; the panel is shown or hidden whole either way.</summary>
-        [DefaultValue(CollapsiblePanelExpandDirection.Vertical)]
-        public CollapsiblePanelExpandDirection ExpandDirection
-        {
-            get { return (CollapsiblePanelExpandDirection?)ViewState["ExpandDirection"] ?? CollapsiblePanelExpandDirection.Vertical; }
-            set { ViewState["ExpandDirection"] = value; }
-        }
-
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
@@ -167,7 +80,6 @@ namespace AjaxControlToolkit
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            if (SuppressPostBack) return;
             if (CollapseControlID.Length > 0 && CollapseControlID == ExpandControlID)
             {
                 Control toggle = Ext.Find(this, CollapseControlID);
@@ -224,34 +136,14 @@ namespace AjaxControlToolkit
                 WireClientClick(Ext.Find(this, CollapseControlID), "collapse");
                 WireClientClick(Ext.Find(this, ExpandControlID), "expand");
             }
-
-            string text = collapsed ? CollapsedText : ExpandedText;
-            Control label = Ext.Find(this, TextLabelID);
-            if (label != null && text.Length > 0)
-            {
-                ITextControl textControl = label as ITextControl;
-                HtmlContainerControl container = label as HtmlContainerControl;
-                if (textControl != null) textControl.Text = text;
-                else if (container != null) container.InnerText = text;
-            }
-
-            string imageUrl = collapsed ? CollapsedImage : ExpandedImage;
-            Control image = Ext.Find(this, ImageControlID);
-            if (image != null && imageUrl.Length > 0)
-            {
-                Image webImage = image as Image;
-                HtmlImage htmlImage = image as HtmlImage;
-                if (webImage != null) webImage.ImageUrl = imageUrl;
-                else if (htmlImage != null) htmlImage.Src = ResolveUrl(imageUrl);
-            }
         }
 
-        /// <summary>Makes an element that does not post back by itself (or any, with SuppressPostBack)
-        /// post back to this extender when clicked.</summary>
+        /// <summary>Makes an element that does not post back by itself post back to this extender when
+        /// clicked.</summary>
         private void WireClientClick(Control c, string action)
         {
             if (c == null) return;
-            if (SuppressPostBack || !Ext.IsServerButton(c)) Ext.PostBackOnClick(c, this, action);
+            if (!Ext.IsServerButton(c)) Ext.PostBackOnClick(c, this, action);
         }
     }
 }

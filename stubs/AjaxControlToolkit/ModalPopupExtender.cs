@@ -10,7 +10,7 @@ namespace AjaxControlToolkit
     /// Shows the control named by PopupControlID as a fixed, centred box over a full-page background
     /// while it is shown, and hides it (display:none) otherwise. Show() and Hide() set the state, which
     /// is kept in view state across postbacks. A click on the target control shows the popup; a click on
-    /// the OK or cancel control hides it, unless the page's own code called Show() or Hide() in that
+    /// the cancel control hides it, unless the page's own code called Show() or Hide() in that
     /// request. Server buttons keep their own postback (the page handles it); other elements post back
     /// to this extender.
     /// </summary>
@@ -35,36 +35,12 @@ namespace AjaxControlToolkit
             set { ViewState["PopupControlID"] = value; }
         }
 
-        /// <summary>CSS class of the full-page background drawn under the popup while it is shown.</summary>
-        [DefaultValue("")]
-        public string BackgroundCssClass
-        {
-            get { return (string)ViewState["BackgroundCssClass"] ?? ""; }
-            set { ViewState["BackgroundCssClass"] = value; }
-        }
-
-        /// <summary>ID of the control that dismisses the popup as OK.</summary>
-        [IDReferenceProperty, DefaultValue("")]
-        public string OkControlID
-        {
-            get { return (string)ViewState["OkControlID"] ?? ""; }
-            set { ViewState["OkControlID"] = value; }
-        }
-
         /// <summary>ID of the control that dismisses the popup as cancel.</summary>
         [IDReferenceProperty, DefaultValue("")]
         public string CancelControlID
         {
             get { return (string)ViewState["CancelControlID"] ?? ""; }
             set { ViewState["CancelControlID"] = value; }
-        }
-
-        /// <summary>Draws a shadow under the popup.</summary>
-        [DefaultValue(false)]
-        public bool DropShadow
-        {
-            get { return (bool?)ViewState["DropShadow"] ?? false; }
-            set { ViewState["DropShadow"] = value; }
         }
 
         private bool Shown
@@ -100,11 +76,8 @@ namespace AjaxControlToolkit
             base.OnLoad(e);
             Control target = Ext.Find(this, TargetControlID);
             if (target != null) Ext.OnServerClick(target, delegate { ShowOnClick(); });
-            foreach (string id in new[] { OkControlID, CancelControlID })
-            {
-                Control dismiss = Ext.Find(this, id);
-                if (dismiss != null) Ext.OnServerClick(dismiss, delegate { HideOnClick(); });
-            }
+            Control dismiss = Ext.Find(this, CancelControlID);
+            if (dismiss != null) Ext.OnServerClick(dismiss, delegate { HideOnClick(); });
         }
 
         private void ShowOnClick() { if (!_setByCode) Shown = true; }
@@ -123,11 +96,8 @@ namespace AjaxControlToolkit
 
             Control target = Ext.FindTarget(this, TargetControlID);
             if (!Ext.IsServerButton(target)) Ext.PostBackOnClick(target, this, "show");
-            foreach (string id in new[] { OkControlID, CancelControlID })
-            {
-                Control dismiss = Ext.Find(this, id);
-                if (dismiss != null && !Ext.IsServerButton(dismiss)) Ext.PostBackOnClick(dismiss, this, "hide");
-            }
+            Control dismiss = Ext.Find(this, CancelControlID);
+            if (dismiss != null && !Ext.IsServerButton(dismiss)) Ext.PostBackOnClick(dismiss, this, "hide");
 
             Control popup = Ext.Find(this, PopupControlID);
             if (popup == null) return;
@@ -140,7 +110,6 @@ namespace AjaxControlToolkit
                 Ext.SetStyle(popup, "top", "50%");
                 Ext.SetStyle(popup, "transform", "translate(-50%, -50%)");
                 Ext.SetStyle(popup, "z-index", "10001");
-                if (DropShadow) Ext.SetStyle(popup, "box-shadow", "5px 5px 8px rgba(0, 0, 0, 0.5)");
             }
             else
             {
@@ -153,16 +122,13 @@ namespace AjaxControlToolkit
         {
             if (!Shown) return;
             writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID + "_backgroundElement");
-            if (BackgroundCssClass.Length > 0)
-                writer.AddAttribute(HtmlTextWriterAttribute.Class, BackgroundCssClass);
             writer.AddStyleAttribute("position", "fixed");
             writer.AddStyleAttribute("left", "0");
             writer.AddStyleAttribute("top", "0");
             writer.AddStyleAttribute("width", "100%");
             writer.AddStyleAttribute("height", "100%");
             writer.AddStyleAttribute("z-index", "10000");
-            if (BackgroundCssClass.Length == 0)
-                writer.AddStyleAttribute("background-color", "rgba(0, 0, 0, 0.4)");
+            writer.AddStyleAttribute("background-color", "rgba(0, 0, 0, 0.4)");
             writer.RenderBeginTag(HtmlTextWriterTag.Div);
             writer.RenderEndTag();
         }

@@ -64,8 +64,7 @@ namespace AjaxControlToolkit
 
     /// <summary>
     /// Shows WatermarkText in the TextBox named by TargetControlID while it is empty, as the HTML
-    /// placeholder (so the text never posts back as a value), and adds WatermarkCssClass to the
-    /// TextBox's class when it renders empty.
+    /// placeholder (so the text never posts back as a value).
     /// </summary>
     [NonVisualControl, ParseChildren(true), PersistChildren(false)]
     public class TextBoxWatermarkExtender : Control
@@ -86,14 +85,6 @@ namespace AjaxControlToolkit
             set { ViewState["WatermarkText"] = value; }
         }
 
-        /// <summary>CSS class added to the TextBox while it is empty.</summary>
-        [DefaultValue("")]
-        public string WatermarkCssClass
-        {
-            get { return (string)ViewState["WatermarkCssClass"] ?? ""; }
-            set { ViewState["WatermarkCssClass"] = value; }
-        }
-
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
@@ -106,9 +97,6 @@ namespace AjaxControlToolkit
             if (!Ext.IsLive(this)) return;
             Control target = Ext.FindTarget(this, TargetControlID);
             if (WatermarkText.Length > 0) Ext.SetAttribute(target, "placeholder", WatermarkText);
-            TextBox box = target as TextBox;
-            if (box != null && box.Text.Length == 0 && WatermarkCssClass.Length > 0)
-                box.CssClass = (box.CssClass + " " + WatermarkCssClass).Trim();
         }
     }
 }

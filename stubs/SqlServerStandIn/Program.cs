@@ -6,13 +6,6 @@ using System.Net.Sockets;
 using Npgsql;
 using SqlServerStandIn;
 
-if (args.Length == 2 && args[0] == "--translate") // show how a T-SQL text is rewritten, e.g. --translate "SELECT TOP 5 [x] FROM t"
-{
-    foreach (var st in TSql.Translate(args[1],
-        System.Text.RegularExpressions.Regex.Matches(args[1], @"(?<!@)@(\w+)").Select(m => m.Groups[1].Value.ToLowerInvariant()).ToHashSet(), new()))
-        Console.WriteLine(st.Sql + ";");
-    return;
-}
 int port = int.Parse(Environment.GetEnvironmentVariable("SAM_SQL_PORT") ?? "14330");
 string pg = Environment.GetEnvironmentVariable("SAM_PG") ?? "Host=127.0.0.1;Port=5432;Username=postgres;Database=sam";
 using var ds = NpgsqlDataSource.Create(pg);

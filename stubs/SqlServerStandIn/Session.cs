@@ -1,5 +1,5 @@
 // SQL Server stand-in for this project: a TDS-to-PostgreSQL bridge, NOT SQL Server.
-// One client connection: PRELOGIN/LOGIN7, SQL batches, RPC (procs, sp_executesql), transactions, attention.
+// One client connection: PRELOGIN/LOGIN7, SQL batches, RPC (procs, sp_executesql), attention.
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -15,16 +15,12 @@ sealed class Session
     sealed class Result { public List<Col> Cols; public List<object[]> Rows = new(); public long Affected = -1; public bool IsVoid; }
 
     const int SelectCmd = 0xC1, OtherCmd = 0xC3;
-    static readonly bool Trace = Environment.GetEnvironmentVariable("SAM_SQL_TRACE") == "1";
     readonly TcpClient _client;
     readonly NpgsqlDataSource _ds;
     readonly int _id;
     readonly List<string> _notices = new();
-    readonly Dictionary<int, string> _prepared = new();
     TdsStream _t;
     NpgsqlConnection _pg;
-    bool _inTx;
-    long _txId;
     string _proc = "";
 
     public Session(TcpClient client, NpgsqlDataSource ds, int id) { _client = client; _ds = ds; _id = id; }
@@ -39,14 +35,12 @@ sealed class Session
             _t = new TdsStream(ns);
             while (_t.ReadMessage() is { } m)
             {
-                if ((m.Status & 0x08) != 0 && _inTx) { TryExec("ROLLBACK"); _inTx = false; } // sp_reset_connection
                 switch (m.Type)
                 {
                     case 0x12: PreLogin(); break;
                     case 0x10: if (!Login(m.Data)) return; break;
                     case 0x01: Request(false, () => ExecText(Encoding.Unicode.GetString(m.Data, SkipHeaders(m.Data), m.Data.Length - SkipHeaders(m.Data)), new(), false)); break;
                     case 0x03: Rpc(m.Data); break;
-                    case 0x0E: Request(false, () => Tm(m.Data)); break;
                     case 0x06: _t.Done(TdsStream.DONE, TdsStream.DoneAttn, 0, 0); break;
                     default: _t.Message(true, 50000, 16, $"TDS message type {m.Type} is not supported by the stand-in", ""); _t.Done(TdsStream.DONE, TdsStream.DoneError, 0, 0); break;
                 }
@@ -55,7 +49,7 @@ sealed class Session
         }
         catch (Exception e) when (e is IOException or SocketException or ObjectDisposedException) { }
         catch (Exception e) { Log($"#{_id} connection failed: {e}"); }
-        finally { _pg?.Dispose(); _client.Dispose(); if (Trace) Log($"#{_id} closed"); }
+        finally { _pg?.Dispose(); _client.Dispose(); }
     }
 
     static int SkipHeaders(byte[] d) => d.Length >= 4 && BitConverter.ToInt32(d, 0) is var n && n >= 4 && n <= d.Length ? n : 0;
@@ -87,7 +81,6 @@ sealed class Session
             _t.Done(TdsStream.DONE, TdsStream.DoneError, 0, 0); _t.EndMessage();
             return false;
         }
-        if (Trace) Log($"#{_id} login user={user} db={db} tds=0x{tdsVersion:X8} packet={packetSize}");
         _t.EnvChange(1, db, "master");
         _t.EnvChangeBytes(7, TypeInfo.DefaultCollation, Array.Empty<byte>());
         _t.EnvChange(2, "us_english", "");
@@ -105,28 +98,22 @@ sealed class Session
     {
         if (_pg != null && (_pg.FullState & System.Data.ConnectionState.Broken) == 0 && _pg.State == System.Data.ConnectionState.Open) return;
         _pg?.Dispose();
-        _inTx = false;
         _pg = _ds.OpenConnection();
         _pg.Notice += (_, e) => _notices.Add(e.Notice.MessageText);
     }
 
-    void TryExec(string sql) { try { using var c = new NpgsqlCommand(sql, _pg); c.ExecuteNonQuery(); } catch (Exception e) { Log($"#{_id} {sql}: {e.Message}"); } }
-
     /// <summary>Runs one request; on failure sends ERROR plus a DONE with the error bit, keeping the connection usable.</summary>
     void Request(bool rpc, Action body, bool last = true)
     {
-        bool savepoint = false;
         try
         {
             OpenPg();
-            if (_inTx) { TryExec("SAVEPOINT tds_request"); savepoint = true; }
             body();
         }
         catch (Exception e)
         {
             string msg = e is PostgresException pe ? pe.MessageText : e.Message;
-            if (Trace || e is not PostgresException) Log($"#{_id} error: {(e is PostgresException ? msg : e.ToString())}");
-            if (savepoint && _pg?.State == System.Data.ConnectionState.Open) TryExec("ROLLBACK TO SAVEPOINT tds_request");
+            if (e is not PostgresException) Log($"#{_id} error: {e}");
             _notices.Clear(); // SqlClient would fold them into the SqlException message
             _t.Message(true, 50000, 16, msg, _proc);
             _t.Done(rpc ? TdsStream.DONEPROC : TdsStream.DONE, TdsStream.DoneError | (last ? 0 : TdsStream.DoneMore), 0, 0);
@@ -170,8 +157,7 @@ sealed class Session
             bool last = p >= d.Length;
             string key = name.ToLowerInvariant().Replace("[", "").Replace("]", "");
             if (key.StartsWith("sys.")) key = key[4..];
-            if (procId == 0) procId = key switch { "sp_executesql" => 10, "sp_prepare" => 11, "sp_execute" => 12, "sp_prepexec" => 13, "sp_unprepare" => 15, _ => 0 };
-            if (Trace) Log($"#{_id} rpc {(procId != 0 ? "#" + procId : name)} " + string.Join(", ", ps.Select(x => $"{x.Name}{(x.Output ? " out" : "")}=0x{x.Ti.WireType:X2}:{TypeInfo.ToText(x.Value) ?? "NULL"}")));
+            if (procId == 0 && key == "sp_executesql") procId = 10;
             Request(true, () =>
             {
                 if (bad != null) throw bad;
@@ -179,19 +165,6 @@ sealed class Session
                 {
                     case 0: ExecProc(name, ps, last); break;
                     case 10: ExecText((string)ps[0].Value, Named(ps.Skip(2)), true, last); break;
-                    case 11: case 13:
-                        {
-                            int h = _prepared.Count == 0 ? 1 : _prepared.Keys.Max() + 1;
-                            _prepared[h] = (string)ps[2].Value;
-                            var handle = ps[0];
-                            if (procId == 13) ExecText(_prepared[h], Named(ps.Skip(3)), true, last, () => ReturnValue(0, handle, h));
-                            else { ReturnValue(0, handle, h); _t.Done(TdsStream.DONEPROC, last ? 0 : TdsStream.DoneMore, 0, 0); }
-                            break;
-                        }
-                    case 12:
-                        if (!_prepared.TryGetValue(Convert.ToInt32(ps[0].Value), out var sql)) throw new InvalidOperationException("unknown prepared handle");
-                        ExecText(sql, Named(ps.Skip(1)), true, last); break;
-                    case 15: _prepared.Remove(Convert.ToInt32(ps[0].Value)); _t.Done(TdsStream.DONEPROC, last ? 0 : TdsStream.DoneMore, 0, 0); break;
                     default: throw new NotSupportedException($"system procedure #{procId} is not supported by the stand-in");
                 }
             }, last);
@@ -267,22 +240,12 @@ sealed class Session
     }
 
     // ---------------- text commands ----------------
-    void ExecText(string text, Dictionary<string, object> prms, bool rpc, bool last = true, Action beforeDone = null)
+    void ExecText(string text, Dictionary<string, object> prms, bool rpc, bool last = true)
     {
-        if (Trace) Log($"#{_id} sql: {text}");
         var idCase = new Dictionary<string, string>();
         int done = rpc ? TdsStream.DONEINPROC : TdsStream.DONE;
         foreach (var st in TSql.Translate(text ?? "", prms.Keys, idCase))
         {
-            if (Trace) Log($"#{_id}   pg: {st.Sql}");
-            string u = st.Sql.ToUpperInvariant();
-            if (u is "BEGIN" or "COMMIT" or "ROLLBACK")
-            {
-                if ((u == "BEGIN") == _inTx) { if (u != "BEGIN") throw new InvalidOperationException($"The {u} TRANSACTION request has no corresponding BEGIN TRANSACTION."); continue; }
-                TxEnv(u == "BEGIN" ? 8 : u == "COMMIT" ? 9 : 10, u);
-                _t.Done(done, TdsStream.DoneMore, 0, 0);
-                continue;
-            }
             foreach (var res in Run(st.Sql, st.Params.Select(x => prms[x]).ToList()))
             {
                 foreach (var c in res.Cols ?? new())
@@ -294,7 +257,6 @@ sealed class Session
         }
         FlushNotices();
         if (rpc) { _t.U8(0x79); _t.I32(0); }
-        beforeDone?.Invoke();
         _t.Done(rpc ? TdsStream.DONEPROC : TdsStream.DONE, last ? 0 : TdsStream.DoneMore, 0, 0);
     }
 
@@ -376,46 +338,5 @@ sealed class Session
                 res.Cols[i].Ti.WriteValue(_t, res.Cols[i].Ti.Coerce(row[i] is DateOnly d ? d.ToDateTime(TimeOnly.MinValue) : row[i]));
         }
         _t.Done(doneToken, TdsStream.DoneMore | TdsStream.DoneCount, SelectCmd, res.Rows.Count);
-    }
-
-    // ---------------- transactions ----------------
-    void TxEnv(int envType, string sql)
-    {
-        var desc = BitConverter.GetBytes(envType == 8 ? ++_txId : _txId);
-        using (var c = new NpgsqlCommand(sql, _pg)) c.ExecuteNonQuery();
-        _inTx = envType == 8;
-        if (envType == 8) _t.EnvChangeBytes(8, desc, Array.Empty<byte>());
-        else _t.EnvChangeBytes(envType, Array.Empty<byte>(), desc);
-    }
-
-    void Tm(byte[] d)
-    {
-        int p = SkipHeaders(d);
-        int req = BitConverter.ToUInt16(d, p); p += 2;
-        string Name() { int n = d[p]; var s = Encoding.Unicode.GetString(d, p + 1, n * 2); p += 1 + n * 2; return s; }
-        if (Trace) Log($"#{_id} transaction request {req}");
-        switch (req)
-        {
-            case 5: // begin
-                {
-                    int iso = d[p++]; Name();
-                    if (_inTx) throw new InvalidOperationException("a transaction is already open");
-                    TxEnv(8, "BEGIN" + iso switch { 1 => " ISOLATION LEVEL READ UNCOMMITTED", 3 => " ISOLATION LEVEL REPEATABLE READ", 4 or 5 => " ISOLATION LEVEL SERIALIZABLE", _ => "" });
-                    break;
-                }
-            case 7: case 8: // commit, rollback
-                {
-                    string name = Name();
-                    int flags = p < d.Length ? d[p++] : 0;
-                    if (req == 8 && name != "" && _inTx) { using var c = new NpgsqlCommand("ROLLBACK TO SAVEPOINT " + TSql.Ident(name), _pg); c.ExecuteNonQuery(); break; }
-                    if (_inTx) TxEnv(req == 7 ? 9 : 10, req == 7 ? "COMMIT" : "ROLLBACK");
-                    if ((flags & 1) != 0) { int iso = d[p++]; Name(); TxEnv(8, "BEGIN"); }
-                    break;
-                }
-            case 9: // save
-                { using var c = new NpgsqlCommand("SAVEPOINT " + TSql.Ident(Name()), _pg); c.ExecuteNonQuery(); break; }
-            default: throw new NotSupportedException($"transaction manager request {req} is not supported by the stand-in");
-        }
-        _t.Done(TdsStream.DONE, 0, 0, 0);
     }
 }

@@ -7,7 +7,7 @@ namespace SqlServerStandIn;
 
 static class TSql
 {
-    enum K { Ws, Comment, Str, Word, QIdent, Param, Sys, Num, Punct }
+    enum K { Ws, Comment, Str, Word, QIdent, Param, Num, Punct }
     readonly record struct Tok(K Kind, string Text);
 
     /// <summary>One PostgreSQL statement; Params lists the T-SQL parameter names (lower case, no @) for $1, $2, ...</summary>
@@ -56,9 +56,9 @@ static class TSql
             }
             else if (c == '@')
             {
-                i++; bool sys = i < s.Length && s[i] == '@'; if (sys) i++;
+                i++;
                 while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] is '_' or '#' or '$' or '@')) i++;
-                r.Add(new(sys ? K.Sys : K.Param, s[st..i]));
+                r.Add(new(K.Param, s[st..i]));
             }
             else if (char.IsLetter(c) || c == '_' || c == '#')
             {
@@ -116,28 +116,7 @@ static class TSql
         return string.Join(".", parts.TakeLast(2));
     }
 
-    static string MapType(string t)
-    {
-        var m = Regex.Match(t.Trim(), @"^(\w+)\s*(\(.*\))?$");
-        if (!m.Success) return t;
-        string n = m.Groups[1].Value.ToLowerInvariant(), a = m.Groups[2].Value;
-        bool max = a.Contains("max", StringComparison.OrdinalIgnoreCase);
-        return n switch
-        {
-            "datetime" or "smalldatetime" or "datetime2" => "timestamp",
-            "datetimeoffset" => "timestamptz",
-            "tinyint" => "smallint",
-            "bit" => "boolean",
-            "varchar" or "nvarchar" or "char" or "nchar" => max || a == "" ? "text" : (n.EndsWith("char") && n.Contains("var") ? "varchar" : "char") + a,
-            "ntext" or "text" or "sysname" => "text",
-            "float" => "float8",
-            "real" => "float4",
-            "money" or "smallmoney" => "numeric(19,4)",
-            "uniqueidentifier" => "uuid",
-            "varbinary" or "binary" or "image" => "bytea",
-            _ => n + a,
-        };
-    }
+    static string MapType(string t) => t.Trim().Equals("smalldatetime", StringComparison.OrdinalIgnoreCase) ? "timestamp" : t;
 
     /// <summary>Translates a T-SQL batch into PostgreSQL statements. idCase collects identifier spellings (lower → as written).</summary>
     public static List<Stmt> Translate(string text, ICollection<string> paramNames, Dictionary<string, string> idCase)
@@ -172,30 +151,8 @@ static class TSql
             while (from < to && Blank(t[from])) from++;
             while (to > from && Blank(t[to - 1])) to--;
             if (from >= to) return;
-            var w = t[from];
             var s = new Stmt();
-            int n1 = Next(t, from, to);
-            if (Is(w, "BEGIN") && n1 < to && (Is(t[n1], "TRAN") || Is(t[n1], "TRANSACTION"))) s.Sql = "BEGIN";
-            else if (Is(w, "COMMIT") || Is(w, "ROLLBACK")) s.Sql = w.Text.ToUpperInvariant();
-            else if (Is(w, "EXEC") || Is(w, "EXECUTE") || (outList.Count == 0 && t.Skip(from).Take(to - from).All(x => x.Kind is K.Word or K.QIdent || IsP(x, "."))))
-            {
-                int j = Is(w, "EXEC") || Is(w, "EXECUTE") ? n1 : from, k = j;
-                while (k < to && (t[k].Kind is K.Word or K.QIdent || IsP(t[k], "."))) k++;
-                var name = ProcName(string.Concat(t.Skip(j).Take(k - j).Select(x => x.Kind == K.QIdent ? "[" + x.Text + "]" : x.Text)));
-                var args = new List<string>();
-                if (k < to)
-                    foreach (var (a, b) in Args(t, k, to))
-                    {
-                        int x = a; while (x < b && Blank(t[x])) x++;
-                        int y = b; while (y > x && (Blank(t[y - 1]) || Is(t[y - 1], "OUTPUT") || Is(t[y - 1], "OUT"))) y--;
-                        int eq = Next(t, x, y);
-                        if (x < y && t[x].Kind == K.Param && eq < y && IsP(t[eq], "="))
-                            args.Add(t[x].Text[1..].ToLowerInvariant() + " => " + Emit(t, eq + 1, y, pn, s));
-                        else if (x < y) args.Add(Emit(t, x, y, pn, s));
-                    }
-                s.Sql = $"SELECT * FROM {name}({string.Join(", ", args)})";
-            }
-            else s.Sql = Emit(t, from, to, pn, s).Trim();
+            s.Sql = Emit(t, from, to, pn, s).Trim();
             outList.Add(s);
         }
     }
@@ -258,9 +215,6 @@ static class TSql
                         sb.Append('$').Append(idx + 1);
                         continue;
                     }
-                case K.Sys:
-                    sb.Append(k.Text.ToUpperInvariant() switch { "@@IDENTITY" => "CAST(lastval() AS numeric(38,0))", "@@VERSION" => "version()", "@@SPID" => "pg_backend_pid()", _ => k.Text });
-                    continue;
                 case K.Punct when k.Text == "(":
                     {
                         int close = Match(t, i, to);
@@ -271,13 +225,11 @@ static class TSql
                     {
                         string u = k.Text.ToUpperInvariant();
                         if (u == "WITH" && call && IsHintGroup(t, n, Match(t, n, to))) { i = Match(t, n, to); continue; }
-                        if (call && u is "GETDATE" or "SYSDATETIME" or "GETUTCDATE" or "SCOPE_IDENTITY" && Next(t, n, to) < to && IsP(t[Next(t, n, to)], ")"))
+                        if (call && u == "GETDATE" && Next(t, n, to) < to && IsP(t[Next(t, n, to)], ")"))
                         {
-                            sb.Append(u switch { "GETUTCDATE" => "(now() AT TIME ZONE 'UTC')::timestamp(3)", "SCOPE_IDENTITY" => "CAST(lastval() AS numeric(38,0))", _ => "LOCALTIMESTAMP(3)" });
+                            sb.Append("LOCALTIMESTAMP(3)");
                             i = Next(t, n, to); continue;
                         }
-                        if (call && u == "ISNULL") { sb.Append("COALESCE"); continue; }
-                        if (call && u == "LEN") { sb.Append("length"); continue; }
                         if (call && u is "CONVERT" or "CAST")
                         {
                             int close = Match(t, n, to);
@@ -311,17 +263,14 @@ static class TSql
                             {
                                 int a = Next(t, j, to), b = a < to && IsP(t[a], "(") ? Match(t, a, to) + 1 : a + 1;
                                 string limit = Emit(t, a, Math.Min(b, to), pn, s);
-                                int p2 = b, q = Next(t, b - 1, to);
-                                bool percent = q < to && Is(t[q], "PERCENT"); // TOP n PERCENT: no LIMIT (all rows)
-                                if (percent) p2 = q + 1;
-                                int end = p2;
+                                int end = b;
                                 for (int d = 0; end < to; end++)
                                 {
                                     if (IsP(t[end], "(")) d++;
                                     else if (IsP(t[end], ")") && --d < 0) break;
                                     else if (d == 0 && (IsP(t[end], ";") || Is(t[end], "UNION") || Is(t[end], "EXCEPT") || Is(t[end], "INTERSECT"))) break;
                                 }
-                                sb.Append(k.Text).Append(Emit(t, i + 1, j, pn, s)).Append(Emit(t, p2, end, pn, s).TrimEnd()).Append(percent ? "" : " LIMIT " + limit.Trim()).Append(' ');
+                                sb.Append(k.Text).Append(Emit(t, i + 1, j, pn, s)).Append(Emit(t, b, end, pn, s).TrimEnd()).Append(" LIMIT " + limit.Trim()).Append(' ');
                                 i = end - 1; continue;
                             }
                         }
