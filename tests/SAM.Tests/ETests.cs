@@ -170,8 +170,9 @@ public class ETests
         site.PostBack("lbt_AddQuestion");
         Assert.Contains("Pricing SME", site.Html);
         site.Click(Regex.Match(site.Html, @"name=""([^""]*bt_Insert)""").Groups[1].Value, F(N(site.Html, "tb_Question"), "Is E-5012 priced right?", N(site.Html, "dd_TeamMember"), "5001"));
-        Assert.Contains("Is E-5012 priced right?", site.Html);
-        Assert.Contains("Sue Expert", site.Html);
+        var list = Regex.Match(site.Get("AQ1001c.aspx"), @"id=""gv_QAList"".*?</table>", RegexOptions.Singleline).Value;
+        Assert.Contains("Is E-5012 priced right?", list);
+        Assert.Contains("Sue Expert", list);
     }
 
     [Fact]

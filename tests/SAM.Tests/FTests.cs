@@ -112,6 +112,8 @@ public class FTests
         site.PostBack("gv_CodeList", RowCommand(site.Html, "gv_CodeList", "Select", "Test code two"));
         site.Click("fv_CodeList$bt_CodeList");
         site.Click(Button(site.Html, "dv_CodeList", "Update"), F(Field(site.Html, "Name"), "Test code 2 renamed"));
+        Open(site, "Code List by Category");
+        site.PostBack("dd_CodeList", "", F("dd_CodeList", "F_TestCategory"));
         Assert.Contains("Test code 2 renamed", site.Html);
     }
 
@@ -287,7 +289,7 @@ public class FTests
         site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute None"));
         Assert.Contains("Select at least one team.", site.Html);
         site.Click("bt_Insert", F("dv_CodeList$tb_Title", "F Attribute East", Tick(site.Html, "Claims Team East")));
-        Assert.Contains("F Attribute East", site.Html);
+        Assert.Contains("F Attribute East", Open(site, "Team Attributes"));
         Assert.DoesNotContain("F Attribute None", site.Html);
     }
 

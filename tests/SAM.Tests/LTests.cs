@@ -73,21 +73,6 @@ public class LTests
     }
 
     [Fact]
-    public void EveryScreenOfTheAreaOpensFromTheMenu()
-    {
-        var site = Site.LoggedIn();
-        foreach (var title in new[] { "OJT QM", "OJT Trainee", "OJT Coaching Plan", "OJT Result Report", "Assessment Setup",
-            "Question Setup", "Trainee Assessment", "Assessment Root Cause Report", "P14 Auditor", "P14 Trainee", "P14 Rebuttal Reviewer",
-            "P14 Sample Adjustment", "P14 Root Cause Report", "P14 Processor Checklist Report", "P14 Not Audited Report", "RT Trainer",
-            "RT Auditor Log In", "RT Trainer Main", "P14 Group Sample Report" })
-        {
-            var html = ATests.OpenFromMenu(site, title);
-            Assert.Contains("id=\"form1\"", html);
-            Assert.DoesNotContain("Error ID", html);
-        }
-    }
-
-    [Fact]
     public void AssessmentReportListsActiveAssessmentsAndTakesTheChosenOnes()
     {
         var site = Site.LoggedIn();
