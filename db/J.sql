@@ -7,7 +7,8 @@ INSERT INTO smart.sam_p10_Stage (StageNo, StageName) VALUES
   (11, 'QA Manager Hold'), (12, 'Closed')
 ON CONFLICT DO NOTHING;
 
--- Code lists of the p10 screens by category; ParentNo ties a row to the team (or business owner) it belongs to.
+-- Code lists of the p10 screens by category. The teams, their members (auditors, business owners' members, SMEs), drivers and
+-- root causes are kept by the setup screens in their own tables (area K); the lists read them all through sam_p10_LookupList.
 CREATE TABLE IF NOT EXISTS smart.sam_p10_LookupCode (LookupKey serial PRIMARY KEY);
 ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupCategory varchar(50);
 ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS LookupNo int;
@@ -17,14 +18,8 @@ ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS ParentNo int;
 INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
   (10001, 'EndSession', 10001, 'End of day', 'EOD', NULL), (10002, 'EndSession', 10002, 'Break', 'BRK', NULL),
   (10011, 'ErrorLevel', 1, 'Processor', 'P', NULL), (10012, 'ErrorLevel', 2, 'Non-Processor', 'N', NULL),
-  (10021, 'QualityTeam', 10021, 'J Quality Team A', 'QTA', NULL), (10022, 'QualityTeam', 10022, 'J Quality Team B', 'QTB', NULL),
-  (10031, 'Auditor', 1, 'Placeholder User', '', 10021),
   (10051, 'BusinessOwner', 10051, 'J Claims Operations', 'JCO', NULL), (10052, 'BusinessOwner', 10052, 'J Finance', 'JFI', NULL),
-  (10071, 'BO', 1, 'Placeholder User', '', 10062),
-  (10091, 'Driver', 10091, 'J Training', '', NULL), (10092, 'RootCause', 10092, 'J New hire', '', 10052),
-  (10081, 'SMETeam', 10081, 'J SME Claims', 'JSC', NULL), (10082, 'SME', 1, 'Placeholder User', '', 10081),
-  (10061, 'Team', 10061, 'J Intake Team', 'JIT', 10051), (10062, 'Team', 10062, 'J Posting Team', 'JPT', 10052),
-  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10044, 'AuditType', 10004, 'J Review QA', 'JRQ', NULL), (10045, 'AuditType', 10005, 'J Ack QA', 'JAQ', NULL), (10046, 'AuditType', 10006, 'J Second QA', 'JTQ', NULL), (10032, 'Auditor', 10001, 'Jane Auditor', '', 10022)
+  (10041, 'AuditType', 10001, 'J Claims QA', 'JCQ', NULL), (10042, 'AuditType', 10002, 'J Payment QA', 'JPQ', NULL), (10043, 'AuditType', 10003, 'J Posting QA', 'JSQ', NULL), (10044, 'AuditType', 10004, 'J Review QA', 'JRQ', NULL), (10045, 'AuditType', 10005, 'J Ack QA', 'JAQ', NULL), (10046, 'AuditType', 10006, 'J Second QA', 'JTQ', NULL)
 ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Master_UserList (UserNo, NTID, FirstName, LastName, JobTypeNo) VALUES (10001, 'j10001', 'Jane', 'Auditor', 1)
 ON CONFLICT DO NOTHING;
@@ -75,6 +70,9 @@ ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS ActivityDate timesta
 ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS Activity varchar(100);
 ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS Comments text;
 ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS RolledBack boolean DEFAULT false;
+-- A setup screen's change to one of its rows (no case): the table and key of the row (the setup screens' History tab).
+ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS TableName varchar(50);
+ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS PrimaryKeyNo int;
 
 -- Changes made to a case's auditor or quality team on Update Instance (the Audit Information Change report).
 CREATE TABLE IF NOT EXISTS smart.sam_p10_InstanceChange (ChangeNo serial PRIMARY KEY, UniqueInstanceNo int, ChangeDate timestamp DEFAULT localtimestamp,
@@ -143,7 +141,7 @@ CREATE OR REPLACE FUNCTION smart.p10_List_LookupCode(Option varchar DEFAULT NULL
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar, "LookupCode" varchar) LANGUAGE sql AS $$
   SELECT 0, ('-- Select ' || CASE WHEN $1 LIKE 'LookupWith%' THEN $2 ELSE $1 END || ' --')::varchar, ''::varchar WHERE $1 <> 'LookupWithOutSelect'
   UNION ALL
-  SELECT * FROM (SELECT l.LookupNo, l.LookupTitle, l.LookupCode FROM smart.sam_p10_LookupCode l
+  SELECT * FROM (SELECT l.LookupNo, l.LookupTitle, l.LookupCode FROM smart.sam_p10_LookupList l
    WHERE l.LookupCategory = CASE WHEN $1 LIKE 'LookupWith%' THEN $2 ELSE $1 END
      AND (COALESCE($7, $8) IS NULL OR l.ParentNo = COALESCE($7, $8))
      AND ($10 IS NULL OR EXISTS (SELECT 1 FROM smart.sam_p10_CodeList c WHERE c.LookUpCategory = l.LookupTitle AND c.SystemCode = 1) = ($10 = 1))
@@ -209,9 +207,9 @@ $$;
 -- The error reasons of an issue: the driver and root causes of the business owner's answer.
 CREATE OR REPLACE FUNCTION smart.p10_Get_ErrorReason(UniqueIssueNo int DEFAULT NULL)
 RETURNS TABLE ("Reason" varchar) LANGUAGE sql AS $$
-  SELECT l.LookupTitle FROM smart.sam_p10_Issue x
-   CROSS JOIN LATERAL (VALUES (0, 'Driver', x.DriverNo), (1, 'RootCause', x.RootCause1No), (2, 'RootCause', x.RootCause2No), (3, 'RootCause', x.RootCause3No)) r (n, c, no)
-    JOIN smart.sam_p10_LookupCode l ON l.LookupCategory = r.c AND l.LookupNo = r.no
+  SELECT d.Title FROM smart.sam_p10_Issue x
+   CROSS JOIN LATERAL (VALUES (0, x.DriverNo), (1, x.RootCause1No), (2, x.RootCause2No), (3, x.RootCause3No)) r (n, no)
+    JOIN smart.sam_p10_DriverRootCause d ON d.DriverRootCauseNo = r.no
    WHERE x.UniqueIssueNo = $1 ORDER BY r.n
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_AllQuestions(UniqueInstanceNo int)
@@ -268,13 +266,13 @@ CREATE OR REPLACE FUNCTION smart.p10_Get_QAList(UniqueInstanceNo int)
 RETURNS TABLE ("RecordType" varchar, "UniqueQANo" int, "RecordDate" timestamp, "UserName" varchar, "RecordText" text, "TeamName" varchar, "Confirmed" int)
 LANGUAGE sql AS $$
   SELECT r.* FROM (
-    SELECT 'Q'::varchar, q.UniqueQANo, q.AskedDate, (u.FirstName || ' ' || u.LastName)::varchar, q.Question, t.LookupTitle, 0
+    SELECT 'Q'::varchar, q.UniqueQANo, q.AskedDate, (u.FirstName || ' ' || u.LastName)::varchar, q.Question, t.TeamName, 0
       FROM smart.sam_p10_SMEQA q LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = q.AskedByNo
-      LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'SMETeam' AND t.LookupNo = q.TeamNo WHERE q.UniqueInstanceNo = $1
+      LEFT JOIN smart.sam_p10_Team t ON t.TeamNo = q.TeamNo WHERE q.UniqueInstanceNo = $1
     UNION ALL
-    SELECT 'A', q.UniqueQANo, q.AnswerDate, (u.FirstName || ' ' || u.LastName)::varchar, q.Answer, t.LookupTitle, 0
+    SELECT 'A', q.UniqueQANo, q.AnswerDate, (u.FirstName || ' ' || u.LastName)::varchar, q.Answer, t.TeamName, 0
       FROM smart.sam_p10_SMEQA q LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = q.AnsweredByNo
-      LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'SMETeam' AND t.LookupNo = q.TeamNo WHERE q.UniqueInstanceNo = $1 AND q.Answer IS NOT NULL) r
+      LEFT JOIN smart.sam_p10_Team t ON t.TeamNo = q.TeamNo WHERE q.UniqueInstanceNo = $1 AND q.Answer IS NOT NULL) r
    ORDER BY 2, 1 DESC
 $$;
 
@@ -361,8 +359,8 @@ RETURNS void LANGUAGE sql AS $$
    CROSS JOIN LATERAL (VALUES
      ('Auditor', i.AuditorNo, $2, (SELECT u.FirstName || ' ' || u.LastName FROM smart.sam_Master_UserList u WHERE u.UserNo = i.AuditorNo),
                                   (SELECT u.FirstName || ' ' || u.LastName FROM smart.sam_Master_UserList u WHERE u.UserNo = $2)),
-     ('Quality Team', i.TeamNo, $3, (SELECT t.LookupTitle FROM smart.sam_p10_LookupCode t WHERE t.LookupCategory = 'QualityTeam' AND t.LookupNo = i.TeamNo),
-                                    (SELECT t.LookupTitle FROM smart.sam_p10_LookupCode t WHERE t.LookupCategory = 'QualityTeam' AND t.LookupNo = $3))) c (f, old, new, o, n)
+     ('Quality Team', i.TeamNo, $3, (SELECT t.TeamName FROM smart.sam_p10_Team t WHERE t.TeamNo = i.TeamNo),
+                                    (SELECT t.TeamName FROM smart.sam_p10_Team t WHERE t.TeamNo = $3))) c (f, old, new, o, n)
    WHERE i.UniqueInstanceNo = $1 AND c.old IS DISTINCT FROM c.new;
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Update_AuditInstance(UniqueInstanceNo int, AuditorNo int, TeamNo int)
@@ -383,10 +381,10 @@ CREATE OR REPLACE FUNCTION smart.p10_Get_MyTeam(Option varchar DEFAULT NULL, Use
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
   SELECT 0, '-- My cases --'::varchar
   UNION ALL
-  SELECT * FROM (SELECT t.LookupNo, t.LookupTitle FROM smart.sam_p10_LookupCode t
+  SELECT * FROM (SELECT t.LookupNo, t.LookupTitle FROM smart.sam_p10_LookupList t
    WHERE t.LookupCategory = CASE WHEN $1 = 'MyTeam' THEN 'BusinessOwner' ELSE 'QualityTeam' END
-     AND EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode a WHERE a.LookupNo = $2 AND CASE WHEN $1 = 'MyTeam'
-                  THEN a.LookupCategory = 'BO' AND a.ParentNo IN (SELECT tm.LookupNo FROM smart.sam_p10_LookupCode tm WHERE tm.LookupCategory = 'Team' AND tm.ParentNo = t.LookupNo)
+     AND EXISTS (SELECT 1 FROM smart.sam_p10_LookupList a WHERE a.LookupNo = $2 AND CASE WHEN $1 = 'MyTeam'
+                  THEN a.LookupCategory = 'BO' AND a.ParentNo IN (SELECT tm.LookupNo FROM smart.sam_p10_LookupList tm WHERE tm.LookupCategory = 'Team' AND tm.ParentNo = t.LookupNo)
                   ELSE a.LookupCategory = 'Auditor' AND a.ParentNo = t.LookupNo END)
    ORDER BY 2) x
 $$;
@@ -394,12 +392,12 @@ CREATE OR REPLACE FUNCTION smart.p10_Get_AuditorList(TeamNo int DEFAULT NULL, Us
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
   SELECT 0, '-- Select --'::varchar
   UNION ALL
-  SELECT * FROM (SELECT a.LookupNo, a.LookupTitle FROM smart.sam_p10_LookupCode a WHERE a.LookupCategory = 'Auditor' AND a.ParentNo = $1 ORDER BY 2) x
+  SELECT * FROM (SELECT a.LookupNo, a.LookupTitle FROM smart.sam_p10_LookupList a WHERE a.LookupCategory = 'Auditor' AND a.ParentNo = $1 ORDER BY 2) x
 $$;
 
 -- A business owner's case: one of its issues is charged to a team that the user is a member (BO) of (of the business owner chosen).
 CREATE OR REPLACE FUNCTION smart.p10_IsBOCase(UniqueInstanceNo int, UserNo int, BusinessOwnerNo int DEFAULT 0) RETURNS boolean LANGUAGE sql STABLE AS $$
-  SELECT EXISTS (SELECT 1 FROM smart.sam_p10_Issue x JOIN smart.sam_p10_LookupCode m ON m.LookupCategory = 'BO' AND m.ParentNo = x.TeamNo
+  SELECT EXISTS (SELECT 1 FROM smart.sam_p10_Issue x JOIN smart.sam_p10_LookupList m ON m.LookupCategory = 'BO' AND m.ParentNo = x.TeamNo
                   WHERE x.UniqueInstanceNo = $1 AND m.LookupNo = $2 AND (COALESCE($3, 0) = 0 OR x.BusinessOwnerNo = $3))
 $$;
 
@@ -544,9 +542,9 @@ CREATE OR REPLACE FUNCTION smart.p10_Update_AuditActivity(Option varchar DEFAULT
     DriverNo int DEFAULT NULL, RootCause1No int DEFAULT NULL, RootCause2No int DEFAULT NULL, RootCause3No int DEFAULT NULL, CPOwned varchar DEFAULT NULL,
     ErrorLevelNo int DEFAULT NULL, UploadedByNo int DEFAULT NULL)
 RETURNS TABLE ("QuestionNo" varchar, "BusinessOwner" varchar, "SubTeam" varchar, "UniqueIssueNo" int) LANGUAGE sql AS $$
-  SELECT x.QuestionNo, b.LookupTitle, t.LookupTitle, x.UniqueIssueNo FROM smart.sam_p10_Issue x
+  SELECT x.QuestionNo, b.LookupTitle, t.TeamName, x.UniqueIssueNo FROM smart.sam_p10_Issue x
     LEFT JOIN smart.sam_p10_LookupCode b ON b.LookupCategory = 'BusinessOwner' AND b.LookupNo = x.BusinessOwnerNo
-    LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'Team' AND t.LookupNo = x.TeamNo
+    LEFT JOIN smart.sam_p10_Team t ON t.TeamNo = x.TeamNo
    WHERE $1 = 'Select' AND x.UniqueInstanceNo = $3
      AND ($2 IN (0, 1) OR EXISTS (SELECT 1 FROM smart.sam_p10_Activity a WHERE a.UniqueIssueNo = x.UniqueIssueNo AND a.StageNo = $2))
 $$;
@@ -636,11 +634,11 @@ RETURNS TABLE ("UniqueIssueNo" int, "QuestionNo" varchar, "Question" text, "Poin
     "Response" varchar, "Comments" text, "ErrorLevelNo" int, "DriverNo" int, "RootCause1No" int, "RootCause2No" int, "RootCause3No" int, "CPOwnedValue" varchar)
 LANGUAGE sql AS $$
   SELECT x.UniqueIssueNo, x.QuestionNo, x.Question, x.LostPoints, x.LostPoints, p.SOPName, x.SOPStep,
-         CASE x.ErrorLevelNo WHEN 1 THEN 'Processor' ELSE 'Non-Processor' END::varchar, x.Comments, COALESCE(x.Response, '')::varchar, b.LookupTitle, t.LookupTitle,
-         d.LookupTitle, (SELECT string_agg(c.LookupTitle, ', ' ORDER BY r.n) FROM (VALUES (1, x.RootCause1No), (2, x.RootCause2No), (3, x.RootCause3No)) r (n, no)
-                          JOIN smart.sam_p10_LookupCode c ON c.LookupCategory = 'RootCause' AND c.LookupNo = r.no)::varchar,
+         CASE x.ErrorLevelNo WHEN 1 THEN 'Processor' ELSE 'Non-Processor' END::varchar, x.Comments, COALESCE(x.Response, '')::varchar, b.LookupTitle, t.TeamName,
+         d.Title, (SELECT string_agg(c.Title, ', ' ORDER BY r.n) FROM (VALUES (1, x.RootCause1No), (2, x.RootCause2No), (3, x.RootCause3No)) r (n, no)
+                          JOIN smart.sam_p10_DriverRootCause c ON c.DriverRootCauseNo = r.no)::varchar,
          x.CPOwned, (u.FirstName || ' ' || u.LastName)::varchar, a.ActivityDate, COALESCE(x.Rebuttal, '')::varchar, b.LookupTitle,
-         CASE WHEN EXISTS (SELECT 1 FROM smart.sam_p10_LookupCode m WHERE m.LookupCategory = 'BO' AND m.ParentNo = x.TeamNo AND m.LookupNo = $2) THEN 1 ELSE 0 END,
+         CASE WHEN EXISTS (SELECT 1 FROM smart.sam_p10_LookupList m WHERE m.LookupCategory = 'BO' AND m.ParentNo = x.TeamNo AND m.LookupNo = $2) THEN 1 ELSE 0 END,
          CASE WHEN i.StageNo IN (2, 3, 6, 7) THEN 0 ELSE 1 END, COALESCE(x.Response, '')::varchar, COALESCE(a.Comments, ''), x.ErrorLevelNo,
          x.DriverNo, x.RootCause1No, x.RootCause2No, x.RootCause3No, COALESCE(x.CPOwned, '')::varchar
     FROM smart.sam_p10_Issue x
@@ -650,23 +648,26 @@ LANGUAGE sql AS $$
     LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = a.UserNo
     LEFT JOIN smart.sam_p10_SOP p ON p.SOPNo = x.SOPNo
     LEFT JOIN smart.sam_p10_LookupCode b ON b.LookupCategory = 'BusinessOwner' AND b.LookupNo = x.BusinessOwnerNo
-    LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'Team' AND t.LookupNo = x.TeamNo
-    LEFT JOIN smart.sam_p10_LookupCode d ON d.LookupCategory = 'Driver' AND d.LookupNo = x.DriverNo
+    LEFT JOIN smart.sam_p10_Team t ON t.TeamNo = x.TeamNo
+    LEFT JOIN smart.sam_p10_DriverRootCause d ON d.DriverRootCauseNo = x.DriverNo
    WHERE x.UniqueInstanceNo = $1 ORDER BY x.UniqueIssueNo
 $$;
 
--- CurrentTeam: the business owner and team an issue is charged to; Driver / RootCause1-3: the choices (root causes of the business owner).
+-- CurrentTeam: the business owner and team an issue is charged to; Driver / RootCause1-3: the choices (root causes: those that
+-- BO Driver & Root Cause Setup gives the business owner).
 CREATE OR REPLACE FUNCTION smart.p10_Get_DriverList(Option varchar, BusinessOwnerNo int DEFAULT NULL, UniqueIssueNo int DEFAULT NULL)
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar, "BusinessOwner" varchar, "Team" varchar, "BusinessOwnerNo" int) LANGUAGE sql AS $$
-  SELECT NULL::int, NULL::varchar, b.LookupTitle, t.LookupTitle, x.BusinessOwnerNo FROM smart.sam_p10_Issue x
+  SELECT NULL::int, NULL::varchar, b.LookupTitle, t.TeamName, x.BusinessOwnerNo FROM smart.sam_p10_Issue x
     LEFT JOIN smart.sam_p10_LookupCode b ON b.LookupCategory = 'BusinessOwner' AND b.LookupNo = x.BusinessOwnerNo
-    LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'Team' AND t.LookupNo = x.TeamNo
+    LEFT JOIN smart.sam_p10_Team t ON t.TeamNo = x.TeamNo
    WHERE $1 = 'CurrentTeam' AND x.UniqueIssueNo = $3
   UNION ALL
   SELECT 0, '-- Select --', NULL, NULL, NULL WHERE $1 <> 'CurrentTeam'
   UNION ALL
-  SELECT * FROM (SELECT l.LookupNo, l.LookupTitle, NULL::varchar, NULL::varchar, NULL::int FROM smart.sam_p10_LookupCode l
-   WHERE ($1 = 'Driver' AND l.LookupCategory = 'Driver') OR ($1 LIKE 'RootCause_' AND l.LookupCategory = 'RootCause' AND l.ParentNo = $2)
+  SELECT * FROM (SELECT l.LookupNo, l.LookupTitle, NULL::varchar, NULL::varchar, NULL::int FROM smart.sam_p10_LookupList l
+   WHERE ($1 = 'Driver' AND l.LookupCategory = 'Driver')
+      OR ($1 LIKE 'RootCause_' AND l.LookupCategory = 'RootCause' AND EXISTS (SELECT 1 FROM smart.sam_p10_BODriverRootCause b
+           WHERE b.LookupNo = l.LookupNo AND b.CauseLevelNo = 1 AND b.BusinessOwnerNo = $2 AND NOT b.Deleted))
    ORDER BY 2) r
 $$;
 
@@ -681,7 +682,7 @@ CREATE OR REPLACE FUNCTION smart.p10_Get_BOList(TeamNo int DEFAULT NULL, UserNo 
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
   SELECT 0, '-- Select --'::varchar
   UNION ALL
-  SELECT * FROM (SELECT DISTINCT m.LookupNo, m.LookupTitle FROM smart.sam_p10_LookupCode m JOIN smart.sam_p10_LookupCode tm ON tm.LookupCategory = 'Team' AND tm.LookupNo = m.ParentNo
+  SELECT * FROM (SELECT DISTINCT m.LookupNo, m.LookupTitle FROM smart.sam_p10_LookupList m JOIN smart.sam_p10_LookupList tm ON tm.LookupCategory = 'Team' AND tm.LookupNo = m.ParentNo
    WHERE m.LookupCategory = 'BO' AND tm.ParentNo = $1 ORDER BY 2) x
 $$;
 
@@ -699,11 +700,12 @@ $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_CaseNotes(UniqueInstanceNo int, Option varchar DEFAULT NULL)
 RETURNS TABLE ("CaseNotes" text) LANGUAGE sql AS $$ SELECT i.CaseNotes FROM smart.sam_p10_Instance i WHERE i.UniqueInstanceNo = $1 $$;
 
+-- History tab: Instance, the case's activity; any other option, the changes that a setup screen recorded to its row (TableName, key).
 CREATE OR REPLACE FUNCTION smart.p10_Get_History(Option varchar DEFAULT NULL, TableName varchar DEFAULT NULL, PrimaryKeyNo int DEFAULT NULL)
 RETURNS TABLE ("ActivityDate" timestamp, "UserName" varchar, "Activity" varchar, "Comments" text) LANGUAGE sql AS $$
   SELECT a.ActivityDate, (u.FirstName || ' ' || u.LastName)::varchar, a.Activity, a.Comments
     FROM smart.sam_p10_Activity a LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = a.UserNo
-   WHERE a.UniqueInstanceNo = $3 ORDER BY a.ActivityNo
+   WHERE CASE WHEN $1 = 'Instance' THEN a.UniqueInstanceNo = $3 ELSE a.TableName = $2 AND a.PrimaryKeyNo = $3 END ORDER BY a.ActivityNo
 $$;
 
 -- New rows are numbered after the seed's key range.

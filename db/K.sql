@@ -14,8 +14,6 @@ ALTER TABLE smart.sam_p10_LookupCode ADD COLUMN IF NOT EXISTS ParentNo int;
 INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
   (11001, 'BusinessArea', 11001, 'K Claims', 'KCL', NULL), (11002, 'BusinessArea', 11002, 'K Payments', 'KPA', NULL),
   (11011, 'BusinessOwner', 11011, 'K Owner Operations', 'KOO', NULL),
-  (11021, 'Team', 11021, 'K Team North', 'KTN', 11011), (11022, 'Team', 11022, 'K Team South', 'KTS', 11011),
-  (11031, 'BO', 11101, 'Kim Owner', '', 11021), (11032, 'BO', 11101, 'Kim Owner', '', 11022),
   (11041, 'AuditType', 11041, 'K Regular', 'KRG', NULL), (11042, 'AuditType', 11042, 'K Targeted', 'KTG', NULL),
   (11051, 'ReportMonth', 11051, '2026-11-01', '', NULL), (11052, 'ReportMonth', 11052, '2026-12-01', '', NULL),
   (11061, 'TeamClassification', 11061, 'K Onshore', 'KON', NULL), (11062, 'TeamClassification', 11062, 'K Offshore', 'KOF', NULL),
@@ -118,7 +116,7 @@ RETURNS TABLE ("UniqueInstanceNo" int, "AuditID" varchar, "ProcessorID" varchar,
   SELECT i.UniqueInstanceNo, i.AuditID, i.ProcessorID, s.StageName, i.StageDate,
          (extract(epoch FROM localtimestamp - i.StageDate) / 3600)::int, i.StageNo,
          (SELECT min(u.UserNo) FROM smart.sam_Master_UserList u WHERE lower(u.NTID) = lower(i.ProcessorID)),
-         (SELECT min(m.LookupNo) FROM smart.sam_p10_Issue x JOIN smart.sam_p10_LookupCode m ON m.LookupCategory = 'BO' AND m.ParentNo = x.TeamNo
+         (SELECT min(m.LookupNo) FROM smart.sam_p10_Issue x JOIN smart.sam_p10_LookupList m ON m.LookupCategory = 'BO' AND m.ParentNo = x.TeamNo
            WHERE x.UniqueInstanceNo = i.UniqueInstanceNo)
     FROM smart.sam_p10_Instance i LEFT JOIN smart.sam_p10_Stage s ON s.StageNo = i.StageNo
    WHERE i.StageDate < localtimestamp - interval '48 hours'
@@ -175,8 +173,8 @@ RETURNS TABLE ("SessionDate" timestamp, "UserName" varchar, "TeamName" varchar, 
 LANGUAGE sql AS $$
   SELECT e.SessionDate, (u.FirstName || ' ' || u.LastName)::varchar, tm.LookupTitle, t.LookupTitle, e.Cases, e.Comments
     FROM smart.sam_p10_EndSession e JOIN smart.sam_Master_UserList u ON u.UserNo = e.UserNo
-    JOIN smart.sam_p10_LookupCode bo ON bo.LookupCategory = 'BO' AND bo.LookupNo = e.UserNo
-    JOIN smart.sam_p10_LookupCode tm ON tm.LookupCategory = 'Team' AND tm.LookupNo = bo.ParentNo
+    JOIN smart.sam_p10_LookupList bo ON bo.LookupCategory = 'BO' AND bo.LookupNo = e.UserNo
+    JOIN smart.sam_p10_LookupList tm ON tm.LookupCategory = 'Team' AND tm.LookupNo = bo.ParentNo
     LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'EndSession' AND t.LookupNo = e.EndSessionTypeNo
    WHERE (COALESCE($1, 0) = 0 OR tm.ParentNo = $1) AND (COALESCE($2, 0) = 0 OR tm.LookupNo = $2) AND (COALESCE($3, 0) = 0 OR e.UserNo = $3)
      AND e.SessionDate >= $4 AND e.SessionDate < $5 + interval '1 day'
@@ -237,7 +235,10 @@ CREATE TABLE IF NOT EXISTS smart.sam_p10_DriverRootCause (DriverRootCauseNo seri
   Description varchar(500), Active boolean DEFAULT true, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
 INSERT INTO smart.sam_p10_DriverRootCause (DriverRootCauseNo, Indicator, Title, Description, Active) VALUES
   (11001, 'Driver', 'K Volume spike', 'Sudden rise in work', true), (11002, 'Root Cause', 'K Training gap', 'Procedure not taught', true),
-  (11003, 'Driver', 'K Old system', 'Retired tool', false)
+  (11003, 'Driver', 'K Old system', 'Retired tool', false),
+  (10092, 'Root Cause', 'J New hire', '', true),
+  (11071, 'Driver', 'K Staffing', '', true), (11072, 'Driver', 'K System outage', '', true),
+  (11081, 'Root Cause', 'K Missed step', '', true), (11082, 'Root Cause', 'K Wrong rule', '', true)
 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('smart.sam_p10_driverrootcause', 'driverrootcauseno'), GREATEST(11999, (SELECT max(DriverRootCauseNo) FROM smart.sam_p10_DriverRootCause)));
 
@@ -292,23 +293,21 @@ INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, M
 ON CONFLICT DO NOTHING;
 
 -- ---------------------------------------------------------------- BO Driver & Root Cause setup (250)
--- CauseLevelNo 0 = Driver (lookup category Driver), 1 = Root Cause (category RootCause); one row per business owner.
+-- CauseLevelNo 0 = Driver, 1 = Root Cause (LookupNo: the driver or root cause of Driver & Root Cause Setup); one row per business owner.
 INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
-  (11071, 'Driver', 11071, 'K Staffing', 'KST', NULL), (11072, 'Driver', 11072, 'K System outage', 'KSO', NULL),
-  (11081, 'RootCause', 11081, 'K Missed step', 'KMS', NULL), (11082, 'RootCause', 11082, 'K Wrong rule', 'KWR', NULL),
   (11012, 'BusinessOwner', 11012, 'K Owner Finance', 'KOF', NULL)
 ON CONFLICT DO NOTHING;
 CREATE TABLE IF NOT EXISTS smart.sam_p10_BODriverRootCause (BODriverRootCauseNo serial PRIMARY KEY, BusinessOwnerNo int, CauseLevelNo int,
   LookupNo int, Deleted boolean DEFAULT false, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
 INSERT INTO smart.sam_p10_BODriverRootCause (BODriverRootCauseNo, BusinessOwnerNo, CauseLevelNo, LookupNo) VALUES
-  (11001, 11011, 0, 11071), (11002, 11011, 1, 11081)
+  (11001, 11011, 0, 11071), (11002, 11011, 1, 11081), (10001, 10052, 1, 10092)
 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('smart.sam_p10_bodriverrootcause', 'bodriverrootcauseno'), GREATEST(11999, (SELECT max(BODriverRootCauseNo) FROM smart.sam_p10_BODriverRootCause)));
 
 -- List: the drivers (level 0) or root causes (level 1); Existing: the business owners that already have the indicator at that level.
 CREATE OR REPLACE FUNCTION smart.p10_List_Indicator(Option varchar, CauseLevelNo int DEFAULT 0, LookupNo int DEFAULT NULL)
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
-  SELECT l.LookupNo, l.LookupTitle FROM smart.sam_p10_LookupCode l
+  SELECT l.LookupNo, l.LookupTitle FROM smart.sam_p10_LookupList l
    WHERE $1 = 'List' AND l.LookupCategory = CASE WHEN $2 = 0 THEN 'Driver' ELSE 'RootCause' END
   UNION ALL
   SELECT b.BusinessOwnerNo, NULL FROM smart.sam_p10_BODriverRootCause b
@@ -317,19 +316,19 @@ RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Search_BODriverRootCause(BusinessOwnerNo int, CauseLevelNo int, Search varchar DEFAULT NULL, Deleted boolean DEFAULT false)
 RETURNS TABLE ("BODriverRootCauseNo" int, "IndicatorTitle" varchar, "CauseLevel" varchar, "BusinessOwner" varchar) LANGUAGE sql AS $$
-  SELECT b.BODriverRootCauseNo, l.LookupTitle, (CASE b.CauseLevelNo WHEN 0 THEN 'Driver' ELSE 'Root Cause' END)::varchar, o.LookupTitle
-    FROM smart.sam_p10_BODriverRootCause b JOIN smart.sam_p10_LookupCode l ON l.LookupNo = b.LookupNo AND l.LookupCategory IN ('Driver', 'RootCause')
+  SELECT b.BODriverRootCauseNo, l.Title, (CASE b.CauseLevelNo WHEN 0 THEN 'Driver' ELSE 'Root Cause' END)::varchar, o.LookupTitle
+    FROM smart.sam_p10_BODriverRootCause b JOIN smart.sam_p10_DriverRootCause l ON l.DriverRootCauseNo = b.LookupNo
     LEFT JOIN smart.sam_p10_LookupCode o ON o.LookupCategory = 'BusinessOwner' AND o.LookupNo = b.BusinessOwnerNo
    WHERE (COALESCE($1, 0) = 0 OR b.BusinessOwnerNo = $1) AND b.CauseLevelNo = $2 AND b.Deleted = COALESCE($4, false)
-     AND ($3 IS NULL OR l.LookupTitle ILIKE '%' || $3 || '%')
+     AND ($3 IS NULL OR l.Title ILIKE '%' || $3 || '%')
    ORDER BY 2, 4
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_BODriverRootCause(BODriverRootCauseNo int)
 RETURNS TABLE ("BODriverRootCauseNo" int, "CauseLevelNo" int, "CauseLevel" varchar, "LookupNo" int, "IndicatorTitle" varchar,
   "BusinessOwners" varchar, "BusinessOwner" varchar, "Deleted" boolean) LANGUAGE sql AS $$
-  SELECT b.BODriverRootCauseNo, b.CauseLevelNo, (CASE b.CauseLevelNo WHEN 0 THEN 'Driver' ELSE 'Root Cause' END)::varchar, b.LookupNo, l.LookupTitle,
+  SELECT b.BODriverRootCauseNo, b.CauseLevelNo, (CASE b.CauseLevelNo WHEN 0 THEN 'Driver' ELSE 'Root Cause' END)::varchar, b.LookupNo, l.Title,
          (b.BusinessOwnerNo || ',')::varchar, o.LookupTitle, b.Deleted
-    FROM smart.sam_p10_BODriverRootCause b LEFT JOIN smart.sam_p10_LookupCode l ON l.LookupNo = b.LookupNo AND l.LookupCategory IN ('Driver', 'RootCause')
+    FROM smart.sam_p10_BODriverRootCause b LEFT JOIN smart.sam_p10_DriverRootCause l ON l.DriverRootCauseNo = b.LookupNo
     LEFT JOIN smart.sam_p10_LookupCode o ON o.LookupCategory = 'BusinessOwner' AND o.LookupNo = b.BusinessOwnerNo
    WHERE b.BODriverRootCauseNo = $1
 $$;
@@ -488,16 +487,19 @@ RETURNS TABLE ("QuestionNo" int, "Question" text, "Point" int, "QualityAreaNo" i
     FROM smart.sam_p10_Question q LEFT JOIN smart.sam_p10_CodeList m ON m.LookUpCategory = 'QualityArea' AND m.LookupNo = q.QualityAreaNo
    WHERE q.QuestionNo = $1
 $$;
--- QualityArea2: the ticked quality areas' numbers, comma separated. A question in use is not deleted.
+-- QualityArea2: the ticked quality areas' numbers, comma separated. A question in use is not deleted. Each save is recorded for
+-- the question's History tab (sam_p10_Activity, TableName sam_p10_Question).
 CREATE OR REPLACE FUNCTION smart.p10_Update_Question(Option varchar, QuestionNo int DEFAULT NULL, IsUsed int DEFAULT NULL, QualityArea varchar DEFAULT NULL,
   Question text DEFAULT NULL, Point int DEFAULT NULL, QualityAreaNo int DEFAULT NULL, QualityArea2 varchar DEFAULT NULL, Comments varchar DEFAULT NULL,
   DateEffective timestamp DEFAULT NULL, DateExpired timestamp DEFAULT NULL, CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL, SamUserNo int DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
+DECLARE k int := QuestionNo;
 BEGIN
   IF Option = 'Insert' THEN
-    INSERT INTO smart.sam_p10_Question (Question, Point, QualityAreaNo, QualityAreas, Comments, DateEffective, DateExpired, CurrentStatus, UpdatedByNo)
-    VALUES (Question, Point, QualityAreaNo, QualityArea2, Comments, COALESCE(DateEffective, localtimestamp), DateExpired, COALESCE(CurrentStatus, 1), SamUserNo);
+    INSERT INTO smart.sam_p10_Question AS q (Question, Point, QualityAreaNo, QualityAreas, Comments, DateEffective, DateExpired, CurrentStatus, UpdatedByNo)
+    VALUES (Question, Point, QualityAreaNo, QualityArea2, Comments, COALESCE(DateEffective, localtimestamp), DateExpired, COALESCE(CurrentStatus, 1), SamUserNo)
+    RETURNING q.QuestionNo INTO k;
   ELSE
     UPDATE smart.sam_p10_Question q SET Question = p10_Update_Question.Question, Point = p10_Update_Question.Point,
       QualityAreaNo = p10_Update_Question.QualityAreaNo, QualityAreas = COALESCE(QualityArea2, q.QualityAreas), Comments = p10_Update_Question.Comments,
@@ -507,6 +509,8 @@ BEGIN
       UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp
      WHERE q.QuestionNo = p10_Update_Question.QuestionNo;
   END IF;
+  INSERT INTO smart.sam_p10_Activity (TableName, PrimaryKeyNo, UserNo, Activity, Comments)
+  VALUES ('sam_p10_Question', k, SamUserNo, CASE WHEN Option = 'Insert' THEN 'Added' ELSE 'Updated' END, Question);
 END $$;
 
 -- ---------------------------------------------------------------- Sample setup (223)
@@ -580,7 +584,7 @@ RETURNS TABLE ("SampleNo" int, "SampleName" varchar, "BusinessAreaNo" int, "Busi
     LEFT JOIN smart.sam_p10_LookupCode at ON at.LookupCategory = 'AuditType' AND at.LookupNo = s.AuditTypeNo
    WHERE s.SampleNo = $1
 $$;
--- DeletedCount: how many samples are deleted (one row, one column); Insert / Update: the sample's fields.
+-- DeletedCount: how many samples are deleted (one row, one column); Insert / Update: the sample's fields, recorded for its History tab.
 CREATE OR REPLACE FUNCTION smart.p10_Update_Sample(Option varchar, SampleNo int DEFAULT NULL, SampleName varchar DEFAULT NULL, BusinessAreaNo int DEFAULT NULL,
   AuditTypeNo int DEFAULT NULL, BuddyGroupNo int DEFAULT NULL, SampleGroupNo int DEFAULT NULL, EvaluationFormNo int DEFAULT NULL, Comments varchar DEFAULT NULL,
   DateEffective timestamp DEFAULT NULL, DateExpired timestamp DEFAULT NULL, FeedSourceNo int DEFAULT NULL, FrequencyNo int DEFAULT NULL,
@@ -588,14 +592,16 @@ CREATE OR REPLACE FUNCTION smart.p10_Update_Sample(Option varchar, SampleNo int 
   ReportPeriodNo int DEFAULT NULL, CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL, SamUserNo int DEFAULT NULL)
 RETURNS TABLE ("DeletedCount" int) LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
+DECLARE k int := SampleNo;
 BEGIN
   IF Option = 'DeletedCount' THEN
     RETURN QUERY SELECT count(*)::int FROM smart.sam_p10_Sample s WHERE s.Deleted;
   ELSIF Option = 'Insert' THEN
-    INSERT INTO smart.sam_p10_Sample (SampleName, BusinessAreaNo, AuditTypeNo, BuddyGroupNo, SampleGroupNo, EvaluationFormNo, Comments, DateEffective, DateExpired,
+    INSERT INTO smart.sam_p10_Sample AS s (SampleName, BusinessAreaNo, AuditTypeNo, BuddyGroupNo, SampleGroupNo, EvaluationFormNo, Comments, DateEffective, DateExpired,
       FeedSourceNo, FrequencyNo, SelectionRule, Reallocation, SampleSize, PlatformNo, RoutingNo, ReportPeriodNo, CurrentStatus, UpdatedByNo)
     VALUES (SampleName, BusinessAreaNo, AuditTypeNo, BuddyGroupNo, SampleGroupNo, EvaluationFormNo, Comments, DateEffective, DateExpired,
-      FeedSourceNo, FrequencyNo, SelectionRule, COALESCE(Reallocation, 0), SampleSize, PlatformNo, RoutingNo, ReportPeriodNo, COALESCE(CurrentStatus, 1), SamUserNo);
+      FeedSourceNo, FrequencyNo, SelectionRule, COALESCE(Reallocation, 0), SampleSize, PlatformNo, RoutingNo, ReportPeriodNo, COALESCE(CurrentStatus, 1), SamUserNo)
+    RETURNING s.SampleNo INTO k;
   ELSIF Option = 'Update' THEN
     UPDATE smart.sam_p10_Sample s SET SampleName = p10_Update_Sample.SampleName, BusinessAreaNo = p10_Update_Sample.BusinessAreaNo,
       AuditTypeNo = p10_Update_Sample.AuditTypeNo, BuddyGroupNo = p10_Update_Sample.BuddyGroupNo, SampleGroupNo = p10_Update_Sample.SampleGroupNo,
@@ -607,6 +613,8 @@ BEGIN
       Deleted = COALESCE(p10_Update_Sample.Deleted, s.Deleted), UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp
      WHERE s.SampleNo = p10_Update_Sample.SampleNo;
   END IF;
+  INSERT INTO smart.sam_p10_Activity (TableName, PrimaryKeyNo, UserNo, Activity, Comments)
+  SELECT 'sam_p10_Sample', k, SamUserNo, CASE WHEN Option = 'Insert' THEN 'Added' ELSE 'Updated' END, SampleName WHERE Option IN ('Insert', 'Update');
 END $$;
 
 -- ---------------------------------------------------------------- rows the tests change (tests/SAM.Tests/KTests.cs)
@@ -726,13 +734,15 @@ UPDATE smart.sam_p10_EvaluationForm SET DateEffective = '2026-01-01', Comments =
 INSERT INTO smart.sam_p10_EvaluationForm (EvaluationFormNo, EvaluationName, CurrentStatus, Deleted, DateEffective, Comments) VALUES
   (11901, 'K Test evaluation to edit', 1, false, '2026-01-01', '') ON CONFLICT DO NOTHING;
 
--- Search: forms of the status (or the deleted ones) with their question count; Get: one form; DeletedCount; Insert / Update.
+-- Search: forms of the status (or the deleted ones) with their question count; Get: one form; DeletedCount; Insert / Update (recorded
+-- for the form's History tab).
 CREATE OR REPLACE FUNCTION smart.p10_Update_EvaluationForm(Option varchar, EvaluationFormNo int DEFAULT NULL, CurrentStatus int DEFAULT NULL, Deleted boolean DEFAULT NULL,
   EvaluationName varchar DEFAULT NULL, Comments varchar DEFAULT NULL, DateEffective timestamp DEFAULT NULL, DateExpired timestamp DEFAULT NULL,
   IsUsed int DEFAULT NULL, SamUserNo int DEFAULT NULL)
 RETURNS TABLE ("EvaluationFormNo" int, "EvaluationName" varchar, "QuestionCount" int, "Comments" varchar, "DateEffective" timestamp, "DateExpired" timestamp,
   "CurrentStatus" int, "CurrentStatusTitle" varchar, "Deleted" boolean, "IsUsed" int) LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
+DECLARE k int := EvaluationFormNo;
 BEGIN
   IF Option = 'DeletedCount' THEN
     RETURN QUERY SELECT (SELECT count(*) FROM smart.sam_p10_EvaluationForm f WHERE f.Deleted)::int, NULL::varchar, NULL::int, NULL::varchar, NULL::timestamp,
@@ -748,8 +758,9 @@ BEGIN
             AND (COALESCE(p10_Update_EvaluationForm.Deleted, false) OR COALESCE(f.CurrentStatus, 1) = COALESCE(p10_Update_EvaluationForm.CurrentStatus, 1)))
      ORDER BY f.EvaluationName;
   ELSIF Option = 'Insert' THEN
-    INSERT INTO smart.sam_p10_EvaluationForm (EvaluationName, Comments, DateEffective, DateExpired, CurrentStatus, UpdatedByNo)
-    VALUES (EvaluationName, Comments, COALESCE(DateEffective, localtimestamp), DateExpired, COALESCE(CurrentStatus, 1), SamUserNo);
+    INSERT INTO smart.sam_p10_EvaluationForm AS f (EvaluationName, Comments, DateEffective, DateExpired, CurrentStatus, UpdatedByNo)
+    VALUES (EvaluationName, Comments, COALESCE(DateEffective, localtimestamp), DateExpired, COALESCE(CurrentStatus, 1), SamUserNo)
+    RETURNING f.EvaluationFormNo INTO k;
   ELSIF Option = 'Update' THEN
     UPDATE smart.sam_p10_EvaluationForm f SET EvaluationName = p10_Update_EvaluationForm.EvaluationName, Comments = p10_Update_EvaluationForm.Comments,
       DateEffective = p10_Update_EvaluationForm.DateEffective, DateExpired = p10_Update_EvaluationForm.DateExpired,
@@ -757,6 +768,8 @@ BEGIN
       Deleted = CASE WHEN IsUsed = 1 THEN f.Deleted ELSE COALESCE(p10_Update_EvaluationForm.Deleted, f.Deleted) END,
       UpdatedByNo = SamUserNo, UpdatedDate = localtimestamp WHERE f.EvaluationFormNo = p10_Update_EvaluationForm.EvaluationFormNo;
   END IF;
+  INSERT INTO smart.sam_p10_Activity (TableName, PrimaryKeyNo, UserNo, Activity, Comments)
+  SELECT 'sam_p10_EvaluationForm', k, SamUserNo, CASE WHEN Option = 'Insert' THEN 'Added' ELSE 'Updated' END, EvaluationName WHERE Option IN ('Insert', 'Update');
 END $$;
 -- List: the form's questions (or its removed ones); Search: questions not on the form; AddQuestion / RemoveQuestion / ReinstateQuestion / ChangeSortOrder.
 CREATE OR REPLACE FUNCTION smart.p10_List_EvaluationQuestion(Option varchar, EvaluationFormNo int DEFAULT NULL, QuestionNo int DEFAULT NULL, SortOrder int DEFAULT NULL,
@@ -800,15 +813,44 @@ CREATE TABLE IF NOT EXISTS smart.sam_p10_Team (TeamNo serial PRIMARY KEY, TeamNa
   BusinessOwnerNo int DEFAULT 0, CurrentStatus int DEFAULT 1, Deleted boolean DEFAULT false, UpdatedByNo int, UpdatedDate timestamp DEFAULT localtimestamp);
 INSERT INTO smart.sam_p10_Team (TeamNo, TeamName, Description, TeamClassificationNo, BusinessOwnerNo, CurrentStatus, Deleted) VALUES
   (11001, 'K Quality North', 'Claims auditors', 1, 0, 1, false), (11002, 'K Owner Ops Team', 'Operations owners', 2, 11011, 1, false),
-  (11003, 'K Old Quality', '', 1, 0, 0, false), (11004, 'K Removed Team', '', 1, 0, 1, true), (11901, 'K Test team', 'Team the tests change', 1, 0, 1, false)
+  (11003, 'K Old Quality', '', 1, 0, 0, false), (11004, 'K Removed Team', '', 1, 0, 1, true), (11901, 'K Test team', 'Team the tests change', 1, 0, 1, false),
+  (10021, 'J Quality Team A', '', 1, 0, 1, false), (10022, 'J Quality Team B', '', 1, 0, 1, false), (10081, 'J SME Claims', '', 1, 0, 1, false),
+  (10061, 'J Intake Team', '', 2, 10051, 1, false), (10062, 'J Posting Team', '', 2, 10052, 1, false),
+  (11021, 'K Team North', '', 2, 11011, 1, false), (11022, 'K Team South', '', 2, 11011, 1, false)
 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('smart.sam_p10_team', 'teamno'), GREATEST(11999, (SELECT max(TeamNo) FROM smart.sam_p10_Team)));
 CREATE TABLE IF NOT EXISTS smart.sam_p10_TeamMember (UniqueNo serial PRIMARY KEY, TeamNo int, UserNo int, RoleTypeNo int, IsSME boolean DEFAULT false,
   DateEffective timestamp, DateExpired timestamp, Deleted boolean DEFAULT false, UpdatedByNo int);
 INSERT INTO smart.sam_p10_TeamMember (UniqueNo, TeamNo, UserNo, RoleTypeNo, IsSME, DateEffective, Deleted) VALUES
-  (11001, 11001, 11102, 1, false, '2026-01-01', false), (11002, 11001, 1, 2, true, '2026-01-01', false), (11003, 11002, 11101, 1, false, '2026-01-01', false)
+  (11001, 11001, 11102, 1, false, '2026-01-01', false), (11002, 11001, 1, 2, true, '2026-01-01', false), (11003, 11002, 11101, 1, false, '2026-01-01', false),
+  (10001, 10021, 1, 1, false, '2026-01-01', false), (10002, 10022, 10001, 1, false, '2026-01-01', false), (10003, 10062, 1, 1, false, '2026-01-01', false),
+  (10004, 10081, 1, 2, true, '2026-01-01', false), (11004, 11021, 11101, 1, false, '2026-01-01', false), (11005, 11022, 11101, 1, false, '2026-01-01', false)
 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('smart.sam_p10_teammember', 'uniqueno'), GREATEST(11999, (SELECT max(UniqueNo) FROM smart.sam_p10_TeamMember)));
+
+-- Every p10 lookup list (p10_List_LookupCode and the workflow's lists): the code rows of sam_p10_LookupCode, and what the setup
+-- screens keep in their own tables - the active drivers and root causes (Driver & Root Cause Setup), and of the active teams
+-- (Team Setup) the quality teams (QualityTeam) and business owners' teams (Team, ParentNo: the business owner), the teams with an
+-- SME (SMETeam), and their active members (ParentNo: the team): a quality team's auditors (Auditor), a business owner team's
+-- members (BO), the SMEs (SME).
+CREATE OR REPLACE VIEW smart.sam_p10_LookupList AS
+  WITH t AS (SELECT * FROM smart.sam_p10_Team t WHERE NOT t.Deleted AND t.CurrentStatus = 1),
+  m AS (SELECT m.TeamNo, m.UserNo, m.RoleTypeNo, m.IsSME, t.TeamName, t.TeamClassificationNo, (u.FirstName || ' ' || u.LastName)::varchar AS UserName
+          FROM smart.sam_p10_TeamMember m JOIN t ON t.TeamNo = m.TeamNo JOIN smart.sam_Master_UserList u ON u.UserNo = m.UserNo
+         WHERE NOT m.Deleted AND COALESCE(m.DateEffective <= localtimestamp, true) AND COALESCE(m.DateExpired >= localtimestamp, true))
+  SELECT l.LookupCategory, l.LookupNo, l.LookupTitle, l.LookupCode, l.ParentNo FROM smart.sam_p10_LookupCode l
+  UNION ALL
+  SELECT (CASE d.Indicator WHEN 'Driver' THEN 'Driver' ELSE 'RootCause' END)::varchar, d.DriverRootCauseNo, d.Title, ''::varchar, NULL::int
+    FROM smart.sam_p10_DriverRootCause d WHERE d.Active
+  UNION ALL
+  SELECT (CASE t.TeamClassificationNo WHEN 1 THEN 'QualityTeam' ELSE 'Team' END)::varchar, t.TeamNo, t.TeamName, '', NULLIF(t.BusinessOwnerNo, 0)
+    FROM t WHERE t.TeamClassificationNo IN (1, 2)
+  UNION ALL
+  SELECT DISTINCT 'SMETeam', m.TeamNo, m.TeamName, ''::varchar, NULL::int FROM m WHERE m.IsSME
+  UNION ALL
+  SELECT c.category, m.UserNo, m.UserName, '', m.TeamNo FROM m
+   CROSS JOIN LATERAL (VALUES ('Auditor'::varchar, m.TeamClassificationNo = 1 AND m.RoleTypeNo = 1), ('BO', m.TeamClassificationNo = 2), ('SME', m.IsSME)) c (category, yes)
+   WHERE c.yes;
 ALTER TABLE smart.sam_p10_Sample ADD COLUMN IF NOT EXISTS TeamNo int;
 UPDATE smart.sam_p10_Sample SET TeamNo = 11001 WHERE SampleNo IN (11001, 11002) AND TeamNo IS NULL;
 

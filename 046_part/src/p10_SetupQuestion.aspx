@@ -63,7 +63,7 @@
 </Columns></asp:GridView>
 </asp:Panel>
 </asp:View>
-<asp:View ID="View1" runat="server"><uc:p10_uc_History ID="uc_p10_History" runat="server" /></asp:View>
+<asp:View ID="View1" runat="server"><uc:p10_uc_History ID="uc_p10_History" runat="server" Option="Setup" TableName="sam_p10_Question" /></asp:View>
 </asp:MultiView>
 <telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Search_Question" CancelSelectOnNullParameter="false">
   <SelectParameters><asp:Parameter Name="Option" DefaultValue="Search" /><asp:ControlParameter Name="Search" ControlID="hf_Search" PropertyName="Value" />

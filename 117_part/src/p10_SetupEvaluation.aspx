@@ -79,7 +79,7 @@
 </Columns></asp:GridView>
 </asp:Panel>
 </asp:View>
-<asp:View ID="View2" runat="server"><h3><asp:Label ID="lbl_Evaluation" runat="server" /></h3><uc:p10_uc_History ID="uc_p10_History" runat="server" /></asp:View>
+<asp:View ID="View2" runat="server"><h3><asp:Label ID="lbl_Evaluation" runat="server" /></h3><uc:p10_uc_History ID="uc_p10_History" runat="server" Option="Setup" TableName="sam_p10_EvaluationForm" /></asp:View>
 </asp:MultiView>
 <telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Update_EvaluationForm" CancelSelectOnNullParameter="false">
   <SelectParameters><asp:Parameter Name="Option" DefaultValue="Search" /><asp:ControlParameter Name="CurrentStatus" ControlID="rbt_CurrentStatus" PropertyName="SelectedValue" /><asp:ControlParameter Name="Deleted" ControlID="cbx_Deleted" PropertyName="Checked" Type="String" /></SelectParameters>

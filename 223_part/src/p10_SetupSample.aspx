@@ -57,7 +57,7 @@ Audit Type: <asp:DropDownList ID="ddl_AuditType" runat="server" AutoPostBack="tr
 </asp:Panel>
 <asp:Button ID="btn_History" runat="server" Text="History" Visible="false" OnClick="btn_History_Click" />
 </asp:View>
-<asp:View ID="View1" runat="server"><h3><asp:Label ID="lbl_Sample" runat="server" /></h3><uc:p10_uc_History ID="uc_p10_History" runat="server" /></asp:View>
+<asp:View ID="View1" runat="server"><h3><asp:Label ID="lbl_Sample" runat="server" /></h3><uc:p10_uc_History ID="uc_p10_History" runat="server" Option="Setup" TableName="sam_p10_Sample" /></asp:View>
 </asp:MultiView>
 <telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Search_Sample" CancelSelectOnNullParameter="false">
   <SelectParameters><asp:ControlParameter Name="BusinessAreaNo" ControlID="ddl_BusinessArea" PropertyName="SelectedValue" /><asp:ControlParameter Name="AuditTypeNo" ControlID="ddl_AuditType" PropertyName="SelectedValue" />

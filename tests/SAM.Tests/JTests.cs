@@ -104,7 +104,7 @@ public class JTests
         Assert.Contains("J Quality Team B", site.Html);
         site.PostBack("ddl_QualityTeam", "", F("ddl_QualityTeam", "10022"));
         Assert.Contains("Jane Auditor", site.Html);
-        Assert.DoesNotContain("Placeholder User", site.Html);
+        Assert.DoesNotContain(@"<option value=""1"">Sam Placeholder</option>", site.Html);
         site.Click("btn_EscalateAuditor", F("ddl_Auditor", "10001"));
         Assert.Matches(@"J-AUD-5.*Jane Auditor", T(site));
     }
@@ -266,6 +266,12 @@ public class JTests
         site.PostBack("ddl_EndSession", "", F("ddl_EndSession", "10002"));
         Inventory(site, "J Claims QA", "2");
         Assert.Contains("J-AUD-10", site.Html);
+        // A driver set up in Driver & Root Cause Setup (active) is offered in the business owner's popup.
+        var driver = "J Driver " + DateTime.Now.Ticks % 100000000;
+        var setup = Site.LoggedIn();
+        ATests.OpenFromMenu(setup, "p10 Driver & Root Cause Setup");
+        setup.Click("btn_Add");
+        setup.PostBack("ddv_Primary", "Insert$0", F("ddv_Primary$ctl01", driver, "ddv_Primary$ctl03", "on"));
         // The business owner agrees with the error, gives its driver and root cause, and holds the case.
         site.Click(Name(site, "btn_Edit", "Posted to the wrong account"));
         var src = Regex.Match(WebUtility.HtmlDecode(site.Html), @"src=""(p10_Audit_Respond_PopUp\.aspx[^""]*)""");
@@ -274,7 +280,9 @@ public class JTests
         site.Get(src.Groups[1].Value);
         Assert.Contains("J Finance", site.Html);
         site.PostBack("rbt_Respond", "", F("rbt_Respond", "1"));
-        site.PostBack("ddl_Driver", "", F("ddl_Driver", "10091"));
+        var driverNo = Regex.Match(site.Html, @"<option value=""(\d+)"">" + driver + "</option>");
+        Assert.True(driverNo.Success, T(site));
+        site.PostBack("ddl_Driver", "", F("ddl_Driver", driverNo.Groups[1].Value));
         site.Click("btn_Save", F("ddl_RootCause1", "10092", "txt_Comments", "Agreed, a new hire"));
         Assert.Contains("btn_SaveQuestion", site.Html);
         Restore(site, form, path);
@@ -282,14 +290,14 @@ public class JTests
         site.Click(Name(site, "btn_Hold"));
         // Opened again, the case shows the answer as saved; submitted, it goes back to the auditor's second review.
         Inventory(site, "J Claims QA", "2");
-        Assert.Matches(@"Agree J Finance J Posting Team J Training J New hire 1 Sam Placeholder [0-9/]+", T(site));
+        Assert.Matches(@"Agree J Finance J Posting Team " + driver + @" J New hire 1 Sam Placeholder [0-9/]+", T(site));
         Assert.Contains("Agreed, a new hire", T(site));
         site.Click(Name(site, "btn_Submit"));
         site = FindCase("J-AUD-10");
         Assert.Matches(@"J-AUD-10 .*QA 2nd Review", T(site));
         RowLink(site, "J-AUD-10", "dgv_Primary");
         RowLink(site, "Posted to the wrong account", "dgv_Issue");
-        Assert.Matches(@"Error Reasons Reason J Training J New hire", T(site));
+        Assert.Matches(@"Error Reasons Reason " + driver + " J New hire", T(site));
         Assert.Contains("Agreed, a new hire", T(site));
         // The end of session shows in the business owners' End Session report.
         ATests.OpenFromMenu(site, "p10 End Session Business Owner");

@@ -192,6 +192,11 @@ public class KTests
         site.PostBack("ddv_Primary", "Update$0", F("ddv_Primary$txt_Question", text, "ddv_Primary$ddl_Point", "2"));
         site.Click("btn_Search", F("txt_Search", text));
         Assert.Contains(text + " 2 K Accuracy", T(site));
+        // The save shows in the question's History tab.
+        site.PostBack("dgv_Primary", "Select$0");
+        site.PostBack("MenuMain", "1");
+        Assert.Matches(@"Sam Placeholder Updated " + Regex.Escape(text) + " 1 Record", T(site));
+        site.PostBack("MenuMain", "0");
         // A question that an evaluation holds opens for edit with its Deleted box locked.
         site.Click("btn_Search", F("txt_Search", "member verified"));
         site.PostBack("dgv_Primary", "Select$0");
@@ -212,6 +217,10 @@ public class KTests
         var size = (DateTime.Now.Second + 100).ToString();
         site.PostBack("ddv_Primary", "Update$0", F("ddv_Primary$txt_SampleSize", size));
         Assert.Contains("K Test sample to edit K Claims K Test audit type " + size, T(site));
+        // The save shows in the sample's History tab.
+        site.PostBack("dgv_Primary", "Select$0");
+        site.PostBack("MenuMain", "1");
+        Assert.Matches(@"Sam Placeholder Updated K Test sample to edit", T(site));
     }
 
     [Fact]
@@ -252,6 +261,9 @@ public class KTests
             site.PostBack("dgv_Tertiary", "AddQuestion$0");
         }
         Assert.Contains("K: Was the letter sent? 2 Active No", T(site));
+        // The form's save shows in its History tab.
+        site.PostBack("MenuMain", "2");
+        Assert.Matches(@"Sam Placeholder Updated " + Regex.Escape(name), T(site));
     }
 
     [Fact]
@@ -271,5 +283,11 @@ public class KTests
             site.Click("btn_AddMember", F("ddl_RoleType", "1"));
         }
         Assert.Matches(@"Kit Processor Auditor \d\d/\d\d/\d{4} No Active", T(site));
+        // The workflow offers the new member among the team's auditors (Update Instance, a new case).
+        ATests.OpenFromMenu(site, "Update Instance");
+        site.Click("btn_AuditID", F("txt_AuditID", "J-AUD-14"));
+        site.PostBack("dgv_Primary", "Select$0");
+        site.PostBack("ddl_QualityTeam", "", F("ddl_QualityTeam", "11901"));
+        Assert.Contains(@"<option value=""11103"">Kit Processor</option>", site.Html);
     }
 }
