@@ -678,7 +678,7 @@ INSERT INTO smart.sam_Master_UNChecklist (QuestionNo, SampleTypeNo, ProgramNo, Q
 -- error review for the transfer; 3005 at complete for the root cause; 3006 and 3007 waiting for
 -- an auditor (sample type 1); 3008 new with a checklist; 3009 new with an error to modify; 3010
 -- new, of a financial team, with an error that carries an amount; 3011 at QM review; 3012 at
--- calculation review, with an error for the billing's validation (isVR).
+-- calculation review, with an error for the billing's validation (isVR); 3013 new, to transfer.
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, AuditStageNo, AuditorNo, PlatformNo, PaidAmount, ProcessorID,
        AdjudicationType, ReportMonth, OMDTeamNo, ShowDetail, ShowChecklist, ClaimErrorTypeNo, ClaimTypeNo, AuditDate, Status) VALUES
     (3001, 'UN3001', 1, 2, 1, 1, 120.00, 'P3001', 'M', '2026-11-01', 3001, '1', false, NULL, 1, '2026-11-10', 1),
@@ -692,7 +692,8 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, AuditSta
     (3009, 'UN3009', 1, 2, 1, 1, 110.00, 'P3009', 'M', '2026-11-01', 3001, '0', false, NULL, 1, '2026-11-12', 1),
     (3010, 'UN3010', 1, 2, 1, 1, 210.00, 'P3010', 'M', '2026-07-01', 3002, '0', false, NULL, 1, '2026-07-16', 1),
     (3011, 'UN3011', 1, 7, 1, 1, 130.00, 'P3011', 'M', '2026-10-01', 3001, '0', false, 2, 1, '2026-10-17', 1),
-    (3012, 'UN3012', 1, 8, 1, 1, 240.00, 'P3012', 'M', '2026-06-01', 3002, '0', false, 1, 2, '2026-10-18', 1);
+    (3012, 'UN3012', 1, 8, 1, 1, 240.00, 'P3012', 'M', '2026-06-01', 3002, '0', false, 1, 2, '2026-10-18', 1),
+    (3013, 'UN3013', 1, 2, 1, 1, 85.00, 'P3013', 'A', '2026-05-01', 3001, '0', false, NULL, 1, '2026-05-12', 1);
 INSERT INTO smart.sam_Audit_Error_UN (UniqueErrorNo, UniqueClaimNo, ErrorLevelNo, ErrorFlagNo, BusinessOrgNo, BOTeamNo, SOPNo, SOPStep,
        Comments, Internal, OverPaidAmount, UnderPaidAmount, AuditStageNo, AuditorNo, ErrorStatus, Response, isBO, isVR) VALUES
     (3001, 3001, 1, 1, 3001, 3001, 3001, '4.2', 'Wrong modifier keyed', false, 0, 0, 2, 1, 'N', 'N', 1, 0),

@@ -19,7 +19,7 @@ ALTER TABLE smart.sam_Master_OMDTeam ADD COLUMN IF NOT EXISTS OMDTeamName varcha
 ALTER TABLE smart.sam_Master_OMDTeam ADD COLUMN IF NOT EXISTS Status int DEFAULT 1;
 
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_Open (UniqueClaimNo serial PRIMARY KEY);
-ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimNo varchar(50);
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ClaimID varchar(50);
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SampleNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS SampleTypeNo int;
 ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS PlatformNo int;
@@ -106,7 +106,8 @@ CREATE TABLE smart.sam_Audit_AEError (
     DateEntered     timestamp DEFAULT localtimestamp
 );
 
--- The comment history of a claim: errors, responses, holds, transfers and claim changes.
+-- The comment history of a claim: errors, responses, holds and claim changes (its transfers are
+-- read from the action journal, see AE1000_Comments_gvComments).
 CREATE TABLE smart.sam_Audit_AEComment (
     CommentNo     serial PRIMARY KEY,
     UniqueClaimNo int NOT NULL,
@@ -169,7 +170,7 @@ CREATE FUNCTION smart.AE1000_Header_fvSingleClaim(UniqueClaimNo int)
 RETURNS TABLE ("UniqueClaimNo" int, "ClaimNo" varchar, "PlatformName" varchar, "SampleName" varchar, "ReportMonth" timestamp,
                "PaidAmount" numeric, "ProcessorID" varchar, "AdjudicationType" varchar, "AuditStageName" varchar)
 LANGUAGE sql AS $$
-    SELECT ao.UniqueClaimNo, ao.ClaimNo::varchar, smart.ae_codetitle('AEPlatform', ao.PlatformNo::varchar), ms.SampleName::varchar,
+    SELECT ao.UniqueClaimNo, ao.ClaimID::varchar, smart.ae_codetitle('AEPlatform', ao.PlatformNo::varchar), ms.SampleName::varchar,
            ao.ReportMonth::timestamp, ao.PaidAmount::numeric, COALESCE(ao.ProcessorID, '')::varchar, COALESCE(ao.AdjudicationType, '')::varchar,
            smart.ae_codetitle('AEAuditStage', ao.AuditStageNo::varchar)
       FROM smart.sam_Audit_Open ao LEFT JOIN smart.sam_Master_Sample ms ON ms.SampleNo = ao.SampleNo
@@ -196,7 +197,11 @@ CREATE FUNCTION smart.AE1000_Comments_gvComments(UniqueClaimNo int)
 RETURNS TABLE ("CommentDate" timestamp, "CommentBy" varchar, "CommentSource" varchar, "Comments" varchar)
 LANGUAGE sql AS $$
     SELECT c.DateEntered, smart.ae_username(c.EnteredBy), c.CommentSource, c.Comments
-      FROM smart.sam_Audit_AEComment c WHERE c.UniqueClaimNo = $1 ORDER BY c.DateEntered DESC, c.CommentNo DESC
+      FROM smart.sam_Audit_AEComment c WHERE c.UniqueClaimNo = $1
+    UNION ALL
+    SELECT a.DateEntered, smart.ae_username(a.UserNo), 'Transfer', 'Transferred to ' || smart.ae_username(a.ToUserNo) || ': ' || a.Comments
+      FROM smart.sam_Report_ActionLog a WHERE a.UniqueClaimNo = $1 AND a.ActionNo = 2
+     ORDER BY 1 DESC
 $$;
 
 -- AE1000_QA: the questions to the SME on the claim.
@@ -356,13 +361,15 @@ LANGUAGE sql AS $$
      WHERE u.Status = 1 AND u.UserNo <> COALESCE($1, 0) ORDER BY u.FirstName, u.LastName
 $$;
 
+-- The transfer goes to the action journal (ActionNo 2, I.sql) that the Auditor Transfer report (CR3020)
+-- and the claim's comment history read.
 CREATE FUNCTION smart.AE1000T_TransferClaim(UniqueClaimNo int, AuditorNo int, TransferReasonNo int, TransferComments varchar, SAMUserNo int)
 RETURNS void LANGUAGE sql AS $$
+    INSERT INTO smart.sam_Report_ActionLog (UniqueClaimNo, ActionNo, UserNo, ToUserNo, Comments)
+    SELECT ao.UniqueClaimNo, 2, COALESCE(ao.AuditorNo, $5), $2, COALESCE(smart.ae_codetitle('AETransferReason', $3::varchar) || ': ', '') || COALESCE($4, '')
+      FROM smart.sam_Audit_Open ao WHERE ao.UniqueClaimNo = $1 AND $2 IS NOT NULL;
     UPDATE smart.sam_Audit_Open ao SET AuditorNo = $2, LastUpdatedBy = $5, LastUpdated = localtimestamp
      WHERE ao.UniqueClaimNo = $1 AND $2 IS NOT NULL;
-    SELECT smart.ae_addcomment($1, 'Transfer', 'Transferred to ' || smart.ae_username($2) || ' ('
-           || COALESCE(smart.ae_codetitle('AETransferReason', $3::varchar), '') || '): ' || COALESCE($4, ''), $5)
-     WHERE $2 IS NOT NULL;
 $$;
 
 -- AE1000C: correct the paid amount (view 0) or replace the processor (view 1). A corrected amount
@@ -370,7 +377,7 @@ $$;
 CREATE FUNCTION smart.AE1000C_dvClaimInfo(UniqueClaimNo int)
 RETURNS TABLE ("ClaimNo" varchar, "PaidAmount" numeric, "ProcessorID" varchar, "AdjudicationType" varchar)
 LANGUAGE sql AS $$
-    SELECT ao.ClaimNo::varchar, ao.PaidAmount::numeric, ao.ProcessorID::varchar, smart.ae_codetitle('AEAdjudicationType', ao.AdjudicationType::varchar)
+    SELECT ao.ClaimID::varchar, ao.PaidAmount::numeric, ao.ProcessorID::varchar, smart.ae_codetitle('AEAdjudicationType', ao.AdjudicationType::varchar)
       FROM smart.sam_Audit_Open ao WHERE ao.UniqueClaimNo = $1
 $$;
 
@@ -414,7 +421,7 @@ RETURNS TABLE ("ClaimNo" varchar, "SampleName" varchar, "SampleTypeName" varchar
                "UnderPaidTotal" numeric, "RemovedCount" int, "BOResponseCount" int, "TeamResponseCount" int, "AwaitingCount" int,
                "AcceptedCount" int, "DeclinedCount" int, "ValidatedCount" int, "TeamValidationCount" int)
 LANGUAGE sql AS $$
-    SELECT ao.ClaimNo::varchar, ms.SampleName::varchar, smart.ae_codetitle('AESampleType', ao.SampleTypeNo::varchar), ao.ReportMonth::timestamp,
+    SELECT ao.ClaimID::varchar, ms.SampleName::varchar, smart.ae_codetitle('AESampleType', ao.SampleTypeNo::varchar), ao.ReportMonth::timestamp,
            smart.ae_codetitle('AEPlatform', ao.PlatformNo::varchar), ao.PaidAmount::numeric, ao.ProcessorID::varchar,
            smart.ae_codetitle('AEAdjudicationType', ao.AdjudicationType::varchar), smart.ae_username(ao.AuditorNo),
            smart.ae_codetitle('AEAuditStage', ao.AuditStageNo::varchar), smart.ae_codetitle('AEClaimErrorType', ao.ClaimErrorTypeNo::varchar),
@@ -462,7 +469,7 @@ RETURNS TABLE ("UniqueClaimNo" int, "AuditStageNo" int, "PlatformNo" int, "Claim
                "PlatformName" varchar, "PaidAmount" numeric, "OnHold" boolean, "SMEOpen" int, "SMEClose" int,
                "OMDTeamName" varchar, "ValidatorName" varchar)
 LANGUAGE sql STABLE AS $$
-    SELECT ao.UniqueClaimNo, ao.AuditStageNo, ao.PlatformNo, ao.ClaimNo::varchar, smart.ae_username(ao.AuditorNo),
+    SELECT ao.UniqueClaimNo, ao.AuditStageNo, ao.PlatformNo, ao.ClaimID::varchar, smart.ae_username(ao.AuditorNo),
            smart.ae_codetitle('AEPlatform', ao.PlatformNo::varchar), ao.PaidAmount::numeric, COALESCE(ao.OnHold, false),
            smart.ae_smecount(ao.UniqueClaimNo, false), smart.ae_smecount(ao.UniqueClaimNo, true),
            (SELECT string_agg(DISTINCT t.OMDTeamName, ', ') FROM smart.sam_Audit_AEError e JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = e.ERTeamNo
@@ -666,7 +673,7 @@ INSERT INTO smart.sam_Master_AEErrorCode (ErrorCodeNo, ErrorCode, ErrorDescripti
     (4004, 'AEK02', 'Wrong provider keyed', 1, 1, 2);
 
 -- Claims. User 1 is the placeholder account; 2 another auditor.
-INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimNo, SampleNo, SampleTypeNo, PlatformNo, ReportMonth, AuditStageNo, AuditorNo,
+INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, SampleTypeNo, PlatformNo, ReportMonth, AuditStageNo, AuditorNo,
                                   ProcessorID, AdjudicationType, PaidAmount, ClaimErrorTypeNo, ClaimTypeNo, OnHold) VALUES
     (4001, 'AE-4001', 4001, 1, 1, '2026-03-01', 2, NULL, 'P1001', 'A', 1200, NULL, NULL, false),
     (4002, 'AE-4002', 4001, 1, 1, '2026-03-01', 2, 1, 'P1002', 'M', 850.50, 1, 1, false),

@@ -692,6 +692,12 @@ UPDATE smart.sam_Report_ClaimAudit c SET OldRootCause = v.rc, OldBusinessOwnerNo
   FROM (VALUES (8001, 'Pricing table', 2, 'Refund requested', 'OLD-SOP-7'), (8005, 'Pricing table', 2, NULL, 'OLD-SOP-7'),
                (8006, 'Authorization', 1, 'Auth on file', NULL), (8020, 'Duplicate edit', 1, NULL, NULL)) v(n, rc, bo, cm, sop)
  WHERE c.UniqueClaimNo = v.n;
+-- The audited claims these rows stand for are claims of the audit store (closed), which the reports'
+-- claim links open (A1000a).
+INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, SampleTypeNo, PlatformNo, ReportMonth, PaidAmount, AuditStageNo)
+SELECT c.UniqueClaimNo, c.ClaimID, c.SampleNo, s.SampleTypeNo, c.PlatformNo, c.ReportMonth, c.PaidAmount, 9
+  FROM smart.sam_Report_ClaimAudit c JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo WHERE c.UniqueClaimNo BETWEEN 8000 AND 8999
+ON CONFLICT DO NOTHING;
 
 -- Weekly populations of October 2026 for the medical sample: two platforms by two strata, one line
 -- (week 3, Power MHS, strata 2) not loaded.

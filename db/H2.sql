@@ -211,6 +211,11 @@ INSERT INTO smart.sam_Report_ClaimAudit (UniqueClaimNo, SampleNo, ReportMonth, C
     (64023, 64005, '2026-08-01', 'C-801', 2, 64001, 500, 2, NULL, 0, NULL, NULL, NULL, NULL, NULL, NULL, NULL),
     (64024, 64005, '2026-09-01', 'C-901', 2, 64001, 500, 1, NULL, 0, 'N40', 'O40', 'Wrong diagnosis code', 3, 2, 'Coding training', 2)
 ON CONFLICT DO NOTHING;
+-- Their audited claims are claims of the audit store, as H's are.
+INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, SampleTypeNo, PlatformNo, ReportMonth, PaidAmount, AuditStageNo)
+SELECT c.UniqueClaimNo, c.ClaimID, c.SampleNo, s.SampleTypeNo, c.PlatformNo, c.ReportMonth, c.PaidAmount, 9
+  FROM smart.sam_Report_ClaimAudit c JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo WHERE c.UniqueClaimNo BETWEEN 64000 AND 64999
+ON CONFLICT DO NOTHING;
 
 INSERT INTO smart.sam_Master_Menu (MenuNo, MenuParentNo, MenuTitle, MenuOrder, MenuLink) VALUES
     (8091, 800, 'PA Group Sample Accuracy', 13, 'CR2201.aspx'),

@@ -168,12 +168,17 @@ ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS OnHold boolean DEF
 ALTER TABLE smart.QA_Dashboard_Claim ADD COLUMN IF NOT EXISTS ImpactAmount numeric(12,2) DEFAULT 0;
 INSERT INTO smart.QA_Dashboard_Claim (UniqueClaimNo, ClaimID, ManagerNo, ManagerName, AuditorNo, AuditorName, StrataNo, StrataName,
     AuditMonth, SampleTypeNo, PlatformNo, HasError, ErrorRemoved, SMEQuestion, SMEAnswer, OnHold, ImpactAmount) VALUES
-    (13001, 'QA-13001', 13001, 'Quinn Manager', 13011, 'Avery Auditor', 1, 'High dollar', '2026-10-01', 1, 1, true, false, NULL, NULL, false, 125.50),
-    (13002, 'QA-13002', 13001, 'Quinn Manager', 13011, 'Avery Auditor', 2, 'Random', '2026-10-01', 1, 1, true, true, NULL, NULL, false, 0),
-    (13003, 'QA-13003', 13001, 'Quinn Manager', 13012, 'Blake Auditor', 2, 'Random', '2026-11-01', 1, 2, false, false, 'Is the rider covered?', 'Yes, under plan B.', false, 0),
-    (13004, 'QA-13004', 13001, 'Quinn Manager', 13012, 'Blake Auditor', 2, 'Random', '2026-11-01', 1, 1, false, false, NULL, NULL, true, 0),
-    (13005, 'QA-13005', 13002, 'Riley Manager', 13013, 'Casey Auditor', 1, 'High dollar', '2026-11-01', 1, 1, true, false, NULL, NULL, false, 80),
-    (13006, 'QA-13006', 13002, 'Riley Manager', 13013, 'Casey Auditor', 1, 'High dollar', '2025-12-01', 1, 1, true, false, NULL, NULL, false, 0)
+    (13101, 'QA-13001', 13001, 'Quinn Manager', 13011, 'Avery Auditor', 1, 'High dollar', '2026-10-01', 1, 1, true, false, NULL, NULL, false, 125.50),
+    (13102, 'QA-13002', 13001, 'Quinn Manager', 13011, 'Avery Auditor', 2, 'Random', '2026-10-01', 1, 1, true, true, NULL, NULL, false, 0),
+    (13103, 'QA-13003', 13001, 'Quinn Manager', 13012, 'Blake Auditor', 2, 'Random', '2026-11-01', 1, 2, false, false, 'Is the rider covered?', 'Yes, under plan B.', false, 0),
+    (13104, 'QA-13004', 13001, 'Quinn Manager', 13012, 'Blake Auditor', 2, 'Random', '2026-11-01', 1, 1, false, false, NULL, NULL, true, 0),
+    (13105, 'QA-13005', 13002, 'Riley Manager', 13013, 'Casey Auditor', 1, 'High dollar', '2026-11-01', 1, 1, true, false, NULL, NULL, false, 80),
+    (13106, 'QA-13006', 13002, 'Riley Manager', 13013, 'Casey Auditor', 1, 'High dollar', '2025-12-01', 1, 1, true, false, NULL, NULL, false, 0)
+ON CONFLICT DO NOTHING;
+-- The audited claims these rows stand for are claims of the audit store, which the dashboard's claim
+-- links open (A1000a).
+INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, PlatformNo, ReportMonth, AuditStageNo)
+SELECT c.UniqueClaimNo, c.ClaimID, c.SampleTypeNo, c.PlatformNo, c.AuditMonth, 9 FROM smart.QA_Dashboard_Claim c
 ON CONFLICT DO NOTHING;
 
 CREATE OR REPLACE FUNCTION smart.QA_Dashboard_Month()

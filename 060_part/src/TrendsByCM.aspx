@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TrendsByCM.aspx.cs" Inherits="Report_TrendsByCM" %>
 <!DOCTYPE html>
 <html>
-<head runat="server" id="Head1"><title>Trends by CM</title><script type="text/javascript">function ShowClaimAuditInfo(no) { window.open('A1000a.aspx?UniqueClaimNo=' + no, 'A1000a', 'width=900,height=700,scrollbars=yes,resizable=yes'); }</script></head>
+<head runat="server" id="Head1"><title>Trends by CM</title><script type="text/javascript">function ShowClaimAuditInfo(no) { window.open('VELLENOR_ClaimDetail.aspx?UniqueClaimNo=' + no, 'VELLENOR_ClaimDetail', 'width=900,height=700,scrollbars=yes,resizable=yes'); }</script></head>
 <body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="SM_Report" runat="server" />

@@ -104,7 +104,6 @@
         <asp:Button ID="bt_SubmitUp" runat="server" Text="Submit" CommandName="SubmitClaim" OnCommand="bt_OnCommand" />
         <asp:Button ID="bt_HoldUp" runat="server" Text="On Hold" CausesValidation="false" />
         <asp:Button ID="bt_TransferUp" runat="server" Text="Transfer" CausesValidation="false" />
-        <iframe id="iframe_UN1000T_2" runat="server" width="100%" height="0" frameborder="0"></iframe>
     </asp:Panel>
     <asp:Panel ID="pn_ChecklistAction" runat="server" Visible="false">
         <asp:LinkButton ID="lb_BackToClaim" runat="server" Text="Back to Claim" OnClick="lb_BackToClaim_Click" CausesValidation="false" />
@@ -161,7 +160,6 @@
                 <asp:Button ID="bt_OnHold" runat="server" Text="On Hold" CausesValidation="false" />
                 <asp:Button ID="bt_Transfer" runat="server" Text="Transfer" CausesValidation="false" />
                 <asp:Button ID="bt_Cancel" runat="server" Text="Cancel" CausesValidation="false" Visible="false" />
-                <iframe id="iframe_UN1000T" runat="server" width="100%" height="0" frameborder="0"></iframe>
             </asp:Panel>
         </asp:View>
         <asp:View ID="mvv_NoClaim" runat="server">
@@ -179,6 +177,16 @@
     <asp:Button ID="bt_CloseSMEQA" runat="server" CommandName="CloseSMEQA" OnCommand="bt_OnCommand" CausesValidation="false" Style="display: none" />
     <asp:Button ID="bt_ClosePanel" runat="server" CommandName="ClosePanel" OnCommand="bt_OnCommand" CausesValidation="false" Style="display: none" />
     <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
+    <asp:Panel ID="pn_Transfer" runat="server">
+        <iframe id="iframe_UN1000T" runat="server" style="width:700px;height:400px;border:0"></iframe>
+        <asp:Button ID="bt_CancelTransfer" runat="server" Text="Close" CausesValidation="false" />
+    </asp:Panel>
+    <ajaxToolkit:ModalPopupExtender ID="mpe_Transfer" runat="server" TargetControlID="bt_Transfer" PopupControlID="pn_Transfer" CancelControlID="bt_CancelTransfer" />
+    <asp:Panel ID="pn_Transfer2" runat="server">
+        <iframe id="iframe_UN1000T_2" runat="server" style="width:700px;height:400px;border:0"></iframe>
+        <asp:Button ID="bt_SubmitTransfer" runat="server" Text="Close" CausesValidation="false" />
+    </asp:Panel>
+    <ajaxToolkit:ModalPopupExtender ID="mpe_Transfer2" runat="server" TargetControlID="bt_TransferUp" PopupControlID="pn_Transfer2" CancelControlID="bt_SubmitTransfer" />
     <ajaxToolkit:ModalPopupExtender ID="mpe_HoldReason" runat="server" TargetControlID="bt_OnHold" PopupControlID="pn_OnHold" CancelControlID="bt_CloseHoldReason" />
     <asp:Panel ID="pn_OnHold" runat="server" BackColor="White" Style="display: none">
         On hold reason: <samctrl:CodeListRadioButtonList ID="clrbl_OnHoldReason" runat="server" CategoryValue="UN2000OnHoldReason" DataTextField="LookupTitle" DataValueField="LookupCode" />

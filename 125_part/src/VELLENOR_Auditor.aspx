@@ -5,7 +5,7 @@
 <%@ Register Src="VELLENOR_uc_ClaimDetails.ascx" TagPrefix="uc" TagName="VELLENOR_uc_ClaimDetails" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>VELLENOR Auditor</title><script type="text/javascript">function ShowEtoEDetail2(no) { window.open('A1000a.aspx?UniqueClaimNo=' + no, 'A1000a', 'width=900,height=700,scrollbars=yes,resizable=yes'); }</script></head>
+<head runat="server"><title>VELLENOR Auditor</title><script type="text/javascript">function ShowEtoEDetail2(no) { window.open('VELLENOR_ClaimDetail.aspx?UniqueClaimNo=' + no, 'VELLENOR_ClaimDetail', 'width=900,height=700,scrollbars=yes,resizable=yes'); }</script></head>
 <body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="sm_VELLENOR_Auditor" runat="server" />

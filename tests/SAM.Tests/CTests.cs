@@ -148,6 +148,25 @@ public class CTests
     }
 
     [Fact]
+    public void TransferPopupHandsTheClaimToAnotherAuditorOfItsSampleType()
+    {
+        var site = OpenClaim("UN2000 Auditor", "May 2026", "lbt_New", "UN3013");
+        site.Click("bt_Transfer");
+        // The popup is shown and holds the transfer frame.
+        Assert.Matches(@"<div id=""pn_Transfer"" style=""display:block[^>]*>\s*<iframe id=""iframe_UN1000T""", site.Html);
+        OpenFrame(site, "iframe_UN1000T");
+        Assert.Contains("Carl Clerk", T(site));
+        site.Click("bt_Save", F("dd_Auditor", "6002", "clrbl_TransferReason", "1", "tb_TransferComments", "Carl keys these"));
+        Assert.Contains("getElementById('bt_SubmitTransfer').click()", site.Html);
+        site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "UN2000 Auditor");
+        Assert.DoesNotContain("May 2026", T(site));
+        ATests.OpenFromMenu(site, "Auditor Transfer Report");
+        site.PostBack("dd_Month", "", F("ddl_Supervisor", "0", "dd_Month", "2026-05-01"));
+        Assert.Contains("UN3013 Sam Placeholder Carl Clerk", T(site));
+    }
+
+    [Fact]
     public void NewClaimIsTakenFromThePoolAndCancelPutsItBack()
     {
         var site = Site.LoggedIn();

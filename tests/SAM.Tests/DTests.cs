@@ -248,6 +248,11 @@ public class DTests
         Assert.DoesNotContain("AE-4013", ListText(site, "Jan 2026", "2"));
         site.PostBack("cb_ShowBuddyClaim", "", F("cb_ShowBuddyClaim", "on"));
         Assert.Contains("AE-4013 Alice Auditor", ListText(site, "Jan 2026", "2"));
+
+        site = Open("Auditor Transfer Report");
+        site.PostBack("dd_Month", "", F("ddl_Supervisor", "0", "dd_Month", "2026-01-01"));
+        Assert.Contains("AE-4013 Sam Placeholder Alice Auditor", T(site));
+        Assert.Contains("Workload: Alice knows this provider", T(site));
     }
 
     [Fact]

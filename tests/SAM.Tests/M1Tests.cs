@@ -33,6 +33,21 @@ public class M1Tests
     }
 
     [Fact]
+    public void ClaimLinkOfAVellenorReportOpensTheVellenorClaim()
+    {
+        var site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "VELLENOR Time to Process");
+        site.Click("btn_RefreshSamples", F("lb_SampleType", "13001"));
+        var link = Regex.Match(WebUtility.HtmlDecode(site.Html), @"onclick=""ShowClaimAuditInfo\('(\d+)'\);[^>]*>VL-13001<");
+        Assert.True(link.Success, T(site.Html));
+        Assert.Contains("function ShowClaimAuditInfo(no) { window.open('VELLENOR_ClaimDetail.aspx?UniqueClaimNo=' + no,", site.Html);
+        var text = T(site.Get("VELLENOR_ClaimDetail.aspx?UniqueClaimNo=" + link.Groups[1].Value));
+        Assert.Contains("Claim ID VL-13001 Sample VELLENOR Panel", text);
+        Assert.Contains("Acme Corp", text);
+        Assert.DoesNotContain("RPA-", text);
+    }
+
+    [Fact]
     public void ErrorResponseSavesADeclineWithItsRemovalReasonAndComments()
     {
         var site = Site.LoggedIn();
