@@ -142,6 +142,17 @@ public class B2Tests
     static string ClaimsBySample(Site site, string page) =>
         site.PostBack("dd_SampleGroup", "", F("dd_SampleGroup", "1"));
 
+    /// <summary>Claim Audit (Auditor), post-pay: the claim of the November 2026 list behind the link.</summary>
+    static Site AuditorOpens(string link, string claimText)
+    {
+        var site = Site.LoggedIn();
+        Menu(site, "Claim Audit (Auditor)");
+        site.PostBack("dd_SampleType", "", F("dd_SampleType", "3"));
+        site.PostBack(Target(site.Html, "Nov 2026", link), "", F("dd_SampleType", "3"));
+        site.PostBack("gv_ClaimList", "Select$" + Row(site.Html, "gv_ClaimList", claimText), F("dd_SampleType", "3"));
+        return site;
+    }
+
     static string Target(string html, string rowText, string button)
     {
         var row = Regex.Match(html, "<tr[^>]*>(?:(?!</tr>).)*" + Regex.Escape(rowText) + ".*?</tr>", RegexOptions.Singleline).Value;
@@ -249,11 +260,7 @@ public class B2Tests
     [Fact]
     public void AuditorSeesTheExpertsTechnicalNotesOfTheClaimHeOpens()
     {
-        var site = Site.LoggedIn();
-        Menu(site, "Claim Audit (Auditor)");
-        site.PostBack("dd_SampleType", "", F("dd_SampleType", "3"));
-        site.PostBack(Target(site.Html, "Nov 2026", "lbt_ErrorReview"), "", F("dd_SampleType", "3"));
-        site.PostBack("gv_ClaimList", "Select$" + Row(site.Html, "gv_ClaimList", "B2-PP-2012"), F("dd_SampleType", "3"));
+        var site = AuditorOpens("lbt_ErrorReview", "B2-PP-2012");
         var text = Site.Text(site.Html);
         Assert.Contains("DCN2012", text);
         Assert.Contains("The modifier 25 visit is paid apart from the procedure.", text);
@@ -280,11 +287,7 @@ public class B2Tests
     [Fact]
     public void TransferHandsTheClaimToAnotherAuditorOfItsSampleTypeAndTheTransferReportShowsIt()
     {
-        var site = Site.LoggedIn();
-        Menu(site, "Claim Audit (Auditor)");
-        site.PostBack("dd_SampleType", "", F("dd_SampleType", "3"));
-        site.PostBack(Target(site.Html, "Nov 2026", "lbt_New"), "", F("dd_SampleType", "3"));
-        site.PostBack("gv_ClaimList", "Select$" + Row(site.Html, "gv_ClaimList", "DCN2016"), F("dd_SampleType", "3"));
+        var site = AuditorOpens("lbt_New", "DCN2016");
         site.Click("bt_Transfer", F("dd_SampleType", "3"));
         site.Get(FrameSrc(site.Html, "iframe_UN1000T"));
         Assert.Contains("Paula Postpay", Site.Text(site.Html));

@@ -69,6 +69,19 @@ public class ETests
     static string ClaimList(Site site) =>
         Regex.Match(site.Html, @"id=""gv_ClaimList"".*?</table>", RegexOptions.Singleline).Value;
 
+    /// <summary>Find a Claim: the claim of November 2026 of the sample type, then its selected error's Modify.</summary>
+    static Site ModifyFoundError(string sampleType, string claimId)
+    {
+        var site = Site.LoggedIn();
+        Menu(site, "Find a Claim", "AA2002.aspx");
+        var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
+        site.Click("bt_Search", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value), "cldd_SampleType", sampleType, "tb_ClaimID", claimId));
+        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", claimId, "Select"));
+        var modify = N(site.Html, "ibt_Modify");
+        site.PostBack("", "", F(modify + ".x", "1", modify + ".y", "1"));
+        return site;
+    }
+
     [Fact]
     public void AuditorClosesANewClaimWithoutErrors()
     {
@@ -311,13 +324,7 @@ public class ETests
     [Fact]
     public void FindAClaimModifiesAnEndToEndErrorButNoAmountOnAnInternalOne()
     {
-        var site = Site.LoggedIn();
-        Menu(site, "Find a Claim", "AA2002.aspx");
-        var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
-        site.Click("bt_Search", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value), "cldd_SampleType", "7", "tb_ClaimID", "E-5013"));
-        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "E-5013", "Select"));
-        var modify = N(site.Html, "ibt_Modify");
-        site.PostBack("", "", F(modify + ".x", "1", modify + ".y", "1"));
+        var site = ModifyFoundError("7", "E-5013");
         Assert.Contains("AA2002b.aspx?Mode=U", site.Html);
         site.Get("AA2002b.aspx?Mode=U");
         Assert.Contains("20.00", site.Html);
@@ -332,13 +339,7 @@ public class ETests
     [Fact]
     public void FindAClaimUpdatesAnErrorOfAnOldRandomClaimInItsFrame()
     {
-        var site = Site.LoggedIn();
-        Menu(site, "Find a Claim", "AA2002.aspx");
-        var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
-        site.Click("bt_Search", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value), "cldd_SampleType", "1", "tb_ClaimID", "E-5015"));
-        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "E-5015", "Select"));
-        var modify = N(site.Html, "ibt_Modify");
-        site.PostBack("", "", F(modify + ".x", "1", modify + ".y", "1"));
+        var site = ModifyFoundError("1", "E-5015");
         var frame = Regex.Match(site.Html, @"<iframe[^>]*id=""iframe_AA2002u""[^>]*>");
         var src = WebUtility.HtmlDecode(Regex.Match(frame.Value, @"src=""([^""]*)""").Groups[1].Value);
         Assert.Equal("AA2002u.aspx?Mode=U&STN=1", src);
@@ -354,13 +355,7 @@ public class ETests
     [Fact]
     public void FindAClaimRecordsWhetherTheCpOwnsAnErrorOfANewClaim()
     {
-        var site = Site.LoggedIn();
-        Menu(site, "Find a Claim", "AA2002.aspx");
-        var nov = Regex.Match(site.Html, @"<option[^>]*value=""([^""]*)""[^>]*>Nov 2026</option>");
-        site.Click("bt_Search", F("dd_Month", WebUtility.HtmlDecode(nov.Groups[1].Value), "cldd_SampleType", "2", "tb_ClaimID", "E-5014"));
-        site.PostBack("gv_ClaimList", RowArg(site.Html, "gv_ClaimList", "E-5014", "Select"));
-        var modify = N(site.Html, "ibt_Modify");
-        site.PostBack("", "", F(modify + ".x", "1", modify + ".y", "1"));
+        var site = ModifyFoundError("2", "E-5014");
         Assert.Contains("AA2002n.aspx?Mode=U", site.Html);
         site.Get("AA2002n.aspx?Mode=U");
         site.Click("bt_Update", F("clrbl_CPOwned", "1", "tb_Comment", "Owned by the CP."));
