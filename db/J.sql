@@ -78,8 +78,9 @@ ALTER TABLE smart.sam_p10_Activity ADD COLUMN IF NOT EXISTS PrimaryKeyNo int;
 CREATE TABLE IF NOT EXISTS smart.sam_p10_InstanceChange (ChangeNo serial PRIMARY KEY, UniqueInstanceNo int, ChangeDate timestamp DEFAULT localtimestamp,
   FieldName varchar(50), OldValue varchar(200), NewValue varchar(200), ChangedByNo int);
 -- Ends of session of auditors and business owners, with their reason (the End Session reports).
+-- StageNo: the stage the session worked on (0 the auditor's QA review, 2 the business owner's review).
 CREATE TABLE IF NOT EXISTS smart.sam_p10_EndSession (EndSessionNo serial PRIMARY KEY, UserNo int, SessionDate timestamp,
-  EndSessionTypeNo int, Cases int, Comments varchar(500));
+  EndSessionTypeNo int, Cases int, Comments varchar(500), StageNo int);
 
 -- Seed: cases 10001-10003 (10003 closed, with an error issue), issues 10001-10003.
 INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, AuditorNo, AuditDate, SOPName, StageNo) VALUES
@@ -475,7 +476,8 @@ RETURNS TABLE ("UniqueInstanceNo" int, "EvaluationFormNo" int, "EvaluationName" 
 $$;
 
 -- Random: the next new case of the month and audit type for the auditor (none when all are done);
--- Reset: the user ends the session for the reason chosen, with the cases worked on since the day's (or the last session's) start;
+-- Reset: the user ends the session of the stage for the reason chosen, with the cases worked on in that role (the business owner's
+-- stages 2, 3, 6 and 7, or the others) since the day's (or the role's last session's) start;
 -- Hold logs the case's activity.
 CREATE OR REPLACE FUNCTION smart.p10_Get_Instance(Option varchar DEFAULT NULL, ReportMonth timestamp DEFAULT NULL, SampleNo int DEFAULT 0,
     SamUserNo int DEFAULT NULL, StageNo int DEFAULT NULL, AuditTypeNo int DEFAULT NULL, UniqueInstanceNo int DEFAULT NULL,
@@ -492,11 +494,13 @@ BEGIN
        AND (COALESCE(p10_Get_Instance.SampleNo, 0) = 0 OR i.SampleNo = p10_Get_Instance.SampleNo)
      ORDER BY i.UniqueInstanceNo LIMIT 1;
   ELSIF Option = 'Reset' THEN
-    INSERT INTO smart.sam_p10_EndSession (UserNo, SessionDate, EndSessionTypeNo, Cases)
+    INSERT INTO smart.sam_p10_EndSession (UserNo, SessionDate, EndSessionTypeNo, Cases, StageNo)
     SELECT p10_Get_Instance.SamUserNo, localtimestamp, p10_Get_Instance.EndSessionNo,
            (SELECT count(DISTINCT a.UniqueInstanceNo) FROM smart.sam_p10_Activity a WHERE a.UserNo = p10_Get_Instance.SamUserNo
+               AND (a.StageNo IN (2, 3, 6, 7)) = (p10_Get_Instance.StageNo = 2)
                AND a.ActivityDate >= GREATEST(date_trunc('day', localtimestamp),
-                                              (SELECT max(e.SessionDate) FROM smart.sam_p10_EndSession e WHERE e.UserNo = p10_Get_Instance.SamUserNo)))
+                                              (SELECT max(e.SessionDate) FROM smart.sam_p10_EndSession e WHERE e.UserNo = p10_Get_Instance.SamUserNo
+                                                  AND e.StageNo = p10_Get_Instance.StageNo))), p10_Get_Instance.StageNo
      WHERE COALESCE(p10_Get_Instance.EndSessionNo, 0) > 0;
   ELSE
     INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity)
@@ -608,7 +612,7 @@ $$;
 CREATE OR REPLACE FUNCTION smart.p10_Get_SOPName(SOPNo varchar)
 RETURNS TABLE ("SOPName" varchar) LANGUAGE sql AS $$ SELECT p.SOPName FROM smart.sam_p10_SOP p WHERE p.SOPNo::varchar = trim($1) $$;
 
--- Close: the case ends without error (stage 12) with its notes; Save: the supervisor's acknowledgement closes it;
+-- Close: the case ends without error (stage 12) with its notes, by its auditor when no user is given; Save: the supervisor's acknowledgement closes it;
 -- Hold: the reviewer keeps it (stage + 1 of a working stage).
 CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo(Option varchar, UniqueInstanceNo int, StageNo int DEFAULT NULL, CaseNotes text DEFAULT NULL,
     EvaluationFormNo int DEFAULT NULL, RoleType varchar DEFAULT NULL, UserNo int DEFAULT NULL, UniqueIssueNo int DEFAULT NULL, OldUserNo int DEFAULT NULL)
@@ -617,7 +621,8 @@ RETURNS void LANGUAGE sql AS $$
          StageDate = CASE WHEN $1 = 'Close' OR ($1 = 'Save' AND $3 IN (8, 9)) OR ($1 = 'Hold' AND $3 IN (0, 2, 4, 6, 8, 10)) THEN localtimestamp ELSE i.StageDate END,
          CaseNotes = CASE WHEN $1 = 'Close' THEN $4 ELSE i.CaseNotes END
    WHERE i.UniqueInstanceNo = $2;
-  INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity, Comments) VALUES ($2, $3, $7, $1, $4);
+  INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, StageNo, UserNo, Activity, Comments)
+  SELECT $2, $3, COALESCE($7, CASE WHEN $1 = 'Close' THEN i.AuditorNo END), $1, $4 FROM smart.sam_p10_Instance i WHERE i.UniqueInstanceNo = $2;
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Change_StageNo_Auditor(UniqueInstanceNo int, StageNo int, UserNo int)
 RETURNS void LANGUAGE sql AS $$

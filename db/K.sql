@@ -163,7 +163,7 @@ LANGUAGE sql AS $$
     JOIN smart.sam_p10_AuditorArea a ON a.UserNo = e.UserNo
     LEFT JOIN smart.sam_p10_LookupCode ba ON ba.LookupCategory = 'BusinessArea' AND ba.LookupNo = a.BusinessAreaNo
     LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'EndSession' AND t.LookupNo = e.EndSessionTypeNo
-   WHERE ($1 = 0 OR a.BusinessAreaNo = $1) AND ($2 = 0 OR e.UserNo = $2) AND e.SessionDate >= $3 AND e.SessionDate < $4 + interval '1 day'
+   WHERE e.StageNo = 0 AND ($1 = 0 OR a.BusinessAreaNo = $1) AND ($2 = 0 OR e.UserNo = $2) AND e.SessionDate >= $3 AND e.SessionDate < $4 + interval '1 day'
    ORDER BY e.SessionDate
 $$;
 
@@ -176,7 +176,7 @@ LANGUAGE sql AS $$
     JOIN smart.sam_p10_LookupList bo ON bo.LookupCategory = 'BO' AND bo.LookupNo = e.UserNo
     JOIN smart.sam_p10_LookupList tm ON tm.LookupCategory = 'Team' AND tm.LookupNo = bo.ParentNo
     LEFT JOIN smart.sam_p10_LookupCode t ON t.LookupCategory = 'EndSession' AND t.LookupNo = e.EndSessionTypeNo
-   WHERE (COALESCE($1, 0) = 0 OR tm.ParentNo = $1) AND (COALESCE($2, 0) = 0 OR tm.LookupNo = $2) AND (COALESCE($3, 0) = 0 OR e.UserNo = $3)
+   WHERE e.StageNo = 2 AND (COALESCE($1, 0) = 0 OR tm.ParentNo = $1) AND (COALESCE($2, 0) = 0 OR tm.LookupNo = $2) AND (COALESCE($3, 0) = 0 OR e.UserNo = $3)
      AND e.SessionDate >= $4 AND e.SessionDate < $5 + interval '1 day'
    ORDER BY e.SessionDate
 $$;
@@ -304,15 +304,11 @@ INSERT INTO smart.sam_p10_BODriverRootCause (BODriverRootCauseNo, BusinessOwnerN
 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('smart.sam_p10_bodriverrootcause', 'bodriverrootcauseno'), GREATEST(11999, (SELECT max(BODriverRootCauseNo) FROM smart.sam_p10_BODriverRootCause)));
 
--- List: the drivers (level 0) or root causes (level 1); Existing: the business owners that already have the indicator at that level.
+-- Existing: the business owners that already have the indicator at that level.
 CREATE OR REPLACE FUNCTION smart.p10_List_Indicator(Option varchar, CauseLevelNo int DEFAULT 0, LookupNo int DEFAULT NULL)
 RETURNS TABLE ("LookupNo" int, "LookupTitle" varchar) LANGUAGE sql AS $$
-  SELECT l.LookupNo, l.LookupTitle FROM smart.sam_p10_LookupList l
-   WHERE $1 = 'List' AND l.LookupCategory = CASE WHEN $2 = 0 THEN 'Driver' ELSE 'RootCause' END
-  UNION ALL
-  SELECT b.BusinessOwnerNo, NULL FROM smart.sam_p10_BODriverRootCause b
+  SELECT b.BusinessOwnerNo, NULL::varchar FROM smart.sam_p10_BODriverRootCause b
    WHERE $1 = 'Existing' AND b.LookupNo = $3 AND b.CauseLevelNo = $2 AND NOT b.Deleted
-  ORDER BY 2
 $$;
 CREATE OR REPLACE FUNCTION smart.p10_Search_BODriverRootCause(BusinessOwnerNo int, CauseLevelNo int, Search varchar DEFAULT NULL, Deleted boolean DEFAULT false)
 RETURNS TABLE ("BODriverRootCauseNo" int, "IndicatorTitle" varchar, "CauseLevel" varchar, "BusinessOwner" varchar) LANGUAGE sql AS $$
@@ -624,8 +620,16 @@ INSERT INTO smart.sam_p10_SOP (SOPNo, SOPName, CurrentStatus, Deleted) VALUES (1
 INSERT INTO smart.sam_p10_Question (QuestionNo, Question, Point, QualityAreaNo, QualityAreas, Comments, DateEffective, CurrentStatus, Deleted) VALUES
   (11901, 'K Test question to edit', 1, 11021, '11021', '', '2026-01-01', 1, false) ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_p10_LookupCode (LookupKey, LookupCategory, LookupNo, LookupTitle, LookupCode, ParentNo) VALUES
-  (11901, 'AuditType', 11901, 'K Test audit type', 'KTT', NULL), (11902, 'BusinessOwner', 11902, 'K Test owner', 'KTO', NULL)
+  (11901, 'AuditType', 11901, 'K Test audit type', 'KTT', NULL), (11902, 'BusinessOwner', 11902, 'K Test owner', 'KTO', NULL),
+  (11903, 'AuditType', 11903, 'K Owner QA', 'KOQ', NULL)
 ON CONFLICT DO NOTHING;
+-- A case in the business owner's first review, its error charged to J Finance (the root causes its Respond popup offers).
+INSERT INTO smart.sam_p10_Instance (UniqueInstanceNo, AuditID, ProcessorID, AuditorNo, AuditDate, SOPName, StageNo, AccountNo, AuditTypeNo, BuddyGroupNo,
+  TeamNo, EvaluationFormNo, StageDate) VALUES
+  (11901, 'K-AUD-9', 'k11103', 1, date_trunc('month', localtimestamp), 'Payment posting', 2, 'ACC11901', 11903, 10021, 10021, 10001, localtimestamp)
+ON CONFLICT DO NOTHING;
+INSERT INTO smart.sam_p10_Issue (UniqueIssueNo, UniqueInstanceNo, QuestionNo, Question, ErrorLevelNo, Comments, BusinessOwnerNo, TeamNo, SOPNo, SOPStep, LostPoints)
+VALUES (11901, 11901, 'Q2', 'Was the amount posted correctly?', 1, 'K Posted late', 10052, 10062, 10002, '1', 10) ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_p10_Sample VALUES
   (11901, 'K Test sample to edit', 11001, 11901, 11031, 11041, 11001, '', '2026-01-01', '2026-12-31', 11051, 11061, '', 0, 7, 11081, 11001, 11091, 1, false, 1, localtimestamp)
 ON CONFLICT DO NOTHING;

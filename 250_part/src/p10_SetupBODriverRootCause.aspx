@@ -19,18 +19,14 @@ Level: <asp:DropDownList ID="ddl_CauseLevel" runat="server" AutoPostBack="true" 
   <asp:TemplateField HeaderText="Level">
     <ItemTemplate><asp:Label runat="server" Text='<%# Eval("CauseLevel") %>' /></ItemTemplate>
     <EditItemTemplate><asp:DropDownList ID="ddl_CauseLevelDV" runat="server" AutoPostBack="true" OnSelectedIndexChanged="sub_GetIndicatorList" SelectedValue='<%# Bind("CauseLevelNo") %>'><asp:ListItem Value="0">Driver</asp:ListItem><asp:ListItem Value="1">Root Cause</asp:ListItem></asp:DropDownList></EditItemTemplate>
-    <InsertItemTemplate><asp:DropDownList ID="ddl_CauseLevelDV" runat="server" AutoPostBack="true" OnSelectedIndexChanged="sub_GetIndicatorList" SelectedValue='<%# Bind("CauseLevelNo") %>'><asp:ListItem Value="0">Driver</asp:ListItem><asp:ListItem Value="1">Root Cause</asp:ListItem></asp:DropDownList></InsertItemTemplate>
+    <InsertItemTemplate><asp:DropDownList ID="ddl_CauseLevelDV" runat="server" AutoPostBack="true" OnSelectedIndexChanged="sub_GetIndicatorList" SelectedValue='<%# Bind("CauseLevelNo") %>'><asp:ListItem Value="">-- Select --</asp:ListItem><asp:ListItem Value="0">Driver</asp:ListItem><asp:ListItem Value="1">Root Cause</asp:ListItem></asp:DropDownList></InsertItemTemplate>
   </asp:TemplateField>
   <asp:TemplateField HeaderText="Driver / Root Cause">
     <ItemTemplate><asp:Label runat="server" Text='<%# Eval("IndicatorTitle") %>' /></ItemTemplate>
-    <EditItemTemplate><asp:DropDownList ID="ddl_IndicatorList" runat="server" DataSourceID="sql_IndicatorList" DataTextField="LookupTitle" DataValueField="LookupNo" AutoPostBack="true" OnSelectedIndexChanged="ddl_IndicatorList_OnSelectedIndexChanged" OnDataBound="ddl_IndicatorList_OnDataBound" />
-      <asp:TextBox ID="txt_IndicatorList" runat="server" Text='<%# Bind("LookupNo") %>' style="display:none" />
-      <telririx:PhoenixSqlDataSource ID="sql_IndicatorList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_List_Indicator">
-        <SelectParameters><asp:Parameter Name="Option" DefaultValue="List" /><asp:ControlParameter Name="CauseLevelNo" ControlID="ddl_CauseLevelDV" PropertyName="SelectedValue" /></SelectParameters></telririx:PhoenixSqlDataSource></EditItemTemplate>
-    <InsertItemTemplate><asp:DropDownList ID="ddl_IndicatorList" runat="server" DataSourceID="sql_IndicatorList" DataTextField="LookupTitle" DataValueField="LookupNo" AutoPostBack="true" OnSelectedIndexChanged="ddl_IndicatorList_OnSelectedIndexChanged" OnDataBound="ddl_IndicatorList_OnDataBound" />
-      <asp:TextBox ID="txt_IndicatorList" runat="server" Text='<%# Bind("LookupNo") %>' style="display:none" />
-      <telririx:PhoenixSqlDataSource ID="sql_IndicatorList" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_List_Indicator">
-        <SelectParameters><asp:Parameter Name="Option" DefaultValue="List" /><asp:ControlParameter Name="CauseLevelNo" ControlID="ddl_CauseLevelDV" PropertyName="SelectedValue" /></SelectParameters></telririx:PhoenixSqlDataSource></InsertItemTemplate>
+    <EditItemTemplate><asp:DropDownList ID="ddl_IndicatorList" runat="server" DataTextField="LookupTitle" DataValueField="LookupNo" AutoPostBack="true" OnSelectedIndexChanged="ddl_IndicatorList_OnSelectedIndexChanged" OnDataBound="ddl_IndicatorList_OnDataBound" />
+      <asp:TextBox ID="txt_IndicatorList" runat="server" Text='<%# Bind("LookupNo") %>' style="display:none" /></EditItemTemplate>
+    <InsertItemTemplate><asp:DropDownList ID="ddl_IndicatorList" runat="server" DataTextField="LookupTitle" DataValueField="LookupNo" AutoPostBack="true" OnSelectedIndexChanged="ddl_IndicatorList_OnSelectedIndexChanged" OnDataBound="ddl_IndicatorList_OnDataBound" />
+      <asp:TextBox ID="txt_IndicatorList" runat="server" Text='<%# Bind("LookupNo") %>' style="display:none" /></InsertItemTemplate>
   </asp:TemplateField>
   <asp:TemplateField HeaderText="Business Owners">
     <ItemTemplate><asp:Label runat="server" Text='<%# Eval("BusinessOwner") %>' /></ItemTemplate>

@@ -167,7 +167,7 @@ public class JTests
     }
 
     /// <summary>Posts back the inventory link of the stage (command) in the row that holds rowText.</summary>
-    static void Inventory(Site site, string rowText, string stage)
+    internal static void Inventory(Site site, string rowText, string stage)
     {
         foreach (Match row in Regex.Matches(WebUtility.HtmlDecode(site.Html), @"<tr\b(?:(?!</tr>).)*</tr>", RegexOptions.Singleline))
         {
@@ -193,16 +193,25 @@ public class JTests
         site.Click("btn_NoError");
         site.Click("btn_Save", F("txt_CaseNotes", "All good J7"));
         Assert.Contains("J-AUD-8", site.Html);
+        // Ended again, the session counts the case closed without error since the last end.
+        site.PostBack("ddl_EndSession", "", F("ddl_EndSession", "10001"));
+        Inventory(site, "J Claims QA", "0");
         site.Click("btn_NoError");
         site.Click("btn_Save", F("txt_CaseNotes", "All good J8"));
         Assert.Contains("No more sample!", site.Html);
         site = FindCase("J-AUD-7");
         Assert.Matches(@"J-AUD-7 .*Closed", T(site));
-        Assert.Contains("Sam Placeholder K Claims End of day", Report(site, "p10 End Session", "ddl_BusinessArea", "11001", "ddl_Auditor", "0"));
+        Assert.Contains("Sam Placeholder K Claims End of day 1", Report(site, "p10 End Session", "ddl_BusinessArea", "11001", "ddl_Auditor", "0"));
+        // The auditor's ends of session are not the business owner's.
+        ATests.OpenFromMenu(site, "p10 End Session Business Owner");
+        site.PostBack("ddl_BusinessOwner", "", F("ddl_BusinessOwner", "10052"));
+        site.PostBack("ddl_Team", "", F("ddl_Team", "10062"));
+        site.Click("btn_Go", F("ddl_BO", "1", "txt_StartDate", DateTime.Today.AddDays(-7).ToString("MM/dd/yyyy"), "txt_EndDate", DateTime.Today.ToString("MM/dd/yyyy")));
+        Assert.DoesNotContain("End of day", T(site));
     }
 
     /// <summary>The name of the control whose name ends with id (inside a grid row when rowText is given).</summary>
-    static string Name(Site site, string id, string rowText = null)
+    internal static string Name(Site site, string id, string rowText = null)
     {
         var html = site.Html;
         if (rowText != null)
@@ -305,6 +314,7 @@ public class JTests
         site.PostBack("ddl_Team", "", F("ddl_Team", "10062"));
         site.Click("btn_Go", F("ddl_BO", "1", "txt_StartDate", DateTime.Today.AddDays(-7).ToString("MM/dd/yyyy"), "txt_EndDate", DateTime.Today.ToString("MM/dd/yyyy")));
         Assert.Contains("Sam Placeholder J Posting Team Break", T(site));
+        Assert.DoesNotContain("Break", Report(site, "p10 End Session", "ddl_BusinessArea", "11001", "ddl_Auditor", "0"));
     }
 
     [Fact]

@@ -147,10 +147,11 @@ public class KTests
     }
 
     [Fact]
-    public void BusinessOwnerDriverIsAddedAndAnOwnerWhoHasItCannotBeTickedAgain()
+    public void BusinessOwnerGetsADriverOnceAndARootCauseThatTheRespondPopupOffers()
     {
         var site = Open("p10 BO Driver & Root Cause Setup");
         site.Click("btn_Add");
+        site.PostBack("ddv_Primary$ddl_CauseLevelDV", "", F("ddv_Primary$ddl_CauseLevelDV", "0"));
         site.PostBack("ddv_Primary$ddl_IndicatorList", "", F("ddv_Primary$ddl_IndicatorList", "11072"));
         var owner = Regex.Match(site.Html, @"name=""(ddv_Primary\$cbx_BusinessOwners\$\d+)""[^>]*value=""11902""");
         Assert.True(owner.Success, T(site));
@@ -164,8 +165,26 @@ public class KTests
         }
         // The owner has the driver now: adding it again offers the owner disabled.
         site.Click("btn_Add");
+        site.PostBack("ddv_Primary$ddl_CauseLevelDV", "", F("ddv_Primary$ddl_CauseLevelDV", "0"));
         site.PostBack("ddv_Primary$ddl_IndicatorList", "", F("ddv_Primary$ddl_IndicatorList", "11072"));
         Assert.Matches(offDisabled, site.Html);
+        // J Finance gets the root cause "K Wrong rule"; the Respond popup of an error charged to J Finance offers it.
+        site.PostBack("ddv_Primary", "Cancel$0");
+        site.Click("btn_Add");
+        site.PostBack("ddv_Primary$ddl_CauseLevelDV", "", F("ddv_Primary$ddl_CauseLevelDV", "1"));
+        site.PostBack("ddv_Primary$ddl_IndicatorList", "", F("ddv_Primary$ddl_IndicatorList", "11082"));
+        var finance = Regex.Match(site.Html, @"name=""(ddv_Primary\$cbx_BusinessOwners\$\d+)""[^>]*value=""10052""");
+        Assert.True(finance.Success, T(site));
+        site.PostBack(finance.Groups[1].Value, "", F(finance.Groups[1].Value, "10052"));
+        site.PostBack("ddv_Primary", "Insert$0");
+        ATests.OpenFromMenu(site, "Business Owner Review");
+        JTests.Inventory(site, "K Owner QA", "2");
+        site.Click(JTests.Name(site, "btn_Edit", "K Posted late"));
+        var src = Regex.Match(System.Net.WebUtility.HtmlDecode(site.Html), @"src=""(p10_Audit_Respond_PopUp\.aspx[^""]*)""");
+        Assert.True(src.Success, T(site));
+        site.Get(src.Groups[1].Value);
+        site.PostBack("rbt_Respond", "", F("rbt_Respond", "1"));
+        Assert.Matches(new Regex(@"name=""ddl_RootCause1""(?:(?!</select>).)*>K Wrong rule</option>", RegexOptions.Singleline), site.Html);
     }
 
     [Fact]
