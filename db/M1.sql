@@ -519,12 +519,14 @@ RETURNS void LANGUAGE plpgsql AS $f$
 BEGIN
     UPDATE smart.VELLENOR_ClaimDetails d SET TotalBilledAmount = VELLENOR_ClaimDetails_Update2.TotalBilledAmount, TotalPaidAmount = VELLENOR_ClaimDetails_Update2.TotalPaidAmount, SHPaidAmount = VELLENOR_ClaimDetails_Update2.SHPaidAmount, SSCTaxAuditor = VELLENOR_ClaimDetails_Update2.SSCTaxAuditor, MepCcrMnrSavings = VELLENOR_ClaimDetails_Update2.MepCcrMnrSavings, PanelAuthCorrectionAmount = VELLENOR_ClaimDetails_Update2.PanelAuthCorrectionAmount, PanelSavingsAmount = VELLENOR_ClaimDetails_Update2.PanelSavingsAmount, PanelReferral = VELLENOR_ClaimDetails_Update2.PanelReferral, StoplossNotification = VELLENOR_ClaimDetails_Update2.StoplossNotification, FacilityName = VELLENOR_ClaimDetails_Update2.FacilityName, FacilityTIN = VELLENOR_ClaimDetails_Update2.FacilityTIN, PanelLOC = VELLENOR_ClaimDetails_Update2.PanelLOC, UpdatedBy = VELLENOR_ClaimDetails_Update2.UserNo WHERE d.UniqueClaimNo = VELLENOR_ClaimDetails_Update2.UniqueClaimNo;
     UPDATE smart.VELLENOR_Audit_Open o SET OnHold = (VELLENOR_ClaimDetails_Update2.OnHold = '1') WHERE o.UniqueClaimNo = VELLENOR_ClaimDetails_Update2.UniqueClaimNo AND VELLENOR_ClaimDetails_Update2.OnHold IS NOT NULL;
-    -- A submit moves the claim on: review (2) to processor review (3), where a claim with errors waits
-    -- for the processor's response (TransStatusNo 3); panel call (4) to complete (9), closed that day.
-    UPDATE smart.VELLENOR_Audit_Open o SET AuditStageNo = CASE o.AuditStageNo WHEN 2 THEN 3 WHEN 4 THEN 9 ELSE o.AuditStageNo END,
-           TransStatusNo = CASE WHEN o.AuditStageNo = 2 AND EXISTS (SELECT 1 FROM smart.VELLENOR_Audit_Error e
-                                     WHERE e.UniqueClaimNo = o.UniqueClaimNo AND coalesce(e.ErrorStatus, 'N') <> 'R') THEN 3 ELSE o.TransStatusNo END,
+    -- A submit moves the claim on: review (2) of a claim with errors to processor review (3), where they
+    -- wait for the processor's response (TransStatusNo 3); review of an accurate claim, which leaves the
+    -- processor nothing to answer, straight to the panel call (4); panel call to complete (9), closed that day.
+    UPDATE smart.VELLENOR_Audit_Open o SET AuditStageNo = CASE o.AuditStageNo WHEN 2 THEN CASE WHEN c.Charged THEN 3 ELSE 4 END WHEN 4 THEN 9 ELSE o.AuditStageNo END,
+           TransStatusNo = CASE WHEN o.AuditStageNo = 2 AND c.Charged THEN 3 ELSE o.TransStatusNo END,
            CompletedDate = CASE WHEN o.AuditStageNo = 4 THEN localtimestamp ELSE o.CompletedDate END, SubmittedDate = localtimestamp
+      FROM (SELECT EXISTS (SELECT 1 FROM smart.VELLENOR_Audit_Error e WHERE e.UniqueClaimNo = VELLENOR_ClaimDetails_Update2.UniqueClaimNo
+                                                                      AND coalesce(e.ErrorStatus, 'N') <> 'R') AS Charged) c
      WHERE o.UniqueClaimNo = VELLENOR_ClaimDetails_Update2.UniqueClaimNo AND VELLENOR_ClaimDetails_Update2.Option = 'Submit';
 END $f$;
 

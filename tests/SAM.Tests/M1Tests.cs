@@ -295,11 +295,29 @@ public class M1Tests
         }
         Assert.DoesNotContain("VL-CYCLE", T(auditor.Click("bt_SubmitPanelCall", panel)));
 
+        // A claim audited "No error" leaves the processor nothing to answer: it goes from review straight to
+        // the panel call, whose sign-off closes it too. (The result is checked against the error type that the
+        // details keep from their last submit, so the first submit of an accurate claim is refused; a second passes.)
+        auditor.Click(ListButton(auditor.PostBack("mn_AuditScreen", "1"), "VL-13011").Groups[1].Value);
+        var accurate = F("uc_ClaimDetails_Review$dv_ClaimDetailsCol1$dd_NHAuditResult", "1",
+            "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$dd_StoplossNotification", "N", "uc_ClaimDetails_Review$dv_ClaimDetailsCol2$dd_PanelLOC", "Y");
+        auditor.Click("bt_Submit", accurate);
+        Assert.DoesNotContain("VL-13011", T(auditor.Click("bt_Submit", accurate)));
+        auditor.Click(ListButton(auditor.PostBack("mn_AuditScreen", "2"), "VL-13011", "PanelCall").Groups[1].Value);
+        Assert.DoesNotContain("VL-13011", T(auditor.Click("bt_SubmitPanelCall", panel)));
+
         // Time to Process counts its days from receipt to close.
         var report = Site.LoggedIn();
         ATests.OpenFromMenu(report, "VELLENOR Time to Process");
         var text = T(report.Click("btn_RefreshSamples", F("lb_SampleType", "13002")));
         Assert.Contains($"VL-CYCLE VELLENOR Stop Loss {received} {Day(0)} 6", text);
+
+        // Group Sample counts both closed claims this month: the Dental group's with its error, the Medical group's as accurate.
+        ATests.OpenFromMenu(report, "VELLENOR Group Sample");
+        report.PostBack("uc_SearchGroupSample$cldd_SampleType", "", F("uc_SearchGroupSample$cldd_SampleType", "10"));
+        var month = DateTime.Today.ToString("yyyy-MM");
+        Assert.Contains($"{month} 1 1 0.00", T(report.PostBack("uc_SearchGroupSample$gv_GroupList", "Select$0")));
+        Assert.Contains($"{month} 1 0 100.00", T(report.PostBack("uc_SearchGroupSample$gv_GroupList", "Select$1")));
     }
 
     [Fact]
