@@ -698,6 +698,15 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, SampleTypeNo
 SELECT c.UniqueClaimNo, c.ClaimID, c.SampleNo, s.SampleTypeNo, c.PlatformNo, c.ReportMonth, c.PaidAmount, 9
   FROM smart.sam_Report_ClaimAudit c JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo WHERE c.UniqueClaimNo BETWEEN 8000 AND 8999
 ON CONFLICT DO NOTHING;
+-- Their errors, in the error list that A1000a reads (sam_Audit_Error_UNe), with the error codes the rows name.
+INSERT INTO smart.sam_Master_ErrorCode_UNe (ErrorCodeNo, ErrorCode, ErrorDescription)
+SELECT 8000 + row_number() OVER (ORDER BY x.ErrorCode), x.ErrorCode, x.ErrorDescription
+  FROM (SELECT DISTINCT c.ErrorCode, c.ErrorDescription FROM smart.sam_Report_ClaimAudit c WHERE c.ErrorFlagNo = 1 AND c.UniqueClaimNo BETWEEN 8000 AND 8999) x;
+INSERT INTO smart.sam_Audit_Error_UNe (UniqueErrorNo, UniqueClaimNo, isSubmit, Inquiry, OverPaidAmount, UnderPaidAmount, Comments, ErrorCodeNo, ErrorFlagNo)
+SELECT c.UniqueClaimNo, c.UniqueClaimNo, true, false, CASE WHEN c.ErrorType = 'UP' THEN 0 ELSE c.ErrorAmount END, CASE WHEN c.ErrorType = 'UP' THEN c.ErrorAmount ELSE 0 END,
+       c.Comments, k.ErrorCodeNo, 1
+  FROM smart.sam_Report_ClaimAudit c JOIN smart.sam_Master_ErrorCode_UNe k ON k.ErrorCode = c.ErrorCode AND k.ErrorCodeNo BETWEEN 8000 AND 8999
+ WHERE c.ErrorFlagNo = 1 AND c.UniqueClaimNo BETWEEN 8000 AND 8999;
 
 -- Weekly populations of October 2026 for the medical sample: two platforms by two strata, one line
 -- (week 3, Power MHS, strata 2) not loaded.

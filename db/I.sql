@@ -38,7 +38,7 @@ ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS isSubmit boolean DEFA
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS DateEntered timestamp DEFAULT localtimestamp;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS ErrorCodeNo int;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS ErrorLevelNo int;
-ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS BusinessOrgNo int;
+ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS SOPNo int;
 
 -- The samples the claims belong to, with the level and class the sample set-up gives them.
 CREATE TABLE IF NOT EXISTS smart.sam_Master_Sample (SampleNo serial PRIMARY KEY);
@@ -162,11 +162,11 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, ReportMonth, SampleTyp
 ON CONFLICT (UniqueClaimNo) DO NOTHING;
 
 INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, ErrorFlagNo, Internal, OverPaidAmount, UnderPaidAmount, Comments, isSubmit, DateEntered,
-    ErrorCodeNo, ErrorLevelNo, BusinessOrgNo) VALUES
- (9001, 9001, 1, false, 100.00, 0, 'Overpaid the member', true, '2026-12-05', NULL, NULL, 1),
- (9002, 9002, 2, true, 0, 25.00, 'Error removed after rebuttal', false, '2026-12-06', NULL, NULL, 2),
- (9003, 9003, 1, false, 0, 10.00, 'Left open', false, '2026-12-07', NULL, NULL, 1),
- (9006, 9006, 1, false, 0, 5.00, 'Wrong fee schedule', false, '2026-12-08', NULL, NULL, 1),
+    ErrorCodeNo, ErrorLevelNo, SOPNo) VALUES
+ (9001, 9001, 1, false, 100.00, 0, 'Overpaid the member', true, '2026-12-05', NULL, NULL, 61101),
+ (9002, 9002, 2, true, 0, 25.00, 'Error removed after rebuttal', false, '2026-12-06', NULL, NULL, 61102),
+ (9003, 9003, 1, false, 0, 10.00, 'Left open', false, '2026-12-07', NULL, NULL, 61101),
+ (9006, 9006, 1, false, 0, 5.00, 'Wrong fee schedule', false, '2026-12-08', NULL, NULL, 61101),
  (9007, 9007, 1, false, 40.00, 0, 'Paid on the old fee', true, '2026-08-10', 9001, 2, NULL)
 ON CONFLICT (UniqueErrorNo) DO NOTHING;
 -- The client audit (CA) header of the claims' client and sample group (the client audit screen keeps them).
@@ -513,11 +513,11 @@ CREATE OR REPLACE FUNCTION smart.CR3015_gvVolume(SampleTypeNo int, SampleNo int,
 RETURNS TABLE ("ReportMonth" varchar, "Claims" bigint, "Audited" bigint, "FinalError" bigint) LANGUAGE sql STABLE AS $$
   SELECT to_char(o.ReportMonth, 'Mon YYYY')::varchar, count(*), count(*) FILTER (WHERE o.AuditStageNo >= 2), count(*) FILTER (WHERE o.FinalError)
   FROM smart.i_trend($1, $2, $3, $4, $5) o GROUP BY o.ReportMonth ORDER BY o.ReportMonth $$;
--- The business owner of an error is the business org that owns it (its BusinessOrgNo, of the code list p14_BusinessOrg).
+-- The business owner of an error is the business org of its SOP (p14_SOP, of the code list p14_BusinessOrg), as the p14 error screen saves it.
 CREATE OR REPLACE FUNCTION smart.CR3015_gvBusinessOwner(SampleTypeNo int, SampleNo int, PlatformNo int, FromMonth date, ToMonth date)
 RETURNS TABLE ("BusinessOwner" varchar, "Errors" bigint) LANGUAGE sql STABLE AS $$
-  SELECT COALESCE(smart.i_code('p14_BusinessOrg', e.BusinessOrgNo), 'Unknown'), count(e.*) FROM smart.i_trend($1, $2, $3, $4, $5) o
-  JOIN smart.sam_Audit_Error e ON e.UniqueClaimNo = o.UniqueClaimNo GROUP BY 1 ORDER BY 1 $$;
+  SELECT COALESCE(smart.i_code('p14_BusinessOrg', s.BusinessOrgNo), 'Unknown'), count(e.*) FROM smart.i_trend($1, $2, $3, $4, $5) o
+  JOIN smart.sam_Audit_Error e ON e.UniqueClaimNo = o.UniqueClaimNo LEFT JOIN smart.p14_SOP s ON s.SOPNo = e.SOPNo GROUP BY 1 ORDER BY 1 $$;
 CREATE OR REPLACE FUNCTION smart.CR3015_gvBoCat(SampleTypeNo int, SampleNo int, PlatformNo int, FromMonth date, ToMonth date)
 RETURNS TABLE ("Category" varchar, "Errors" bigint) LANGUAGE sql STABLE AS $$
   SELECT CASE WHEN e.Internal THEN 'Internal' ELSE 'External' END::varchar, count(*) FROM smart.i_trend($1, $2, $3, $4, $5) o

@@ -112,6 +112,9 @@ INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleNo, SampleTypeNo
     (61132, 'P14-61132', 61101, 9, 8, 1, 1, 85.00, NULL, 85.00, 2, 2, NULL, '2026-12-01'),
     (61141, 'P14-61141', 61105, 9, 2, 1, 1, 50.00, NULL, 50.00, 2, 1, NULL, '2026-12-01')
 ON CONFLICT DO NOTHING;
+-- The month they were sampled for, which the claim reports (CR3) read.
+ALTER TABLE smart.sam_Audit_Open ADD COLUMN IF NOT EXISTS ReportMonth date;
+UPDATE smart.sam_Audit_Open SET ReportMonth = '2026-12-01' WHERE UniqueClaimNo BETWEEN 61101 AND 61141;
 
 INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, NHErrorTypeNo, ErrorFlagNo, ErrorLevelNo, SOPNo, SOPStep, Driver, RootCause1, RootCause2,
     Comments, AuditStageNo, Response, ResponseComments) VALUES

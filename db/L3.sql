@@ -570,18 +570,17 @@ $$;
 
 -- ---------------------------------------------------------------- root cause (090)
 -- Errors found on the New Hire claims: the shared error table as the p14 error screen saves them
--- (error type, SOP, whose business organisation the report shows), with the team.
+-- (error type, SOP, whose business organisation the report shows); the team is the claim's auditor's.
 CREATE TABLE IF NOT EXISTS smart.sam_Audit_Error (UniqueErrorNo serial PRIMARY KEY);
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS UniqueClaimNo int;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS Comments text;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS OverPaidAmount numeric(19,4) DEFAULT 0;
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS UnderPaidAmount numeric(19,4) DEFAULT 0;
-ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS TeamName varchar(100);
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS SOPStep varchar(200);
 ALTER TABLE smart.sam_Audit_Error ADD COLUMN IF NOT EXISTS Outlier boolean DEFAULT false;
-INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, TeamName, NHErrorTypeNo, SOPNo, SOPStep, Comments, OverPaidAmount, UnderPaidAmount, Outlier) VALUES
-    (62001, 62004, 'Claims Team 1', 1, 61101, 'Step 4', 'Keyed the billed amount as allowed', 120.00, 0, false),
-    (62002, 62007, 'Provider Team', 2, 61102, 'Step 2', 'Termed member paid', 0, 45.50, true)
+INSERT INTO smart.sam_Audit_Error (UniqueErrorNo, UniqueClaimNo, NHErrorTypeNo, SOPNo, SOPStep, Comments, OverPaidAmount, UnderPaidAmount, Outlier) VALUES
+    (62001, 62004, 1, 61101, 'Step 4', 'Keyed the billed amount as allowed', 120.00, 0, false),
+    (62002, 62007, 2, 61102, 'Step 2', 'Termed member paid', 0, 45.50, true)
 ON CONFLICT DO NOTHING;
 
 CREATE OR REPLACE FUNCTION smart.p14_Report_RootCause_SampleTitle(SampleTypeNo varchar DEFAULT NULL, PlatformNo varchar DEFAULT NULL)
@@ -593,7 +592,9 @@ RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE 
 $$;
 CREATE OR REPLACE FUNCTION smart.p14_Report_RootCause_Team(BusinessOrgNo varchar DEFAULT NULL)
 RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE AS $$
-    SELECT DISTINCT e.TeamName::varchar, e.TeamName::varchar FROM smart.sam_Audit_Error e LEFT JOIN smart.p14_SOP sop ON sop.SOPNo = e.SOPNo
+    SELECT DISTINCT t.TeamName::varchar, t.TeamName::varchar FROM smart.sam_Audit_Error e LEFT JOIN smart.p14_SOP sop ON sop.SOPNo = e.SOPNo
+      JOIN smart.sam_Audit_Open c ON c.UniqueClaimNo = e.UniqueClaimNo AND c.SampleTypeNo = 9 JOIN smart.sam_Master_UserList u ON u.UserNo = c.AuditorNo
+      JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = u.OMDTeamNo
      WHERE coalesce(p14_Report_RootCause_Team.BusinessOrgNo, '') IN ('', '-1', '0') OR sop.BusinessOrgNo::varchar = p14_Report_RootCause_Team.BusinessOrgNo ORDER BY 2
 $$;
 -- The errors found on the p14 claims of a sample type, platform and business organisation.
@@ -602,10 +603,11 @@ RETURNS TABLE ("UniqueClaimNo" int, "ClaimID" varchar, "SampleTitle" varchar, "P
                "ErrorDescription" varchar, "SOPTitle" varchar, "SOPStep" varchar, "Comments" text, "OverPaidAmount" numeric, "UnderPaidAmount" numeric,
                "Outlier" boolean, "AuditDate" timestamp, "ReturnRowCount" bigint)
 LANGUAGE sql STABLE AS $$
-    SELECT c.UniqueClaimNo, c.ClaimID::varchar, s.SampleTitle::varchar, pl.LookupTitle::varchar, bo.LookupTitle::varchar, e.TeamName::varchar,
+    SELECT c.UniqueClaimNo, c.ClaimID::varchar, s.SampleTitle::varchar, pl.LookupTitle::varchar, bo.LookupTitle::varchar, t.TeamName::varchar,
            et.LookupTitle::varchar, sop.SOPName::varchar, e.SOPStep::varchar, e.Comments, e.OverPaidAmount, e.UnderPaidAmount, e.Outlier, c.AuditDate, count(*) OVER ()
     FROM smart.sam_Audit_Error e JOIN smart.sam_Audit_Open c ON c.UniqueClaimNo = e.UniqueClaimNo JOIN smart.sam_Master_Sample s ON s.SampleNo = c.SampleNo
     LEFT JOIN smart.p14_SOP sop ON sop.SOPNo = e.SOPNo
+    LEFT JOIN smart.sam_Master_UserList u ON u.UserNo = c.AuditorNo LEFT JOIN smart.sam_Master_OMDTeam t ON t.OMDTeamNo = u.OMDTeamNo
     LEFT JOIN smart.sam_System_CodeList et ON et.LookUpCategory = 'p14_ErrorType' AND et.LookupCode = e.NHErrorTypeNo::varchar
     LEFT JOIN smart.sam_System_CodeList pl ON pl.LookUpCategory = 'p14_Platform' AND pl.LookupCode = c.PlatformNo::varchar
     LEFT JOIN smart.sam_System_CodeList bo ON bo.LookUpCategory = 'p14_BusinessOrg' AND bo.LookupCode = sop.BusinessOrgNo::varchar

@@ -180,6 +180,10 @@ ON CONFLICT DO NOTHING;
 INSERT INTO smart.sam_Audit_Open (UniqueClaimNo, ClaimID, SampleTypeNo, PlatformNo, ReportMonth, AuditStageNo)
 SELECT c.UniqueClaimNo, c.ClaimID, c.SampleTypeNo, c.PlatformNo, c.AuditMonth, 9 FROM smart.QA_Dashboard_Claim c
 ON CONFLICT DO NOTHING;
+-- Their errors (those not removed), in the error list that A1000a reads, with their impact.
+INSERT INTO smart.sam_Audit_Error_UNe (UniqueErrorNo, UniqueClaimNo, AuditorNo, isSubmit, Inquiry, OverPaidAmount, UnderPaidAmount, ErrorFlagNo)
+SELECT c.UniqueClaimNo, c.UniqueClaimNo, c.AuditorNo, true, false, c.ImpactAmount, 0, 1 FROM smart.QA_Dashboard_Claim c WHERE c.HasError AND NOT c.ErrorRemoved
+ON CONFLICT DO NOTHING;
 
 CREATE OR REPLACE FUNCTION smart.QA_Dashboard_Month()
 RETURNS TABLE ("AuditMonth" varchar, "MonthName" varchar) LANGUAGE sql AS $$

@@ -119,6 +119,12 @@ public class HTests
         Assert.Contains("A-2001", T(site));
         Assert.Contains("A-3005", T(site));
         Assert.Contains("Error trending Sep 2026 to Oct 2026", T(site));
+        // The claim's link opens its detail (A1000a) with the error the report lists.
+        var link = Regex.Match(WebUtility.HtmlDecode(site.Html), @"onclick=""ShowClaimAuditInfo\('(\d+)'\);[^>]*>A-2001<");
+        Assert.True(link.Success, T(site));
+        var detail = Site.LoggedIn();
+        detail.Get("A1000a.aspx?UniqueClaimNo=" + link.Groups[1].Value);
+        Assert.Contains("E10 Wrong fee schedule Error Primary 200.00", T(detail));
         site.PostBack("cldd_SampleType", "", F("cldd_SampleType", "4"));
         Assert.DoesNotContain(">SOP<", site.Html);
         site.Click("bt_Search", F("dd_FromMonth", "2026-10-01", "dd_ToMonth", "2026-10-01", "tb_ErrorCode", "E10"));

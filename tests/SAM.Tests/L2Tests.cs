@@ -120,6 +120,18 @@ public class L2Tests
     [Fact]
     public void AuditorChargesAnErrorThroughTheErrorScreen()
     {
+        // Production Trending's (CR3015) Business Owner tab: the errors of Dec 2026 under Provider Services.
+        int providerServices()
+        {
+            var report = Site.LoggedIn();
+            ATests.OpenFromMenu(report, "Production Trending");
+            report.Click("bt_Search", F("cldd_SampleType", "0", "cldd_Platform", "0", "dd_SampleTitle", "0", "dd_FromMonth", "2026-12-01", "dd_ToMonth", "2026-12-01"));
+            var text = Regex.Replace(Site.Text(report.PostBack("Mn_ReportType", "2")), @"\s+", " ");
+            var count = Regex.Match(text, @"Provider Services (\d+)");
+            Assert.True(count.Success, text);
+            return int.Parse(count.Groups[1].Value);
+        }
+        int before = providerServices();
         var site = OpenClaim("P14 Auditor", "P14-61106");
         site.PostBack("lbt_AddNewError");
         Assert.Contains("Error Level", OpenFrame(site, "iframe_UN2000E"));
@@ -132,10 +144,12 @@ public class L2Tests
         Assert.Matches(@"P14 Eligibility SOP\s+Step 9", text);
         Assert.Contains("Charged by L2Tests", text);
 
-        // The root cause report shows the error as the screen saved it: its SOP's business org, its type and SOP.
+        // The root cause report shows the error as the screen saved it: its SOP's business org, the team of the claim's auditor,
+        // its type and SOP; Production Trending counts it under its SOP's business org.
         ATests.OpenFromMenu(site, "P14 Root Cause Report");
         site.Click("bt_Search", F("cldd_BusinessOrg", "2"));
-        Assert.Contains("P14-61106 P14 Review Sample Provider Services Processing", Regex.Replace(Site.Text(site.Html), @"\s+", " "));
+        Assert.Contains("P14-61106 P14 Review Sample Provider Services UN Claims Team Processing", Regex.Replace(Site.Text(site.Html), @"\s+", " "));
+        Assert.Equal(before + 1, providerServices());
         site.PostBack("Mn_ReportType", "2");
         Assert.Matches(@"P14-61106\s+P14 Eligibility SOP\s+Step 9", Site.Text(site.Html));
     }

@@ -150,7 +150,7 @@ public class L3Tests
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, "P14 Root Cause Report");
         site.Click("bt_Search", F("cldd_BusinessOrg", "2"));
-        Has(site, "LB-62007 NH 250K NASCO Provider Services Provider Team Processing");
+        Has(site, "LB-62007 NH 250K NASCO Provider Services UN Claims Team Processing");
         Assert.DoesNotContain("LB-62004", site.Html);
         site.PostBack("Mn_ReportType", "1");
         Assert.Contains("Termed member paid", site.Html);

@@ -122,6 +122,10 @@ public class M1Tests
         Assert.Contains("Claims with Error", text);
         Assert.Contains("QA-13001", text);
         Assert.DoesNotContain("QA-13002", text);
+        // The claim's link opens its detail (A1000a) with its error.
+        var claim = Regex.Match(WebUtility.HtmlDecode(site.Html), @"onclick=""ShowClaimAuditInfo\('(\d+)'\);[^>]*>QA-13001<");
+        Assert.True(claim.Success, text);
+        Assert.Contains("Error Primary 125.50", T(Site.LoggedIn().Get("A1000a.aspx?UniqueClaimNo=" + claim.Groups[1].Value)));
     }
 
     [Fact]
