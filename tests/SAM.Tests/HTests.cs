@@ -120,10 +120,8 @@ public class HTests
         Assert.Contains("A-3005", T(site));
         Assert.Contains("Error trending Sep 2026 to Oct 2026", T(site));
         // The claim's link opens its detail (A1000a) with the error the report lists.
-        var link = Regex.Match(WebUtility.HtmlDecode(site.Html), @"onclick=""ShowClaimAuditInfo\('(\d+)'\);[^>]*>A-2001<");
-        Assert.True(link.Success, T(site));
         var detail = Site.LoggedIn();
-        detail.Get("A1000a.aspx?UniqueClaimNo=" + link.Groups[1].Value);
+        detail.Get("A1000a.aspx?UniqueClaimNo=" + site.ClaimLinkNo("A-2001"));
         Assert.Contains("E10 Wrong fee schedule Error Primary 200.00", T(detail));
         site.PostBack("cldd_SampleType", "", F("cldd_SampleType", "4"));
         Assert.DoesNotContain(">SOP<", site.Html);

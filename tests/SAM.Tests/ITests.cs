@@ -63,10 +63,9 @@ public class ITests
     {
         var site = Open("Correction Journal");
         site.PostBack("dd_Month", "", F("dd_Month", Month, "cldd_SampleType", "0", "cldd_Platform", "0"));
-        var link = Regex.Match(WebUtility.HtmlDecode(site.Html), @"onclick=""ShowClaimAuditInfo\('(\d+)'\);[^>]*>I9001<");
-        Assert.True(link.Success, T(site));
+        var claimNo = site.ClaimLinkNo("I9001");
         Assert.Contains("function ShowClaimAuditInfo(no) { window.open('A1000a.aspx?UniqueClaimNo=' + no,", site.Html);
-        site.Get("A1000a.aspx?UniqueClaimNo=" + link.Groups[1].Value);
+        site.Get("A1000a.aspx?UniqueClaimNo=" + claimNo);
         Assert.Contains("Claim Detail", site.Html);
         Has(site, "Claim ID: I9001");
     }

@@ -38,10 +38,9 @@ public class M1Tests
         var site = Site.LoggedIn();
         ATests.OpenFromMenu(site, "VELLENOR Time to Process");
         site.Click("btn_RefreshSamples", F("lb_SampleType", "13001"));
-        var link = Regex.Match(WebUtility.HtmlDecode(site.Html), @"onclick=""ShowClaimAuditInfo\('(\d+)'\);[^>]*>VL-13001<");
-        Assert.True(link.Success, T(site.Html));
+        var claimNo = site.ClaimLinkNo("VL-13001");
         Assert.Contains("function ShowClaimAuditInfo(no) { window.open('VELLENOR_ClaimDetail.aspx?UniqueClaimNo=' + no,", site.Html);
-        var text = T(site.Get("VELLENOR_ClaimDetail.aspx?UniqueClaimNo=" + link.Groups[1].Value));
+        var text = T(site.Get("VELLENOR_ClaimDetail.aspx?UniqueClaimNo=" + claimNo));
         Assert.Contains("Claim ID VL-13001 Sample VELLENOR Panel", text);
         Assert.Contains("Acme Corp", text);
         Assert.DoesNotContain("RPA-", text);
@@ -123,9 +122,7 @@ public class M1Tests
         Assert.Contains("QA-13001", text);
         Assert.DoesNotContain("QA-13002", text);
         // The claim's link opens its detail (A1000a) with its error.
-        var claim = Regex.Match(WebUtility.HtmlDecode(site.Html), @"onclick=""ShowClaimAuditInfo\('(\d+)'\);[^>]*>QA-13001<");
-        Assert.True(claim.Success, text);
-        Assert.Contains("Error Primary 125.50", T(Site.LoggedIn().Get("A1000a.aspx?UniqueClaimNo=" + claim.Groups[1].Value)));
+        Assert.Contains("Error Primary 125.50", T(Site.LoggedIn().Get("A1000a.aspx?UniqueClaimNo=" + site.ClaimLinkNo("QA-13001"))));
     }
 
     [Fact]

@@ -95,6 +95,14 @@ public class Site
         return m.Success ? (m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value) : null;
     }
 
+    /// <summary>The claim number that the page's link of claimId (ShowClaimAuditInfo) opens.</summary>
+    public string ClaimLinkNo(string claimId)
+    {
+        var link = Regex.Match(WebUtility.HtmlDecode(Html), @"onclick=""ShowClaimAuditInfo\('(\d+)'\);[^>]*>" + Regex.Escape(claimId) + "<");
+        Assert.True(link.Success, Text(Html));
+        return link.Groups[1].Value;
+    }
+
     /// <summary>The page's text without tags, for error messages and assertions.</summary>
     public static string Text(string html) =>
         WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(html, @"<(script|style)\b.*?</\1>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase), "<[^>]+>", " "));
