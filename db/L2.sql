@@ -340,8 +340,8 @@ RETURNS TABLE ("LookupCode" varchar, "LookupTitle" varchar) LANGUAGE sql STABLE 
 $$;
 
 -- The trainee logs a claim (Status 0 holds it, 1 submits it into its sample for audit): a held
--- entry of the same claim is taken on; another entry of the claim is a duplicate. ReturnMessage is
--- the entry's number, or Duplicate.
+-- entry of the same claim is taken on; another entry of the claim is a duplicate. A new entry reports
+-- in the month it is logged. ReturnMessage is the entry's number, or Duplicate.
 CREATE OR REPLACE FUNCTION smart.p14_Audit_Entry_Save(ClaimID varchar, LastDigitSSN varchar DEFAULT NULL, ABCIndicatorNo int DEFAULT NULL,
     PaidAmount varchar DEFAULT NULL, SMEIndicatorNo int DEFAULT NULL, Comments varchar DEFAULT NULL, Status int DEFAULT 0, UserNo int DEFAULT NULL,
     SampleNo int DEFAULT NULL, OUT ReturnMessage varchar)
@@ -356,7 +356,8 @@ BEGIN
         RETURN;
     END IF;
     IF n IS NULL THEN
-        INSERT INTO smart.sam_Audit_Open (ClaimID, SampleTypeNo, AuditStageNo, TraineeNo) VALUES (p14_Audit_Entry_Save.ClaimID, 9, 0, UserNo) RETURNING UniqueClaimNo INTO n;
+        INSERT INTO smart.sam_Audit_Open (ClaimID, SampleTypeNo, AuditStageNo, TraineeNo, ReportMonth)
+        VALUES (p14_Audit_Entry_Save.ClaimID, 9, 0, UserNo, date_trunc('month', localtimestamp)) RETURNING UniqueClaimNo INTO n;
     END IF;
     UPDATE smart.sam_Audit_Open o SET UniqueEntryNo = n, LastDigitSSN = p14_Audit_Entry_Save.LastDigitSSN, ABCIndicatorNo = p14_Audit_Entry_Save.ABCIndicatorNo,
            PaidAmount = amount, SMEIndicatorNo = p14_Audit_Entry_Save.SMEIndicatorNo, Comments = p14_Audit_Entry_Save.Comments, SampleNo = p14_Audit_Entry_Save.SampleNo,
