@@ -497,10 +497,12 @@ RETURNS SETOF record LANGUAGE sql STABLE AS $$
 -- CR3015 production trending: one row a month of the range, for the tab's measure.
 CREATE OR REPLACE FUNCTION smart.CR3015_MenuTab() RETURNS TABLE ("TabName" varchar, "TabValue" varchar) LANGUAGE sql IMMUTABLE AS $$
   VALUES ('Error Amount'::varchar, '0'::varchar), ('Volume', '1'), ('Business Owner', '2'), ('BO Category', '3'), ('Attribute', '4') $$;
+-- A claim's sample is titled by the claim, else by the sample set-up (sam_Master_Sample).
 CREATE OR REPLACE FUNCTION smart.CR3015_ddSampleTitle(SampleTypeNo int, PlatformNo int)
 RETURNS TABLE ("SampleNo" int, "SampleTitle" varchar) LANGUAGE sql STABLE AS $$
   SELECT 0, '-- All --'::varchar UNION ALL
-  SELECT * FROM (SELECT o.SampleNo, max(o.SampleTitle)::varchar FROM smart.i_claims($1, NULL, $2) o WHERE o.SampleNo IS NOT NULL GROUP BY o.SampleNo ORDER BY 2) s $$;
+  SELECT * FROM (SELECT o.SampleNo, COALESCE(max(o.SampleTitle), max(m.SampleTitle), max(m.SampleName))::varchar FROM smart.i_claims($1, NULL, $2) o
+   LEFT JOIN smart.sam_Master_Sample m ON m.SampleNo = o.SampleNo WHERE o.SampleNo IS NOT NULL GROUP BY o.SampleNo ORDER BY 2) s $$;
 CREATE OR REPLACE FUNCTION smart.i_trend(SampleTypeNo int, SampleNo int, PlatformNo int, FromMonth date, ToMonth date)
 RETURNS SETOF smart.sam_Audit_Open LANGUAGE sql STABLE AS $$
   SELECT * FROM smart.i_claims($1, NULL, $3) o WHERE (COALESCE($2, 0) = 0 OR o.SampleNo = $2) AND o.ReportMonth::date BETWEEN $4 AND $5 $$;

@@ -278,7 +278,8 @@ public class ITests
     public void ProductionTrendingShowsTheMonthsOfTheRange()
     {
         var site = Open("Production Trending");
-        site.Click("bt_Search", F("cldd_SampleType", "1", "cldd_Platform", "0", "dd_SampleTitle", "9001", "dd_FromMonth", Month, "dd_ToMonth", Month));
+        site.PostBack("cldd_SampleType", "", F("cldd_SampleType", "1"));
+        site.Click("bt_Search", F("cldd_Platform", "0", "dd_SampleTitle", "9001", "dd_FromMonth", Month, "dd_ToMonth", Month));
         Has(site, "Dec 2026 3 1630.50");
         MenuItem(site, "Mn_ReportType", "Volume");
         Has(site, "Dec 2026 3 3 1");

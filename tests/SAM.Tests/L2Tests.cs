@@ -215,7 +215,7 @@ public class L2Tests
         // Production Trending (CR3015) counts it in the month it was logged, under its sample.
         var month = DateTime.Today.ToString("yyyy-MM-01");
         var report = Site.LoggedIn();
-        ATests.OpenFromMenu(report, "Production Trending");
+        Assert.Contains(">P14 Logged Claims Sample<", ATests.OpenFromMenu(report, "Production Trending"));
         report.Click("bt_Search", F("cldd_SampleType", "0", "cldd_Platform", "0", "dd_SampleTitle", "61104", "dd_FromMonth", month, "dd_ToMonth", month));
         Assert.Matches(DateTime.Today.ToString("MMM yyyy", System.Globalization.CultureInfo.InvariantCulture) + @" \d+ \d+ \d+",
             Regex.Replace(Site.Text(report.PostBack("Mn_ReportType", "1")), @"\s+", " "));
