@@ -353,14 +353,14 @@ LANGUAGE sql AS $$
       FROM smart.sam_Audit_Open o WHERE o.UniqueClaimNo = $1
 $$;
 
--- A new manual claim (sample type 4, stage 2 New) when UniqueClaimNo is not given, else an update.
+-- A new manual claim (sample type 4, stage 2 New, of the month it is entered) when UniqueClaimNo is not given, else an update.
 CREATE OR REPLACE FUNCTION smart.sam3_Audit_Open_UNe_Manual_Save(UniqueClaimNo int DEFAULT NULL, VendorSampleID varchar DEFAULT NULL,
     ClaimID varchar DEFAULT NULL, MemberID varchar DEFAULT NULL, PaidAmount varchar DEFAULT NULL, PaidDate varchar DEFAULT NULL,
     Comments varchar DEFAULT NULL, UserNo int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     INSERT INTO smart.sam_Audit_Open (VendorSampleID, ClaimID, MemberID, PaidAmount, PaidDate, Comments, EnteredByNo,
-                                      AuditStageNo, PreviousAuditStageNo, SampleTypeNo, Status)
-    SELECT $2, $3, $4, NULLIF($5, '')::numeric, NULLIF($6, '')::timestamp, $7, $8, 2, 2, 4, 1 WHERE $1 IS NULL;
+                                      AuditStageNo, PreviousAuditStageNo, SampleTypeNo, Status, ReportMonth)
+    SELECT $2, $3, $4, NULLIF($5, '')::numeric, NULLIF($6, '')::timestamp, $7, $8, 2, 2, 4, 1, date_trunc('month', localtimestamp) WHERE $1 IS NULL;
     UPDATE smart.sam_Audit_Open o SET VendorSampleID = $2, ClaimID = $3, MemberID = $4, PaidAmount = NULLIF($5, '')::numeric,
            PaidDate = NULLIF($6, '')::timestamp, Comments = $7, DateModified = localtimestamp
      WHERE o.UniqueClaimNo = $1;

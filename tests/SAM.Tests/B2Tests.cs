@@ -72,7 +72,7 @@ public class B2Tests
     }
 
     [Fact]
-    public void OutOfSampleClaimIsSavedOnceForAVendorSampleId()
+    public void OutOfSampleClaimIsSavedOnceForAVendorSampleIdAndCountsInTheAuditorsWorkList()
     {
         var site = Site.LoggedIn();
         Menu(site, "Out of Sample Data Entry");
@@ -84,6 +84,13 @@ public class B2Tests
         site.Click("bt_InsertClaim", F("dv_ManualDataEntry$tb_VendorSampleID", id));
         Assert.Contains("Vendor Sample ID is already in use or blank.", Site.Text(site.Html));
         Assert.DoesNotContain("bt_CloseOutOfSampleDataEntry", site.Html);
+        // The auditor audits it as a new manual claim; closed, it counts in his work list under the month it was entered.
+        Menu(site, "Claim Audit (Auditor)");
+        site.PostBack("dd_SampleType", "", F("dd_SampleType", "4"));
+        Assert.Contains("DCN-OS", Site.Text(site.PostBack("mn_AuditScreen", "1", F("dd_SampleType", "4"))));
+        site.Click("bt_Submit", F("dd_SampleType", "4", "uc_Header$fv_PAClaimType$clrbl_ClaimErrorType", "3", "uc_Header$fv_PAClaimType$tb_DCNNo", "7001"));
+        site.PostBack("mn_AuditScreen", "0", F("dd_SampleType", "4"));
+        Assert.Contains(DateTime.Today.ToString("MMM yyyy", System.Globalization.CultureInfo.InvariantCulture), Site.Text(site.Html));
     }
 
     [Fact]
