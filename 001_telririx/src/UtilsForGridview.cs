@@ -111,8 +111,10 @@ public class UtilsForGridview
 
             if (!gv.Columns[i].Visible)
             {
-                gv.HeaderRow.Cells[i].Visible = false;
-                gv.FooterRow.Cells[i].Visible = false;
+                if (gv.HeaderRow != null)
+                    gv.HeaderRow.Cells[i].Visible = false;
+                if (gv.FooterRow != null)
+                    gv.FooterRow.Cells[i].Visible = false;
                 foreach (GridViewRow gvr in gv.Rows)
                 {
                     gvr.Cells[i].Visible = false;
