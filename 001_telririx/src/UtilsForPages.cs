@@ -95,13 +95,13 @@ public class UtilsForPages
                 {
                     control.Controls.Remove(current);
                     // Throws NullReferenceException if the list has no items, since SelectedItem
-                    // is then null; the same holds for the radio list.
+                    // is then null; the radio list writes empty text instead.
                     control.Controls.AddAt(i, new LiteralControl(((DropDownList)current).SelectedItem.Text));
                 }
                 else if (current is RadioButtonList)
                 {
                     control.Controls.Remove(current);
-                    control.Controls.AddAt(i, new LiteralControl(((RadioButtonList)current).SelectedItem.Text));
+                    control.Controls.AddAt(i, new LiteralControl(((RadioButtonList)current).SelectedItem != null ? ((RadioButtonList)current).SelectedItem.Text : String.Empty));
                 }
                 else if (current is Image)
                 {
