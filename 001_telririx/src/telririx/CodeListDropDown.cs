@@ -125,20 +125,23 @@ namespace Sam3_Controls {
         public override void DataBind() {
 
             string mySQL = "";
+            ListItem added = null;
             try {
                 Check();
 
                 //headertext
-                if (samHeaderText.Length > 0) {
+                if (!string.IsNullOrEmpty(samHeaderText)) {
                     // The header item carries value -1, so page code can tell "nothing chosen yet"
                     // apart from a real code and from select-all.
                     mySQL = string.Format("SELECT @HeaderText As {0}, '-1' As {1} UNION ", this.DataTextField, this.DataValueField);
+                    added = new ListItem(samHeaderText, "-1");
                 }
 
                 //showallselection
                 if (samShowAllSelectionEnabled == true) {
                     if (samShowAllText == null || samShowAllText == "") {
                         mySQL = string.Format("SELECT '-- Select All --' As {0}, '0' As {1} UNION ", this.DataTextField, this.DataValueField);
+                        added = new ListItem("-- Select All --", "0");
                     }
                 }
 
@@ -147,12 +150,13 @@ namespace Sam3_Controls {
                     // A custom select-all text also replaces any header part; select-all always
                     // carries value 0.
                     mySQL = string.Format("SELECT @ShowAllText As {0}, '0' As {1} UNION ", this.DataTextField, this.DataValueField);
+                    added = new ListItem(samShowAllText, "0");
                 }
 
 
                 // Only rows with Status = 1 are listed. ExtraCondition is added as written, so it
                 // has to begin with its own AND or OR.
-                mySQL += string.Format("SELECT {0}, {1} as LookupCode FROM [smart].[sam_System_CodeList] Where LookUpCategory = @CategoryValue and Status = 1 {2} ",
+                mySQL += string.Format("SELECT {0}, {1} FROM [smart].[sam_System_CodeList] Where LookUpCategory = @CategoryValue and Status = 1 {2} ",
                     this.DataTextField,
                     this.DataValueField,
                     samExtraCondition
@@ -161,6 +165,12 @@ namespace Sam3_Controls {
 
                 base.DataSource = (DataSet)GetDataSet(mySQL, MyConnectionString);
                 base.DataBind();
+
+                // The UNION keeps no order, so the added item is put back at the top.
+                if (added != null && Items.Contains(added)) {
+                    Items.Remove(added);
+                    Items.Insert(0, added);
+                }
             } catch (Exception ex) {
                 throw ex;
             }
