@@ -187,14 +187,14 @@ namespace Sam3_Controls
                     parameters.Add(new SqlParameter("@ShowAllText", ShowAllText));
                 }
 
-                // When text and value name the same column only one column is selected, so the
-                // fixed rows above would have two columns against one and the UNION fails if any
-                // are present.
+                // When text and value name the same column only one column is selected, unless
+                // fixed rows are present, in which case the column is selected twice to match
+                // their two columns.
                 if (this.DataTextField == this.DataValueField)
                 {
                     // DISTINCT plus UNION means duplicate rows collapse, and a table row equal to
                     // a fixed row collapses into it.
-                    mySQL += "SELECT distinct " + base.DataTextField + " FROM " + samDataTable;
+                    mySQL += "SELECT distinct " + base.DataTextField + (mySQL == "" ? "" : ", " + base.DataValueField) + " FROM " + samDataTable;
                 }
                 else
                 {
@@ -213,6 +213,16 @@ namespace Sam3_Controls
                 // Set DataSource
                 base.DataSource = lookup;
                 base.DataBind();
+
+                // Keep the fixed rows at the top whatever order the UNION returned.
+                if (samShowAllSelectionEnabled)
+                {
+                    MoveToTop(samShowAllText == null || samShowAllText == "" ? "-- ALL --" : samShowAllText, "0");
+                }
+                if (samHeaderText != "" && samHeaderText != null)
+                {
+                    MoveToTop(samHeaderText, "-1");
+                }
             }
             catch (Exception ex)
             {
@@ -236,6 +246,19 @@ namespace Sam3_Controls
             catch (Exception ex)
             {
                 throw ex;
+            }
+        }
+
+        private void MoveToTop(string text, string value)
+        {
+            foreach (ListItem item in Items)
+            {
+                if (item.Text == text && (item.Value == value || item.Value == text))
+                {
+                    Items.Remove(item);
+                    Items.Insert(0, item);
+                    return;
+                }
             }
         }
 
