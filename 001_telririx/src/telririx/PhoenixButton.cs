@@ -18,7 +18,9 @@ namespace telririx
             UseSubmitBehavior = false;
             OnClientClick = "this.disabled = true;";
             if (ConfirmMessage != null && ConfirmMessage != "")
-                OnClientClick = "if(confirm('" + ConfirmMessage + "')){" + OnClientClick + "}else{return false}";
+                OnClientClick = "if(confirm('" + HttpUtility.JavaScriptStringEncode(ConfirmMessage) + "')){" + OnClientClick + "}else{return false}";
+            if (CausesValidation && !(ConfirmValidation && ValidationGroup != ""))
+                OnClientClick = "if(typeof(Page_ClientValidate)=='function'&&!Page_ClientValidate('" + ValidationGroup + "')){Page_BlockSubmit = false;return false}" + OnClientClick;
 
             if (ConfirmValidation && ValidationGroup != "")
             {
