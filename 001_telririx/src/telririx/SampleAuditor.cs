@@ -261,9 +261,8 @@ namespace telririx
                 strMessage += ", DataValueField";
             }
 
-            // Throws NullReferenceException if DataTable was never set, even though it is not
-            // queried.
-            if (samDataTable.Trim() == "")
+            // Required even though it is not queried.
+            if (samDataTable == null || samDataTable.Trim() == "")
             {
                 strMessage += ", DataTable";
             }
