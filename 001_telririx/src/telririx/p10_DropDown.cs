@@ -106,9 +106,9 @@ namespace telririx
 
             try
             {
-                // The value column is aliased LookupNo; unlike the radio list this query has no
+                // The value column keeps its DataValueField name; unlike the radio list this query has no
                 // status filter, so inactive rows appear unless ExtraCondition excludes them.
-                mySQL = $"SELECT {this.DataTextField}, {this.DataValueField} as LookupNo FROM {samDataTable} Where LookUpCategory = @CategoryValue {samExtraCondition}";
+                mySQL = $"SELECT {this.DataTextField}, {this.DataValueField} FROM {samDataTable} Where LookUpCategory = @CategoryValue {samExtraCondition}";
 
                 // Set order By
                 if(string.Equals(samDataTable, "smart.p10_CodeList", StringComparison.OrdinalIgnoreCase)&& !mySQL.Contains("order by")) {
