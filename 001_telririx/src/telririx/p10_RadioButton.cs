@@ -103,10 +103,9 @@ namespace telririx
 
             try
             {
-                // The value column is renamed to LookupNo, so DataValueField must name a column
-                // yet binding reads LookupNo only when DataValueField is "LookupNo". Only rows
-                // with CurrentStatus = 1 are returned and ExtraCondition is appended raw.
-                mySQL = $"SELECT {this.DataTextField}, {this.DataValueField} as LookupNo FROM {samDataTable} Where LookUpCategory = @CategoryValue and CurrentStatus = 1 {samExtraCondition}";
+                // The value column keeps its own name, so binding finds it through DataValueField.
+                // Only rows with CurrentStatus = 1 are returned and ExtraCondition is appended raw.
+                mySQL = $"SELECT {this.DataTextField}, {this.DataValueField} FROM {samDataTable} Where LookUpCategory = @CategoryValue and CurrentStatus = 1 {samExtraCondition}";
                 
                 
                 // initialize components
