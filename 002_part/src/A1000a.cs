@@ -64,10 +64,13 @@ public class A1000a : System.Web.UI.Page, IRequiresSessionState
         // CloseConnection makes closing the reader also close the connection, so the Close call
         // below releases both.
         SqlDataReader myReaderQ = myCommandQ.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
-        myReaderQ.Read();
-        // The column is looked up by name without regard to case, so "SampleGroupno" matches
-        // SampleGroupNo; the error list is filtered by this value.
-        SampleGroupNo = myReaderQ["SampleGroupno"].ToString();
+        SampleGroupNo = "";
+        if (myReaderQ.Read())
+        {
+            // The column is looked up by name without regard to case, so "SampleGroupno" matches
+            // SampleGroupNo; the error list is filtered by this value.
+            SampleGroupNo = myReaderQ["SampleGroupno"].ToString();
+        }
         myReaderQ.Close();
         uc_Header.refresh(uniqueClaimNo, "9", "8");
         // Session["SAMUserJobTypeNo"] must already be set, since ToString on a missing entry
