@@ -52,7 +52,7 @@ public partial class AE1003 : System.Web.UI.Page
             }
 
 
-            if (Session["SAMUserJobTypeNo"].ToString() == "12") //SAPHE
+            if (Convert.ToString(Session["SAMUserJobTypeNo"]) == "12") //SAPHE
             {
                 gv_WorkInProgress.Columns[1].HeaderStyle.Font.Bold = true;
                 gv_WorkInProgress.Columns[1].HeaderStyle.ForeColor = System.Drawing.Color.Aqua;
@@ -65,7 +65,7 @@ public partial class AE1003 : System.Web.UI.Page
 
 
             }
-            else if (Session["SAMUserJobTypeNo"].ToString() == "5")   // Validator
+            else if (Convert.ToString(Session["SAMUserJobTypeNo"]) == "5")   // Validator
             {
                 gv_WorkInProgress.Columns[5].HeaderStyle.Font.Bold = true;
                 gv_WorkInProgress.Columns[5].HeaderStyle.ForeColor = System.Drawing.Color.Aqua;
@@ -206,7 +206,7 @@ public partial class AE1003 : System.Web.UI.Page
 
         if (auditstageno == "3" || auditstageno == "5")
         {
-            if (Session["SAMUserJobTypeNo"].ToString() == "12") //SAPHE
+            if (Convert.ToString(Session["SAMUserJobTypeNo"]) == "12") //SAPHE
             {
                 pn_Action.Visible = true;
 
@@ -217,7 +217,7 @@ public partial class AE1003 : System.Web.UI.Page
             }
 
         }
-        else if (auditstageno == "8" && Session["SAMUserJobTypeNo"].ToString() == "5") //Validation
+        else if (auditstageno == "8" && Convert.ToString(Session["SAMUserJobTypeNo"]) == "5") //Validation
         {
             pn_Action.Visible = true;
             bt_Analytics.Visible = true;
