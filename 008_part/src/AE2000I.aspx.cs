@@ -76,18 +76,24 @@ public class AE2000I : System.Web.UI.Page
         string sConn = PhoenixUtils.MyConnectionString;
         SqlConnection st = new SqlConnection(sConn);
         SqlCommand cmd = new SqlCommand(sQry, st);
-        // The lookup reads the query string directly, not Session, so a request without
-        // UniqueClaimNo throws here even when Session still holds a claim.
-        cmd.Parameters.AddWithValue("@UniqueClaimNo", Request.QueryString["UniqueClaimNo"].ToString());
+        // The lookup reads the claim remembered in Session, so a request without a usable
+        // UniqueClaimNo still uses the claim already stored.
+        cmd.Parameters.AddWithValue("@UniqueClaimNo", Convert.ToString(Session["UniqueClaimNo"] ?? "0"));
         cmd.Connection.Open();
         SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-        // The result of Read is not checked; when no audit row matches, the reads below throw.
-        dr.Read();                        
+        // When no audit row matches, the reader is closed and the page keeps its defaults.
+        if (!dr.Read())
+        {
+            td_Tab2.Visible = false;
+            td_Tab3.Visible = false;
+            dr.Close();
+            return;
+        }
         // Tab 2 shows only for sample type 3; tab 3 also needs ShowDetail=1 in the query string.
         if (dr["SampleTypeNo"].ToString() == "3")
         {
             td_Tab2.Visible = true;
-            if (Request.QueryString["ShowDetail"].ToString() == "1")
+            if (Request.QueryString["ShowDetail"] == "1")
             { td_Tab3.Visible = true; }
             else
             { td_Tab3.Visible = false; }
