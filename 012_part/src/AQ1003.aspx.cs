@@ -250,9 +250,9 @@ public partial class AQ1003 : System.Web.UI.Page, System.Web.SessionState.IRequi
             }
             else
             {
-                // The first row that doesn't qualify hides the whole Delete column, so Delete
-                // shows only when every row is the user's own, enabled and not closed.
-                gv_Filelist.Columns[5].Visible = false;
+                // A row that doesn't qualify hides only its own Delete button, so Delete shows
+                // only on rows that are the user's own, enabled and not closed.
+                gr.FindControl("bt_Delete").Visible = false;
             }
         }
     }
