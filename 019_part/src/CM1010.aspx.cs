@@ -311,9 +311,9 @@ public partial class CM1010 : System.Web.UI.Page
                     }
                     break;
             }
-            // The null test reads the processor view while the value is read from dv, which is the
+            // The null test and the value both read from dv, which is the
             // manager view for the job list when view 0 is shown.
-            if (((TextBox)dv_CPdetail.FindControl(tb_origin_ID)).Text != null)
+            if (((TextBox)dv.FindControl(tb_origin_ID)).Text != null)
             {
                 lb.SelectedValue = ((TextBox)dv.FindControl(tb_origin_ID)).Text;
             }
