@@ -83,6 +83,7 @@ public partial class CR3006 : System.Web.UI.Page
             if ((cldd_Platform.SelectedValue == "0") && (cldd_AuditStage.SelectedValue == "0"))
             {
                 ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "alertMessage", "alert('Please select a platform or a stage.')", true);
+                return;
             }
             else
             {
@@ -101,8 +102,8 @@ public partial class CR3006 : System.Web.UI.Page
                 gv_Over48HourOverdue_Excel.DataBind();
             }
 
-            // Runs even when the platform-or-stage check fails, so the alert comes with an export
-            // of the grid as last bound. The file name takes today's date in the server's short
+            // Runs only when the platform-or-stage check passes, after the grid is rebound with
+            // the current filters. The file name takes today's date in the server's short
             // date format.
             UtilsForGridview.ExportToExcel(gv_Over48HourOverdue_Excel, "Over_48_Hours_Report_" + DateTime.Today.ToShortDateString());
         }
