@@ -19,13 +19,14 @@ public partial class ojt_QMPage : System.Web.UI.Page
 
         if (!IsPostBack)
         {
-            lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
+            lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]);
             hf_TrainerNo.Value = "0";
             if (Session["SAMUserNo"] != null)
             {
                 hf_TrainerNo.Value = Session["SAMUserNo"].ToString();
                 pnl_Login.Visible = false;
             }
+            ViewState["TrainerNo"] = hf_TrainerNo.Value;
 
             string[] lstFldsQ = {"TrainerNo", "Option"};
             string[] lstValsQ = {hf_TrainerNo.Value,"QM"};
@@ -364,7 +365,7 @@ public partial class ojt_QMPage : System.Web.UI.Page
         {
         lbl_Warning.Text = "";
             string[] lstFldsQZ = { "OjtNo", "ClaimNo", "TraineeNo", "TrainerNo", "Option", "ImpactNo", "FollowUpNo", "ResponsibilityNo", "CommentIssueDescription", "CommentAction", "CommentCompletion" };
-            string[] lstValsQZ = { hf_OJTNo.Value, hf_ClaimNo.Value, hf_TraineeNo.Value, hf_TrainerNo.Value, "Save", rbt_Impact.SelectedValue, rbt_FollowUp.SelectedValue, rbt_Responsibility.SelectedValue, txt_CommentIssue.Text, txt_CommentAction.Text, txt_CommentCompletion.Text };
+            string[] lstValsQZ = { hf_OJTNo.Value, hf_ClaimNo.Value, hf_TraineeNo.Value, Convert.ToString(ViewState["TrainerNo"]), "Save", rbt_Impact.SelectedValue, rbt_FollowUp.SelectedValue, rbt_Responsibility.SelectedValue, txt_CommentIssue.Text, txt_CommentAction.Text, txt_CommentCompletion.Text };
                       
 
         PhoenixUtils.sub_StoredProcedure_NonQuery("ojt_Submit", lstFldsQZ, lstValsQZ);
@@ -615,7 +616,7 @@ public partial class ojt_QMPage : System.Web.UI.Page
     {
         lbl_Warning.Text = "";
     string[] lstFldsQZ = { "OJTNo", "ClaimNo", "TraineeNo", "TrainerNo", "Option", "ImpactNo", "FollowUpNo", "ResponsibilityNo", "CommentIssueDescription", "CommentAction", "CommentCompletion" };
-            string[] lstValsQZ = { hf_OJTNo.Value, hf_ClaimNo.Value, hf_TraineeNo.Value, hf_TrainerNo.Value, "Finalize", rbt_Impact.SelectedValue, rbt_FollowUp.SelectedValue, rbt_Responsibility.SelectedValue, txt_CommentIssue.Text, txt_CommentAction.Text, txt_CommentCompletion.Text };
+            string[] lstValsQZ = { hf_OJTNo.Value, hf_ClaimNo.Value, hf_TraineeNo.Value, Convert.ToString(ViewState["TrainerNo"]), "Finalize", rbt_Impact.SelectedValue, rbt_FollowUp.SelectedValue, rbt_Responsibility.SelectedValue, txt_CommentIssue.Text, txt_CommentAction.Text, txt_CommentCompletion.Text };
                       
 
         PhoenixUtils.sub_StoredProcedure_NonQuery("ojt_Submit", lstFldsQZ, lstValsQZ);
@@ -696,6 +697,7 @@ string[] lstFldsQ8 = { "ClaimNo", "TraineeNo" };
         string[] lstFldsQD = { "NTID" };
         string[] lstValsQD = { txt_NTID.Text };
         hf_TrainerNo.Value = PhoenixUtils.sub_StoredProcedure_Scalar("ojt_MyUserNo", lstFldsQD, lstValsQD);
+        ViewState["TrainerNo"] = hf_TrainerNo.Value;
 
 
         string[] lstFldsQ = { "TrainerNo", "Option" };
