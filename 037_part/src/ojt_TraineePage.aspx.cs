@@ -14,7 +14,7 @@ public partial class ojt_TraineePage : System.Web.UI.Page
     {
         if (!IsPostBack)
         {
-            lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
+            lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]);
             hf_TraineeNo.Value = "0";
 
             if (Session["SAMUserNo"] != null)
@@ -22,6 +22,7 @@ public partial class ojt_TraineePage : System.Web.UI.Page
                 hf_TraineeNo.Value = Session["SAMUserNo"].ToString();
                 pnl_Login.Visible = false;
             }
+            ViewState["TraineeNo"] = hf_TraineeNo.Value;
 
             PhoenixUtils.sub_GridView(dgv_OJTList, "ojt_Get_TraineeClaim",
                 new string[] { "TraineeNo", "Option" },
@@ -175,6 +176,11 @@ public partial class ojt_TraineePage : System.Web.UI.Page
         {
             btn_Submit.Visible = true;
         }
+
+        if (hf_StageNote.Value == "Submitted" || hf_StageNote.Value == "Closed")
+        {
+            btn_Submit.Visible = false;
+        }
     }
     protected void addDelete(object sender, GridViewRowEventArgs e)
     {
@@ -214,7 +220,7 @@ public partial class ojt_TraineePage : System.Web.UI.Page
     {
         PhoenixUtils.sub_StoredProcedure_NonQuery("ojt_Submit",
         new string[] { "ClaimNo", "TraineeNo", "Option" },
-        new string[] { hf_ClaimNo.Value, hf_TraineeNo.Value, "Submit" });
+        new string[] { hf_ClaimNo.Value, Convert.ToString(ViewState["TraineeNo"]), "Submit" });
 
         dgv_ClaimList.DataBind();
 
@@ -248,6 +254,7 @@ public partial class ojt_TraineePage : System.Web.UI.Page
         hf_TraineeNo.Value = PhoenixUtils.sub_StoredProcedure_Scalar("ojt_MyUserNo",
             new string[] { "NTID" },
             new string[] { txt_NTID.Text });
+        ViewState["TraineeNo"] = hf_TraineeNo.Value;
 
         PhoenixUtils.sub_GridView(dgv_OJTList, "ojt_Get_TraineeClaim",
                 new string[] { "TraineeNo", "Option" },
