@@ -20,9 +20,9 @@ public partial class ojt_TrainerPage : System.Web.UI.Page
     {
         if (!IsPostBack)
         {
-            lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
+            lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]);
            
-            hf_TrainerNo.Value = "1";
+            hf_TrainerNo.Value = "0";
 
             if (Session["SAMUserNo"] != null)
             {
@@ -428,7 +428,7 @@ public partial class ojt_TrainerPage : System.Web.UI.Page
             lbl_Saved.Text = "Please enter comments.";
             txt_Recommendation.Focus();
         }
-        else
+        else if (rbt_Recommendation.SelectedIndex > -1)
         {
             string[] KeyField, ValueField;
 
@@ -469,6 +469,12 @@ public partial class ojt_TrainerPage : System.Web.UI.Page
         if (rbt_Impact.SelectedIndex < 0)
         {
             lbl_Saved.Text = "Please Select Impact Option.";
+            return;
+        }
+
+        if (rbt_Recommendation.SelectedIndex < 0)
+        {
+            lbl_Saved.Text = "Please Select Error Comment.";
             return;
         }
 
@@ -618,9 +624,28 @@ public partial class ojt_TrainerPage : System.Web.UI.Page
     {
         string[] KeyField, ValueField;
 
-        KeyField = new string[5] { "ClaimNo", "TraineeNo", "TrainerNo", "Option", "RecommendationNo" };
-        ValueField = new string[5] { hf_ClaimNo.Value, hf_TraineeNo.Value, hf_TrainerNo.Value, "TFinal", rbt_Recommendation.SelectedValue };
+        KeyField = new string[10] { "ClaimNo", "TraineeNo", "TrainerNo", "Option", "RecommendationNo", "Recommendation", "OjtNo", "StageNo", "ImpactNo", "CommentIssueDescription" };
+        ValueField = new string[10] { hf_ClaimNo.Value, hf_TraineeNo.Value, hf_TrainerNo.Value, "TFinal", rbt_Recommendation.SelectedValue, txt_Recommendation.Text, hf_OJTNo.Value, hf_StageNo.Value, rbt_Impact.SelectedValue, txt_CommentIssue.Text };
         PhoenixUtils.sub_StoredProcedure_NonQuery("ojt_Submit", KeyField, ValueField);
+
+        sub_SubmittedClaim();
+        sub_SubmittedTrainee();
+
+        if (hf_Option.Value == "Claim")
+        {
+            sub_RefreshByClaim();
+        }
+        else
+        {
+            sub_RefreshByTrainee();
+        }
+        sub_ClaimList();
+
+        KeyField = new string[2] { "TrainerNo", "Option" };
+        ValueField = new string[2] { hf_TrainerNo.Value, "O" };
+        PhoenixUtils.sub_GridView(dgv_OJTSession, "ojt_ShowTrainerSample", KeyField, ValueField);
+
+        pnl_TrainerReview.Visible = false;
     }
 
     #region "Trainer code if login on demand"
