@@ -24,14 +24,14 @@ public partial class p10_Audit_Auditor : p10_BasePage
             Session["ReviewMode"] = "Auditor";
             if (Request.QueryString["MenuTitle"] != null)
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]);
             }
             else
             {
                 lbl_MenuTitle.Text = "QA Review: ";
             }
 
-            if (Session["SAMUserNo"] as string != "")
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "")
                 hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
             else
                 hf_SamUserNo.Value = "6";
@@ -130,9 +130,9 @@ public partial class p10_Audit_Auditor : p10_BasePage
         var amounts2 = 0;
         foreach (GridViewRow rw in dv.Rows)
         {
-            if (rw.Cells[4].Text != " ")
+            if (rw.Cells[4].Text != " " && rw.Cells[4].Text != "&nbsp;")
                 amounts1 = Convert.ToInt16(rw.Cells[4].Text);
-            if (rw.Cells[5].Text != " ")
+            if (rw.Cells[5].Text != " " && rw.Cells[5].Text != "&nbsp;")
                 amounts2 = Convert.ToInt16(rw.Cells[5].Text);
 
             amounts = amounts1 + amounts2;
@@ -166,8 +166,10 @@ public partial class p10_Audit_Auditor : p10_BasePage
             {
                 rw.Cells[3].Visible = false;
             }
-            dv.FooterRow.Cells[3].Visible = false;
-            dv.HeaderRow.Cells[3].Visible = false;
+            if (dv.FooterRow != null)
+                dv.FooterRow.Cells[3].Visible = false;
+            if (dv.HeaderRow != null)
+                dv.HeaderRow.Cells[3].Visible = false;
         }
 
     }
