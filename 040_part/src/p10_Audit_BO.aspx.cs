@@ -21,6 +21,11 @@ public partial class p10_Audit_BO : p10_BasePage
 
     protected HttpApplication ApplicationInstance => Context.ApplicationInstance;
 
+    private string ServerUserNo()
+    {
+        return ViewState["SamUserNo"] as string;
+    }
+
     #region Page_Load
 
     protected void Page_Load(object sender, EventArgs e)
@@ -34,7 +39,8 @@ public partial class p10_Audit_BO : p10_BasePage
         lbl_MenuTitle.Text = Request.QueryString["MenuTitle"] != null
             ? HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"])
             : bop;
-        hf_SamUserNo.Value = Session["SAMUserNo"] as string != "" ? Session["SAMUserNo"].ToString() : "2";
+        hf_SamUserNo.Value = Session["SAMUserNo"] != null && Session["SAMUserNo"].ToString() != "" ? Session["SAMUserNo"].ToString() : "2";
+        ViewState["SamUserNo"] = hf_SamUserNo.Value;
         Login();
         PhoenixUtils.sub_DropDownWithNumber(ddl_EndSession, "p10_List_LookupCode", new[] { "Option", "LookupCategory" },
             new[] { "LookupWithSelect", "EndSession" });
@@ -436,7 +442,7 @@ public partial class p10_Audit_BO : p10_BasePage
         sub_Hold();
         PhoenixUtils.sub_StoredProcedure_NonQuery("p10_Change_StageNo_BO",
             new[] { "UniqueInstanceNo", "StageNo", "UserNo", "OldUserNo" },
-            new[] { hf_UniqueInstanceNo.Value, hf_StageNo.Value, hf_SamUserNo.Value, hf_BOUserNo.Value }
+            new[] { hf_UniqueInstanceNo.Value, hf_StageNo.Value, ServerUserNo(), hf_BOUserNo.Value }
         );
         sub_Return();
     }
@@ -448,7 +454,7 @@ public partial class p10_Audit_BO : p10_BasePage
             new[] { "Option", "UniqueInstanceNo", "StageNo", "UniqueIssueNo", "RoleType", "UserNo", "OldUserNo" },
             new[]
             {
-                "Hold", hf_UniqueInstanceNo.Value, hf_StageNo.Value, hf_UniqueIssueNo.Value, "B", hf_SamUserNo.Value,
+                "Hold", hf_UniqueInstanceNo.Value, hf_StageNo.Value, hf_UniqueIssueNo.Value, "B", ServerUserNo(),
                 hf_BOUserNo.Value
             }
         );
@@ -484,7 +490,7 @@ public partial class p10_Audit_BO : p10_BasePage
         var gv = dgv_Review;
         foreach (GridViewRow gvr in gv.Rows)
             if (((Label)gvr.FindControl("lbl_Selected")).Text.Length == 1) // ### C = Change
-                sub_HoldAuditActivity(hf_StageNo.Value, hf_SamUserNo.Value, ((Label)gvr.FindControl("lbl_Comments")).Text,
+                sub_HoldAuditActivity(hf_StageNo.Value, ServerUserNo(), ((Label)gvr.FindControl("lbl_Comments")).Text,
                     ((Label)gvr.FindControl("lbl_Response")).Text, ((Label)gvr.FindControl("lbl_Selected")).Text,
                     gvr.Cells[0].Text, ((Label)gvr.FindControl("lbl_DriverNo")).Text,
                     ((Label)gvr.FindControl("lbl_RootCause1No")).Text, ((Label)gvr.FindControl("lbl_RootCause2No")).Text,
@@ -493,7 +499,7 @@ public partial class p10_Audit_BO : p10_BasePage
 
         PhoenixUtils.sub_StoredProcedure_NonQuery("p10_Load_File",
             new[] { "Option", "UniqueInstanceNo", "UploadedByNo" },
-            new[] { "Submit", hf_UniqueInstanceNo.Value, hf_SamUserNo.Value }
+            new[] { "Submit", hf_UniqueInstanceNo.Value, ServerUserNo() }
         );
     }
 
@@ -882,7 +888,7 @@ public partial class p10_Audit_BO : p10_BasePage
             new[]
             {
                 hf_UniqueIssueNo.Value, Session["BusinessOwnerNo"].ToString(), Session["TeamNo"].ToString(),
-                Session["TransferReasonNo"].ToString(), hf_SamUserNo.Value, "BO"
+                Session["TransferReasonNo"].ToString(), ServerUserNo(), "BO"
             }
         );
 
