@@ -42,7 +42,7 @@ public class p10_SME_Question : p10_BasePage
     {
         if (!IsPostBack)
         {
-            if (Request.QueryString["MenuTitle"] != null) { lbl_MenuTitle.Text = Request.QueryString["MenuTitle"]; }
+            if (Request.QueryString["MenuTitle"] != null) { lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]); }
             else { lbl_MenuTitle.Text = "SME Question"; }
 
             // Hidden Field
