@@ -20,7 +20,7 @@ public partial class p10_SME_ReadOnly : p10_BasePage
         {
             if (Request.QueryString["MenuTitle"] != null)
             {
-                lbl_MenuTitle.Text = (String)Request.QueryString["MenuTitle"];
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode((String)Request.QueryString["MenuTitle"]);
             }
             else
             {
