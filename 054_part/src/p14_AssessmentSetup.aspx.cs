@@ -48,13 +48,13 @@ public partial class p14_AssessmentSetup : System.Web.UI.Page
                 lbl_MenuTitle.Text = "Assessment Setup";
             }
 
-            if (Session["SAMUserName"].ToString() != null)
+            if (Session["SAMUserName"] != null)
             {
                 lbl_UserName.Text = Session["SAMUserName"].ToString();
             }
 
             // An empty user number in session falls back to "2".
-            if (Session["SAMUserNo"].ToString() == "")
+            if (Convert.ToString(Session["SAMUserNo"]) == "")
             {
                 hf_UserNo.Value = "2";
             }
