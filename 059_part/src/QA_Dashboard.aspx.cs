@@ -202,6 +202,14 @@ public class Report_QADashboard : System.Web.UI.Page, System.Web.SessionState.IR
     {
         try
         {
+            cv_Range.Validate();
+            if (!cv_Range.IsValid)
+            {
+                gv_AuditDashboard.Visible = false;
+                gv_AuditDashboard_ByQM.Visible = false;
+                pn_ClaimList.Visible = false;
+                return;
+            }
             if (dd_ManagerList.SelectedValue.ToString() == "0")
             {
                 gv_AuditDashboard.Visible = false;
