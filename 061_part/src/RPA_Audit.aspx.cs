@@ -127,7 +127,7 @@ public partial class RPA_Audit : System.Web.UI.Page
         sql_GetNewUniqueClaimNo.SelectParameters["SampleNo"].DefaultValue = "0";
         DataView dv_ClaimNo = (DataView)sql_GetNewUniqueClaimNo.Select(DataSourceSelectArguments.Empty);
 
-        if (dv_ClaimNo != null)
+        if (dv_ClaimNo != null && dv_ClaimNo.Count > 0)
         {
             if (dv_ClaimNo[0]["UniqueClaimNo"].ToString().Length > 0)
             {
