@@ -35,6 +35,7 @@ public partial class sam4_Login : System.Web.UI.Page {
         SqlConnection myConnection = new SqlConnection(myConnectionString);
         SqlCommand myCommand = new SqlCommand(mySPName, myConnection);
         myCommand.Connection.Open();
+        try {
         myCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@NTID", System.Data.SqlDbType.VarChar, 15));
         myCommand.Parameters["@NTID"].Value = LoginID;
         myCommand.CommandType = CommandType.StoredProcedure;
@@ -66,6 +67,9 @@ public partial class sam4_Login : System.Web.UI.Page {
             lbl_NTID.Text = "Your ID: " + Request.ServerVariables["LOGON_USER"].ToString();
             lbl_WarningMessage.Text = ReturnMessage.ToString();
         }
-        myCommand.Connection.Close();
+        }
+        finally {
+            myCommand.Connection.Close();
+        }
     }
 }
