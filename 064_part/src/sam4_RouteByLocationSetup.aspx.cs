@@ -84,11 +84,11 @@ public partial class sam4_RouteByLocationSetup : System.Web.UI.Page
             for (int i = 0; i < vendors.Length; i++)
             {
                 TableCell cell1 = (TableCell)tbl_Routing.FindControl("cell_" + i);
-                TableCell cell2 = (TableCell)tbl_Routing.FindControl("cell_" + i + 1);
+                TableCell cell2 = (TableCell)tbl_Routing.FindControl("cell_" + i + "_1");
                 Label lbl = (Label)tbl_Routing.FindControl("lblValue_" + i);
                 CheckBoxList cbx = (CheckBoxList)tbl_Routing.FindControl("cbx_" + i);
 
-                if (ViewState["cbx_" + 0] != null)
+                if (ViewState["cbx_" + 0] != null && lbl != null && cbx != null)
                 {
                     if (DEBUG)
                         Label1.Text += "cbxID: " +  cbx.ID + ", lblID: " + lbl.ID + ", ";
@@ -162,7 +162,7 @@ public partial class sam4_RouteByLocationSetup : System.Web.UI.Page
             TableCell cell = new TableCell();
             cell.ID = "cell_" + i;
             TableCell cell1 = new TableCell();
-            cell1.ID = "cell_" + i + 1;
+            cell1.ID = "cell_" + i + "_1";
 
             ViewState["lbl_" + i] = "true";
             ViewState["lblValue_" + i] = "false";
