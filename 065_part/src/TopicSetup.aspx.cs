@@ -29,9 +29,9 @@ public partial class sam4_TopicSetup : System.Web.UI.Page
             {
                 lbl_UserName.Text = Session["SAMUserName"].ToString();
             }
-            // This assumes the session key exists; an empty user number falls back to "2", as the
+            // A missing or empty user number falls back to "2", as the
             // comment beside it notes.
-            if (Session["SAMUserNo"].ToString() == "")
+            if (Session["SAMUserNo"] == null || Session["SAMUserNo"].ToString() == "")
             {
                 hf_UserNo.Value = "2";  //default user no
             }
