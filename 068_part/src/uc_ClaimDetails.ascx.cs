@@ -107,7 +107,8 @@ public partial class VELLENOR_uc_ClaimDetails : System.Web.UI.UserControl
         TextBox textBox = dv_ClaimDetailsCol2.FindControl(textBoxId) as TextBox;
         if (textBox != null && !string.IsNullOrEmpty(textBox.Text))
         {
-            retval = Convert.ToDouble(textBox.Text);
+            if (!double.TryParse(textBox.Text, out retval))
+                retval = 0;
         }
         return retval;
     }
@@ -515,11 +516,18 @@ public partial class VELLENOR_uc_ClaimDetails : System.Web.UI.UserControl
         double totalPaidAmount = 0;
         double shPaidAmount = 0;
 
+        bool parsed = true;
         if (tb_TotalPaidAmount.Text != "")
-            totalPaidAmount = Convert.ToDouble(tb_TotalPaidAmount.Text.ToString());
+            parsed = double.TryParse(tb_TotalPaidAmount.Text.ToString(), out totalPaidAmount);
 
         if (tb_SHPaidAmount.Text.ToString() != "")
-            shPaidAmount = Convert.ToDouble(tb_SHPaidAmount.Text.ToString());
+            parsed = double.TryParse(tb_SHPaidAmount.Text.ToString(), out shPaidAmount) && parsed;
+
+        if (!parsed)
+        {
+            args.IsValid = false;
+            return;
+        }
 
         // When the error type is "FE", an SH paid amount is required and must differ from the
         // total paid. For every other error type the SH paid box must be left empty. An empty
