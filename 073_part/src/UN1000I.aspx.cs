@@ -19,7 +19,7 @@ public partial class UN1000I : System.Web.UI.Page
         }
 
         string SAM_Audit_Open_SQL = "Select SampleTypeNo From smart.sam_Audit_Open (nolock) Where UniqueClaimNo = @UniqueClaimNo";
-        string UniqueClaimNo = Session["UniqueClaimNo"].ToString();
+        string UniqueClaimNo = Convert.ToString(Session["UniqueClaimNo"] ?? "0");
 
         string _MyConnnectionString = PhoenixUtils.MyConnectionString;
         SqlConnection _MyConnection = new SqlConnection(_MyConnnectionString);
@@ -29,10 +29,11 @@ public partial class UN1000I : System.Web.UI.Page
         _MyCommand.Connection.Open();
         SqlDataReader _MyReader;
         _MyReader = _MyCommand.ExecuteReader(CommandBehavior.CloseConnection);
-        _MyReader.Read();
-
-        string SampleTypeNo;
-        SampleTypeNo = _MyReader["SampleTypeNo"].ToString();
+        string SampleTypeNo = "";
+        if (_MyReader.Read())
+        {
+            SampleTypeNo = _MyReader["SampleTypeNo"].ToString();
+        }
         _MyReader.Close();
 
         ((SqlDataSource)sql_dvSampleInfo).SelectParameters["SampleTypeNo"].DefaultValue = SampleTypeNo;
