@@ -23,7 +23,10 @@ public partial class UN1002 : System.Web.UI.Page
             }
             catch (Exception ex) { }
 
-            Session["SAMUserJobTypeNo"] = Request.QueryString["JTN"].ToString();
+            if (Request.QueryString["JTN"] != null)
+            {
+                Session["SAMUserJobTypeNo"] = Request.QueryString["JTN"].ToString();
+            }
 
             lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
 
