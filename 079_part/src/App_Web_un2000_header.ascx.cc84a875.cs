@@ -430,7 +430,15 @@ public class SAM3_Control_UN2000_Header : System.Web.UI.UserControl
         // stage 7; every other combination is read-only.
         Control_dv_ClaimType();
         fv_SingleClaim.DataBind();
-        mv_ClaimType.ActiveViewIndex = 0;
+        if ((sampletypeno == "8"))
+        {
+            mv_ClaimType.SetActiveView(mvv_FPGClaimType);
+            dv_ClaimType.DataBind();
+        }
+        else
+        {
+            mv_ClaimType.ActiveViewIndex = 0;
+        }
         fv_PAClaimType.DataBind();
         Session["UniqueClaimNo"] = uniqueclaimno;
     }
@@ -579,6 +587,7 @@ public class SAM3_Control_UN2000_Header : System.Web.UI.UserControl
                     || (((errcnt > 0) 
                     && ((((Session["ERTeamTypeNo"].ToString() == "1") 
                     && ((SHPaidAmount.Length > 0) 
+                    && isNumeric(SHPaidAmount, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands) 
                     && (System.Convert.ToDouble(SHPaidAmount) != System.Convert.ToDouble(allowableamt)))) 
                     || ((Session["ERTeamTypeNo"].ToString() != "1") 
                     && (totalamt > 0))) 
@@ -661,10 +670,12 @@ public class SAM3_Control_UN2000_Header : System.Web.UI.UserControl
                     && (hf_AuditStageNo.Value == "7"))))
         {
             fv_PAClaimType.ChangeMode(System.Web.UI.WebControls.FormViewMode.Edit);
+            dv_ClaimType.ChangeMode(System.Web.UI.WebControls.DetailsViewMode.Edit);
         }
         else
         {
             fv_PAClaimType.ChangeMode(System.Web.UI.WebControls.FormViewMode.ReadOnly);
+            dv_ClaimType.ChangeMode(System.Web.UI.WebControls.DetailsViewMode.ReadOnly);
         }
     }
     protected void btLogin_OnCommand(object sender, System.Web.UI.WebControls.CommandEventArgs e)
