@@ -205,8 +205,7 @@ public partial class CM4001 : System.Web.UI.Page, System.Web.SessionState.IRequi
                     sql_gvRuleLineList.InsertParameters["NextAuditStageNo"].DefaultValue = cldd_NextAuditStage.SelectedValue;
                     sql_gvRuleLineList.InsertParameters["RuleNo"].DefaultValue = dd_Rule.SelectedValue;
 
-                    // Any failure here is swallowed by the empty catch, so the panel stays open
-                    // and no error is shown.
+                    // Any failure here is shown in the error label and the panel stays open.
                     sql_gvRuleLineList.Insert();
 
                     pn_RuleLine.Visible = false;
@@ -216,8 +215,9 @@ public partial class CM4001 : System.Web.UI.Page, System.Web.SessionState.IRequi
 
             }
         }
-        catch (Exception)
+        catch (Exception er)
         {
+            lbl_ErrorMessage.Text = "bt_SaveRuleLine_OnClick: " + er.Message;
         }
     }
     #endregion
