@@ -507,8 +507,8 @@ public class rt_Trainer : System.Web.UI.Page, System.Web.SessionState.IRequiresS
     {
         if (!IsPostBack)
         {
-            lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
-            TrainerNo = "5488";
+            lbl_MenuTitle.Text = System.Web.HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]);
+            TrainerNo = "";
             if (Session["SAMUserNo"] != null)
             {
                 TrainerNo = Session["SAMUserNo"].ToString();
@@ -516,7 +516,7 @@ public class rt_Trainer : System.Web.UI.Page, System.Web.SessionState.IRequiresS
 
             string[] validationNames = { "TrainerNo" };
             string[] validationValues = { TrainerNo };
-            hf_Trainer.Value = PhoenixUtils.sub_StoredProcedure_Scalar("rt_Validation", validationNames, validationValues);
+            hf_Trainer.Value = TrainerNo == "" ? "NotFound" : PhoenixUtils.sub_StoredProcedure_Scalar("rt_Validation", validationNames, validationValues);
 
             if (hf_Trainer.Value != "NotFound")
             {
@@ -639,9 +639,12 @@ public class rt_Trainer : System.Web.UI.Page, System.Web.SessionState.IRequiresS
             string[] reasonNames = { "UniqueReviewNo", "Option" };
             string[] reasonValues = { UniqueReviewNo, "Read" };
             PhoenixUtils.sub_GridView(dgv_ReasonComment, "rt_ReturnToAuditor", reasonNames, reasonValues);
-            MultiViewMain.ActiveViewIndex = 2;
-            MenuMain.Items[2].Enabled = true;
-            MenuMain.Items[2].Selected = true;
+            if (workingTrainer == "-")
+            {
+                MultiViewMain.ActiveViewIndex = 2;
+                MenuMain.Items[2].Enabled = true;
+                MenuMain.Items[2].Selected = true;
+            }
 
             if (gStageNo == "20")
             {
@@ -697,7 +700,7 @@ public class rt_Trainer : System.Web.UI.Page, System.Web.SessionState.IRequiresS
 
     protected void btn_Save_Click(object sender, System.EventArgs e)
     {
-        if (ddl_AuditorRootCause.SelectedValue != "0")
+        if (ddl_TrainerRootCause.SelectedValue != "0")
         {
             lbl_Warning.Visible = false;
             string[] names = { "UniqueReviewNo", "TrainerNo", "TrainerAgree", "TrainerRootCauseNo", "TrainerComments", "Option", "Transaction" };
