@@ -33,6 +33,7 @@ public class SAM3_Control_UN1000_Header_Only : System.Web.UI.UserControl
         public void refresh(string uniqueclaimno, string auditstageno, string sampletypeno)
         {
             hf_UniqueClaimNo.Value = uniqueclaimno;
+            hf_AuditStageNo.Value = auditstageno;
             hf_SampleTypeNo.Value = sampletypeno;
             // The hidden fields are set before rebinding so that the FormView's rebind sees the
             // new claim's values rather than the previous ones.
