@@ -61,23 +61,34 @@ public class CM1001 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
         myConnection = PhoenixUtils.MyConnectionString;
         SqlConnection myConnect = new SqlConnection(myConnection);
         SqlCommand sqlInsertData = new SqlCommand(myStoreProc, myConnect);
+        SqlDataReader DataReader = null;
+        try
+        {
+            sqlInsertData.Connection.Open();
+            // The parameter is sized to 15 characters, so a longer account name is cut to that length
+            // before it is sent.
+            sqlInsertData.Parameters.Add(new SqlParameter("@NTID", System.Data.SqlDbType.VarChar, 15));
+            sqlInsertData.Parameters["@NTID"].Value = curNTID;
 
-        sqlInsertData.Connection.Open();
-        // The parameter is sized to 15 characters, so a longer account name is cut to that length
-        // before it is sent.
-        sqlInsertData.Parameters.Add(new SqlParameter("@NTID", System.Data.SqlDbType.VarChar, 15));
-        sqlInsertData.Parameters["@NTID"].Value = curNTID;
+            sqlInsertData.CommandType = System.Data.CommandType.StoredProcedure;
+            // CloseConnection makes closing the reader also close the connection.
+            DataReader = sqlInsertData.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
 
-        sqlInsertData.CommandType = System.Data.CommandType.StoredProcedure;
-        // CloseConnection makes closing the reader also close the connection.
-        SqlDataReader DataReader = sqlInsertData.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
-
-        DataReader.Read();
-        myUserNo = DataReader["ReturnUserNo"].ToString();
-        myMsg = DataReader["ReturnMessage"].ToString();
-        myUserJobTypeNo = DataReader["ReturnUserJobTypeNo"].ToString();
-        myUserName = DataReader["ReturnUserName"].ToString();
-        myUserEmail = DataReader["ReturnEmail"].ToString();
+            DataReader.Read();
+            myUserNo = DataReader["ReturnUserNo"].ToString();
+            myMsg = DataReader["ReturnMessage"].ToString();
+            myUserJobTypeNo = DataReader["ReturnUserJobTypeNo"].ToString();
+            myUserName = DataReader["ReturnUserName"].ToString();
+            myUserEmail = DataReader["ReturnEmail"].ToString();
+        }
+        finally
+        {
+            if (DataReader != null)
+            {
+                DataReader.Close();
+            }
+            myConnect.Close();
+        }
 
         // Only the exact text "Success" signs the user in. Any other message is shown to the user
         // as the refusal.
