@@ -50,7 +50,7 @@ public class p14_TraineeAssessment : System.Web.UI.Page, System.Web.SessionState
         {
             if (Request.QueryString["MenuTitle"] != null)
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]);
             }
             else
             {
@@ -60,7 +60,7 @@ public class p14_TraineeAssessment : System.Web.UI.Page, System.Web.SessionState
             {
                 lbl_UserName.Text = Session["SAMUserName"].ToString();
             }
-            if (Session["SAMUserNo"].ToString() == "")
+            if (Session["SAMUserNo"] == null || Session["SAMUserNo"].ToString() == "")
             {
                 hf_UserNo.Value = "2";
             }
