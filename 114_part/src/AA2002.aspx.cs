@@ -20,7 +20,7 @@ public partial class AA2001 : System.Web.UI.Page
             try
             {
                 //setting the menu title
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
             }
 
             catch (Exception ex)
@@ -419,13 +419,13 @@ public partial class AA2001 : System.Web.UI.Page
                 {
                     dv_Reopen.UpdateItem(true);
 
-                    Page_Mode("DefaultDetailView");
+                    if (Page.IsValid) Page_Mode("DefaultDetailView");
                 }
                 else if (tb_Transaction.Text == "U2")
                 {
                     dv_UpdateClaim.UpdateItem(true);
 
-                    Page_Mode("DefaultDetailView");
+                    if (Page.IsValid) Page_Mode("DefaultDetailView");
                 }
                 break;
             case "Delete":
