@@ -94,10 +94,10 @@ public class p10_SetupEvaluation : p10_BasePage, System.Web.SessionState.IRequir
                 lbl_MenuTitle.Text = "Evaluation Setup";
             }
 
-            // The "as string" test only leaves out an empty string. A missing session value gives
-            // null, which passes the test, and then ToString fails. The fallback to "1" is used
-            // only when the value is an empty string.
-            if (Session["SAMUserNo"] as string != string.Empty)
+            // The "as string" test only leaves out an empty string. A missing session value is
+            // left out by the null test. The fallback to "1" is used when the value is missing
+            // or an empty string.
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != string.Empty)
             {
                 hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
             }
