@@ -282,14 +282,14 @@ public partial class CM1012 : System.Web.UI.Page
         ListBox box = (ListBox)sender;
 
         // 현재 변경 중인 Mailbox 의 원본 담당자
-        if (((TextBox)dv_MailBox_Detail.FindControl("tb_OriginManagerNo")).Text.Trim().Length > 0)
+        if (box.ID == "lb_ManagerList" && ((TextBox)dv_MailBox_Detail.FindControl("tb_OriginManagerNo")).Text.Trim().Length > 0)
         {
             box.SelectedValue = ((TextBox)dv_MailBox_Detail.FindControl("tb_OriginManagerNo")).Text;
             ((TextBox)dv_MailBox_Detail.FindControl("tb_OriginManagerNo")).Text = "";
         }
 
         // 현재 변경 중인 Mailbox 원본 담당자의 백업 담당자
-        if (((TextBox)dv_MailBox_Detail.FindControl("tb_OriginBackupManagerNo")).Text.Trim().Length > 0)
+        if (box.ID == "lb_BackupManagerList" && ((TextBox)dv_MailBox_Detail.FindControl("tb_OriginBackupManagerNo")).Text.Trim().Length > 0)
         {
             box.SelectedValue = ((TextBox)dv_MailBox_Detail.FindControl("tb_OriginBackupManagerNo")).Text;
             ((TextBox)dv_MailBox_Detail.FindControl("tb_OriginBackupManagerNo")).Text = "";
