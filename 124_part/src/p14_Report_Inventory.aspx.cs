@@ -142,7 +142,13 @@ public partial class p14_Report_Inventory : System.Web.UI.Page
 
     protected void cb_Active_CheckedChanged(object sender, EventArgs e)
     {
+        string[] ColNames = new string[] { "Transaction", "Status" };
+        lb_Assessment.Items.Clear();
+        PhoenixUtils.sub_ListBoxWithCode(lb_Assessment, "p14_Report_Assessment", ColNames, new string[] { "AN", cb_Active.Checked.ToString() });
+        lb_Class.Items.Clear();
+        PhoenixUtils.sub_ListBoxWithCode(lb_Class, "p14_Report_Assessment", ColNames, new string[] { "CN", cb_Active.Checked.ToString() });
         sub_ListBox_Assessment(true);
+        sub_ListBox_Class(true);
     }
 
     protected void btn_RefreshAssessments_Click(object sender, EventArgs e)
