@@ -38,9 +38,9 @@ public partial class VELLENOR_Auditor : System.Web.UI.Page
         {
             try
             {
-                hf_UserNo.Value = Session["SAMUserNo"].ToString();
-                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
-                lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
+                hf_UserNo.Value = Convert.ToString(Session["SAMUserNo"]);
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Convert.ToString(Request.QueryString["MenuTitle"]));
+                lbl_UserName.Text = "( " + Convert.ToString(Session["SAMUserName"]) + " )";
                 LoadMenu();
             }
             catch (Exception ex)
@@ -250,7 +250,8 @@ public partial class VELLENOR_Auditor : System.Web.UI.Page
                 else
                 {
                     mv_AuditScreen.ActiveViewIndex = 2;
-                    uc_InventoryList_Review.Refresh(hf_AuditStageNo.Value, hf_JobTypeNo.Value, cb_ShowBuddyClaimPanel.Checked.ToString());
+                    uc_InventoryList_PanelCall.Refresh(hf_AuditStageNo.Value, hf_JobTypeNo.Value, cb_ShowBuddyClaimPanel.Checked.ToString());
+                    uc_InventoryList_PanelCall.DataBind();
                 }
 
                 uc_InventoryList_Review.DataBind();
