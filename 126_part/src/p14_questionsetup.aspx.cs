@@ -27,11 +27,11 @@ public partial class p14_QuestionSetup : System.Web.UI.Page
                 lbl_MenuTitle.Text = "Question Setup";
             }
             //Display User Name and User No (hidden)
-            if (Session["SAMUserName"].ToString() != null)
+            if (Session["SAMUserName"] != null)
             {
                 lbl_UserName.Text = Session["SAMUserName"].ToString();
             }
-            if (Session["SAMUserNo"].ToString() == "")
+            if (Session["SAMUserNo"] == null || Session["SAMUserNo"].ToString() == "")
             {
                 // An empty session user number falls back to "2" so the hidden field is never
                 // blank.
