@@ -231,7 +231,12 @@ public partial class CR2102 : System.Web.UI.Page, System.Web.SessionState.IRequi
             case "Recalculate":
                 if (tb_ConfidenceLevel.Text.Trim().Length > 0)
                 {
-                    if (Convert.ToDouble(tb_ConfidenceLevel.Text) < 1)
+                    double dConfidenceLevel;
+                    if (!double.TryParse(tb_ConfidenceLevel.Text, out dConfidenceLevel))
+                    {
+                        lbl_CheckConfidenceLevel.Text = "The confidence level should be a number.";
+                    }
+                    else if (dConfidenceLevel < 1)
                     {
                         lbl_CheckConfidenceLevel.Text = "";
                         ((SqlDataSource)sql_gvAccuracySummary).SelectParameters["ConfidenceLevel"].DefaultValue = tb_ConfidenceLevel.Text;
