@@ -124,7 +124,7 @@ public partial class CM1009 : System.Web.UI.Page
                 {
                     dv_MemberList.Rows[dv_MemberList.Rows.Count - 1].Visible = false;
                 }
-                else
+                else if (dv_MemberList.Rows.Count > 0)
                 {
                     // With no member data the view shows its empty layout, so the last row stays
                     // visible in that case.
