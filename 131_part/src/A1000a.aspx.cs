@@ -21,7 +21,7 @@ public partial class A1000a : System.Web.UI.Page
             Session["UniqueClaimNo"] = Request.QueryString["UniqueClaimNo"].ToString();
         }
 
-        UniqueClaimNo = Session["UniqueClaimNo"].ToString();
+        UniqueClaimNo = Convert.ToString(Session["UniqueClaimNo"]);
 
         if (Request.QueryString["ShowAction"] != null)
         {
@@ -52,9 +52,16 @@ public partial class A1000a : System.Web.UI.Page
         // closes con1.
         SqlDataReader reader = cmd1.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
 
-        reader.Read();
-        SampleTypeNo = reader["SampleTypeNo"].ToString();
-        OldorNew = reader["OldorNew"].ToString();
+        if (reader.Read())
+        {
+            SampleTypeNo = reader["SampleTypeNo"].ToString();
+            OldorNew = reader["OldorNew"].ToString();
+        }
+        else
+        {
+            SampleTypeNo = "";
+            OldorNew = "";
+        }
         reader.Close();
         // Kept in Session so later requests can see which layout this claim uses.
         Session["OldorNew"] = OldorNew;
