@@ -24,7 +24,7 @@ public partial class p14_RebuttalReviewer : System.Web.UI.Page
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
     }
