@@ -365,6 +365,7 @@ public class VELLENOR_QM_Inventory : System.Web.UI.Page
         // The selected sample-type codes are joined with commas, for example "3,7", and passed to
         // both data sources. With no selection the value is empty.
         hf_SampleList.Value = String.Join(",", sampleTypeNumber);
+        sql_gv_ReportInventory.SelectParameters["SampleList"].DefaultValue = hf_SampleList.Value;
         lbl_SampleTypeList.Text = String.Join(", ", sampleTypeName);
 
         // Binding is only done on a refresh. The Search button sets the parameters first and then
