@@ -15,7 +15,7 @@ public partial class Audit_CA_ExtAuditor : System.Web.UI.Page, System.Web.Sessio
         {
             try
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
                 cldd_Client.SelectedIndex = Convert.ToInt32(Request.Cookies["Auditor_SampleTitle"].Value);
                
             }
