@@ -15,19 +15,24 @@ public partial class p10_Audit_QAManager : p10_BasePage
     #region Events
     protected void Page_Load(object sender, EventArgs e)
     {
+        // The posted hidden field is not trusted: every postback takes the user number kept in
+        // view state on the first load, so the reads and writes below use the signed-in user.
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             Session["ReviewMode"] = "QAManager";
             if (Request.QueryString["MenuTitle"] != null)
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
+                lbl_MenuTitle.Text = Server.HtmlEncode(Request.QueryString["MenuTitle"]);
             else
                 lbl_MenuTitle.Text = "Quality Manager:";
 
 
-            if (Session["SAMUserNo"] as string != "")
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "")
                 hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
             else
                 hf_SamUserNo.Value = "4";
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
 
             Login();
         }
@@ -105,7 +110,7 @@ public partial class p10_Audit_QAManager : p10_BasePage
             else
                 Row.Cells[2].Enabled = false;               // Refenrence Sample
 
-            if (Row.Cells[4].Text != " ")
+            if (Row.Cells[4].Text != " " && Row.Cells[4].Text != "&nbsp;")
                 t1 = Convert.ToInt16(Row.Cells[4].Text);    // Total
 
             if ((Row.Cells[5].Controls[0] as LinkButton).Text != "")
@@ -406,7 +411,7 @@ public partial class p10_Audit_QAManager : p10_BasePage
             if ((Row.FindControl("lbl_Selected") as Label).Text.Length == 1)
             {
                 string ErrorLevelNo = (Row.FindControl("lbl_ErrorLevel") as Label).Text == "Processor" ? "1" : "2";
-                sub_HoldAuditActivity(hf_StageNo.Value, hf_SamUserNo.Value,
+                sub_HoldAuditActivity(hf_StageNo.Value, ViewState["SamUserNo"] as string,
                 (Row.FindControl("lbl_Comments") as Label).Text,                // Comments
                 (Row.FindControl("lbl_Response") as Label).Text,                // Response
                 (Row.FindControl("lbl_Selected") as Label).Text,                // Selection Code
