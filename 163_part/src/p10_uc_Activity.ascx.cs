@@ -24,7 +24,7 @@ public class p10_uc_Activity : System.Web.UI.UserControl
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!this.dgv_Activity.Visible)
+        if (!this.IsPostBack)
         {
             // Starting on the plus image makes the hidden state the default.
             this.btn_ToggleRolledBack.ImageUrl = "~/images/lines/plus.gif";
