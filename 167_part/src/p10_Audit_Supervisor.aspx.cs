@@ -29,7 +29,7 @@ public partial class p10_Audit_Supervisor : p10_BasePage, System.Web.SessionStat
                 lbl_MenuTitle.Text = "Supervisor Acknowledgement";
             }
 
-            if (Session["SAMUserNo"] as string != "")
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "")
             {
                 hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
             }
@@ -520,6 +520,7 @@ public partial class p10_Audit_Supervisor : p10_BasePage, System.Web.SessionStat
         else
         {
             sql_Primary.SelectParameters["UserRole"].DefaultValue = "S";
+            hf_AcknowledgeBy.Value = "Supervisor";
         }
         dgv_Primary.DataBind();
 
