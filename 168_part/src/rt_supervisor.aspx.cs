@@ -179,6 +179,14 @@ public class rt_Supervisor : System.Web.UI.Page, IRequiresSessionState
                
                 
             }
+            else
+            {
+                txt_AuditorComments.ReadOnly = false;
+                ddl_AuditorRootCause.Enabled = true;
+                rbt_AuditorAgree.Enabled = true;
+                btn_Save.Enabled = true;
+                btn_Submit.Enabled = true;
+            }
             if (Convert.ToInt16(StageNo) == 0)
             {
                 rbt_AuditorAgree.SelectedIndex  = -1 ;
