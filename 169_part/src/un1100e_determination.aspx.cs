@@ -245,12 +245,18 @@ public partial class UN1100E_Determination : System.Web.UI.Page
             {
                 if (tb_cUnderpaid.Text != "" && tb_cOverpaid.Text != "")
                 {
+                    double overpaid, cOverpaid;
                     if(tb_fUnderpaid.Text == "" || tb_fOverpaid.Text == "")
                     {
                         ClientScript.RegisterStartupScript(this.GetType(), "", "<script>alert('FINAL VENDOR $ must be populated.')</script>");
                         return false;
                     }
-                    else if (Convert.ToDouble(tb_Overpaid.Text) + Convert.ToDouble(tb_cOverpaid.Text) > 0)
+                    else if (!double.TryParse(tb_Overpaid.Text, out overpaid) || !double.TryParse(tb_cOverpaid.Text, out cOverpaid))
+                    {
+                        ClientScript.RegisterStartupScript(this.GetType(), "", "<script>alert('Vendor and Solrario Overpaid must be numeric.')</script>");
+                        return false;
+                    }
+                    else if (overpaid + cOverpaid > 0)
                     {
                         if ((cldd_ErrorDisp.SelectedValue == "1") || (cldd_ErrorDisp.SelectedValue == "2"))
                         {
