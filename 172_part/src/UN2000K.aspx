@@ -46,7 +46,7 @@
         DefaultMode="Edit" AutoGenerateRows="false" HeaderText="Document">
         <Fields>
             <asp:BoundField HeaderText="Document Type" DataField="DocType" />
-            <asp:BoundField HeaderText="Received Date" DataField="ReceivedDate" DataFormatString="{0:MM/dd/yyyy}" ApplyFormatInEditMode="true" />
+            <samctrl:SteadyBoundField HeaderText="Received Date" DataField="ReceivedDate" DataFormatString="{0:MM/dd/yyyy}" ApplyFormatInEditMode="true" />
         </Fields>
     </asp:DetailsView>
     <asp:DetailsView ID="dv_ClaimDocDetail2" runat="server" DataSourceID="sql_dvClaimDocDetail2" DataKeyNames="UniqueClaimNo"

@@ -36,10 +36,11 @@ public partial class UN2000K : System.Web.UI.Page
         catch (Exception ex)
         {
             lbl_ErrorMessage.Text = "dv_OnCommand:" + ex.Message;
+            return;
         }
 
-        // Runs whether or not the save succeeded, so the parent dialog closes even after an error
-        // and the error label set above may never be seen. Relies on the parent page having a
+        // Runs only when the save succeeded, so after an error the dialog stays open and the
+        // error label set above is seen. Relies on the parent page having a
         // control with this exact id.
         Response.Write("<script> parent.document.getElementById('uc_Action_bt_CloseUpdateClaimDetailInfo').click(); </script>");
     }

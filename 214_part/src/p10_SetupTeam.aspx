@@ -60,8 +60,8 @@ Role: <asp:DropDownList ID="ddl_RoleType" runat="server" />
     <EditItemTemplate><asp:Label ID="lbl_Role" runat="server" Text='<%# Eval("RoleType") %>' Visible="false" /><asp:DropDownList ID="ddl_Role" runat="server" SelectedValue='<%# Bind("RoleTypeNo") %>' /></EditItemTemplate></asp:TemplateField>
   <asp:TemplateField HeaderText="SME"><ItemTemplate><asp:Label runat="server" Text='<%# Eval("SME") %>' /></ItemTemplate>
     <EditItemTemplate><asp:CheckBox ID="cb_SME" runat="server" Checked='<%# Bind("IsSME") %>' /></EditItemTemplate></asp:TemplateField>
-  <asp:BoundField DataField="DateEffective" HeaderText="Effective" DataFormatString="{0:MM/dd/yyyy}" ApplyFormatInEditMode="true" />
-  <asp:BoundField DataField="DateExpired" HeaderText="Expires" DataFormatString="{0:MM/dd/yyyy}" ApplyFormatInEditMode="true" />
+  <samctrl:SteadyBoundField DataField="DateEffective" HeaderText="Effective" DataFormatString="{0:MM/dd/yyyy}" ApplyFormatInEditMode="true" />
+  <samctrl:SteadyBoundField DataField="DateExpired" HeaderText="Expires" DataFormatString="{0:MM/dd/yyyy}" ApplyFormatInEditMode="true" />
   <asp:TemplateField ShowHeader="false"><ItemTemplate><asp:Button ID="btn_EditMember" runat="server" CommandName="Edit" Text="Edit" /> <asp:Button ID="btn_CloseMember" runat="server" CommandName="Close_Member" Text="Close" /></ItemTemplate>
     <EditItemTemplate><asp:Button ID="btn_UpdateMember" runat="server" CommandName="Update" Text="Update" /> <asp:Button ID="btn_CancelMember" runat="server" CommandName="Cancel" Text="Cancel" /></EditItemTemplate></asp:TemplateField>
 </Fields></asp:DetailsView>

@@ -7,6 +7,9 @@ namespace Sam3_Controls
     /// A BoundField whose HeaderText setter only reports a change when the text changes, as
     /// ASP.NET's does. Mono's DataControlField reports every assignment, so a page that sets a
     /// header in its grid's DataBound event (CR3014, AQ1003) rebinds the grid without end.
+    /// It also leaves an edit box empty for a null value with ApplyFormatInEditMode, as ASP.NET
+    /// does; Mono formats it as "&amp;nbsp;", which the box then posts back as the value (UN2000K,
+    /// p10_SetupTeam).
     /// </summary>
     public class SteadyBoundField : BoundField
     {
@@ -14,6 +17,11 @@ namespace Sam3_Controls
         {
             get { return base.HeaderText; }
             set { if (base.HeaderText != value) base.HeaderText = value; }
+        }
+
+        protected override string FormatDataValue(object dataValue, bool encode)
+        {
+            return dataValue == null || dataValue == System.DBNull.Value ? NullDisplayText : base.FormatDataValue(dataValue, encode);
         }
     }
 }
