@@ -25,7 +25,7 @@ public partial class UpdateAudits : System.Web.UI.Page
                 lbl_MenuTitle.Text = "Update Audits";
             }
 
-            if (Session["SAMUserNo"] as string != "")
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"].ToString() != "")
             {
                 hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
             }
@@ -317,7 +317,8 @@ public partial class UpdateAudits : System.Web.UI.Page
                                     r["data_type"].ToString() == "nchar" ||
                                         r["data_type"].ToString() == "nvarchar")
                         {
-                            if (inputVal.Length > Convert.ToInt32(r["character_maximum_length"]))
+                            if (r["character_maximum_length"].ToString() != "-1" &&
+                                inputVal.Length > Convert.ToInt32(r["character_maximum_length"]))
                             {
                                 validField = false;
                                 break;
