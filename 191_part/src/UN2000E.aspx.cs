@@ -158,18 +158,22 @@ public partial class UN2000E : System.Web.UI.Page
         tb_SOPStep.Text = dv[0]["SOPStep"].ToString();
         tb_ErrorComments.Text = dv[0]["Comments"].ToString();
 
-        // Any failure from here on is swallowed, so a bad Internal value also leaves both amounts
-        // blank.
+        // Any failure from here on is swallowed. A bad Internal value leaves the box unchecked
+        // and the amounts are still shown.
         try
         {
-            cb_Internal.Checked = Convert.ToBoolean(dv[0]["Internal"].ToString());
+            bool internalFlag;
+            if (bool.TryParse(dv[0]["Internal"].ToString(), out internalFlag))
+            {
+                cb_Internal.Checked = internalFlag;
+            }
             string overpaidamt = dv[0]["OverPaidAmount"].ToString();
             // The stored amounts are trimmed by their last two characters before display. For
-            // example, "12.5000" shows as "12.50". An empty value makes Substring throw, so the
-            // remaining amount is skipped.
-            tb_Overpaid.Text = overpaidamt.Substring(0, overpaidamt.Length - 2);
+            // example, "12.5000" shows as "12.50". A value shorter than two characters is shown
+            // as it is.
+            tb_Overpaid.Text = overpaidamt.Length >= 2 ? overpaidamt.Substring(0, overpaidamt.Length - 2) : overpaidamt;
             string underpaidamt = dv[0]["UnderPaidAmount"].ToString();
-            tb_Underpaid.Text = underpaidamt.Substring(0, underpaidamt.Length - 2);
+            tb_Underpaid.Text = underpaidamt.Length >= 2 ? underpaidamt.Substring(0, underpaidamt.Length - 2) : underpaidamt;
 
         }
         catch
