@@ -27,7 +27,7 @@ public partial class p10_Find_Instance : p10_BasePage
             if (Session["SAMUserNo"] != null && (Session["SAMUserNo"] as string) != "")
             { hf_SamUserNo.Value = Session["SAMUserNo"].ToString(); }
             else
-            { hf_SamUserNo.Value = "4"; }
+            { hf_SamUserNo.Value = "0"; }
             Login();
          }
 
