@@ -477,7 +477,7 @@ public class SAM3_Control_UN1000_Header : System.Web.UI.UserControl
             // amount of 150 and a paid amount of 200, the type must be 1. An amount equal to the
             // paid amount always fails.
             if ((ErrorCount == 0 && ClaimErrorTypeNo == "3" && paidamount.Length == 0)
-                || (ErrorCount > 0 && paidamount.Length > 0 && System.Convert.ToDouble(paidamount) != System.Convert.ToDouble(NoFormatPaidAmount) && ClaimErrorTypeNo == "1")
+                || (ErrorCount > 0 && paidamount.Length > 0 && isNumeric(paidamount, NumberStyles.Float | NumberStyles.AllowThousands) && isNumeric(NoFormatPaidAmount, NumberStyles.Float | NumberStyles.AllowThousands) && System.Convert.ToDouble(paidamount) != System.Convert.ToDouble(NoFormatPaidAmount) && ClaimErrorTypeNo == "1")
                 || (ErrorCount > 0 && paidamount.Length == 0 && ClaimErrorTypeNo == "2"))
             {
                 args.IsValid = true;
