@@ -105,6 +105,7 @@ public partial class UN1100V : System.Web.UI.Page
             }
             catch (Exception)
             {   
+                lbl_Message.Text = "The file could not be uploaded.";
             }
         }
 
