@@ -166,6 +166,14 @@ public partial class CA_SampleSetup : System.Web.UI.Page
                     // below.
                     if (((CustomValidator)gv_AuditRouting.Rows[0].FindControl("cv_clcb_TypeOfClientAudit")).IsValid != false)
                     {
+                        // Every checked row must have a routing before any row is inserted.
+                        bool routingValid = true;
+                        foreach (GridViewRow vr in gv_AuditRouting.Rows)
+                        {
+                            CheckBox vcb = vr.FindControl("clcbl_TypeOfClientAudit") as CheckBox;
+                            if (vcb.Checked && ((CodeListDropDown)vr.FindControl("cldd_AuditRouting")).SelectedValue == "-1")
+                                routingValid = false;
+                        }
 
                         foreach (GridViewRow gr in gv_AuditRouting.Rows)
                         {
@@ -181,7 +189,7 @@ public partial class CA_SampleSetup : System.Web.UI.Page
                                 ((CustomValidator)gr.FindControl("rfv_AuditRouting")).IsValid = false;
 
                             }
-                            else if (cb.Checked)
+                            else if (cb.Checked && routingValid)
                             {
                                 // These FindControl casts assume the insert templates of the three
                                 // DetailsViews are rendered. If a control is absent the cast
