@@ -249,6 +249,8 @@ public class Report_CA_AgingWriteUp : System.Web.UI.Page, System.Web.SessionStat
 
         // The reopen panel is hidden on every selection, and nothing in this page shows it again.
         pn_Reopen.Visible = false;
+        this.pn_Action.Visible = false;
+        this.pn_Action2.Visible = false;
 
         // Stage "9" claims are shown without logging the access and without the submit panels, so
         // they open read-only; all other stages log the open under transaction "TC".
