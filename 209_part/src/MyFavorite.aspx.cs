@@ -34,7 +34,7 @@ public class MyFavorite : System.Web.UI.Page, System.Web.SessionState.IRequiresS
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        hf_UserNo.Value = "1"; //Security Issue
+        hf_UserNo.Value = "";
         if (Session["SAMUserNo"] != null) hf_UserNo.Value = Session["SAMUserNo"].ToString();
     }
 
@@ -54,6 +54,7 @@ public class MyFavorite : System.Web.UI.Page, System.Web.SessionState.IRequiresS
     {
         try
         {
+            if (string.IsNullOrEmpty(hf_UserNo.Value)) return;
             CheckBox chk = (CheckBox)sender;
             GridViewRow gvr = (GridViewRow)chk.NamingContainer;
             gv_MenuList.SelectedIndex = gvr.RowIndex;
