@@ -239,6 +239,10 @@ public partial class CM2005 : System.Web.UI.Page
         {
             case "AddSample":
                 ListItem liAdd = ((ListBox)dv_SampleList.FindControl("lb_SearchedSample")).SelectedItem;
+                if (liAdd == null)
+                {
+                    break;
+                }
                 // Clear the flag before moving the item, so a moved item does not arrive already
                 // ticked in the checkbox list.
                 liAdd.Selected = false;
