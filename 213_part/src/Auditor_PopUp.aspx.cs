@@ -36,7 +36,7 @@ public partial class p10_Audit_Auditor_PopUp : p10_BasePage
             if (Request.QueryString["QuestionNo"] != null)
             {
                 hf_QuestionNo.Value = Request.QueryString["QuestionNo"].ToString();
-                lbl_QuestionNo.Text = Request.QueryString["QuestionNo"] + ":";
+                lbl_QuestionNo.Text = HttpUtility.HtmlEncode(Request.QueryString["QuestionNo"]) + ":";
             }
             
             if (Request.QueryString["StageNo"] != null)
