@@ -276,17 +276,17 @@ public class p10_SetupTeam : global::p10_BasePage, System.Web.SessionState.IRequ
         // number.
         if((this.ddl_TeamClassification.SelectedValue == "0")) {
             this.lbl_Team.Text = ((this.hf_TeamNo.Value + ": ") 
-                        + this.dgv_Primary.SelectedDataKey["TeamName"].ToString());
+                        + System.Web.HttpUtility.HtmlEncode(this.dgv_Primary.SelectedDataKey["TeamName"].ToString()));
             this.lbl_Team2.Text = ((this.hf_TeamNo.Value + ": ") 
-                        + this.dgv_Primary.SelectedDataKey["TeamName"].ToString());
+                        + System.Web.HttpUtility.HtmlEncode(this.dgv_Primary.SelectedDataKey["TeamName"].ToString()));
         }
         else {
             // A worked example: classification "Quality", team 12, name "North" gives "Quality
             // Team 12: North". Both view labels get the same text.
             this.lbl_Team.Text = (((((this.ddl_TeamClassification.SelectedItem.Text + " Team ") + this.hf_TeamNo.Value) + ": ") 
-                        + this.dgv_Primary.SelectedDataKey["TeamName"].ToString()) + "");
+                        + System.Web.HttpUtility.HtmlEncode(this.dgv_Primary.SelectedDataKey["TeamName"].ToString())) + "");
             this.lbl_Team2.Text = (((((this.ddl_TeamClassification.SelectedItem.Text + " Team ") + this.hf_TeamNo.Value) + ": ") 
-                        + this.dgv_Primary.SelectedDataKey["TeamName"].ToString()) + "");
+                        + System.Web.HttpUtility.HtmlEncode(this.dgv_Primary.SelectedDataKey["TeamName"].ToString())) + "");
         }
         if((e.CommandName == "Select")) {
             this.pnl_ddv_Primary.Visible = true;
@@ -644,12 +644,12 @@ public class p10_SetupTeam : global::p10_BasePage, System.Web.SessionState.IRequ
             ddl.Items.Clear();
             foreach (System.Web.UI.WebControls.ListItem lt in this.ddl_RoleType.Items) {
                 if(lt.Enabled) {
-                    // The ListItem objects themselves are added, not copies, so both lists share
-                    // the same items.
-                    ddl.Items.Add(lt);
+                    // Copies of the ListItem objects are added, so the two lists do not share
+                    // items.
+                    ddl.Items.Add(new System.Web.UI.WebControls.ListItem(lt.Text, lt.Value));
                 }
             }
-            // Clearing first keeps a selection carried over from the shared items from conflicting
+            // Clearing first keeps any earlier selection from conflicting
             // with the one set next. The current role is matched by display text, so if the label
             // text is not found, nothing is selected.
             ddl.ClearSelection();
