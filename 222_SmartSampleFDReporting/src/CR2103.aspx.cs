@@ -93,10 +93,15 @@ namespace SmartSample.FD_Reporting
                 case "Recalculate":
                     if (tb_ConfidenceLevel.Text.Trim().Length > 0)
                     {
-                        // Only values below 1 reach the data sources; a non-numeric entry throws
-                        // FormatException here, and an empty or blank box leaves the previous
+                        // Only values below 1 reach the data sources; a non-numeric entry shows
+                        // a message here, and an empty or blank box leaves the previous
                         // level in force without any message.
-                        if (Convert.ToDouble(tb_ConfidenceLevel.Text) < 1)
+                        double confidenceLevel;
+                        if (!double.TryParse(tb_ConfidenceLevel.Text, out confidenceLevel))
+                        {
+                            lbl_CheckConfidenceLevel.Text = "The confidence level should be a number.";
+                        }
+                        else if (confidenceLevel < 1)
                         {
                             lbl_CheckConfidenceLevel.Text = "";
                             sql_gvAccuracySummary.SelectParameters["ConfidenceLevel"].DefaultValue = tb_ConfidenceLevel.Text;
