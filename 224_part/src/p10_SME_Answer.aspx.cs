@@ -53,7 +53,7 @@ public class p10_SME_Answer : p10_BasePage, IRequiresSessionState
         {
             if (Request.QueryString["MenuTitle"] != null)
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]);
             }
             else
             {
