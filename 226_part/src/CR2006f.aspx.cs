@@ -92,6 +92,11 @@ public class CR2006f : System.Web.UI.Page, System.Web.SessionState.IRequiresSess
         {
             lbl_ErrorMessage.Text = ss.Message;
         }
+        finally
+        {
+            if (conn != null)
+                conn.Close();
+        }
 
     }
 
