@@ -14,7 +14,7 @@ public partial class UN1001 : System.Web.UI.Page
             //Keep back the sample type selection
             try
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
 
                 if (Request.Cookies["Auditor_SampleType"].Value != null)
                 {
