@@ -75,9 +75,9 @@ public partial class AQ1001b : System.Web.UI.Page
             // remaining labels at their defaults.
             try
             {
-                lbl_OldOffice.Text = Request.QueryString["Off"].ToString();
+                lbl_OldOffice.Text = Server.HtmlEncode(Request.QueryString["Off"].ToString());
                 lbl_OldOfficeNo.Text = Request.QueryString["OffNo"].ToString();
-                lbl_CpaidAmount.Text = Request.QueryString["PA"].ToString();
+                lbl_CpaidAmount.Text = Server.HtmlEncode(Request.QueryString["PA"].ToString());
                 lbl_CurrentAdjTypeNo.Text = Request.QueryString["AdjNo"].ToString();
 
                 // Adj is "A" for Auto or "M" for Manual; anything else is shown as Unknown.
