@@ -26,7 +26,7 @@ public partial class p10_Audit_Review_PopUp : p10_BasePage, System.Web.SessionSt
         {
             if (Request.QueryString["Question"] != null)
             {
-                lbl_Question.Text = Request.QueryString["Question"].ToString();
+                lbl_Question.Text = Server.HtmlEncode(Request.QueryString["Question"].ToString());
             }
             if (Request.QueryString["UniqueInstanceNo"] != null)
             {
@@ -43,7 +43,7 @@ public partial class p10_Audit_Review_PopUp : p10_BasePage, System.Web.SessionSt
             if (Request.QueryString["QuestionNo"] != null)
             {
                 hf_QuestionNo.Value = Request.QueryString["QuestionNo"].ToString();
-                lbl_QuestionNo.Text = Request.QueryString["QuestionNo"] + ":";
+                lbl_QuestionNo.Text = Server.HtmlEncode(Request.QueryString["QuestionNo"]) + ":";
             }
             if (Request.QueryString["StageNo"] != null)
             {
