@@ -160,9 +160,9 @@ public partial class CM2001 : System.Web.UI.Page
             ((SqlDataSource)sql_mn_MenuTab).SelectParameters["Condition2"].DefaultValue = " ";
             {
                 // For an existing sample, SamplingMethodNo "7" passes "7" as Condition2 and
-                // anything else passes "0"; new samples ("-1") skip the grid lookup, which would
-                // fail with no row selected.
-                if (SampleTypeNo != "-1" && gv_SearchedSample.SelectedDataKey["SamplingMethodNo"].ToString() == "7")
+                // anything else passes "0"; new samples ("-1") and calls with no row selected
+                // skip the grid lookup.
+                if (SampleTypeNo != "-1" && gv_SearchedSample.SelectedDataKey != null && gv_SearchedSample.SelectedDataKey["SamplingMethodNo"].ToString() == "7")
                 {
                     ((SqlDataSource)sql_mn_MenuTab).SelectParameters["Condition2"].DefaultValue = "7";
                 }
