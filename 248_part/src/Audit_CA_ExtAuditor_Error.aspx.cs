@@ -75,8 +75,8 @@ public partial class Audit_CA_ExtAuditor_Error : System.Web.UI.Page
     private void CloneData()
     {
         DataView dv = (DataView)sql_Submit.Select(DataSourceSelectArguments.Empty);
-        // Any failure, including an empty result at dv[0], is swallowed, so the form keeps
-        // whatever fields were filled before the error.
+        // Any failure, including an empty result at dv[0], is raised to the caller so a partly
+        // filled form is never shown.
         try
         {
             if (dv[0]["ExtADispNo"].ToString().Length>0)
@@ -85,13 +85,14 @@ public partial class Audit_CA_ExtAuditor_Error : System.Web.UI.Page
             tb_SolrarioComments.Text = dv[0]["SolrarioComments"].ToString();
             string Overpaid = dv[0]["OverPaidAmount"].ToString();
             // Trims the last two characters of the stored amount text; an amount shorter than two
-            // characters throws here and leaves the later fields unfilled.
-            tb_Overpaid.Text = Overpaid.Substring(0, Overpaid.Length - 2);
+            // characters is shown as stored.
+            tb_Overpaid.Text = Overpaid.Length >= 2 ? Overpaid.Substring(0, Overpaid.Length - 2) : Overpaid;
             string Underpaid = dv[0]["UnderPaidAmount"].ToString();
-            tb_Underpaid.Text = Underpaid.Substring(0, Underpaid.Length - 2);
+            tb_Underpaid.Text = Underpaid.Length >= 2 ? Underpaid.Substring(0, Underpaid.Length - 2) : Underpaid;
         }
         catch
         {
+            throw;
         }
     }
 }
