@@ -152,9 +152,10 @@ public partial class SAM3_Control_CA_SampleSetup_Detail : System.Web.UI.UserCont
                             // Every Insert fires the data source's inserted event. When several
                             // types are ticked, that handler runs once per row.
                             sql_Sample_Intake.Insert();
-                            // This runs after each row, so the host grid and menu are rebound once
-                            // per inserted type.
-                            this.Page_Mode("ReadOnly");
+                            // This runs after each row that left a valid sample number, so the host
+                            // grid and menu are rebound once per such inserted type.
+                            if (Session["SampleNo"].ToString() != "-1")
+                                this.Page_Mode("ReadOnly");
                         }
                     }
                 }
