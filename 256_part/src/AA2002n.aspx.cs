@@ -97,6 +97,9 @@ public class AA2002n : System.Web.UI.Page
         }
         catch (Exception)
         {
+            lbl_ErrorMessage.Text = "The record could not be updated.";
+            lbl_ErrorMessage.Visible = true;
+            pn_ErrorMessage.Visible = true;
         }
     }
     protected void bt_OnSearch(object sender, CommandEventArgs e)
