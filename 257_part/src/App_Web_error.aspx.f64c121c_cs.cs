@@ -23,6 +23,10 @@ public class CustomError : Page, IRequiresSessionState
 	protected void Page_Load(object sender, EventArgs e)
 	{
 		Exception ex = Server.GetLastError();
+		if (ex == null)
+		{
+			return;
+		}
 		try
 		{
 			string userNo;
