@@ -295,6 +295,13 @@ namespace telririx
                         }
                         // end of FINAL VENDOR $ check
 
+                        double d_Overpaid;
+                        if (!double.TryParse(tb_Overpaid.Text, out d_Overpaid))
+                        {
+                            RegisterStartupScript("", "<script>alert('Vendor Overpaid must be a number.')</script>");
+                            return false;
+                        }
+
                         // OP Require and OP Request check
                         if (Convert.ToDouble(tb_Overpaid.Text) + Convert.ToDouble(tb_cOverpaid.Text) > 0)
                         {
@@ -365,21 +372,21 @@ namespace telririx
             try
             {
                 tb_AccentReasonCode.Text = dv[0]["AccentReasonCode"].ToString();
-                if (dv[0]["ErrorDispNo"].ToString().Length > 0) { cldd_ErrorDisp.SelectedValue = dv[0]["ErrorDispNo"].ToString(); }
-                cllb_Category.SelectedValue = dv[0]["CategoryNo"].ToString();
-                cllb_ErrorType.SelectedValue = dv[0]["ErrorTypeNo"].ToString();
+                if (dv[0]["ErrorDispNo"].ToString().Length > 0) { TryLoad(() => cldd_ErrorDisp.SelectedValue = dv[0]["ErrorDispNo"].ToString()); }
+                TryLoad(() => cllb_Category.SelectedValue = dv[0]["CategoryNo"].ToString());
+                TryLoad(() => cllb_ErrorType.SelectedValue = dv[0]["ErrorTypeNo"].ToString());
                 if (dv[0]["OPRequired"].ToString().Length > 0) { if (dv[0]["OPRequired"].ToString() == "True") { cldd_OPRequired.SelectedValue = "1"; } else { cldd_OPRequired.SelectedValue = "0"; } }
                 if (dv[0]["OPRequest"].ToString().Length > 0) { if (dv[0]["OPRequest"].ToString() == "True") { cldd_OPRequest.SelectedValue = "1"; } else { cldd_OPRequest.SelectedValue = "0"; } }
                 if (dv[0]["ImpactRptRequired"].ToString().Length > 0) { if (dv[0]["ImpactRptRequired"].ToString() == "True") { cldd_ImpactRptRequired.SelectedValue = "1"; } else { cldd_ImpactRptRequired.SelectedValue = "0"; } }
 
-                if (dv[0]["CAStatus"].ToString().Length > 0) { cldd_Status.SelectedValue = dv[0]["CAStatus"].ToString(); }
+                if (dv[0]["CAStatus"].ToString().Length > 0) { TryLoad(() => cldd_Status.SelectedValue = dv[0]["CAStatus"].ToString()); }
                 if (dv[0]["Inquiry"].ToString().Length > 0) { if (dv[0]["Inquiry"].ToString() == "True") { cb_Inquiry.Checked = true; } else { cb_Inquiry.Checked = false; } }
 
-                cldd_RMReview.SelectedValue = dv[0]["RMReviewNo"].ToString();
-                cldd_RMSampleTitle.SelectedValue = dv[0]["RMSampleTitleNo"].ToString();
+                TryLoad(() => cldd_RMReview.SelectedValue = dv[0]["RMReviewNo"].ToString());
+                TryLoad(() => cldd_RMSampleTitle.SelectedValue = dv[0]["RMSampleTitleNo"].ToString());
 
                 lb_ErrorCode.DataBind();
-                lb_ErrorCode.SelectedValue = dv[0]["ErrorCodeNo"].ToString();
+                TryLoad(() => lb_ErrorCode.SelectedValue = dv[0]["ErrorCodeNo"].ToString());
                 tb_Vantive.Text = dv[0]["Vantive"].ToString();
                 tb_ErrorComments.Text = dv[0]["Comments"].ToString();
                 tb_SolrarioComments.Text = dv[0]["SolrarioComments"].ToString();
@@ -387,14 +394,14 @@ namespace telririx
 
                 string tb_tempUnclean;
                 tb_tempUnclean = dv[0]["OverPaidAmount"].ToString();
-                tb_Overpaid.Text = tb_tempUnclean.Substring(0, tb_tempUnclean.Length - 2);
+                TryLoad(() => tb_Overpaid.Text = tb_tempUnclean.Substring(0, tb_tempUnclean.Length - 2));
                 tb_tempUnclean = dv[0]["UnderPaidAmount"].ToString();
-                tb_Underpaid.Text = tb_tempUnclean.Substring(0, tb_tempUnclean.Length - 2);
+                TryLoad(() => tb_Underpaid.Text = tb_tempUnclean.Substring(0, tb_tempUnclean.Length - 2));
 
                 tb_tempUnclean = dv[0]["cOverPaidAmount"].ToString();
-                tb_cOverpaid.Text = tb_tempUnclean.Substring(0, tb_tempUnclean.Length - 2);
+                TryLoad(() => tb_cOverpaid.Text = tb_tempUnclean.Substring(0, tb_tempUnclean.Length - 2));
                 tb_tempUnclean = dv[0]["cUnderPaidAmount"].ToString();
-                tb_cUnderpaid.Text = tb_tempUnclean.Substring(0, tb_tempUnclean.Length - 2);
+                TryLoad(() => tb_cUnderpaid.Text = tb_tempUnclean.Substring(0, tb_tempUnclean.Length - 2));
             }
             catch { }
 
@@ -415,6 +422,12 @@ namespace telririx
             catch { }
         }
 
+
+        private static void TryLoad(Action load)
+        {
+            try { load(); }
+            catch { }
+        }
 
         protected void lb_UnselectErrorCode_Click(object sender, EventArgs e)
         {
