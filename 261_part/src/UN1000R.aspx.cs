@@ -135,14 +135,20 @@ public partial class UN1000R : System.Web.UI.Page
                     if ((Session["SAMUserJobTypeNo"].ToString() == "1" && dvResponse[0]["Response"].ToString() == "A") || (Session["SAMUserJobTypeNo"].ToString() == "3" && dvResponse[0]["Response"].ToString() == "D"))
                     {
                         pn_RemovalReason.Visible = true;
-                        clrbl_RemovalReason.SelectedValue = dvResponse[0]["RemovalReasonNo"].ToString();
+                        if (dvResponse[0]["RemovalReasonNo"].ToString() != "")
+                        {
+                            clrbl_RemovalReason.SelectedValue = dvResponse[0]["RemovalReasonNo"].ToString();
+                        }
                     }
                     else
                     {
                         if ((Session["SAMUserJobTypeNo"].ToString() == "2" || Session["SAMUserJobTypeNo"].ToString() == "4") && dvResponse[0]["Response"].ToString() == "A")
                         {
                             pn_CPAgreeReason.Visible = true;
-                            clrbl_CPAgreeReason.SelectedValue = dvResponse[0]["CPAgreeReasonNo"].ToString();
+                            if (dvResponse[0]["CPAgreeReasonNo"].ToString() != "")
+                            {
+                                clrbl_CPAgreeReason.SelectedValue = dvResponse[0]["CPAgreeReasonNo"].ToString();
+                            }
                         }
                         else
                         {
