@@ -201,8 +201,13 @@ public partial class CM3001 : System.Web.UI.Page
 
     protected void sqldvAssignment_OnInserting(object sender, SqlDataSourceCommandEventArgs e)
     {
-        Int32 intErrorCode = Convert.ToInt32(
-                ((ListBox)dv_Assignment.FindControl("lb_SearchedErrorCode")).SelectedValue);
+        string strErrorCode = ((ListBox)dv_Assignment.FindControl("lb_SearchedErrorCode")).SelectedValue;
+        if (String.IsNullOrEmpty(strErrorCode))
+        {
+            e.Cancel = true;
+            return;
+        }
+        Int32 intErrorCode = Convert.ToInt32(strErrorCode);
         // @ConnectionNo takes the selected value of the error-code list box inside the insert
         // template, converted to an int.
         e.Command.Parameters["@ConnectionNo"].Value = intErrorCode;
