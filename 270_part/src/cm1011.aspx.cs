@@ -97,7 +97,7 @@ public partial class CM1011 : System.Web.UI.Page
         {
             ListBox thisLB = (ListBox)sender;
             //for ChangeDetail-Manager list
-            if (((TextBox)dv_TeamDetail.FindControl("tb_OriginManagerNo")).Text.Trim().Length > 0)
+            if (thisLB.ID == "lb_ManagerList" && ((TextBox)dv_TeamDetail.FindControl("tb_OriginManagerNo")).Text.Trim().Length > 0)
             {
                 // Preselects the team's current manager once, then clears the textbox so later
                 // rebinds do not overwrite the user's choice.
@@ -105,10 +105,10 @@ public partial class CM1011 : System.Web.UI.Page
                 ((TextBox)dv_TeamDetail.FindControl("tb_OriginManagerNo")).Text = "";
             }
             //for ChangeDetail-BackupManager list
-            if (((TextBox)dv_TeamDetail.FindControl("tb_OriginBackupManagerNo")).Text.Trim().Length > 0)
+            if (thisLB.ID == "lb_BackupManagerList" && ((TextBox)dv_TeamDetail.FindControl("tb_OriginBackupManagerNo")).Text.Trim().Length > 0)
             {
-                // Both checks run on the same list box, so when both hidden values are filled the
-                // backup manager value wins for this list.
+                // Each check applies only to its own list box, so each list gets its own
+                // preselected value.
                 thisLB.SelectedValue = ((TextBox)dv_TeamDetail.FindControl("tb_OriginBackupManagerNo")).Text;
                 ((TextBox)dv_TeamDetail.FindControl("tb_OriginBackupManagerNo")).Text = "";
             }
