@@ -20,7 +20,7 @@ public partial class p14_Trainee : System.Web.UI.Page
             // then renders with the menu left unpopulated.
             try
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
                 lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
 
                 PopulateMenu();
@@ -178,8 +178,15 @@ public partial class p14_Trainee : System.Web.UI.Page
 
             // Inserting fires sql_gvClaimList_Inserted, which writes the new entry number into
             // hf_UniqueEntryNo. Lines 170 and 184 read that hidden field, so the insert must run
-            // before them. If the insert reports "Duplicate", the field keeps its earlier value.
+            // before them. If the insert reports "Duplicate", the field stays empty and the
+            // checklist is not opened.
+            hf_UniqueEntryNo.Value = "";
             sql_gvClaimList.Insert();
+
+            if (hf_UniqueEntryNo.Value.Length == 0)
+            {
+                return;
+            }
 
             PageControl("ChecklistEntry");
 
