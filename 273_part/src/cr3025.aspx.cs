@@ -47,7 +47,6 @@ public partial class CR3025 : System.Web.UI.Page
             bf.DataFormatString = "{0:p}";
 
             gv_RCS_Vendor.Columns[i].ItemStyle.Width = 100;
-            lbl_MenuTitle.Text = lbl_MenuTitle.Text + Convert.ToString(i);
                 }
     }
 }
