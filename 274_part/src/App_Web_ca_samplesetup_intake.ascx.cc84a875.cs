@@ -431,8 +431,10 @@ public class SAM3_Control_CA_SampleSetup_Intake : System.Web.UI.UserControl
     {
         // The year list is rebound and reselected from the hidden intake number so an edited year
         // appears and the same intake stays selected.
+        String intakeNo = hf_IntakeNo.Value;
         dd_Year.DataBind();
-        dd_Year.SelectedValue = hf_IntakeNo.Value;
+        dd_Year.SelectedValue = intakeNo;
+        hf_IntakeNo.Value = intakeNo;
         gv_AccuracyDetail.DataBind();
 
         //trap the error message of SQLdataSoure
