@@ -99,7 +99,7 @@ public partial class SAM3_Control_CM2001_Detail : System.Web.UI.UserControl
                     // The DetailsView's selected value is its data key, so this tests the stored
                     // sampling method, not any dropdown change made during the edit. Account IDs
                     // are written to the database before the method row itself is updated.
-                    if (dv_SamplingMethod.SelectedValue.ToString() == "1" || dv_SamplingMethod.SelectedValue.ToString() == "2") {
+                    if (dv_SamplingMethod.SelectedValue.ToString() == "1" || dv_SamplingMethod.SelectedValue.ToString() == "2" || dv_SamplingMethod.SelectedValue.ToString() == "6") {
                         Updating_AccountID();
                     }
                     ((SqlDataSource)sql_dvSample).UpdateParameters["Transaction"].DefaultValue = "U2";
@@ -202,8 +202,8 @@ public partial class SAM3_Control_CM2001_Detail : System.Web.UI.UserControl
             // "-1".
             Session["SampleNo"] = result.ToString();
             // Account IDs can only be saved once the sample exists, so they are written here after
-            // the insert rather than before it. Method 6 is included here but not in the update
-            // path, where only 1 and 2 sync IDs.
+            // the insert rather than before it. Methods 1, 2 and 6 sync IDs here as in the update
+            // path.
             if (((Sam3_Controls.CodeListDropDown)dv_SamplingMethod.FindControl("cldd_SamplingMethod")).SelectedValue == "1" || ((Sam3_Controls.CodeListDropDown)dv_SamplingMethod.FindControl("cldd_SamplingMethod")).SelectedValue == "2" || ((Sam3_Controls.CodeListDropDown)dv_SamplingMethod.FindControl("cldd_SamplingMethod")).SelectedValue == "6") {
                 Updating_AccountID();
             }
@@ -294,8 +294,8 @@ public partial class SAM3_Control_CM2001_Detail : System.Web.UI.UserControl
 
             // With no saved platforms for this sample, the grid is rebound to the full platform
             // list so rows still appear to add IDs to. The rebind raises this handler again, and
-            // if that list is also empty it keeps rebinding.
-            if (temp_gv.Rows.Count == 0){                                                 
+            // if that list is also empty it is not rebound a second time.
+            if (temp_gv.Rows.Count == 0 && temp_gv.DataSourceID != dv_SamplingMethod.FindControl("sql_Platform").ID){                                                 
                 temp_sql = (SqlDataSource)dv_SamplingMethod.FindControl("sql_Platform");
                 temp_gv.DataSourceID = temp_sql.ID;
                 temp_gv.DataBind();                           
@@ -351,10 +351,9 @@ public partial class SAM3_Control_CM2001_Detail : System.Web.UI.UserControl
                         }
                     }
                     // A platform with no grid row yet gets the ID inserted straight into the
-                    // database and the grid is rebound; this runs only while the grid has fewer
-                    // than two rows. Platforms that already have a row get the ID only in the
-                    // on-page lists and are saved later by Updating_AccountID.
-                    if (temp_bool_AccountNotFound == false && temp_gv.Rows.Count < 2) {
+                    // database and the grid is rebound. Platforms that already have a row get the
+                    // ID only in the on-page lists and are saved later by Updating_AccountID.
+                    if (temp_bool_AccountNotFound == false) {
                         ((SqlDataSource)sql_gvPlatform).InsertParameters["PlatformNo"].DefaultValue = temp_str_account;
                         ((SqlDataSource)sql_gvPlatform).InsertParameters["ID"].DefaultValue = temp_li.Text.ToString();
                         ((SqlDataSource)sql_gvPlatform).Insert();
