@@ -194,7 +194,10 @@ public class p10_SetupCodeList : p10_BasePage, System.Web.SessionState.IRequires
             dgv_Primary.SelectedIndex = -1;
             // Puts the dropdown back on the category saved when it was last chosen, undoing the
             // move made when a grid row was selected.
-            ddl_LookupCategory.SelectedValue = hf_LookupCategoryNo.Value;
+            if (ddl_LookupCategory.Items.FindByValue(hf_LookupCategoryNo.Value) != null)
+            {
+                ddl_LookupCategory.SelectedValue = hf_LookupCategoryNo.Value;
+            }
             btn_Add_Title.Enabled = true;
         }
 
