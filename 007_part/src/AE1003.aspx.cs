@@ -35,7 +35,7 @@ public partial class AE1003 : System.Web.UI.Page
         {
             try
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
             }
             catch (Exception)
             {

@@ -20,7 +20,7 @@ public partial class p14_Auditor : System.Web.UI.Page
             {
                 // This throws if MenuTitle or the session user name is missing. The catch then
                 // leaves the menu unpopulated.
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
                 lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
                 PopulateMenu();
             }

@@ -17,7 +17,7 @@ public partial class RPA_Audit : System.Web.UI.Page
         {
             try
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
                 if (Request.Cookies["Auditor_SampleType"].Value != null)
                 {
                     dd_SampleType.SelectedIndex = System.Convert.ToInt32(Request.Cookies["Auditor_SampleType"].Value);

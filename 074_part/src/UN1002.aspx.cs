@@ -19,7 +19,7 @@ public partial class UN1002 : System.Web.UI.Page
         {
             try
             {
-                this.lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                this.lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
             }
             catch (Exception ex) { }
 

@@ -18,7 +18,7 @@ public partial class UN2001 : System.Web.UI.Page
         {
             try
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
 
                 if (Request.Cookies["Auditor_SampleType"].Value != null )
                 {

@@ -16,7 +16,7 @@ public partial class UN2002 : System.Web.UI.Page
             // loading page for the first time or without postback
             try
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
             }
             catch (System.Exception ex)
             { 

@@ -16,7 +16,7 @@ public partial class p14_RebuttalReviewer : System.Web.UI.Page
         {
             try
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
                 lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
 
                 PopulateMenu();
