@@ -26,7 +26,10 @@ public partial class RPA_Audit : System.Web.UI.Page
             catch (System.Exception)
             {
             }
-            Session["SAMUserJobTypeNo"] = Request.QueryString["JTN"].ToString();
+            if (Request.QueryString["JTN"] != null)
+            {
+                Session["SAMUserJobTypeNo"] = Request.QueryString["JTN"].ToString();
+            }
             lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
         }
     }

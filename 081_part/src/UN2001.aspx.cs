@@ -30,7 +30,10 @@ public partial class UN2001 : System.Web.UI.Page
             {
 
             }
-            Session["SAMUserJobTypeNo"] = Request.QueryString["JTN"].ToString();
+            if (Request.QueryString["JTN"] != null)
+            {
+                Session["SAMUserJobTypeNo"] = Request.QueryString["JTN"].ToString();
+            }
             lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
         }
     }

@@ -21,8 +21,11 @@ public partial class UN2002 : System.Web.UI.Page
             catch (System.Exception ex)
             { 
             }
-            Session["SAMUserJobTypeNo"] = Request.QueryString["JTN"].ToString();
-            hf_jobtypeno.Value = Request.QueryString["JTN"].ToString();
+            if (Request.QueryString["JTN"] != null)
+            {
+                Session["SAMUserJobTypeNo"] = Request.QueryString["JTN"].ToString();
+            }
+            hf_jobtypeno.Value = Convert.ToString(Session["SAMUserJobTypeNo"]);
             lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
             try
             {

@@ -20,7 +20,10 @@ public partial class Audit_CA_ExtAuditor : System.Web.UI.Page, System.Web.Sessio
                
             }
             catch (Exception) { }
-            Session["SAMUserJobTypeNo"] = Request.QueryString["JTN"].ToString();
+            if (Request.QueryString["JTN"] != null)
+            {
+                Session["SAMUserJobTypeNo"] = Request.QueryString["JTN"].ToString();
+            }
             Session["SampleTypeNo"] = "8";
             lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
         }
