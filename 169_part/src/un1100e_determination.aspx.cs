@@ -102,13 +102,12 @@ public partial class UN1100E_Determination : System.Web.UI.Page
             string connectionstr = PhoenixUtils.MyConnectionString;
             SqlConnection con = new SqlConnection(connectionstr);
             SqlCommand cmd = new SqlCommand(selectedQuery, con);
-            cmd.Parameters.AddWithValue("@UniqueClaimNo", Request.QueryString["UC"]);
+            cmd.Parameters.AddWithValue("@UniqueClaimNo", (object)Request.QueryString["UC"] ?? DBNull.Value);
             cmd.Connection.Open();
             cmd.CommandType = CommandType.Text;
 
             SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            rdr.Read();
-            string prevAuditStageNo = rdr["PreviousAuditStageNo"].ToString();
+            string prevAuditStageNo = rdr.Read() ? rdr["PreviousAuditStageNo"].ToString() : "";
 
             if(prevAuditStageNo == "2"){ cldd_temp.SelectedValue = "8"; }
             else if(prevAuditStageNo == "3"){ cldd_temp.SelectedValue = "9"; }

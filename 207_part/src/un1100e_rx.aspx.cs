@@ -173,9 +173,7 @@ public class UN1100E_Rx : System.Web.UI.Page
            _cmd.Connection.Open();
            _cmd.CommandType = System.Data.CommandType.Text;
            SqlDataReader dr = _cmd.ExecuteReader(CommandBehavior.CloseConnection);
-           dr.Read();
-
-           string _PreviousAuditStageNo = dr["PreviousAuditStageNo"].ToString();
+           string _PreviousAuditStageNo = dr.Read() ? dr["PreviousAuditStageNo"].ToString() : "";
            if (_PreviousAuditStageNo == "2")
                CLDD.SelectedValue = "8";
            else if (_PreviousAuditStageNo == "3")

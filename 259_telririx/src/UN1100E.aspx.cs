@@ -122,9 +122,7 @@ namespace telririx
                 cm.CommandType = CommandType.Text;
                 cm.Parameters.AddWithValue("@UniqueClaimNo", (object)Request.QueryString["UC"] ?? DBNull.Value);
                 SqlDataReader dr = cm.ExecuteReader(CommandBehavior.CloseConnection);
-                dr.Read();
-
-                string stageNo = dr["PreviousAuditStageNo"].ToString();
+                string stageNo = dr.Read() ? dr["PreviousAuditStageNo"].ToString() : "";
 
                 if (stageNo == "2") { c.SelectedValue = "8"; }
                 else if (stageNo == "3") { c.SelectedValue = "9"; }
