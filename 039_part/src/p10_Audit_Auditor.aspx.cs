@@ -18,6 +18,8 @@ public partial class p10_Audit_Auditor : p10_BasePage
     {
         uc_p10_DetailsViewEdit.Updated += new EventHandler(handleDetailsUpdated);
 
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             Session["StageNo"] = "0";
@@ -42,6 +44,7 @@ public partial class p10_Audit_Auditor : p10_BasePage
             data = new string[] { "Option", "LookupCategory" };
             parameter = new string[] { "LookupWithSelect", "EndSession" };
             PhoenixUtils.sub_DropDownWithNumber(ddl_EndSession, "p10_List_LookupCode", data, parameter);
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
         }
     }
 

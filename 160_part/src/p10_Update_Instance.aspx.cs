@@ -11,6 +11,8 @@ public partial class p10_Update_Instance : p10_BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             Session["ReviewMode"] = "QAManager";
@@ -37,6 +39,7 @@ public partial class p10_Update_Instance : p10_BasePage
             }
 
             Login();
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
 
         }
 

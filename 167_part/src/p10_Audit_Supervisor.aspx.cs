@@ -16,6 +16,8 @@ public partial class p10_Audit_Supervisor : p10_BasePage, System.Web.SessionStat
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             Session["ReviewMode"] = "Supervisor";
@@ -41,6 +43,7 @@ public partial class p10_Audit_Supervisor : p10_BasePage, System.Web.SessionStat
             Login();
 
             hf_AcknowledgeBy.Value = "Supervisor";
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
         }
     }
 

@@ -14,6 +14,8 @@ public partial class p10_Find_Instance : p10_BasePage
     {
         uc_SME_QnA.uc_HasSMEQuestions += new EventHandler(sub_HasSMEQuestion);
 
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             Session["ReviewMode"] = "QAManager";
@@ -29,6 +31,7 @@ public partial class p10_Find_Instance : p10_BasePage
             else
             { hf_SamUserNo.Value = "0"; }
             Login();
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
          }
 
     }
