@@ -36,7 +36,7 @@ public partial class p10_Audit_Auditor : p10_BasePage
             if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "")
                 hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
             else
-                hf_SamUserNo.Value = "6";
+                hf_SamUserNo.Value = "0";
 
             Login();
             

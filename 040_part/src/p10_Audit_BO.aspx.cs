@@ -39,7 +39,7 @@ public partial class p10_Audit_BO : p10_BasePage
         lbl_MenuTitle.Text = Request.QueryString["MenuTitle"] != null
             ? HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"])
             : bop;
-        hf_SamUserNo.Value = Session["SAMUserNo"] != null && Session["SAMUserNo"].ToString() != "" ? Session["SAMUserNo"].ToString() : "2";
+        hf_SamUserNo.Value = Session["SAMUserNo"] != null && Session["SAMUserNo"].ToString() != "" ? Session["SAMUserNo"].ToString() : "0";
         ViewState["SamUserNo"] = hf_SamUserNo.Value;
         Login();
         PhoenixUtils.sub_DropDownWithNumber(ddl_EndSession, "p10_List_LookupCode", new[] { "Option", "LookupCategory" },

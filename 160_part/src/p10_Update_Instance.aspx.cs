@@ -35,7 +35,7 @@ public partial class p10_Update_Instance : p10_BasePage
             }
             else
             {
-                hf_SamUserNo.Value = "4";
+                hf_SamUserNo.Value = "0";
             }
 
             Login();

@@ -31,7 +31,7 @@ public partial class p10_Audit_QAManager : p10_BasePage
             if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "")
                 hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
             else
-                hf_SamUserNo.Value = "4";
+                hf_SamUserNo.Value = "0";
             ViewState["SamUserNo"] = hf_SamUserNo.Value;
 
             Login();

@@ -37,7 +37,7 @@ public partial class p10_Audit_Supervisor : p10_BasePage, System.Web.SessionStat
             }
             else
             {
-                hf_SamUserNo.Value = "9";
+                hf_SamUserNo.Value = "0";
             }
 
             Login();
