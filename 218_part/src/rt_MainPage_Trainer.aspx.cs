@@ -64,7 +64,7 @@ public class rt_MainPage_Trainer : System.Web.UI.Page
     {
         if (!IsPostBack)
         {
-            hf_TrainerNo.Value = "1";
+            hf_TrainerNo.Value = "0";
             if (Session["SAMUserNo"] != null)
             {
                 hf_TrainerNo.Value = Session["SAMUserNo"].ToString();
@@ -297,7 +297,7 @@ public class rt_MainPage_Trainer : System.Web.UI.Page
     
     protected void btn_Save_Click(object sender, EventArgs e)
     {
-        if (ddl_AuditorRootCause.SelectedValue != "0")
+        if (ddl_TrainerRootCause.SelectedValue != "0")
         {
             lbl_Warning.Visible = false;
             string[] strParam, strVal;
@@ -318,7 +318,7 @@ public class rt_MainPage_Trainer : System.Web.UI.Page
 
     protected void btn_Submit_Click(object sender, EventArgs e)
     {
-        if (ddl_AuditorRootCause.SelectedValue != "0")
+        if (ddl_TrainerRootCause.SelectedValue != "0")
         {
             lbl_Warning.Visible = false;
             string[] strParam, strVal;
