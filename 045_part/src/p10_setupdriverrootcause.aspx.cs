@@ -25,9 +25,8 @@ public partial class p10_SetupDriverRootCause : p10_BasePage, IRequiresSessionSt
             {
                 lbl_MenuTitle.Text = "Driver & Root Cause Setup";
             }
-            // An empty session value falls back to user number 1. A missing (null) session value
-            // goes to the else branch, where ToString would throw.
-            if (Session["SAMUserNo"] as string == "")
+            // An empty or missing session value falls back to user number 1.
+            if (Session["SAMUserNo"] == null || Session["SAMUserNo"] as string == "")
             {
                 hf_SamUserNo.Value = "1";
             }

@@ -19,7 +19,7 @@ public partial class p10_SetupQuestion : p10_BasePage, IRequiresSessionState
             if (Request.QueryString["MenuTitle"] != null) { lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]); }
             else { lbl_MenuTitle.Text = "Question Setup"; }
             // An empty session user number falls back to "1".
-            if (Session["SAMUserNo"] as string != "") { hf_SamUserNo.Value = Session["SAMUserNo"].ToString();}
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "") { hf_SamUserNo.Value = Session["SAMUserNo"].ToString();}
             else { hf_SamUserNo.Value = "1";}
             
             txt_Search.Focus();

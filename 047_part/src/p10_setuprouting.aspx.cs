@@ -23,7 +23,7 @@ public partial class p10_SetupRouting : p10_BasePage, System.Web.SessionState.IR
             if (Request.QueryString["MenuTitle"] != null) lbl_MenuTitle.Text = Server.HtmlEncode(Request.QueryString["MenuTitle"]); else lbl_MenuTitle.Text = "Routing Setup";
 
             // Logon User Name //
-            if (Session["SAMUserNo"] as string != "") hf_SamUserNo.Value = Session["SAMUserNo"].ToString(); else hf_SamUserNo.Value = "1";
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "") hf_SamUserNo.Value = Session["SAMUserNo"].ToString(); else hf_SamUserNo.Value = "1";
             
             // Create Drop Down Lists \\
             string[] Id1, Id2, Id3, Val1;

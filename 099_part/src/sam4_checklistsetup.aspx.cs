@@ -35,7 +35,7 @@ public partial class sam4_ChecklistSetup : System.Web.UI.Page, IRequiresSessionS
             //******************************************************************
             // GET USERNO
             //******************************************************************
-            if (Session["SAMUserNo"].ToString() == "")
+            if (Session["SAMUserNo"] == null || Session["SAMUserNo"].ToString() == "")
             {	//JUST FOR TESTING MODE
                 hf_UserNo.Value = "2";
             }
