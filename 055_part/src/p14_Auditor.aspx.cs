@@ -264,7 +264,7 @@ public partial class p14_Auditor : System.Web.UI.Page
         // blank.
         if ((PaymentErrorCount + ProcessingErrorCount == 0
             && (SelectedErrorType == "1" || SelectedErrorType == "3") && SHPaidAmount.Length == 0)
-            || (PaymentErrorCount > 0 && SHPaidAmount.Length > 0 && Convert.ToDouble(SHPaidAmount) != Convert.ToDouble(PaidAmount)
+            || (PaymentErrorCount > 0 && SHPaidAmount.Length > 0 && double.TryParse(SHPaidAmount, out double shPaid) && shPaid != Convert.ToDouble(PaidAmount)
             && SelectedErrorType == "2")
             || (PaymentErrorCount == 0 && ProcessingErrorCount > 0 && SHPaidAmount.Length == 0 && SelectedErrorType == "2"))
 

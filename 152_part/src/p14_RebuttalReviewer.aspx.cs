@@ -195,7 +195,7 @@ public partial class p14_RebuttalReviewer : System.Web.UI.Page
 
         if (((PaymentErrorCount + ProcessingErrorCount) == 0 && (AuditErrorType == "1" || AuditErrorType == "3") && AuditSHPaidAmount.Length == 0)
             || (((PaymentErrorCount > 0 && AuditSHPaidAmount.Length > 0
-                    && Convert.ToDouble(AuditSHPaidAmount) != Convert.ToDouble(AuditPaidAmount) && AuditErrorType == "2")
+                    && double.TryParse(AuditSHPaidAmount, out double shPaid) && shPaid != Convert.ToDouble(AuditPaidAmount) && AuditErrorType == "2")
                 || (PaymentErrorCount == 0 && ProcessingErrorCount > 0 && AuditSHPaidAmount.Length == 0 && AuditErrorType == "2"))))
         {
             args.IsValid = true;
