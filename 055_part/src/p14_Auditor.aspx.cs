@@ -26,6 +26,7 @@ public partial class p14_Auditor : System.Web.UI.Page
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }

@@ -16,8 +16,8 @@ public partial class p14_Trainee : System.Web.UI.Page
         // The labels and menu are built once. On postbacks they come back from view state.
         if (!IsPostBack)
         {
-            // A missing MenuTitle, SAMUserName or JTN value throws inside this block. The page
-            // then renders with the menu left unpopulated.
+            // A missing MenuTitle, SAMUserName or JTN value throws inside this block. The catch
+            // passes the error on to the error page.
             try
             {
                 lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
@@ -27,7 +27,7 @@ public partial class p14_Trainee : System.Web.UI.Page
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
     }
