@@ -742,9 +742,9 @@ public class VELLENOR_Processor : global::System.Web.UI.Page, System.Web.Session
         {
             try
             {
-                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
-                lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
-                hf_UserNo.Value = Session["SAMUserNo"].ToString();
+                lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Convert.ToString(Request.QueryString["MenuTitle"]));
+                lbl_UserName.Text = "( " + Convert.ToString(Session["SAMUserName"]) + " )";
+                hf_UserNo.Value = Convert.ToString(Session["SAMUserNo"]);
                 hf_JobTypeNo.Value = Request.QueryString["JTN"].ToString();                    
                 LoadMenu();
             }
