@@ -97,10 +97,10 @@ public partial class AE1000E : System.Web.UI.Page
         lb_ErrorCode.DataBind(); //Have to dataBind for clone cause program trying to set selectedValue
         lb_ErrorCode.SelectedValue = dv_Clone[0]["ErrorCodeNo"].ToString();
         clrbt_ErrorFlag.SelectedValue = dv_Clone[0]["ErrorFlagNo"].ToString();
-        // Strips the last two characters of the stored amount before showing it. An empty value
-        // gives length -2 here and Substring throws.
-        tb_OverPaid.Text = dv_Clone[0]["OverPaidAmount"].ToString().Substring(0, dv_Clone[0]["OverPaidAmount"].ToString().Length - 2);
-        tb_UnderPaid.Text = dv_Clone[0]["UnderPaidAmount"].ToString().Substring(0, dv_Clone[0]["UnderPaidAmount"].ToString().Length - 2);
+        // Strips the last two characters of the stored amount before showing it. A value shorter
+        // than two characters is shown as stored.
+        tb_OverPaid.Text = dv_Clone[0]["OverPaidAmount"].ToString().Length >= 2 ? dv_Clone[0]["OverPaidAmount"].ToString().Substring(0, dv_Clone[0]["OverPaidAmount"].ToString().Length - 2) : dv_Clone[0]["OverPaidAmount"].ToString();
+        tb_UnderPaid.Text = dv_Clone[0]["UnderPaidAmount"].ToString().Length >= 2 ? dv_Clone[0]["UnderPaidAmount"].ToString().Substring(0, dv_Clone[0]["UnderPaidAmount"].ToString().Length - 2) : dv_Clone[0]["UnderPaidAmount"].ToString();
         tb_Comments.Text = dv_Clone[0]["Comments"].ToString();
         lb_TeamName.SelectedValue = dv_Clone[0]["ERTeamNo"].ToString();
         tb_Vantive.Text = dv_Clone[0]["Vantive"].ToString();

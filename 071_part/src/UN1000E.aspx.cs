@@ -138,14 +138,17 @@ public partial class UN1000E : System.Web.UI.Page
         tb_ErrorComments.Text = dv_Clone[0]["Comments"].ToString();
         try
         {            
-            cb_Internal.Checked = Convert.ToBoolean(dv_Clone[0]["Internal"].ToString());
+            bool internalFlag;
+            if (bool.TryParse(dv_Clone[0]["Internal"].ToString(), out internalFlag))
+            {
+                cb_Internal.Checked = internalFlag;
+            }
             string opaid = dv_Clone[0]["OverPaidAmount"].ToString();
             // Drops the last two characters of the stored amount text before showing it, so a
-            // value rendered as "12.50" appears as "12."; an empty value throws and leaves both
-            // amount boxes unset.
-            tb_Overpaid.Text = opaid.Substring(0, opaid.Length - 2);
+            // value rendered as "12.50" appears as "12."; an empty value is shown as stored.
+            tb_Overpaid.Text = opaid.Length >= 2 ? opaid.Substring(0, opaid.Length - 2) : opaid;
             opaid = dv_Clone[0]["UnderPaidAmount"].ToString();
-            tb_Underpaid.Text = opaid.Substring(0, opaid.Length - 2);
+            tb_Underpaid.Text = opaid.Length >= 2 ? opaid.Substring(0, opaid.Length - 2) : opaid;
         }
         catch(Exception )
         {            

@@ -64,14 +64,17 @@ public partial class AA2002b : System.Web.UI.Page
             lb_ErrorCode.SelectedValue = dv[0]["ErrorCodeNo"].ToString();
             clrbt_ErrorStatus.SelectedValue = dv[0]["ErrorStatus"].ToString();
             clrbt_ErrorFlag.SelectedValue = dv[0]["ErrorFlagNo"].ToString();
-            cb_Internal.Checked = Convert.ToBoolean(dv[0]["Internal"].ToString());
+            bool internalFlag;
+            if (bool.TryParse(dv[0]["Internal"].ToString(), out internalFlag))
+            {
+                cb_Internal.Checked = internalFlag;
+            }
             string tmp = dv[0]["OverPaidAmount"].ToString();
             // Drops the last two characters of the stored text. For example "12.50" becomes "12."
-            // and "0.00" becomes "0.". A value shorter than two characters throws, and the empty
-            // catch leaves the remaining fields unset.
-            tb_OverPaid.Text = tmp.Substring(0, tmp.Length - 2);
+            // and "0.00" becomes "0.". A value shorter than two characters is shown as stored.
+            tb_OverPaid.Text = tmp.Length >= 2 ? tmp.Substring(0, tmp.Length - 2) : tmp;
             tmp = dv[0]["UnderPaidAmount"].ToString();
-            tb_UnderPaid.Text = tmp.Substring(0, tmp.Length - 2);
+            tb_UnderPaid.Text = tmp.Length >= 2 ? tmp.Substring(0, tmp.Length - 2) : tmp;
 
             // Error level is shown and required only for sample type 6.
             if (dv[0]["SampleTypeNo"].ToString() == "6")

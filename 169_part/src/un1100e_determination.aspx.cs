@@ -367,13 +367,13 @@ public partial class UN1100E_Determination : System.Web.UI.Page
             tb_Determination.Text = dv[0]["Determination"].ToString();
             tb_DeterminationComments.Text = dv[0]["DeterminationComments"].ToString();
             String myAmount = dv[0]["OverPaidAmount"].ToString();
-            tb_Overpaid.Text = myAmount.Substring(0, myAmount.Length - 2);
+            tb_Overpaid.Text = myAmount.Length >= 2 ? myAmount.Substring(0, myAmount.Length - 2) : myAmount;
             myAmount = dv[0]["UnderPaidAmount"].ToString();
-            tb_Underpaid.Text = myAmount.Substring(0, myAmount.Length - 2);
+            tb_Underpaid.Text = myAmount.Length >= 2 ? myAmount.Substring(0, myAmount.Length - 2) : myAmount;
             myAmount = dv[0]["cOverPaidAmount"].ToString();
-            tb_cOverpaid.Text = myAmount.Substring(0, myAmount.Length - 2);
+            tb_cOverpaid.Text = myAmount.Length >= 2 ? myAmount.Substring(0, myAmount.Length - 2) : myAmount;
             myAmount = dv[0]["cUnderPaidAmount"].ToString();
-            tb_cUnderpaid.Text = myAmount.Substring(0, myAmount.Length - 2);    
+            tb_cUnderpaid.Text = myAmount.Length >= 2 ? myAmount.Substring(0, myAmount.Length - 2) : myAmount;
         }
         catch
         {

@@ -396,14 +396,14 @@ public class UN1100E_Rx : System.Web.UI.Page
            tb_GARLARIAComments.Text = DV[0]["GARLARIAComments"].ToString();
 
            string x = DV[0]["OverPaidAmount"].ToString();
-            tb_Overpaid.Text = x.Substring(0, x.Length - 2);
+            tb_Overpaid.Text = x.Length >= 2 ? x.Substring(0, x.Length - 2) : x;
            x = DV[0]["UnderPaidAmount"].ToString();
-            tb_Underpaid.Text = x.Substring(0, x.Length - 2);
+            tb_Underpaid.Text = x.Length >= 2 ? x.Substring(0, x.Length - 2) : x;
 
             x = DV[0]["cOverPaidAmount"].ToString();
-            tb_cOverpaid.Text = x.Substring(0, x.Length - 2);
+            tb_cOverpaid.Text = x.Length >= 2 ? x.Substring(0, x.Length - 2) : x;
             x = DV[0]["cUnderPaidAmount"].ToString();
-            tb_cUnderpaid.Text = x.Substring(0, x.Length - 2);
+            tb_cUnderpaid.Text = x.Length >= 2 ? x.Substring(0, x.Length - 2) : x;
             
             string y = DV[0]["PharmacyPayout"].ToString();
             if(y.Length>0)

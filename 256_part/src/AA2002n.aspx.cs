@@ -122,13 +122,17 @@ public class AA2002n : System.Web.UI.Page
             lb_ErrorCode.SelectedValue = DV_Data[0]["ErrorCodeNo"].ToString();
             clrbt_ErrorStatus.SelectedValue = DV_Data[0]["ErrorStatus"].ToString();
             clrbt_ErrorFlag.SelectedValue = DV_Data[0]["ErrorFlagNo"].ToString();
-            cb_Internal.Checked = Convert.ToBoolean(DV_Data[0]["Internal"].ToString());
+            bool internalFlag;
+            if (bool.TryParse(DV_Data[0]["Internal"].ToString(), out internalFlag))
+            {
+                cb_Internal.Checked = internalFlag;
+            }
             string OverUnder = DV_Data[0]["OverPaidAmount"].ToString();
             // Drops the last two characters of the stored amount text, so "12.3400" shows as
             // "12.34".
-            tb_OverPaid.Text = OverUnder.Substring(0, OverUnder.Length - 2);
+            tb_OverPaid.Text = OverUnder.Length >= 2 ? OverUnder.Substring(0, OverUnder.Length - 2) : OverUnder;
             OverUnder = DV_Data[0]["UnderPaidAmount"].ToString();
-            tb_UnderPaid.Text = OverUnder.Substring(0, OverUnder.Length - 2);
+            tb_UnderPaid.Text = OverUnder.Length >= 2 ? OverUnder.Substring(0, OverUnder.Length - 2) : OverUnder;
 
             // Error level is shown and required only for sample type "6".
             if (DV_Data[0]["SampleTypeNo"].ToString() == "6")
