@@ -275,6 +275,13 @@ public class UN1100E_Rx : System.Web.UI.Page
                        return false;
                    }
 
+                   double d_Overpaid;
+                   if (!double.TryParse(tb_Overpaid.Text, out d_Overpaid))
+                   {
+                       RegisterStartupScript("", "<script>alert('Vendor Overpaid must be a number.')</script>");
+                       return false;
+                   }
+
                    if (Convert.ToDouble(tb_Overpaid.Text) + Convert.ToDouble(tb_cOverpaid.Text) > 0)
                    {
                        if (cldd_ErrorDisp.SelectedValue == "1" || cldd_ErrorDisp.SelectedValue == "2")
