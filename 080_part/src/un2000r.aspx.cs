@@ -175,7 +175,10 @@ public partial class UN2000R : System.Web.UI.Page
                 pn_RemovalReason.Visible = true;
                 // Setting a SelectedValue that is not in the list throws, so the stored number
                 // must match one of the bound items.
-                clrbl_RemovalReason.SelectedValue = DepObject[0]["RemovalReasonNo"].ToString();
+                if (DepObject[0]["RemovalReasonNo"].ToString() != "")
+                {
+                    clrbl_RemovalReason.SelectedValue = DepObject[0]["RemovalReasonNo"].ToString();
+                }
             }
             else
             {
@@ -183,7 +186,10 @@ public partial class UN2000R : System.Web.UI.Page
                     DepObject[0]["Response"].ToString() == "A")
                 {
                     pn_CPAgreeReason.Visible = true;
-                    clrbl_CPAgreeReason.SelectedValue = DepObject[0]["CPAgreeReasonNo"].ToString();
+                    if (DepObject[0]["CPAgreeReasonNo"].ToString() != "")
+                    {
+                        clrbl_CPAgreeReason.SelectedValue = DepObject[0]["CPAgreeReasonNo"].ToString();
+                    }
                 }
                 else
                 {

@@ -93,7 +93,10 @@ public partial class A1000r : System.Web.UI.Page
                 if ((Session["SAMUserJobTypeNo"].ToString() == "1" && view[0]["Response"].ToString() == "A") || (Session["SAMUserJobTypeNo"].ToString() == "3" && view[0]["Response"].ToString() == "D"))
                 {
                     pn_RemovalReason.Visible = true;
-                    clrbl_RemovalReason.SelectedValue = view[0]["RemovalReasonNo"].ToString();
+                    if (view[0]["RemovalReasonNo"].ToString() != "")
+                    {
+                        clrbl_RemovalReason.SelectedValue = view[0]["RemovalReasonNo"].ToString();
+                    }
                     if (view[0]["RemovalReasonNo"].ToString() == "5")
                     {
                         pn_MiscComment.Visible = true;

@@ -109,7 +109,10 @@ public partial class AE1000R : System.Web.UI.Page
                 if ((Session["SAMUserJobTypeNo"].ToString() == "1" && dv[0]["Response"].ToString() == "A") || (Session["SAMUserJobTypeNo"].ToString() == "3" && dv[0]["Response"].ToString() == "D"))
                 {
                     pn_RemovalReason.Visible = true;
-                    clrbl_RemovalReason.SelectedValue = dv[0]["RemovalReasonNo"].ToString();
+                    if (dv[0]["RemovalReasonNo"].ToString() != "")
+                    {
+                        clrbl_RemovalReason.SelectedValue = dv[0]["RemovalReasonNo"].ToString();
+                    }
                 }
                 else if (Session["SAMUserJobTypeNo"].ToString() == "5" && dv[0]["Response"].ToString() == "A")
                 {

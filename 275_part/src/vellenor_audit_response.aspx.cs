@@ -102,7 +102,10 @@ public class VELLENOR_Audit_Response : System.Web.UI.Page, IRequiresSessionState
                 if (((Request.QueryString["JTN"] ?? "") == "20") && (dvResponse[0]["Response"].ToString() == "D"))
                 {
                     pn_RemovalReason.Visible = true;
-                    clrbl_RemovalReason.SelectedValue = dvResponse[0]["RemovalReasonNo"].ToString();
+                    if (dvResponse[0]["RemovalReasonNo"].ToString() != "")
+                    {
+                        clrbl_RemovalReason.SelectedValue = dvResponse[0]["RemovalReasonNo"].ToString();
+                    }
                 }
                 else
                 {
