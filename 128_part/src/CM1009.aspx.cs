@@ -328,7 +328,8 @@ public partial class CM1009 : System.Web.UI.Page
                     else
                     {
                         dv_MemberList.ChangeMode(DetailsViewMode.Insert);
-                        dv_MemberList.Rows[dv_MemberList.Rows.Count - 1].Visible = true;
+                        if (dv_MemberList.Rows.Count > 0)
+                            dv_MemberList.Rows[dv_MemberList.Rows.Count - 1].Visible = true;
                     }
 
                     pn_TeamDetail.Visible = false;
