@@ -232,7 +232,8 @@ public partial class CA_SampleSetup : System.Web.UI.Page
                                 sql_Sample_Intake.InsertParameters["MarketNameNo"].DefaultValue = ((CodeListDropDown)dv_SampleIntake.FindControl("cldd_MarketName")).SelectedValue;
                                 sql_Sample_Intake.InsertParameters["EXPMethodNo"].DefaultValue = ((CodeListDropDown)dv_SampleIntake.FindControl("cldd_EXPMethod")).SelectedValue;
                                 sql_Sample_Intake.Insert();
-                                Page_Mode("ReadOnly");
+                                if (hf_SampleNo.Value != "-1")
+                                    Page_Mode("ReadOnly");
                             }
 
                         }
