@@ -632,7 +632,7 @@ public partial class p10_Audit_Auditor : p10_BasePage
 
             ((Label)dv.Rows[index].FindControl("lbl_SOPName")).Text = Session["SOPName"].ToString();
             ((Label)dv.Rows[index].FindControl("lbl_BusinessOwner")).Text = Session["BusinessOwner"].ToString();
-            ((Label)dv.Rows[index].FindControl("lbl_SubTeam")).Text = Session["SubTeam"].ToString();
+            ((Label)dv.Rows[index].FindControl("lbl_SubTeam")).Text = HttpUtility.HtmlEncode(Session["SubTeam"].ToString());
 
             sub_RefreshEvaluation();
         }
@@ -1381,7 +1381,7 @@ public partial class p10_Audit_Auditor : p10_BasePage
                     if (dtb.Rows[i]["QuestionNo"].ToString() == gvRow.Cells[0].Text)
                     {
                         ((Label)gvRow.FindControl("lbl_BusinessOwner")).Text = dtb.Rows[i]["BusinessOwner"].ToString();
-                        ((Label)gvRow.FindControl("lbl_SubTeam")).Text = dtb.Rows[i]["SubTeam"].ToString();
+                        ((Label)gvRow.FindControl("lbl_SubTeam")).Text = HttpUtility.HtmlEncode(dtb.Rows[i]["SubTeam"].ToString());
                     }
                 }
             }

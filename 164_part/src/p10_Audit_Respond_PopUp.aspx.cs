@@ -105,7 +105,7 @@ public partial class p10_Audit_Respond_PopUp : p10_BasePage, System.Web.SessionS
             if (dt_CurrentTeam.Rows.Count == 1)
             {
                 lbl_BusinessOwner.Text = dt_CurrentTeam.Rows[0]["BusinessOwner"].ToString();
-                lbl_Team.Text = dt_CurrentTeam.Rows[0]["Team"].ToString();
+                lbl_Team.Text = HttpUtility.HtmlEncode(dt_CurrentTeam.Rows[0]["Team"].ToString());
                 _BusinessOwnerNo = dt_CurrentTeam.Rows[0]["BusinessOwnerNo"].ToString();
             }
 
@@ -383,21 +383,21 @@ public partial class p10_Audit_Respond_PopUp : p10_BasePage, System.Web.SessionS
 
     protected void ddl_Team_SelectedIndexChanged(object sender, EventArgs e)
     {
-        if( (ddl_BusinessOwner.SelectedItem.Text != lbl_BusinessOwner.Text) && (ddl_Team.SelectedItem.Text != lbl_Team.Text) )
+        if( (ddl_BusinessOwner.SelectedItem.Text != lbl_BusinessOwner.Text) && (HttpUtility.HtmlEncode(ddl_Team.SelectedItem.Text) != lbl_Team.Text) )
         {
             lbl_TransferReason.Text = "Incorrect Business Owner & SubTeam";
             hf_TransferReasonNo.Value = "1";
             lbl_Transfer.Visible = true;
         }
 
-        if ((ddl_BusinessOwner.SelectedItem.Text == lbl_BusinessOwner.Text) && (ddl_Team.SelectedItem.Text != lbl_Team.Text))
+        if ((ddl_BusinessOwner.SelectedItem.Text == lbl_BusinessOwner.Text) && (HttpUtility.HtmlEncode(ddl_Team.SelectedItem.Text) != lbl_Team.Text))
         {
             lbl_TransferReason.Text = "Incorrect SubTeam";
             hf_TransferReasonNo.Value = "2";
             lbl_Transfer.Visible = true;
         }
 
-        if ((ddl_BusinessOwner.SelectedItem.Text == lbl_BusinessOwner.Text) && (ddl_Team.SelectedItem.Text == lbl_Team.Text))
+        if ((ddl_BusinessOwner.SelectedItem.Text == lbl_BusinessOwner.Text) && (HttpUtility.HtmlEncode(ddl_Team.SelectedItem.Text) == lbl_Team.Text))
         {
             ddl_Team.SelectedIndex = 0;
             hf_TransferReasonNo.Value = "0";

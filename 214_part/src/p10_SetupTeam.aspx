@@ -26,7 +26,7 @@ Role: <asp:DropDownList ID="ddl_RoleType" runat="server" />
 <asp:Panel ID="pnl_ddv_Primary" runat="server" Visible="false">
 <asp:DetailsView ID="ddv_Primary" runat="server" DataSourceID="sql_PrimaryDV" AutoGenerateRows="false" DataKeyNames="TeamNo,IsUsed" EnableViewState="false"
   OnDataBound="ddv_Primary_DataBound" OnItemCommand="ddv_Primary_ItemCommand"><Fields>
-  <asp:TemplateField HeaderText="Team"><ItemTemplate><asp:Label runat="server" Text='<%# Eval("TeamName") %>' /></ItemTemplate>
+  <asp:TemplateField HeaderText="Team"><ItemTemplate><asp:Label runat="server" Text='<%# HttpUtility.HtmlEncode(Convert.ToString(Eval("TeamName"))) %>' /></ItemTemplate>
     <EditItemTemplate><asp:TextBox ID="txt_TeamName" runat="server" Text='<%# Bind("TeamName") %>' /></EditItemTemplate>
     <InsertItemTemplate><asp:TextBox ID="txt_TeamName" runat="server" Text='<%# Bind("TeamName") %>' /></InsertItemTemplate></asp:TemplateField>
   <asp:BoundField DataField="Description" HeaderText="Description" />
