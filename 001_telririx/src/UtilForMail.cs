@@ -68,7 +68,8 @@ public class UtilForMail
         {
             string sql = "Select EmailAddress From smart.sam_Master_UserList Where UserNo = @UserNo";
             string ConnectionString = PhoenixUtils.MyConnectionString;
-            SqlConnection cn = new SqlConnection(ConnectionString);
+            using (SqlConnection cn = new SqlConnection(ConnectionString))
+            {
             SqlCommand cmd = new SqlCommand(sql, cn);
             cmd.Connection.Open();
             cmd.Parameters.AddWithValue("@UserNo", ToUserNo);
@@ -76,6 +77,7 @@ public class UtilForMail
             {
                 dr.Read();
                 return dr["EmailAddress"].ToString();
+            }
             }
         }
         catch (Exception)

@@ -95,7 +95,8 @@ public class CM2003 : System.Web.UI.Page, IRequiresSessionState
 
                 //Connection and duplicate check
                 string cnx_tempString = PhoenixUtils.MyConnectionString;
-                SqlConnection cnx_cco = new SqlConnection(cnx_tempString);
+                using (SqlConnection cnx_cco = new SqlConnection(cnx_tempString))
+                {
                 SqlCommand cmd_cco = new SqlCommand(checkingIdenticalErrorCodeQuery, cnx_cco);
                 cmd_cco.Connection.Open();
                 //Make parameterised queries to counter Sqli
@@ -118,6 +119,7 @@ public class CM2003 : System.Web.UI.Page, IRequiresSessionState
                         ((CustomValidator)dv_ErrorCode.FindControl("cv_tbErrorCode")).Text = "* Existing Error Code";
                         args.IsValid = false;
                     }
+                }
                 }
             }
             else
