@@ -377,9 +377,8 @@ public class AE1001 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
     {
         DataView dv = (DataView)((SqlDataSource)sql_GetNewUniqueClaimNo).Select(DataSourceSelectArguments.Empty);
 
-        // Select can return a view with no rows, and then indexing row 0 throws; only a null view
-        // and an empty claim number lead to the no-claim screen.
-        if (dv != null)
+        // A null or empty view and an empty claim number lead to the no-claim screen.
+        if (dv != null && dv.Count > 0)
         {
             // An empty UniqueClaimNo means there is no new claim left, so the no-claim view is
             // shown instead of a claim.

@@ -248,7 +248,7 @@ public partial class UN2001 : System.Web.UI.Page
         
         DataView dvNewClaim = (DataView)sql_GetNewUniqueClaimNo.Select(DataSourceSelectArguments.Empty);
        
-        if (dvNewClaim != null) 
+        if (dvNewClaim != null && dvNewClaim.Count > 0)
         {
             if (dvNewClaim[0]["UniqueClaimNo"].ToString().Length > 0)
             {

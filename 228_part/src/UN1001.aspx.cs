@@ -236,7 +236,7 @@ public partial class UN1001 : System.Web.UI.Page
 
         System.Data.DataView dv = (System.Data.DataView)sql_GetNewUniqueClaimNo.Select(DataSourceSelectArguments.Empty);
 
-        if (dv != null)
+        if (dv != null && dv.Count > 0)
         {
             if (dv[0]["UniqueClaimNo"].ToString().Length > 0)
             {
