@@ -117,5 +117,7 @@ public class ATests
         var response = new HttpClient().GetAsync(Site.BaseUrl + "CM0002.aspx").Result;
         var text = Site.Text(response.Content.ReadAsStringAsync().Result);
         Assert.Matches(@"Error ID: \d+", text);
+        // Opened on its own, with no error to log, the page still answers.
+        new Site().Get("Error.aspx");
     }
 }

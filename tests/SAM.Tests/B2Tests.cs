@@ -220,6 +220,9 @@ public class B2Tests
         site.Get("UN1100E.aspx?Mode=U&UC=2001&UE=" + errorNo + "&IS=False");
         Assert.Contains("B2 popup error", site.Html);
         Assert.Contains("value=\"12.50\"", site.Html);
+        site.Click("bt_Submit", F("cldd_Status", "14", "cldd_ErrorDisp", "1", "tb_cOverpaid", "1", "tb_cUnderpaid", "0",
+            "tb_fOverpaid", "1", "tb_fUnderpaid", "0", "tb_Overpaid", "abc"));
+        Assert.Contains("Vendor Overpaid must be a number.", site.Html);
     }
 
     [Fact]

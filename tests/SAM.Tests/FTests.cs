@@ -389,5 +389,11 @@ public class FTests
         Open(site, "Office Teams");
         site.PostBack("gv_TeamList", RowCommand(site.Html, "gv_TeamList", "Select", "Claims Team East"));
         Assert.Contains("Sue Supervisor", site.Html);
+        // Change Detail preselects the team's manager and its backup, each in its own list.
+        site.Click("bt_ChangeDetail");
+        string Chosen(string list) => Regex.Match(Regex.Match(site.Html, "name=\"dv_TeamDetail\\$" + list + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[1].Value,
+            "<option selected=\"selected\" value=\"(\\d+)\"").Groups[1].Value;
+        Assert.Equal("6003", Chosen("lb_ManagerList"));
+        Assert.Equal("6004", Chosen("lb_BackupManagerList"));
     }
 }

@@ -224,6 +224,10 @@ public class L2Tests
         ATests.OpenFromMenu(auditor, "P14 Auditor");
         auditor.PostBack("mn_AuditScreen", "0");
         Assert.Contains(claimId, auditor.Click("bt_CheckNewClaim", F("dd_SampleTitle", "61104")));
+        // A claim that another entry holds opens no checklist, not that of the claim before it.
+        var duplicate = F("gv_ClaimList$ctl02$txt_ClaimID", "P14-61121", "gv_ClaimList$ctl02$tb_PaidAmount", "12.50", "ddl_Sample", "61104");
+        Assert.Equal("There is a duplicate entry entered.", Alert(site.PostBack("gv_ClaimList$ctl02$lbt_ShowChecklist", "", duplicate)));
+        Assert.DoesNotContain("cldd_ChecklistResult", site.Html);
     }
 
     [Fact]

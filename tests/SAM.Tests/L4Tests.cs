@@ -106,6 +106,8 @@ public class L4Tests
     [Fact]
     public void OjtScreensLogInByNtidWithoutASession()
     {
+        // Without a session the trainer's screen shows nobody's sessions until an NTID is given.
+        Assert.DoesNotContain("OJT Class 63001", new Site().Get("ojt_TrainerPage.aspx"));
         var site = new Site();
         site.Get("ojt_TraineePage.aspx");
         site.Click("btn_UserNo", F("txt_NTID", "l63001"));
