@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_apm1001.aspx.cdcab7d2.cs" Inherits="APM1001" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="APM1001.aspx.cs" Inherits="APM1001" %>
 <%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">

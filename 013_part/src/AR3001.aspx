@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ar3001.aspx.cdcab7d2.cs" Inherits="AR3001" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AR3001.aspx.cs" Inherits="AR3001" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Analytics inventory report</title></head>

@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="cm2001_pops_weekly.ascx.cc84a875.cs" Inherits="SAM3_Control_CM2001_Pops_Weekly" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Pops_Weekly.ascx.cs" Inherits="SAM3_Control_CM2001_Pops_Weekly" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />
 <telririx:PhoenixSqlDataSource ID="sql_ddWeek" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"

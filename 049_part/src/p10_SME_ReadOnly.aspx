@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10_SME_SME_ReadOnly.aspx.cs" Inherits="p10_SME_ReadOnly" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10_SME_ReadOnly.aspx.cs" Inherits="p10_SME_ReadOnly" %>
 <html><head runat="server"><title>SME Answer</title></head><body>
 <form id="form1" runat="server">
 <asp:HiddenField ID="hf_UniqueInstanceNo" runat="server" /><asp:HiddenField ID="hf_SamUserNo" runat="server" /><asp:HiddenField ID="hf_StageNo" runat="server" /><asp:HiddenField ID="hf_UniqueQANo" runat="server" />

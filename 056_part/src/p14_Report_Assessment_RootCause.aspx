@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_p14_report_assessment_rootcause.aspx.cdcab7d2.cs" Inherits="p14_Report_Assessment_RootCause" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p14_Report_Assessment_RootCause.aspx.cs" Inherits="p14_Report_Assessment_RootCause" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>Assessment Trending</title></head>

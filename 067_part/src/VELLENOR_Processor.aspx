@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_vellenor_processor.aspx.cdcab7d2.cs" Inherits="VELLENOR_Processor" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="VELLENOR_Processor.aspx.cs" Inherits="VELLENOR_Processor" %>
 <%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <%@ Register Src="VELLENOR_uc_InventoryList.ascx" TagPrefix="uc" TagName="VELLENOR_uc_InventoryList" %>
 <%@ Register Src="VELLENOR_uc_ClaimHeader.ascx" TagPrefix="uc" TagName="VELLENOR_uc_ClaimHeader" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SiteMaobile.Master.cs" Inherits="UN1104" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UN1104.aspx.cs" Inherits="UN1104" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">

@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_un2000_header.ascx.cc84a875.cs" Inherits="SAM3_Control_UN2000_Header" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="UN2000_Header.ascx.cs" Inherits="SAM3_Control_UN2000_Header" %>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
 <asp:HiddenField ID="hf_AuditStageNo" runat="server" />
 <asp:HiddenField ID="hf_SampleTypeNo" runat="server" />

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_rt_trainer.aspx.cdcab7d2._rt_trainer.cs" Inherits="rt_Trainer" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="rt_Trainer.aspx.cs" Inherits="rt_Trainer" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>RT Trainer</title></head>

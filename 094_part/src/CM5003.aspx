@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm5003.aspx.cdcab7d2.cs" Inherits="CM5003" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM5003.aspx.cs" Inherits="CM5003" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server"><title>CM5003</title></head>

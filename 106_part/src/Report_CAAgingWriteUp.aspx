@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="report_ca_dailyproduction.aspx.cs" Inherits="Report_CAAgingWriteUp" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Report_CAAgingWriteUp.aspx.cs" Inherits="Report_CAAgingWriteUp" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server"><title>CA Daily Production Log</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SAM-28.aspx.cs" Inherits="UN1000BOV" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UN1000BOV.aspx.cs" Inherits="UN1000BOV" %>
 <%@ Register Src="UN1000e_AttachedBOV.ascx" TagPrefix="uc" TagName="UN1000e_AttachedBOV" %>
 <%@ Register Src="SAM3_Control_UN1000e_AttachedBOV_UniqueBOVNo.ascx" TagPrefix="uc" TagName="UN1000e_AttachedBOV_UniqueBOVNo" %>
 <!DOCTYPE html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="added.aspx.cs" Inherits="CR1001" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CR1001.aspx.cs" Inherits="CR1001" %>
 <%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">

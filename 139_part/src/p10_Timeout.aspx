@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="timeout.aspx.cs" Inherits="web" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10_Timeout.aspx.cs" Inherits="web" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server"><title>Session timed out</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="cr2002a.aspx.cdcab7d2.cs" Inherits="CR2002a" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CR2002a.aspx.cs" Inherits="CR2002a" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="0CD1002.aspx.cs" Inherits="CD1002" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CD1002.aspx.cs" Inherits="CD1002" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server"><title>CD1002</title></head>

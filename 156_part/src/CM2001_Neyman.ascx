@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Neyday.ascx.cs" Inherits="SAM3_Control_CM2001_Neyman" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Neyman.ascx.cs" Inherits="SAM3_Control_CM2001_Neyman" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />

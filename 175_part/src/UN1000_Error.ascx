@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Control_First_UN1000_Error.ascx.cs" Inherits="SAM3_Control_UN1000_Error" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="UN1000_Error.ascx.cs" Inherits="SAM3_Control_UN1000_Error" %>
 <asp:HiddenField ID="hf_UniqueClaimNo" runat="server" />
 <asp:HiddenField ID="hf_AuditStageNo" runat="server" />
 <asp:HiddenField ID="hf_SampleTypeNo" runat="server" />

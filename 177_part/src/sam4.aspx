@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_MenuPage.aspx.cdcab7d2.cs" Inherits="MenuPage" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="sam4.aspx.cs" Inherits="MenuPage" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server">

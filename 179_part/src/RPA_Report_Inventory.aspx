@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_File_Name_and_route_.aspx.cs" Inherits="RPA_Report_Inventory" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RPA_Report_Inventory.aspx.cs" Inherits="RPA_Report_Inventory" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>RPA Inventory</title></head>

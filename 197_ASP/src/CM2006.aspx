@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm2006.aspx.cdcab7d2.cs" Inherits="ASP.CM2006" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM2006.aspx.cs" Inherits="ASP.CM2006" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">

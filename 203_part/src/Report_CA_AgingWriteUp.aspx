@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_report_ca_agingwriteup.aspx.cdcab7d2.cs" Inherits="Report_CA_AgingWriteUp" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Report_CA_AgingWriteUp.aspx.cs" Inherits="Report_CA_AgingWriteUp" %>
 <%@ Register Src="UN1000_Header.ascx" TagPrefix="uc" TagName="UN1000_Header" %>
 <%@ Register Src="un1000_action.ascx" TagPrefix="uc" TagName="UN1000_Action" %>
 <%@ Register Src="UN1000e_Error.ascx" TagPrefix="uc" TagName="UN1000e_Error" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_p10_setupteam.aspx.cdcab7d2.cs" Inherits="p10_SetupTeam" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10_SetupTeam.aspx.cs" Inherits="p10_SetupTeam" %>
 <html><head runat="server"><title>Team Setup</title></head><body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="sm_ServiceWorkOrder_Detail" runat="server" />

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm0003.aspx.cdcab7d2.cs" Inherits="CM0003" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM0003.aspx.cs" Inherits="CM0003" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_p10_audit_review_popup.aspx.cdcab7d2.cs" Inherits="p10_Audit_Review_PopUp" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10_Audit_Review_PopUp.aspx.cs" Inherits="p10_Audit_Review_PopUp" %>
 <%@ Register Src="p10_uc_Activity.ascx" TagPrefix="uc" TagName="p10_uc_Activity" %>
 <html><head runat="server"><title>Review Response</title></head><body>
 <form id="form1" runat="server">

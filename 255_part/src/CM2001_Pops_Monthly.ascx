@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm2001_pops_monthly.ascx.cc84a875.cs" Inherits="SAM3_Control_CM2001_Pops_Monthly" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Pops_Monthly.ascx.cs" Inherits="SAM3_Control_CM2001_Pops_Monthly" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <telririx:PhoenixSqlDataSource ID="sql_ddMonth" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"
     SelectCommand="spCM2001_ddMonth_Selection" SelectCommandType="StoredProcedure" />

@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_ca_samplesetup_intake.ascx.cc84a875.cs" Inherits="SAM3_Control_CA_SampleSetup_Intake" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CA_SampleSetup_Intake.ascx.cs" Inherits="SAM3_Control_CA_SampleSetup_Intake" %>
 <asp:HiddenField ID="hf_SampleNo" runat="server" />
 <asp:HiddenField ID="hf_IntakeNo" runat="server" />
 <telririx:PhoenixSqlDataSource ID="sql_dd_Year" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommand="ca_Intake_Years" SelectCommandType="StoredProcedure">

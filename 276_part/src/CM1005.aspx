@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_cm1005.aspx.cdcab7d2.cs" Inherits="CM1005" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CM1005.aspx.cs" Inherits="CM1005" %>
 <%@ Register TagPrefix="html" Namespace="System.Web.UI.HtmlControls" Assembly="Sam3_Controls" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">

@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Mothods_NotStandardized_read_only.ascx.cs" Inherits="SAM3_Control_CM2001_Detail" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CM2001_Detail.ascx.cs" Inherits="SAM3_Control_CM2001_Detail" %>
 <%@ Register TagPrefix="mono" Namespace="MonoFix" Assembly="Sam3_Controls" %>
 <asp:HiddenField ID="hf_SampleTypeNo" runat="server" />
 <telririx:PhoenixSqlDataSource ID="sql_dvSample" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>"

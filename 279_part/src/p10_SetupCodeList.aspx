@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10__setupcodelist.aspx.cs" Inherits="p10_SetupCodeList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10_SetupCodeList.aspx.cs" Inherits="p10_SetupCodeList" %>
 <html><head runat="server"><title>Code List Setup</title></head><body>
 <form id="form1" runat="server">
 <h2><asp:Label ID="lbl_MenuTitle" runat="server" /></h2>

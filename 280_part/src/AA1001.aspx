@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AQ1001.aspx.cs" Inherits="AA1001" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AA1001.aspx.cs" Inherits="AA1001" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server"><title>AA1001</title>
