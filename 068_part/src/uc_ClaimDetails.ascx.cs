@@ -107,8 +107,7 @@ public partial class VELLENOR_uc_ClaimDetails : System.Web.UI.UserControl
         TextBox textBox = dv_ClaimDetailsCol2.FindControl(textBoxId) as TextBox;
         if (textBox != null && !string.IsNullOrEmpty(textBox.Text))
         {
-            if (!double.TryParse(textBox.Text, out retval))
-                retval = 0;
+            double.TryParse(textBox.Text, out retval);
         }
         return retval;
     }
