@@ -19,7 +19,7 @@ public partial class p14_Auditor : System.Web.UI.Page
             try
             {
                 // This throws if MenuTitle or the session user name is missing. The catch then
-                // leaves the menu unpopulated.
+                // passes the error on to the error page.
                 lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"].ToString());
                 lbl_UserName.Text = "( " + Session["SAMUserName"].ToString() + " )";
                 PopulateMenu();
