@@ -21,16 +21,15 @@ public partial class p10_Audit_BO : p10_BasePage
 
     protected HttpApplication ApplicationInstance => Context.ApplicationInstance;
 
-    private string ServerUserNo()
-    {
-        return ViewState["SamUserNo"] as string;
-    }
-
     #region Page_Load
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (IsPostBack) return;
+        if (IsPostBack)
+        {
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
+            return;
+        }
         Session["UniqueInstanceNo"] = "0";
         Session["ReviewMode"] = "BO";
 
@@ -442,7 +441,7 @@ public partial class p10_Audit_BO : p10_BasePage
         sub_Hold();
         PhoenixUtils.sub_StoredProcedure_NonQuery("p10_Change_StageNo_BO",
             new[] { "UniqueInstanceNo", "StageNo", "UserNo", "OldUserNo" },
-            new[] { hf_UniqueInstanceNo.Value, hf_StageNo.Value, ServerUserNo(), hf_BOUserNo.Value }
+            new[] { hf_UniqueInstanceNo.Value, hf_StageNo.Value, hf_SamUserNo.Value, hf_BOUserNo.Value }
         );
         sub_Return();
     }
@@ -454,7 +453,7 @@ public partial class p10_Audit_BO : p10_BasePage
             new[] { "Option", "UniqueInstanceNo", "StageNo", "UniqueIssueNo", "RoleType", "UserNo", "OldUserNo" },
             new[]
             {
-                "Hold", hf_UniqueInstanceNo.Value, hf_StageNo.Value, hf_UniqueIssueNo.Value, "B", ServerUserNo(),
+                "Hold", hf_UniqueInstanceNo.Value, hf_StageNo.Value, hf_UniqueIssueNo.Value, "B", hf_SamUserNo.Value,
                 hf_BOUserNo.Value
             }
         );
@@ -490,7 +489,7 @@ public partial class p10_Audit_BO : p10_BasePage
         var gv = dgv_Review;
         foreach (GridViewRow gvr in gv.Rows)
             if (((Label)gvr.FindControl("lbl_Selected")).Text.Length == 1) // ### C = Change
-                sub_HoldAuditActivity(hf_StageNo.Value, ServerUserNo(), ((Label)gvr.FindControl("lbl_Comments")).Text,
+                sub_HoldAuditActivity(hf_StageNo.Value, hf_SamUserNo.Value, ((Label)gvr.FindControl("lbl_Comments")).Text,
                     ((Label)gvr.FindControl("lbl_Response")).Text, ((Label)gvr.FindControl("lbl_Selected")).Text,
                     gvr.Cells[0].Text, ((Label)gvr.FindControl("lbl_DriverNo")).Text,
                     ((Label)gvr.FindControl("lbl_RootCause1No")).Text, ((Label)gvr.FindControl("lbl_RootCause2No")).Text,
@@ -499,7 +498,7 @@ public partial class p10_Audit_BO : p10_BasePage
 
         PhoenixUtils.sub_StoredProcedure_NonQuery("p10_Load_File",
             new[] { "Option", "UniqueInstanceNo", "UploadedByNo" },
-            new[] { "Submit", hf_UniqueInstanceNo.Value, ServerUserNo() }
+            new[] { "Submit", hf_UniqueInstanceNo.Value, hf_SamUserNo.Value }
         );
     }
 
@@ -888,7 +887,7 @@ public partial class p10_Audit_BO : p10_BasePage
             new[]
             {
                 hf_UniqueIssueNo.Value, Session["BusinessOwnerNo"].ToString(), Session["TeamNo"].ToString(),
-                Session["TransferReasonNo"].ToString(), ServerUserNo(), "BO"
+                Session["TransferReasonNo"].ToString(), hf_SamUserNo.Value, "BO"
             }
         );
 

@@ -411,7 +411,7 @@ public partial class p10_Audit_QAManager : p10_BasePage
             if ((Row.FindControl("lbl_Selected") as Label).Text.Length == 1)
             {
                 string ErrorLevelNo = (Row.FindControl("lbl_ErrorLevel") as Label).Text == "Processor" ? "1" : "2";
-                sub_HoldAuditActivity(hf_StageNo.Value, ViewState["SamUserNo"] as string,
+                sub_HoldAuditActivity(hf_StageNo.Value, hf_SamUserNo.Value,
                 (Row.FindControl("lbl_Comments") as Label).Text,                // Comments
                 (Row.FindControl("lbl_Response") as Label).Text,                // Response
                 (Row.FindControl("lbl_Selected") as Label).Text,                // Selection Code
