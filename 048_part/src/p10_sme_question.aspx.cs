@@ -40,13 +40,16 @@ public class p10_SME_Question : p10_BasePage
     string Record = " Documents.";
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             if (Request.QueryString["MenuTitle"] != null) { lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]); }
             else { lbl_MenuTitle.Text = "SME Question"; }
 
             // Hidden Field
-            hf_SamUserNo.Value = Request.QueryString["UserNo"];
+            hf_SamUserNo.Value = Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "" ? Session["SAMUserNo"].ToString() : "0";
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
             hf_UniqueInstanceNo.Value = Request.QueryString["UniqueInstanceNo"].ToString(); 
             hf_StageNo.Value = Request.QueryString["StageNo"].ToString();
             hf_RecordType.Value = Request.QueryString["RecordType"].ToString();

@@ -16,6 +16,8 @@ public partial class p10_SME_ReadOnly : p10_BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             if (Request.QueryString["MenuTitle"] != null)
@@ -26,7 +28,8 @@ public partial class p10_SME_ReadOnly : p10_BasePage
             {
                 lbl_MenuTitle.Text = "SME Answer";
             }
-            hf_SamUserNo.Value = (String)Request.QueryString["UserNo"];
+            hf_SamUserNo.Value = Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "" ? Session["SAMUserNo"].ToString() : "0";
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
             hf_UniqueQANo.Value = (String)Request.QueryString["UniqueQANo"];
             hf_UniqueInstanceNo.Value = Request.QueryString["UniqueInstanceNo"].ToString();
             hf_StageNo.Value = Request.QueryString["StageNo"].ToString();

@@ -3,7 +3,7 @@
 <html><head runat="server"><title>Business Owner Response</title></head><body>
 <form id="form1" runat="server">
 <asp:HiddenField ID="hf_UniqueInstanceNo" runat="server" /><asp:HiddenField ID="hf_UniqueIssueNo" runat="server" /><asp:HiddenField ID="hf_QuestionNo" runat="server" />
-<asp:HiddenField ID="hf_StageNo" runat="server" /><asp:HiddenField ID="hf_SamUserNo" runat="server" /><asp:HiddenField ID="hf_TransferReasonNo" runat="server" Value="0" />
+<asp:HiddenField ID="hf_StageNo" runat="server" /><asp:HiddenField ID="hf_SamUserNo" runat="server" Value="0" /><asp:HiddenField ID="hf_TransferReasonNo" runat="server" Value="0" />
 <asp:Label ID="lbl_QuestionNo" runat="server" /> <asp:Label ID="lbl_Question" runat="server" />
 <asp:Table ID="tbl_CurrentTeam" runat="server"><asp:TableRow><asp:TableCell><asp:Label ID="Label1" runat="server" Text="Charged to" />
   <asp:Label ID="lbl_BusinessOwner" runat="server" /> / <asp:Label ID="lbl_Team" runat="server" /></asp:TableCell></asp:TableRow></asp:Table>

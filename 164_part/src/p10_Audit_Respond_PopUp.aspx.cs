@@ -18,6 +18,8 @@ public partial class p10_Audit_Respond_PopUp : p10_BasePage, System.Web.SessionS
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             if (Request.QueryString["Question"] != null)
@@ -46,10 +48,11 @@ public partial class p10_Audit_Respond_PopUp : p10_BasePage, System.Web.SessionS
                 hf_StageNo.Value = Request.QueryString["StageNo"].ToString();
             }
 
-            if (Request.QueryString["SamUserNo"] != null)
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "")
             {
-                hf_SamUserNo.Value = Request.QueryString["SamUserNo"].ToString();
+                hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
             }
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
 
             if (Request.QueryString["IsNew"].ToString() == "0")
             {

@@ -12,6 +12,8 @@ public partial class p10_Audit_Auditor_PopUp : p10_BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             if (Session["SOPName"] != null)
@@ -28,10 +30,11 @@ public partial class p10_Audit_Auditor_PopUp : p10_BasePage
                 hf_UniqueInstanceNo.Value = Request.QueryString["UniqueInstanceNo"].ToString();
             }
             
-            if (Request.QueryString["SamUserNo"] != null)
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "")
             {
-                hf_SamUserNo.Value = Request.QueryString["SamUserNo"].ToString();
+                hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
             }
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
             
             if (Request.QueryString["QuestionNo"] != null)
             {

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Auditor_PopUp.aspx.cs" Inherits="p10_Audit_Auditor_PopUp" %>
 <html><head runat="server"><title>Error Charged</title></head><body>
 <form id="form1" runat="server">
-<asp:HiddenField ID="hf_UniqueInstanceNo" runat="server" /><asp:HiddenField ID="hf_SamUserNo" runat="server" /><asp:HiddenField ID="hf_QuestionNo" runat="server" />
+<asp:HiddenField ID="hf_UniqueInstanceNo" runat="server" /><asp:HiddenField ID="hf_SamUserNo" runat="server" Value="0" /><asp:HiddenField ID="hf_QuestionNo" runat="server" />
 <asp:HiddenField ID="hf_StageNo" runat="server" /><asp:HiddenField ID="hf_SOPUniqueNo" runat="server" />
 <asp:Label ID="lbl_QuestionNo" runat="server" /> <asp:Label ID="lbl_Question" runat="server" />
 Business owner <asp:DropDownList ID="ddl_BusinessOwner" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_BusinessOwner_SelectedIndexChanged" />

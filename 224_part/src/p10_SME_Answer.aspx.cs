@@ -49,6 +49,8 @@ public class p10_SME_Answer : p10_BasePage, IRequiresSessionState
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             if (Request.QueryString["MenuTitle"] != null)
@@ -61,7 +63,8 @@ public class p10_SME_Answer : p10_BasePage, IRequiresSessionState
             }
 
 
-            hf_SamUserNo.Value = Request.QueryString["UserNo"];
+            hf_SamUserNo.Value = Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "" ? Session["SAMUserNo"].ToString() : "0";
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
             hf_UniqueQANo.Value = Request.QueryString["UniqueQANo"];
             hf_UniqueInstanceNo.Value = Request.QueryString["UniqueInstanceNo"].ToString();
             hf_StageNo.Value = Request.QueryString["StageNo"].ToString();

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="p10_updateerrorlevel.aspx.cs" Inherits="p10_UpdateErrorLevel" %>
 <html><head runat="server"><title>Update Error Level</title></head><body>
 <form id="form1" runat="server">
-<asp:HiddenField ID="hf_UniqueInstanceNo" runat="server" /><asp:HiddenField ID="hf_SamUserNo" runat="server" /><asp:HiddenField ID="hf_UniqueIssueNo" runat="server" />
+<asp:HiddenField ID="hf_UniqueInstanceNo" runat="server" /><asp:HiddenField ID="hf_SamUserNo" runat="server" Value="0" /><asp:HiddenField ID="hf_UniqueIssueNo" runat="server" />
 <asp:GridView ID="dgv_Issue" runat="server" AutoGenerateColumns="false" DataSourceID="sql_Issue" ShowFooter="true"
     DataKeyNames="UniqueIssueNo,ErrorLevelNo,QuestionNo,Question" OnSelectedIndexChanged="dgv_Issue_SelectedIndexChanged">
   <Columns>

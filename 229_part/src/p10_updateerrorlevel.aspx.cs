@@ -28,13 +28,16 @@ public partial class p10_UpdateErrorLevel : p10_BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!Page.IsPostBack)
         {
             if (Request.QueryString["UniqueInstanceNo"] != null)
                 hf_UniqueInstanceNo.Value = Request.QueryString["UniqueInstanceNo"].ToString();
 
-            if (!string.IsNullOrEmpty(Request.QueryString["SamUserNo"]))
-                hf_SamUserNo.Value = Request.QueryString["SamUserNo"].ToString();
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "")
+                hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
 
             if (dgv_Issue.Rows.Count > 0)
                 dgv_Issue.FooterRow.Visible = false;

@@ -2,7 +2,7 @@
 <%@ Register Src="p10_uc_Activity.ascx" TagPrefix="uc" TagName="p10_uc_Activity" %>
 <html><head runat="server"><title>Review Response</title></head><body>
 <form id="form1" runat="server">
-<asp:HiddenField ID="hf_UniqueInstanceNo" runat="server" /><asp:HiddenField ID="hf_UniqueIssueNo" runat="server" /><asp:HiddenField ID="hf_SamUserNo" runat="server" />
+<asp:HiddenField ID="hf_UniqueInstanceNo" runat="server" /><asp:HiddenField ID="hf_UniqueIssueNo" runat="server" /><asp:HiddenField ID="hf_SamUserNo" runat="server" Value="0" />
 <asp:HiddenField ID="hf_QuestionNo" runat="server" /><asp:HiddenField ID="hf_StageNo" runat="server" /><asp:HiddenField ID="hf_QAManager" runat="server" Value="0" />
 <asp:Label ID="lbl_QuestionNo" runat="server" /> <asp:Label ID="lbl_Question" runat="server" />
 <asp:Panel ID="pln_all" runat="server">

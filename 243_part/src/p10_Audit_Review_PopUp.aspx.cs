@@ -22,6 +22,8 @@ public partial class p10_Audit_Review_PopUp : p10_BasePage, System.Web.SessionSt
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (IsPostBack)
+            hf_SamUserNo.Value = ViewState["SamUserNo"] as string;
         if (!IsPostBack)
         {
             if (Request.QueryString["Question"] != null)
@@ -36,10 +38,11 @@ public partial class p10_Audit_Review_PopUp : p10_BasePage, System.Web.SessionSt
             {
                 hf_UniqueIssueNo.Value = Request.QueryString["UniqueIssueNo"].ToString();
             }
-            if (Request.QueryString["SamUserNo"] != null)
+            if (Session["SAMUserNo"] != null && Session["SAMUserNo"] as string != "")
             {
-                hf_SamUserNo.Value = Request.QueryString["SamUserNo"].ToString();
+                hf_SamUserNo.Value = Session["SAMUserNo"].ToString();
             }
+            ViewState["SamUserNo"] = hf_SamUserNo.Value;
             if (Request.QueryString["QuestionNo"] != null)
             {
                 hf_QuestionNo.Value = Request.QueryString["QuestionNo"].ToString();
