@@ -11,12 +11,11 @@ public partial class p10_uc_FindCase : System.Web.UI.UserControl
     {
         hf_UniqueInstanceNo.Value = vUniqueIssueNo;
         uc_p10_DetailsView.InstanceNo = vUniqueIssueNo;
+        // Binding the issue grid fires dgv_Issue_DataBound, which sets the issue key used by the
+        // activity and file queries, so it is bound before them.
+        dgv_Issue.DataBind();
         uc_Activity.DataBind();
         dgv_FileList.DataBind();
-        // Binding the issue grid fires dgv_Issue_DataBound, which sets the issue key used by the
-        // activity and file queries. Those queries were already bound above, so they run with the
-        // key from before this call.
-        dgv_Issue.DataBind();
         dgv_Score.DataBind();
         uc_p10_ViewAllQuestions.InstanceNo = hf_UniqueInstanceNo.Value;
 
