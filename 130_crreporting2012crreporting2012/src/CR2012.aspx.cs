@@ -155,12 +155,12 @@ namespace cr_reporting_2012_.cr_reporting_2012_
         protected void mn_MenuTab_OnMenuItemClick(object sender, MenuEventArgs e)
         {
 
+            // The report type must be set before the grid rebinds in the view-changed handler.
+            sql_gvReportsTab.SelectParameters["ReportTypeNo"].DefaultValue = e.Item.Value.ToString();
+
             // Tab values from the database are used as view indexes, so they must be whole numbers
             // matching the MultiView order: 0 overpayment, 1 underpayment, 2 surcharge.
             mv_ReportTab.ActiveViewIndex = Convert.ToInt32(e.Item.Value);
-
-            // The report type must be set before the grid rebinds in the view-changed handler.
-            sql_gvReportsTab.SelectParameters["ReportTypeNo"].DefaultValue = e.Item.Value.ToString();
 
 
         }
