@@ -284,7 +284,7 @@ public class Report_CA_AgingWriteUp : System.Web.UI.Page, System.Web.SessionStat
         this.mv_CAAging.ActiveViewIndex = 1;
 
         // Both branches refresh the same controls; the stage "9" branch passes the literal "9"
-        // except as the third argument to uc_Action.
+        // as the stage.
         if (auditstageno != "9")
         {
             this.uc_Header.refresh(uniqueclaimno, auditstageno, sampletypeno);
@@ -297,7 +297,7 @@ public class Report_CA_AgingWriteUp : System.Web.UI.Page, System.Web.SessionStat
         else
         {
             this.uc_Header.refresh(uniqueclaimno, "9", sampletypeno);
-            this.uc_Action.refresh(uniqueclaimno, "9", auditstageno, this.Session["SAMUserJobTypeNo"].ToString());
+            this.uc_Action.refresh(uniqueclaimno, sampletypeno, "9", this.Session["SAMUserJobTypeNo"].ToString());
             this.uc_Error.refresh(uniqueclaimno, "9", sampletypeno, platformno, "0", this.cldd_Platform.SelectedValue);
             this.uc_Attached.refresh(uniqueclaimno, "9");
         }
