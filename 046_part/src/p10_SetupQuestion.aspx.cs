@@ -100,10 +100,10 @@ public partial class p10_SetupQuestion : p10_BasePage, IRequiresSessionState
                 sub_DeletedCount();
                 txt_Search.Enabled = true;
                 rbt_CurrentStatus.Enabled = true;
-                dgv_Primary.Visible = true;
                 btn_Search.Enabled = true;
                 btn_Add.Enabled = true;
                 sub_Toggle_Secondary(false);
+                dgv_Primary.Visible = true;
             }
             // An empty inactive list shows only the secondary panel, because
             // sub_Toggle_Secondary(false) hides the primary grid.

@@ -222,6 +222,10 @@ public class KTests
         site.PostBack("ddv_Primary", "Edit$0");
         Assert.Contains("In use by an evaluation", T(site));
         Assert.Matches(@"<input[^>]*name=""ddv_Primary\$cbx_Deleted""[^>]*disabled", site.Html);
+        // Deleted ticked under a search that no deleted question matches drops back to the normal list.
+        site.Click("btn_Search", F("txt_Search", "member verified"));
+        site.PostBack("cbx_Deleted", "", F("cbx_Deleted", "on"));
+        Assert.Contains("K: Was the member verified? 5 K Accuracy", T(site));
     }
 
     [Fact]
