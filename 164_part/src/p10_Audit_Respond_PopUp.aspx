@@ -59,8 +59,9 @@
 <telririx:PhoenixSqlDataSource ID="sql_Error_Reason" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Get_ErrorReason">
   <SelectParameters><asp:ControlParameter Name="UniqueIssueNo" ControlID="hf_UniqueIssueNo" PropertyName="Value" /></SelectParameters>
 </telririx:PhoenixSqlDataSource>
-<telririx:PhoenixSqlDataSource ID="sql_Filelist" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Get_InstanceFiles" OnSelecting="sql_Filelist_Selecting">
+<telririx:PhoenixSqlDataSource ID="sql_Filelist" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Get_InstanceFiles" DeleteCommandType="StoredProcedure" DeleteCommand="[smart].p10_Delete_File" OnSelecting="sql_Filelist_Selecting">
   <SelectParameters><asp:ControlParameter Name="UniqueInstanceNo" ControlID="hf_UniqueInstanceNo" PropertyName="Value" /></SelectParameters>
+  <DeleteParameters><asp:Parameter Name="UniqueFileNo" /></DeleteParameters>
 </telririx:PhoenixSqlDataSource>
 <telririx:PhoenixSqlDataSource ID="sql_FileUpload" runat="server" ConnectionString="<%$ ConnectionStrings:SAMAudit %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p10_Get_File" InsertCommandType="StoredProcedure" InsertCommand="[smart].p10_Insert_File" OnInserting="sqlFileUpload_OnInserting">
   <SelectParameters><asp:Parameter Name="UniqueFileNo" DefaultValue="0" /></SelectParameters>

@@ -403,6 +403,11 @@ public class JTests
         Assert.True(src.Success, T(site));
         var (form, path) = (site.Html, site.Path);
         site.Get(src.Groups[1].Value);
+        // A file attached here can be removed again.
+        site.Upload("btn_Load", "ful_FileUpload", "J-AUD-13 log.txt", new byte[200]);
+        Assert.Contains("J-AUD-13 log.txt", site.Html);
+        site.Click(Name(site, "btn_Delete"));
+        Assert.DoesNotContain("J-AUD-13 log.txt", site.Html);
         site.PostBack("rbt_Respond", "", F("rbt_Respond", "1"));
         site.Click("btn_Save", F("txt_Comments", "Keyed twice per the log"));
         Assert.Contains("btn_SaveQuestion", site.Html);

@@ -53,6 +53,16 @@ public class Site
         return PostBack(name, "", all);
     }
 
+    /// <summary>Posts the current page back as a click of the button named name, with a file in the upload field.</summary>
+    public string Upload(string name, string uploadField, string fileName, byte[] content)
+    {
+        var form = new MultipartFormDataContent();
+        foreach (var f in Fields(Html)) form.Add(new StringContent(f.Value), f.Key);
+        form.Add(new StringContent("x"), name);
+        form.Add(new ByteArrayContent(content), uploadField, fileName);
+        return Read(http.PostAsync(Path, form).Result);
+    }
+
     string Read(HttpResponseMessage response)
     {
         Html = response.Content.ReadAsStringAsync().Result;
