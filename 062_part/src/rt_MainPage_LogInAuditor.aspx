@@ -38,11 +38,11 @@
         <asp:TableRow><asp:TableCell><asp:Label ID="Label1" runat="server" Text="Adjusted Paid"></asp:Label></asp:TableCell><asp:TableCell><asp:Label ID="lbl_AdjustedPaidAmount" runat="server"></asp:Label></asp:TableCell></asp:TableRow>
     </asp:Table>
     <asp:RadioButtonList ID="rbt_AuditorAgree" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1">Agree</asp:ListItem><asp:ListItem Value="2">Disagree</asp:ListItem></asp:RadioButtonList>
-    <asp:RequiredFieldValidator ID="rfv_AuditorAgree" runat="server" ControlToValidate="rbt_AuditorAgree" ErrorMessage="Agree or disagree?" EnableClientScript="false"></asp:RequiredFieldValidator>
+    <asp:RequiredFieldValidator ID="rfv_AuditorAgree" runat="server" ControlToValidate="rbt_AuditorAgree" ErrorMessage="Agree or disagree?"></asp:RequiredFieldValidator>
     Root cause: <asp:DropDownList ID="ddl_AuditorRootCause" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_AuditorRootCause_SelectedIndexChanged"></asp:DropDownList>
     <asp:Label ID="lbl_Warning" runat="server" ForeColor="Red" Text="Please select a root cause." Visible="false"></asp:Label>
     Comments: <asp:TextBox ID="txt_AuditorComments" runat="server" TextMode="MultiLine"></asp:TextBox>
-    <asp:RequiredFieldValidator ID="rfv_AuditorComments" runat="server" ControlToValidate="txt_AuditorComments" ErrorMessage="Please enter comments." EnableClientScript="false"></asp:RequiredFieldValidator>
+    <asp:RequiredFieldValidator ID="rfv_AuditorComments" runat="server" ControlToValidate="txt_AuditorComments" ErrorMessage="Please enter comments."></asp:RequiredFieldValidator>
     <asp:Button ID="btn_Save" runat="server" Text="Save" OnClick="btn_Save_Click"></asp:Button>
     <asp:Button ID="btn_Submit" runat="server" Text="Submit" OnClick="btn_Submit_Click"></asp:Button>
     <asp:Button ID="btn_Close" runat="server" Text="Close" CausesValidation="false" OnClick="btn_Close_Click"></asp:Button>

@@ -253,6 +253,7 @@ public class rt_MainPage_LogInAuditor : System.Web.UI.Page
         dtb = PhoenixUtils.sub_StoredProcedure_DataTable("rt_Rebuttal", procParameters, procValues);
         if (dtb.Rows.Count == 1)
         {
+            rbt_AuditorAgree.SelectedIndex = -1;
             if (dtb.Rows[0]["AuditorAgree"].ToString() != "0") // Mac dinh la '0'
                 rbt_AuditorAgree.SelectedValue = dtb.Rows[0]["AuditorAgree"].ToString();
             if (ddl_AuditorRootCause.Items.Count > 1)

@@ -387,6 +387,7 @@ public class rt_MainPage_Trainer : System.Web.UI.Page
 
         if (dt.Rows.Count == 1)
         {
+            rbt_TrainerAgree.SelectedIndex = -1;
             if (dt.Rows[0]["TrainerAgree"].ToString() != "0")
             {
                 rbt_TrainerAgree.SelectedValue = dt.Rows[0]["TrainerAgree"].ToString();

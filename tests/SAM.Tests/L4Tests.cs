@@ -457,6 +457,12 @@ public class L4Tests
     {
         var site = RtClaim("RT Auditor Log In", "5$0", "RT-63007");
         Assert.Equal("First answer", Site.Fields(site.Html)["txt_AuditorComments"].Trim());
+        // A claim opened next starts with no answer, not this one's Disagree.
+        site.Click("btn_Close");
+        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63001"));
+        Assert.False(Site.Fields(site.Html).ContainsKey("rbt_AuditorAgree"));
+        site.Click("btn_Close");
+        site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63007"));
         site.Click("btn_Save", F("rbt_AuditorAgree", "1", "ddl_AuditorRootCause", "1", "txt_AuditorComments", "Second answer"));
         Assert.Contains("In Review", Row(site.Html, "dgv_ClaimByAuditor", "RT-63007"));
     }
@@ -517,6 +523,8 @@ public class L4Tests
         site.PostBack("MenuMain", "1");
         site.PostBack("dgv_ClaimByAuditor", "Select$" + RowIndex(site.Html, "dgv_ClaimByAuditor", "RT-63008"));
         Assert.Contains("The authorization was faxed", site.Html);
+        // It starts with no answer, not the completed claim's.
+        Assert.False(Site.Fields(site.Html).ContainsKey("rbt_TrainerAgree"));
         site.Click("btn_Save", F("rbt_TrainerAgree", "1", "ddl_TrainerRootCause", "4", "txt_TrainerComments", "Fax not in the file"));
         Assert.Contains("Trainer Review", Row(site.Html, "dgv_ClaimByAuditor", "RT-63008"));
     }
