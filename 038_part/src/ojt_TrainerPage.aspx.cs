@@ -306,6 +306,7 @@ public partial class ojt_TrainerPage : System.Web.UI.Page
             MenuMain.Items[3].Enabled = true;
             MultiViewMain.ActiveViewIndex = 3;
             MenuMain.Items[3].Selected = true;
+            pnl_TrainerReview.Visible = false;
 
             lbl_OjtTitle2.Text = hf_OjtTitle.Value + " / Claim ID: " + dgv_ClaimList.SelectedDataKey[1].ToString();
                     

@@ -256,6 +256,10 @@ public class L4Tests
         site = TrainerReview("63008");
         site.PostBack("dgv_Compare3", "Review$1");
         Assert.Equal("Paid the wrong line", Site.Fields(site.Html)["txt_CommentIssue"].Trim());
+        // Review on another claim of the claim list leaves this review's panel behind.
+        site.PostBack("MenuMain", "2");
+        site.PostBack("dgv_ClaimList", "Review$" + RowIndex(site.Html, "dgv_ClaimList", "OJT-63009"));
+        Assert.False(Site.Fields(site.Html).ContainsKey("txt_CommentIssue"));
     }
 
     [Fact]
