@@ -70,8 +70,9 @@ namespace cr_reporting_2012_.cr_reporting_2012_
             try
             {
 
-                // Resetting to the first view before the tabs are rebuilt keeps the view in step
-                // with the first menu item, which is the one selected below.
+                // Resetting to the first report type and view before the tabs are rebuilt keeps
+                // them in step with the first menu item, which is the one selected below.
+                sql_gvReportsTab.SelectParameters["ReportTypeNo"].DefaultValue = "0";
                 mv_ReportTab.ActiveViewIndex = 0;
 
 

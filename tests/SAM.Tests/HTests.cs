@@ -158,6 +158,8 @@ public class HTests
         Assert.DoesNotContain("A-2001", T(site));
         site.PostBack("cldd_Client", "", F("cldd_Client", "C2"));
         Assert.Contains("Client Blue Valley Claims audited 3 Total paid 300.00 Overpaid 25.00", T(site));
+        // The tabs start again at Overpayment, with its claims.
+        Assert.Contains("R-1 Oct 2026 E60 Wrong payee", T(site));
     }
 
     [Fact]
