@@ -237,6 +237,7 @@ public partial class p10_SetupQuestion : p10_BasePage, IRequiresSessionState
         MenuMain.Items[1].Enabled = false;
         pnl_Secondary.Visible = false;
         dgv_Primary.SelectedIndex = -1;
+        dgv_Primary.Visible = true;
     }
     protected void cbx_Deleted_CheckedChanged(object sender, EventArgs e)
     {
@@ -334,7 +335,7 @@ public partial class p10_SetupQuestion : p10_BasePage, IRequiresSessionState
     {
         CheckBoxList cbx = (CheckBoxList)ddv_Primary.FindControl("cbx_QualityArea");
         // QualityArea is a comma-separated list. Each entry is matched against the item text, not
-        // the value, so every entry must equal an item's text exactly.
+        // the value; an entry with no item (an area made inactive since) is left unticked.
         string strQualityArea = ddv_Primary.DataKey["QualityArea"]==null? "" : ddv_Primary.DataKey["QualityArea"].ToString();
         if (strQualityArea.Length > 0)
         {
@@ -342,7 +343,8 @@ public partial class p10_SetupQuestion : p10_BasePage, IRequiresSessionState
 
             foreach (var qa in qualities)
             {
-                cbx.Items.FindByText(qa).Selected = true;
+                ListItem item = cbx.Items.FindByText(qa);
+                if (item != null) item.Selected = true;
             }
         }
         // This runs after the saved selection is restored, so the save parameters match what is

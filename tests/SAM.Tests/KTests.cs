@@ -226,6 +226,27 @@ public class KTests
         site.Click("btn_Search", F("txt_Search", "member verified"));
         site.PostBack("cbx_Deleted", "", F("cbx_Deleted", "on"));
         Assert.Contains("K: Was the member verified? 5 K Accuracy", T(site));
+        // So does Active after an empty inactive list.
+        site.PostBack("rbt_CurrentStatus$1", "", F("rbt_CurrentStatus", "0"));
+        site.PostBack("rbt_CurrentStatus$0", "", F("rbt_CurrentStatus", "1"));
+        Assert.Contains("K: Was the member verified? 5 K Accuracy", T(site));
+    }
+
+    [Fact]
+    public void AQuestionStillOpensForEditOnceOneOfItsQualityAreasIsMadeInactive()
+    {
+        var site = Open("p10 Code List Setup");
+        var area = Regex.Match(site.Html, @"<option value=""(\d+)"">QualityArea</option>").Groups[1].Value;
+        site.PostBack("ddl_LookupCategory", "", F("ddl_LookupCategory", area));
+        site.PostBack("dgv_Primary", "Select$1");   // K Timeliness
+        site.PostBack("ddv_Primary", "Edit$0");
+        site.PostBack("ddv_Primary$ctl02", "", F("ddv_Primary$rbt_CurrentStatus", "0"));
+        Assert.DoesNotContain("K Timeliness", T(site));
+        site = Open("p10 Question Setup");
+        site.Click("btn_Search", F("txt_Search", "keyed on time"));
+        site.PostBack("dgv_Primary", "Select$0");
+        site.PostBack("ddv_Primary", "Edit$0");
+        Assert.Equal("K: Was the claim keyed on time?", Site.Fields(site.Html)["ddv_Primary$txt_Question"].Trim());
     }
 
     [Fact]
