@@ -696,6 +696,14 @@ RETURNS void LANGUAGE sql AS $$
   UPDATE smart.sam_p10_Instance i SET AuditorNo = $2 WHERE i.UniqueInstanceNo = $1 AND $2 > 0;
   INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, UserNo, Activity, Comments) SELECT $1, $2, 'Transferred', $3 WHERE $2 > 0;
 $$;
+-- The business owner's transfer (Respond popup): the issue goes to the business owner and team chosen, with the popup's reason.
+CREATE OR REPLACE FUNCTION smart.p10_Save_Tranfer(UniqueIssueNo int, BusinessOwnerNo int, TeamNo int, TransferReasonNo int, UserNo int, Option varchar)
+RETURNS void LANGUAGE sql AS $$
+  UPDATE smart.sam_p10_Issue x SET BusinessOwnerNo = $2, TeamNo = $3 WHERE x.UniqueIssueNo = $1;
+  INSERT INTO smart.sam_p10_Activity (UniqueInstanceNo, UniqueIssueNo, UserNo, Activity, Comments)
+    SELECT x.UniqueInstanceNo, $1, $5, 'Transferred', CASE $4 WHEN 1 THEN 'Incorrect Business Owner & SubTeam' WHEN 2 THEN 'Incorrect SubTeam' END
+      FROM smart.sam_p10_Issue x WHERE x.UniqueIssueNo = $1;
+$$;
 
 CREATE OR REPLACE FUNCTION smart.p10_Read_PreviousResponse(StageNo int, UniqueInstanceNo int)
 RETURNS TABLE ("QuestionNo" varchar) LANGUAGE sql AS $$

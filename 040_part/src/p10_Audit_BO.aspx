@@ -99,6 +99,7 @@
   <asp:Button ID="btn_SaveQuestion" runat="server" OnClick="btn_SaveQuestion_Click" Style="display:none" />
   <asp:Button ID="btn_CloseQuestion" runat="server" OnClick="btn_CloseQuestion_Click" Style="display:none" />
   <asp:Button ID="btn_SaveSMEQustion" runat="server" OnClick="btn_SaveSMEQustion_Click" Style="display:none" />
+  <asp:Button ID="btn_Transfer" runat="server" OnClick="btn_Transfer_Click" Style="display:none" />
 </asp:Panel>
 <ajaxToolkit:ModalPopupExtender ID="mpe_iFramePage" runat="server" TargetControlID="btn_ShowPopup" PopupControlID="pnl_iframeView" />
 </form>

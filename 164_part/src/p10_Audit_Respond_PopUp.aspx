@@ -24,9 +24,9 @@
 </asp:Panel>
 <asp:Panel ID="pnl_Transfer" runat="server" Visible="false">
   Business owner <asp:DropDownList ID="ddl_BusinessOwner" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_BusinessOwner_SelectedIndexChanged" />
-  <asp:RequiredFieldValidator ID="rfv_TransferBO" runat="server" ControlToValidate="ddl_BusinessOwner" InitialValue="0" ErrorMessage="Please choose the business owner." EnableClientScript="false" />
+  <asp:RequiredFieldValidator ID="rfv_TransferBO" runat="server" ControlToValidate="ddl_BusinessOwner" InitialValue="0" ErrorMessage="Please choose the business owner." />
   Team <asp:DropDownList ID="ddl_Team" runat="server" Enabled="false" AutoPostBack="true" OnSelectedIndexChanged="ddl_Team_SelectedIndexChanged" />
-  <asp:RequiredFieldValidator ID="rfv_TransgerTeam" runat="server" ControlToValidate="ddl_Team" InitialValue="0" ErrorMessage="Please choose the team." EnableClientScript="false" />
+  <asp:RequiredFieldValidator ID="rfv_TransgerTeam" runat="server" ControlToValidate="ddl_Team" InitialValue="0" ErrorMessage="Please choose the team." />
   <asp:Label ID="lbl_Transfer" runat="server" Text="Reason:" Visible="false" /> <asp:Label ID="lbl_TransferReason" runat="server" />
 </asp:Panel>
 <asp:Label ID="lbl_Comments" runat="server" Text="Comments" />

@@ -258,6 +258,22 @@ public class JTests
         Assert.Matches(@"J-AUD-9 .*Business Owner", T(site));
         RowLink(site, "J-AUD-9", "dgv_Primary");
         Assert.Matches(@"Q2 Was the amount posted correctly\? Error Posted twice", T(site));
+        // The business owner hands the issue on to another business owner's team.
+        site = Site.LoggedIn();
+        ATests.OpenFromMenu(site, "Business Owner Review");
+        Inventory(site, "J Posting QA", "2");
+        site.Click(Name(site, "btn_Edit", "Posted twice"));
+        var (boForm, boPath) = (site.Html, site.Path);
+        site.Get(Regex.Match(WebUtility.HtmlDecode(site.Html), @"src=""(p10_Audit_Respond_PopUp\.aspx[^""]*)""").Groups[1].Value);
+        site.PostBack("rbt_Respond", "", F("rbt_Respond", "2"));
+        site.PostBack("ddl_BusinessOwner", "", F("ddl_BusinessOwner", "10051"));
+        site.PostBack("ddl_Team", "", F("ddl_Team", "10061"));
+        site.Click("btn_Transfer");
+        Restore(site, boForm, boPath);
+        site.Click(Name(site, "btn_Transfer"));
+        site = FindCase("J-AUD-9");
+        RowLink(site, "J-AUD-9", "dgv_Primary");
+        Assert.Contains("Transferred Incorrect Business Owner & SubTeam", T(site));
     }
 
     [Fact]
